@@ -1,0 +1,69 @@
+using System;
+using System.Data;
+using System.Web;
+using System.Web.Security;
+using System.Web.UI;
+using System.Web.UI.WebControls;
+using System.Web.UI.WebControls.WebParts;
+using System.Web.UI.HtmlControls;
+using Wuqi.Webdiyer;
+using D.Common;
+using D.BLL;
+using D.Model;
+using D.OA.BLL;
+using D.OA.Model;
+
+public partial class admin_oa_flow_myworkflow : System.Web.UI.Page
+{
+    B_Admin bllAdmin = new B_Admin();
+    M_Admin modelAdmin = new M_Admin();
+    Pager page = new Pager();
+    protected int P = 1;
+
+    B_WorkFlow bllWorkFlow = new B_WorkFlow();
+
+    protected void Page_Load(object sender, EventArgs e)
+    {
+        bllAdmin.CheckIsLogin();
+        modelAdmin = bllAdmin.GetLoginModel();
+
+        if (!string.IsNullOrEmpty(Request.QueryString["p"]))
+        {
+            try
+            {
+                P = int.Parse(Request.QueryString["p"]);
+            }
+            catch
+            {
+            }
+        }
+        if (!Page.IsPostBack)
+        {
+            CssName.Attributes.Add("href", "../../css/skin/" + Function.GetCssName() + "/css.css");
+            P_Go.ImageUrl = "../../css/skin/" + Function.GetCssName() + "/images/p_go.gif";
+
+            BindWorkFlow();
+        }
+    }
+
+    private void BindWorkFlow()
+    {
+        string strWhere = "AdminId[int](=)" + modelAdmin.AdminId;
+        DataTable dt = page.GetWhereTable(strWhere);
+        page.tableName = "D_OA_WorkFlow";
+        page.Id = "Id";
+        page.strOrder = "Id desc";
+        page.pageSize = Pager.PageSize;
+        page.pageIndex = P;
+        RepWorkFlow.DataSource = page.GetPage(dt);
+        RepWorkFlow.DataBind();
+        Pager.RecordCount = page.RecordCount(dt);
+        Pager.CurrentPageIndex = P;
+        Pager.CustomInfoHTML = string.Format("当前第{0}/{1}页 共{2}条记录 每页{3}条", Pager.CurrentPageIndex, Pager.PageCount, Pager.RecordCount, Pager.PageSize);
+    }
+
+    public string GetStatus(string Status)
+    {
+        return bllWorkFlow.GetStatus(int.Parse(Status));
+    }
+}

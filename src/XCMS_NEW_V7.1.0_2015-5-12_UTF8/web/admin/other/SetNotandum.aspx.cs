@@ -1,0 +1,88 @@
+using System;
+using System.Web;
+using System.Web.Security;
+using System.Web.UI;
+using System.Web.UI.WebControls;
+using System.Web.UI.WebControls.WebParts;
+using System.Web.UI.HtmlControls;
+using D.BLL;
+using D.Common;
+using D.Model;
+
+public partial class admin_other_SetNotandum : System.Web.UI.Page
+{
+    private int Id;
+    B_Admin bllAdmin = new B_Admin();
+    B_Notandum bllNotandum = new B_Notandum();
+    M_Notandum modelNotandum = new M_Notandum();
+    private M_Admin modelAdmin = new M_Admin();
+    protected void Page_Load(object sender, EventArgs e)
+    {
+        bllAdmin.CheckIsLogin();
+        modelAdmin=bllAdmin.GetLoginModel();
+        if (!string.IsNullOrEmpty(Request.QueryString["Id"]))
+        {
+            try
+            {
+                Id = int.Parse(Request.QueryString["Id"]);
+            }
+            catch
+            {
+            }
+        }
+        if (!Page.IsPostBack)
+        {
+            CssName.Attributes.Add("href", "../css/skin/" + D.Common.Function.GetCssName() + "/css.css");
+            P_Go.ImageUrl = "../images/p_go.gif";
+            if (Id != 0)
+            {
+                GetShow();
+            }            
+        }
+    }
+    protected void Button1_Click(object sender, EventArgs e)
+    {
+        Exists();
+        modelNotandum.Title = txtTitle.Text.Trim();
+        modelNotandum.Content = txtContent.Text;
+        modelNotandum.Date = DateTime.Parse(txtDate.Text);
+        modelNotandum.Day = int.Parse(txtDay.Text.Trim());
+        modelNotandum.AdminId = modelAdmin.AdminId;
+        modelNotandum.UserId = 0;
+        modelNotandum.IsRead = bool.Parse(IsRead.SelectedValue);
+        modelNotandum.AddTime = DateTime.Now;
+        modelNotandum.UpdateTime = DateTime.Now;
+        if (Id == 0)
+        {
+            Id = bllNotandum.Add(modelNotandum);
+            D.Common.Function.AdminMsg(1, "<li>添加成功</li><li><a href='other/NotandumList.aspx'>返回列表</a> <a href='other/SetNotandum.aspx?Id=" + Id + "'>修改信息</a> <a href='other/SetNotandum.aspx'>继续添加</a></li>");
+        }
+        else
+        {
+            modelNotandum.Id = Id;
+            bllNotandum.Update(modelNotandum);
+            D.Common.Function.AdminMsg(1, "<li>修改成功</li><li><a href='other/NotandumList.aspx'>返回列表</a> <a href='other/SetNotandum.aspx?Id=" + Id + "'>修改信息</a> <a href='other/SetNotandum.aspx'>继续添加</a></li>");
+        }
+    }
+    private void Exists()
+    {
+        if (txtTitle.Text.Trim().Length == 0)
+            D.Common.Function.AdminMsg(0, "<li>请输入主题</li><li><a href='javascript:window.history.back()'>返回上一页</a></li>");
+        if (txtContent.Text.Length == 0)
+            D.Common.Function.AdminMsg(0, "<li>请输入内容</li><li><a href='javascript:window.history.back()'>返回上一页</a></li>");
+        if (txtDate.Text.Length==0)
+            D.Common.Function.AdminMsg(0, "<li>请选择日期</li><li><a href='javascript:window.history.back()'>返回上一页</a></li>");
+        if (txtDay.Text.Length==0)
+            D.Common.Function.AdminMsg(0, "<li>请输入提前提醒天数，默认为0</li><li><a href='javascript:window.history.back()'>返回上一页</a></li>");
+    }
+
+    private void GetShow()
+    {
+        modelNotandum = bllNotandum.GetModel(Id);
+        txtTitle.Text = modelNotandum.Title;
+        txtDate.Text = modelNotandum.Date.ToString("yyyy-MM-dd");
+        txtDay.Text = modelNotandum.Day.ToString();
+        txtContent.Text = modelNotandum.Content;
+        IsRead.SelectedValue = modelNotandum.IsRead.ToString();
+    }
+}

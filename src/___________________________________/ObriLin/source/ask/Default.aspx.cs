@@ -1,0 +1,28 @@
+using System;
+using System.Web;
+using System.Web.Security;
+using System.Web.UI;
+using System.Web.UI.WebControls;
+using System.Web.UI.WebControls.WebParts;
+using System.Web.UI.HtmlControls;
+using D.BLL.Ask;
+using D.Model.Ask;
+using D.BLL;
+using D.Common;
+using D.Model;
+
+public partial class ask_Default : System.Web.UI.Page
+{
+    private B_Site bllSite = new B_Site();
+    private D.Model.Ask.M_Site modelSite = new D.Model.Ask.M_Site();
+    private B_Create bllCreate = new B_Create();
+
+    protected void Page_Load(object sender, EventArgs e)
+    {
+        if (!this.Page.IsPostBack)
+        {
+            modelSite = bllSite.GetModel();
+            Response.Write(bllCreate.CreateAskDefault(modelSite));
+        }
+    }
+}

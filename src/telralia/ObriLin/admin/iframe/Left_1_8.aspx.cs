@@ -1,0 +1,17 @@
+using System;
+using System.Web;
+using System.Web.Security;
+using System.Web.UI;
+using System.Web.UI.WebControls;
+using System.Web.UI.WebControls.WebParts;
+using System.Web.UI.HtmlControls;
+
+public partial class admin_iframe_Left_1_8 : System.Web.UI.Page
+{
+    D.BLL.B_Iframe bllIframe = new D.BLL.B_Iframe();
+    protected void Page_Load(object sender, System.EventArgs e)
+    {
+        bllIframe.PowerIframe(1);
+        CssName.Attributes.Add("href", "../css/skin/" + D.Common.Function.GetCssName() + "/css.css");
+    }
+}

@@ -1,0 +1,10 @@
+public partial class admin_collection_collectionclass
+{
+    protected global::System.Web.UI.HtmlControls.HtmlLink CssName;
+    protected global::System.Web.UI.WebControls.Image P_Go;
+    protected global::System.Web.UI.WebControls.TextBox txtName;
+    protected global::System.Web.UI.WebControls.DropDownList ParentId;
+    protected global::System.Web.UI.WebControls.TextBox txtContent;
+    protected global::System.Web.UI.WebControls.Button Button1;
+    protected global::System.Web.UI.HtmlControls.HtmlForm form1;
+}
