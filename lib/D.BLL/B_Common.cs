@@ -1,0 +1,57 @@
+using System;
+using System.IO;
+using System.Web;
+using System.Xml;
+using D.Common;
+
+namespace D.BLL
+{
+    /// <summary>
+    /// 公共操作：安装进度、目录权限、web.config
+    /// </summary>
+    public class B_Common
+    {
+        /// <summary>
+        /// 安装脚本 ObriLin.sql 的物理路径
+        /// </summary>
+        public static string InstallFilePath = string.Empty;
+
+        /// <summary>
+        /// 安装状态：0 未完成，1 成功，-1 失败
+        /// </summary>
+        public static int InstallRun = 0;
+
+        /// <summary>
+        /// 验证目录的写入/删除权限
+        /// </summary>
+        public bool ExistsFolder(string folder)
+        {
+            try
+            {
+                string file = Path.Combine(HttpContext.Current.Server.MapPath(folder), "ObriLin_Check.txt");
+                File.WriteAllText(file, "ObriLin");
+                File.Delete(file);
+                return true;
+            }
+            catch
+            {
+                return false;
+            }
+        }
+
+        /// <summary>
+        /// 修改 web.config 的 appSettings 项（值未变时不写，以免应用重启）
+        /// </summary>
+        public void UpdateWebConfig(string key, string value)
+        {
+            string path = HttpContext.Current.Server.MapPath(Param.ApplicationRootPath + "/web.config");
+            XmlDocument doc = new XmlDocument();
+            doc.Load(path);
+            XmlElement node = (XmlElement)doc.SelectSingleNode("/configuration/appSettings/add[@key='" + key + "']");
+            if (node.GetAttribute("value") == value)
+                return;
+            node.SetAttribute("value", value);
+            doc.Save(path);
+        }
+    }
+}

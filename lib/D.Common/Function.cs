@@ -1,0 +1,100 @@
+using System;
+using System.Security.Cryptography;
+using System.Text;
+using System.Web;
+
+namespace D.Common
+{
+    /// <summary>
+    /// 公共函数
+    /// </summary>
+    public class Function
+    {
+        private static HttpContext Context
+        {
+            get { return HttpContext.Current; }
+        }
+
+        /// <summary>
+        /// 后台提示信息：存入 Session 后转到后台的 msg.aspx，Flag 1 成功、0 失败
+        /// </summary>
+        public static void AdminMsg(int flag, string msg)
+        {
+            Context.Session["AdminMsg"] = UrlEncode(msg);
+            Context.Response.Redirect(Param.ApplicationRootPath + "/" + GetAdminFolder() + "/msg.aspx?Flag=" + flag);
+        }
+
+        /// <summary>
+        /// 前台/会员提示信息：转到 user/Msg.aspx
+        /// </summary>
+        public static void UserMsg(int flag, string msg)
+        {
+            Context.Session["UserMsg"] = UrlEncode(msg);
+            Context.Response.Redirect(Param.ApplicationRootPath + "/user/Msg.aspx?Flag=" + flag);
+        }
+
+        /// <summary>
+        /// 读取 Cookie：key 为空时取整个值，没有时返回 defaultValue
+        /// </summary>
+        public static string ReadCookies(string name, string key, string defaultValue)
+        {
+            HttpCookie cookie = Context.Request.Cookies[name];
+            string value = cookie == null ? null : (string.IsNullOrEmpty(key) ? cookie.Value : cookie[key]);
+            return value ?? defaultValue;
+        }
+
+        public static string UrlEncode(string str)
+        {
+            return HttpUtility.UrlEncode(str, Encoding.UTF8);
+        }
+
+        public static string UrlDecode(string str)
+        {
+            return HttpUtility.UrlDecode(str, Encoding.UTF8);
+        }
+
+        /// <summary>
+        /// MD5 加密：type 0 为 16 位，1 为 32 位
+        /// </summary>
+        public static string Encrypt(string str, int type)
+        {
+            byte[] hash = MD5.Create().ComputeHash(Encoding.UTF8.GetBytes(str));
+            string md5 = BitConverter.ToString(hash).Replace("-", "").ToLower();
+            return type == 0 ? md5.Substring(8, 16) : md5;
+        }
+
+        /// <summary>
+        /// 后台目录名
+        /// </summary>
+        public static string GetAdminFolder()
+        {
+            return "admin";
+        }
+
+        /// <summary>
+        /// 后台皮肤（admin/skin.aspx 写入的 CssName Cookie）
+        /// </summary>
+        public static string GetCssName()
+        {
+            HttpCookie cookie = Context.Request.Cookies["CssName"];
+            return cookie == null || string.IsNullOrEmpty(cookie.Value) ? "default" : cookie.Value;
+        }
+
+        /// <summary>
+        /// 后台皮肤的颜色目录，登录页等用
+        /// </summary>
+        public static string GetCssNameColor()
+        {
+            return GetCssName();
+        }
+
+        /// <summary>
+        /// 后台风格（admin/skin.aspx 写入的 ObriLinAdminFengGe Cookie）：1 经典，2 时尚
+        /// </summary>
+        public static string GetAdminFengGe()
+        {
+            HttpCookie cookie = Context.Request.Cookies["ObriLinAdminFengGe"];
+            return cookie == null || string.IsNullOrEmpty(cookie.Value) ? "1" : cookie.Value;
+        }
+    }
+}

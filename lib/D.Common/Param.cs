@@ -1,0 +1,46 @@
+using System.Configuration;
+using System.Web;
+using D.Conn;
+
+namespace D.Common
+{
+    /// <summary>
+    /// 网站参数：路径、配置目录、数据库连接
+    /// </summary>
+    public class Param
+    {
+        /// <summary>
+        /// 网站的虚拟根路径，根目录时为空字符串
+        /// </summary>
+        public static string ApplicationRootPath
+        {
+            get { return (HttpRuntime.AppDomainAppVirtualPath ?? "").TrimEnd('/'); }
+        }
+
+        /// <summary>
+        /// 网站根目录的物理路径（不含结尾的分隔符）
+        /// </summary>
+        public static string SiteRootPath
+        {
+            get { return HttpRuntime.AppDomainAppPath.TrimEnd('/', '\\'); }
+        }
+
+        /// <summary>
+        /// 配置目录（web.config 的 ConfigDir）
+        /// </summary>
+        public static string ConfDir
+        {
+            get { return ConfigurationManager.AppSettings["ConfigDir"]; }
+        }
+
+        public static string GetConn()
+        {
+            return ConnConfig.Get("ConnectionString");
+        }
+
+        public static void SetConn(string connStr)
+        {
+            ConnConfig.Set("ConnectionString", connStr);
+        }
+    }
+}

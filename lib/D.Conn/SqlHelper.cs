@@ -1,0 +1,75 @@
+using System.Data;
+using System.Data.SqlClient;
+
+namespace D.Conn
+{
+    /// <summary>
+    /// 本站数据库（D.Conn.config 中的连接）的 SQL 执行
+    /// </summary>
+    public static class SqlHelper
+    {
+        public static string ConnectionString
+        {
+            get { return ConnConfig.Get("ConnectionString"); }
+        }
+
+        public static int ExecuteNonQuery(CommandType type, string sql, params SqlParameter[] parms)
+        {
+            return OutSqlHelper.ExecuteNonQuery(ConnectionString, type, sql, parms);
+        }
+
+        public static object ExecuteScalar(CommandType type, string sql, params SqlParameter[] parms)
+        {
+            return OutSqlHelper.ExecuteScalar(ConnectionString, type, sql, parms);
+        }
+
+        public static DataTable ExecuteTable(CommandType type, string sql, params SqlParameter[] parms)
+        {
+            return OutSqlHelper.ExecuteTable(ConnectionString, type, sql, parms);
+        }
+    }
+
+    /// <summary>
+    /// 指定连接字符串的 SQL 执行
+    /// </summary>
+    public static class OutSqlHelper
+    {
+        private static SqlCommand Command(SqlConnection conn, CommandType type, string sql, SqlParameter[] parms)
+        {
+            SqlCommand cmd = new SqlCommand(sql, conn);
+            cmd.CommandType = type;
+            if (parms != null)
+                cmd.Parameters.AddRange(parms);
+            return cmd;
+        }
+
+        public static int ExecuteNonQuery(string connStr, CommandType type, string sql, params SqlParameter[] parms)
+        {
+            using (SqlConnection conn = new SqlConnection(connStr))
+            {
+                conn.Open();
+                int rows = Command(conn, type, sql, parms).ExecuteNonQuery();
+                return rows;
+            }
+        }
+
+        public static object ExecuteScalar(string connStr, CommandType type, string sql, params SqlParameter[] parms)
+        {
+            using (SqlConnection conn = new SqlConnection(connStr))
+            {
+                conn.Open();
+                return Command(conn, type, sql, parms).ExecuteScalar();
+            }
+        }
+
+        public static DataTable ExecuteTable(string connStr, CommandType type, string sql, params SqlParameter[] parms)
+        {
+            using (SqlConnection conn = new SqlConnection(connStr))
+            {
+                DataTable table = new DataTable();
+                new SqlDataAdapter(Command(conn, type, sql, parms)).Fill(table);
+                return table;
+            }
+        }
+    }
+}

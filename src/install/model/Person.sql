@@ -1,0 +1,2 @@
+INSERT INTO [D_UserModel] ([ModelName],[TableName],[ModelDesc],[IsValidate],[Template],[AdminTemplate],[IsHtml],[IsReg],[AddTime],[UpdateTime]) VALUES (N'个人会员',N'D_User_Person',N'默认的会员模型',0,N'',N'',0,1,GETDATE(),GETDATE());
+CREATE TABLE [D_User_Person] ([UserId] int NOT NULL PRIMARY KEY, [TrueName] nvarchar(50) NULL, [Sex] nvarchar(10) NULL, [Birthday] datetime NULL, [Mobile] nvarchar(50) NULL, [Address] nvarchar(200) NULL)

@@ -1,0 +1,75 @@
+using System.Net;
+using System.Text.RegularExpressions;
+
+namespace ObriLin.Tests;
+
+/// <summary>A page as a browser holds it: its address, HTML and the form's current fields.</summary>
+public class Page
+{
+    public string Url, Html;
+    public Dictionary<string, string> Fields = new();
+    public bool Has(string text) => Html.Contains(text);
+}
+
+/// <summary>Drives the running site as a browser does: GET, then Web Forms postbacks with the form's fields.</summary>
+public class Browser
+{
+    public const string Site = "http://127.0.0.1:8080/";
+    public readonly CookieContainer Cookies = new();
+    readonly HttpClient http;
+
+    public Browser()
+    {
+        http = new HttpClient(new HttpClientHandler { CookieContainer = Cookies, AllowAutoRedirect = true }) { BaseAddress = new Uri(Site), Timeout = TimeSpan.FromMinutes(3) };
+    }
+
+    public Page Get(string url) => Read(http.GetAsync(url).Result);
+
+    public byte[] GetBytes(string url) => http.GetByteArrayAsync(url).Result;
+
+    /// <summary>Posts the page's form back: a button by name (image buttons get .x/.y), or an __EVENTTARGET.</summary>
+    public Page PostBack(Page page, string button = null, Dictionary<string, string> fields = null, string eventTarget = null, string eventArgument = "")
+    {
+        var form = new Dictionary<string, string>(page.Fields);
+        foreach (var f in fields ?? new()) { if (f.Value == null) form.Remove(f.Key); else form[f.Key] = f.Value; }
+        if (eventTarget != null) { form["__EVENTTARGET"] = eventTarget; form["__EVENTARGUMENT"] = eventArgument; }
+        if (button != null)
+        {
+            if (Regex.IsMatch(page.Html, "<input[^>]*type=\"image\"[^>]*name=\"" + Regex.Escape(button) + "\"")) { form[button + ".x"] = "5"; form[button + ".y"] = "5"; }
+            else form[button] = ButtonValue(page.Html, button);
+        }
+        var action = Regex.Match(page.Html, "<form[^>]*action=\"([^\"]*)\"").Groups[1].Value;
+        var target = new Uri(new Uri(page.Url), WebUtility.HtmlDecode(action));
+        return Read(http.PostAsync(target, new FormUrlEncodedContent(form)).Result);
+    }
+
+    static string ButtonValue(string html, string name)
+    {
+        var m = Regex.Match(html, "<input[^>]*name=\"" + Regex.Escape(name) + "\"[^>]*>");
+        var v = Regex.Match(m.Value, "value=\"([^\"]*)\"");
+        return WebUtility.HtmlDecode(v.Groups[1].Value);
+    }
+
+    static Page Read(HttpResponseMessage response)
+    {
+        var page = new Page { Url = response.RequestMessage.RequestUri.ToString(), Html = response.Content.ReadAsStringAsync().Result };
+        foreach (Match m in Regex.Matches(page.Html, "<input[^>]*>", RegexOptions.IgnoreCase))
+        {
+            string Attr(string a) => WebUtility.HtmlDecode(Regex.Match(m.Value, "\\s" + a + "=\"([^\"]*)\"", RegexOptions.IgnoreCase).Groups[1].Value);
+            var type = Attr("type").ToLower();
+            var name = Attr("name");
+            if (name == "" || type is "submit" or "image" or "button" or "reset" or "file") continue;
+            if (type is "checkbox" or "radio") { if (Regex.IsMatch(m.Value, "\\schecked", RegexOptions.IgnoreCase)) page.Fields[name] = Attr("value") == "" ? "on" : Attr("value"); continue; }
+            page.Fields[name] = Attr("value");
+        }
+        foreach (Match m in Regex.Matches(page.Html, "<textarea[^>]*name=\"([^\"]*)\"[^>]*>(.*?)</textarea>", RegexOptions.Singleline | RegexOptions.IgnoreCase))
+            page.Fields[m.Groups[1].Value] = WebUtility.HtmlDecode(m.Groups[2].Value);
+        foreach (Match m in Regex.Matches(page.Html, "<select[^>]*name=\"([^\"]*)\"[^>]*>(.*?)</select>", RegexOptions.Singleline | RegexOptions.IgnoreCase))
+        {
+            var options = Regex.Matches(m.Groups[2].Value, "<option([^>]*)value=\"([^\"]*)\"([^>]*)>");
+            var selected = options.FirstOrDefault(o => o.Value.Contains("selected")) ?? options.FirstOrDefault();
+            if (selected != null) page.Fields[m.Groups[1].Value] = WebUtility.HtmlDecode(selected.Groups[2].Value);
+        }
+        return page;
+    }
+}

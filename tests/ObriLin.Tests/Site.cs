@@ -1,0 +1,78 @@
+using System.Diagnostics;
+using System.Data.SqlClient;
+using Xunit;
+
+namespace ObriLin.Tests;
+
+/// <summary>Starts the site (SQL Server stand-in, fastcgi-mono-server4, nginx) on a fresh database for the tests, stops it after.</summary>
+public class Site : IDisposable
+{
+    public static readonly string Root = FindRoot();
+    public const string AdminName = "admin", AdminPassWord = "admin888";
+    static bool installed;
+
+    public Site()
+    {
+        Run("stop");
+        if (Directory.Exists(Path.Combine(Root, ".data"))) Directory.Delete(Path.Combine(Root, ".data"), true);
+        File.Delete(Path.Combine(Root, "src", "D.Conn.config"));
+        Run("start");
+    }
+
+    public void Dispose() => Run("stop");
+
+    static void Run(string arg)
+    {
+        var p = Process.Start(new ProcessStartInfo(Path.Combine(Root, "start.sh"), arg) { UseShellExecute = false });
+        p.WaitForExit();
+        Assert.Equal(0, p.ExitCode);
+    }
+
+    static string FindRoot()
+    {
+        var dir = AppContext.BaseDirectory;
+        while (!File.Exists(Path.Combine(dir, "start.sh"))) dir = Path.GetDirectoryName(dir);
+        return dir;
+    }
+
+    /// <summary>Installs a new site through /install/ as a user does; returns the last page.</summary>
+    public static Page Install(Browser b, string database, string[] models)
+    {
+        var page = b.Get("install/");
+        page = b.PostBack(page, "ImageButton1", new() { ["CheckBox1"] = "on" });
+        page = b.PostBack(page, "ImageButton2");
+        var fields = new Dictionary<string, string>
+        {
+            ["txtIp"] = "127.0.0.1", ["txtName"] = database, ["txtUserName"] = "sa", ["txtPassWord"] = "sa",
+            ["txtAdminName"] = AdminName, ["txtAdminPassWord"] = AdminPassWord, ["txtAdminPassWord2"] = AdminPassWord,
+            ["CheckInfoModel$0"] = null, ["CheckInfoModel$1"] = null, ["CheckInfoModel$2"] = null,
+        };
+        var all = new[] { "Article", "Soft", "Photo" };
+        foreach (var m in models) fields["CheckInfoModel$" + Array.IndexOf(all, m)] = "on";
+        page = b.PostBack(page, "ImageButton5", fields);
+        for (int i = 0; i < 60 && page.Has("id=\"Timer1\""); i++)
+        {
+            Thread.Sleep(1000);
+            page = b.PostBack(page, eventTarget: "Timer1");
+        }
+        installed = true;
+        return page;
+    }
+
+    /// <summary>The installed site every job starts from.</summary>
+    public static void EnsureInstalled()
+    {
+        if (!installed)
+            Assert.Contains("安装完成", Install(new Browser(), "ObriLin", new[] { "Article" }).Html);
+    }
+
+    public static object Scalar(string database, string sql)
+    {
+        using var conn = new SqlConnection($"Server=127.0.0.1;Database={database};User Id=sa;Password=sa;Pooling=false");
+        conn.Open();
+        return new SqlCommand(sql, conn).ExecuteScalar();
+    }
+}
+
+[CollectionDefinition("Site")]
+public class SiteCollection : ICollectionFixture<Site> { }
