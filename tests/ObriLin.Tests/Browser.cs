@@ -27,6 +27,8 @@ public class Browser
 
     public byte[] GetBytes(string url) => http.GetByteArrayAsync(url).Result;
 
+    public string Send(HttpRequestMessage request) => http.SendAsync(request).Result.Content.ReadAsStringAsync().Result;
+
     /// <summary>Posts the page's form back: a button by name (image buttons get .x/.y), or an __EVENTTARGET.</summary>
     public Page PostBack(Page page, string button = null, Dictionary<string, string> fields = null, string eventTarget = null, string eventArgument = "")
     {

@@ -25,7 +25,17 @@ public class InstallTests
         var page = b.PostBack(b.Get("install/"), "ImageButton1", new() { ["CheckBox1"] = "on" });
         Assert.Contains("程序集文件完整性验证通过", page.Html);
         Assert.DoesNotContain("验证失败", page.Html);
-        Assert.Contains("ExistsConn", b.Get("install/").Html);
+
+        // the page's script calls ExistsConn through its AjaxPro proxy
+        var proxy = System.Text.RegularExpressions.Regex.Match(b.Get("install/").Html, "ajaxpro/Install_Default[^\"']*\\.ashx").Value;
+        string Check(string server)
+        {
+            var request = new HttpRequestMessage(HttpMethod.Post, proxy) { Content = new StringContent("{\"Ip\":\"" + server + "\",\"Name\":\"ObriLin\",\"UserName\":\"sa\",\"PassWord\":\"sa\"}") };
+            request.Headers.Add("X-AjaxPro-Method", "ExistsConn");
+            return b.Send(request);
+        }
+        Assert.Contains("数据库连接成功", Check("127.0.0.1"));
+        Assert.Contains("数据库连接失败", Check("127.0.0.1,1"));
     }
 
     [Fact]

@@ -48,7 +48,7 @@ public class Site : IDisposable
             ["CheckInfoModel$0"] = null, ["CheckInfoModel$1"] = null, ["CheckInfoModel$2"] = null,
         };
         var all = new[] { "Article", "Soft", "Photo" };
-        foreach (var m in models) fields["CheckInfoModel$" + Array.IndexOf(all, m)] = "on";
+        foreach (var m in models) fields["CheckInfoModel$" + Array.IndexOf(all, m)] = m;
         page = b.PostBack(page, "ImageButton5", fields);
         for (int i = 0; i < 60 && page.Has("id=\"Timer1\""); i++)
         {
