@@ -53,5 +53,17 @@ namespace D.BLL
             node.SetAttribute("value", value);
             doc.Save(path);
         }
+
+        /// <summary>
+        /// 清除网站的全部缓存（后台 iframe/clearcache.aspx）
+        /// </summary>
+        public void ClearCache2()
+        {
+            System.Collections.Generic.List<string> keys = new System.Collections.Generic.List<string>();
+            foreach (System.Collections.DictionaryEntry entry in HttpRuntime.Cache)
+                keys.Add(entry.Key.ToString());
+            foreach (string key in keys)
+                HttpRuntime.Cache.Remove(key);
+        }
     }
 }

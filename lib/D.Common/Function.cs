@@ -43,6 +43,14 @@ namespace D.Common
             return value ?? defaultValue;
         }
 
+        /// <summary>
+        /// Base64 解码（UTF-8）
+        /// </summary>
+        public static string DecodeBase64(string str)
+        {
+            return Encoding.UTF8.GetString(Convert.FromBase64String(str));
+        }
+
         public static string UrlEncode(string str)
         {
             return HttpUtility.UrlEncode(str, Encoding.UTF8);
@@ -95,6 +103,68 @@ namespace D.Common
         {
             HttpCookie cookie = Context.Request.Cookies["ObriLinAdminFengGe"];
             return cookie == null || string.IsNullOrEmpty(cookie.Value) ? "1" : cookie.Value;
+        }
+
+        /// <summary>
+        /// 后台提示信息；endResponse 为 false 时不中止当前请求（在 try 块中调用时用）
+        /// </summary>
+        public static void AdminMsg(int flag, string msg, bool endResponse)
+        {
+            Context.Session["AdminMsg"] = UrlEncode(msg);
+            Context.Response.Redirect(Param.ApplicationRootPath + "/" + GetAdminFolder() + "/msg.aspx?Flag=" + flag, endResponse);
+        }
+
+        /// <summary>
+        /// 是否为非负整数
+        /// </summary>
+        public static bool CheckNumber(string str)
+        {
+            return !string.IsNullOrEmpty(str) && System.Text.RegularExpressions.Regex.IsMatch(str, "^[0-9]+$");
+        }
+
+        /// <summary>
+        /// 过滤搜索词等中的危险字符
+        /// </summary>
+        public static string Filter(string str)
+        {
+            if (string.IsNullOrEmpty(str))
+                return string.Empty;
+            return System.Text.RegularExpressions.Regex.Replace(str, "['\"<>;]|--", "").Trim();
+        }
+
+        private static readonly byte[] DesKey = Encoding.ASCII.GetBytes("ObriLin7");
+
+        /// <summary>
+        /// DES 加密，结果为十六进制字符串（可放入 Cookie）
+        /// </summary>
+        public static string DesEncrypt(string str)
+        {
+            using (DESCryptoServiceProvider des = new DESCryptoServiceProvider())
+            {
+                byte[] data = Encoding.UTF8.GetBytes(str ?? "");
+                byte[] enc = des.CreateEncryptor(DesKey, DesKey).TransformFinalBlock(data, 0, data.Length);
+                return BitConverter.ToString(enc).Replace("-", "");
+            }
+        }
+
+        /// <summary>
+        /// DES 解密 DesEncrypt 的结果
+        /// </summary>
+        public static string DesDecrypt(string str)
+        {
+            byte[] data = new byte[(str ?? "").Length / 2];
+            for (int i = 0; i < data.Length; i++)
+                data[i] = Convert.ToByte(str.Substring(i * 2, 2), 16);
+            using (DESCryptoServiceProvider des = new DESCryptoServiceProvider())
+                return Encoding.UTF8.GetString(des.CreateDecryptor(DesKey, DesKey).TransformFinalBlock(data, 0, data.Length));
+        }
+
+        /// <summary>
+        /// 访问者的 IP
+        /// </summary>
+        public static string GetIp()
+        {
+            return Context.Request.UserHostAddress ?? "";
         }
     }
 }

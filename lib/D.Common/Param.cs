@@ -42,5 +42,21 @@ namespace D.Common
         {
             ConnConfig.Set("ConnectionString", connStr);
         }
+
+        /// <summary>
+        /// 数据访问层（PowerGroup 等按它去掉不适用的权限）
+        /// </summary>
+        public static string Path
+        {
+            get { return "D.SQLDAL"; }
+        }
+
+        /// <summary>
+        /// 管理员认证码（web.config 的 VerifyCode），网站设置开启认证码时登录后台要输入
+        /// </summary>
+        public static string GetVerifyCode()
+        {
+            return ConfigurationManager.AppSettings["VerifyCode"] ?? string.Empty;
+        }
     }
 }

@@ -1,4 +1,4 @@
-CREATE TABLE [D_Site] ([SiteId] int IDENTITY(1,1) NOT NULL PRIMARY KEY, [SiteName] nvarchar(100) NULL, [SiteUrl] nvarchar(200) NULL, [IsOpenCertCode] bit NOT NULL DEFAULT (0))
+CREATE TABLE [D_Site] ([SiteId] int IDENTITY(1,1) NOT NULL PRIMARY KEY, [SiteName] nvarchar(100) NULL, [SiteUrl] nvarchar(200) NULL, [IsOpenCertCode] bit NOT NULL DEFAULT (0), [UploadFolder] nvarchar(50) NULL DEFAULT (N'upload'))
 GO
 INSERT INTO [D_Site] ([SiteName],[SiteUrl],[IsOpenCertCode]) VALUES (N'ObriLin',N'http://127.0.0.1:8080/',0)
 GO
@@ -6,9 +6,59 @@ CREATE TABLE [D_PowerGroup] ([PowerId] int IDENTITY(1,1) NOT NULL PRIMARY KEY, [
 GO
 INSERT INTO [D_PowerGroup] ([GroupName],[GroupDesc],[PowerGroupStr],[IframeId],[FengGe],[IsSystem],[AdminId],[AddTime],[UpdateTime]) VALUES (N'超级管理员',N'拥有全部权限',N'',1,1,1,0,GETDATE(),GETDATE())
 GO
-CREATE TABLE [D_Admin] ([AdminId] int IDENTITY(1,1) NOT NULL PRIMARY KEY, [UserName] nvarchar(50) NULL, [PassWord] nvarchar(50) NULL, [TrueName] nvarchar(50) NULL, [GroupId] int NOT NULL DEFAULT (0), [PowerId] int NOT NULL DEFAULT (0), [IsCustomPower] bit NOT NULL DEFAULT (0), [IsLock] bit NOT NULL DEFAULT (0), [LoginNum] int NOT NULL DEFAULT (0), [LastLoginTime] datetime NULL, [LastLoginIp] nvarchar(50) NULL, [AddTime] datetime NULL)
+CREATE TABLE [D_Admin] ([AdminId] int IDENTITY(1,1) NOT NULL PRIMARY KEY, [UserName] nvarchar(50) NULL, [PassWord] nvarchar(50) NULL, [TrueName] nvarchar(50) NULL, [GroupId] int NOT NULL DEFAULT (0), [PowerId] int NOT NULL DEFAULT (0), [IsCustomPower] bit NOT NULL DEFAULT (0), [IsLock] bit NOT NULL DEFAULT (0), [LoginNum] int NOT NULL DEFAULT (0), [LastLoginTime] datetime NULL, [LastLoginIp] nvarchar(50) NULL, [AddTime] datetime NULL, [GroupName] nvarchar(50) NULL DEFAULT (N'超级管理员'), [Email] nvarchar(100) NULL, [AddGroup] int NOT NULL DEFAULT (0), [IsMyData] int NOT NULL DEFAULT (0), [ParentId] int NOT NULL DEFAULT (0), [Portrait] nvarchar(200) NULL, [Session] nvarchar(100) NULL, [Department] nvarchar(50) NULL, [DepartmentId] int NOT NULL DEFAULT (0), [Post] nvarchar(50) NULL, [PostId] int NOT NULL DEFAULT (0), [Sex] nvarchar(10) NULL, [Number] nvarchar(50) NULL, [WorkTel] nvarchar(50) NULL, [Fax] nvarchar(50) NULL, [Birthday] datetime NULL, [Mobile] nvarchar(50) NULL, [Address] nvarchar(200) NULL, [Zipcode] nvarchar(20) NULL, [Education] nvarchar(20) NULL, [Positional] nvarchar(50) NULL, [IsPost] int NOT NULL DEFAULT (0), [IsLogin] bit NOT NULL DEFAULT (1))
 GO
 CREATE TABLE [D_UserModel] ([ModelId] int IDENTITY(1,1) NOT NULL PRIMARY KEY, [ModelName] nvarchar(50) NULL, [TableName] nvarchar(50) NULL, [ModelDesc] nvarchar(500) NULL, [IsValidate] bit NOT NULL DEFAULT (0), [Template] nvarchar(200) NULL, [AdminTemplate] nvarchar(200) NULL, [IsHtml] bit NOT NULL DEFAULT (0), [IsReg] bit NOT NULL DEFAULT (1), [AddTime] datetime NULL, [UpdateTime] datetime NULL)
 GO
 CREATE TABLE [D_InfoModel] ([ModelId] int IDENTITY(1,1) NOT NULL PRIMARY KEY, [ModelName] nvarchar(50) NULL, [ModelEnName] nvarchar(50) NULL, [TableName] nvarchar(50) NULL, [ModelUnit] nvarchar(20) NULL, [ModelDesc] nvarchar(500) NULL, [ModelType] int NOT NULL DEFAULT (1), [UploadPath] nvarchar(200) NULL, [UploadSize] int NOT NULL DEFAULT (1024), [OrderId] int NOT NULL DEFAULT (0), [AddTime] datetime NULL, [UpdateTime] datetime NULL)
+GO
+CREATE TABLE [D_AdminLog] ([Id] int IDENTITY(1,1) NOT NULL PRIMARY KEY, [AdminId] int NOT NULL DEFAULT (0), [UserName] nvarchar(50) NULL, [LogType] nvarchar(20) NULL, [Content] nvarchar(500) NULL, [Ip] nvarchar(50) NULL, [AddTime] datetime NULL)
+GO
+CREATE TABLE [D_AdminIpLimit] ([Id] int IDENTITY(1,1) NOT NULL PRIMARY KEY, [ClassId] int NOT NULL DEFAULT (1), [Ip] nvarchar(100) NULL, [AddTime] datetime NULL, [UpdateTime] datetime NULL)
+GO
+CREATE TABLE [D_UserLog] ([Id] int IDENTITY(1,1) NOT NULL PRIMARY KEY, [UserId] int NOT NULL DEFAULT (0), [UserName] nvarchar(50) NULL, [LogType] nvarchar(20) NULL, [Content] nvarchar(500) NULL, [Integral] int NOT NULL DEFAULT (0), [Ip] nvarchar(50) NULL, [AddTime] datetime NULL)
+GO
+CREATE TABLE [D_Form] ([FormId] int IDENTITY(1,1) NOT NULL PRIMARY KEY, [FormName] nvarchar(50) NULL, [TableName] nvarchar(50) NULL, [AddTime] datetime NULL)
+GO
+CREATE TABLE [D_Iframe] ([Id] int IDENTITY(1,1) NOT NULL PRIMARY KEY, [Name] nvarchar(50) NULL, [ParentId] int NOT NULL DEFAULT (0), [OrderId] int NOT NULL DEFAULT (0), [Images] nvarchar(200) NULL, [IsDefault] bit NOT NULL DEFAULT (0), [IsLink] bit NOT NULL DEFAULT (0), [Url] nvarchar(200) NULL, [Url2] nvarchar(200) NULL, [UrlId] int NOT NULL DEFAULT (0), [LinkText] nvarchar(50) NULL, [UrlId2] int NOT NULL DEFAULT (0), [Name2] nvarchar(50) NULL, [LinkText2] nvarchar(50) NULL, [IsLink2] bit NOT NULL DEFAULT (0), [ShowType] int NOT NULL DEFAULT (0), [Aspxcs] int NOT NULL DEFAULT (0), [Template] ntext NULL, [Fa] nvarchar(50) NULL)
+GO
+SET IDENTITY_INSERT [D_Iframe] ON
+INSERT INTO [D_Iframe] ([Id],[Name],[ParentId],[OrderId],[Fa]) VALUES (1,N'默认方案',0,1,N'')
+INSERT INTO [D_Iframe] ([Id],[Name],[ParentId],[OrderId],[Fa]) VALUES (4,N'系统设置',1,1,N'fa-cog')
+INSERT INTO [D_Iframe] ([Id],[Name],[ParentId],[OrderId],[Fa]) VALUES (5,N'内容管理',1,2,N'fa-file-text')
+INSERT INTO [D_Iframe] ([Id],[Name],[ParentId],[OrderId],[Fa]) VALUES (6,N'模型管理',1,3,N'fa-cubes')
+INSERT INTO [D_Iframe] ([Id],[Name],[ParentId],[OrderId],[Fa]) VALUES (7,N'模板管理',1,4,N'fa-code')
+INSERT INTO [D_Iframe] ([Id],[Name],[ParentId],[OrderId],[Fa]) VALUES (8,N'会员管理',1,5,N'fa-users')
+INSERT INTO [D_Iframe] ([Id],[Name],[ParentId],[OrderId],[Fa]) VALUES (9,N'生成发布',1,6,N'fa-refresh')
+INSERT INTO [D_Iframe] ([Id],[Name],[ParentId],[OrderId],[Fa]) VALUES (10,N'商城管理',1,7,N'fa-shopping-cart')
+INSERT INTO [D_Iframe] ([Id],[Name],[ParentId],[OrderId],[Fa]) VALUES (11,N'扩展功能',1,8,N'fa-puzzle-piece')
+INSERT INTO [D_Iframe] ([Id],[Name],[ParentId],[OrderId],[ShowType],[Fa]) VALUES (2,N'管理员',4,1,1,N'fa-user')
+INSERT INTO [D_Iframe] ([Id],[Name],[ParentId],[OrderId],[ShowType],[Fa]) VALUES (3,N'系统安全',4,2,1,N'fa-lock')
+INSERT INTO [D_Iframe] ([Id],[Name],[ParentId],[OrderId],[Images],[IsLink],[Url],[UrlId],[LinkText],[Name2],[Url2],[UrlId2],[LinkText2],[IsLink2],[Fa]) VALUES (12,N'管理员列表',2,1,N'images/user.gif',1,N'user/AdminList.aspx',2,N'管理员列表',N'添加',N'user/SetAdmin.aspx',3,N'添加管理员',1,N'')
+INSERT INTO [D_Iframe] ([Id],[Name],[ParentId],[OrderId],[Images],[IsLink],[Url],[UrlId],[LinkText],[Name2],[Url2],[UrlId2],[LinkText2],[IsLink2],[Fa]) VALUES (13,N'管理员组',2,2,N'images/user_green.gif',1,N'user/PowerGroupList.aspx',4,N'管理员组',N'添加',N'user/PowerGroup.aspx',5,N'添加管理员组',1,N'')
+INSERT INTO [D_Iframe] ([Id],[Name],[ParentId],[OrderId],[Images],[IsLink],[Url],[UrlId],[LinkText],[Fa]) VALUES (14,N'修改密码',2,3,N'images/key.gif',1,N'user/UpdateAdminPass.aspx',6,N'修改密码',N'')
+INSERT INTO [D_Iframe] ([Id],[Name],[ParentId],[OrderId],[Images],[IsLink],[Url],[UrlId],[LinkText],[Fa]) VALUES (15,N'管理员日志',2,4,N'images/Report.gif',1,N'user/AdminLogList.aspx',7,N'管理员日志',N'')
+INSERT INTO [D_Iframe] ([Id],[Name],[ParentId],[OrderId],[Images],[IsLink],[Url],[UrlId],[LinkText],[Fa]) VALUES (16,N'会员日志',2,5,N'images/Report.gif',1,N'user/LogList.aspx',8,N'会员日志',N'')
+INSERT INTO [D_Iframe] ([Id],[Name],[ParentId],[OrderId],[Images],[IsLink],[Url],[UrlId],[LinkText],[Name2],[Url2],[UrlId2],[LinkText2],[IsLink2],[Fa]) VALUES (17,N'后台IP限制',3,1,N'images/world.gif',1,N'other/AdminIpLimitList.aspx',9,N'后台IP限制',N'添加',N'other/SetAdminIpLimit.aspx',10,N'添加IP限制',1,N'')
+INSERT INTO [D_Iframe] ([Id],[Name],[ParentId],[OrderId],[Images],[IsLink],[Url],[UrlId],[LinkText],[Fa]) VALUES (18,N'后台布局方案',3,2,N'images/layout_content.gif',1,N'iframe/ProgramList.aspx',11,N'后台布局方案',N'')
+INSERT INTO [D_Iframe] ([Id],[Name],[ParentId],[OrderId],[Images],[IsLink],[Url],[UrlId],[LinkText],[Fa]) VALUES (19,N'清除缓存',3,3,N'images/database_refresh.gif',0,N'iframe/clearcache.aspx',12,N'清除缓存',N'')
+SET IDENTITY_INSERT [D_Iframe] OFF
+GO
+CREATE TABLE [D_IframeUrl] ([Id] int IDENTITY(1,1) NOT NULL PRIMARY KEY, [Name] nvarchar(50) NULL, [Url] nvarchar(200) NULL)
+GO
+SET IDENTITY_INSERT [D_IframeUrl] ON
+INSERT INTO [D_IframeUrl] ([Id],[Name],[Url]) VALUES (2,N'管理员列表',N'user/AdminList.aspx')
+INSERT INTO [D_IframeUrl] ([Id],[Name],[Url]) VALUES (3,N'添加管理员',N'user/SetAdmin.aspx')
+INSERT INTO [D_IframeUrl] ([Id],[Name],[Url]) VALUES (4,N'管理员组',N'user/PowerGroupList.aspx')
+INSERT INTO [D_IframeUrl] ([Id],[Name],[Url]) VALUES (5,N'添加管理员组',N'user/PowerGroup.aspx')
+INSERT INTO [D_IframeUrl] ([Id],[Name],[Url]) VALUES (6,N'修改密码',N'user/UpdateAdminPass.aspx')
+INSERT INTO [D_IframeUrl] ([Id],[Name],[Url]) VALUES (7,N'管理员日志',N'user/AdminLogList.aspx')
+INSERT INTO [D_IframeUrl] ([Id],[Name],[Url]) VALUES (8,N'会员日志',N'user/LogList.aspx')
+INSERT INTO [D_IframeUrl] ([Id],[Name],[Url]) VALUES (9,N'后台IP限制',N'other/AdminIpLimitList.aspx')
+INSERT INTO [D_IframeUrl] ([Id],[Name],[Url]) VALUES (10,N'添加IP限制',N'other/SetAdminIpLimit.aspx')
+INSERT INTO [D_IframeUrl] ([Id],[Name],[Url]) VALUES (11,N'后台布局方案',N'iframe/ProgramList.aspx')
+INSERT INTO [D_IframeUrl] ([Id],[Name],[Url]) VALUES (12,N'清除缓存',N'iframe/clearcache.aspx')
+SET IDENTITY_INSERT [D_IframeUrl] OFF
+GO
+CREATE TABLE [D_Special] ([Id] int IDENTITY(1,1) NOT NULL PRIMARY KEY, [ParentId] int NOT NULL DEFAULT (0), [CnName] nvarchar(100) NULL, [EnName] nvarchar(100) NULL, [OrderId] int NOT NULL DEFAULT (0), [AddTime] datetime NULL)
 GO

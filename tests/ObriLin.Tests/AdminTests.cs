@@ -13,7 +13,7 @@ public class AdminTests
     /// <summary>Reads the verify-code image with tesseract, as a person would.</summary>
     static string Ocr(byte[] png)
     {
-        var file = Path.GetTempFileName() + ".png";
+        var file = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".png");
         File.WriteAllBytes(file, png);
         var p = Process.Start(new ProcessStartInfo("tesseract", $"{file} stdout --psm 7") { RedirectStandardOutput = true, RedirectStandardError = true });
         var text = p.StandardOutput.ReadToEnd();
@@ -23,14 +23,16 @@ public class AdminTests
     }
 
     /// <summary>Signs in at admin/login.aspx, taking a fresh code image while the page says the code was misread.</summary>
-    public static Page SignIn(Browser b, string user = Site.AdminName, string password = Site.AdminPassWord)
+    public static Page SignIn(Browser b, string user = Site.AdminName, string password = Site.AdminPassWord, string certCode = null)
     {
         for (int i = 0; i < 30; i++)
         {
             var login = b.Get("admin/login.aspx");
             var code = Ocr(b.GetBytes("Inc_VerifyCode.aspx"));
             if (code.Length != 4) continue;
-            var page = b.PostBack(login, "ImageButton1", new() { ["txtUserName"] = user, ["txtPassWord"] = password, ["txtVerCode"] = code });
+            var fields = new Dictionary<string, string> { ["txtUserName"] = user, ["txtPassWord"] = password, ["txtVerCode"] = code };
+            if (certCode != null) fields["txtCertCode"] = certCode;
+            var page = b.PostBack(login, "ImageButton1", fields);
             if (!page.Has("验证码错误")) return page;
         }
         throw new Exception("the verify code could not be read");
@@ -42,6 +44,10 @@ public class AdminTests
         Assert.EndsWith("admin/Default.aspx", SignIn(b).Url);
         return b;
     }
+
+    /// <summary>A query on the database the installed site uses.</summary>
+    static object Db(string sql) =>
+        Site.Scalar(Regex.Match(File.ReadAllText(Path.Combine(Site.Root, "src", "D.Conn.config")), "Database=(\\w+)").Groups[1].Value, sql);
 
     static string Field(Page page, string list, string value) =>
         Regex.Match(page.Html, "name=\"(" + Regex.Escape(list) + "\\$\\d+)\"[^>]*value=\"" + value + "\"").Groups[1].Value;
@@ -91,6 +97,21 @@ public class AdminTests
         b.GetBytes("Inc_VerifyCode.aspx");
         Assert.Contains("验证码错误", Post("0000").Html);    // 0 is never in a code
         Assert.EndsWith("admin/login.aspx", b.Get("admin/main.aspx").Url);
+    }
+
+    [Fact]
+    public void CertificationCodeWhenTheSiteAsksForIt()
+    {
+        Db("UPDATE D_Site SET IsOpenCertCode=1");
+        try
+        {
+            var b = new Browser();
+            Assert.Contains("txtCertCode", b.Get("admin/login.aspx").Html);
+            Assert.Contains("请输入认证码", SignIn(b, certCode: "").Html);
+            Assert.Contains("管理员认证码错误", SignIn(b, certCode: "guess").Html);   // no code is set in web.config
+        }
+        finally { Db("UPDATE D_Site SET IsOpenCertCode=0"); }
+        Assert.DoesNotContain("txtCertCode", new Browser().Get("admin/login.aspx").Html);
     }
 
     [Fact]
@@ -245,7 +266,6 @@ public class AdminTests
 
         var rows = Regex.Matches(tabs.Html, "Delete\\$\\d+").Count;
         Assert.DoesNotContain("新选项卡</a>", b.PostBack(tabs, eventTarget: "GridView1", eventArgument: "Delete$" + (rows - 1)).Html);
-        var database = Regex.Match(File.ReadAllText(Path.Combine(Site.Root, "src", "D.Conn.config")), "Database=(\\w+)").Groups[1].Value;
-        Assert.Equal(0, Convert.ToInt32(Site.Scalar(database, "SELECT COUNT(*) FROM D_Iframe WHERE ParentId=" + tab)));   // its links went with it
+        Assert.Equal(0, Convert.ToInt32(Db("SELECT COUNT(*) FROM D_Iframe WHERE ParentId=" + tab)));   // its links went with it
     }
 }

@@ -1,0 +1,13 @@
+<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="Left_1_10.aspx.cs" Inherits="admin_iframe_Left_1_10" %>
+<!DOCTYPE html>
+<html>
+<head runat="server">
+<title></title>
+<link id="CssName" runat="server" rel="stylesheet" type="text/css" />
+<script type="text/javascript" src="/js/ObriLin.js"></script>
+</head>
+<body>
+<form id="form1" runat="server">
+</form>
+</body>
+</html>

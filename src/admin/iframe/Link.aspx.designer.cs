@@ -1,0 +1,6 @@
+public partial class admin_iframe_Link
+{
+    protected global::System.Web.UI.HtmlControls.HtmlForm form1;
+    protected global::System.Web.UI.HtmlControls.HtmlLink CssName;
+    protected global::System.Web.UI.WebControls.Literal LitScript;
+}

@@ -1,0 +1,43 @@
+<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="fashion_1.aspx.cs" Inherits="admin_iframe_fashion_1" %>
+<!DOCTYPE html>
+<html>
+<head runat="server">
+<title></title>
+<link id="CssName" runat="server" rel="stylesheet" type="text/css" />
+<script type="text/javascript" src="/js/ObriLin.js"></script>
+</head>
+<body>
+<form id="form1" runat="server">
+<div id="header"><asp:Image ID="Portrait" runat="server" /> <asp:Literal ID="LitUserName" runat="server" /> <a href="/admin/skin.aspx?fengge=1">经典版</a> <a href="/admin/logout.aspx" target="_top">退出登录</a></div>
+<ul id="sideNav">
+<li><i class="fa fa-cog"></i> 系统设置
+<ul>
+<li><i class="fa fa-user"></i> 管理员<table><tr><td><img src="/admin/iframe/images/user.gif" alt="" /> <a href="/admin/user/AdminList.aspx" target="InfoFrame" onclick="history_add('管理员列表', this.href)">管理员列表</a> | <a href="/admin/user/SetAdmin.aspx" target="InfoFrame" onclick="history_add('添加管理员', this.href)">添加</a></td></tr><tr><td><img src="/admin/iframe/images/user_green.gif" alt="" /> <a href="/admin/user/PowerGroupList.aspx" target="InfoFrame" onclick="history_add('管理员组', this.href)">管理员组</a> | <a href="/admin/user/PowerGroup.aspx" target="InfoFrame" onclick="history_add('添加管理员组', this.href)">添加</a></td></tr><tr><td><img src="/admin/iframe/images/key.gif" alt="" /> <a href="/admin/user/UpdateAdminPass.aspx" target="InfoFrame" onclick="history_add('修改密码', this.href)">修改密码</a></td></tr><tr><td><img src="/admin/iframe/images/Report.gif" alt="" /> <a href="/admin/user/AdminLogList.aspx" target="InfoFrame" onclick="history_add('管理员日志', this.href)">管理员日志</a></td></tr><tr><td><img src="/admin/iframe/images/Report.gif" alt="" /> <a href="/admin/user/LogList.aspx" target="InfoFrame" onclick="history_add('会员日志', this.href)">会员日志</a></td></tr></table></li>
+<li><i class="fa fa-lock"></i> 系统安全<table><tr><td><img src="/admin/iframe/images/world.gif" alt="" /> <a href="/admin/other/AdminIpLimitList.aspx" target="InfoFrame" onclick="history_add('后台IP限制', this.href)">后台IP限制</a> | <a href="/admin/other/SetAdminIpLimit.aspx" target="InfoFrame" onclick="history_add('添加IP限制', this.href)">添加</a></td></tr><tr><td><img src="/admin/iframe/images/layout_content.gif" alt="" /> <a href="/admin/iframe/ProgramList.aspx" target="InfoFrame" onclick="history_add('后台布局方案', this.href)">后台布局方案</a></td></tr><tr><td><img src="/admin/iframe/images/database_refresh.gif" alt="" /> <a href="/admin/iframe/clearcache.aspx" target="InfoFrame">清除缓存</a></td></tr></table></li>
+</ul></li>
+<li><i class="fa fa-file-text"></i> 内容管理
+<ul>
+</ul></li>
+<li><i class="fa fa-cubes"></i> 模型管理
+<ul>
+</ul></li>
+<li><i class="fa fa-code"></i> 模板管理
+<ul>
+</ul></li>
+<li><i class="fa fa-users"></i> 会员管理
+<ul>
+</ul></li>
+<li><i class="fa fa-refresh"></i> 生成发布
+<ul>
+</ul></li>
+<li><i class="fa fa-shopping-cart"></i> 商城管理
+<ul>
+</ul></li>
+<li><i class="fa fa-puzzle-piece"></i> 扩展功能
+<ul>
+</ul></li>
+</ul>
+<iframe id="InfoFrame" name="InfoFrame" src="/admin/info.aspx" width="100%" height="600" frameborder="0"></iframe>
+</form>
+</body>
+</html>

@@ -1,0 +1,39 @@
+// ObriLin 后台公共脚本：对话框、选项卡记录、折叠菜单
+function ObriLin_$(id) { return document.getElementById(id); }
+
+// 打开对话框页面（标题, 地址, 宽, 高, 皮肤）
+function WinOpenLhgDialog(title, url, width, height, css) {
+    var w = window.open(url, '_blank', 'width=' + width + ',height=' + height + ',resizable=yes,scrollbars=yes');
+    if (w) w.document.title = title;
+    return false;
+}
+
+// 左侧菜单的选项卡折叠/展开
+function ObriLin_Toggle(id) {
+    var o = ObriLin_$(id);
+    if (o) o.style.display = o.style.display == 'none' ? '' : 'none';
+}
+
+// 选项卡：最近打开的功能（记在 localStorage，iframe/Link.aspx 显示）
+function history_list() {
+    try { return JSON.parse(localStorage.getItem('ObriLinHistory') || '[]'); } catch (e) { return []; }
+}
+function history_add(text, url) {
+    var list = history_list(), i;
+    for (i = list.length - 1; i >= 0; i--) if (list[i].url == url) list.splice(i, 1);
+    list.unshift({ text: text, url: url });
+    localStorage.setItem('ObriLinHistory', JSON.stringify(list.slice(0, 10)));
+    try { if (top.frames['mainFrame'] && top.frames['mainFrame'].frames['Link']) top.frames['mainFrame'].frames['Link'].history_show(); } catch (e) { }
+}
+function history_show() {
+    var list = history_list(), html = '', i;
+    for (i = 0; i < list.length; i++)
+        html += '<a href="' + list[i].url + '" target="InfoFrame">' + list[i].text.replace(/</g, '&lt;') + '</a> ';
+    var o = ObriLin_$('history');
+    if (o) o.innerHTML = html;
+}
+
+// 选择窗口：把值写回打开它的页面的输入框
+function ObriLin_SetOpener(id, value) {
+    if (window.opener && window.opener.document.getElementById(id)) window.opener.document.getElementById(id).value = value;
+}

@@ -1,0 +1,53 @@
+using System.Diagnostics;
+using System.Text;
+using Xunit;
+
+namespace ObriLin.Tests;
+
+/// <summary>Pages that run on the third-party stand-ins: the QR code image, the special selection tree.</summary>
+[Collection("Site")]
+public class StandInPagesTests
+{
+    static string ReadQrCode(byte[] image)
+    {
+        var file = Path.GetTempFileName();
+        File.WriteAllBytes(file, image);
+        var p = Process.Start(new ProcessStartInfo("zbarimg", "-q --raw " + file) { RedirectStandardOutput = true });
+        var text = p.StandardOutput.ReadToEnd().Trim();
+        p.WaitForExit();
+        File.Delete(file);
+        return text;
+    }
+
+    [Fact]
+    public void QrCodeImageHoldsTheText()
+    {
+        var t = Uri.EscapeDataString(Convert.ToBase64String(Encoding.UTF8.GetBytes("ObriLin 二维码")));
+        var b = new Browser();
+        Assert.Equal("ObriLin 二维码", ReadQrCode(b.GetBytes($"common/erweima.aspx?t={t}&scale=3&version=10")));
+        // a scale the encoder refuses falls back to the page's own default
+        Assert.Equal("ObriLin 二维码", ReadQrCode(b.GetBytes($"common/erweima.aspx?t={t}&scale=0&version=10")));
+    }
+
+    [Fact]
+    public void SpecialTreePopulatesOnDemandAndReturnsTheCheckedSpecials()
+    {
+        Site.EnsureInstalled();
+        Site.Scalar("ObriLin", "DELETE FROM D_Special; INSERT INTO D_Special (ParentId,CnName,EnName,OrderId) VALUES (0,N'体育','sport',0); SELECT 1");
+        var parent = Site.Scalar("ObriLin", "SELECT Id FROM D_Special WHERE EnName='sport'");
+        Site.Scalar("ObriLin", $"INSERT INTO D_Special (ParentId,CnName,EnName,OrderId) VALUES ({parent},N'足球','football',0); SELECT 1");
+        var child = Site.Scalar("ObriLin", "SELECT Id FROM D_Special WHERE EnName='football'");
+
+        var b = new Browser();
+        var page = b.Get("admin/special/selectspecial.aspx?ControlId=txtSpecial");
+        Assert.Contains("选择专题", page.Html);
+        Assert.DoesNotContain("体育", page.Html);
+        page = b.PostBack(page, eventTarget: "SpecialTree", eventArgument: "p0");
+        Assert.Contains("体育", page.Html);
+        page = b.PostBack(page, eventTarget: "SpecialTree", eventArgument: "p0_0");
+        Assert.Contains("足球", page.Html);
+        page = b.PostBack(page, "Button1", new() { ["SpecialTree$c"] = "0_0_0" });
+        Assert.Contains("ObriLin_$('txtSpecial').value='足球'", page.Html);
+        Assert.Contains($"ObriLin_$('txtSpecial_Id').value='|{child}|'", page.Html);
+    }
+}
