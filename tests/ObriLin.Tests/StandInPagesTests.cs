@@ -4,7 +4,7 @@ using Xunit;
 
 namespace ObriLin.Tests;
 
-/// <summary>Pages that run on the third-party stand-ins: the QR code image, the special selection tree.</summary>
+/// <summary>Pages that run on the third-party stand-ins: the QR code image, the special selection tree, the search dictionary.</summary>
 [Collection("Site")]
 public class StandInPagesTests
 {
@@ -49,5 +49,28 @@ public class StandInPagesTests
         page = b.PostBack(page, "Button1", new() { ["SpecialTree$c"] = "0_0_0" });
         Assert.Contains("ObriLin_$('txtSpecial').value='足球'", page.Html);
         Assert.Contains($"ObriLin_$('txtSpecial_Id').value='|{child}|'", page.Html);
+    }
+
+    [Fact]
+    public void SearchDictionaryFindsAndAddsWords()
+    {
+        Site.EnsureInstalled();
+        var dict = Path.Combine(Site.Root, "src", "Dict", "Dict.txt");
+        var saved = File.ReadAllText(dict);
+        try
+        {
+            var b = new Browser();
+            AdminTests.SignIn(b);
+            var found = b.PostBack(b.Get("admin/other/searchdic.aspx"), "Button1", new() { ["txtkeyword"] = "北" });
+            Assert.Contains("<td class=\"word\">北京</td>", found.Html);
+            Assert.DoesNotContain("奥运会", found.Html);
+            var added = b.PostBack(b.Get("admin/other/searchdic.aspx"), "Button2", new() { ["txtkeyword1"] = "奥运会", ["txtfrequency"] = "50", ["dropPos"] = "8" });
+            Assert.Contains("成功创建关键词", added.Html);
+            Assert.Contains("<td class=\"word\">奥运会</td>", b.Get("admin/other/searchdic.aspx?keyword=" + Uri.EscapeDataString("运")).Html);
+        }
+        finally
+        {
+            File.WriteAllText(dict, saved);
+        }
     }
 }
