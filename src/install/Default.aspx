@@ -15,11 +15,6 @@
 <form id="form1" runat="server">
 <asp:ScriptManager ID="ScriptManager1" runat="server" />
 <asp:UpdatePanel ID="UpdatePanel1" runat="server">
-<Triggers>
-    <asp:PostBackTrigger ControlID="ImageButton1" /><asp:PostBackTrigger ControlID="ImageButton2" />
-    <asp:PostBackTrigger ControlID="ImageButton3" /><asp:PostBackTrigger ControlID="ImageButton4" />
-    <asp:PostBackTrigger ControlID="ImageButton5" /><asp:PostBackTrigger ControlID="ImageButton6" />
-</Triggers>
 <ContentTemplate>
 <asp:Image ID="Image1" runat="server" ImageUrl="images/1.png" />
 <table id="Tab1" runat="server"><tr><td>
