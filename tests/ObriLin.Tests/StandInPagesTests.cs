@@ -4,7 +4,7 @@ using Xunit;
 
 namespace ObriLin.Tests;
 
-/// <summary>Pages that run on the third-party stand-ins: the QR code image, the special selection tree, the search dictionary.</summary>
+/// <summary>Pages that run on the third-party stand-ins: the QR code image, the special selection tree, the search dictionary, the log list's pager.</summary>
 [Collection("Site")]
 public class StandInPagesTests
 {
@@ -72,5 +72,23 @@ public class StandInPagesTests
         {
             File.WriteAllText(dict, saved);
         }
+    }
+
+    [Fact]
+    public void AdminLogListPagesThroughTheLog()
+    {
+        Site.EnsureInstalled();
+        var b = new Browser();
+        AdminTests.SignIn(b);
+        for (int i = 1; i <= 25; i++)
+            Site.Scalar("ObriLin", $"INSERT INTO D_AdminLog (AdminId,UserName,LogType,Content,Ip,AddTime) VALUES (1,'admin','test',N'分页日志{i:00}','127.0.0.1',GETDATE()); SELECT 1");
+        var count = Convert.ToInt32(Site.Scalar("ObriLin", "SELECT COUNT(*) FROM D_AdminLog"));
+        var first = b.Get("admin/user/AdminLogList.aspx");
+        Assert.Contains($"当前第1/2页 共{count}条记录 每页20条", first.Html);
+        Assert.Contains("AdminLogList.aspx?p=2", first.Html);
+        var second = b.Get("admin/user/AdminLogList.aspx?p=2");
+        Assert.Contains($"当前第2/2页 共{count}条记录", second.Html);
+        var onFirst = first.Has("分页日志25<") ? "分页日志25<" : "分页日志01<";
+        Assert.DoesNotContain(onFirst, second.Html);
     }
 }
