@@ -62,3 +62,14 @@ SET IDENTITY_INSERT [D_IframeUrl] OFF
 GO
 CREATE TABLE [D_Special] ([Id] int IDENTITY(1,1) NOT NULL PRIMARY KEY, [ParentId] int NOT NULL DEFAULT (0), [CnName] nvarchar(100) NULL, [EnName] nvarchar(100) NULL, [OrderId] int NOT NULL DEFAULT (0), [AddTime] datetime NULL)
 GO
+CREATE TABLE [D_Column] ([ColId] int IDENTITY(1,1) NOT NULL PRIMARY KEY, [ParentId] int NOT NULL DEFAULT (0), [ModelId] int NOT NULL DEFAULT (0), [CnName] nvarchar(100) NULL, [EnName] nvarchar(100) NULL, [OrderId] int NOT NULL DEFAULT (0), [AddTime] datetime NULL)
+GO
+CREATE TABLE [D_ExpandField] ([FieldId] int IDENTITY(1,1) NOT NULL PRIMARY KEY, [ColId] int NOT NULL DEFAULT (0), [Alias] nvarchar(50) NULL, [Description] nvarchar(500) NULL, [IsNotNull] bit NOT NULL DEFAULT (0), [RegexId] int NOT NULL DEFAULT (0), [FieldData] nvarchar(20) NULL, [Content] ntext NULL, [AddDate] datetime NULL)
+GO
+CREATE TABLE [D_Regex] ([RegexId] int IDENTITY(1,1) NOT NULL PRIMARY KEY, [Name] nvarchar(50) NULL, [Value] nvarchar(500) NULL, [AddTime] datetime NULL, [UpdateTime] datetime NULL)
+GO
+INSERT INTO [D_Regex] ([Name],[Value],[AddTime],[UpdateTime]) VALUES (N'数字',N'^[0-9]+$',GETDATE(),GETDATE())
+INSERT INTO [D_Regex] ([Name],[Value],[AddTime],[UpdateTime]) VALUES (N'邮箱',N'^[\w.+-]+@[\w-]+(\.[\w-]+)+$',GETDATE(),GETDATE())
+INSERT INTO [D_Regex] ([Name],[Value],[AddTime],[UpdateTime]) VALUES (N'手机号码',N'^1[3-9][0-9]{9}$',GETDATE(),GETDATE())
+INSERT INTO [D_Regex] ([Name],[Value],[AddTime],[UpdateTime]) VALUES (N'网址',N'^https?://[^\s]+$',GETDATE(),GETDATE())
+GO

@@ -37,3 +37,24 @@ function history_show() {
 function ObriLin_SetOpener(id, value) {
     if (window.opener && window.opener.document.getElementById(id)) window.opener.document.getElementById(id).value = value;
 }
+
+// 单选列表（RadioButtonList，name 为其 ID）选中的值
+function ObriLin_Checked(name) {
+    var list = document.getElementsByName(name), i;
+    for (i = 0; i < list.length; i++) if (list[i].checked) return list[i].value;
+    return '';
+}
+
+// 字段类型：只显示所选类型（FieldData）的设置 <tbody id="Type_类型">
+function SelFieldType() {
+    var type = ObriLin_Checked('FieldData'), list = document.getElementsByTagName('tbody'), i;
+    for (i = 0; i < list.length; i++)
+        if (list[i].id.indexOf('Type_') == 0) list[i].style.display = list[i].id == 'Type_' + type ? '' : 'none';
+}
+
+// 多行文本：HTML 编辑器（Multiple_IsHtml 为 1）显示 Multiple_1 的设置，纯文本显示 Multiple_0 的
+function SelMultiple() {
+    var html = ObriLin_Checked('Multiple_IsHtml') == '1';
+    if (ObriLin_$('Multiple_1')) ObriLin_$('Multiple_1').style.display = html ? '' : 'none';
+    if (ObriLin_$('Multiple_0')) ObriLin_$('Multiple_0').style.display = html ? 'none' : '';
+}

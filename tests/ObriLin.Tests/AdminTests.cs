@@ -45,10 +45,6 @@ public class AdminTests
         return b;
     }
 
-    /// <summary>A query on the database the installed site uses.</summary>
-    static object Db(string sql) =>
-        Site.Scalar(Regex.Match(File.ReadAllText(Path.Combine(Site.Root, "src", "D.Conn.config")), "Database=(\\w+)").Groups[1].Value, sql);
-
     static string Field(Page page, string list, string value) =>
         Regex.Match(page.Html, "name=\"(" + Regex.Escape(list) + "\\$\\d+)\"[^>]*value=\"" + value + "\"").Groups[1].Value;
 
@@ -102,7 +98,7 @@ public class AdminTests
     [Fact]
     public void CertificationCodeWhenTheSiteAsksForIt()
     {
-        Db("UPDATE D_Site SET IsOpenCertCode=1");
+        Site.Db("UPDATE D_Site SET IsOpenCertCode=1");
         try
         {
             var b = new Browser();
@@ -110,7 +106,7 @@ public class AdminTests
             Assert.Contains("请输入认证码", SignIn(b, certCode: "").Html);
             Assert.Contains("管理员认证码错误", SignIn(b, certCode: "guess").Html);   // no code is set in web.config
         }
-        finally { Db("UPDATE D_Site SET IsOpenCertCode=0"); }
+        finally { Site.Db("UPDATE D_Site SET IsOpenCertCode=0"); }
         Assert.DoesNotContain("txtCertCode", new Browser().Get("admin/login.aspx").Html);
     }
 
@@ -266,6 +262,6 @@ public class AdminTests
 
         var rows = Regex.Matches(tabs.Html, "Delete\\$\\d+").Count;
         Assert.DoesNotContain("新选项卡</a>", b.PostBack(tabs, eventTarget: "GridView1", eventArgument: "Delete$" + (rows - 1)).Html);
-        Assert.Equal(0, Convert.ToInt32(Db("SELECT COUNT(*) FROM D_Iframe WHERE ParentId=" + tab)));   // its links went with it
+        Assert.Equal(0, Convert.ToInt32(Site.Db("SELECT COUNT(*) FROM D_Iframe WHERE ParentId=" + tab)));   // its links went with it
     }
 }

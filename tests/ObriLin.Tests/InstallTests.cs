@@ -2,9 +2,22 @@ using Xunit;
 
 namespace ObriLin.Tests;
 
+/// <summary>The installer, run again beside the installed site: its environment check rewrites D.Conn.config,
+/// so each test puts the installed site's connection back after it.</summary>
 [Collection("Site")]
-public class InstallTests
+public class InstallTests : IDisposable
 {
+    static readonly string ConnConfig = Path.Combine(Site.Root, "src", "D.Conn.config");
+    readonly string installedConn;
+
+    public InstallTests()
+    {
+        Site.EnsureInstalled();
+        installedConn = File.ReadAllText(ConnConfig);
+    }
+
+    public void Dispose() => File.WriteAllText(ConnConfig, installedConn);
+
     [Fact]
     public void InstallsANewSite()
     {
@@ -15,7 +28,7 @@ public class InstallTests
         Assert.Equal("D_User_Person", Site.Scalar("ObriLinInstall", "SELECT TableName FROM D_UserModel"));
         Assert.Equal(2, Convert.ToInt32(Site.Scalar("ObriLinInstall", "SELECT COUNT(*) FROM D_InfoModel")));
         Assert.Equal(0, Convert.ToInt32(Site.Scalar("ObriLinInstall", "SELECT COUNT(*) FROM D_U_Photo")));
-        Assert.Contains("Database=ObriLinInstall", File.ReadAllText(Path.Combine(Site.Root, "src", "D.Conn.config")));
+        Assert.Contains("Database=ObriLinInstall", File.ReadAllText(ConnConfig));
     }
 
     [Fact]

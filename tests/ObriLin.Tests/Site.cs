@@ -66,6 +66,10 @@ public class Site : IDisposable
             Assert.Contains("安装完成", Install(new Browser(), "ObriLin", new[] { "Article" }).Html);
     }
 
+    /// <summary>A query on the database the installed site uses (the one D.Conn.config names).</summary>
+    public static object Db(string sql) =>
+        Scalar(System.Text.RegularExpressions.Regex.Match(File.ReadAllText(Path.Combine(Root, "src", "D.Conn.config")), "Database=(\\w+)").Groups[1].Value, sql);
+
     public static object Scalar(string database, string sql)
     {
         using var conn = new SqlConnection($"Server=127.0.0.1;Database={database};User Id=sa;Password=sa;Pooling=false");

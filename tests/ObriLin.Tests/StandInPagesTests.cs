@@ -33,10 +33,10 @@ public class StandInPagesTests
     public void SpecialTreePopulatesOnDemandAndReturnsTheCheckedSpecials()
     {
         Site.EnsureInstalled();
-        Site.Scalar("ObriLin", "DELETE FROM D_Special; INSERT INTO D_Special (ParentId,CnName,EnName,OrderId) VALUES (0,N'体育','sport',0); SELECT 1");
-        var parent = Site.Scalar("ObriLin", "SELECT Id FROM D_Special WHERE EnName='sport'");
-        Site.Scalar("ObriLin", $"INSERT INTO D_Special (ParentId,CnName,EnName,OrderId) VALUES ({parent},N'足球','football',0); SELECT 1");
-        var child = Site.Scalar("ObriLin", "SELECT Id FROM D_Special WHERE EnName='football'");
+        Site.Db("DELETE FROM D_Special; INSERT INTO D_Special (ParentId,CnName,EnName,OrderId) VALUES (0,N'体育','sport',0); SELECT 1");
+        var parent = Site.Db("SELECT Id FROM D_Special WHERE EnName='sport'");
+        Site.Db($"INSERT INTO D_Special (ParentId,CnName,EnName,OrderId) VALUES ({parent},N'足球','football',0); SELECT 1");
+        var child = Site.Db("SELECT Id FROM D_Special WHERE EnName='football'");
 
         var b = new Browser();
         var page = b.Get("admin/special/selectspecial.aspx?ControlId=txtSpecial");
@@ -81,8 +81,8 @@ public class StandInPagesTests
         var b = new Browser();
         AdminTests.SignIn(b);
         for (int i = 1; i <= 25; i++)
-            Site.Scalar("ObriLin", $"INSERT INTO D_AdminLog (AdminId,UserName,LogType,Content,Ip,AddTime) VALUES (1,'admin','test',N'分页日志{i:00}','127.0.0.1',GETDATE()); SELECT 1");
-        var count = Convert.ToInt32(Site.Scalar("ObriLin", "SELECT COUNT(*) FROM D_AdminLog"));
+            Site.Db($"INSERT INTO D_AdminLog (AdminId,UserName,LogType,Content,Ip,AddTime) VALUES (1,'admin','test',N'分页日志{i:00}','127.0.0.1',GETDATE()); SELECT 1");
+        var count = Convert.ToInt32(Site.Db("SELECT COUNT(*) FROM D_AdminLog"));
         var first = b.Get("admin/user/AdminLogList.aspx");
         Assert.Contains($"当前第1/2页 共{count}条记录 每页20条", first.Html);
         Assert.Contains("AdminLogList.aspx?p=2", first.Html);

@@ -1,0 +1,12 @@
+namespace D.Model
+{
+    /// <summary>
+    /// 验证用的正则表达式
+    /// </summary>
+    public class M_Regex
+    {
+        public int RegexId { get; set; }
+        public string Name { get; set; }
+        public string Value { get; set; }
+    }
+}
