@@ -208,7 +208,7 @@ public partial class Install_Default : System.Web.UI.Page
          }
         catch (Exception ex)
         {
-            throw new Exception(ex.Message);
+            B_Common.InstallRun = -1;
         }
         finally
         {

@@ -29,6 +29,10 @@ public class InstallTests : IDisposable
         Assert.Equal(2, Convert.ToInt32(Site.Scalar("ObriLinInstall", "SELECT COUNT(*) FROM D_InfoModel")));
         Assert.Equal(0, Convert.ToInt32(Site.Scalar("ObriLinInstall", "SELECT COUNT(*) FROM D_U_Photo")));
         Assert.Contains("Database=ObriLinInstall", File.ReadAllText(ConnConfig));
+
+        // a database that already holds a site: the script fails, the page says so and the site stays up
+        Assert.Contains("安装失败", Site.Install(b, "ObriLinInstall", new[] { "Article" }).Html);
+        Assert.Equal(1, Convert.ToInt32(Site.Scalar("ObriLinInstall", "SELECT COUNT(*) FROM D_Admin")));
     }
 
     [Fact]
