@@ -14,17 +14,11 @@ namespace D.BLL
         private ITable<M_Special> dal = new Table<M_Special>("D_Special", "Id");
 
         /// <summary>
-        /// 下级专题：isAll 为 true 时含各级下级，否则只有直接下级
+        /// 直接下级专题（各页面都以 isAll 为 false 调用）
         /// </summary>
         public DataTable GetList(int parentId, bool isAll)
         {
-            DataTable dt = dal.GetTable("[ParentId]=@ParentId", "[OrderId],[Id]", new SqlParameter("@ParentId", parentId));
-            if (isAll)
-            {
-                foreach (DataRow row in dt.Copy().Rows)
-                    dt.Merge(GetList((int)row["Id"], true));
-            }
-            return dt;
+            return dal.GetTable("[ParentId]=@ParentId", "[OrderId],[Id]", new SqlParameter("@ParentId", parentId));
         }
     }
 }

@@ -1,4 +1,3 @@
-using System.Diagnostics;
 using System.Text.RegularExpressions;
 using Xunit;
 
@@ -10,17 +9,8 @@ public class AdminTests
 {
     public AdminTests() => Site.EnsureInstalled();
 
-    /// <summary>Reads the verify-code image with tesseract, as a person would.</summary>
-    static string Ocr(byte[] png)
-    {
-        var file = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".png");
-        File.WriteAllBytes(file, png);
-        var p = Process.Start(new ProcessStartInfo("tesseract", $"{file} stdout --psm 7") { RedirectStandardOutput = true, RedirectStandardError = true });
-        var text = p.StandardOutput.ReadToEnd();
-        p.WaitForExit();
-        File.Delete(file);
-        return Regex.Replace(text, "[^A-Za-z0-9]", "");
-    }
+    /// <summary>Reads the verify-code image with tesseract.</summary>
+    static string Ocr(byte[] png) => Regex.Replace(Site.ReadImage(png, "tesseract", "{0} stdout --psm 7"), "[^A-Za-z0-9]", "");
 
     /// <summary>Signs in at admin/login.aspx, taking a fresh code image while the page says the code was misread.</summary>
     public static Page SignIn(Browser b, string user = Site.AdminName, string password = Site.AdminPassWord, string certCode = null)

@@ -28,6 +28,18 @@ public class Site : IDisposable
         Assert.Equal(0, p.ExitCode);
     }
 
+    /// <summary>Reads an image as a person would, with a command-line tool ("{0}" in the arguments is the image file).</summary>
+    public static string ReadImage(byte[] image, string tool, string args)
+    {
+        var file = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".png");
+        File.WriteAllBytes(file, image);
+        var p = Process.Start(new ProcessStartInfo(tool, string.Format(args, file)) { RedirectStandardOutput = true, RedirectStandardError = true });
+        var text = p.StandardOutput.ReadToEnd().Trim();
+        p.WaitForExit();
+        File.Delete(file);
+        return text;
+    }
+
     static string FindRoot()
     {
         var dir = AppContext.BaseDirectory;

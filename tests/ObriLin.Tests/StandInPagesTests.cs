@@ -1,4 +1,3 @@
-using System.Diagnostics;
 using System.Text;
 using Xunit;
 
@@ -8,16 +7,7 @@ namespace ObriLin.Tests;
 [Collection("Site")]
 public class StandInPagesTests
 {
-    static string ReadQrCode(byte[] image)
-    {
-        var file = Path.GetTempFileName();
-        File.WriteAllBytes(file, image);
-        var p = Process.Start(new ProcessStartInfo("zbarimg", "-q --raw " + file) { RedirectStandardOutput = true });
-        var text = p.StandardOutput.ReadToEnd().Trim();
-        p.WaitForExit();
-        File.Delete(file);
-        return text;
-    }
+    static string ReadQrCode(byte[] image) => Site.ReadImage(image, "zbarimg", "-q --raw {0}");
 
     [Fact]
     public void QrCodeImageHoldsTheText()
