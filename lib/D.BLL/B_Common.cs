@@ -65,5 +65,22 @@ namespace D.BLL
             foreach (string key in keys)
                 HttpRuntime.Cache.Remove(key);
         }
+
+        /// <summary>
+        /// 参数串 "键=值,键=值" 中 key 的值；值中用 | 分开的多项时取第 index 项。没有时返回空字符串
+        /// </summary>
+        public string GetSplitInfo(string key, int index, string str)
+        {
+            foreach (string item in (str ?? string.Empty).Split(','))
+            {
+                int i = item.IndexOf('=');
+                if (i > 0 && item.Substring(0, i) == key)
+                {
+                    string[] values = item.Substring(i + 1).Split('|');
+                    return index < values.Length ? values[index] : string.Empty;
+                }
+            }
+            return string.Empty;
+        }
     }
 }

@@ -1,5 +1,7 @@
 using System.Data;
+using System.Data.SqlClient;
 using D.IDAL;
+using D.Model;
 using D.SQLDAL;
 
 namespace D.BLL
@@ -9,12 +11,7 @@ namespace D.BLL
     /// </summary>
     public class B_InfoModel
     {
-        private ITable<InfoModelRow> dal = new Table<InfoModelRow>("D_InfoModel", "ModelId");
-
-        private class InfoModelRow
-        {
-            public int ModelId { get; set; }
-        }
+        private ITable<M_InfoModel> dal = new Table<M_InfoModel>("D_InfoModel", "ModelId");
 
         /// <summary>
         /// 全部内容模型
@@ -22,6 +19,38 @@ namespace D.BLL
         public DataTable GetAll()
         {
             return dal.GetTable(null, "[OrderId] ASC,[ModelId] ASC");
+        }
+
+        /// <summary>
+        /// 全部内容模型（同 GetAll）
+        /// </summary>
+        public DataTable GetList()
+        {
+            return GetAll();
+        }
+
+        /// <summary>
+        /// 没有该模型时返回空模型
+        /// </summary>
+        public M_InfoModel GetModel(int modelId)
+        {
+            return dal.GetModel(modelId) ?? new M_InfoModel();
+        }
+
+        /// <summary>
+        /// 按表名取模型
+        /// </summary>
+        public M_InfoModel GetModel(string tableName)
+        {
+            return dal.GetModel("[TableName]=@TableName", new SqlParameter("@TableName", tableName)) ?? new M_InfoModel();
+        }
+
+        /// <summary>
+        /// 模型参数（如 Charge）中某一项的值
+        /// </summary>
+        public string GetSplitInfo(string key, int index, string str)
+        {
+            return new B_Common().GetSplitInfo(key, index, str);
         }
     }
 }

@@ -15,5 +15,14 @@ namespace D.BLL
         {
             return dal.GetModel("1=1");
         }
+
+        /// <summary>
+        /// 保存网站设置
+        /// </summary>
+        public bool SetSite(M_Site model)
+        {
+            model.SiteId = GetModel().SiteId;
+            return dal.Update(model);
+        }
     }
 }
