@@ -67,6 +67,38 @@ namespace D.BLL
         }
 
         /// <summary>
+        /// 清除验证码字符的缓存（网站设置保存后，验证码图片按新设置生成）
+        /// </summary>
+        public void ClearVerCodeCache()
+        {
+            HttpRuntime.Cache.Remove("VerCode");
+        }
+
+        /// <summary>
+        /// 清除验证码位数的缓存
+        /// </summary>
+        public void ClearVerCodeLengthCache()
+        {
+            HttpRuntime.Cache.Remove("VerCodeLength");
+        }
+
+        /// <summary>
+        /// 清除验证码字体大小的缓存
+        /// </summary>
+        public void ClearVerCodeFontSizeCache()
+        {
+            HttpRuntime.Cache.Remove("VerCodeFontSize");
+        }
+
+        /// <summary>
+        /// 清除商店结算方式的缓存（商店设置保存后）
+        /// </summary>
+        public void ClearGetShopJieSuan()
+        {
+            HttpRuntime.Cache.Remove("GetShopJieSuan");
+        }
+
+        /// <summary>
         /// 参数串 "键=值,键=值" 中 key 的值；值中用 | 分开的多项时取第 index 项。没有时返回空字符串
         /// </summary>
         public string GetSplitInfo(string key, int index, string str)

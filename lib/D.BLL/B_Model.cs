@@ -1,5 +1,9 @@
+using System;
+using System.Configuration;
 using System.Data;
 using System.Data.SqlClient;
+using System.IO;
+using System.Web;
 using D.Conn;
 
 namespace D.BLL
@@ -37,6 +41,54 @@ namespace D.BLL
             ds.Tables.Add(page);
             ds.Tables.Add(count);
             return ds;
+        }
+
+        /// <summary>
+        /// 数据库备份文件的物理路径（web.config 的 BackUpSQL 目录下）
+        /// </summary>
+        private static string BackUpPath(string fileName)
+        {
+            string folder = HttpContext.Current.Server.MapPath(ConfigurationManager.AppSettings["BackUpSQL"]);
+            Directory.CreateDirectory(folder);
+            return Path.Combine(folder, fileName);
+        }
+
+        /// <summary>
+        /// 把本站数据库备份到文件；成功返回 "cbj"，否则返回错误信息
+        /// </summary>
+        public string BackUpSQLServer(string fileName)
+        {
+            try
+            {
+                string database = new SqlConnectionStringBuilder(SqlHelper.ConnectionString).InitialCatalog;
+                SqlHelper.ExecuteNonQuery(CommandType.Text, "BACKUP DATABASE " + Quote(database) + " TO DISK=@Path", new SqlParameter("@Path", BackUpPath(fileName)));
+                return "cbj";
+            }
+            catch (Exception ex)
+            {
+                return ex.Message;
+            }
+        }
+
+        /// <summary>
+        /// 把备份文件还原为另一台服务器（dataSource）上的数据库 dataName；成功返回 "cbj"，否则返回错误信息
+        /// </summary>
+        public string RestoreSQLServer(string fileName, string dataSource, string userName, string passWord, string dataName)
+        {
+            try
+            {
+                SqlConnectionStringBuilder conn = new SqlConnectionStringBuilder();
+                conn.DataSource = dataSource ?? string.Empty;
+                conn.InitialCatalog = "master";
+                conn.UserID = userName;
+                conn.Password = passWord;
+                OutSqlHelper.ExecuteNonQuery(CommandType.Text, "RESTORE DATABASE " + Quote(dataName) + " FROM DISK=@Path WITH REPLACE", conn.ConnectionString, new SqlParameter("@Path", BackUpPath(fileName)));
+                return "cbj";
+            }
+            catch (Exception ex)
+            {
+                return ex.Message;
+            }
         }
     }
 }

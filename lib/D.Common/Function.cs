@@ -51,6 +51,35 @@ namespace D.Common
             return Encoding.UTF8.GetString(Convert.FromBase64String(str));
         }
 
+        /// <summary>
+        /// Base64 编码（UTF-8）
+        /// </summary>
+        public static string EncodeBase64(string str)
+        {
+            return Convert.ToBase64String(Encoding.UTF8.GetBytes(str ?? string.Empty));
+        }
+
+        /// <summary>
+        /// 保存到数据库前的 HTML 编码（显示到文本框时用 Decode 还原）
+        /// </summary>
+        public static string Encode(string str)
+        {
+            return HttpUtility.HtmlEncode(str ?? string.Empty);
+        }
+
+        public static string Decode(string str)
+        {
+            return HttpUtility.HtmlDecode(str ?? string.Empty);
+        }
+
+        /// <summary>
+        /// 按时间取不重复的文件名（不含扩展名）
+        /// </summary>
+        public static string GetFileName()
+        {
+            return DateTime.Now.ToString("yyyyMMddHHmmssfff") + new Random().Next(1000, 10000);
+        }
+
         public static string UrlEncode(string str)
         {
             return HttpUtility.UrlEncode(str, Encoding.UTF8);

@@ -52,6 +52,19 @@ namespace D.Common
         }
 
         /// <summary>
+        /// 子站点方式（web.config 的 ChildDomain）：0 不启用，1 按内容模型分站，2 独立分站
+        /// </summary>
+        public static int ChildDomain
+        {
+            get
+            {
+                int value;
+                int.TryParse(ConfigurationManager.AppSettings["ChildDomain"], out value);
+                return value;
+            }
+        }
+
+        /// <summary>
         /// 管理员认证码（web.config 的 VerifyCode），网站设置开启认证码时登录后台要输入
         /// </summary>
         public static string GetVerifyCode()

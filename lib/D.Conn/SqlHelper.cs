@@ -15,17 +15,17 @@ namespace D.Conn
 
         public static int ExecuteNonQuery(CommandType type, string sql, params SqlParameter[] parms)
         {
-            return OutSqlHelper.ExecuteNonQuery(ConnectionString, type, sql, parms);
+            return OutSqlHelper.ExecuteNonQuery(type, sql, ConnectionString, parms);
         }
 
         public static object ExecuteScalar(CommandType type, string sql, params SqlParameter[] parms)
         {
-            return OutSqlHelper.ExecuteScalar(ConnectionString, type, sql, parms);
+            return OutSqlHelper.ExecuteScalar(type, sql, ConnectionString, parms);
         }
 
         public static DataTable ExecuteTable(CommandType type, string sql, params SqlParameter[] parms)
         {
-            return OutSqlHelper.ExecuteTable(ConnectionString, type, sql, parms);
+            return OutSqlHelper.ExecuteTable(type, sql, ConnectionString, parms);
         }
     }
 
@@ -43,7 +43,7 @@ namespace D.Conn
             return cmd;
         }
 
-        public static int ExecuteNonQuery(string connStr, CommandType type, string sql, params SqlParameter[] parms)
+        public static int ExecuteNonQuery(CommandType type, string sql, string connStr, params SqlParameter[] parms)
         {
             using (SqlConnection conn = new SqlConnection(connStr))
             {
@@ -53,7 +53,7 @@ namespace D.Conn
             }
         }
 
-        public static object ExecuteScalar(string connStr, CommandType type, string sql, params SqlParameter[] parms)
+        public static object ExecuteScalar(CommandType type, string sql, string connStr, params SqlParameter[] parms)
         {
             using (SqlConnection conn = new SqlConnection(connStr))
             {
@@ -62,7 +62,7 @@ namespace D.Conn
             }
         }
 
-        public static DataTable ExecuteTable(string connStr, CommandType type, string sql, params SqlParameter[] parms)
+        public static DataTable ExecuteTable(CommandType type, string sql, string connStr, params SqlParameter[] parms)
         {
             using (SqlConnection conn = new SqlConnection(connStr))
             {

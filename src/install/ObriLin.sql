@@ -98,3 +98,52 @@ CREATE TABLE [D_Style] ([StyleId] int IDENTITY(1,1) NOT NULL PRIMARY KEY, [Name]
 GO
 CREATE TABLE [D_Field] ([FieldId] int IDENTITY(1,1) NOT NULL PRIMARY KEY, [TableName] nvarchar(255) NULL, [Name] nvarchar(255) NULL, [Alias] nvarchar(255) NULL, [Description] nvarchar(255) NULL, [FieldData] nvarchar(255) NULL, [DataType] nvarchar(255) NULL, [Content] ntext NULL, [IsNotNull] bit NOT NULL DEFAULT (0), [RegexId] int NOT NULL DEFAULT (0), [IsList] bit NOT NULL DEFAULT (0), [IsListSearch] bit NOT NULL DEFAULT (0), [IsOrder] bit NOT NULL DEFAULT (0), [IsUserInsert] bit NOT NULL DEFAULT (1), [IsUserList] bit NOT NULL DEFAULT (0), [IsExcel] bit NOT NULL DEFAULT (0), [IsFilterWord] bit NOT NULL DEFAULT (0), [IsInsideLink] bit NOT NULL DEFAULT (0), [FieldImage] int NOT NULL DEFAULT (0), [OrderId] int NOT NULL DEFAULT (0), [AddDate] datetime NULL)
 GO
+CREATE TABLE [D_SiteShop] ([Id] int IDENTITY(1,1) NOT NULL PRIMARY KEY, [IsGuestBuy] bit NOT NULL DEFAULT (1), [BuyOperation] int NOT NULL DEFAULT (1), [TaxRateType] int NOT NULL DEFAULT (0), [TaxRate] int NOT NULL DEFAULT (0), [CartSaveDate] int NOT NULL DEFAULT (7), [OrderPrefixNum] nvarchar(255) NULL DEFAULT (N'DD'), [OnlinePayPrefixNum] nvarchar(255) NULL DEFAULT (N'ZF'), [IsPicture] bit NOT NULL DEFAULT (1), [PictureWidth] int NOT NULL DEFAULT (80), [PictureHeight] int NOT NULL DEFAULT (80), [Country] int NOT NULL DEFAULT (1), [Province] int NOT NULL DEFAULT (0), [City] int NOT NULL DEFAULT (0), [Area] int NOT NULL DEFAULT (0), [IsWeight] bit NOT NULL DEFAULT (0), [CartTemplate] nvarchar(255) NULL DEFAULT (N'shop/cart.html'), [CheckOutTemplate] nvarchar(255) NULL DEFAULT (N'shop/checkout.html'), [JieSuan] int NOT NULL DEFAULT (1), [SuccessTemplate] nvarchar(255) NULL DEFAULT (N'shop/success.html'), [BuyAddNumber] int NOT NULL DEFAULT (1), [Iskucun] int NOT NULL DEFAULT (0), [WuLiuKey] nvarchar(255) NULL)
+GO
+INSERT INTO [D_SiteShop] ([WuLiuKey]) VALUES (N'')
+GO
+CREATE TABLE [D_SiteTitle] ([Id] int IDENTITY(1,1) NOT NULL PRIMARY KEY, [ReadInfoNoUserGroup] ntext NULL, [DownFileNoUserGroup] ntext NULL, [ReadInfoNoLogin] ntext NULL, [DownFileNoLogin] ntext NULL, [ExpireReadInfoNum] ntext NULL, [ExpireDownFileNum] ntext NULL, [ExpireDayReadInfoNum] ntext NULL, [ExpireDayDownFileNum] ntext NULL, [ReadInfoNoExpire] ntext NULL, [DownFileNoExpire] ntext NULL, [ReadInfoNoPoint] ntext NULL, [DownFileNoPoint] ntext NULL, [Page] ntext NULL, [ReadMyselfinfo] ntext NULL, [DownMyselfFile] ntext NULL)
+GO
+INSERT INTO [D_SiteTitle] ([ReadInfoNoUserGroup],[DownFileNoUserGroup],[ReadInfoNoLogin],[DownFileNoLogin],[ExpireReadInfoNum],[ExpireDownFileNum],[ExpireDayReadInfoNum],[ExpireDayDownFileNum],[ReadInfoNoExpire],[DownFileNoExpire],[ReadInfoNoPoint],[DownFileNoPoint],[Page],[ReadMyselfinfo],[DownMyselfFile]) VALUES (N'您所在的会员组没有阅读本信息的权限',N'您所在的会员组没有下载本文件的权限',N'请先登录再阅读本信息',N'请先登录再下载本文件',N'您今天阅读的信息已达上限',N'您今天下载的文件已达上限',N'您的阅读天数已到期',N'您的下载天数已到期',N'您的会员已过期，不能阅读本信息',N'您的会员已过期，不能下载本文件',N'您的点券不足，不能阅读本信息',N'您的点券不足，不能下载本文件',N'user/Msg.aspx',N'这是您自己发布的信息',N'这是您自己上传的文件')
+GO
+CREATE TABLE [D_Domain] ([Id] int IDENTITY(1,1) NOT NULL PRIMARY KEY, [Name] nvarchar(255) NULL, [Domain] nvarchar(255) NULL, [OtherDomain] ntext NULL, [ClassName] nvarchar(255) NULL, [ClassId] int NOT NULL DEFAULT (0), [SitePath] nvarchar(255) NULL, [KeyWords] nvarchar(255) NULL, [Description] ntext NULL, [Folder] nvarchar(255) NULL, [Leixing] nvarchar(255) NULL, [Port] nvarchar(255) NULL, [Datasource] nvarchar(255) NULL, [DataName] nvarchar(255) NULL, [DataUsername] nvarchar(255) NULL, [DataPassword] nvarchar(255) NULL, [IsData] bit NOT NULL DEFAULT (0), [IsUser] bit NOT NULL DEFAULT (0), [Databasepath] nvarchar(255) NULL, [Letter] nvarchar(255) NULL, [Province] nvarchar(255) NULL, [ProvinceId] int NOT NULL DEFAULT (0), [City] nvarchar(255) NULL, [CityId] int NOT NULL DEFAULT (0), [Area] nvarchar(255) NULL, [AreaId] int NOT NULL DEFAULT (0), [Files] ntext NULL, [AddTime] datetime NULL, [UpdateTime] datetime NULL)
+GO
+CREATE TABLE [D_Sitemap] ([Id] int IDENTITY(1,1) NOT NULL PRIMARY KEY, [Name] nvarchar(255) NULL, [TableName] nvarchar(255) NULL, [InfoNum] int NOT NULL DEFAULT (100), [Type] nvarchar(255) NULL DEFAULT (N'google'), [XML] ntext NULL, [FileName] nvarchar(255) NULL, [Path] nvarchar(255) NULL, [Content] ntext NULL, [AddTime] datetime NULL, [UpdateTime] datetime NULL)
+GO
+CREATE TABLE [D_SiteLucene] ([Id] int IDENTITY(1,1) NOT NULL PRIMARY KEY, [IndexPath] nvarchar(255) NULL DEFAULT (N'App_Data/lucene'), [FilePath] nvarchar(255) NULL DEFAULT (N'search'), [FileName] nvarchar(255) NULL DEFAULT (N'search.aspx'), [Template] nvarchar(255) NULL DEFAULT (N'search.html'), [CssName] nvarchar(255) NULL, [PagerId] int NOT NULL DEFAULT (0), [ItemHtml] ntext NULL, [IsAspxcs] int NOT NULL DEFAULT (0), [PageSize] int NOT NULL DEFAULT (20), [InfoModel] ntext NULL)
+GO
+INSERT INTO [D_SiteLucene] ([CssName],[ItemHtml],[InfoModel]) VALUES (N'',N'<li><a href="{Url}">{Title}</a><p>{Content}</p></li>',N'')
+GO
+CREATE TABLE [D_Pager] ([Id] int IDENTITY(1,1) NOT NULL PRIMARY KEY, [Name] nvarchar(50) NULL, [Content] ntext NULL, [AddTime] datetime NULL, [UpdateTime] datetime NULL)
+GO
+INSERT INTO [D_Pager] ([Name],[Content],[AddTime],[UpdateTime]) VALUES (N'默认分页',N'',GETDATE(),GETDATE())
+GO
+SET IDENTITY_INSERT [D_Iframe] ON
+INSERT INTO [D_Iframe] ([Id],[Name],[ParentId],[OrderId],[ShowType],[Fa]) VALUES (100,N'网站设置',4,3,1,N'fa-globe')
+INSERT INTO [D_Iframe] ([Id],[Name],[ParentId],[OrderId],[Images],[IsLink],[Url],[UrlId],[LinkText],[Fa]) VALUES (101,N'网站参数',100,1,N'images/page.gif',1,N'site/siteinfo.aspx',100,N'网站参数',N'')
+INSERT INTO [D_Iframe] ([Id],[Name],[ParentId],[OrderId],[Images],[IsLink],[Url],[UrlId],[LinkText],[Fa]) VALUES (102,N'会员参数',100,2,N'images/page.gif',1,N'site/SiteUser.aspx',101,N'会员参数',N'')
+INSERT INTO [D_Iframe] ([Id],[Name],[ParentId],[OrderId],[Images],[IsLink],[Url],[UrlId],[LinkText],[Fa]) VALUES (103,N'商店参数',100,3,N'images/page.gif',1,N'site/siteshop.aspx',102,N'商店参数',N'')
+INSERT INTO [D_Iframe] ([Id],[Name],[ParentId],[OrderId],[Images],[IsLink],[Url],[UrlId],[LinkText],[Fa]) VALUES (104,N'提示内容',100,4,N'images/page.gif',1,N'site/siteTitle.aspx',103,N'提示内容',N'')
+INSERT INTO [D_Iframe] ([Id],[Name],[ParentId],[OrderId],[Images],[IsLink],[Url],[UrlId],[LinkText],[Name2],[Url2],[UrlId2],[LinkText2],[IsLink2],[Fa]) VALUES (105,N'全文检索',100,5,N'images/page.gif',1,N'site/sitelucene.aspx',104,N'全文检索',N'创建索引',N'site/createluceneindex.aspx',105,N'创建索引',1,N'')
+INSERT INTO [D_Iframe] ([Id],[Name],[ParentId],[OrderId],[Images],[IsLink],[Url],[UrlId],[LinkText],[Name2],[Url2],[UrlId2],[LinkText2],[IsLink2],[Fa]) VALUES (106,N'站点导出',100,6,N'images/page.gif',1,N'site/ExportSite.aspx',106,N'站点导出',N'导入',N'site/InSite.aspx',107,N'导入',1,N'')
+INSERT INTO [D_Iframe] ([Id],[Name],[ParentId],[OrderId],[Images],[IsLink],[Url],[UrlId],[LinkText],[Fa]) VALUES (107,N'后台首页',100,7,N'images/page.gif',1,N'site/createdefault.aspx',108,N'后台首页',N'')
+INSERT INTO [D_Iframe] ([Id],[Name],[ParentId],[OrderId],[Images],[IsLink],[Url],[UrlId],[LinkText],[Name2],[Url2],[UrlId2],[LinkText2],[IsLink2],[Fa]) VALUES (108,N'子站点',100,8,N'images/page.gif',1,N'siteweb/sitelist.aspx',109,N'子站点',N'添加',N'siteweb/setsite.aspx',110,N'添加',1,N'')
+INSERT INTO [D_Iframe] ([Id],[Name],[ParentId],[OrderId],[Images],[IsLink],[Url],[UrlId],[LinkText],[Name2],[Url2],[UrlId2],[LinkText2],[IsLink2],[Fa]) VALUES (109,N'Sitemap',100,9,N'images/page.gif',1,N'sitemap/SitemapList.aspx',111,N'Sitemap',N'添加',N'sitemap/SetSitemap.aspx',112,N'添加',1,N'')
+SET IDENTITY_INSERT [D_Iframe] OFF
+GO
+SET IDENTITY_INSERT [D_IframeUrl] ON
+INSERT INTO [D_IframeUrl] ([Id],[Name],[Url]) VALUES (100,N'网站参数',N'site/siteinfo.aspx')
+INSERT INTO [D_IframeUrl] ([Id],[Name],[Url]) VALUES (101,N'会员参数',N'site/SiteUser.aspx')
+INSERT INTO [D_IframeUrl] ([Id],[Name],[Url]) VALUES (102,N'商店参数',N'site/siteshop.aspx')
+INSERT INTO [D_IframeUrl] ([Id],[Name],[Url]) VALUES (103,N'提示内容',N'site/siteTitle.aspx')
+INSERT INTO [D_IframeUrl] ([Id],[Name],[Url]) VALUES (104,N'全文检索',N'site/sitelucene.aspx')
+INSERT INTO [D_IframeUrl] ([Id],[Name],[Url]) VALUES (105,N'创建索引',N'site/createluceneindex.aspx')
+INSERT INTO [D_IframeUrl] ([Id],[Name],[Url]) VALUES (106,N'站点导出',N'site/ExportSite.aspx')
+INSERT INTO [D_IframeUrl] ([Id],[Name],[Url]) VALUES (107,N'导入',N'site/InSite.aspx')
+INSERT INTO [D_IframeUrl] ([Id],[Name],[Url]) VALUES (108,N'后台首页',N'site/createdefault.aspx')
+INSERT INTO [D_IframeUrl] ([Id],[Name],[Url]) VALUES (109,N'子站点',N'siteweb/sitelist.aspx')
+INSERT INTO [D_IframeUrl] ([Id],[Name],[Url]) VALUES (110,N'添加',N'siteweb/setsite.aspx')
+INSERT INTO [D_IframeUrl] ([Id],[Name],[Url]) VALUES (111,N'Sitemap',N'sitemap/SitemapList.aspx')
+INSERT INTO [D_IframeUrl] ([Id],[Name],[Url]) VALUES (112,N'添加',N'sitemap/SetSitemap.aspx')
+SET IDENTITY_INSERT [D_IframeUrl] OFF
+GO

@@ -18,8 +18,8 @@ namespace D.Install
         /// </summary>
         public void SetAdmin(string adminName, string passWord, string connStr)
         {
-            OutSqlHelper.ExecuteNonQuery(connStr, CommandType.Text,
-                "INSERT INTO [D_Admin] ([UserName],[PassWord],[TrueName],[GroupId],[PowerId],[IsCustomPower],[IsLock],[AddTime]) VALUES (@UserName,@PassWord,@UserName,1,0,0,0,GETDATE())",
+            OutSqlHelper.ExecuteNonQuery(CommandType.Text,
+                "INSERT INTO [D_Admin] ([UserName],[PassWord],[TrueName],[GroupId],[PowerId],[IsCustomPower],[IsLock],[AddTime]) VALUES (@UserName,@PassWord,@UserName,1,0,0,0,GETDATE())", connStr,
                 new SqlParameter("@UserName", adminName), new SqlParameter("@PassWord", Function.Encrypt(passWord, 1)));
         }
 
@@ -42,7 +42,7 @@ namespace D.Install
         private void RunScript(string file, string connStr)
         {
             string path = Path.Combine(Path.GetDirectoryName(D.BLL.B_Common.InstallFilePath), "model" + Path.DirectorySeparatorChar + Path.GetFileName(file));
-            OutSqlHelper.ExecuteNonQuery(connStr, CommandType.Text, File.ReadAllText(path));
+            OutSqlHelper.ExecuteNonQuery(CommandType.Text, File.ReadAllText(path), connStr);
         }
     }
 
