@@ -16,7 +16,7 @@ case "${1:-start}" in
   *) echo "usage: $0 [start|stop]"; exit 2 ;;
 esac
 stop
-mkdir -p "$RUN" "$ROOT/.data"
+mkdir -p "$RUN" "$ROOT/.data/store"
 dotnet "$ROOT/stubs/SqlServer/bin/SqlServer.dll" --port 1433 --data "$ROOT/.data" > "$RUN/sql.log" 2>&1 &
 echo $! > "$RUN/sql.pid"
 MONO_IOMAP=all fastcgi-mono-server4 /socket=tcp:127.0.0.1:9000 /applications=/:"$ROOT/src" > "$RUN/mono.log" 2>&1 &

@@ -166,5 +166,37 @@ namespace D.Common
         {
             return Context.Request.UserHostAddress ?? "";
         }
+
+        /// <summary>
+        /// 存入数据库前编码多行文本中的 HTML
+        /// </summary>
+        public static string Encode(string str)
+        {
+            return HttpUtility.HtmlEncode(str ?? "");
+        }
+
+        /// <summary>
+        /// 还原 Encode 的结果
+        /// </summary>
+        public static string Decode(string str)
+        {
+            return HttpUtility.HtmlDecode(str ?? "");
+        }
+
+        /// <summary>
+        /// 网站设置的上传目录名
+        /// </summary>
+        public static string GetUploadFolder()
+        {
+            return Convert.ToString(D.Conn.SqlHelper.ExecuteScalar(System.Data.CommandType.Text, "SELECT TOP 1 [UploadFolder] FROM [D_Site]"));
+        }
+
+        /// <summary>
+        /// 扩展名（如 .jpg）对应的上传文件类型（ContentType），逗号分隔；浏览器不认识的类型上传为 application/octet-stream
+        /// </summary>
+        public static string GetContentType(string ext)
+        {
+            return MimeMapping.GetMimeMapping("file" + ext) + ",application/octet-stream";
+        }
     }
 }
