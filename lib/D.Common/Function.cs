@@ -195,5 +195,21 @@ namespace D.Common
         {
             return Context.Request.UserHostAddress ?? "";
         }
+
+        /// <summary>
+        /// 网站设置的上传目录名
+        /// </summary>
+        public static string GetUploadFolder()
+        {
+            return Convert.ToString(D.Conn.SqlHelper.ExecuteScalar(System.Data.CommandType.Text, "SELECT TOP 1 [UploadFolder] FROM [D_Site]"));
+        }
+
+        /// <summary>
+        /// 扩展名（如 .jpg）对应的上传文件类型（ContentType），逗号分隔；浏览器不认识的类型上传为 application/octet-stream
+        /// </summary>
+        public static string GetContentType(string ext)
+        {
+            return MimeMapping.GetMimeMapping("file" + ext) + ",application/octet-stream";
+        }
     }
 }
