@@ -1,4 +1,4 @@
-<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="SetProgram.aspx.cs" Inherits="admin_template_SetProgram" %>
+<%@ Page Language="C#" AutoEventWireup="true" ValidateRequest="false" CodeBehind="SetProgram.aspx.cs" Inherits="admin_template_SetProgram" %>
 <!DOCTYPE html>
 <html>
 <head runat="server">

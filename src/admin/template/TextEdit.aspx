@@ -1,4 +1,4 @@
-<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="TextEdit.aspx.cs" Inherits="admin_template_TextEdit" %>
+<%@ Page Language="C#" AutoEventWireup="true" ValidateRequest="false" CodeBehind="TextEdit.aspx.cs" Inherits="admin_template_TextEdit" %>
 <!DOCTYPE html>
 <html>
 <head runat="server">
