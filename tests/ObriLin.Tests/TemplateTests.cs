@@ -58,6 +58,7 @@ public class TemplateTests
         Assert.Equal("<b>说明</b>", edit.Fields["txtContent"].Trim());
         Assert.Contains("成功修改模版方案", b.PostBack(edit, "Button1", new() { ["txtName"] = "蓝色方案二" }).Html);
 
+        Assert.Contains("template/ProgramList.aspx", b.Get("admin/iframe/Left_1_7.aspx").Html);   // the back-office menu
         var list = b.Get("admin/template/ProgramList.aspx");
         Assert.Contains("蓝色方案二", list.Html);
         list = b.PostBack(list, eventTarget: Target(list, "t_blue", "LinkButton1"));
@@ -142,6 +143,7 @@ public class TemplateTests
         Assert.Contains("<b>blue</b>", store);
         Assert.Contains("insite.aspx?siteid=2", store);
         Assert.Contains("共2条记录", store);
+        Assert.Equal(22, b.GetBytes("http://127.0.0.1:8091/red.zip").Length);
 
         var dir = UseProgram("t_down");
         var page = b.PostBack(b.Get("admin/template/downmuban.aspx"), "Button1", new() { ["txtURL"] = Browser.Site + "admin/login.aspx", ["txtTemplate"] = "login.html" });

@@ -23,6 +23,7 @@
 </ul></li>
 <li><i class="fa fa-code"></i> 模板管理
 <ul>
+<li><i class="fa fa-code"></i> 模板管理<table><tr><td><img src="/admin/iframe/images/layout.gif" alt="" /> <a href="/admin/template/ProgramList.aspx" target="InfoFrame" onclick="history_add('模板方案', this.href)">模板方案</a> | <a href="/admin/template/SetProgram.aspx" target="InfoFrame" onclick="history_add('添加模板方案', this.href)">添加</a></td></tr><tr><td><img src="/admin/iframe/images/page_code.gif" alt="" /> <a href="/admin/template/FolderList.aspx" target="InfoFrame" onclick="history_add('模板文件', this.href)">模板文件</a></td></tr><tr><td><img src="/admin/iframe/images/folder.gif" alt="" /> <a href="/admin/template/UploadList.aspx" target="InfoFrame" onclick="history_add('上传文件管理', this.href)">上传文件管理</a></td></tr><tr><td><img src="/admin/iframe/images/world.gif" alt="" /> <a href="/admin/template/onlinemuban.aspx" target="InfoFrame" onclick="history_add('在线模板', this.href)">在线模板</a></td></tr><tr><td><img src="/admin/iframe/images/page_white_get.gif" alt="" /> <a href="/admin/template/downmuban.aspx" target="InfoFrame" onclick="history_add('下载模板', this.href)">下载模板</a></td></tr></table></li>
 </ul></li>
 <li><i class="fa fa-users"></i> 会员管理
 <ul>
