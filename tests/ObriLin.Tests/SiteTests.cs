@@ -149,7 +149,7 @@ public class SiteTests
         var store = Path.Combine(Site.Root, ".data", "store");
         Directory.CreateDirectory(store);
         File.Move(Path.Combine(Site.Root, "src", "exporttest.zip"), Path.Combine(store, "exporttest.zip"), true);
-        var id = Regex.Match(b.Get("admin/template/onlinemuban.aspx").Html, "insite.aspx\\?siteid=(\\d+)").Groups[1].Value;
+        var id = Regex.Match(b.Get("admin/template/onlinemuban.aspx").Html, "<b>exporttest</b>[^<]*<a[^>]*insite.aspx\\?siteid=(\\d+)").Groups[1].Value;
 
         Assert.Contains("成功导入站点", Poll(b.Get("admin/site/InSite.aspx?siteId=" + id)).Html);
         Assert.Equal("导出的文件", File.ReadAllText(Path.Combine(folder, "a.txt")));
