@@ -82,5 +82,26 @@ namespace D.BLL
             }
             return string.Empty;
         }
+
+        /// <summary>
+        /// 标签对话框选好后：把 text 插入打开它的页面的当前输入框（ObriLin.js 的 ObriLin_InsertText），并关闭对话框
+        /// </summary>
+        public string WinOpenLhgDialog(string text)
+        {
+            string js = HttpUtility.JavaScriptStringEncode(text, true);
+            return "<script>var w=window.opener||window.parent;if(w&&w.ObriLin_InsertText)w.ObriLin_InsertText(" + js + ");window.close();</script>";
+        }
+
+        /// <summary>
+        /// 把多行文本框 id 换成 HTML 编辑器（CKEditor，editor/ckeditor）：返回 "页头脚本☂替换脚本"；
+        /// param 为上传参数（如 "user|0"），交给编辑器的上传地址
+        /// </summary>
+        public static string getEditorHTML(string id, string width, string height, string param)
+        {
+            string root = Param.ApplicationRootPath + "/editor/ckeditor/";
+            string head = "<script type=\"text/javascript\" src=\"" + root + "ckeditor.js\"></script>";
+            string replace = "<script type=\"text/javascript\">if(window.CKEDITOR)CKEDITOR.replace('" + id + "',{width:'" + width + "',height:'" + height + "',filebrowserUploadUrl:'" + root + "upload.aspx?param=" + HttpUtility.UrlEncode(param) + "'});</script>";
+            return head + "☂" + replace;
+        }
     }
 }

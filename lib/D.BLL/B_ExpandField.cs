@@ -1,3 +1,5 @@
+using System.Data;
+using System.Data.SqlClient;
 using D.IDAL;
 using D.Model;
 using D.SQLDAL;
@@ -5,7 +7,7 @@ using D.SQLDAL;
 namespace D.BLL
 {
     /// <summary>
-    /// 扩展字段（其成员由所属模块补上）
+    /// 栏目扩展字段
     /// </summary>
     public class B_ExpandField
     {
@@ -33,6 +35,54 @@ namespace D.BLL
         public M_ExpandField GetModel(int fieldId)
         {
             return dal.GetModel(fieldId);
+        }
+
+        public bool Delete(int fieldId)
+        {
+            return dal.Delete(fieldId);
+        }
+
+        /// <summary>
+        /// 全部栏目的扩展字段
+        /// </summary>
+        public DataTable GetAll()
+        {
+            return dal.GetTable(null, "[ColId],[FieldId]");
+        }
+
+        /// <summary>
+        /// 一个栏目自己的扩展字段
+        /// </summary>
+        public DataTable GetList(int colId)
+        {
+            return dal.GetTable("[ColId]=@ColId", "[FieldId]", new SqlParameter("@ColId", colId));
+        }
+
+        /// <summary>
+        /// 一个栏目录入时用的全部扩展字段：自己的，加上从上级栏目继承的（栏目的 ExpandField 为继承的字段编号）
+        /// </summary>
+        public DataTable GetColumnAllExpandField(int colId)
+        {
+            DataTable dt = GetList(colId);
+            string inherit = new B_Column().GetModel(colId).ExpandField;
+            if (!string.IsNullOrEmpty(inherit))
+            {
+                DataView dv = new DataView(GetAll());
+                dv.RowFilter = "FieldId IN (" + inherit + ")";
+                dt.Merge(dv.ToTable());
+            }
+            return dt;
+        }
+
+        /// <summary>
+        /// 各级上级栏目的扩展字段（供栏目选择继承）
+        /// </summary>
+        public DataTable GetParentColumnField(int colId)
+        {
+            string parents = new B_Column().GetParentColId(new B_Column().GetModel(colId).ParentId, true);
+            if (parents.Length == 0)
+                return GetList(-1);
+            return dal.GetTable("[ColId] IN (" + parents + ")", "[ColId],[FieldId]");
         }
     }
 }

@@ -1,3 +1,5 @@
+using System.Data;
+using System.Data.SqlClient;
 using D.IDAL;
 using D.Model;
 using D.SQLDAL;
@@ -17,6 +19,42 @@ namespace D.BLL
         public M_Style GetModel(int styleId)
         {
             return dal.GetModel(styleId) ?? new M_Style();
+        }
+
+        /// <summary>
+        /// 添加样式，返回新样式的编号
+        /// </summary>
+        public int Add(M_Style model)
+        {
+            return dal.Add(model);
+        }
+
+        /// <summary>
+        /// 修改样式，添加时间不变
+        /// </summary>
+        public bool Update(M_Style model)
+        {
+            M_Style old = dal.GetModel(model.StyleId);
+            if (old != null)
+                model.AddTime = old.AddTime;
+            return dal.Update(model);
+        }
+
+        /// <summary>
+        /// 按名称取样式的行，没有时返回 null
+        /// </summary>
+        public DataRow GetDataRow(string name)
+        {
+            DataTable dt = dal.GetTable("[Name]=@Name", null, new SqlParameter("@Name", name));
+            return dt.Rows.Count == 0 ? null : dt.Rows[0];
+        }
+
+        /// <summary>
+        /// 某张表（如 D_Special）用的样式
+        /// </summary>
+        public DataTable GetModelStyle(string tableName)
+        {
+            return dal.GetTable("[TableName]=@TableName", "[StyleId]", new SqlParameter("@TableName", tableName));
         }
     }
 }

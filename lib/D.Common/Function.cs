@@ -166,5 +166,45 @@ namespace D.Common
         {
             return Context.Request.UserHostAddress ?? "";
         }
+
+        /// <summary>
+        /// 纯文本存库前编码：&amp; &lt; &gt; 引号转成实体，页面可直接输出
+        /// </summary>
+        public static string Encode(string str)
+        {
+            return HttpUtility.HtmlEncode(str ?? "").Replace("'", "&#39;");
+        }
+
+        /// <summary>
+        /// Encode 的反向，用于编辑时放回输入框
+        /// </summary>
+        public static string Decode(string str)
+        {
+            return HttpUtility.HtmlDecode(str ?? "");
+        }
+
+        /// <summary>
+        /// HTML 编辑器的内容存库前编码：保留 HTML，只把单引号转成实体
+        /// </summary>
+        public static string HtmlEncode(string str)
+        {
+            return (str ?? "").Replace("'", "&#39;");
+        }
+
+        /// <summary>
+        /// HtmlEncode 的反向
+        /// </summary>
+        public static string HtmlDecode(string str)
+        {
+            return (str ?? "").Replace("&#39;", "'");
+        }
+
+        /// <summary>
+        /// 是否只由字母、数字和下划线组成（目录名、字段名）
+        /// </summary>
+        public static bool CheckLetterAndNumber(string str)
+        {
+            return !string.IsNullOrEmpty(str) && System.Text.RegularExpressions.Regex.IsMatch(str, "^[A-Za-z0-9_]+$");
+        }
     }
 }

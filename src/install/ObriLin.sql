@@ -60,9 +60,9 @@ INSERT INTO [D_IframeUrl] ([Id],[Name],[Url]) VALUES (11,N'后台布局方案',N
 INSERT INTO [D_IframeUrl] ([Id],[Name],[Url]) VALUES (12,N'清除缓存',N'iframe/clearcache.aspx')
 SET IDENTITY_INSERT [D_IframeUrl] OFF
 GO
-CREATE TABLE [D_Special] ([Id] int IDENTITY(1,1) NOT NULL PRIMARY KEY, [ParentId] int NOT NULL DEFAULT (0), [CnName] nvarchar(100) NULL, [EnName] nvarchar(100) NULL, [OrderId] int NOT NULL DEFAULT (0), [AddTime] datetime NULL)
+CREATE TABLE [D_Special] ([Id] int IDENTITY(1,1) NOT NULL PRIMARY KEY, [ParentId] int NOT NULL DEFAULT (0), [CnName] nvarchar(100) NULL, [EnName] nvarchar(100) NULL, [Image] nvarchar(255) NULL, [Tips] nvarchar(255) NULL, [Memo] ntext NULL, [Keywords] ntext NULL, [Description] ntext NULL, [ExpandName] nvarchar(50) NULL, [SaveDir] int NOT NULL DEFAULT (0), [Template] nvarchar(255) NULL, [CreatePage] bit NOT NULL DEFAULT (1), [ExpandField1] int NOT NULL DEFAULT (0), [ExpandField2] int NOT NULL DEFAULT (0), [ExpandField3] ntext NULL, [ExpandField4] ntext NULL, [ExpandField5] ntext NULL, [OrderId] int NOT NULL DEFAULT (0), [Click] int NOT NULL DEFAULT (0), [AddTime] datetime NULL, [UpdateTime] datetime NULL)
 GO
-CREATE TABLE [D_Column] ([ColId] int IDENTITY(1,1) NOT NULL PRIMARY KEY, [ParentId] int NOT NULL DEFAULT (0), [ModelId] int NOT NULL DEFAULT (0), [CnName] nvarchar(100) NULL, [EnName] nvarchar(100) NULL, [OrderId] int NOT NULL DEFAULT (0), [AddTime] datetime NULL)
+CREATE TABLE [D_Column] ([ColId] int IDENTITY(1,1) NOT NULL PRIMARY KEY, [ParentId] int NOT NULL DEFAULT (0), [ModelId] int NOT NULL DEFAULT (0), [CnName] nvarchar(100) NULL, [EnName] nvarchar(100) NULL, [Image] nvarchar(255) NULL, [IsOut] bit NOT NULL DEFAULT (1), [OutURL] nvarchar(255) NULL, [KeyWords] nvarchar(255) NULL, [Description] ntext NULL, [OrderId] int NOT NULL DEFAULT (0), [Click] int NOT NULL DEFAULT (0), [IsColumnTemplate] bit NOT NULL DEFAULT (1), [ColumnTemplate] nvarchar(255) NULL, [InfoTemplate] nvarchar(255) NULL, [MobileColumnTemplate] nvarchar(255) NULL, [MobileInfoTemplate] nvarchar(255) NULL, [WeiXinColumnTemplate] nvarchar(255) NULL, [WeiXinInfoTemplate] nvarchar(255) NULL, [IsCreate] bit NOT NULL DEFAULT (0), [IsCreateInfo] bit NOT NULL DEFAULT (0), [ColumnSaveDir] int NOT NULL DEFAULT (0), [ColumnExpandName] nvarchar(50) NULL, [InfoSaveDir] int NOT NULL DEFAULT (0), [InfoExpandName] nvarchar(50) NULL, [IsAddData] bit NOT NULL DEFAULT (0), [Charge] ntext NULL, [UserAddData] ntext NULL, [AdminAddData] ntext NULL, [ExpandField1] int NOT NULL DEFAULT (0), [ExpandField2] int NOT NULL DEFAULT (0), [ExpandField3] ntext NULL, [ExpandField4] ntext NULL, [ExpandField5] ntext NULL, [ExpandField6] ntext NULL, [ExpandField7] ntext NULL, [ExpandField8] ntext NULL, [ExpandField9] ntext NULL, [ExpandField10] ntext NULL, [IsExpandHtml] bit NOT NULL DEFAULT (0), [IsParentExpand] bit NOT NULL DEFAULT (0), [InsertWebId] nvarchar(255) NULL, [ExpandField] ntext NULL, [AdminExpandHtml] ntext NULL, [UserExpandHtml] ntext NULL, [IsDel] bit NOT NULL DEFAULT (0), [AddTime] datetime NULL, [UpdateTime] datetime NULL)
 GO
 CREATE TABLE [D_ExpandField] ([FieldId] int IDENTITY(1,1) NOT NULL PRIMARY KEY, [ColId] int NOT NULL DEFAULT (0), [Alias] nvarchar(50) NULL, [Description] nvarchar(500) NULL, [IsNotNull] bit NOT NULL DEFAULT (0), [RegexId] int NOT NULL DEFAULT (0), [FieldData] nvarchar(20) NULL, [Content] ntext NULL, [AddDate] datetime NULL)
 GO
@@ -97,4 +97,39 @@ GO
 CREATE TABLE [D_Style] ([StyleId] int IDENTITY(1,1) NOT NULL PRIMARY KEY, [Name] nvarchar(255) NULL, [TableName] nvarchar(255) NULL, [ClassId] int NOT NULL DEFAULT (0), [UseType] int NOT NULL DEFAULT (0), [Html] ntext NULL, [AddTime] datetime NULL, [UpdateTime] datetime NULL)
 GO
 CREATE TABLE [D_Field] ([FieldId] int IDENTITY(1,1) NOT NULL PRIMARY KEY, [TableName] nvarchar(255) NULL, [Name] nvarchar(255) NULL, [Alias] nvarchar(255) NULL, [Description] nvarchar(255) NULL, [FieldData] nvarchar(255) NULL, [DataType] nvarchar(255) NULL, [Content] ntext NULL, [IsNotNull] bit NOT NULL DEFAULT (0), [RegexId] int NOT NULL DEFAULT (0), [IsList] bit NOT NULL DEFAULT (0), [IsListSearch] bit NOT NULL DEFAULT (0), [IsOrder] bit NOT NULL DEFAULT (0), [IsUserInsert] bit NOT NULL DEFAULT (1), [IsUserList] bit NOT NULL DEFAULT (0), [IsExcel] bit NOT NULL DEFAULT (0), [IsFilterWord] bit NOT NULL DEFAULT (0), [IsInsideLink] bit NOT NULL DEFAULT (0), [FieldImage] int NOT NULL DEFAULT (0), [OrderId] int NOT NULL DEFAULT (0), [AddDate] datetime NULL)
+GO
+CREATE TABLE [D_Class] ([Id] int IDENTITY(1,1) NOT NULL PRIMARY KEY, [ParentId] int NOT NULL DEFAULT (0), [Name] nvarchar(255) NULL, [Type] nvarchar(50) NULL, [OrderId] int NOT NULL DEFAULT (0), [AddTime] datetime NULL, [UpdateTime] datetime NULL)
+GO
+INSERT INTO [D_Class] ([ParentId],[Name],[Type],[OrderId],[AddTime],[UpdateTime]) VALUES (0,N'专题样式',N'style',1,GETDATE(),GETDATE())
+GO
+CREATE TABLE [D_UserGroup] ([UserGroupId] int IDENTITY(1,1) NOT NULL PRIMARY KEY, [GroupName] nvarchar(50) NULL, [ModelId] int NOT NULL DEFAULT (0), [GroupPower] ntext NULL, [InsertPower] ntext NULL, [AddTime] datetime NULL)
+GO
+INSERT INTO [D_UserGroup] ([GroupName],[ModelId],[GroupPower],[InsertPower],[AddTime]) VALUES (N'注册会员',0,N'',N'',GETDATE())
+GO
+CREATE TABLE [D_InsertWeb] ([Id] int IDENTITY(1,1) NOT NULL PRIMARY KEY, [Name] nvarchar(100) NULL, [ModelName] nvarchar(100) NULL, [TableName] nvarchar(100) NULL, [AddTime] datetime NULL)
+GO
+SET IDENTITY_INSERT [D_Iframe] ON
+INSERT INTO [D_Iframe] ([Id],[Name],[ParentId],[OrderId],[ShowType],[Fa]) VALUES (200,N'栏目专题',5,1,1,N'fa-sitemap')
+INSERT INTO [D_Iframe] ([Id],[Name],[ParentId],[OrderId],[Images],[IsLink],[Url],[UrlId],[LinkText],[Name2],[Url2],[UrlId2],[LinkText2],[IsLink2],[Fa]) VALUES (201,N'栏目管理',200,1,N'images/folder.gif',1,N'column/ColumnList.aspx',200,N'栏目管理',N'添加',N'column/SetColumn.aspx',201,N'添加栏目',1,N'')
+INSERT INTO [D_Iframe] ([Id],[Name],[ParentId],[OrderId],[Images],[IsLink],[Url],[UrlId],[LinkText],[Fa]) VALUES (202,N'批量添加栏目',200,2,N'images/folder.gif',1,N'column/BatchColumn.aspx',202,N'批量添加栏目',N'')
+INSERT INTO [D_Iframe] ([Id],[Name],[ParentId],[OrderId],[Images],[IsLink],[Url],[UrlId],[LinkText],[Fa]) VALUES (203,N'批量设置栏目',200,3,N'images/folder.gif',1,N'column/BatchUpdateColumn.aspx',203,N'批量设置栏目',N'')
+INSERT INTO [D_Iframe] ([Id],[Name],[ParentId],[OrderId],[Images],[IsLink],[Url],[UrlId],[LinkText],[Fa]) VALUES (204,N'批量移动栏目',200,4,N'images/folder.gif',1,N'column/BatchMoveColumn.aspx',204,N'批量移动栏目',N'')
+INSERT INTO [D_Iframe] ([Id],[Name],[ParentId],[OrderId],[Images],[IsLink],[Url],[UrlId],[LinkText],[Fa]) VALUES (205,N'栏目回收站',200,5,N'images/folder.gif',1,N'column/Revert.aspx',205,N'栏目回收站',N'')
+INSERT INTO [D_Iframe] ([Id],[Name],[ParentId],[OrderId],[Images],[IsLink],[Url],[UrlId],[LinkText],[Name2],[Url2],[UrlId2],[LinkText2],[IsLink2],[Fa]) VALUES (206,N'专题管理',200,6,N'images/folder.gif',1,N'special/specialList.aspx',206,N'专题管理',N'添加',N'Special/SetSpecial.aspx',207,N'添加专题',1,N'')
+INSERT INTO [D_Iframe] ([Id],[Name],[ParentId],[OrderId],[Images],[IsLink],[Url],[UrlId],[LinkText],[Fa]) VALUES (207,N'专题样式',200,7,N'images/folder.gif',1,N'special/style.aspx',208,N'添加专题样式',N'')
+INSERT INTO [D_Iframe] ([Id],[Name],[ParentId],[OrderId],[Images],[IsLink],[Url],[UrlId],[LinkText],[Fa]) VALUES (208,N'生成专题',200,8,N'images/folder.gif',1,N'special/CreateSpecial.aspx',209,N'生成专题',N'')
+SET IDENTITY_INSERT [D_Iframe] OFF
+GO
+SET IDENTITY_INSERT [D_IframeUrl] ON
+INSERT INTO [D_IframeUrl] ([Id],[Name],[Url]) VALUES (200,N'栏目管理',N'column/ColumnList.aspx')
+INSERT INTO [D_IframeUrl] ([Id],[Name],[Url]) VALUES (201,N'添加栏目',N'column/SetColumn.aspx')
+INSERT INTO [D_IframeUrl] ([Id],[Name],[Url]) VALUES (202,N'批量添加栏目',N'column/BatchColumn.aspx')
+INSERT INTO [D_IframeUrl] ([Id],[Name],[Url]) VALUES (203,N'批量设置栏目',N'column/BatchUpdateColumn.aspx')
+INSERT INTO [D_IframeUrl] ([Id],[Name],[Url]) VALUES (204,N'批量移动栏目',N'column/BatchMoveColumn.aspx')
+INSERT INTO [D_IframeUrl] ([Id],[Name],[Url]) VALUES (205,N'栏目回收站',N'column/Revert.aspx')
+INSERT INTO [D_IframeUrl] ([Id],[Name],[Url]) VALUES (206,N'专题管理',N'special/specialList.aspx')
+INSERT INTO [D_IframeUrl] ([Id],[Name],[Url]) VALUES (207,N'添加专题',N'Special/SetSpecial.aspx')
+INSERT INTO [D_IframeUrl] ([Id],[Name],[Url]) VALUES (208,N'添加专题样式',N'special/style.aspx')
+INSERT INTO [D_IframeUrl] ([Id],[Name],[Url]) VALUES (209,N'生成专题',N'special/CreateSpecial.aspx')
+SET IDENTITY_INSERT [D_IframeUrl] OFF
 GO

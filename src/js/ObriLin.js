@@ -58,3 +58,11 @@ function SelMultiple() {
     if (ObriLin_$('Multiple_1')) ObriLin_$('Multiple_1').style.display = html ? '' : 'none';
     if (ObriLin_$('Multiple_0')) ObriLin_$('Multiple_0').style.display = html ? 'none' : '';
 }
+
+// 标签对话框的结果插入当前输入框（WinOpenLhgFocusDialog 记下的，默认 txtHtml）的光标处
+function ObriLin_InsertText(text) {
+    var o = ObriLin_$(window.ObriLin_FocusId || 'txtHtml');
+    if (!o) return;
+    var i = o.selectionStart != null ? o.selectionStart : o.value.length;
+    o.value = o.value.substring(0, i) + text + o.value.substring(o.selectionEnd != null ? o.selectionEnd : i);
+}

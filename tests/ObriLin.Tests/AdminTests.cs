@@ -28,7 +28,7 @@ public class AdminTests
         throw new Exception("the verify code could not be read");
     }
 
-    static Browser Admin()
+    public static Browser Admin()
     {
         var b = new Browser();
         Assert.EndsWith("admin/Default.aspx", SignIn(b).Url);

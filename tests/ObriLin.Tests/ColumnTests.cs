@@ -3,7 +3,7 @@ using Xunit;
 
 namespace ObriLin.Tests;
 
-/// <summary>A column's extension fields (admin/column/SetExpandField.aspx), on a column put in the database.</summary>
+/// <summary>Columns, their extension fields, the column and dictionary pickers, and specials (admin/column, admin/special).</summary>
 [Collection("Site")]
 public class ColumnTests
 {
@@ -39,5 +39,98 @@ public class ColumnTests
         // a radio field: its options and the column count from the extender's box
         Assert.Contains("成功修改扩展字段", b.PostBack(edit, "ObriLin_Submit", new() { ["FieldData"] = "radio", ["RadioType_Name"] = "精装|平装", ["RadioType_Id"] = "1|2", ["RadioType_Default"] = "1", ["RadioType_Columns"] = "3" }).Html);
         Assert.Equal("精装|平装=1|2,DefaultValue=1,Type=radio,Direction=Horizontal,Columns=3,Class=", Site.Db($"SELECT Content FROM D_ExpandField WHERE FieldId={field}"));
+    }
+
+    static int ColId(string enName) => Convert.ToInt32(Site.Db($"SELECT ColId FROM D_Column WHERE EnName='{enName}'"));
+
+    static Page SaveColumn(Browser b, string url, Dictionary<string, string> fields) => b.PostBack(b.Get(url), "ObriLin_Submit", fields);
+
+    [Fact]
+    public void ColumnsAreAddedEditedListedMovedAndRecycled()
+    {
+        var b = AdminTests.Admin();
+        Assert.Contains("xwzx", b.Send(new HttpRequestMessage(HttpMethod.Post, "ajaxpro/D.BLL.B_CHS2PinYin,D.BLL.ashx") { Headers = { { "X-AjaxPro-Method", "GetPinYin" } }, Content = new StringContent("{\"chs\":\"新闻中心\"}") }));
+        Assert.Contains("成功添加栏目", SaveColumn(b, "admin/column/SetColumn.aspx", new() { ["txtCnName"] = "新闻中心", ["txtEnName"] = "xwzx" }).Html);
+        var news = ColId("xwzx");
+        Assert.Contains("成功添加栏目", SaveColumn(b, $"admin/column/SetColumn.aspx?ParentId={news}", new() { ["txtCnName"] = "国内新闻", ["txtEnName"] = "gnxw" }).Html);
+        var home = ColId("gnxw");
+        Assert.Equal(news, Convert.ToInt32(Site.Db($"SELECT ParentId FROM D_Column WHERE ColId={home}")));
+        Assert.Contains("请输入栏目中文名", SaveColumn(b, "admin/column/SetColumn.aspx", new() { ["txtCnName"] = "", ["txtEnName"] = "x1" }).Html);
+        Assert.Contains("本栏目不能属于下级栏目分类", SaveColumn(b, $"admin/column/SetColumn.aspx?ColId={news}", new() { ["dropParentId"] = home.ToString() }).Html);
+        Assert.Contains("成功修改栏目", SaveColumn(b, $"admin/column/SetColumn.aspx?ColId={home}", new() { ["txtCnName"] = "国内要闻" }).Html);
+        Assert.Contains($"ParentId={home}\">国内要闻</a>", b.Get($"admin/column/ColumnList.aspx?ParentId={news}").Html);
+
+        // batch add two under news, batch set their order, move one to the top level
+        var batch = b.Get($"admin/column/BatchColumn.aspx?ParentId={news}");
+        Assert.Contains("成功批量添加栏目", b.PostBack(batch, "ObriLin_Submit", new() { ["txtCnColumn"] = "体育\r\n财经", ["txtEnColumn"] = "ty\r\ncj" }).Html);
+        var sport = ColId("ty");
+        var update = b.Get("admin/column/BatchUpdateColumn.aspx");
+        Assert.Contains("成功批量修改栏目", b.PostBack(update, "ObriLin_Submit", new() { ["ListColumn"] = sport.ToString(), ["CheckOrderId"] = "on", ["txtOrderId"] = "9" }).Html);
+        Assert.Equal("9", Site.Db($"SELECT OrderId FROM D_Column WHERE ColId={sport}").ToString());
+        var move = b.Get("admin/column/BatchMoveColumn.aspx");
+        Assert.Contains("成功移动栏目", b.PostBack(move, "Button1", new() { ["ListBox1"] = sport.ToString(), ["ListBox2"] = "0" }).Html);
+        Assert.Equal("0", Site.Db($"SELECT ParentId FROM D_Column WHERE ColId={sport}").ToString());
+        Assert.Contains("│ ├ 国内要闻", b.Get("admin/column/BatchMoveColumn.aspx").Html);
+
+        // to the recycle list with its child, and back
+        var list = b.Get("admin/column/ColumnList.aspx");
+        var row = Regex.Match(list.Html, $"name=\"(RepColumn\\$ctl\\d+)\\$CheckBox1\"[^<]*</td><td>{news}</td>").Groups[1].Value;
+        Assert.Contains("成功移动选中栏目到回收站", b.PostBack(list, "Button2", new() { [row + "$CheckBox1"] = "on" }).Html);
+        Assert.DoesNotContain("新闻中心", b.Get("admin/column/ColumnList.aspx").Html);
+        var revert = b.Get("admin/column/Revert.aspx");
+        Assert.Contains("国内要闻", revert.Html);
+        row = Regex.Match(revert.Html, $"name=\"(RepColumn\\$ctl\\d+)\\$CheckBox1\"[^<]*</td><td>{news}</td>").Groups[1].Value;
+        Assert.Contains("成功还原选中栏目", b.PostBack(revert, "Button2", new() { [row + "$CheckBox1"] = "on" }).Html);
+        Assert.Contains("新闻中心", b.Get("admin/column/ColumnList.aspx").Html);
+    }
+
+    [Fact]
+    public void ColumnExpandFieldsAreListedAndInherited()
+    {
+        var b = AdminTests.Admin();
+        var parent = NewColumn("图书", 0);
+        var child = NewColumn("小说", parent);
+        var field = Convert.ToInt32(Site.Db($"INSERT INTO D_ExpandField (ColId,Alias,FieldData,Content) VALUES ({parent},N'页数','int','TextLength=8'); SELECT SCOPE_IDENTITY()"));
+        Assert.Contains("页数", b.Get($"admin/column/ExpandFieldList.aspx?ColId={parent}").Html);
+        var pick = b.Get($"admin/column/ParentExpandField.aspx?ColId={child}");
+        var box = Regex.Match(pick.Html, "name=\"(RepExpandField\\$ctl\\d+\\$CheckBox1)\"").Groups[1].Value;
+        Assert.Contains("window.parent.location.reload()", b.PostBack(pick, "Button1", new() { [box] = "on" }).Html);
+        Assert.Equal(field.ToString(), Site.Db($"SELECT ExpandField FROM D_Column WHERE ColId={child}"));
+        Assert.Contains("页数（" + field + "）", b.Get($"admin/column/ColumnInsertHtml.aspx?ColId={child}&TypeId=1").Html);
+    }
+
+    [Fact]
+    public void PickersListColumnsAndDictionary()
+    {
+        var b = AdminTests.Admin();
+        var col = NewColumn("选择我", 0);
+        Assert.Contains("选择我", b.Get("admin/column/SelectColumn.aspx?ControlId=txtCol").Html);
+        Assert.Contains(">广东</a>", b.Get("admin/column/SelectDictionary.aspx?ControlId=txtArea&ParentId=1").Html);
+        var tree = b.Get("common/SelectDictionary.aspx?ControlId=txtArea&StartId=3&v=5");
+        Assert.Contains("广东", tree.Html);
+        Assert.Contains("window.parent.ObriLin_$('txtArea').value='广东'", b.PostBack(tree, "Button1", new() { ["ColTree$3"] = "on" }).Html);
+        Assert.Contains("选择栏目", b.Get("admin/column/SelectColumn2.aspx?ModelId=1&ControlId=txtCol").Html);
+        Assert.Contains("ColTree", b.Get($"common/SelectColumn.aspx?ControlId=txtCol&StartId={col}").Html);
+    }
+
+    [Fact]
+    public void SpecialsAreAddedEditedListedAndDeleted()
+    {
+        var b = AdminTests.Admin();
+        Page Save(string url, Dictionary<string, string> f) => b.PostBack(b.Get(url), "Button2", f);
+        Assert.Contains("成功添加专题", Save("admin/Special/SetSpecial.aspx", new() { ["txtCnName"] = "奥运", ["txtEnName"] = "aoyun", ["txtTemplate"] = "special.html" }).Html);
+        var id = Site.Db("SELECT Id FROM D_Special WHERE EnName='aoyun'");
+        Assert.Contains("请输入专题中文名", Save("admin/Special/SetSpecial.aspx", new() { ["txtEnName"] = "x2", ["txtTemplate"] = "s.html" }).Html);
+        Assert.Contains("本专题不能属于本专题分类", Save($"admin/Special/SetSpecial.aspx?Id={id}", new() { ["dropParentId"] = id.ToString() }).Html);
+        Assert.Contains("成功修改专题", Save($"admin/Special/SetSpecial.aspx?Id={id}", new() { ["txtCnName"] = "北京奥运" }).Html);
+        var list = b.Get("admin/special/specialList.aspx");
+        Assert.Contains("北京奥运", list.Html);
+        var style = b.Get("admin/special/style.aspx");
+        Assert.Contains("成功添加样式", b.PostBack(style, "Button5", new() { ["txtName"] = "专题列表", ["txtHtml"] = "<li>{$CnName}</li>" }).Html);
+        Assert.Contains("专题列表", b.Get("admin/special/specialzhanshi.aspx").Html);
+        Assert.Contains("未生成", b.PostBack(b.Get("admin/special/CreateSpecial.aspx"), "Button2").Html);
+        var del = Regex.Match(list.Html, "href=\"javascript:__doPostBack\\(&#39;([^&]*)&#39;").Groups[1].Value;
+        b.PostBack(list, eventTarget: del);
+        Assert.Equal(0, Convert.ToInt32(Site.Db($"SELECT COUNT(*) FROM D_Special WHERE Id={id}")));
     }
 }

@@ -1,0 +1,14 @@
+<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="SelectColumn.aspx.cs" Inherits="common_SelectColumn" %>
+<!DOCTYPE html>
+<html>
+<head runat="server">
+<title></title>
+<script type="text/javascript" src="../js/ObriLin.js"></script>
+</head>
+<body>
+<form id="form1" runat="server">
+<NineRays:FlyTreeView ID="ColTree" runat="server" OnPopulateNodes="ColTree_PopulateNodes" />
+<asp:Button ID="Button1" runat="server" Text="确定" OnClick="Button1_Click" />
+</form>
+</body>
+</html>

@@ -1,0 +1,4 @@
+public partial class common_SelectColumn
+{
+    protected global::NineRays.WebControls.FlyTreeView ColTree;
+}
