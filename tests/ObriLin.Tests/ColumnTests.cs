@@ -7,6 +7,8 @@ namespace ObriLin.Tests;
 [Collection("Site")]
 public class ColumnTests
 {
+    public ColumnTests() => Site.EnsureInstalled();
+
     static int NewColumn(string name, int parentId) =>
         Convert.ToInt32(Site.Db($"INSERT INTO D_Column (ParentId,CnName,EnName,OrderId,AddTime) VALUES ({parentId},N'{name}','c',0,GETDATE()); SELECT SCOPE_IDENTITY()"));
 
@@ -49,9 +51,9 @@ public class ColumnTests
     public void ColumnsAreAddedEditedListedMovedAndRecycled()
     {
         var b = AdminTests.Admin();
-        Assert.Contains("xwzx", b.Send(new HttpRequestMessage(HttpMethod.Post, "ajaxpro/D.BLL.B_CHS2PinYin,D.BLL.ashx") { Headers = { { "X-AjaxPro-Method", "GetPinYin" } }, Content = new StringContent("{\"chs\":\"新闻中心\"}") }));
-        Assert.Contains("成功添加栏目", SaveColumn(b, "admin/column/SetColumn.aspx", new() { ["txtCnName"] = "新闻中心", ["txtEnName"] = "xwzx" }).Html);
-        var news = ColId("xwzx");
+        Assert.Contains("ywzx", b.Send(new HttpRequestMessage(HttpMethod.Post, "ajaxpro/D.BLL.B_CHS2PinYin,D.BLL.ashx") { Headers = { { "X-AjaxPro-Method", "GetPinYin" } }, Content = new StringContent("{\"chs\":\"要闻中心\"}") }));
+        Assert.Contains("成功添加栏目", SaveColumn(b, "admin/column/SetColumn.aspx", new() { ["txtCnName"] = "要闻中心", ["txtEnName"] = "ywzx" }).Html);
+        var news = ColId("ywzx");
         Assert.Contains("成功添加栏目", SaveColumn(b, $"admin/column/SetColumn.aspx?ParentId={news}", new() { ["txtCnName"] = "国内新闻", ["txtEnName"] = "gnxw" }).Html);
         var home = ColId("gnxw");
         Assert.Equal(news, Convert.ToInt32(Site.Db($"SELECT ParentId FROM D_Column WHERE ColId={home}")));
@@ -76,12 +78,12 @@ public class ColumnTests
         var list = b.Get("admin/column/ColumnList.aspx");
         var row = Regex.Match(list.Html, $"name=\"(RepColumn\\$ctl\\d+)\\$CheckBox1\"[^<]*</td><td>{news}</td>").Groups[1].Value;
         Assert.Contains("成功移动选中栏目到回收站", b.PostBack(list, "Button2", new() { [row + "$CheckBox1"] = "on" }).Html);
-        Assert.DoesNotContain("新闻中心", b.Get("admin/column/ColumnList.aspx").Html);
+        Assert.DoesNotContain("要闻中心", b.Get("admin/column/ColumnList.aspx").Html);
         var revert = b.Get("admin/column/Revert.aspx");
         Assert.Contains("国内要闻", revert.Html);
         row = Regex.Match(revert.Html, $"name=\"(RepColumn\\$ctl\\d+)\\$CheckBox1\"[^<]*</td><td>{news}</td>").Groups[1].Value;
         Assert.Contains("成功还原选中栏目", b.PostBack(revert, "Button2", new() { [row + "$CheckBox1"] = "on" }).Html);
-        Assert.Contains("新闻中心", b.Get("admin/column/ColumnList.aspx").Html);
+        Assert.Contains("要闻中心", b.Get("admin/column/ColumnList.aspx").Html);
     }
 
     [Fact]
@@ -107,8 +109,8 @@ public class ColumnTests
         Assert.Contains("选择我", b.Get("admin/column/SelectColumn.aspx?ControlId=txtCol").Html);
         Assert.Contains(">广东</a>", b.Get("admin/column/SelectDictionary.aspx?ControlId=txtArea&ParentId=1").Html);
         var tree = b.Get("common/SelectDictionary.aspx?ControlId=txtArea&StartId=3&v=5");
-        Assert.Contains("广东", tree.Html);
-        Assert.Contains("window.parent.ObriLin_$('txtArea').value='广东'", b.PostBack(tree, "Button1", new() { ["ColTree$3"] = "on" }).Html);
+        Assert.Contains("广州", (tree = b.PostBack(tree, eventTarget: "ColTree", eventArgument: "p0")).Html);
+        Assert.Contains("ObriLin_$('txtArea').value='广州'", b.PostBack(tree, "Button1", new() { ["ColTree$c"] = "0_0" }).Html);
         Assert.Contains("选择栏目", b.Get("admin/column/SelectColumn2.aspx?ModelId=1&ControlId=txtCol").Html);
         Assert.Contains("ColTree", b.Get($"common/SelectColumn.aspx?ControlId=txtCol&StartId={col}").Html);
     }
@@ -129,7 +131,7 @@ public class ColumnTests
         Assert.Contains("成功添加样式", b.PostBack(style, "Button5", new() { ["txtName"] = "专题列表", ["txtHtml"] = "<li>{$CnName}</li>" }).Html);
         Assert.Contains("专题列表", b.Get("admin/special/specialzhanshi.aspx").Html);
         Assert.Contains("未生成", b.PostBack(b.Get("admin/special/CreateSpecial.aspx"), "Button2").Html);
-        var del = Regex.Match(list.Html, "href=\"javascript:__doPostBack\\(&#39;([^&]*)&#39;").Groups[1].Value;
+        var del = Regex.Match(list.Html, "北京奥运</a>.*?__doPostBack\\(&#39;([^&]*)&#39;", RegexOptions.Singleline).Groups[1].Value;
         b.PostBack(list, eventTarget: del);
         Assert.Equal(0, Convert.ToInt32(Site.Db($"SELECT COUNT(*) FROM D_Special WHERE Id={id}")));
     }

@@ -1,4 +1,4 @@
-<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="SetSpecial.aspx.cs" Inherits="admin_Special_setSpecial" %>
+<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="SetSpecial.aspx.cs" Inherits="admin_Special_setSpecial" ValidateRequest="false" %>
 <!DOCTYPE html>
 <html>
 <head runat="server">

@@ -1,4 +1,4 @@
-<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="BatchColumn.aspx.cs" Inherits="admin_column_BatchColumn" %>
+<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="BatchColumn.aspx.cs" Inherits="admin_column_BatchColumn" ValidateRequest="false" %>
 <!DOCTYPE html>
 <html>
 <head runat="server">

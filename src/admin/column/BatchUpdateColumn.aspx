@@ -1,4 +1,4 @@
-<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="BatchUpdateColumn.aspx.cs" Inherits="admin_column_BatchUpdateColumn" %>
+<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="BatchUpdateColumn.aspx.cs" Inherits="admin_column_BatchUpdateColumn" ValidateRequest="false" %>
 <!DOCTYPE html>
 <html>
 <head runat="server">

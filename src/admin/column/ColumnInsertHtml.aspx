@@ -1,4 +1,4 @@
-<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="ColumnInsertHtml.aspx.cs" Inherits="admin_column_ColumnInsertHtml" %>
+<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="ColumnInsertHtml.aspx.cs" Inherits="admin_column_ColumnInsertHtml" ValidateRequest="false" %>
 <!DOCTYPE html>
 <html>
 <head runat="server">

@@ -1,4 +1,4 @@
-<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="SetColumn.aspx.cs" Inherits="admin_column_SetColumn" %>
+<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="SetColumn.aspx.cs" Inherits="admin_column_SetColumn" ValidateRequest="false" %>
 <!DOCTYPE html>
 <html>
 <head runat="server">

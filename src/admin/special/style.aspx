@@ -1,4 +1,4 @@
-<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="style.aspx.cs" Inherits="admin_special_style" %>
+<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="style.aspx.cs" Inherits="admin_special_style" ValidateRequest="false" %>
 <!DOCTYPE html>
 <html>
 <head runat="server">
