@@ -211,5 +211,29 @@ namespace D.Common
         {
             return MimeMapping.GetMimeMapping("file" + ext) + ",application/octet-stream";
         }
+
+        /// <summary>
+        /// HTML 编辑器的内容存库前编码：保留 HTML，只把单引号转成实体
+        /// </summary>
+        public static string HtmlEncode(string str)
+        {
+            return (str ?? "").Replace("'", "&#39;");
+        }
+
+        /// <summary>
+        /// HtmlEncode 的反向
+        /// </summary>
+        public static string HtmlDecode(string str)
+        {
+            return (str ?? "").Replace("&#39;", "'");
+        }
+
+        /// <summary>
+        /// 是否只由字母、数字和下划线组成（目录名、字段名）
+        /// </summary>
+        public static bool CheckLetterAndNumber(string str)
+        {
+            return !string.IsNullOrEmpty(str) && System.Text.RegularExpressions.Regex.IsMatch(str, "^[A-Za-z0-9_]+$");
+        }
     }
 }
