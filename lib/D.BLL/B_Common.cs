@@ -125,14 +125,27 @@ namespace D.BLL
         }
 
         /// <summary>
-        /// 把多行文本框 id 换成 HTML 编辑器（CKEditor，editor/ckeditor）：返回 "页头脚本☂替换脚本"；
-        /// param 为上传参数（如 "user|0"），交给编辑器的上传地址
+        /// 把多行文本框 id 换成网站设置的 HTML 编辑器（Editor，如 CKEditor，在 editor/ckeditor）：返回 "页头脚本☂替换脚本"；
+        /// param 为上传参数（如 "user|0"），交给编辑器的文件浏览（editor/ckfinder）
         /// </summary>
         public static string getEditorHTML(string id, string width, string height, string param)
         {
-            string root = Param.ApplicationRootPath + "/editor/ckeditor/";
-            string head = "<script type=\"text/javascript\" src=\"" + root + "ckeditor.js\"></script>";
-            string replace = "<script type=\"text/javascript\">if(window.CKEDITOR)CKEDITOR.replace('" + id + "',{width:'" + width + "',height:'" + height + "',filebrowserUploadUrl:'" + root + "upload.aspx?param=" + HttpUtility.UrlEncode(param) + "'});</script>";
+            return EditorHTML(id, width, height, param, string.Empty);
+        }
+
+        /// <summary>
+        /// 简洁的编辑器（评论、短消息等）：同 getEditorHTML，只有基本的工具栏
+        /// </summary>
+        public static string getEditorJianJieHTML(string id, string width, string height, string param)
+        {
+            return EditorHTML(id, width, height, param, ",toolbar:[['Bold','Italic','Underline','-','NumberedList','BulletedList','-','Link','Unlink']]");
+        }
+
+        private static string EditorHTML(string id, string width, string height, string param, string toolbar)
+        {
+            string root = Param.ApplicationRootPath + "/editor/";
+            string head = "<script type=\"text/javascript\" src=\"" + root + new B_Site().GetModel().Editor.ToLower() + "/ckeditor.js\"></script>";
+            string replace = "<script type=\"text/javascript\">if(window.CKEDITOR)CKEDITOR.replace('" + id + "',{width:'" + width + "',height:'" + height + "'" + toolbar + ",filebrowserBrowseUrl:'" + root + "ckfinder/ckfinder.aspx?param=" + HttpUtility.UrlEncode(param) + "'});</script>";
             return head + "☂" + replace;
         }
     }

@@ -20,5 +20,30 @@ namespace D.BLL
         {
             return dal.GetTable("[TableName]=@TableName", "[OrderId] ASC,[FieldId] ASC", new SqlParameter("@TableName", tableName));
         }
+
+        /// <summary>
+        /// 没有该字段时返回 null
+        /// </summary>
+        public M_Field GetModel(int fieldId)
+        {
+            return dal.GetModel(fieldId);
+        }
+
+        public int Add(M_Field model)
+        {
+            return dal.Add(model);
+        }
+
+        /// <summary>
+        /// 一张模型表的字段的最大排序号（没有字段时为 0）
+        /// </summary>
+        public int GetMaxOrderId(string tableName)
+        {
+            DataTable dt = GetList(tableName);
+            int max = 0;
+            foreach (DataRow row in dt.Rows)
+                max = System.Math.Max(max, System.Convert.ToInt32(row["OrderId"]));
+            return max;
+        }
     }
 }

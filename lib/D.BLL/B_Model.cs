@@ -90,5 +90,60 @@ namespace D.BLL
                 return ex.Message;
             }
         }
+
+        /// <summary>
+        /// 给模型表加一列（类型 nvarchar 为 nvarchar(255)）
+        /// </summary>
+        public void CreateTableField(string tableName, string fieldName, string fieldType)
+        {
+            string type = fieldType.ToLower() == "nvarchar" ? "nvarchar(255)" : fieldType;
+            SqlHelper.ExecuteNonQuery(CommandType.Text, "ALTER TABLE " + Quote(tableName) + " ADD " + Quote(fieldName) + " " + type + " NULL");
+        }
+
+        /// <summary>
+        /// 删除模型表的全部信息
+        /// </summary>
+        public void DeleteTableAllInfo(string tableName)
+        {
+            SqlHelper.ExecuteNonQuery(CommandType.Text, "DELETE FROM " + Quote(tableName));
+        }
+
+        /// <summary>
+        /// 向模型表插入一条信息：dtInsert 的每行为 FieldName、FieldValue、FieldData（值的类型：Date、Bit/Boolean、Integer/int，其余为文本），同名字段只取第一个；返回新信息的 Id
+        /// </summary>
+        public int AddInfoModel(string tableName, DataTable dtInsert)
+        {
+            System.Collections.Generic.List<string> names = new System.Collections.Generic.List<string>();
+            System.Collections.Generic.List<SqlParameter> parms = new System.Collections.Generic.List<SqlParameter>();
+            foreach (DataRow row in dtInsert.Rows)
+            {
+                string name = row["FieldName"].ToString();
+                if (names.Contains(name))
+                    continue;
+                string value = row["FieldValue"].ToString();
+                object obj = value;
+                DateTime time;
+                switch (row["FieldData"].ToString().ToLower())
+                {
+                    case "date":
+                        obj = DateTime.TryParse(value, out time) ? (object)time : DBNull.Value;
+                        break;
+                    case "bit":
+                    case "boolean":
+                        obj = value.ToLower() == "true" || value == "1";
+                        break;
+                    case "integer":
+                    case "int":
+                        int num;
+                        obj = int.TryParse(value, out num) ? num : 0;
+                        break;
+                }
+                names.Add(name);
+                parms.Add(new SqlParameter("@P" + parms.Count, obj));
+            }
+            string sql = "INSERT INTO " + Quote(tableName) + " (" + string.Join(",", names.ConvertAll(Quote)) + ") VALUES ("
+                + string.Join(",", parms.ConvertAll(p => p.ParameterName)) + ");SELECT SCOPE_IDENTITY()";
+            return Convert.ToInt32(SqlHelper.ExecuteScalar(CommandType.Text, sql, parms.ToArray()));
+        }
     }
 }

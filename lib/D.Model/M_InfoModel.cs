@@ -20,5 +20,10 @@ namespace D.Model
         public string Charge { get; set; } = "";
         public DateTime AddTime { get; set; }
         public DateTime UpdateTime { get; set; }
+        /// <summary>
+        /// 信息页的扩展名（如 html）与信息页模板
+        /// </summary>
+        public string InfoExpandName { get; set; } = "html";
+        public string InfoTemplate { get; set; } = "";
     }
 }

@@ -204,3 +204,21 @@ INSERT INTO [D_IframeUrl] ([Id],[Name],[Url]) VALUES (208,N'添加专题样式',
 INSERT INTO [D_IframeUrl] ([Id],[Name],[Url]) VALUES (209,N'生成专题',N'special/CreateSpecial.aspx')
 SET IDENTITY_INSERT [D_IframeUrl] OFF
 GO
+CREATE TABLE [D_Excel] ([Id] int IDENTITY(1,1) NOT NULL PRIMARY KEY, [Name] nvarchar(255) NULL, [ModelName] nvarchar(255) NULL, [TableName] nvarchar(255) NULL, [Template] nvarchar(255) NULL, [Sheet] nvarchar(255) NULL, [ImportType] int NOT NULL DEFAULT (1), [Content] ntext NULL, [AddTime] datetime NULL, [UpdateTime] datetime NULL)
+GO
+ALTER TABLE [D_InsertWeb] ADD [Html] ntext NULL
+GO
+ALTER TABLE [D_InfoModel] ADD [InfoExpandName] nvarchar(50) NULL DEFAULT ('html')
+GO
+ALTER TABLE [D_InfoModel] ADD [InfoTemplate] nvarchar(255) NULL
+GO
+SET IDENTITY_INSERT [D_Iframe] ON
+INSERT INTO [D_Iframe] ([Id],[Name],[ParentId],[OrderId],[ShowType],[Fa]) VALUES (600,N'Excel导入',11,1,1,N'fa-file-excel-o')
+INSERT INTO [D_Iframe] ([Id],[Name],[ParentId],[OrderId],[Images],[IsLink],[Url],[UrlId],[LinkText],[Name2],[Url2],[UrlId2],[LinkText2],[IsLink2],[Fa]) VALUES (601,N'Excel导入',600,1,N'images/folder.gif',1,N'excel/ImportList.aspx',600,N'Excel导入',N'添加',N'excel/SetImport.aspx',601,N'添加Excel导入',1,N'')
+SET IDENTITY_INSERT [D_Iframe] OFF
+GO
+SET IDENTITY_INSERT [D_IframeUrl] ON
+INSERT INTO [D_IframeUrl] ([Id],[Name],[Url]) VALUES (600,N'Excel导入',N'excel/ImportList.aspx')
+INSERT INTO [D_IframeUrl] ([Id],[Name],[Url]) VALUES (601,N'添加Excel导入',N'excel/SetImport.aspx')
+SET IDENTITY_INSERT [D_IframeUrl] OFF
+GO

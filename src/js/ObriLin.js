@@ -66,3 +66,9 @@ function ObriLin_InsertText(text) {
     var i = o.selectionStart != null ? o.selectionStart : o.value.length;
     o.value = o.value.substring(0, i) + text + o.value.substring(o.selectionEnd != null ? o.selectionEnd : i);
 }
+
+// 上传对话框：上传目录和大小限制（FilePicPath，"目录|KB"）取打开它的页面的 FilePicPath
+function ObriLin_FilePicPath() {
+    var o = window.opener || window.parent;
+    try { if (o != window && o.document.getElementById('FilePicPath')) ObriLin_$('FilePicPath').value = o.document.getElementById('FilePicPath').value; } catch (e) { }
+}

@@ -1,0 +1,126 @@
+using System;
+using System.Data;
+using System.Data.SqlClient;
+using System.IO;
+using D.IDAL;
+using D.Model;
+using D.SQLDAL;
+using NPOI.SS.UserModel;
+
+namespace D.BLL
+{
+    /// <summary>
+    /// Excel 导入（D_Excel）：模板为上传目录 excel 文件夹下的 .xls/.xlsx（导入页的上传对话框 FilePicPath 为 excel|0），
+    /// 工作表第一行为列名（"别名$字段名"，别名与字段名相同时只写字段名），其下每行为一条信息
+    /// </summary>
+    public class B_Excel
+    {
+        private ITable<M_Excel> dal = new Table<M_Excel>("D_Excel", "Id");
+
+        public int Add(M_Excel model)
+        {
+            return dal.Add(model);
+        }
+
+        public bool Update(M_Excel model)
+        {
+            return dal.Update(model);
+        }
+
+        public bool Delete(int id)
+        {
+            return dal.Delete(id);
+        }
+
+        public M_Excel GetModel(int id)
+        {
+            return dal.GetModel(id);
+        }
+
+        /// <summary>
+        /// 全部 Excel 导入
+        /// </summary>
+        public DataTable GetList()
+        {
+            return dal.GetTable(null, "[Id] DESC");
+        }
+
+        /// <summary>
+        /// 该模型表是否已有 Excel 导入
+        /// </summary>
+        public bool Exists(string tableName)
+        {
+            return dal.Count("[TableName]=@TableName", new SqlParameter("@TableName", tableName)) > 0;
+        }
+
+        /// <summary>
+        /// 模板工作表的列：FieldAlias、FieldName、DataType（按第二行的单元格：System.DateTime、System.Double 或 System.String）；
+        /// 模板或工作表不存在时返回 null
+        /// </summary>
+        public DataTable GetExcelField(string template, string sheetName)
+        {
+            ISheet sheet = GetSheet(template, sheetName);
+            if (sheet == null || sheet.GetRow(0) == null)
+                return null;
+            DataTable dt = new DataTable();
+            dt.Columns.Add("FieldAlias", typeof(string));
+            dt.Columns.Add("FieldName", typeof(string));
+            dt.Columns.Add("DataType", typeof(string));
+            IRow head = sheet.GetRow(0);
+            IRow first = sheet.GetRow(1);
+            for (int i = 0; i < head.LastCellNum; i++)
+            {
+                string title = head.GetCell(i) == null ? "" : head.GetCell(i).ToString().Trim();
+                if (title.Length == 0)
+                    continue;
+                string[] names = title.Split('$');
+                ICell cell = first == null ? null : first.GetCell(i);
+                string type = "System.String";
+                if (cell != null && cell.CellType == CellType.Numeric)
+                    type = DateUtil.IsCellDateFormatted(cell) ? "System.DateTime" : "System.Double";
+                dt.Rows.Add(names[0], names[names.Length - 1], type);
+            }
+            return dt;
+        }
+
+        /// <summary>
+        /// 模板工作表的全部数据：列名为第一行的列名，每行一条；日期单元格为日期文字
+        /// </summary>
+        public DataTable GetAll(string template, string sheetName)
+        {
+            ISheet sheet = GetSheet(template, sheetName);
+            DataTable dt = new DataTable();
+            IRow head = sheet.GetRow(0);
+            for (int i = 0; i < head.LastCellNum; i++)
+                dt.Columns.Add(head.GetCell(i) == null ? "Column" + i : head.GetCell(i).ToString().Trim(), typeof(string));
+            for (int r = 1; r <= sheet.LastRowNum; r++)
+            {
+                IRow row = sheet.GetRow(r);
+                if (row == null)
+                    continue;
+                DataRow dr = dt.NewRow();
+                for (int i = 0; i < dt.Columns.Count; i++)
+                {
+                    ICell cell = row.GetCell(i);
+                    if (cell == null)
+                        dr[i] = "";
+                    else if (cell.CellType == CellType.Numeric && DateUtil.IsCellDateFormatted(cell))
+                        dr[i] = ((DateTime)cell.DateCellValue).ToString("yyyy-MM-dd HH:mm:ss");
+                    else
+                        dr[i] = cell.ToString();
+                }
+                dt.Rows.Add(dr);
+            }
+            return dt;
+        }
+
+        private ISheet GetSheet(string template, string sheetName)
+        {
+            string file = Path.Combine(B_UpLoadPic.UploadRoot(new B_Site().GetModel()), "excel", template.TrimStart('/'));
+            if (!File.Exists(file))
+                return null;
+            using (FileStream stream = File.OpenRead(file))
+                return WorkbookFactory.Create(stream).GetSheet(sheetName);
+        }
+    }
+}

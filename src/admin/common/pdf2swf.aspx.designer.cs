@@ -1,0 +1,8 @@
+public partial class admin_common_pdf2swf
+{
+    protected global::System.Web.UI.HtmlControls.HtmlLink CssName;
+    protected global::System.Web.UI.HtmlControls.HtmlInputFile File1;
+    protected global::System.Web.UI.WebControls.TextBox FilePicPath;
+    protected global::System.Web.UI.WebControls.Button Button1;
+    protected global::System.Web.UI.HtmlControls.HtmlForm form1;
+}
