@@ -109,20 +109,18 @@ namespace D.BLL
         }
 
         /// <summary>
-        /// 向模型表插入一条信息：dtInsert 的每行为 FieldName、FieldValue、FieldData（值的类型：Date、Bit/Boolean、Integer/int，其余为文本），同名字段只取第一个；返回新信息的 Id
+        /// 向模型表插入一条信息：dtInsert 的每行为 FieldName、FieldValue、FieldData（值的类型：Date、Bit/Boolean、Integer/int，其余为文本），
+        /// 同名字段取最后一行的值；返回新信息的 Id
         /// </summary>
         public int AddInfoModel(string tableName, DataTable dtInsert)
         {
-            System.Collections.Generic.List<string> names = new System.Collections.Generic.List<string>();
-            System.Collections.Generic.List<SqlParameter> parms = new System.Collections.Generic.List<SqlParameter>();
+            System.Collections.Generic.Dictionary<string, object> values = new System.Collections.Generic.Dictionary<string, object>();
             foreach (DataRow row in dtInsert.Rows)
             {
-                string name = row["FieldName"].ToString();
-                if (names.Contains(name))
-                    continue;
                 string value = row["FieldValue"].ToString();
                 object obj = value;
                 DateTime time;
+                int num;
                 switch (row["FieldData"].ToString().ToLower())
                 {
                     case "date":
@@ -134,13 +132,15 @@ namespace D.BLL
                         break;
                     case "integer":
                     case "int":
-                        int num;
                         obj = int.TryParse(value, out num) ? num : 0;
                         break;
                 }
-                names.Add(name);
-                parms.Add(new SqlParameter("@P" + parms.Count, obj));
+                values[row["FieldName"].ToString()] = obj;
             }
+            System.Collections.Generic.List<string> names = new System.Collections.Generic.List<string>(values.Keys);
+            System.Collections.Generic.List<SqlParameter> parms = new System.Collections.Generic.List<SqlParameter>();
+            foreach (string name in names)
+                parms.Add(new SqlParameter("@P" + parms.Count, values[name]));
             string sql = "INSERT INTO " + Quote(tableName) + " (" + string.Join(",", names.ConvertAll(Quote)) + ") VALUES ("
                 + string.Join(",", parms.ConvertAll(p => p.ParameterName)) + ");SELECT SCOPE_IDENTITY()";
             return Convert.ToInt32(SqlHelper.ExecuteScalar(CommandType.Text, sql, parms.ToArray()));

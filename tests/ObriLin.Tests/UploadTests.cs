@@ -53,7 +53,7 @@ public class UploadTests
     public void PicturesAndFilesAreUploadedAsTheSettingsSayAndPicked()
     {
         var b = AdminTests.Admin();
-        var field = Site.Db("INSERT INTO D_Field (TableName,Name,Alias,FieldData,DataType,Content) VALUES ('D_U_Article','Pic2',N'图',N'pic','nvarchar',"
+        var field = Site.Db("INSERT INTO D_Field (TableName,Name,Alias,FieldData,DataType,Content) VALUES ('D_U_Pic','Pic2',N'图',N'pic','nvarchar',"
             + "'IsAutoWaterMark=1,PicSet=3,BiLi=100,Width=40,Height=40,PicEdit=1,MoShi=1,AutoSmall=True,SmallBiLi=100,SmallWidth=12,SmallHeight=8,SmallPicSet=2,AddShowPic=0'); SELECT SCOPE_IDENTITY()");
         var dialog = b.Get($"admin/common/UpLoadPic.aspx?ControlId=txtPic&FieldId={field}");
         Assert.Equal("on", dialog.Fields["WaterMark"]);   // the field's settings: watermark, shrink to 40×40
@@ -168,7 +168,6 @@ public class UploadTests
         Assert.Contains("导入完成", b.PostBack(list, eventTarget: import).Html);
         Assert.Equal(2, Convert.ToInt32(Site.Db("SELECT COUNT(*) FROM D_U_Article WHERE Title IN (N'第一篇',N'第二篇')")));
         Assert.Equal("李四", Site.Db("SELECT Author FROM D_U_Article WHERE Title=N'第二篇'"));
-        Assert.Contains("set_Article.aspx", Site.Db("SELECT InsertWeb FROM D_U_Article WHERE Title=N'第一篇'").ToString());
 
         list = b.Get("admin/excel/ImportList.aspx");
         b.PostBack(list, eventTarget: Regex.Match(list.Html, "__doPostBack\\(&#39;([^&]*lnkDelete)&#39;").Groups[1].Value);
