@@ -162,6 +162,7 @@ public class UploadTests
         Assert.Contains("成功添加Excel导入", b.PostBack(set, "Button3", new() { ["txtName"] = "文章导入", ["DropModel"] = "D_U_Article", ["txtTemplate"] = template, ["txtSheet"] = "Sheet1" }).Html);
         Assert.Contains("该模型已经使用了Excel导入", b.PostBack(b.Get("admin/excel/SetImport.aspx"), "Button3", new() { ["txtName"] = "又一个", ["DropModel"] = "D_U_Article", ["txtTemplate"] = template }).Html);
 
+        Assert.Contains("excel/ImportList.aspx", b.Get("admin/iframe/Left_1_11.aspx").Html);   // the back-office menu
         var list = b.Get("admin/excel/ImportList.aspx");
         Assert.Contains("文章导入", list.Html);
         var import = Regex.Match(list.Html, "__doPostBack\\(&#39;([^&]*lnkImport)&#39;").Groups[1].Value;

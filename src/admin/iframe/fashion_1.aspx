@@ -36,6 +36,7 @@
 </ul></li>
 <li><i class="fa fa-puzzle-piece"></i> 扩展功能
 <ul>
+<li><i class="fa fa-file-excel-o"></i> Excel导入<table><tr><td><img src="/admin/iframe/images/folder.gif" alt="" /> <a href="/admin/excel/ImportList.aspx" target="InfoFrame" onclick="history_add('Excel导入', this.href)">Excel导入</a> | <a href="/admin/excel/SetImport.aspx" target="InfoFrame" onclick="history_add('添加Excel导入', this.href)">添加</a></td></tr></table></li>
 </ul></li>
 </ul>
 <iframe id="InfoFrame" name="InfoFrame" src="/admin/info.aspx" width="100%" height="600" frameborder="0"></iframe>
