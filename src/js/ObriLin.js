@@ -1,5 +1,5 @@
 // ObriLin 后台公共脚本：对话框、选项卡记录、折叠菜单
-function ObriLin_$(id) { return document.getElementById(id); }
+function ObriLin_$(id) { return document.getElementById(id) || (window.opener && window.opener != window && window.opener.ObriLin_$ ? window.opener.ObriLin_$(id) : null); }
 
 // 打开对话框页面（标题, 地址, 宽, 高, 皮肤）
 function WinOpenLhgDialog(title, url, width, height, css) {
@@ -72,3 +72,7 @@ function ObriLin_FilePicPath() {
     var o = window.opener || window.parent;
     try { if (o != window && o.document.getElementById('FilePicPath')) ObriLin_$('FilePicPath').value = o.document.getElementById('FilePicPath').value; } catch (e) { }
 }
+
+// 对话框页面的脚本按 lhgdialog 写（window.parent.ObriLin_$ 找打开它的页面的控件，frameElement.api.close() 关闭）：
+// 在 WinOpenLhgDialog 打开的窗口中，ObriLin_$ 找不到的控件到打开它的页面中找，frameElement.api.close() 关闭该窗口
+try { if (!window.frameElement && window.opener) Object.defineProperty(window, 'frameElement', { value: { api: { close: function () { window.close(); } } } }); } catch (e) { }
