@@ -1,3 +1,5 @@
+using System;
+
 namespace D.Model
 {
     /// <summary>
@@ -8,5 +10,7 @@ namespace D.Model
         public int RegexId { get; set; }
         public string Name { get; set; }
         public string Value { get; set; }
+        public DateTime AddTime { get; set; }
+        public DateTime UpdateTime { get; set; }
     }
 }

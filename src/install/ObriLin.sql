@@ -204,3 +204,54 @@ INSERT INTO [D_IframeUrl] ([Id],[Name],[Url]) VALUES (208,N'添加专题样式',
 INSERT INTO [D_IframeUrl] ([Id],[Name],[Url]) VALUES (209,N'生成专题',N'special/CreateSpecial.aspx')
 SET IDENTITY_INSERT [D_IframeUrl] OFF
 GO
+CREATE TABLE [D_FilterWord] ([Id] int IDENTITY(1,1) NOT NULL PRIMARY KEY, [SourceWord] nvarchar(255) NULL, [TargetWord] nvarchar(255) NULL, [Priority] int NOT NULL DEFAULT (0), [IsEnabled] bit NOT NULL DEFAULT (1), [AddTime] datetime NULL, [UpdateTime] datetime NULL)
+GO
+CREATE TABLE [D_InsideLink] ([Id] int IDENTITY(1,1) NOT NULL PRIMARY KEY, [SourceWord] nvarchar(255) NULL, [Title] nvarchar(255) NULL, [URL] nvarchar(255) NULL, [Priority] int NOT NULL DEFAULT (0), [ReplaceNum] int NOT NULL DEFAULT (1), [OpenType] nvarchar(255) NULL DEFAULT (N'_blank'), [IsEnabled] bit NOT NULL DEFAULT (1), [AddTime] datetime NULL, [UpdateTime] datetime NULL)
+GO
+CREATE TABLE [D_Tag] ([TagId] int IDENTITY(1,1) NOT NULL PRIMARY KEY, [Name] nvarchar(255) NULL, [Hits] int NOT NULL DEFAULT (0), [LastUseTime] datetime NULL, [AddTime] datetime NULL, [UpdateTime] datetime NULL)
+GO
+CREATE TABLE [D_Link] ([Id] int IDENTITY(1,1) NOT NULL PRIMARY KEY, [SiteName] nvarchar(255) NULL, [Url] nvarchar(255) NULL, [Info] ntext NULL, [OrderId] int NOT NULL DEFAULT (0), [Linktype] int NOT NULL DEFAULT (1), [LogoUrl] nvarchar(255) NULL, [IsRecommend] bit NOT NULL DEFAULT (0), [Status] int NOT NULL DEFAULT (1), [AddTime] datetime NULL, [UpdateTime] datetime NULL)
+GO
+CREATE TABLE [D_InfoIpClass] ([Id] int IDENTITY(1,1) NOT NULL PRIMARY KEY, [Name] nvarchar(255) NULL, [Type] int NOT NULL DEFAULT (1), [OrderId] int NOT NULL DEFAULT (0), [AddTime] datetime NULL, [UpdateTime] datetime NULL)
+GO
+CREATE TABLE [D_InfoIpLimit] ([Id] int IDENTITY(1,1) NOT NULL PRIMARY KEY, [ClassId] int NOT NULL DEFAULT (0), [Ip] ntext NULL, [AddTime] datetime NULL, [UpdateTime] datetime NULL)
+GO
+CREATE TABLE [D_Notandum] ([Id] int IDENTITY(1,1) NOT NULL PRIMARY KEY, [Title] nvarchar(255) NULL, [Content] ntext NULL, [Date] datetime NULL, [Day] int NOT NULL DEFAULT (0), [AdminId] int NOT NULL DEFAULT (0), [UserId] int NOT NULL DEFAULT (0), [IsRead] bit NOT NULL DEFAULT (0), [AddTime] datetime NULL, [UpdateTime] datetime NULL)
+GO
+SET IDENTITY_INSERT [D_Iframe] ON
+INSERT INTO [D_Iframe] ([Id],[Name],[ParentId],[OrderId],[ShowType],[Fa]) VALUES (700,N'辅助功能',11,1,1,N'fa-wrench')
+INSERT INTO [D_Iframe] ([Id],[Name],[ParentId],[OrderId],[Images],[IsLink],[Url],[UrlId],[LinkText],[Fa]) VALUES (701,N'数据字典',700,1,N'images/folder.gif',1,N'other/DictionaryList.aspx',700,N'数据字典',N'')
+INSERT INTO [D_Iframe] ([Id],[Name],[ParentId],[OrderId],[Images],[IsLink],[Url],[UrlId],[LinkText],[Name2],[Url2],[UrlId2],[LinkText2],[IsLink2],[Fa]) VALUES (702,N'字符过滤',700,2,N'images/folder.gif',1,N'other/FilterWordList.aspx',701,N'字符过滤',N'添加',N'other/SetFilterWord.aspx',702,N'添加字符过滤',1,N'')
+INSERT INTO [D_Iframe] ([Id],[Name],[ParentId],[OrderId],[Images],[IsLink],[Url],[UrlId],[LinkText],[Name2],[Url2],[UrlId2],[LinkText2],[IsLink2],[Fa]) VALUES (703,N'站内链接',700,3,N'images/folder.gif',1,N'other/InsideLinkList.aspx',703,N'站内链接',N'添加',N'other/SetInsideLink.aspx',704,N'添加站内链接',1,N'')
+INSERT INTO [D_Iframe] ([Id],[Name],[ParentId],[OrderId],[Images],[IsLink],[Url],[UrlId],[LinkText],[Name2],[Url2],[UrlId2],[LinkText2],[IsLink2],[Fa]) VALUES (704,N'关键字',700,4,N'images/folder.gif',1,N'other/TagList.aspx',705,N'关键字',N'添加',N'other/SetTag.aspx',706,N'添加关键字',1,N'')
+INSERT INTO [D_Iframe] ([Id],[Name],[ParentId],[OrderId],[Images],[IsLink],[Url],[UrlId],[LinkText],[Name2],[Url2],[UrlId2],[LinkText2],[IsLink2],[Fa]) VALUES (705,N'友情链接',700,5,N'images/folder.gif',1,N'other/LinkList.aspx',707,N'友情链接',N'添加',N'other/SetLink.aspx',708,N'添加友情链接',1,N'')
+INSERT INTO [D_Iframe] ([Id],[Name],[ParentId],[OrderId],[Images],[IsLink],[Url],[UrlId],[LinkText],[Name2],[Url2],[UrlId2],[LinkText2],[IsLink2],[Fa]) VALUES (706,N'正则表达式',700,6,N'images/folder.gif',1,N'other/RegexList.aspx',709,N'正则表达式',N'添加',N'other/SetRegex.aspx',710,N'添加正则表达式',1,N'')
+INSERT INTO [D_Iframe] ([Id],[Name],[ParentId],[OrderId],[Images],[IsLink],[Url],[UrlId],[LinkText],[Name2],[Url2],[UrlId2],[LinkText2],[IsLink2],[Fa]) VALUES (707,N'IP限制分类',700,7,N'images/folder.gif',1,N'other/InfoIpClassList.aspx',711,N'IP限制分类',N'添加',N'other/SetInfoIpClass.aspx',712,N'添加IP限制分类',1,N'')
+INSERT INTO [D_Iframe] ([Id],[Name],[ParentId],[OrderId],[Images],[IsLink],[Url],[UrlId],[LinkText],[Name2],[Url2],[UrlId2],[LinkText2],[IsLink2],[Fa]) VALUES (708,N'信息IP限制',700,8,N'images/folder.gif',1,N'other/InfoIpLimitList.aspx',713,N'信息IP限制',N'添加',N'other/SetInfoIpLimit.aspx',714,N'添加信息IP限制',1,N'')
+INSERT INTO [D_Iframe] ([Id],[Name],[ParentId],[OrderId],[Images],[IsLink],[Url],[UrlId],[LinkText],[Name2],[Url2],[UrlId2],[LinkText2],[IsLink2],[Fa]) VALUES (709,N'备忘录',700,9,N'images/folder.gif',1,N'other/NotandumList.aspx',715,N'备忘录',N'添加',N'other/SetNotandum.aspx',716,N'添加备忘录',1,N'')
+INSERT INTO [D_Iframe] ([Id],[Name],[ParentId],[OrderId],[Images],[IsLink],[Url],[UrlId],[LinkText],[Fa]) VALUES (710,N'到期备忘录',700,10,N'images/folder.gif',1,N'other/NotandumMaturity.aspx',717,N'到期备忘录',N'')
+INSERT INTO [D_Iframe] ([Id],[Name],[ParentId],[OrderId],[Images],[IsLink],[Url],[UrlId],[LinkText],[Fa]) VALUES (711,N'URL重写',700,11,N'images/folder.gif',1,N'other/URLRewriting.aspx',718,N'URL重写',N'')
+SET IDENTITY_INSERT [D_Iframe] OFF
+GO
+SET IDENTITY_INSERT [D_IframeUrl] ON
+INSERT INTO [D_IframeUrl] ([Id],[Name],[Url]) VALUES (700,N'数据字典',N'other/DictionaryList.aspx')
+INSERT INTO [D_IframeUrl] ([Id],[Name],[Url]) VALUES (701,N'字符过滤',N'other/FilterWordList.aspx')
+INSERT INTO [D_IframeUrl] ([Id],[Name],[Url]) VALUES (702,N'添加字符过滤',N'other/SetFilterWord.aspx')
+INSERT INTO [D_IframeUrl] ([Id],[Name],[Url]) VALUES (703,N'站内链接',N'other/InsideLinkList.aspx')
+INSERT INTO [D_IframeUrl] ([Id],[Name],[Url]) VALUES (704,N'添加站内链接',N'other/SetInsideLink.aspx')
+INSERT INTO [D_IframeUrl] ([Id],[Name],[Url]) VALUES (705,N'关键字',N'other/TagList.aspx')
+INSERT INTO [D_IframeUrl] ([Id],[Name],[Url]) VALUES (706,N'添加关键字',N'other/SetTag.aspx')
+INSERT INTO [D_IframeUrl] ([Id],[Name],[Url]) VALUES (707,N'友情链接',N'other/LinkList.aspx')
+INSERT INTO [D_IframeUrl] ([Id],[Name],[Url]) VALUES (708,N'添加友情链接',N'other/SetLink.aspx')
+INSERT INTO [D_IframeUrl] ([Id],[Name],[Url]) VALUES (709,N'正则表达式',N'other/RegexList.aspx')
+INSERT INTO [D_IframeUrl] ([Id],[Name],[Url]) VALUES (710,N'添加正则表达式',N'other/SetRegex.aspx')
+INSERT INTO [D_IframeUrl] ([Id],[Name],[Url]) VALUES (711,N'IP限制分类',N'other/InfoIpClassList.aspx')
+INSERT INTO [D_IframeUrl] ([Id],[Name],[Url]) VALUES (712,N'添加IP限制分类',N'other/SetInfoIpClass.aspx')
+INSERT INTO [D_IframeUrl] ([Id],[Name],[Url]) VALUES (713,N'信息IP限制',N'other/InfoIpLimitList.aspx')
+INSERT INTO [D_IframeUrl] ([Id],[Name],[Url]) VALUES (714,N'添加信息IP限制',N'other/SetInfoIpLimit.aspx')
+INSERT INTO [D_IframeUrl] ([Id],[Name],[Url]) VALUES (715,N'备忘录',N'other/NotandumList.aspx')
+INSERT INTO [D_IframeUrl] ([Id],[Name],[Url]) VALUES (716,N'添加备忘录',N'other/SetNotandum.aspx')
+INSERT INTO [D_IframeUrl] ([Id],[Name],[Url]) VALUES (717,N'到期备忘录',N'other/NotandumMaturity.aspx')
+INSERT INTO [D_IframeUrl] ([Id],[Name],[Url]) VALUES (718,N'URL重写',N'other/URLRewriting.aspx')
+SET IDENTITY_INSERT [D_IframeUrl] OFF
+GO
