@@ -27,6 +27,7 @@ public class OtherTests
         var b = AdminTests.Admin();
         var page = b.Get("admin/other/DictionaryList.aspx");
         Assert.Contains(">地区</a>", page.Html);                          // the installed first rows
+        Assert.Contains("other/URLRewriting.aspx", b.Get("admin/iframe/iframeLeft.aspx?ParentId=11").Html);   // the menu
         Assert.Contains("Text值不能够为空", b.PostBack(page, "Button1", new() { ["txtText"] = "" }).Html);
         page = b.PostBack(page, "Button1", new() { ["txtText"] = "湖南", ["txtValue"] = "hn", ["txtOrderId"] = "9" });
         var hunan = Id("SELECT Id FROM D_Dictionary WHERE Text=N'湖南' AND Value='hn' AND OrderId=9 AND ParentId=0");
@@ -65,5 +66,168 @@ public class OtherTests
         b.PostBack(page, eventTarget: "GridView1", eventArgument: "Delete$" + row);
         Assert.Equal(0, Id($"SELECT COUNT(*) FROM D_Dictionary WHERE Id IN ({xiangxi},{jishou}) OR ParentId={jishou}"));
         Assert.Equal(2, Id($"SELECT COUNT(*) FROM D_Dictionary WHERE ParentId={hunan}"));
+    }
+
+    [Fact]
+    public void FilterWordsAndInsideLinksAreAddedEditedListedAndDeleted()
+    {
+        var b = AdminTests.Admin();
+        var page = b.Get("admin/other/SetFilterWord.aspx");
+        Assert.Contains("请输入替换目标", b.PostBack(page, "Button1", new() { ["txtSourceWord"] = "", ["txtTargetWord"] = "**" }).Html);
+        Assert.Contains("优先级别必须为数字", b.PostBack(page, "Button1", new() { ["txtSourceWord"] = "坏话", ["txtTargetWord"] = "**", ["txtPriority"] = "x" }).Html);
+        Assert.Contains("成功添加字符过滤", b.PostBack(page, "Button1", new() { ["txtSourceWord"] = "坏话", ["txtTargetWord"] = "**", ["txtPriority"] = "3" }).Html);
+        Assert.Contains("成功添加多个字符过滤", b.PostBack(page, "Button1", new() { ["RadioButtonList1"] = "2", ["TextBox1"] = "脏字,粗话\r\n骂人", ["txtTargetWord"] = "##" }).Html);
+        Assert.Equal(3, Id("SELECT COUNT(*) FROM D_FilterWord WHERE TargetWord='##' AND SourceWord IN (N'脏字',N'粗话',N'骂人')"));
+
+        var id = Id("SELECT Id FROM D_FilterWord WHERE SourceWord=N'坏话' AND Priority=3 AND IsEnabled=1");
+        page = b.Get($"admin/other/SetFilterWord.aspx?Id={id}");
+        Assert.Equal("坏话", page.Fields["txtSourceWord"]);
+        Assert.Contains("成功修改字符过滤", b.PostBack(page, "Button1", new() { ["txtTargetWord"] = "[删]", ["IsEnabled"] = "False" }).Html);
+        Assert.Equal(1, Id($"SELECT COUNT(*) FROM D_FilterWord WHERE Id={id} AND TargetWord=N'[删]' AND IsEnabled=0"));
+
+        var list = b.Get("admin/other/FilterWordList.aspx?keyword=" + Uri.EscapeDataString("话"));
+        Assert.Contains("坏话", list.Html);
+        Assert.Contains("粗话", list.Html);
+        Assert.DoesNotContain("骂人", list.Html);
+        Assert.DoesNotContain("粗话", Delete(b, "admin/other/FilterWordList.aspx", "粗话").Html);
+
+        page = b.Get("admin/other/SetInsideLink.aspx");
+        Assert.Contains("请输入链接地址", b.PostBack(page, "Button1", new() { ["txtSourceWord"] = "ObriLin", ["txtURL"] = "" }).Html);
+        Assert.Contains("替换次数必须为数字", b.PostBack(page, "Button1", new() { ["txtSourceWord"] = "ObriLin", ["txtURL"] = "http://obrilin/", ["txtReplaceNum"] = "y" }).Html);
+        Assert.Contains("成功添加站内连接", b.PostBack(page, "Button1", new() { ["txtSourceWord"] = "ObriLin", ["txtTitle"] = "官网", ["txtURL"] = "http://obrilin/", ["txtReplaceNum"] = "2", ["OpenType"] = "_self" }).Html);
+        id = Id("SELECT Id FROM D_InsideLink WHERE SourceWord='ObriLin' AND ReplaceNum=2 AND OpenType='_self' AND IsEnabled=1");
+        page = b.Get($"admin/other/SetInsideLink.aspx?Id={id}");
+        Assert.Equal("_self", page.Fields["OpenType"]);
+        Assert.Contains("成功修改站内连接", b.PostBack(page, "Button1", new() { ["txtURL"] = "http://obrilin/cms/" }).Html);
+        Assert.Contains("http://obrilin/cms/", b.Get("admin/other/InsideLinkList.aspx?keyword=Obri").Html);
+        Assert.DoesNotContain("http://obrilin/cms/", Delete(b, "admin/other/InsideLinkList.aspx", "http://obrilin/cms/").Html);
+    }
+
+    [Fact]
+    public void TagsLinksAndRegexesAreAddedEditedAndDeleted()
+    {
+        var b = AdminTests.Admin();
+        var page = b.Get("admin/other/SetTag.aspx");
+        Assert.Contains("请输入关键字", b.PostBack(page, "Button1", new() { ["txtName"] = "" }).Html);
+        foreach (var tag in new[] { "春节", "元宵", "端午" })
+            Assert.Contains("成功添加关键字", b.PostBack(page, "Button1", new() { ["txtName"] = tag, ["txtHits"] = "4" }).Html);
+        Assert.Contains("关键字已经存在", b.PostBack(page, "Button1", new() { ["txtName"] = "春节" }).Html);
+        var id = Id("SELECT TagId FROM D_Tag WHERE Name=N'春节' AND Hits=4");
+        page = b.Get($"admin/other/SetTag.aspx?TagId={id}");
+        Assert.Contains("成功修改关键字", b.PostBack(page, "Button1", new() { ["txtName"] = "新春", ["txtHits"] = "9" }).Html);
+        Assert.Equal("新春", Site.Db($"SELECT Name FROM D_Tag WHERE TagId={id} AND Hits=9"));
+
+        var list = b.Get("admin/other/TagList.aspx");
+        var boxes = new Dictionary<string, string>();
+        foreach (var tag in new[] { "元宵", "端午" })
+            boxes[Regex.Match(list.Html, "name=\"([^\"]*CheckBox1)\"(?:(?!</tr>).)*" + tag, RegexOptions.Singleline).Groups[1].Value] = "on";
+        Assert.Contains("成功删除选中内容", b.PostBack(list, "Button1", boxes).Html);
+        Assert.Equal(0, Id("SELECT COUNT(*) FROM D_Tag WHERE Name IN (N'元宵',N'端午')"));
+        Assert.Contains("新春", b.Get("admin/other/TagList.aspx?key=" + Uri.EscapeDataString("新")).Html);
+
+        page = b.Get("admin/other/SetLink.aspx");
+        Assert.Contains("网址不能为空", b.PostBack(page, "Button1", new() { ["txtSiteName"] = "友站", ["txtUrl"] = "" }).Html);
+        Assert.Contains("成功添加友情链接", b.PostBack(page, "Button1", new() { ["txtSiteName"] = "友站", ["txtUrl"] = "http://friend/", ["RadLinktype"] = "2", ["RadStatus"] = "1" }).Html);
+        id = Id("SELECT Id FROM D_Link WHERE SiteName=N'友站' AND Linktype=2");
+        Assert.Contains("提交申请", b.Get("admin/other/LinkList.aspx").Html);
+        page = b.Get($"admin/other/SetLink.aspx?Id={id}");
+        Assert.Equal("2", page.Fields["RadLinktype"]);
+        b.PostBack(page, "Button1", new() { ["RadStatus"] = "3", ["IsRecommend"] = "True" });
+        Assert.Equal(1, Id($"SELECT COUNT(*) FROM D_Link WHERE Id={id} AND Status=3 AND IsRecommend=1"));
+
+        // a visitor's application: refused while the site takes none, and without the verify code
+        Page Apply(Dictionary<string, string> form) => new Browser().PostBack(new Page { Url = Browser.Site, Html = "<form action=\"common/LinkForm.aspx\">" }, fields: form);
+        Assert.Contains("本网站不提供友情链接申请", Apply(new() { ["ObriLin_SiteName"] = "来访", ["ObriLin_Url"] = "http://visitor/" }).Html);
+        Site.Db("UPDATE D_SiteUser SET OpenLink=1");
+        try
+        {
+            Assert.Contains("网站名称不能够为空", Apply(new() { ["ObriLin_Url"] = "http://visitor/" }).Html);
+            Assert.Contains("验证码失效", Apply(new() { ["ObriLin_SiteName"] = "来访", ["ObriLin_Url"] = "http://visitor/", ["ObriLin_Code"] = "abcd" }).Html);
+        }
+        finally { Site.Db("UPDATE D_SiteUser SET OpenLink=0"); }
+
+        page = b.Get("admin/other/SetRegex.aspx");
+        Assert.Contains("成功添加正则表达式", b.PostBack(page, "Button1", new() { ["txtName"] = "邮编", ["txtValue"] = "^[0-9]{6}$" }).Html);
+        id = Id("SELECT RegexId FROM D_Regex WHERE Name=N'邮编'");
+        page = b.Get($"admin/other/SetRegex.aspx?RegexId={id}");
+        Assert.Equal("^[0-9]{6}$", page.Fields["txtValue"]);
+        Assert.Contains("成功更新正则表达式", b.PostBack(page, "Button1", new() { ["txtValue"] = "^\\d{6}$" }).Html);
+        Assert.Contains("^\\d{6}$", b.Get("admin/other/RegexList.aspx").Html);
+        Assert.DoesNotContain("邮编", Delete(b, "admin/other/RegexList.aspx", "邮编").Html);
+    }
+
+    [Fact]
+    public void ItemIpClassesAndTheirRules()
+    {
+        var b = AdminTests.Admin();
+        var page = b.Get("admin/other/SetInfoIpClass.aspx");
+        Assert.Contains("成功添加分类", b.PostBack(page, "Button1", new() { ["txtName"] = "外网访客", ["DropClassId"] = "1" }).Html);
+        Assert.Contains("成功添加分类", b.PostBack(page, "Button1", new() { ["txtName"] = "内网", ["DropClassId"] = "2", ["txtOrderId"] = "1" }).Html);
+        var cls = Id("SELECT Id FROM D_InfoIpClass WHERE Name=N'外网访客' AND Type=1");
+        page = b.Get($"admin/other/SetInfoIpClass.aspx?Id={cls}");
+        Assert.Contains("成功修改分类", b.PostBack(page, "Button1", new() { ["txtName"] = "可疑访客" }).Html);
+        var classes = b.Get("admin/other/InfoIpClassList.aspx");
+        Assert.Matches("可疑访客</td><td>黑名单", classes.Html);
+        Assert.Matches("内网</td><td>白名单", classes.Html);
+
+        page = b.Get("admin/other/SetInfoIpLimit.aspx");
+        Assert.Contains($"<option value=\"{cls}\">可疑访客</option>", page.Html);
+        Assert.Contains("成功添加Ip限制规则", b.PostBack(page, "Button1", new() { ["DropClassId"] = cls.ToString(), ["txtIp"] = "10.1.2.3\r\n192.168.9.*" }).Html);
+        var rule = Id($"SELECT Id FROM D_InfoIpLimit WHERE ClassId={cls} AND Ip LIKE '10.1.2.3,192.168.9.*'");
+        Assert.Contains("可疑访客</td><td>10.1.2.3,192.168.9.*", b.Get("admin/other/InfoIpLimitList.aspx").Html);
+        page = b.Get($"admin/other/SetInfoIpLimit.aspx?Id={rule}");
+        Assert.Equal("10.1.2.3\r\n192.168.9.*", Regex.Match(page.Html, "<textarea[^>]*>\\s*(.*?)</textarea>", RegexOptions.Singleline).Groups[1].Value.Replace("\r\n", "\n").Replace("\n", "\r\n"));
+        Assert.Contains("成功修改Ip限制规则", b.PostBack(page, "Button1", new() { ["txtIp"] = "10.1.2.4" }).Html);
+        Assert.DoesNotContain("10.1.2.4", Delete(b, "admin/other/InfoIpLimitList.aspx", "10.1.2.4").Html);
+        Assert.DoesNotContain("可疑访客", Delete(b, "admin/other/InfoIpClassList.aspx", "可疑访客").Html);
+    }
+
+    [Fact]
+    public void MemosAndThoseFallingDue()
+    {
+        var b = AdminTests.Admin();
+        var page = b.Get("admin/other/SetNotandum.aspx");
+        Assert.Contains("请输入主题", b.PostBack(page, "Button1", new() { ["txtTitle"] = "", ["txtContent"] = "x", ["txtDate"] = "2026-01-01" }).Html);
+        var soon = DateTime.Now.AddDays(2).ToString("yyyy-MM-dd");
+        Assert.Contains("添加成功", b.PostBack(page, "Button1", new() { ["txtTitle"] = "续费域名", ["txtContent"] = "域名到期前续费", ["txtDate"] = soon, ["txtDay"] = "3" }).Html);
+        Assert.Contains("添加成功", b.PostBack(page, "Button1", new() { ["txtTitle"] = "年终总结", ["txtContent"] = "写总结", ["txtDate"] = DateTime.Now.AddDays(30).ToString("yyyy-MM-dd"), ["txtDay"] = "3" }).Html);
+        var id = Id("SELECT Id FROM D_Notandum WHERE Title=N'续费域名' AND AdminId>0 AND IsRead=0");
+
+        var due = b.Get("admin/other/NotandumMaturity.aspx");
+        Assert.Contains("续费域名", due.Html);
+        Assert.DoesNotContain("年终总结", due.Html);
+        Assert.Contains("年终总结", b.Get("admin/other/NotandumList.aspx").Html);
+
+        Assert.Contains("域名到期前续费", b.Get($"admin/other/ShowNotandum.aspx?Id={id}").Html);
+        Assert.Equal(1, Id($"SELECT COUNT(*) FROM D_Notandum WHERE Id={id} AND IsRead=1"));
+        page = b.Get($"admin/other/SetNotandum.aspx?Id={id}");
+        Assert.Equal(soon, page.Fields["txtDate"]);
+        Assert.Contains("修改成功", b.PostBack(page, "Button1", new() { ["txtTitle"] = "续费域名和空间" }).Html);
+        Assert.DoesNotContain("续费域名和空间", Delete(b, "admin/other/NotandumMaturity.aspx", "续费域名和空间").Html);
+        Assert.Equal(0, Id($"SELECT COUNT(*) FROM D_Notandum WHERE Id={id}"));
+    }
+
+    [Fact]
+    public void RewrittenAddressAnswersThePageItMapsTo()
+    {
+        var b = AdminTests.Admin();
+        var file = Path.Combine(Site.Root, "src", "config", "URLRewriter.config");
+        var original = File.ReadAllText(file);
+        try
+        {
+            var page = b.Get("admin/other/URLRewriting.aspx");
+            Assert.Contains("~/Column.aspx?ColId=$1", page.Html);
+            Assert.Equal(System.Net.HttpStatusCode.NotFound, new HttpClient().GetAsync(Browser.Site + "regex/list.aspx").Result.StatusCode);
+            var rules = page.Fields["txtURLRewriting"].TrimStart()   // as a browser drops the newline that opens a textarea
+                .Replace("<Rules>", "<Rules><RewriterRule><LookFor>~/regex/list\\.aspx</LookFor><SendTo>~/admin/other/RegexList.aspx</SendTo></RewriterRule>"
+                + "<RewriterRule><LookFor>~/regex/(\\d+)\\.aspx</LookFor><SendTo>~/admin/other/SetRegex.aspx?RegexId=$1</SendTo></RewriterRule>");
+            Assert.Contains("成功修改URL重写配置文件", b.PostBack(page, "ObriLin_Submit", new() { ["txtURLRewriting"] = rules }).Html);
+            Assert.Contains("~/regex/list\\.aspx", File.ReadAllText(file));
+
+            Assert.Contains("手机号码", b.Get("regex/list.aspx").Html);
+            var id = Id("SELECT RegexId FROM D_Regex WHERE Name=N'网址'");
+            Assert.Equal("网址", b.Get($"regex/{id}.aspx").Fields["txtName"]);
+        }
+        finally { File.WriteAllText(file, original); }
     }
 }
