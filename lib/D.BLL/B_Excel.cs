@@ -2,15 +2,18 @@ using System;
 using System.Data;
 using System.Data.SqlClient;
 using System.IO;
+using System.Web;
+using D.Common;
 using D.IDAL;
 using D.Model;
 using D.SQLDAL;
+using NPOI.HSSF.UserModel;
 using NPOI.SS.UserModel;
 
 namespace D.BLL
 {
     /// <summary>
-    /// Excel 导入（D_Excel）：模板为上传目录 excel 文件夹下的 .xls/.xlsx（导入页的上传对话框 FilePicPath 为 excel|0），
+    /// Excel 导入（D_Excel）与导出：模板为上传目录 excel 文件夹下的 .xls/.xlsx（导入页的上传对话框 FilePicPath 为 excel|0），
     /// 工作表第一行为列名（"别名$字段名"，别名与字段名相同时只写字段名），其下每行为一条信息
     /// </summary>
     public class B_Excel
@@ -121,6 +124,30 @@ namespace D.BLL
                 return null;
             using (FileStream stream = File.OpenRead(file))
                 return WorkbookFactory.Create(stream).GetSheet(sheetName);
+        }
+
+        /// <summary>
+        /// 把一张表导出为 common/excel/文件名.xls（第一行为列名），返回不含扩展名的文件名
+        /// </summary>
+        public string Export(DataTable table)
+        {
+            string name = DateTime.Now.ToString("yyyyMMddHHmmssfff");
+            string folder = HttpContext.Current.Server.MapPath(Param.ApplicationRootPath + "/common/excel/");
+            Directory.CreateDirectory(folder);
+            HSSFWorkbook book = new HSSFWorkbook();
+            ISheet sheet = book.CreateSheet(string.IsNullOrEmpty(table.TableName) ? "Sheet1" : table.TableName);
+            IRow head = sheet.CreateRow(0);
+            for (int c = 0; c < table.Columns.Count; c++)
+                head.CreateCell(c).SetCellValue(table.Columns[c].ColumnName);
+            for (int r = 0; r < table.Rows.Count; r++)
+            {
+                IRow row = sheet.CreateRow(r + 1);
+                for (int c = 0; c < table.Columns.Count; c++)
+                    row.CreateCell(c).SetCellValue(Convert.ToString(table.Rows[r][c]));
+            }
+            using (FileStream file = File.Create(Path.Combine(folder, name + ".xls")))
+                book.Write(file);
+            return name;
         }
     }
 }
