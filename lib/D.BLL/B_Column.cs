@@ -207,5 +207,14 @@ namespace D.BLL
             int index = type == "list" ? 0 : type == "insert" ? 1 : 2;
             return new B_Common().GetSplitInfo(groupId.ToString(), index, param) == "1";
         }
+    
+
+        /// <summary>
+        /// 全部栏目
+        /// </summary>
+        public DataTable GetAll()
+        {
+            return dal.GetTable(null, "[ColId] ASC");
+        }
     }
 }

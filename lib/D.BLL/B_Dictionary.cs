@@ -48,5 +48,19 @@ namespace D.BLL
                 ids.RemoveAt(ids.Count - 1);
             return string.Join(",", ids);
         }
+    
+
+        public int Add(M_Dictionary model)
+        {
+            return dal.Add(model);
+        }
+
+        /// <summary>
+        /// 全部字典项
+        /// </summary>
+        public DataTable GetAll()
+        {
+            return dal.GetTable(null, "[Id] ASC");
+        }
     }
 }

@@ -1,5 +1,9 @@
+using System;
 using System.Data;
+using System.IO;
 using System.Data.SqlClient;
+using D.Common;
+using D.Conn;
 using D.IDAL;
 using D.Model;
 using D.SQLDAL;
@@ -51,6 +55,137 @@ namespace D.BLL
         public string GetSplitInfo(string key, int index, string str)
         {
             return new B_Common().GetSplitInfo(key, index, str);
+        }
+    
+
+        /// <summary>
+        /// 添加模型；模型表还没有时建表（只有主键 Id，字段随后加入）
+        /// </summary>
+        public int Add(M_InfoModel model)
+        {
+            int id = dal.Add(model);
+            B_Model bllModel = new B_Model();
+            if (!bllModel.Exists(model.TableName))
+                bllModel.CreateTable(model.TableName);
+            return id;
+        }
+
+        public bool Update(M_InfoModel model)
+        {
+            return dal.Update(model);
+        }
+
+        /// <summary>
+        /// 删除模型：模型记录、它的字段、录入界面和模型表
+        /// </summary>
+        public void Delete(int modelId)
+        {
+            M_InfoModel model = dal.GetModel(modelId);
+            if (model == null)
+                return;
+            SqlHelper.ExecuteNonQuery(CommandType.Text, "DELETE FROM [D_Field] WHERE [TableName]=@TableName", new SqlParameter("@TableName", model.TableName));
+            SqlHelper.ExecuteNonQuery(CommandType.Text, "DELETE FROM [D_InsertWeb] WHERE [TableName]=@TableName", new SqlParameter("@TableName", model.TableName));
+            new B_Model().DeleteTable(model.TableName);
+            dal.Delete(modelId);
+        }
+
+        /// <summary>
+        /// 模型英文名称是否已经存在
+        /// </summary>
+        public bool Exists(string modelEnName)
+        {
+            return dal.Count("[ModelEnName]=@ModelEnName", new SqlParameter("@ModelEnName", modelEnName ?? "")) > 0;
+        }
+
+        /// <summary>
+        /// 清除模型缓存（模型每次从数据库读取，没有缓存）
+        /// </summary>
+        public void ClearCache()
+        {
+        }
+
+        /// <summary>
+        /// 会员组的奖励值：str 为 "组编号_值&gt;组编号_值..."，没有该组时为 0
+        /// </summary>
+        public int GetHuoDeJiangLi(string str, int userGroupId)
+        {
+            foreach (string item in (str ?? string.Empty).Split('>'))
+            {
+                string[] kv = item.Split('_');
+                int value;
+                if (kv.Length == 2 && kv[0] == userGroupId.ToString() && int.TryParse(kv[1], out value))
+                    return value;
+            }
+            return 0;
+        }
+
+        /// <summary>
+        /// InsertNum（"组编号=数量=提示,..."）中该会员组的一项，没有时为 null
+        /// </summary>
+        private static string[] InsertNumItem(string insertNum, int userGroupId)
+        {
+            foreach (string item in (insertNum ?? string.Empty).Split(','))
+            {
+                string[] parts = item.Split(new[] { '=' }, 3);
+                if (parts.Length == 3 && parts[0] == userGroupId.ToString())
+                    return parts;
+            }
+            return null;
+        }
+
+        /// <summary>
+        /// 该会员组的投稿数量，没有设置时为 0
+        /// </summary>
+        public int GetInsertNum(string insertNum, int userGroupId)
+        {
+            string[] item = InsertNumItem(insertNum, userGroupId);
+            int num;
+            return item != null && int.TryParse(item[1], out num) ? num : 0;
+        }
+
+        /// <summary>
+        /// 该会员组投稿数量用完时的提示
+        /// </summary>
+        public string GetInsertNumTips(string insertNum, int userGroupId)
+        {
+            string[] item = InsertNumItem(insertNum, userGroupId);
+            return item == null ? string.Empty : item[2];
+        }
+
+        /// <summary>
+        /// 导出模型到 config/model/表名.xml：表 InfoModel（模型）、ModelField（字段）、InsertWeb（录入界面）、
+        /// Column、Dictionary（字段关联的栏目与字典），带架构，供 Import 页导入
+        /// </summary>
+        public void ExportModel(int modelId)
+        {
+            M_InfoModel model = GetModel(modelId);
+            SqlParameter table = new SqlParameter("@TableName", model.TableName);
+            DataSet ds = new DataSet("Model");
+            AddTable(ds, "InfoModel", "SELECT * FROM [D_InfoModel] WHERE [ModelId]=" + modelId);
+            AddTable(ds, "ModelField", "SELECT * FROM [D_Field] WHERE [TableName]=@TableName ORDER BY [OrderId]", table);
+            AddTable(ds, "InsertWeb", "SELECT * FROM [D_InsertWeb] WHERE [TableName]=@TableName ORDER BY [Id]", new SqlParameter("@TableName", model.TableName));
+            AddTable(ds, "Column", "SELECT * FROM [D_Column] ORDER BY [ColId]");
+            AddTable(ds, "Dictionary", "SELECT * FROM [D_Dictionary] ORDER BY [Id]");
+            string folder = Path.Combine(Param.SiteRootPath, "config", "model");
+            Directory.CreateDirectory(folder);
+            ds.WriteXml(Path.Combine(folder, model.TableName + ".xml"), XmlWriteMode.WriteSchema);
+        }
+
+        private static void AddTable(DataSet ds, string name, string sql, params SqlParameter[] parms)
+        {
+            DataTable dt = SqlHelper.ExecuteTable(CommandType.Text, sql, parms);
+            dt.TableName = name;
+            ds.Tables.Add(dt);
+        }
+    
+
+        /// <summary>
+        /// 生成接收其他站点推送信息的 common/json/英文名_编号.ashx（admin/info/sendjsontoserver 发往它）。
+        /// 它要核对网站设置中的 JSON 密码（D_Site.JsonPassword），该设置由网站设置模块加入；在那之前如实报错，不生成不做核对的接收端
+        /// </summary>
+        public void CreateASHX(int modelId)
+        {
+            throw new NotSupportedException("网站设置中还没有 JSON 推送密码（JsonPassword），不能生成接收端");
         }
     }
 }

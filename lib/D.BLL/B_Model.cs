@@ -3,6 +3,7 @@ using System.Configuration;
 using System.Data;
 using System.Data.SqlClient;
 using System.IO;
+using System.Text;
 using System.Web;
 using D.Conn;
 
@@ -89,6 +90,179 @@ namespace D.BLL
             {
                 return ex.Message;
             }
+        }
+    
+
+        /// <summary>
+        /// 新建模型表：只有自增主键 Id，其余字段随模型的字段加入
+        /// </summary>
+        public void CreateTable(string tableName)
+        {
+            SqlHelper.ExecuteNonQuery(CommandType.Text, "CREATE TABLE " + Quote(tableName) + " ([Id] int IDENTITY(1,1) NOT NULL PRIMARY KEY)");
+        }
+
+        /// <summary>
+        /// 删除模型表（不存在时不做什么）
+        /// </summary>
+        public void DeleteTable(string tableName)
+        {
+            if (Exists(tableName))
+                SqlHelper.ExecuteNonQuery(CommandType.Text, "DROP TABLE " + Quote(tableName));
+        }
+
+        /// <summary>
+        /// 字段的 SQL 类型：nvarchar 为 nvarchar(255)，nvarcharN 为 nvarchar(N)，数字与 bit 默认 0
+        /// </summary>
+        public static string SqlType(string dataType)
+        {
+            string t = (dataType ?? string.Empty).Trim().ToLower();
+            if (t.StartsWith("nvarchar") && t.Length > 8)
+                return "nvarchar(" + t.Substring(8) + ") NULL";
+            switch (t)
+            {
+                case "int":
+                    return "int NOT NULL DEFAULT (0)";
+                case "bit":
+                    return "bit NOT NULL DEFAULT (0)";
+                case "decimal":
+                    return "decimal(18,2) NOT NULL DEFAULT (0)";
+                case "ntext":
+                case "datetime":
+                    return t + " NULL";
+                default:
+                    return "nvarchar(255) NULL";
+            }
+        }
+
+        /// <summary>
+        /// 给表加一个字段（类型见 SqlType）；字段已存在时不做什么
+        /// </summary>
+        public void CreateTableField(string tableName, string fieldName, string dataType)
+        {
+            if (!Exists(tableName, fieldName))
+                SqlHelper.ExecuteNonQuery(CommandType.Text, "ALTER TABLE " + Quote(tableName) + " ADD " + Quote(fieldName) + " " + SqlType(dataType));
+        }
+
+        /// <summary>
+        /// 表是否存在
+        /// </summary>
+        public bool Exists(string tableName)
+        {
+            return Convert.ToInt32(SqlHelper.ExecuteScalar(CommandType.Text, "SELECT COUNT(*) FROM [sysobjects] WHERE [name]=@Name AND [xtype]='U'", new SqlParameter("@Name", tableName ?? string.Empty))) > 0;
+        }
+
+        /// <summary>
+        /// 表中是否有该字段
+        /// </summary>
+        public bool Exists(string tableName, string fieldName)
+        {
+            return Convert.ToInt32(SqlHelper.ExecuteScalar(CommandType.Text, "SELECT COUNT(*) FROM [syscolumns] WHERE [id]=(SELECT [id] FROM [sysobjects] WHERE [name]=@Table) AND [name]=@Name",
+                new SqlParameter("@Table", tableName ?? string.Empty), new SqlParameter("@Name", fieldName ?? string.Empty))) > 0;
+        }
+
+        /// <summary>
+        /// 执行一条语句：成功返回 true，出错返回 false
+        /// </summary>
+        public bool ExistsSql(string sql)
+        {
+            try
+            {
+                SqlHelper.ExecuteNonQuery(CommandType.Text, sql);
+                return true;
+            }
+            catch (SqlException)
+            {
+                return false;
+            }
+        }
+
+        /// <summary>
+        /// 数据库中的全部表（列 TABLE_NAME）
+        /// </summary>
+        public DataTable GetAllTable()
+        {
+            return SqlHelper.ExecuteTable(CommandType.Text, "SELECT [TABLE_NAME] FROM [INFORMATION_SCHEMA].[TABLES] WHERE [TABLE_TYPE]='BASE TABLE' ORDER BY [TABLE_NAME]");
+        }
+
+        /// <summary>
+        /// 一张表的字段（列 COLUMN_NAME、DATA_TYPE）
+        /// </summary>
+        public DataTable GetTableField(string tableName)
+        {
+            return SqlHelper.ExecuteTable(CommandType.Text, "SELECT [COLUMN_NAME],[DATA_TYPE] FROM [INFORMATION_SCHEMA].[COLUMNS] WHERE [TABLE_NAME]=@Table ORDER BY [ORDINAL_POSITION]", new SqlParameter("@Table", tableName ?? string.Empty));
+        }
+
+        /// <summary>
+        /// 执行查询语句，返回结果
+        /// </summary>
+        public DataTable GetInfo(string sql)
+        {
+            return SqlHelper.ExecuteTable(CommandType.Text, sql);
+        }
+    
+
+        /// <summary>
+        /// 录入页的一个字段值转成参数：p_dt 的 FieldData 为 Integer、Decimal、Bit、Date、VarChar、LongVarChar
+        /// </summary>
+        private static SqlParameter InfoParameter(string name, DataRow row)
+        {
+            string value = row["FieldValue"].ToString();
+            object v;
+            switch (row["FieldData"].ToString().ToLower())
+            {
+                case "integer":
+                    v = value.Length == 0 ? 0 : int.Parse(value);
+                    break;
+                case "decimal":
+                    v = value.Length == 0 ? 0m : decimal.Parse(value);
+                    break;
+                case "bit":
+                    v = value == "1" || value.Equals("true", StringComparison.OrdinalIgnoreCase);
+                    break;
+                case "date":
+                    v = value.Length == 0 ? (object)DBNull.Value : DateTime.Parse(value);
+                    break;
+                default:
+                    v = value;
+                    break;
+            }
+            return new SqlParameter(name, v);
+        }
+
+        /// <summary>
+        /// 录入页添加一条信息：p_dt 的每行为 FieldName、FieldValue、FieldData（类型），返回新信息的 Id
+        /// </summary>
+        public int AddInfoModel(string tableName, DataTable p_dt)
+        {
+            StringBuilder cols = new StringBuilder(), vals = new StringBuilder();
+            SqlParameter[] parms = new SqlParameter[p_dt.Rows.Count];
+            for (int i = 0; i < p_dt.Rows.Count; i++)
+            {
+                cols.Append(i > 0 ? "," : "").Append(Quote(p_dt.Rows[i]["FieldName"].ToString()));
+                vals.Append(i > 0 ? "," : "").Append("@P" + i);
+                parms[i] = InfoParameter("@P" + i, p_dt.Rows[i]);
+            }
+            return Convert.ToInt32(SqlHelper.ExecuteScalar(CommandType.Text, "INSERT INTO " + Quote(tableName) + " (" + cols + ") VALUES (" + vals + ");SELECT SCOPE_IDENTITY()", parms));
+        }
+
+        /// <summary>
+        /// 录入页修改一条信息：p_dt 中字段 keyName 的行为条件，其余为要改的值
+        /// </summary>
+        public void UpdateInfoModel(string tableName, DataTable p_dt, string keyName)
+        {
+            StringBuilder sets = new StringBuilder();
+            string where = string.Empty;
+            SqlParameter[] parms = new SqlParameter[p_dt.Rows.Count];
+            for (int i = 0; i < p_dt.Rows.Count; i++)
+            {
+                string name = p_dt.Rows[i]["FieldName"].ToString();
+                parms[i] = InfoParameter("@P" + i, p_dt.Rows[i]);
+                if (name.Equals(keyName, StringComparison.OrdinalIgnoreCase))
+                    where = Quote(name) + "=@P" + i;
+                else
+                    sets.Append(sets.Length > 0 ? "," : "").Append(Quote(name) + "=@P" + i);
+            }
+            SqlHelper.ExecuteNonQuery(CommandType.Text, "UPDATE " + Quote(tableName) + " SET " + sets + " WHERE " + where, parms);
         }
     }
 }

@@ -56,5 +56,16 @@ namespace D.BLL
         {
             return dal.GetTable("[TableName]=@TableName", "[StyleId]", new SqlParameter("@TableName", tableName));
         }
+    
+
+        /// <summary>
+        /// 新模型的默认列表样式：表 tableName 还没有样式时加一条（标签的样式菜单列出它）
+        /// </summary>
+        public void SetRightMenuJs(string tableName)
+        {
+            if (GetModelStyle(tableName).Rows.Count > 0)
+                return;
+            Add(new M_Style { Name = tableName + "_默认列表", TableName = tableName, UseType = 1, Html = "<li><a href=\"{D_F_InfoUrl}\">{D_F_Id}</a></li>", AddTime = System.DateTime.Now, UpdateTime = System.DateTime.Now });
+        }
     }
 }

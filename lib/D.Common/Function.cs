@@ -235,5 +235,40 @@ namespace D.Common
         {
             return !string.IsNullOrEmpty(str) && System.Text.RegularExpressions.Regex.IsMatch(str, "^[A-Za-z0-9_]+$");
         }
+    
+
+        /// <summary>
+        /// 弹出提示后转到 url，结束页面
+        /// </summary>
+        public static void AlertJsSkip(string msg, string url)
+        {
+            Context.Response.Write("<script>alert(" + HttpUtility.JavaScriptStringEncode(msg, true) + ");location.href=" + HttpUtility.JavaScriptStringEncode(url, true) + ";</script>");
+            Context.Response.End();
+        }
+
+        /// <summary>
+        /// 写 Cookie，unit 为 days、hours、minutes，保存 num 个单位
+        /// </summary>
+        public static void SaveCookies(string name, string value, string unit, int num)
+        {
+            DateTime now = DateTime.Now;
+            HttpCookie cookie = new HttpCookie(name, value);
+            switch ((unit ?? "").ToLower())
+            {
+                case "minutes": cookie.Expires = now.AddMinutes(num); break;
+                case "hours": cookie.Expires = now.AddHours(num); break;
+                default: cookie.Expires = now.AddDays(num); break;
+            }
+            Context.Response.Cookies.Add(cookie);
+        }
+
+        /// <summary>
+        /// 是否手机浏览器（按 User-Agent）
+        /// </summary>
+        public static bool IsMobile()
+        {
+            string ua = Context.Request.UserAgent ?? "";
+            return System.Text.RegularExpressions.Regex.IsMatch(ua, "Mobile|Android|iPhone|iPad|Windows Phone", System.Text.RegularExpressions.RegexOptions.IgnoreCase);
+        }
     }
 }

@@ -1,18 +1,358 @@
 using System;
+using System.Data;
+using System.IO;
+using System.Text;
+using System.Text.RegularExpressions;
+using D.BLL;
+using D.Common;
+using D.Model;
 
 namespace D.Garvanex
 {
     /// <summary>
-    /// 生成模型、栏目的录入界面（.aspx）。生成器由模型模块补上；栏目列表只在栏目绑定了投稿界面（InsertWebId）时调用它
+    /// 生成模型的后台录入页：代码写到 Garvanex/aspx/admin/Set_英文名.aspx.cs（类 Garvanex_aspx_admin_Set_英文名），
+    /// 页面写到 admin/info/Set_英文名.aspx（由 ASP.NET 在第一次访问时编译 Src 指向的代码）。
+    /// 系统录入界面为 Set_英文名，其他录入界面为 Set_英文名_界面编号，栏目专用为 Set_英文名_Column_栏目编号
     /// </summary>
     public class CreateAspx
     {
+        private B_InsertWeb bllInsertWeb = new B_InsertWeb();
+        private B_InfoModel bllInfoModel = new B_InfoModel();
+        private B_Field bllField = new B_Field();
+
         /// <summary>
-        /// 为栏目 colId 生成投稿界面 insertWebId 的录入页（尚未接入：如实抛出，不假装生成）
+        /// 生成录入界面 insertWebId 的录入页（colId 不为 0 时为该栏目专用的页）；没有该界面或模型时不生成
         /// </summary>
         public void Start(int insertWebId, int colId)
         {
-            throw new NotImplementedException("录入界面的生成器（D.Garvanex）尚未接入");
+            M_InsertWeb web = bllInsertWeb.GetModel(insertWebId);
+            if (web.Id == 0)
+                return;
+            M_InfoModel model = bllInfoModel.GetModel(web.TableName);
+            if (model.ModelId == 0)
+                return;
+            string name = "Set_" + model.ModelEnName + (colId != 0 ? "_Column_" + colId : web.IsSystem ? "" : "_" + web.Id);
+            string className = "Garvanex_aspx_admin_" + name;
+            DataTable fields = bllField.GetList(model.TableName);
+            string code = Code(className, name, model, fields, web.Html ?? "");
+            string markup = Markup(className, name, model, fields, web.Html ?? "");
+            string codeFolder = Path.Combine(Param.SiteRootPath, "Garvanex", "aspx", "admin");
+            string pageFolder = Path.Combine(Param.SiteRootPath, Function.GetAdminFolder(), "info");
+            Directory.CreateDirectory(codeFolder);
+            Directory.CreateDirectory(pageFolder);
+            File.WriteAllText(Path.Combine(codeFolder, name + ".aspx.cs"), code, new UTF8Encoding(true));
+            File.WriteAllText(Path.Combine(pageFolder, name + ".aspx"), markup, new UTF8Encoding(true));
+        }
+
+        /// <summary>
+        /// 字段的录入方式：text 单行、multiple 多行、bit 复选框、radio 下拉列表、none 不在页面上录入
+        /// </summary>
+        private static string Kind(DataRow field)
+        {
+            switch (field["FieldData"].ToString().ToLower())
+            {
+                case "multiple":
+                case "image":
+                case "soft":
+                case "movie":
+                case "form":
+                case "listbox":
+                    return "multiple";
+                case "bit":
+                    return "bit";
+                case "radio":
+                    return "radio";
+                case "system":
+                    return "none";
+                default:
+                    return "text";
+            }
+        }
+
+        /// <summary>
+        /// 录入页自己填写的字段（录入界面、时间、点击数、管理员、IP）
+        /// </summary>
+        private static readonly string[] Auto = { "InsertWeb", "AddTime", "UpdateTime", "Click", "AdminId", "AdminName", "Ip" };
+
+        private static bool IsAuto(string name)
+        {
+            return Array.Exists(Auto, a => a.Equals(name, StringComparison.OrdinalIgnoreCase));
+        }
+
+        /// <summary>
+        /// 界面代码中放了 {D_F_字段名} 的、要在页面上录入的字段
+        /// </summary>
+        private static bool OnPage(DataRow field, string html)
+        {
+            string name = field["Name"].ToString();
+            return !IsAuto(name) && Kind(field) != "none" && html.IndexOf("{D_F_" + name + "}", StringComparison.OrdinalIgnoreCase) >= 0;
+        }
+
+        /// <summary>
+        /// 存库时的类型名（B_Model.AddInfoModel 按它转换）
+        /// </summary>
+        private static string DbType(DataRow field)
+        {
+            if (Kind(field) == "multiple")
+                return "LongVarChar";
+            switch (field["DataType"].ToString().ToLower())
+            {
+                case "int":
+                    return "Integer";
+                case "decimal":
+                    return "Decimal";
+                case "bit":
+                    return "Bit";
+                case "datetime":
+                    return "Date";
+                case "ntext":
+                    return "LongVarChar";
+                default:
+                    return "VarChar";
+            }
+        }
+
+        private static string Str(string s)
+        {
+            return "\"" + s.Replace("\\", "\\\\").Replace("\"", "\\\"").Replace("\r", "\\r").Replace("\n", "\\n") + "\"";
+        }
+
+        private string Markup(string className, string name, M_InfoModel model, DataTable fields, string html)
+        {
+            foreach (DataRow field in fields.Rows)
+            {
+                string f = field["Name"].ToString(), id = B_FieldStyle.Prefix + f, control;
+                if (!OnPage(field, html))
+                {
+                    control = string.Empty;
+                }
+                else
+                {
+                    switch (Kind(field))
+                    {
+                        case "multiple":
+                            control = "<asp:TextBox ID=\"" + id + "\" runat=\"server\" TextMode=\"MultiLine\" Rows=\"8\" Columns=\"80\" />";
+                            break;
+                        case "bit":
+                            control = "<asp:CheckBox ID=\"" + id + "\" runat=\"server\" />";
+                            break;
+                        case "radio":
+                            control = "<asp:DropDownList ID=\"" + id + "\" runat=\"server\"></asp:DropDownList>";
+                            break;
+                        default:
+                            control = "<asp:TextBox ID=\"" + id + "\" runat=\"server\" />";
+                            break;
+                    }
+                    if (field["Description"].ToString().Length > 0)
+                        control += " " + field["Description"];
+                }
+                html = Regex.Replace(html, Regex.Escape("{D_F_" + f + "}"), control.Replace("$", "$$"), RegexOptions.IgnoreCase);
+            }
+            html = Regex.Replace(html, @"\{D_F_\w+\}", "");
+            StringBuilder sb = new StringBuilder();
+            sb.AppendLine("<%@ Page Language=\"C#\" AutoEventWireup=\"true\" ValidateRequest=\"false\" Src=\"../../Garvanex/aspx/admin/" + name + ".aspx.cs\" Inherits=\"" + className + "\" %>");
+            sb.AppendLine("<!DOCTYPE html>");
+            sb.AppendLine("<html>");
+            sb.AppendLine("<head id=\"Head1\" runat=\"server\">");
+            sb.AppendLine("<title>" + model.ModelName + "</title>");
+            sb.AppendLine("<link id=\"CssName\" runat=\"server\" rel=\"stylesheet\" type=\"text/css\" />");
+            sb.AppendLine("<script type=\"text/javascript\" src=\"../../js/ObriLin.js\"></script>");
+            sb.AppendLine("</head>");
+            sb.AppendLine("<body>");
+            sb.AppendLine("<form id=\"form1\" runat=\"server\">");
+            sb.AppendLine("<asp:Image ID=\"P_Go\" runat=\"server\" /> <asp:Literal ID=\"LitModelName\" runat=\"server\" /> &gt;&gt; <asp:Literal ID=\"LitSetName\" runat=\"server\" />");
+            sb.AppendLine("<asp:TextBox ID=\"FilePicPath\" runat=\"server\" style=\"display:none\" />");
+            sb.AppendLine("<table>");
+            sb.AppendLine(html.Trim());
+            sb.AppendLine("</table>");
+            sb.AppendLine("<asp:Button ID=\"Button1\" runat=\"server\" Text=\"保存\" OnClick=\"Button1_Click\" />");
+            sb.AppendLine("</form>");
+            sb.AppendLine("</body>");
+            sb.AppendLine("</html>");
+            return sb.ToString();
+        }
+
+        private string Code(string className, string name, M_InfoModel model, DataTable fields, string html)
+        {
+            string table = Str(model.TableName);
+            StringBuilder decl = new StringBuilder(), init = new StringBuilder(), read = new StringBuilder(), rows = new StringBuilder(), check = new StringBuilder(), show = new StringBuilder();
+            foreach (DataRow field in fields.Rows)
+            {
+                string f = field["Name"].ToString(), id = B_FieldStyle.Prefix + f, alias = field["Alias"].ToString();
+                if (IsAuto(f))
+                {
+                    switch (f.ToLower())
+                    {
+                        case "insertweb":
+                            read.AppendLine("\t\tstring InsertWeb = Id != 0 ? RowInfo[\"InsertWeb\"].ToString() : " + Str(name.ToLower() + ".aspx") + ";");
+                            break;
+                        case "addtime":
+                            read.AppendLine("\t\tstring AddTime = Id != 0 ? RowInfo[\"AddTime\"].ToString() : DateTime.Now.ToString();");
+                            break;
+                        case "updatetime":
+                            read.AppendLine("\t\tstring UpdateTime = DateTime.Now.ToString();");
+                            break;
+                        case "click":
+                            read.AppendLine("\t\tstring Click = Id != 0 ? RowInfo[\"Click\"].ToString() : \"0\";");
+                            break;
+                        case "adminid":
+                            read.AppendLine("\t\tstring AdminId = Id != 0 ? RowInfo[\"AdminId\"].ToString() : modelAdmin.AdminId.ToString();");
+                            break;
+                        case "adminname":
+                            read.AppendLine("\t\tstring AdminName = Id != 0 ? RowInfo[\"AdminName\"].ToString() : modelAdmin.UserName;");
+                            break;
+                        case "ip":
+                            read.AppendLine("\t\tstring Ip = Id != 0 ? RowInfo[\"Ip\"].ToString() : D.Common.Function.GetIp();");
+                            break;
+                    }
+                    rows.AppendLine("\t\trow = p_dt.NewRow(); row[0] = " + Str(f) + "; row[1] = " + f + "; row[2] = " + Str(DbType(field)) + "; p_dt.Rows.Add(row);");
+                    continue;
+                }
+                if (!OnPage(field, html))
+                    continue;
+                string value = f + "Value";
+                switch (Kind(field))
+                {
+                    case "multiple":
+                        decl.AppendLine("\tprotected System.Web.UI.WebControls.TextBox " + id + ";");
+                        read.AppendLine("\t\tstring " + value + " = D.Common.Function.HtmlEncode(" + id + ".Text);");
+                        show.AppendLine("\t\t" + id + ".Text = D.Common.Function.HtmlDecode(RowInfo[" + Str(f) + "].ToString());");
+                        break;
+                    case "bit":
+                        decl.AppendLine("\tprotected System.Web.UI.WebControls.CheckBox " + id + ";");
+                        read.AppendLine("\t\tstring " + value + " = " + id + ".Checked.ToString();");
+                        show.AppendLine("\t\t" + id + ".Checked = RowInfo[" + Str(f) + "].ToString() == \"True\";");
+                        break;
+                    case "radio":
+                        {
+                            string content = field["Content"].ToString();
+                            string source = content.Split(',')[0];
+                            int parent;
+                            int.TryParse(source.Substring(source.IndexOf('=') + 1), out parent);
+                            bool column = new B_Common().GetSplitInfo("Class", 0, content) == "1";
+                            decl.AppendLine("\tprotected System.Web.UI.WebControls.DropDownList " + id + ";");
+                            init.AppendLine("\t\t\t" + id + ".Items.Add(new System.Web.UI.WebControls.ListItem(" + Str(new B_Common().GetSplitInfo("DefaultText", 0, content)) + ", \"0\"));");
+                            init.AppendLine("\t\t\tforeach (DataRow r in " + (column ? "bllColumn.GetList(" + parent + ", false)" : "bllDictionary.GetList(" + parent + ")") + ".Rows)");
+                            init.AppendLine("\t\t\t\t" + id + ".Items.Add(new System.Web.UI.WebControls.ListItem(r[" + Str(column ? "CnName" : "Text") + "].ToString(), r[" + Str(column ? "ColId" : "Value") + "].ToString()));");
+                            read.AppendLine("\t\tstring " + value + " = " + id + ".SelectedValue == \"0\" ? \"\" : " + id + ".SelectedItem.Text;");
+                            read.AppendLine("\t\tstring " + f + "_IdValue = " + id + ".SelectedValue;");
+                            rows.AppendLine("\t\trow = p_dt.NewRow(); row[0] = " + Str(f + "_Id") + "; row[1] = " + f + "_IdValue; row[2] = " + Str(column ? "Integer" : "VarChar") + "; p_dt.Rows.Add(row);");
+                            show.AppendLine("\t\tif (" + id + ".Items.FindByValue(RowInfo[" + Str(f + "_Id") + "].ToString()) != null) " + id + ".SelectedValue = RowInfo[" + Str(f + "_Id") + "].ToString();");
+                            break;
+                        }
+                    default:
+                        decl.AppendLine("\tprotected System.Web.UI.WebControls.TextBox " + id + ";");
+                        if (DbType(field) == "VarChar")
+                        {
+                            read.AppendLine("\t\tstring " + value + " = D.Common.Function.Encode(" + id + ".Text.Trim());");
+                            show.AppendLine("\t\t" + id + ".Text = D.Common.Function.Decode(RowInfo[" + Str(f) + "].ToString());");
+                        }
+                        else
+                        {
+                            read.AppendLine("\t\tstring " + value + " = " + id + ".Text.Trim();");
+                            show.AppendLine("\t\t" + id + ".Text = RowInfo[" + Str(f) + "].ToString();");
+                        }
+                        break;
+                }
+                rows.AppendLine("\t\trow = p_dt.NewRow(); row[0] = " + Str(f) + "; row[1] = " + value + "; row[2] = " + Str(DbType(field)) + "; p_dt.Rows.Add(row);");
+                if (Convert.ToBoolean(field["IsNotNull"]) && Kind(field) != "bit")
+                    check.AppendLine("\t\tif (" + id + (Kind(field) == "radio" ? ".SelectedValue == \"0\")" : ".Text.Trim().Length == 0)")
+                        + " D.Common.Function.AdminMsg(0, \"<li>请填写" + alias.Replace("\"", "") + "</li><li><a href='javascript:window.history.back()'>返回上一页</a></li>\");");
+                if (DbType(field) == "Integer" || DbType(field) == "Decimal")
+                    check.AppendLine("\t\tif (" + id + ".Text.Trim().Length > 0 && !D.Common.Function.CheckNumber(" + id + ".Text.Trim().Replace(\".\", \"\"))) D.Common.Function.AdminMsg(0, \"<li>" + alias.Replace("\"", "") + "只能是数字</li><li><a href='javascript:window.history.back()'>返回上一页</a></li>\");");
+            }
+            string list = "info/infolist.aspx?ModelId=\" + modelInfoModel.ModelId + \"";
+            StringBuilder sb = new StringBuilder();
+            sb.AppendLine("using System;");
+            sb.AppendLine("using System.Data;");
+            sb.AppendLine("public class " + className + " : System.Web.UI.Page, System.Web.SessionState.IRequiresSessionState");
+            sb.AppendLine("{");
+            sb.AppendLine("\tprotected System.Web.UI.HtmlControls.HtmlLink CssName;");
+            sb.AppendLine("\tprotected System.Web.UI.HtmlControls.HtmlHead Head1;");
+            sb.AppendLine("\tprotected System.Web.UI.WebControls.TextBox FilePicPath;");
+            sb.AppendLine("\tprotected System.Web.UI.WebControls.Image P_Go;");
+            sb.AppendLine("\tprotected System.Web.UI.WebControls.Literal LitModelName;");
+            sb.AppendLine("\tprotected System.Web.UI.WebControls.Literal LitSetName;");
+            sb.Append(decl);
+            sb.AppendLine("\tprotected System.Web.UI.WebControls.Button Button1;");
+            sb.AppendLine("\tprotected System.Web.UI.HtmlControls.HtmlForm form1;");
+            sb.AppendLine("\tprivate D.BLL.B_Column bllColumn = new D.BLL.B_Column();");
+            sb.AppendLine("\tprivate D.BLL.B_Model bllModel = new D.BLL.B_Model();");
+            sb.AppendLine("\tprivate D.BLL.B_Dictionary bllDictionary = new D.BLL.B_Dictionary();");
+            sb.AppendLine("\tprivate D.BLL.B_Admin bllAdmin = new D.BLL.B_Admin();");
+            sb.AppendLine("\tprivate D.BLL.B_InfoModel bllInfoModel = new D.BLL.B_InfoModel();");
+            sb.AppendLine("\tprivate D.Model.M_InfoModel modelInfoModel = new D.Model.M_InfoModel();");
+            sb.AppendLine("\tprivate D.BLL.B_Info bllInfo = new D.BLL.B_Info();");
+            sb.AppendLine("\tprivate D.BLL.B_PowerGroup bllPowerGroup = new D.BLL.B_PowerGroup();");
+            sb.AppendLine("\tprivate D.Model.M_Admin modelAdmin = new D.Model.M_Admin();");
+            sb.AppendLine("\tprivate int Id;");
+            sb.AppendLine("\tprivate int ColId;");
+            sb.AppendLine("\tprivate int PowerId;");
+            sb.AppendLine("\tprivate DataRow RowInfo;");
+            sb.AppendLine();
+            sb.AppendLine("\tprotected void Page_Load(object sender, EventArgs e)");
+            sb.AppendLine("\t{");
+            sb.AppendLine("\t\tbllAdmin.CheckIsLogin();");
+            sb.AppendLine("\t\tmodelAdmin = bllAdmin.GetLoginModel();");
+            sb.AppendLine("\t\tPowerId = modelAdmin.IsCustomPower ? modelAdmin.PowerId : modelAdmin.GroupId;");
+            sb.AppendLine("\t\tint.TryParse(Request.QueryString[\"Id\"], out Id);");
+            sb.AppendLine("\t\tint.TryParse(Request.QueryString[\"ColId\"], out ColId);");
+            sb.AppendLine("\t\tmodelInfoModel = bllInfoModel.GetModel(" + table + ");");
+            sb.AppendLine("\t\tif (Id != 0)");
+            sb.AppendLine("\t\t{");
+            sb.AppendLine("\t\t\tRowInfo = bllInfo.GetInfo(" + table + ", \"Id\", Id);");
+            sb.AppendLine("\t\t\tif (RowInfo == null)");
+            sb.AppendLine("\t\t\t\tD.Common.Function.AdminMsg(0, \"<li>访问内容不存在</li><li><a href='javascript:window.history.back()'>返回上一页</a></li>\");");
+            sb.AppendLine("\t\t}");
+            sb.AppendLine("\t\tif (!bllPowerGroup.GetModelPower(modelInfoModel.ModelId, PowerId, Id == 0 ? 1 : 2))");
+            sb.AppendLine("\t\t\tD.Common.Function.AdminMsg(0, \"<li>你所在的管理员组无\" + (Id == 0 ? \"录入\" : \"编辑\") + \"权限</li><li><a href='javascript:window.history.back()'>返回上一页</a></li>\");");
+            sb.AppendLine("\t\tif (!Page.IsPostBack)");
+            sb.AppendLine("\t\t{");
+            sb.AppendLine("\t\t\tCssName.Attributes.Add(\"href\", \"../css/skin/\" + D.Common.Function.GetCssName() + \"/css.css\");");
+            sb.AppendLine("\t\t\tP_Go.ImageUrl = \"../images/p_go.gif\";");
+            sb.AppendLine("\t\t\tLitModelName.Text = \"<a href='infolist.aspx?ModelId=\" + modelInfoModel.ModelId + \"'>\" + modelInfoModel.ModelName + \"</a>\";");
+            sb.AppendLine("\t\t\tLitSetName.Text = Id == 0 ? \"录入信息\" : \"编辑信息\";");
+            sb.AppendLine("\t\t\tFilePicPath.Text = modelInfoModel.UploadPath + \"|\" + modelInfoModel.UploadSize;");
+            sb.Append(init);
+            sb.AppendLine("\t\t\tif (Id != 0)");
+            sb.AppendLine("\t\t\t\tGetShow();");
+            sb.AppendLine("\t\t}");
+            sb.AppendLine("\t}");
+            sb.AppendLine();
+            sb.AppendLine("\tprotected void Button1_Click(object sender, EventArgs e)");
+            sb.AppendLine("\t{");
+            sb.AppendLine("\t\tExists();");
+            sb.Append(read);
+            sb.AppendLine("\t\tDataTable p_dt = new DataTable();");
+            sb.AppendLine("\t\tp_dt.Columns.Add(new DataColumn(\"FieldName\", typeof(string)));");
+            sb.AppendLine("\t\tp_dt.Columns.Add(new DataColumn(\"FieldValue\", typeof(string)));");
+            sb.AppendLine("\t\tp_dt.Columns.Add(new DataColumn(\"FieldData\", typeof(string)));");
+            sb.AppendLine("\t\tDataRow row = null;");
+            sb.Append(rows);
+            sb.AppendLine("\t\tif (Id == 0)");
+            sb.AppendLine("\t\t{");
+            sb.AppendLine("\t\t\tId = bllModel.AddInfoModel(" + table + ", p_dt);");
+            sb.AppendLine("\t\t\tD.Common.Function.AdminMsg(1, \"<li>成功添加信息</li><li><a href='" + list + "'>返回信息列表</a> <a href='info/" + name + ".aspx?Id=\" + Id + \"'>修改信息</a> <a href='info/" + name + ".aspx'>继续添加信息</a></li>\");");
+            sb.AppendLine("\t\t}");
+            sb.AppendLine("\t\telse");
+            sb.AppendLine("\t\t{");
+            sb.AppendLine("\t\t\trow = p_dt.NewRow(); row[0] = \"Id\"; row[1] = Id; row[2] = \"Integer\"; p_dt.Rows.Add(row);");
+            sb.AppendLine("\t\t\tbllModel.UpdateInfoModel(" + table + ", p_dt, \"Id\");");
+            sb.AppendLine("\t\t\tD.Common.Function.AdminMsg(1, \"<li>成功修改信息</li><li><a href='" + list + "'>返回信息列表</a> <a href='info/" + name + ".aspx?Id=\" + Id + \"'>修改信息</a> <a href='info/" + name + ".aspx'>继续添加信息</a></li>\");");
+            sb.AppendLine("\t\t}");
+            sb.AppendLine("\t}");
+            sb.AppendLine();
+            sb.AppendLine("\tprivate void Exists()");
+            sb.AppendLine("\t{");
+            sb.Append(check);
+            sb.AppendLine("\t}");
+            sb.AppendLine();
+            sb.AppendLine("\tprivate void GetShow()");
+            sb.AppendLine("\t{");
+            sb.Append(show);
+            sb.AppendLine("\t}");
+            sb.AppendLine("}");
+            return sb.ToString();
         }
     }
 }

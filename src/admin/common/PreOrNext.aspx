@@ -1,0 +1,17 @@
+<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="PreOrNext.aspx.cs" Inherits="admin_common_PreOrNext" %>
+<!DOCTYPE html>
+<html>
+<head runat="server">
+<title></title>
+<link id="CssName" runat="server" rel="stylesheet" type="text/css" />
+<script type="text/javascript" src="../../js/ObriLin.js"></script>
+</head>
+<body>
+<form id="form1" runat="server">
+<table>
+<tr><td>DropDownList1</td><td><asp:DropDownList ID="DropDownList1" runat="server"></asp:DropDownList></td></tr>
+<tr><td>Literal1</td><td><asp:Literal ID="Literal1" runat="server" /></td></tr>
+</table>
+</form>
+</body>
+</html>

@@ -1,0 +1,16 @@
+<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="datetimeformats.aspx.cs" Inherits="admin_common_datetimeformats" %>
+<!DOCTYPE html>
+<html>
+<head runat="server">
+<title></title>
+<link id="CssName" runat="server" rel="stylesheet" type="text/css" />
+<script type="text/javascript" src="../../js/ObriLin.js"></script>
+</head>
+<body>
+<form id="form1" runat="server">
+<table>
+<tr><td>Literal1</td><td><asp:Literal ID="Literal1" runat="server" /></td></tr>
+</table>
+</form>
+</body>
+</html>

@@ -1,0 +1,16 @@
+<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="symbol.aspx.cs" Inherits="admin_common_symbol" %>
+<!DOCTYPE html>
+<html>
+<head runat="server">
+<title></title>
+<link id="CssName" runat="server" rel="stylesheet" type="text/css" />
+<script type="text/javascript" src="../../js/ObriLin.js"></script>
+</head>
+<body>
+<form id="form1" runat="server">
+<table>
+<tr><td>P_Go</td><td><asp:Image ID="P_Go" runat="server" /></td></tr>
+</table>
+</form>
+</body>
+</html>

@@ -1,0 +1,7 @@
+public partial class common_TableInfoList
+{
+    protected global::System.Web.UI.HtmlControls.HtmlLink CssName;
+    protected global::System.Web.UI.WebControls.Repeater RepInfoList;
+    protected global::System.Web.UI.WebControls.TextBox txtWord;
+    protected global::Wuqi.Webdiyer.AspNetPager Pager;
+}
