@@ -204,3 +204,24 @@ INSERT INTO [D_IframeUrl] ([Id],[Name],[Url]) VALUES (208,N'添加专题样式',
 INSERT INTO [D_IframeUrl] ([Id],[Name],[Url]) VALUES (209,N'生成专题',N'special/CreateSpecial.aspx')
 SET IDENTITY_INSERT [D_IframeUrl] OFF
 GO
+CREATE TABLE [D_FieldImage] ([Id] int IDENTITY(1,1) NOT NULL PRIMARY KEY, [Name] nvarchar(255) NULL, [Width] int NOT NULL DEFAULT (60), [Height] int NOT NULL DEFAULT (20), [FontName] nvarchar(255) NULL DEFAULT (N'Arial'), [FontSize] int NOT NULL DEFAULT (12), [FontBold] bit NOT NULL DEFAULT (0), [FontColor] nvarchar(255) NULL DEFAULT (N'#000000'), [BgColor] nvarchar(255) NULL DEFAULT (N'#FFFFFF'), [IsBorder] bit NOT NULL DEFAULT (0), [BorderColor] nvarchar(255) NULL DEFAULT (N'#000000'), [FontXY] int NOT NULL DEFAULT (0), [Pen] bit NOT NULL DEFAULT (0), [PenNum] int NOT NULL DEFAULT (0), [RandomColor] bit NOT NULL DEFAULT (0), [AddTime] datetime NULL, [UpdateTime] datetime NULL)
+GO
+CREATE TABLE [D_Aspxcs] ([Id] int IDENTITY(1,1) NOT NULL PRIMARY KEY, [TypeId] int NOT NULL DEFAULT (0), [TableId] int NOT NULL DEFAULT (0), [Code] ntext NULL, [AddTime] datetime NULL, [UpdateTime] datetime NULL)
+GO
+CREATE TABLE [D_VoteLimit] ([Id] int IDENTITY(1,1) NOT NULL PRIMARY KEY, [Name] nvarchar(255) NULL, [AddTime] datetime NULL)
+GO
+SET IDENTITY_INSERT [D_Iframe] ON
+INSERT INTO [D_Iframe] ([Id],[Name],[ParentId],[OrderId],[ShowType],[Fa]) VALUES (400,N'模型管理',6,1,1,N'fa-cubes')
+INSERT INTO [D_Iframe] ([Id],[Name],[ParentId],[OrderId],[Images],[IsLink],[Url],[UrlId],[LinkText],[Name2],[Url2],[UrlId2],[LinkText2],[IsLink2],[Fa]) VALUES (401,N'内容模型',400,1,N'images/folder.gif',1,N'model/InfoModelList.aspx',400,N'内容模型',N'添加',N'model/SetInfoModel.aspx',401,N'添加内容模型',1,N'')
+INSERT INTO [D_Iframe] ([Id],[Name],[ParentId],[OrderId],[Images],[IsLink],[Url],[UrlId],[LinkText],[Fa]) VALUES (402,N'导入模型',400,2,N'images/folder.gif',1,N'model/Import.aspx',402,N'导入模型',N'')
+INSERT INTO [D_Iframe] ([Id],[Name],[ParentId],[OrderId],[Images],[IsLink],[Url],[UrlId],[LinkText],[Name2],[Url2],[UrlId2],[LinkText2],[IsLink2],[Fa]) VALUES (403,N'字段图片',400,3,N'images/folder.gif',1,N'field/fieldimagelist.aspx',403,N'字段图片',N'添加',N'field/setfieldimage.aspx',404,N'添加字段图片',1,N'')
+SET IDENTITY_INSERT [D_Iframe] OFF
+GO
+SET IDENTITY_INSERT [D_IframeUrl] ON
+INSERT INTO [D_IframeUrl] ([Id],[Name],[Url]) VALUES (400,N'内容模型',N'model/InfoModelList.aspx')
+INSERT INTO [D_IframeUrl] ([Id],[Name],[Url]) VALUES (401,N'添加内容模型',N'model/SetInfoModel.aspx')
+INSERT INTO [D_IframeUrl] ([Id],[Name],[Url]) VALUES (402,N'导入模型',N'model/Import.aspx')
+INSERT INTO [D_IframeUrl] ([Id],[Name],[Url]) VALUES (403,N'字段图片',N'field/fieldimagelist.aspx')
+INSERT INTO [D_IframeUrl] ([Id],[Name],[Url]) VALUES (404,N'添加字段图片',N'field/setfieldimage.aspx')
+SET IDENTITY_INSERT [D_IframeUrl] OFF
+GO

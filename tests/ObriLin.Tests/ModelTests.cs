@@ -50,5 +50,96 @@ public class ModelTests
         Assert.True(HasColumn("D_U_News3", "AddTime"));
         Assert.Equal("新闻中心_复制", Site.Db("SELECT ModelName FROM D_InfoModel WHERE ModelEnName='News3'"));
 
+        // export one, then import it again under another name from the template folder
+        list = b.Get("admin/model/InfoModelList.aspx");
+        Assert.Contains("成功导出模型", b.PostBack(list, eventTarget: RowButton(list, "D_U_Down", "lnkExport")).Html);
+        var template = Path.Combine(Site.Root, "src", "template", "default", "model_down.xml");
+        File.Copy(Path.Combine(Site.Root, "src", "config", "model", "D_U_Down.xml"), template, true);
+        try
+        {
+            var import = b.PostBack(b.Get("admin/model/Import.aspx"), "Button2", new() { ["txtTemplate"] = "model_down.xml", ["Type"] = "1", ["txtModelName"] = "下载2", ["txtModelEnName"] = "Down2", ["txtTableName"] = "Down2" });
+            Assert.Contains("成功导入内容模型", import.Html);
+        }
+        finally { File.Delete(template); }
+        Assert.Equal("个", Site.Db("SELECT ModelUnit FROM D_InfoModel WHERE ModelEnName='Down2'"));
+        Assert.True(HasColumn("D_U_Down2", "Click"));
+        var web = Site.Db("SELECT Id FROM D_InsertWeb WHERE TableName='D_U_Down2' AND IsSystem=1");
+        Assert.Contains("admin/info/Set_Down2.aspx", string.Join(",", Directory.GetFiles(Path.Combine(Site.Root, "src", "admin", "info"))).Replace('\\', '/'));
+        Assert.Contains("txtHtml", b.Get($"admin/model/Html.aspx?Id={web}").Html);
+
+        // delete: the model, its fields and its table go
+        list = b.Get("admin/model/InfoModelList.aspx");
+        b.PostBack(list, eventTarget: RowButton(list, "D_U_Down2", "lnkDelete"));
+        Assert.False(HasTable("D_U_Down2"));
+        Assert.Equal(0, Convert.ToInt32(Site.Db("SELECT COUNT(*) FROM D_Field WHERE TableName='D_U_Down2'")));
+        Assert.DoesNotContain("D_U_Down2", b.Get("admin/model/InfoModelList.aspx").Html);
+    }
+
+    /// <summary>The postback target of a row's link button in a list (the row that shows text).</summary>
+    static string RowButton(Page list, string text, string button) =>
+        Regex.Match(list.Html, Regex.Escape(text) + "<.*?__doPostBack\\((?:'|&#39;)([^'&]*" + button + ")", RegexOptions.Singleline).Groups[1].Value;
+
+    static Page SaveField(Browser b, string table, Dictionary<string, string> fields, int fieldId = 0) =>
+        b.PostBack(b.Get($"admin/field/SetField.aspx?TableName={table}" + (fieldId > 0 ? $"&FieldId={fieldId}" : "")), "ObriLin_Submit", fields);
+
+    static int FieldId(string table, string name) => Convert.ToInt32(Site.Db($"SELECT FieldId FROM D_Field WHERE TableName='{table}' AND Name='{name}'"));
+
+    [Fact]
+    public void FieldsAreAddedEditedMovedCopiedAndDeleted()
+    {
+        var b = AdminTests.Admin();
+        AddModel(b, "图书", "Book");
+        AddModel(b, "期刊", "Journal");
+        Assert.Contains("成功添加字段", SaveField(b, "D_U_Book", new() { ["Alias"] = "书名", ["Name"] = "Title", ["IsNotNull"] = "True", ["FieldData"] = "Text" }).Html);
+        Assert.Contains("成功添加字段", SaveField(b, "D_U_Book", new() { ["Alias"] = "简介", ["Name"] = "Intro", ["FieldData"] = "Multiple" }).Html);
+        Assert.Contains("成功添加字段", SaveField(b, "D_U_Book", new() { ["Alias"] = "页数", ["Name"] = "Pages", ["FieldData"] = "Int", ["txtInt"] = "80px" }).Html);
+        Assert.True(HasColumn("D_U_Book", "Title") && HasColumn("D_U_Book", "Intro") && HasColumn("D_U_Book", "Pages"));
+        Assert.Equal("ntext", Site.Db("SELECT DATA_TYPE FROM INFORMATION_SCHEMA.COLUMNS WHERE TABLE_NAME='D_U_Book' AND COLUMN_NAME='Intro'"));
+        Assert.Contains("{D_F_Intro}", Site.Db("SELECT Html FROM D_InsertWeb WHERE TableName='D_U_Book'").ToString());
+        Assert.Contains("该字段名称已经存在", SaveField(b, "D_U_Book", new() { ["Alias"] = "书名2", ["Name"] = "Title", ["FieldData"] = "Text" }).Html);
+
+        var title = FieldId("D_U_Book", "Title");
+        var edit = b.Get($"admin/field/SetField.aspx?TableName=D_U_Book&FieldId={title}");
+        Assert.Equal("书名", edit.Fields["Alias"]);
+        Assert.Equal("Text", edit.Fields["FieldData"]);
+        Assert.Contains("成功修改字段", b.PostBack(edit, "ObriLin_Submit", new() { ["Alias"] = "图书名称", ["Text_TextLength"] = "400px" }).Html);
+        Assert.Equal("TextLength=400px,IsPassWord=text,DefaultValue=,Exists=0", Site.Db($"SELECT Content FROM D_Field WHERE FieldId={title}"));
+
+        // the list, moving a field down, copying two to another model, deleting one
+        var list = b.Get("admin/field/FieldList.aspx?TableName=D_U_Book");
+        Assert.Contains("图书名称", list.Html);
+        var order = Convert.ToInt32(Site.Db($"SELECT OrderId FROM D_Field WHERE FieldId={title}"));
+        list = b.PostBack(list, eventTarget: RowButton(list, "图书名称", "lnkDown"));
+        Assert.Equal(order + 1, Convert.ToInt32(Site.Db($"SELECT OrderId FROM D_Field WHERE FieldId={title}")));
+        var copy = b.Get($"admin/field/CopyField.aspx?tableName=D_U_Book&FieldId={title},{FieldId("D_U_Book", "Pages")}");
+        Assert.Contains("成功复制字段到指定模型", b.PostBack(copy, "Button1", new() { [Regex.Match(copy.Html, "name=\"(CheckInfoModel\\$\\d+)\"[^>]*value=\"D_U_Journal\"").Groups[1].Value] = "D_U_Journal" }).Html);
+        Assert.True(HasColumn("D_U_Journal", "Title") && HasColumn("D_U_Journal", "Pages"));
+        b.PostBack(list, eventTarget: RowButton(list, "页数", "lnkDelete"));
+        Assert.False(HasColumn("D_U_Book", "Pages"));
+        Assert.DoesNotContain("{D_F_Pages}", Site.Db("SELECT Html FROM D_InsertWeb WHERE TableName='D_U_Book'").ToString());
+    }
+
+    [Fact]
+    public void GeneratedInputPageAddsAndEditsAnItem()
+    {
+        var b = AdminTests.Admin();
+        AddModel(b, "菜谱", "Recipe");
+        SaveField(b, "D_U_Recipe", new() { ["Alias"] = "菜名", ["Name"] = "Title", ["IsNotNull"] = "True", ["FieldData"] = "Text" });
+        SaveField(b, "D_U_Recipe", new() { ["Alias"] = "做法", ["Name"] = "Steps", ["FieldData"] = "Multiple" });
+        SaveField(b, "D_U_Recipe", new() { ["Alias"] = "推荐", ["Name"] = "Good", ["FieldData"] = "Bit" });
+
+        var page = b.Get("admin/info/Set_Recipe.aspx");
+        Assert.Contains("录入信息", page.Html);
+        Assert.Contains("请填写菜名", b.PostBack(page, "Button1", new() { ["ObriLin_Title"] = "" }).Html);
+        var done = b.PostBack(page, "Button1", new() { ["ObriLin_Title"] = "红烧肉", ["ObriLin_Steps"] = "<p>慢炖</p>", ["ObriLin_Good"] = "on" });
+        Assert.Contains("成功添加信息", done.Html);
+        var id = Convert.ToInt32(Site.Db("SELECT Id FROM D_U_Recipe WHERE Title=N'红烧肉' AND AdminName='admin' AND InsertWeb='set_recipe.aspx'"));
+        Assert.Equal(true, Site.Db($"SELECT Good FROM D_U_Recipe WHERE Id={id}"));
+
+        var edit = b.Get($"admin/info/Set_Recipe.aspx?Id={id}");
+        Assert.Equal("红烧肉", edit.Fields["ObriLin_Title"]);
+        Assert.Equal("<p>慢炖</p>", edit.Fields["ObriLin_Steps"].TrimStart());   // a browser drops the textarea's first line break
+        Assert.Contains("成功修改信息", b.PostBack(edit, "Button1", new() { ["ObriLin_Title"] = "东坡肉", ["ObriLin_Good"] = null }).Html);
+        Assert.Equal(false, Site.Db($"SELECT Good FROM D_U_Recipe WHERE Id={id} AND Title=N'东坡肉'"));
     }
 }
