@@ -12,7 +12,8 @@ namespace D.Garvanex
     /// <summary>
     /// 生成模型的后台录入页：代码写到 Garvanex/aspx/admin/Set_英文名.aspx.cs（类 Garvanex_aspx_admin_Set_英文名），
     /// 页面写到 admin/info/Set_英文名.aspx（由 ASP.NET 在第一次访问时编译 Src 指向的代码）。
-    /// 系统录入界面为 Set_英文名，其他录入界面为 Set_英文名_界面编号，栏目专用为 Set_英文名_Column_栏目编号
+    /// 系统录入界面为 Set_英文名，其他录入界面为 Set_英文名_界面编号，栏目专用为 Set_英文名_Column_栏目编号；
+    /// 界面设了自定义 Aspx.cs（D_Aspxcs 中 TypeId 1、TableId 为界面编号）时，代码用它
     /// </summary>
     public class CreateAspx
     {
@@ -31,10 +32,13 @@ namespace D.Garvanex
             M_InfoModel model = bllInfoModel.GetModel(web.TableName);
             if (model.ModelId == 0)
                 return;
+            if (web.IsUse == 2)
+                throw new NotSupportedException("会员中心的录入页要用会员的登录（B_User），由会员模块接入");
             string name = "Set_" + model.ModelEnName + (colId != 0 ? "_Column_" + colId : web.IsSystem ? "" : "_" + web.Id);
             string className = "Garvanex_aspx_admin_" + name;
             DataTable fields = bllField.GetList(model.TableName);
-            string code = Code(className, name, model, fields, web.Html ?? "");
+            M_Aspxcs custom = web.Aspxcs == 1 ? new B_Aspxcs().GetModel(1, web.Id) : null;
+            string code = custom != null && custom.Code.Trim().Length > 0 ? custom.Code : Code(className, name, model, fields, web.Html ?? "");
             string markup = Markup(className, name, model, fields, web.Html ?? "");
             string codeFolder = Path.Combine(Param.SiteRootPath, "Garvanex", "aspx", "admin");
             string pageFolder = Path.Combine(Param.SiteRootPath, Function.GetAdminFolder(), "info");

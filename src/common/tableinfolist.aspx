@@ -1,4 +1,5 @@
 <%@ Page Language="C#" AutoEventWireup="true" CodeBehind="tableinfolist.aspx.cs" Inherits="common_TableInfoList" %>
+<%@ Register Assembly="AspNetPager" Namespace="Wuqi.Webdiyer" TagPrefix="webdiyer" %>
 <!DOCTYPE html>
 <html>
 <head runat="server">
@@ -8,11 +9,15 @@
 </head>
 <body>
 <form id="form1" runat="server">
+<asp:TextBox ID="txtWord" runat="server" /> <asp:Button ID="Button1" runat="server" Text="搜索" OnClick="Button1_Click" />
 <table>
-<tr><td>RepInfoList</td><td><asp:Repeater ID="RepInfoList" runat="server"><ItemTemplate></ItemTemplate></asp:Repeater></td></tr>
-<tr><td>txtWord</td><td><asp:TextBox ID="txtWord" runat="server" /></td></tr>
-<tr><td>Pager</td><td><asp:Wuqi.Webdiyer.AspNetPager ID="Pager" runat="server" /></td></tr>
+<tr><td>Text</td><td>Value</td><td>操作</td></tr>
+<asp:Repeater ID="RepInfoList" runat="server" OnItemDataBound="RepInfoList_ItemDataBound">
+<ItemTemplate><asp:Literal ID="lit_item" runat="server" /></ItemTemplate>
+</asp:Repeater>
 </table>
+<webdiyer:AspNetPager ID="Pager" runat="server" UrlPaging="true" UrlPageIndexName="P" PageSize="20" />
+<script type="text/javascript">function Sel(value, text) { var w = window.parent || window.opener; var id = '<%= HttpUtility.JavaScriptStringEncode(Request.QueryString["ControlId"] ?? "") %>'; if (w.ObriLin_$(id)) w.ObriLin_$(id).value = value; if (w.ObriLin_$(id + "_Text")) w.ObriLin_$(id + "_Text").value = text; if (window.frameElement && frameElement.api) frameElement.api.close(); else window.close(); }</script>
 </form>
 </body>
 </html>

@@ -141,5 +141,14 @@ public class ModelTests
         Assert.Equal("<p>慢炖</p>", edit.Fields["ObriLin_Steps"].TrimStart());   // a browser drops the textarea's first line break
         Assert.Contains("成功修改信息", b.PostBack(edit, "Button1", new() { ["ObriLin_Title"] = "东坡肉", ["ObriLin_Good"] = null }).Html);
         Assert.Equal(false, Site.Db($"SELECT Good FROM D_U_Recipe WHERE Id={id} AND Title=N'东坡肉'"));
+
+        // a second input form with only the name, saved and generated from admin/model/SetInsertWeb
+        var set = b.Get("admin/model/SetInsertWeb.aspx");
+        Assert.Contains("请设置录入界面", b.PostBack(set, "Button5", new() { ["dropModelName"] = "D_U_Recipe", ["txtName"] = "简版", ["txtHtml"] = "" }).Html);
+        Assert.Contains("成功添加并生成录入界面", b.PostBack(set, "Button8", new() { ["dropModelName"] = "D_U_Recipe", ["txtName"] = "简版", ["txtAlias"] = "简版录入", ["txtHtml"] = "<tr><td>菜名</td><td>{D_F_Title}</td></tr>" }).Html);
+        var web = Site.Db("SELECT Id FROM D_InsertWeb WHERE Alias=N'简版录入' AND IsSystem=0");
+        Assert.Contains("简版录入", b.Get("admin/model/InsertWeb.aspx").Html);
+        var simple = b.Get($"admin/info/Set_Recipe_{web}.aspx");
+        Assert.True(simple.Fields.ContainsKey("ObriLin_Title") && !simple.Fields.ContainsKey("ObriLin_Steps"));
     }
 }

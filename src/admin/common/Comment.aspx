@@ -8,11 +8,12 @@
 </head>
 <body>
 <form id="form1" runat="server">
+<asp:Image ID="P_Go" runat="server" /> 评论
 <table>
-<tr><td>P_Go</td><td><asp:Image ID="P_Go" runat="server" /></td></tr>
-<tr><td>RadData</td><td><asp:RadioButtonList ID="RadData" runat="server" RepeatDirection="Horizontal"></asp:RadioButtonList></td></tr>
-<tr><td>RadiShowType</td><td><asp:RadioButtonList ID="RadiShowType" runat="server" RepeatDirection="Horizontal"></asp:RadioButtonList></td></tr>
+<tr><td>显示</td><td><asp:RadioButtonList ID="RadiShowType" runat="server" RepeatDirection="Horizontal"><asp:ListItem Value="1" Selected="True">评论列表</asp:ListItem><asp:ListItem Value="2">评论数</asp:ListItem></asp:RadioButtonList></td></tr>
+<tr><td>数据</td><td><asp:RadioButtonList ID="RadData" runat="server" RepeatDirection="Horizontal"><asp:ListItem Value="1" Selected="True">已审核</asp:ListItem><asp:ListItem Value="0">全部</asp:ListItem></asp:RadioButtonList></td></tr>
 </table>
+<asp:Button ID="Button1" runat="server" Text="确定" OnClick="Button1_Click" />
 </form>
 </body>
 </html>

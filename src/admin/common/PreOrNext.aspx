@@ -8,10 +8,11 @@
 </head>
 <body>
 <form id="form1" runat="server">
+<asp:Literal ID="Literal1" runat="server" />
 <table>
-<tr><td>DropDownList1</td><td><asp:DropDownList ID="DropDownList1" runat="server"></asp:DropDownList></td></tr>
-<tr><td>Literal1</td><td><asp:Literal ID="Literal1" runat="server" /></td></tr>
+<tr><td>显示字段</td><td><asp:DropDownList ID="DropDownList1" runat="server"></asp:DropDownList></td></tr>
 </table>
+<asp:Button ID="Button1" runat="server" Text="确定" OnClick="Button1_Click" />
 </form>
 </body>
 </html>

@@ -13,7 +13,7 @@ public partial class admin_common_Table
     protected global::System.Web.UI.WebControls.TextBox txtRow;
     protected global::System.Web.UI.WebControls.TextBox txtStyle;
     protected global::System.Web.UI.WebControls.TextBox txtWidth;
-    protected global::System.Web.UI.WebControls.Panel txtbackground;
+    protected global::System.Web.UI.WebControls.TextBox txtbackground;
     protected global::System.Web.UI.WebControls.TextBox txtbgColor;
     protected global::System.Web.UI.WebControls.TextBox txtcellpadding;
     protected global::System.Web.UI.WebControls.TextBox txtcellspacing;

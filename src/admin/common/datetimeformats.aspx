@@ -8,9 +8,7 @@
 </head>
 <body>
 <form id="form1" runat="server">
-<table>
-<tr><td>Literal1</td><td><asp:Literal ID="Literal1" runat="server" /></td></tr>
-</table>
+<asp:Literal ID="Literal1" runat="server" />
 </form>
 </body>
 </html>

@@ -8,12 +8,13 @@
 </head>
 <body>
 <form id="form1" runat="server">
+<asp:Image ID="P_Go" runat="server" /> 插入 DIV
 <table>
-<tr><td>P_Go</td><td><asp:Image ID="P_Go" runat="server" /></td></tr>
-<tr><td>txtClass</td><td><asp:TextBox ID="txtClass" runat="server" /></td></tr>
-<tr><td>txtId</td><td><asp:TextBox ID="txtId" runat="server" /></td></tr>
-<tr><td>txtStyle</td><td><asp:TextBox ID="txtStyle" runat="server" /></td></tr>
+<tr><td>id</td><td><asp:TextBox ID="txtId" runat="server" /></td></tr>
+<tr><td>class</td><td><asp:TextBox ID="txtClass" runat="server" /></td></tr>
+<tr><td>style</td><td><asp:TextBox ID="txtStyle" runat="server" /></td></tr>
 </table>
+<asp:Button ID="Button1" runat="server" Text="确定" OnClick="Button1_Click" />
 </form>
 </body>
 </html>

@@ -8,38 +8,36 @@
 </head>
 <body>
 <form id="form1" runat="server">
-<table>
-<tr><td>P_Go</td><td><asp:Image ID="P_Go" runat="server" /></td></tr>
-<tr><td>DivSubstring</td><td><div id="DivSubstring" runat="server"></div></td></tr>
-<tr><td>DivSplit</td><td><div id="DivSplit" runat="server"></div></td></tr>
-<tr><td>DivLen</td><td><div id="DivLen" runat="server"></div></td></tr>
-<tr><td>DivLenRightStr</td><td><div id="DivLenRightStr" runat="server"></div></td></tr>
-<tr><td>DivLenLeftStr</td><td><div id="DivLenLeftStr" runat="server"></div></td></tr>
-<tr><td>DivLenJustifyStr</td><td><div id="DivLenJustifyStr" runat="server"></div></td></tr>
-<tr><td>DivReplace</td><td><div id="DivReplace" runat="server"></div></td></tr>
-<tr><td>DivFilterWord</td><td><div id="DivFilterWord" runat="server"></div></td></tr>
-<tr><td>DivUrlEncode</td><td><div id="DivUrlEncode" runat="server"></div></td></tr>
-<tr><td>DivUrlDecode</td><td><div id="DivUrlDecode" runat="server"></div></td></tr>
-<tr><td>DivHtmlEncode</td><td><div id="DivHtmlEncode" runat="server"></div></td></tr>
-<tr><td>DivHtmlDecode</td><td><div id="DivHtmlDecode" runat="server"></div></td></tr>
-<tr><td>Divswitch</td><td><div id="Divswitch" runat="server"></div></td></tr>
-<tr><td>Divdesencrypt</td><td><div id="Divdesencrypt" runat="server"></div></td></tr>
-<tr><td>Divdesdecrypt</td><td><div id="Divdesdecrypt" runat="server"></div></td></tr>
-<tr><td>DivToString</td><td><div id="DivToString" runat="server"></div></td></tr>
-<tr><td>DivJiSuan</td><td><div id="DivJiSuan" runat="server"></div></td></tr>
-<tr><td>DivIndexOf</td><td><div id="DivIndexOf" runat="server"></div></td></tr>
-<tr><td>DivDaXiao</td><td><div id="DivDaXiao" runat="server"></div></td></tr>
-<tr><td>DivTimeToInt</td><td><div id="DivTimeToInt" runat="server"></div></td></tr>
-<tr><td>DivIntToTime</td><td><div id="DivIntToTime" runat="server"></div></td></tr>
-<tr><td>DivFor</td><td><div id="DivFor" runat="server"></div></td></tr>
-<tr><td>DivFanWei</td><td><div id="DivFanWei" runat="server"></div></td></tr>
-<tr><td>DivUnicode</td><td><div id="DivUnicode" runat="server"></div></td></tr>
-<tr><td>DivErWeiMa</td><td><div id="DivErWeiMa" runat="server"></div></td></tr>
-<tr><td>DivSplitLength</td><td><div id="DivSplitLength" runat="server"></div></td></tr>
-<tr><td>DivTimeToTxt</td><td><div id="DivTimeToTxt" runat="server"></div></td></tr>
-<tr><td>txtType</td><td><asp:TextBox ID="txtType" runat="server" /></td></tr>
-<tr><td>Button1</td><td><asp:Button ID="Button1" runat="server" Text="Button1" OnClick="Button1_Click" /></td></tr>
-</table>
+<asp:Image ID="P_Go" runat="server" /> 插入函数
+<div id="DivSubstring" runat="server"><a href="javascript:" onclick="ObriLin_$('txtType').value='substring';ObriLin_$('Button1').click()">Substring</a></div>
+<div id="DivSplit" runat="server"><a href="javascript:" onclick="ObriLin_$('txtType').value='split';ObriLin_$('Button1').click()">Split</a></div>
+<div id="DivLen" runat="server"><a href="javascript:" onclick="ObriLin_$('txtType').value='len';ObriLin_$('Button1').click()">Len</a></div>
+<div id="DivLenRightStr" runat="server"><a href="javascript:" onclick="ObriLin_$('txtType').value='lenrightstr';ObriLin_$('Button1').click()">LenRightStr</a></div>
+<div id="DivLenLeftStr" runat="server"><a href="javascript:" onclick="ObriLin_$('txtType').value='lenleftstr';ObriLin_$('Button1').click()">LenLeftStr</a></div>
+<div id="DivLenJustifyStr" runat="server"><a href="javascript:" onclick="ObriLin_$('txtType').value='lenjustifystr';ObriLin_$('Button1').click()">LenJustifyStr</a></div>
+<div id="DivReplace" runat="server"><a href="javascript:" onclick="ObriLin_$('txtType').value='replace';ObriLin_$('Button1').click()">Replace</a></div>
+<div id="DivFilterWord" runat="server"><a href="javascript:" onclick="ObriLin_$('txtType').value='filterword';ObriLin_$('Button1').click()">FilterWord</a></div>
+<div id="DivUrlEncode" runat="server"><a href="javascript:" onclick="ObriLin_$('txtType').value='urlencode';ObriLin_$('Button1').click()">UrlEncode</a></div>
+<div id="DivUrlDecode" runat="server"><a href="javascript:" onclick="ObriLin_$('txtType').value='urldecode';ObriLin_$('Button1').click()">UrlDecode</a></div>
+<div id="DivHtmlEncode" runat="server"><a href="javascript:" onclick="ObriLin_$('txtType').value='htmlencode';ObriLin_$('Button1').click()">HtmlEncode</a></div>
+<div id="DivHtmlDecode" runat="server"><a href="javascript:" onclick="ObriLin_$('txtType').value='htmldecode';ObriLin_$('Button1').click()">HtmlDecode</a></div>
+<div id="Divswitch" runat="server"><a href="javascript:" onclick="ObriLin_$('txtType').value='switch';ObriLin_$('Button1').click()">switch</a></div>
+<div id="Divdesencrypt" runat="server"><a href="javascript:" onclick="ObriLin_$('txtType').value='desencrypt';ObriLin_$('Button1').click()">desencrypt</a></div>
+<div id="Divdesdecrypt" runat="server"><a href="javascript:" onclick="ObriLin_$('txtType').value='desdecrypt';ObriLin_$('Button1').click()">desdecrypt</a></div>
+<div id="DivToString" runat="server"><a href="javascript:" onclick="ObriLin_$('txtType').value='tostring';ObriLin_$('Button1').click()">ToString</a></div>
+<div id="DivJiSuan" runat="server"><a href="javascript:" onclick="ObriLin_$('txtType').value='jisuan';ObriLin_$('Button1').click()">JiSuan</a></div>
+<div id="DivIndexOf" runat="server"><a href="javascript:" onclick="ObriLin_$('txtType').value='indexof';ObriLin_$('Button1').click()">IndexOf</a></div>
+<div id="DivDaXiao" runat="server"><a href="javascript:" onclick="ObriLin_$('txtType').value='daxiao';ObriLin_$('Button1').click()">DaXiao</a></div>
+<div id="DivTimeToInt" runat="server"><a href="javascript:" onclick="ObriLin_$('txtType').value='timetoint';ObriLin_$('Button1').click()">TimeToInt</a></div>
+<div id="DivIntToTime" runat="server"><a href="javascript:" onclick="ObriLin_$('txtType').value='inttotime';ObriLin_$('Button1').click()">IntToTime</a></div>
+<div id="DivFor" runat="server"><a href="javascript:" onclick="ObriLin_$('txtType').value='for';ObriLin_$('Button1').click()">For</a></div>
+<div id="DivFanWei" runat="server"><a href="javascript:" onclick="ObriLin_$('txtType').value='fanwei';ObriLin_$('Button1').click()">FanWei</a></div>
+<div id="DivUnicode" runat="server"><a href="javascript:" onclick="ObriLin_$('txtType').value='unicode';ObriLin_$('Button1').click()">Unicode</a></div>
+<div id="DivErWeiMa" runat="server"><a href="javascript:" onclick="ObriLin_$('txtType').value='erweima';ObriLin_$('Button1').click()">ErWeiMa</a></div>
+<div id="DivSplitLength" runat="server"><a href="javascript:" onclick="ObriLin_$('txtType').value='splitlength';ObriLin_$('Button1').click()">SplitLength</a></div>
+<div id="DivTimeToTxt" runat="server"><a href="javascript:" onclick="ObriLin_$('txtType').value='timetotxt';ObriLin_$('Button1').click()">TimeToTxt</a></div>
+<asp:TextBox ID="txtType" runat="server" style="display:none" />
+<asp:Button ID="Button1" runat="server" Text="确定" OnClick="Button1_Click" />
 </form>
 </body>
 </html>

@@ -8,9 +8,8 @@
 </head>
 <body>
 <form id="form1" runat="server">
-<table>
-<tr><td>P_Go</td><td><asp:Image ID="P_Go" runat="server" /></td></tr>
-</table>
+<asp:Image ID="P_Go" runat="server" /> 特殊符号
+<div><a href="javascript:" onclick="ObriLin_InsertText(this.innerHTML)">&copy;</a> <a href="javascript:" onclick="ObriLin_InsertText(this.innerHTML)">&reg;</a> <a href="javascript:" onclick="ObriLin_InsertText(this.innerHTML)">&trade;</a> <a href="javascript:" onclick="ObriLin_InsertText(this.innerHTML)">★</a> <a href="javascript:" onclick="ObriLin_InsertText(this.innerHTML)">●</a> <a href="javascript:" onclick="ObriLin_InsertText(this.innerHTML)">→</a></div>
 </form>
 </body>
 </html>
