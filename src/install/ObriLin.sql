@@ -225,3 +225,7 @@ INSERT INTO [D_IframeUrl] ([Id],[Name],[Url]) VALUES (403,N'字段图片',N'fiel
 INSERT INTO [D_IframeUrl] ([Id],[Name],[Url]) VALUES (404,N'添加字段图片',N'field/setfieldimage.aspx')
 SET IDENTITY_INSERT [D_IframeUrl] OFF
 GO
+CREATE TABLE [D_Search] ([Id] int IDENTITY(1,1) NOT NULL PRIMARY KEY, [Name] nvarchar(255) NULL, [ModelName] nvarchar(255) NULL, [TableName] nvarchar(255) NULL, [FileName] nvarchar(255) NULL, [FilePath] nvarchar(255) NULL, [Template] nvarchar(255) NULL, [Column] int NOT NULL DEFAULT (1), [Method] nvarchar(255) NULL DEFAULT (N'get'), [Direction] nvarchar(255) NULL DEFAULT (N'Horizontal'), [Layout] nvarchar(255) NULL DEFAULT (N'Repeater'), [CssName] nvarchar(255) NULL, [HeaderHtml] ntext NULL, [HeaderStyle] nvarchar(255) NULL, [ItemHtml] ntext NULL, [ItemStyle] nvarchar(255) NULL, [FormHtml] ntext NULL, [PagerId] int NOT NULL DEFAULT (0), [Aspxcs] int NOT NULL DEFAULT (0), [AddTime] datetime NULL, [UpdateTime] datetime NULL)
+GO
+CREATE TABLE [D_MoreWhere] ([Id] int IDENTITY(1,1) NOT NULL PRIMARY KEY, [Name] nvarchar(255) NULL, [ModelName] nvarchar(255) NULL, [TableName] nvarchar(255) NULL, [SearchName] nvarchar(255) NULL, [FieldValue] ntext NULL, [BuXian] nvarchar(255) NULL, [MoRenHtml] ntext NULL, [XuanZhongHtml] ntext NULL, [URLRewriter] bit NOT NULL DEFAULT (0), [AddTime] datetime NULL, [UpdateTime] datetime NULL)
+GO

@@ -151,4 +151,38 @@ public class ModelTests
         var simple = b.Get($"admin/info/Set_Recipe_{web}.aspx");
         Assert.True(simple.Fields.ContainsKey("ObriLin_Title") && !simple.Fields.ContainsKey("ObriLin_Steps"));
     }
+    [Fact]
+    public void SearchesAreAddedGeneratedCopiedAndDeleted()
+    {
+        var b = AdminTests.Admin();
+        AddModel(b, "电影", "Film");
+        SaveField(b, "D_U_Film", new() { ["Alias"] = "片名", ["Name"] = "Title", ["FieldData"] = "Text" });
+        Site.Db("INSERT INTO D_U_Film (Title) VALUES (N'星际穿越'); INSERT INTO D_U_Film (Title) VALUES (N'盗梦空间')");
+
+        var page = b.Get("admin/model/Search.aspx");
+        Assert.Contains("请设置循环行模板内容", b.PostBack(page, "Button10", new() { ["txtName"] = "找电影", ["dropModelName"] = "D_U_Film", ["txtFileName"] = "film.aspx", ["txtItemHtml"] = "" }).Html);
+        var done = b.PostBack(page, "Button17", new() { ["txtName"] = "找电影", ["dropModelName"] = "D_U_Film", ["txtFileName"] = "film.aspx",
+            ["txtFormHtml"] = "<input type=\"text\" name=\"Title\" />", ["txtItemHtml"] = "<li>{D_F_Title}</li>" });
+        Assert.Contains("成功添加并生成查询文件", done.Html);
+        var found = b.Get("search/film.aspx?Title=" + Uri.EscapeDataString("星际"));
+        Assert.Contains("<li>星际穿越</li>", found.Html);
+        Assert.DoesNotContain("盗梦空间", found.Html);
+        var id = Site.Db("SELECT Id FROM D_Search WHERE Name=N'找电影'");
+        Assert.Contains("action=\"/search/film.aspx\"", System.Net.WebUtility.HtmlDecode(b.Get($"admin/model/SearchHtml.aspx?Id={id}").Html));
+
+        var list = b.Get("admin/model/SearchList.aspx");
+        list = b.PostBack(list, eventTarget: RowButton(list, "找电影", "lnkCopy"));
+        Assert.Contains("找电影_复制", list.Html);
+        b.PostBack(list, eventTarget: RowButton(list, "找电影_复制", "lnkDelete"));
+        Assert.Equal(1, Convert.ToInt32(Site.Db("SELECT COUNT(*) FROM D_Search WHERE Name LIKE N'找电影%'")));
+
+        // a "more where" filter on the title, and its URL rewriting rule
+        var more = b.PostBack(b.Get("admin/model/setmorewhere.aspx"), null, new() { ["RadioModel"] = "D_U_Film" }, "RadioModel$" + Regex.Match(b.Get("admin/model/setmorewhere.aspx").Html, "id=\"RadioModel_(\\d+)\"[^>]*value=\"D_U_Film\"").Groups[1].Value);
+        var box = Regex.Match(more.Html, "name=\"(DataField\\$ctl\\d+\\$CheckBox1)\"[^>]*/><label[^>]*>片名<").Groups[1].Value;
+        var row = Regex.Match(more.Html, "name=\"(Repeater1\\$ctl\\d+)\\$txtFieldId\"[^>]*value=\"" + FieldId("D_U_Film", "Title") + "\"").Groups[1].Value;
+        Assert.Contains("成功添加信息", b.PostBack(more, "Button1", new() { ["txtName"] = "按片名", ["txtSearchName"] = "/search/film.aspx", [box] = "on", [row + "$txtShowValue"] = "星,梦", [row + "$txtSearchValue"] = "星,梦" }).Html);
+        var where = Site.Db("SELECT Id FROM D_MoreWhere WHERE Name=N'按片名'");
+        Assert.Contains("按片名", b.Get("admin/model/morewherelist.aspx").Html);
+        Assert.Contains("~/search/film.aspx?Title=$1", System.Net.WebUtility.HtmlDecode(b.Get($"admin/model/usemorewhere.aspx?Id={where}").Html));
+    }
 }
