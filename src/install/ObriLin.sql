@@ -215,6 +215,11 @@ INSERT INTO [D_Iframe] ([Id],[Name],[ParentId],[OrderId],[ShowType],[Fa]) VALUES
 INSERT INTO [D_Iframe] ([Id],[Name],[ParentId],[OrderId],[Images],[IsLink],[Url],[UrlId],[LinkText],[Name2],[Url2],[UrlId2],[LinkText2],[IsLink2],[Fa]) VALUES (401,N'内容模型',400,1,N'images/folder.gif',1,N'model/InfoModelList.aspx',400,N'内容模型',N'添加',N'model/SetInfoModel.aspx',401,N'添加内容模型',1,N'')
 INSERT INTO [D_Iframe] ([Id],[Name],[ParentId],[OrderId],[Images],[IsLink],[Url],[UrlId],[LinkText],[Fa]) VALUES (402,N'导入模型',400,2,N'images/folder.gif',1,N'model/Import.aspx',402,N'导入模型',N'')
 INSERT INTO [D_Iframe] ([Id],[Name],[ParentId],[OrderId],[Images],[IsLink],[Url],[UrlId],[LinkText],[Name2],[Url2],[UrlId2],[LinkText2],[IsLink2],[Fa]) VALUES (403,N'字段图片',400,3,N'images/folder.gif',1,N'field/fieldimagelist.aspx',403,N'字段图片',N'添加',N'field/setfieldimage.aspx',404,N'添加字段图片',1,N'')
+INSERT INTO [D_Iframe] ([Id],[Name],[ParentId],[OrderId],[Images],[IsLink],[Url],[UrlId],[LinkText],[Name2],[Url2],[UrlId2],[LinkText2],[IsLink2],[Fa]) VALUES (404,N'录入界面',400,4,N'images/folder.gif',1,N'model/InsertWeb.aspx',405,N'录入界面',N'添加',N'model/SetInsertWeb.aspx',406,N'添加录入界面',1,N'')
+INSERT INTO [D_Iframe] ([Id],[Name],[ParentId],[OrderId],[Images],[IsLink],[Url],[UrlId],[LinkText],[Name2],[Url2],[UrlId2],[LinkText2],[IsLink2],[Fa]) VALUES (405,N'模型搜索',400,5,N'images/folder.gif',1,N'model/SearchList.aspx',407,N'模型搜索',N'添加',N'model/Search.aspx',408,N'添加搜索',1,N'')
+INSERT INTO [D_Iframe] ([Id],[Name],[ParentId],[OrderId],[Images],[IsLink],[Url],[UrlId],[LinkText],[Name2],[Url2],[UrlId2],[LinkText2],[IsLink2],[Fa]) VALUES (406,N'更多条件',400,6,N'images/folder.gif',1,N'model/morewherelist.aspx',409,N'更多条件',N'添加',N'model/setmorewhere.aspx',410,N'添加更多条件',1,N'')
+INSERT INTO [D_Iframe] ([Id],[Name],[ParentId],[OrderId],[Images],[IsLink],[Url],[UrlId],[LinkText],[Fa]) VALUES (407,N'管理员投稿统计',400,7,N'images/folder.gif',1,N'model/tongjiadminsubmit.aspx',411,N'管理员投稿统计',N'')
+INSERT INTO [D_Iframe] ([Id],[Name],[ParentId],[OrderId],[Images],[IsLink],[Url],[UrlId],[LinkText],[Fa]) VALUES (408,N'会员投稿统计',400,8,N'images/folder.gif',1,N'model/tongjiusersubmit.aspx',412,N'会员投稿统计',N'')
 SET IDENTITY_INSERT [D_Iframe] OFF
 GO
 SET IDENTITY_INSERT [D_IframeUrl] ON
@@ -223,6 +228,14 @@ INSERT INTO [D_IframeUrl] ([Id],[Name],[Url]) VALUES (401,N'添加内容模型',
 INSERT INTO [D_IframeUrl] ([Id],[Name],[Url]) VALUES (402,N'导入模型',N'model/Import.aspx')
 INSERT INTO [D_IframeUrl] ([Id],[Name],[Url]) VALUES (403,N'字段图片',N'field/fieldimagelist.aspx')
 INSERT INTO [D_IframeUrl] ([Id],[Name],[Url]) VALUES (404,N'添加字段图片',N'field/setfieldimage.aspx')
+INSERT INTO [D_IframeUrl] ([Id],[Name],[Url]) VALUES (405,N'录入界面',N'model/InsertWeb.aspx')
+INSERT INTO [D_IframeUrl] ([Id],[Name],[Url]) VALUES (406,N'添加录入界面',N'model/SetInsertWeb.aspx')
+INSERT INTO [D_IframeUrl] ([Id],[Name],[Url]) VALUES (407,N'模型搜索',N'model/SearchList.aspx')
+INSERT INTO [D_IframeUrl] ([Id],[Name],[Url]) VALUES (408,N'添加搜索',N'model/Search.aspx')
+INSERT INTO [D_IframeUrl] ([Id],[Name],[Url]) VALUES (409,N'更多条件',N'model/morewherelist.aspx')
+INSERT INTO [D_IframeUrl] ([Id],[Name],[Url]) VALUES (410,N'添加更多条件',N'model/setmorewhere.aspx')
+INSERT INTO [D_IframeUrl] ([Id],[Name],[Url]) VALUES (411,N'管理员投稿统计',N'model/tongjiadminsubmit.aspx')
+INSERT INTO [D_IframeUrl] ([Id],[Name],[Url]) VALUES (412,N'会员投稿统计',N'model/tongjiusersubmit.aspx')
 SET IDENTITY_INSERT [D_IframeUrl] OFF
 GO
 CREATE TABLE [D_Search] ([Id] int IDENTITY(1,1) NOT NULL PRIMARY KEY, [Name] nvarchar(255) NULL, [ModelName] nvarchar(255) NULL, [TableName] nvarchar(255) NULL, [FileName] nvarchar(255) NULL, [FilePath] nvarchar(255) NULL, [Template] nvarchar(255) NULL, [Column] int NOT NULL DEFAULT (1), [Method] nvarchar(255) NULL DEFAULT (N'get'), [Direction] nvarchar(255) NULL DEFAULT (N'Horizontal'), [Layout] nvarchar(255) NULL DEFAULT (N'Repeater'), [CssName] nvarchar(255) NULL, [HeaderHtml] ntext NULL, [HeaderStyle] nvarchar(255) NULL, [ItemHtml] ntext NULL, [ItemStyle] nvarchar(255) NULL, [FormHtml] ntext NULL, [PagerId] int NOT NULL DEFAULT (0), [Aspxcs] int NOT NULL DEFAULT (0), [AddTime] datetime NULL, [UpdateTime] datetime NULL)

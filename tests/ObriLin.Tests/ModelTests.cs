@@ -185,4 +185,16 @@ public class ModelTests
         Assert.Contains("按片名", b.Get("admin/model/morewherelist.aspx").Html);
         Assert.Contains("~/search/film.aspx?Title=$1", System.Net.WebUtility.HtmlDecode(b.Get($"admin/model/usemorewhere.aspx?Id={where}").Html));
     }
+    [Fact]
+    public void SubmissionsAreCountedPerAdminAndMonth()
+    {
+        var b = AdminTests.Admin();
+        AddModel(b, "公告", "Notice");
+        Site.Db("INSERT INTO D_U_Notice (AdminId,AdminName,AddTime) VALUES (1,'admin',GETDATE()); INSERT INTO D_U_Notice (AdminId,AdminName,AddTime) VALUES (1,'admin',GETDATE())");
+        var page = b.Get("admin/model/tongjiadminsubmit.aspx");
+        var model = ModelId("Notice").ToString();
+        Assert.Contains("开始日期不能够小于结束日期", b.PostBack(page, "Button1", new() { ["DropInfoModel"] = model, ["txtStartTime"] = "2030-01-01" }).Html);
+        var counted = b.PostBack(page, "Button1", new() { ["DropInfoModel"] = model });
+        Assert.Contains($"<td>admin</td><td>2</td>", Regex.Replace(counted.Html, "\\s+", ""));
+    }
 }
