@@ -197,4 +197,24 @@ public class ModelTests
         var counted = b.PostBack(page, "Button1", new() { ["DropInfoModel"] = model });
         Assert.Contains($"<td>admin</td><td>2</td>", Regex.Replace(counted.Html, "\\s+", ""));
     }
+    [Fact]
+    public void FieldImageDrawsAFieldAndFieldValuesAreReset()
+    {
+        var b = AdminTests.Admin();
+        AddModel(b, "电话", "Phone");
+        var set = b.Get("admin/field/setfieldimage.aspx");
+        Assert.Contains("方案名称不能够为空", b.PostBack(set, "Button1", new() { ["txtName"] = "" }).Html);
+        Assert.Contains("成功添加信息", b.PostBack(set, "Button1", new() { ["txtName"] = "红字", ["txtWidth"] = "120", ["txtFontColor"] = "#FF0000", ["radioBorder"] = "True" }).Html);
+        var image = Site.Db("SELECT Id FROM D_FieldImage WHERE Name=N'红字'").ToString();
+        Assert.Contains("红字", b.Get("admin/field/fieldimagelist.aspx").Html);
+        SaveField(b, "D_U_Phone", new() { ["Alias"] = "号码", ["Name"] = "Tel", ["FieldData"] = "Text", ["dropFieldImage"] = image });
+        var id = Site.Db("INSERT INTO D_U_Phone (Tel) VALUES ('13800138000'); SELECT SCOPE_IDENTITY()");
+        var png = b.GetBytes($"common/FieldCode.aspx?ModelId={ModelId("Phone")}&Id={id}&FieldName=Tel");
+        Assert.Equal(new byte[] { 0x89, (byte)'P', (byte)'N', (byte)'G' }, png.Take(4).ToArray());
+
+        var reset = b.Get($"admin/field/SetFieldValue.aspx?FieldId={FieldId("D_U_Phone", "Tel")}");
+        Assert.Equal("update [D_U_Phone] set [Tel]=''", reset.Fields["txtSql"].Trim());
+        Assert.Contains("成功更新字段值", b.PostBack(reset, "Button1", new() { ["txtSql"] = "update [D_U_Phone] set [Tel]=''" }).Html);
+        Assert.Equal("", Site.Db($"SELECT Tel FROM D_U_Phone WHERE Id={id}"));
+    }
 }
