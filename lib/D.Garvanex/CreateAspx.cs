@@ -35,10 +35,14 @@ namespace D.Garvanex
             if (web.IsUse == 2)
                 throw new NotSupportedException("会员中心的录入页要用会员的登录（B_User），由会员模块接入");
             string name = "Set_" + model.ModelEnName + (colId != 0 ? "_Column_" + colId : web.IsSystem ? "" : "_" + web.Id);
-            string className = "Garvanex_aspx_admin_" + name;
+            // 每次生成用新的类名：已编译过的旧页面的程序集仍被引用，同名的类会冲突（CS0433）
+            string className = "Garvanex_aspx_admin_" + name + "_" + DateTime.Now.ToString("yyyyMMddHHmmssfff");
             DataTable fields = bllField.GetList(model.TableName);
             M_Aspxcs custom = web.Aspxcs == 1 ? new B_Aspxcs().GetModel(1, web.Id) : null;
             string code = custom != null && custom.Code.Trim().Length > 0 ? custom.Code : Code(className, name, model, fields, web.Html ?? "");
+            Match own = Regex.Match(code, @"class\s+(\w+)");
+            if (own.Success)
+                className = own.Groups[1].Value;
             string markup = Markup(className, name, model, fields, web.Html ?? "");
             string codeFolder = Path.Combine(Param.SiteRootPath, "Garvanex", "aspx", "admin");
             string pageFolder = Path.Combine(Param.SiteRootPath, Function.GetAdminFolder(), "info");
@@ -235,7 +239,8 @@ namespace D.Garvanex
                             int.TryParse(source.Substring(source.IndexOf('=') + 1), out parent);
                             bool column = new B_Common().GetSplitInfo("Class", 0, content) == "1";
                             decl.AppendLine("\tprotected System.Web.UI.WebControls.DropDownList " + id + ";");
-                            init.AppendLine("\t\t\t" + id + ".Items.Add(new System.Web.UI.WebControls.ListItem(" + Str(new B_Common().GetSplitInfo("DefaultText", 0, content)) + ", \"0\"));");
+                            string defaultText = new B_Common().GetSplitInfo("DefaultText", 0, content);
+                            init.AppendLine("\t\t\t" + id + ".Items.Add(new System.Web.UI.WebControls.ListItem(" + Str(defaultText.Length > 0 ? defaultText : "请选择") + ", \"0\"));");
                             init.AppendLine("\t\t\tforeach (DataRow r in " + (column ? "bllColumn.GetList(" + parent + ", false)" : "bllDictionary.GetList(" + parent + ")") + ".Rows)");
                             init.AppendLine("\t\t\t\t" + id + ".Items.Add(new System.Web.UI.WebControls.ListItem(r[" + Str(column ? "CnName" : "Text") + "].ToString(), r[" + Str(column ? "ColId" : "Value") + "].ToString()));");
                             read.AppendLine("\t\tstring " + value + " = " + id + ".SelectedValue == \"0\" ? \"\" : " + id + ".SelectedItem.Text;");

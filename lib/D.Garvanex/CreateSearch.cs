@@ -2,6 +2,7 @@ using System;
 using System.Data;
 using System.IO;
 using System.Text;
+using System.Text.RegularExpressions;
 using D.BLL;
 using D.Common;
 using D.Model;
@@ -26,7 +27,8 @@ namespace D.Garvanex
             M_Search search = new B_Search().GetModel(searchId);
             if (search.Id == 0)
                 return;
-            string className = "Garvanex_aspx_search_Search_" + search.Id;
+            // 每次生成用新的类名：已编译过的旧页面的程序集仍被引用，同名的类会冲突（CS0433）
+            string className = "Garvanex_aspx_search_Search_" + search.Id + "_" + DateTime.Now.ToString("yyyyMMddHHmmssfff");
             string codeFolder = Path.Combine(Param.SiteRootPath, "Garvanex", "aspx", "search");
             string pageFile = Path.GetFullPath(Path.Combine(Param.SiteRootPath, (search.FilePath + search.FileName).TrimStart('/', '\\')));
             if (!pageFile.StartsWith(Path.GetFullPath(Param.SiteRootPath), StringComparison.OrdinalIgnoreCase))
@@ -35,7 +37,11 @@ namespace D.Garvanex
             Directory.CreateDirectory(Path.GetDirectoryName(pageFile));
             string codeFile = Path.Combine(codeFolder, "Search_" + search.Id + ".aspx.cs");
             M_Aspxcs custom = search.Aspxcs == 1 ? new B_Aspxcs().GetModel(3, search.Id) : null;
-            File.WriteAllText(codeFile, custom != null && custom.Code.Trim().Length > 0 ? custom.Code : Code(className, search), new UTF8Encoding(true));
+            string code = custom != null && custom.Code.Trim().Length > 0 ? custom.Code : Code(className, search);
+            Match own = Regex.Match(code, @"class\s+(\w+)");
+            if (own.Success)
+                className = own.Groups[1].Value;
+            File.WriteAllText(codeFile, code, new UTF8Encoding(true));
             string src = MakeRelative(Path.GetDirectoryName(pageFile), codeFile);
             StringBuilder sb = new StringBuilder();
             sb.AppendLine("<%@ Page Language=\"C#\" AutoEventWireup=\"true\" Src=\"" + src + "\" Inherits=\"" + className + "\" %>");
