@@ -151,5 +151,12 @@ namespace D.BLL
             }
             return rootId;
         }
+
+        /// 全部字典项
+        /// </summary>
+        public DataTable GetAll()
+        {
+            return dal.GetTable(null, "[Id] ASC");
+        }
     }
 }

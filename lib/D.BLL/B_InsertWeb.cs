@@ -1,13 +1,20 @@
+using System;
 using System.Data;
+using System.Data.SqlClient;
 using D.Conn;
+using D.IDAL;
+using D.Model;
+using D.SQLDAL;
 
 namespace D.BLL
 {
     /// <summary>
-    /// 模型的前台投稿（D_InsertWeb）
+    /// 模型的录入界面（D_InsertWeb）：Html 为界面代码，其中 {D_F_字段名} 处放字段的控件；IsSystem 为模型的系统界面
     /// </summary>
     public class B_InsertWeb
     {
+        private ITable<M_InsertWeb> dal = new Table<M_InsertWeb>("D_InsertWeb", "Id");
+
         /// <summary>
         /// 全部投稿界面（列 Id、Name、ModelName...）
         /// </summary>
@@ -16,25 +23,44 @@ namespace D.BLL
             return SqlHelper.ExecuteTable(CommandType.Text, "SELECT * FROM [D_InsertWeb] ORDER BY [Id]");
         }
 
-        private D.IDAL.ITable<D.Model.M_InsertWeb> dal = new D.SQLDAL.Table<D.Model.M_InsertWeb>("D_InsertWeb", "Id");
-
-        public D.Model.M_InsertWeb GetModel(int id)
+        public int Add(M_InsertWeb model)
         {
-            return dal.GetModel(id);
+            return dal.Add(model);
         }
 
-        public bool Update(D.Model.M_InsertWeb model)
+        public bool Update(M_InsertWeb model)
         {
             return dal.Update(model);
         }
 
+        public bool Delete(int id)
+        {
+            return dal.Delete(id);
+        }
+
         /// <summary>
-        /// 模型表的系统投稿界面（该表最早建立的一个）的编号，没有时为 0
+        /// 没有该界面时返回空模型
+        /// </summary>
+        public M_InsertWeb GetModel(int id)
+        {
+            return dal.GetModel(id) ?? new M_InsertWeb();
+        }
+
+        /// <summary>
+        /// 模型表的系统录入界面编号，没有时为 0
         /// </summary>
         public int GetSystemWebId(string tableName)
         {
-            D.Model.M_InsertWeb model = dal.GetModel("[TableName]=@TableName ORDER BY [Id]", new System.Data.SqlClient.SqlParameter("@TableName", tableName));
-            return model == null ? 0 : model.Id;
+            object o = SqlHelper.ExecuteScalar(CommandType.Text, "SELECT TOP 1 [Id] FROM [D_InsertWeb] WHERE [TableName]=@TableName AND [IsSystem]=1 ORDER BY [Id]", new SqlParameter("@TableName", tableName ?? ""));
+            return o == null || o == DBNull.Value ? 0 : Convert.ToInt32(o);
+        }
+
+        /// <summary>
+        /// 录入界面的代码
+        /// </summary>
+        public string GetModelHtml(int id)
+        {
+            return GetModel(id).Html;
         }
     }
 }

@@ -3,7 +3,7 @@ using System;
 namespace D.Model
 {
     /// <summary>
-    /// 模型的前台投稿界面（D_InsertWeb）
+    /// 模型的录入界面（D_InsertWeb）
     /// </summary>
     public class M_InsertWeb
     {
@@ -11,7 +11,16 @@ namespace D.Model
         public string Name { get; set; } = "";
         public string ModelName { get; set; } = "";
         public string TableName { get; set; } = "";
-        public DateTime AddTime { get; set; }
+        public string Alias { get; set; } = "";
         public string Html { get; set; } = "";
+        public string Template { get; set; } = "";
+        public bool IsDefault { get; set; }
+        public int IsUse { get; set; } = 1;
+        public bool IsEnabled { get; set; } = true;
+        public bool IsSystem { get; set; }
+        public bool IsGuest { get; set; }
+        public int Aspxcs { get; set; }
+        public DateTime AddTime { get; set; }
+        public DateTime UpdateTime { get; set; }
     }
 }

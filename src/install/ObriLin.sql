@@ -8,9 +8,9 @@ INSERT INTO [D_PowerGroup] ([GroupName],[GroupDesc],[PowerGroupStr],[IframeId],[
 GO
 CREATE TABLE [D_Admin] ([AdminId] int IDENTITY(1,1) NOT NULL PRIMARY KEY, [UserName] nvarchar(50) NULL, [PassWord] nvarchar(50) NULL, [TrueName] nvarchar(50) NULL, [GroupId] int NOT NULL DEFAULT (0), [PowerId] int NOT NULL DEFAULT (0), [IsCustomPower] bit NOT NULL DEFAULT (0), [IsLock] bit NOT NULL DEFAULT (0), [LoginNum] int NOT NULL DEFAULT (0), [LastLoginTime] datetime NULL, [LastLoginIp] nvarchar(50) NULL, [AddTime] datetime NULL, [GroupName] nvarchar(50) NULL DEFAULT (N'超级管理员'), [Email] nvarchar(100) NULL, [AddGroup] int NOT NULL DEFAULT (0), [IsMyData] int NOT NULL DEFAULT (0), [ParentId] int NOT NULL DEFAULT (0), [Portrait] nvarchar(200) NULL, [Session] nvarchar(100) NULL, [Department] nvarchar(50) NULL, [DepartmentId] int NOT NULL DEFAULT (0), [Post] nvarchar(50) NULL, [PostId] int NOT NULL DEFAULT (0), [Sex] nvarchar(10) NULL, [Number] nvarchar(50) NULL, [WorkTel] nvarchar(50) NULL, [Fax] nvarchar(50) NULL, [Birthday] datetime NULL, [Mobile] nvarchar(50) NULL, [Address] nvarchar(200) NULL, [Zipcode] nvarchar(20) NULL, [Education] nvarchar(20) NULL, [Positional] nvarchar(50) NULL, [IsPost] int NOT NULL DEFAULT (0), [IsLogin] bit NOT NULL DEFAULT (1))
 GO
-CREATE TABLE [D_UserModel] ([ModelId] int IDENTITY(1,1) NOT NULL PRIMARY KEY, [ModelName] nvarchar(50) NULL, [TableName] nvarchar(50) NULL, [ModelDesc] nvarchar(500) NULL, [IsValidate] bit NOT NULL DEFAULT (0), [Template] nvarchar(200) NULL, [AdminTemplate] nvarchar(200) NULL, [IsHtml] bit NOT NULL DEFAULT (0), [IsReg] bit NOT NULL DEFAULT (1), [AddTime] datetime NULL, [UpdateTime] datetime NULL)
+CREATE TABLE [D_UserModel] ([ModelId] int IDENTITY(1,1) NOT NULL PRIMARY KEY, [ModelName] nvarchar(50) NULL, [TableName] nvarchar(50) NULL, [ModelDesc] nvarchar(500) NULL, [IsValidate] bit NOT NULL DEFAULT (0), [Template] nvarchar(200) NULL, [AdminTemplate] nvarchar(200) NULL, [IsHtml] bit NOT NULL DEFAULT (0), [IsReg] bit NOT NULL DEFAULT (1), [Html] ntext NULL, [UserHtml] ntext NULL, [AddTime] datetime NULL, [UpdateTime] datetime NULL)
 GO
-CREATE TABLE [D_InfoModel] ([ModelId] int IDENTITY(1,1) NOT NULL PRIMARY KEY, [ModelName] nvarchar(255) NULL, [ModelEnName] nvarchar(255) NULL, [TableName] nvarchar(255) NULL, [ModelUnit] nvarchar(255) NULL, [ModelDesc] nvarchar(255) NULL, [ModelType] int NOT NULL DEFAULT (1), [UploadPath] nvarchar(255) NULL, [UploadSize] int NOT NULL DEFAULT (1024), [OrderId] int NOT NULL DEFAULT (0), [Charge] ntext NULL, [AddTime] datetime NULL, [UpdateTime] datetime NULL)
+CREATE TABLE [D_InfoModel] ([ModelId] int IDENTITY(1,1) NOT NULL PRIMARY KEY, [ModelName] nvarchar(255) NULL, [ModelEnName] nvarchar(255) NULL, [TableName] nvarchar(255) NULL, [ModelUnit] nvarchar(255) NULL, [ModelDesc] nvarchar(255) NULL, [ModelType] int NOT NULL DEFAULT (1), [UploadPath] nvarchar(255) NULL, [UploadSize] int NOT NULL DEFAULT (1024), [OrderId] int NOT NULL DEFAULT (0), [Charge] ntext NULL, [KeyWords] nvarchar(255) NULL, [Click] int NOT NULL DEFAULT (0), [ColId] int NOT NULL DEFAULT (0), [HomeTemplate] nvarchar(255) NULL, [ColumnTemplate] nvarchar(255) NULL, [InfoTemplate] nvarchar(255) NULL, [CommentTemplate] nvarchar(255) NULL, [MovieTemplate] nvarchar(255) NULL, [MobileHomeTemplate] nvarchar(255) NULL, [MobileColumnTemplate] nvarchar(255) NULL, [MobileInfoTemplate] nvarchar(255) NULL, [WeiXinHomeTemplate] nvarchar(255) NULL, [WeiXinColumnTemplate] nvarchar(255) NULL, [WeiXinInfoTemplate] nvarchar(255) NULL, [IsCreate] bit NOT NULL DEFAULT (0), [IsCreateHtml] bit NOT NULL DEFAULT (0), [InfoSaveDir] int NOT NULL DEFAULT (0), [FileUsingType] int NOT NULL DEFAULT (0), [ModelExpandName] nvarchar(50) NULL, [InfoExpandName] nvarchar(50) NULL, [InfoPager] nvarchar(255) NULL, [InsertNum] ntext NULL, [Manuscript] ntext NULL, [BackManuscript] ntext NULL, [AcceptManuscript] ntext NULL, [AddTime] datetime NULL, [UpdateTime] datetime NULL)
 GO
 CREATE TABLE [D_AdminLog] ([Id] int IDENTITY(1,1) NOT NULL PRIMARY KEY, [AdminId] int NOT NULL DEFAULT (0), [UserName] nvarchar(50) NULL, [LogType] nvarchar(20) NULL, [Content] nvarchar(500) NULL, [Ip] nvarchar(50) NULL, [AddTime] datetime NULL)
 GO
@@ -18,7 +18,7 @@ CREATE TABLE [D_AdminIpLimit] ([Id] int IDENTITY(1,1) NOT NULL PRIMARY KEY, [Cla
 GO
 CREATE TABLE [D_UserLog] ([Id] int IDENTITY(1,1) NOT NULL PRIMARY KEY, [UserId] int NOT NULL DEFAULT (0), [UserName] nvarchar(50) NULL, [LogType] nvarchar(20) NULL, [Content] nvarchar(500) NULL, [Integral] int NOT NULL DEFAULT (0), [Ip] nvarchar(50) NULL, [AddTime] datetime NULL)
 GO
-CREATE TABLE [D_Form] ([FormId] int IDENTITY(1,1) NOT NULL PRIMARY KEY, [FormName] nvarchar(50) NULL, [TableName] nvarchar(50) NULL, [AddTime] datetime NULL)
+CREATE TABLE [D_Form] ([FormId] int IDENTITY(1,1) NOT NULL PRIMARY KEY, [FormName] nvarchar(50) NULL, [TableName] nvarchar(50) NULL, [AdminHtml] ntext NULL, [UserHtml] ntext NULL, [HtmlHtml] ntext NULL, [IsAutoAdminHtml] bit NOT NULL DEFAULT (1), [IsAutoUserHtml] bit NOT NULL DEFAULT (1), [IsAutoHtmlHtml] bit NOT NULL DEFAULT (1), [AddTime] datetime NULL)
 GO
 CREATE TABLE [D_Iframe] ([Id] int IDENTITY(1,1) NOT NULL PRIMARY KEY, [Name] nvarchar(50) NULL, [ParentId] int NOT NULL DEFAULT (0), [OrderId] int NOT NULL DEFAULT (0), [Images] nvarchar(200) NULL, [IsDefault] bit NOT NULL DEFAULT (0), [IsLink] bit NOT NULL DEFAULT (0), [Url] nvarchar(200) NULL, [Url2] nvarchar(200) NULL, [UrlId] int NOT NULL DEFAULT (0), [LinkText] nvarchar(50) NULL, [UrlId2] int NOT NULL DEFAULT (0), [Name2] nvarchar(50) NULL, [LinkText2] nvarchar(50) NULL, [IsLink2] bit NOT NULL DEFAULT (0), [ShowType] int NOT NULL DEFAULT (0), [Aspxcs] int NOT NULL DEFAULT (0), [Template] ntext NULL, [Fa] nvarchar(50) NULL)
 GO
@@ -177,7 +177,7 @@ CREATE TABLE [D_UserGroup] ([UserGroupId] int IDENTITY(1,1) NOT NULL PRIMARY KEY
 GO
 INSERT INTO [D_UserGroup] ([GroupName],[ModelId],[GroupPower],[InsertPower],[AddTime]) VALUES (N'注册会员',0,N'',N'',GETDATE())
 GO
-CREATE TABLE [D_InsertWeb] ([Id] int IDENTITY(1,1) NOT NULL PRIMARY KEY, [Name] nvarchar(100) NULL, [ModelName] nvarchar(100) NULL, [TableName] nvarchar(100) NULL, [AddTime] datetime NULL)
+CREATE TABLE [D_InsertWeb] ([Id] int IDENTITY(1,1) NOT NULL PRIMARY KEY, [Name] nvarchar(100) NULL, [ModelName] nvarchar(100) NULL, [TableName] nvarchar(100) NULL, [Alias] nvarchar(255) NULL, [Html] ntext NULL, [Template] nvarchar(255) NULL, [IsDefault] bit NOT NULL DEFAULT (0), [IsUse] int NOT NULL DEFAULT (1), [IsEnabled] bit NOT NULL DEFAULT (1), [IsSystem] bit NOT NULL DEFAULT (0), [IsGuest] bit NOT NULL DEFAULT (0), [Aspxcs] int NOT NULL DEFAULT (0), [AddTime] datetime NULL, [UpdateTime] datetime NULL)
 GO
 SET IDENTITY_INSERT [D_Iframe] ON
 INSERT INTO [D_Iframe] ([Id],[Name],[ParentId],[OrderId],[ShowType],[Fa]) VALUES (200,N'栏目专题',5,1,1,N'fa-sitemap')
@@ -205,12 +205,6 @@ INSERT INTO [D_IframeUrl] ([Id],[Name],[Url]) VALUES (209,N'生成专题',N'spec
 SET IDENTITY_INSERT [D_IframeUrl] OFF
 GO
 CREATE TABLE [D_Excel] ([Id] int IDENTITY(1,1) NOT NULL PRIMARY KEY, [Name] nvarchar(255) NULL, [ModelName] nvarchar(255) NULL, [TableName] nvarchar(255) NULL, [Template] nvarchar(255) NULL, [Sheet] nvarchar(255) NULL, [ImportType] int NOT NULL DEFAULT (1), [Content] ntext NULL, [AddTime] datetime NULL, [UpdateTime] datetime NULL)
-GO
-ALTER TABLE [D_InsertWeb] ADD [Html] ntext NULL
-GO
-ALTER TABLE [D_InfoModel] ADD [InfoExpandName] nvarchar(50) NULL DEFAULT ('html')
-GO
-ALTER TABLE [D_InfoModel] ADD [InfoTemplate] nvarchar(255) NULL
 GO
 SET IDENTITY_INSERT [D_Iframe] ON
 INSERT INTO [D_Iframe] ([Id],[Name],[ParentId],[OrderId],[ShowType],[Fa]) VALUES (600,N'Excel导入',11,1,1,N'fa-file-excel-o')
@@ -272,4 +266,43 @@ INSERT INTO [D_IframeUrl] ([Id],[Name],[Url]) VALUES (716,N'添加备忘录',N'o
 INSERT INTO [D_IframeUrl] ([Id],[Name],[Url]) VALUES (717,N'到期备忘录',N'other/NotandumMaturity.aspx')
 INSERT INTO [D_IframeUrl] ([Id],[Name],[Url]) VALUES (718,N'URL重写',N'other/URLRewriting.aspx')
 SET IDENTITY_INSERT [D_IframeUrl] OFF
+SET IDENTITY_INSERT [D_IframeUrl] OFF
+GO
+CREATE TABLE [D_FieldImage] ([Id] int IDENTITY(1,1) NOT NULL PRIMARY KEY, [Name] nvarchar(255) NULL, [Width] int NOT NULL DEFAULT (60), [Height] int NOT NULL DEFAULT (20), [FontName] nvarchar(255) NULL DEFAULT (N'Arial'), [FontSize] int NOT NULL DEFAULT (12), [FontBold] bit NOT NULL DEFAULT (0), [FontColor] nvarchar(255) NULL DEFAULT (N'#000000'), [BgColor] nvarchar(255) NULL DEFAULT (N'#FFFFFF'), [IsBorder] bit NOT NULL DEFAULT (0), [BorderColor] nvarchar(255) NULL DEFAULT (N'#000000'), [FontXY] int NOT NULL DEFAULT (0), [Pen] bit NOT NULL DEFAULT (0), [PenNum] int NOT NULL DEFAULT (0), [RandomColor] bit NOT NULL DEFAULT (0), [AddTime] datetime NULL, [UpdateTime] datetime NULL)
+GO
+CREATE TABLE [D_Aspxcs] ([Id] int IDENTITY(1,1) NOT NULL PRIMARY KEY, [TypeId] int NOT NULL DEFAULT (0), [TableId] int NOT NULL DEFAULT (0), [Code] ntext NULL, [AddTime] datetime NULL, [UpdateTime] datetime NULL)
+GO
+CREATE TABLE [D_VoteLimit] ([Id] int IDENTITY(1,1) NOT NULL PRIMARY KEY, [Name] nvarchar(255) NULL, [AddTime] datetime NULL)
+GO
+SET IDENTITY_INSERT [D_Iframe] ON
+INSERT INTO [D_Iframe] ([Id],[Name],[ParentId],[OrderId],[ShowType],[Fa]) VALUES (400,N'模型管理',6,1,1,N'fa-cubes')
+INSERT INTO [D_Iframe] ([Id],[Name],[ParentId],[OrderId],[Images],[IsLink],[Url],[UrlId],[LinkText],[Name2],[Url2],[UrlId2],[LinkText2],[IsLink2],[Fa]) VALUES (401,N'内容模型',400,1,N'images/folder.gif',1,N'model/InfoModelList.aspx',400,N'内容模型',N'添加',N'model/SetInfoModel.aspx',401,N'添加内容模型',1,N'')
+INSERT INTO [D_Iframe] ([Id],[Name],[ParentId],[OrderId],[Images],[IsLink],[Url],[UrlId],[LinkText],[Fa]) VALUES (402,N'导入模型',400,2,N'images/folder.gif',1,N'model/Import.aspx',402,N'导入模型',N'')
+INSERT INTO [D_Iframe] ([Id],[Name],[ParentId],[OrderId],[Images],[IsLink],[Url],[UrlId],[LinkText],[Name2],[Url2],[UrlId2],[LinkText2],[IsLink2],[Fa]) VALUES (403,N'字段图片',400,3,N'images/folder.gif',1,N'field/fieldimagelist.aspx',403,N'字段图片',N'添加',N'field/setfieldimage.aspx',404,N'添加字段图片',1,N'')
+INSERT INTO [D_Iframe] ([Id],[Name],[ParentId],[OrderId],[Images],[IsLink],[Url],[UrlId],[LinkText],[Name2],[Url2],[UrlId2],[LinkText2],[IsLink2],[Fa]) VALUES (404,N'录入界面',400,4,N'images/folder.gif',1,N'model/InsertWeb.aspx',405,N'录入界面',N'添加',N'model/SetInsertWeb.aspx',406,N'添加录入界面',1,N'')
+INSERT INTO [D_Iframe] ([Id],[Name],[ParentId],[OrderId],[Images],[IsLink],[Url],[UrlId],[LinkText],[Name2],[Url2],[UrlId2],[LinkText2],[IsLink2],[Fa]) VALUES (405,N'模型搜索',400,5,N'images/folder.gif',1,N'model/SearchList.aspx',407,N'模型搜索',N'添加',N'model/Search.aspx',408,N'添加搜索',1,N'')
+INSERT INTO [D_Iframe] ([Id],[Name],[ParentId],[OrderId],[Images],[IsLink],[Url],[UrlId],[LinkText],[Name2],[Url2],[UrlId2],[LinkText2],[IsLink2],[Fa]) VALUES (406,N'更多条件',400,6,N'images/folder.gif',1,N'model/morewherelist.aspx',409,N'更多条件',N'添加',N'model/setmorewhere.aspx',410,N'添加更多条件',1,N'')
+INSERT INTO [D_Iframe] ([Id],[Name],[ParentId],[OrderId],[Images],[IsLink],[Url],[UrlId],[LinkText],[Fa]) VALUES (407,N'管理员投稿统计',400,7,N'images/folder.gif',1,N'model/tongjiadminsubmit.aspx',411,N'管理员投稿统计',N'')
+INSERT INTO [D_Iframe] ([Id],[Name],[ParentId],[OrderId],[Images],[IsLink],[Url],[UrlId],[LinkText],[Fa]) VALUES (408,N'会员投稿统计',400,8,N'images/folder.gif',1,N'model/tongjiusersubmit.aspx',412,N'会员投稿统计',N'')
+SET IDENTITY_INSERT [D_Iframe] OFF
+GO
+SET IDENTITY_INSERT [D_IframeUrl] ON
+INSERT INTO [D_IframeUrl] ([Id],[Name],[Url]) VALUES (400,N'内容模型',N'model/InfoModelList.aspx')
+INSERT INTO [D_IframeUrl] ([Id],[Name],[Url]) VALUES (401,N'添加内容模型',N'model/SetInfoModel.aspx')
+INSERT INTO [D_IframeUrl] ([Id],[Name],[Url]) VALUES (402,N'导入模型',N'model/Import.aspx')
+INSERT INTO [D_IframeUrl] ([Id],[Name],[Url]) VALUES (403,N'字段图片',N'field/fieldimagelist.aspx')
+INSERT INTO [D_IframeUrl] ([Id],[Name],[Url]) VALUES (404,N'添加字段图片',N'field/setfieldimage.aspx')
+INSERT INTO [D_IframeUrl] ([Id],[Name],[Url]) VALUES (405,N'录入界面',N'model/InsertWeb.aspx')
+INSERT INTO [D_IframeUrl] ([Id],[Name],[Url]) VALUES (406,N'添加录入界面',N'model/SetInsertWeb.aspx')
+INSERT INTO [D_IframeUrl] ([Id],[Name],[Url]) VALUES (407,N'模型搜索',N'model/SearchList.aspx')
+INSERT INTO [D_IframeUrl] ([Id],[Name],[Url]) VALUES (408,N'添加搜索',N'model/Search.aspx')
+INSERT INTO [D_IframeUrl] ([Id],[Name],[Url]) VALUES (409,N'更多条件',N'model/morewherelist.aspx')
+INSERT INTO [D_IframeUrl] ([Id],[Name],[Url]) VALUES (410,N'添加更多条件',N'model/setmorewhere.aspx')
+INSERT INTO [D_IframeUrl] ([Id],[Name],[Url]) VALUES (411,N'管理员投稿统计',N'model/tongjiadminsubmit.aspx')
+INSERT INTO [D_IframeUrl] ([Id],[Name],[Url]) VALUES (412,N'会员投稿统计',N'model/tongjiusersubmit.aspx')
+SET IDENTITY_INSERT [D_IframeUrl] OFF
+GO
+CREATE TABLE [D_Search] ([Id] int IDENTITY(1,1) NOT NULL PRIMARY KEY, [Name] nvarchar(255) NULL, [ModelName] nvarchar(255) NULL, [TableName] nvarchar(255) NULL, [FileName] nvarchar(255) NULL, [FilePath] nvarchar(255) NULL, [Template] nvarchar(255) NULL, [Column] int NOT NULL DEFAULT (1), [Method] nvarchar(255) NULL DEFAULT (N'get'), [Direction] nvarchar(255) NULL DEFAULT (N'Horizontal'), [Layout] nvarchar(255) NULL DEFAULT (N'Repeater'), [CssName] nvarchar(255) NULL, [HeaderHtml] ntext NULL, [HeaderStyle] nvarchar(255) NULL, [ItemHtml] ntext NULL, [ItemStyle] nvarchar(255) NULL, [FormHtml] ntext NULL, [PagerId] int NOT NULL DEFAULT (0), [Aspxcs] int NOT NULL DEFAULT (0), [AddTime] datetime NULL, [UpdateTime] datetime NULL)
+GO
+CREATE TABLE [D_MoreWhere] ([Id] int IDENTITY(1,1) NOT NULL PRIMARY KEY, [Name] nvarchar(255) NULL, [ModelName] nvarchar(255) NULL, [TableName] nvarchar(255) NULL, [SearchName] nvarchar(255) NULL, [FieldValue] ntext NULL, [BuXian] nvarchar(255) NULL, [MoRenHtml] ntext NULL, [XuanZhongHtml] ntext NULL, [URLRewriter] bit NOT NULL DEFAULT (0), [AddTime] datetime NULL, [UpdateTime] datetime NULL)
 GO
