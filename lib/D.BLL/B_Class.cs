@@ -1,5 +1,7 @@
+using System.Collections.Generic;
 using System.Data;
 using System.Data.SqlClient;
+using D.Conn;
 using D.IDAL;
 using D.Model;
 using D.SQLDAL;
@@ -34,5 +36,79 @@ namespace D.BLL
                     AddTree(tree, model.Id, type, prefix + "│ ");
             }
         }
-    }
+    
+        /// <summary>
+        /// 添加分类，返回新分类的编号
+        /// </summary>
+        public int Add(M_Class model)
+        {
+            return dal.Add(model);
+        }
+
+        /// <summary>
+        /// 修改分类，添加时间不变
+        /// </summary>
+        public bool Update(M_Class model)
+        {
+            M_Class old = dal.GetModel(model.Id);
+            if (old != null)
+                model.AddTime = old.AddTime;
+            return dal.Update(model);
+        }
+
+        /// <summary>
+        /// 删除分类，其下级分类移到它的上级
+        /// </summary>
+        public bool Delete(int id)
+        {
+            M_Class model = dal.GetModel(id);
+            if (model == null)
+                return false;
+            SqlHelper.ExecuteNonQuery(CommandType.Text, "UPDATE [D_Class] SET [ParentId]=@ParentId WHERE [ParentId]=@Id", new SqlParameter("@ParentId", model.ParentId), new SqlParameter("@Id", id));
+            return dal.Delete(id);
+        }
+
+        /// <summary>
+        /// 没有该分类时返回 null
+        /// </summary>
+        public M_Class GetModel(int id)
+        {
+            return dal.GetModel(id);
+        }
+
+        /// <summary>
+        /// 全部分类
+        /// </summary>
+        public DataTable GetAll()
+        {
+            return dal.GetTable(null, "[Id]");
+        }
+
+        /// <summary>
+        /// 某类别中 parentId 的直接下级分类
+        /// </summary>
+        public DataTable GetChild(int parentId, string type)
+        {
+            return dal.GetTable("[ParentId]=@ParentId AND [Type]=@Type", "[OrderId],[Id]", new SqlParameter("@ParentId", parentId), new SqlParameter("@Type", type));
+        }
+
+        /// <summary>
+        /// 从顶级分类到 id 的各级分类编号，逗号分开（导航用）；isSelf 为 false 时不含 id 本身
+        /// </summary>
+        public string GetParentId(int id, bool isSelf)
+        {
+            List<int> ids = new List<int>();
+            for (int i = id; i != 0 && !ids.Contains(i); )
+            {
+                M_Class model = dal.GetModel(i);
+                if (model == null)
+                    break;
+                ids.Insert(0, i);
+                i = model.ParentId;
+            }
+            if (!isSelf && ids.Count > 0 && ids[ids.Count - 1] == id)
+                ids.RemoveAt(ids.Count - 1);
+            return string.Join(",", ids);
+        }
+}
 }

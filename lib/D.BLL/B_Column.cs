@@ -207,5 +207,23 @@ namespace D.BLL
             int index = type == "list" ? 0 : type == "insert" ? 1 : 2;
             return new B_Common().GetSplitInfo(groupId.ToString(), index, param) == "1";
         }
-    }
+    
+        /// <summary>
+        /// 栏目树（同 GetColumnTree(parentId)）；isSelf 为 true 时第一行为 parentId 本身
+        /// </summary>
+        public DataTable GetColumnTree(int parentId, bool isSelf)
+        {
+            DataTable tree = GetColumnTree(parentId);
+            M_Column self = dal.GetModel(parentId);
+            if (isSelf && self != null)
+            {
+                DataRow row = tree.NewRow();
+                row["ColId"] = parentId;
+                row["CnName"] = self.CnName;
+                row["ParentId"] = self.ParentId;
+                tree.Rows.InsertAt(row, 0);
+            }
+            return tree;
+        }
+}
 }

@@ -135,5 +135,14 @@ namespace D.BLL
             string replace = "<script type=\"text/javascript\">if(window.CKEDITOR)CKEDITOR.replace('" + id + "',{width:'" + width + "',height:'" + height + "',filebrowserUploadUrl:'" + root + "upload.aspx?param=" + HttpUtility.UrlEncode(param) + "'});</script>";
             return head + "☂" + replace;
         }
-    }
+    
+        /// <summary>
+        /// 标签向导对话框的返回：把标签文本插入打开它的页面的 txtHtml，并把该页的 txtTypeId 设为标签类别 typeId（D.Model.TagsType）
+        /// </summary>
+        public string WinOpenLhgDialog(string text, int typeId)
+        {
+            string js = HttpUtility.JavaScriptStringEncode(text, true);
+            return "<script>var w=window.opener||window.parent;if(w&&w.ObriLin_InsertText)w.ObriLin_InsertText(" + js + ");if(w&&w.ObriLin_$&&w.ObriLin_$('txtTypeId'))w.ObriLin_$('txtTypeId').value=" + typeId + ";window.close();</script>";
+        }
+}
 }

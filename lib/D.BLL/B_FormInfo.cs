@@ -5,5 +5,12 @@ namespace D.BLL
     /// </summary>
     public class B_FormInfo
     {
-    }
+            /// <summary>
+        /// 全部表单（列 Id、Name、TableName）
+        /// </summary>
+        public System.Data.DataTable GetAll()
+        {
+            return D.Conn.SqlHelper.ExecuteTable(System.Data.CommandType.Text, "SELECT * FROM [D_FormInfo] ORDER BY [Id]");
+        }
+}
 }

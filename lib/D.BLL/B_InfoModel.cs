@@ -52,5 +52,13 @@ namespace D.BLL
         {
             return new B_Common().GetSplitInfo(key, index, str);
         }
-    }
+    
+        /// <summary>
+        /// 使用该模型的顶级栏目：列 ColId、Name（英文名）、Alias（中文名）
+        /// </summary>
+        public DataTable GetModelUseColumnField(string tableName)
+        {
+            return D.Conn.SqlHelper.ExecuteTable(CommandType.Text, "SELECT c.[ColId],c.[EnName] AS [Name],c.[CnName] AS [Alias] FROM [D_Column] c INNER JOIN [D_InfoModel] m ON c.[ModelId]=m.[ModelId] WHERE m.[TableName]=@TableName AND c.[ParentId]=0 AND c.[IsDel]=0 ORDER BY c.[OrderId],c.[ColId]", new SqlParameter("@TableName", tableName));
+        }
+}
 }

@@ -90,5 +90,34 @@ namespace D.BLL
                 return ex.Message;
             }
         }
-    }
+    
+        /// <summary>
+        /// 在数据库（type 为 0 时本站，否则为该编号的外部数据库）上执行查询，返回结果的列：FieldName
+        /// </summary>
+        public DataTable ExecuteSql(string sql, int type = 0)
+        {
+            DataTable result = new B_Outdatabase().ExecuteTable(sql, type);
+            DataTable dt = new DataTable();
+            dt.Columns.Add("FieldName");
+            foreach (DataColumn col in result.Columns)
+                dt.Rows.Add(col.ColumnName);
+            return dt;
+        }
+
+        /// <summary>
+        /// 数据库（id 为 0 时本站，否则为该编号的外部数据库）中的全部表：列 TABLE_NAME
+        /// </summary>
+        public DataTable GetAllTable(int id = 0)
+        {
+            return new B_Outdatabase().ExecuteTable("SELECT TABLE_NAME FROM INFORMATION_SCHEMA.TABLES WHERE TABLE_TYPE='BASE TABLE' ORDER BY TABLE_NAME", id);
+        }
+
+        /// <summary>
+        /// 一张表的字段：列 COLUMN_NAME、DATA_TYPE（id 同 GetAllTable）
+        /// </summary>
+        public DataTable GetTableField(string tableName, int id = 0)
+        {
+            return OutSqlHelper.ExecuteTable(CommandType.Text, "SELECT COLUMN_NAME,DATA_TYPE FROM INFORMATION_SCHEMA.COLUMNS WHERE TABLE_NAME=@TableName ORDER BY ORDINAL_POSITION", new B_Outdatabase().GetConnString(id), new SqlParameter("@TableName", tableName));
+        }
+}
 }

@@ -1,5 +1,6 @@
 using System.Data;
 using System.Data.SqlClient;
+using D.Conn;
 using D.IDAL;
 using D.Model;
 using D.SQLDAL;
@@ -56,5 +57,34 @@ namespace D.BLL
         {
             return dal.GetTable("[TableName]=@TableName", "[StyleId]", new SqlParameter("@TableName", tableName));
         }
-    }
+    
+        public bool Delete(int styleId)
+        {
+            return dal.Delete(styleId);
+        }
+
+        /// <summary>
+        /// 全部样式
+        /// </summary>
+        public DataTable GetAll()
+        {
+            return dal.GetTable(null, "[StyleId]");
+        }
+
+        /// <summary>
+        /// 公共样式（UseType 为 -2，不属于某个模型，各种标签都可用）
+        /// </summary>
+        public DataTable GetCommonageStyle()
+        {
+            return dal.GetTable("[UseType]=-2", "[StyleId]");
+        }
+
+        /// <summary>
+        /// 分类删除后，其中的样式归到顶级（ClassId 为 0）
+        /// </summary>
+        public void UpdateClassId(int classId)
+        {
+            SqlHelper.ExecuteNonQuery(CommandType.Text, "UPDATE [D_Style] SET [ClassId]=0 WHERE [ClassId]=@ClassId", new SqlParameter("@ClassId", classId));
+        }
+}
 }

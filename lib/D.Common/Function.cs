@@ -235,5 +235,14 @@ namespace D.Common
         {
             return !string.IsNullOrEmpty(str) && System.Text.RegularExpressions.Regex.IsMatch(str, "^[A-Za-z0-9_]+$");
         }
-    }
+    
+        /// <summary>
+        /// 弹出提示 msg 后转到 url，结束当前页面
+        /// </summary>
+        public static void AlertJsSkip(string msg, string url)
+        {
+            Context.Response.Write("<script>alert(" + HttpUtility.JavaScriptStringEncode(msg, true) + ");location.href=" + HttpUtility.JavaScriptStringEncode(url, true) + ";</script>");
+            Context.Response.End();
+        }
+}
 }

@@ -14,5 +14,6 @@ namespace D.Model
         public int OrderId { get; set; }
         public DateTime AddTime { get; set; }
         public DateTime UpdateTime { get; set; }
-    }
+            public string Content { get; set; } = "";
+}
 }

@@ -10,5 +10,12 @@ namespace D.Model
         public int LabelId { get; set; }
         public string Name { get; set; } = "";
         public string Html { get; set; } = "";
-    }
+            public int ClassId { get; set; }
+        /// <summary>
+        /// 1 为自由标签，2 为由标签向导生成的列表类标签
+        /// </summary>
+        public int TypeId { get; set; } = 1;
+        public DateTime AddTime { get; set; }
+        public DateTime UpdateTime { get; set; }
+}
 }

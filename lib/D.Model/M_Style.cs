@@ -16,4 +16,15 @@ namespace D.Model
         public DateTime AddTime { get; set; }
         public DateTime UpdateTime { get; set; }
     }
+
+    /// <summary>
+    /// 样式的用途（M_Style.UseType）；负数为不属于模型的样式（-1 表单、-2 公共样式、-3 用户信息、-10 数据字典...）
+    /// </summary>
+    public enum Style_UseType
+    {
+        栏目 = 1,
+        栏目导航 = 2,
+        终级栏目导航 = 3,
+        模型内容 = 4
+    }
 }

@@ -147,9 +147,9 @@ INSERT INTO [D_IframeUrl] ([Id],[Name],[Url]) VALUES (111,N'Sitemap',N'sitemap/S
 INSERT INTO [D_IframeUrl] ([Id],[Name],[Url]) VALUES (112,N'添加',N'sitemap/SetSitemap.aspx')
 SET IDENTITY_INSERT [D_IframeUrl] OFF
 GO
-CREATE TABLE [D_Label] ([LabelId] int IDENTITY(1,1) NOT NULL PRIMARY KEY, [Name] nvarchar(255) NULL, [Html] ntext NULL)
+CREATE TABLE [D_Label] ([LabelId] int IDENTITY(1,1) NOT NULL PRIMARY KEY, [Name] nvarchar(255) NULL, [Html] ntext NULL, [ClassId] int NOT NULL DEFAULT (0), [TypeId] int NOT NULL DEFAULT (1), [AddTime] datetime NULL, [UpdateTime] datetime NULL)
 GO
-CREATE TABLE [D_VSLabel] ([Id] int IDENTITY(1,1) NOT NULL PRIMARY KEY, [Name] nvarchar(255) NULL)
+CREATE TABLE [D_VSLabel] ([Id] int IDENTITY(1,1) NOT NULL PRIMARY KEY, [Name] nvarchar(255) NULL, [ClassId] int NOT NULL DEFAULT (0), [LinkType] int NOT NULL DEFAULT (1), [OutUrl] nvarchar(255) NULL, [IsHtml] bit NOT NULL DEFAULT (0), [Content] ntext NULL, [DataSourceId] int NOT NULL DEFAULT (0), [Control] nvarchar(50) NULL, [ControlId] nvarchar(255) NULL, [IsDefault] bit NOT NULL DEFAULT (1), [IsPage] bit NOT NULL DEFAULT (0), [PageSize] int NOT NULL DEFAULT (10), [HeaderHtml] ntext NULL, [ItemHtml] ntext NULL, [TextField] nvarchar(255) NULL, [ValueField] nvarchar(255) NULL, [Template] nvarchar(255) NULL, [IsGarvanex] bit NOT NULL DEFAULT (0), [GarvanexHtml] ntext NULL, [Value] ntext NULL, [AddTime] datetime NULL, [UpdateTime] datetime NULL)
 GO
 SET IDENTITY_INSERT [D_Iframe] ON
 INSERT INTO [D_Iframe] ([Id],[Name],[ParentId],[OrderId],[ShowType],[Fa]) VALUES (300,N'模板管理',7,1,1,N'fa-code')
@@ -169,7 +169,7 @@ INSERT INTO [D_IframeUrl] ([Id],[Name],[Url]) VALUES (304,N'在线模板',N'temp
 INSERT INTO [D_IframeUrl] ([Id],[Name],[Url]) VALUES (305,N'下载模板',N'template/downmuban.aspx')
 SET IDENTITY_INSERT [D_IframeUrl] OFF
 GO
-CREATE TABLE [D_Class] ([Id] int IDENTITY(1,1) NOT NULL PRIMARY KEY, [ParentId] int NOT NULL DEFAULT (0), [Name] nvarchar(255) NULL, [Type] nvarchar(50) NULL, [OrderId] int NOT NULL DEFAULT (0), [AddTime] datetime NULL, [UpdateTime] datetime NULL)
+CREATE TABLE [D_Class] ([Id] int IDENTITY(1,1) NOT NULL PRIMARY KEY, [ParentId] int NOT NULL DEFAULT (0), [Name] nvarchar(255) NULL, [Type] nvarchar(50) NULL, [OrderId] int NOT NULL DEFAULT (0), [Content] ntext NULL, [AddTime] datetime NULL, [UpdateTime] datetime NULL)
 GO
 INSERT INTO [D_Class] ([ParentId],[Name],[Type],[OrderId],[AddTime],[UpdateTime]) VALUES (0,N'专题样式',N'style',1,GETDATE(),GETDATE())
 GO
@@ -203,4 +203,28 @@ INSERT INTO [D_IframeUrl] ([Id],[Name],[Url]) VALUES (207,N'添加专题',N'Spec
 INSERT INTO [D_IframeUrl] ([Id],[Name],[Url]) VALUES (208,N'添加专题样式',N'special/style.aspx')
 INSERT INTO [D_IframeUrl] ([Id],[Name],[Url]) VALUES (209,N'生成专题',N'special/CreateSpecial.aspx')
 SET IDENTITY_INSERT [D_IframeUrl] OFF
+GO
+CREATE TABLE [D_DataSource] ([Id] int IDENTITY(1,1) NOT NULL PRIMARY KEY, [Name] nvarchar(255) NULL, [ClassId] int NOT NULL DEFAULT (0), [Type] int NOT NULL DEFAULT (0), [Conn] nvarchar(255) NULL, [HostTable] nvarchar(255) NULL, [HostTableField] ntext NULL, [GuestTable] nvarchar(255) NULL, [GuestTableField] ntext NULL, [InnerJoin] nvarchar(255) NULL, [Where] ntext NULL, [Order] nvarchar(255) NULL, [TopNum] int NOT NULL DEFAULT (0), [Sql] ntext NULL, [AddTime] datetime NULL, [UpdateTime] datetime NULL)
+GO
+CREATE TABLE [D_LabelParam] ([ParamId] int IDENTITY(1,1) NOT NULL PRIMARY KEY, [Name] nvarchar(255) NULL, [ParamName] nvarchar(255) NULL, [ParamType] nvarchar(255) NULL, [ParamSource] int NOT NULL DEFAULT (1), [Content] ntext NULL, [ClassId] int NOT NULL DEFAULT (0), [AddTime] datetime NULL, [UpdateTime] datetime NULL)
+GO
+CREATE TABLE [D_Outdatabase] ([Id] int IDENTITY(1,1) NOT NULL PRIMARY KEY, [Name] nvarchar(255) NULL, [Type] nvarchar(255) NULL, [Server] nvarchar(255) NULL, [Port] nvarchar(255) NULL, [Database] nvarchar(255) NULL, [UserId] nvarchar(255) NULL, [PassWord] nvarchar(255) NULL, [AddTime] datetime NULL)
+GO
+CREATE TABLE [D_LabelToFile] ([Id] int IDENTITY(1,1) NOT NULL PRIMARY KEY, [LabelId] int NOT NULL DEFAULT (0), [Name] nvarchar(255) NULL, [FileName] nvarchar(255) NULL, [FilePath] nvarchar(255) NULL, [ExpandName] nvarchar(255) NULL, [Encoding] nvarchar(255) NULL, [AddTime] datetime NULL, [UpdateTime] datetime NULL)
+GO
+CREATE TABLE [D_MoreWhere] ([Id] int IDENTITY(1,1) NOT NULL PRIMARY KEY, [Name] nvarchar(255) NULL, [FieldValue] ntext NULL)
+GO
+CREATE TABLE [D_AdZone] ([Id] int IDENTITY(1,1) NOT NULL PRIMARY KEY, [Name] nvarchar(255) NULL)
+GO
+CREATE TABLE [D_Vote] ([Id] int IDENTITY(1,1) NOT NULL PRIMARY KEY, [Name] nvarchar(255) NULL)
+GO
+CREATE TABLE [D_Weather] ([Id] int IDENTITY(1,1) NOT NULL PRIMARY KEY, [Name] nvarchar(255) NULL)
+GO
+CREATE TABLE [D_Purpose] ([Id] int IDENTITY(1,1) NOT NULL PRIMARY KEY, [Name] nvarchar(255) NULL)
+GO
+CREATE TABLE [D_UserPowerInfo] ([Id] int IDENTITY(1,1) NOT NULL PRIMARY KEY, [Name] nvarchar(255) NULL, [TableName] nvarchar(255) NULL)
+GO
+CREATE TABLE [D_ExamClass] ([Id] int IDENTITY(1,1) NOT NULL PRIMARY KEY, [ParentId] int NOT NULL DEFAULT (0), [CnName] nvarchar(255) NULL, [OrderId] int NOT NULL DEFAULT (0))
+GO
+CREATE TABLE [D_FormInfo] ([Id] int IDENTITY(1,1) NOT NULL PRIMARY KEY, [Name] nvarchar(255) NULL, [TableName] nvarchar(255) NULL)
 GO

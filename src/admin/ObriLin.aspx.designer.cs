@@ -1,0 +1,4 @@
+public partial class admin_ObriLin
+{
+    protected global::System.Web.UI.WebControls.Panel topFrame;
+}

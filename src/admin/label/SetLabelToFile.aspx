@@ -1,0 +1,23 @@
+<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="SetLabelToFile.aspx.cs" Inherits="admin_label_SetLabelToFile" %>
+<!DOCTYPE html>
+<html>
+<head runat="server">
+<title></title>
+<link id="CssName" runat="server" rel="stylesheet" type="text/css" />
+<script type="text/javascript" src="../../js/ObriLin.js"></script>
+</head>
+<body>
+<form id="form1" runat="server">
+<table>
+<tr><td>ExpandName</td><td><asp:DropDownList ID="ExpandName" runat="server"></asp:DropDownList></td></tr>
+<tr><td>P_Go</td><td><asp:Image ID="P_Go" runat="server" /></td></tr>
+<tr><td>RadEncoding</td><td><asp:RadioButtonList ID="RadEncoding" runat="server" RepeatDirection="Horizontal"></asp:RadioButtonList></td></tr>
+<tr><td>txtFileName</td><td><asp:TextBox ID="txtFileName" runat="server" /></td></tr>
+<tr><td>txtFilePath</td><td><asp:TextBox ID="txtFilePath" runat="server" /></td></tr>
+<tr><td>txtName</td><td><asp:TextBox ID="txtName" runat="server" /></td></tr>
+<tr><td></td><td><asp:Button ID="Submit" runat="server" Text="Submit" OnClick="Submit_Click" /></td></tr>
+<tr><td></td><td><asp:Button ID="Create" runat="server" Text="Create" OnClick="Submit_Click" /></td></tr>
+</table>
+</form>
+</body>
+</html>

@@ -1,0 +1,29 @@
+<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="classzhanshi.aspx.cs" Inherits="admin_label_classzhanshi" %>
+<!DOCTYPE html>
+<html>
+<head runat="server">
+<title></title>
+<link id="CssName" runat="server" rel="stylesheet" type="text/css" />
+<script type="text/javascript" src="../../js/ObriLin.js"></script>
+</head>
+<body>
+<form id="form1" runat="server">
+<table>
+<tr><td>ChColNavAjax</td><td><asp:CheckBox ID="ChColNavAjax" runat="server" /></td></tr>
+<tr><td>CheckIsChildColumn</td><td><asp:CheckBox ID="CheckIsChildColumn" runat="server" /></td></tr>
+<tr><td>CheckIsMyColumn</td><td><asp:CheckBox ID="CheckIsMyColumn" runat="server" /></td></tr>
+<tr><td>ColumnList</td><td><asp:DropDownList ID="ColumnList" runat="server"></asp:DropDownList></td></tr>
+<tr><td>RadDirectionList_3</td><td><asp:RadioButtonList ID="RadDirectionList_3" runat="server" RepeatDirection="Horizontal"></asp:RadioButtonList></td></tr>
+<tr><td>RadNavigationLayout</td><td><asp:RadioButtonList ID="RadNavigationLayout" runat="server" RepeatDirection="Horizontal"></asp:RadioButtonList></td></tr>
+<tr><td>RadTransfer</td><td><asp:RadioButtonList ID="RadTransfer" runat="server" RepeatDirection="Horizontal"></asp:RadioButtonList></td></tr>
+<tr><td>RadioChild</td><td><asp:RadioButtonList ID="RadioChild" runat="server" RepeatDirection="Horizontal"></asp:RadioButtonList></td></tr>
+<tr><td>txtColNavStyleId</td><td><asp:TextBox ID="txtColNavStyleId" runat="server" /></td></tr>
+<tr><td>txtDivRepClass3</td><td><asp:TextBox ID="txtDivRepClass3" runat="server" /></td></tr>
+<tr><td>txtDivRepId3</td><td><asp:TextBox ID="txtDivRepId3" runat="server" /></td></tr>
+<tr><td>txtDivRepP3</td><td><asp:TextBox ID="txtDivRepP3" runat="server" /></td></tr>
+<tr><td>txtNavigationColumn</td><td><asp:TextBox ID="txtNavigationColumn" runat="server" /></td></tr>
+<tr><td></td><td><asp:Button ID="Button8" runat="server" Text="Button8" OnClick="Button8_Click" /></td></tr>
+</table>
+</form>
+</body>
+</html>

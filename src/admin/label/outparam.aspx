@@ -1,0 +1,23 @@
+<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="outparam.aspx.cs" Inherits="admin_label_outparam" %>
+<!DOCTYPE html>
+<html>
+<head runat="server">
+<title></title>
+<link id="CssName" runat="server" rel="stylesheet" type="text/css" />
+<script type="text/javascript" src="../../js/ObriLin.js"></script>
+</head>
+<body>
+<form id="form1" runat="server">
+<table>
+<tr><td>Class</td><td><asp:DropDownList ID="Class" runat="server"><asp:ListItem Value="0">无所属类别</asp:ListItem></asp:DropDownList></td></tr>
+<tr><td>P_Go</td><td><asp:Image ID="P_Go" runat="server" /></td></tr>
+<tr><td>RadParamType</td><td><asp:RadioButtonList ID="RadParamType" runat="server" RepeatDirection="Horizontal"></asp:RadioButtonList></td></tr>
+<tr><td>radParamSource</td><td><asp:RadioButtonList ID="radParamSource" runat="server" RepeatDirection="Horizontal"></asp:RadioButtonList></td></tr>
+<tr><td>txtContent</td><td><asp:TextBox ID="txtContent" runat="server" /></td></tr>
+<tr><td>txtName</td><td><asp:TextBox ID="txtName" runat="server" /></td></tr>
+<tr><td>txtParamName</td><td><asp:TextBox ID="txtParamName" runat="server" /></td></tr>
+<tr><td></td><td><asp:Button ID="Button1" runat="server" Text="Button1" OnClick="Button1_Click" /></td></tr>
+</table>
+</form>
+</body>
+</html>

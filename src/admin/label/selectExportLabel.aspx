@@ -1,0 +1,22 @@
+<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="selectExportLabel.aspx.cs" Inherits="admin_label_selectExportLabel" %>
+<%@ Register Assembly="AspNetPager" Namespace="Wuqi.Webdiyer" TagPrefix="webdiyer" %>
+<!DOCTYPE html>
+<html>
+<head runat="server">
+<title></title>
+<link id="CssName" runat="server" rel="stylesheet" type="text/css" />
+<script type="text/javascript" src="../../js/ObriLin.js"></script>
+</head>
+<body>
+<form id="form1" runat="server">
+<table>
+<tr><td>LitStyleClass</td><td><asp:Literal ID="LitStyleClass" runat="server" /></td></tr>
+<tr><td>P_Go</td><td><asp:Image ID="P_Go" runat="server" /></td></tr>
+<tr><td>Pager</td><td><webdiyer:AspNetPager ID="Pager" runat="server" /></td></tr>
+<tr><td>RepLabel</td><td><asp:DropDownList ID="RepLabel" runat="server"></asp:DropDownList></td></tr>
+<tr><td>RepLabelClass</td><td><asp:Repeater ID="RepLabelClass" runat="server"><ItemTemplate></ItemTemplate></asp:Repeater></td></tr>
+<tr><td></td><td><asp:Button ID="ButExport" runat="server" Text="ButExport" OnClick="ButExport_Click" /></td></tr>
+</table>
+</form>
+</body>
+</html>

@@ -1,0 +1,46 @@
+<%@ Page Language="C#" ValidateRequest="false" AutoEventWireup="true" CodeBehind="speciallabel.aspx.cs" Inherits="admin_label_speciallabel" %>
+<!DOCTYPE html>
+<html>
+<head runat="server">
+<title></title>
+<link id="CssName" runat="server" rel="stylesheet" type="text/css" />
+<script type="text/javascript" src="../../js/ObriLin.js"></script>
+</head>
+<body>
+<form id="form1" runat="server">
+<asp:ScriptManager ID="ScriptManager1" runat="server" />
+<table>
+<tr><td>txtSpecial</td><td><asp:TextBox ID="txtSpecial" runat="server" /></td></tr>
+<tr><td>txtSpecialId</td><td><asp:TextBox ID="txtSpecialId" runat="server" /></td></tr>
+<tr><td>IsChildColumn</td><td><asp:CheckBox ID="IsChildColumn" runat="server" /></td></tr>
+<tr><td>SpecialModel</td><td><asp:DropDownList ID="SpecialModel" runat="server" OnSelectedIndexChanged="SpecialModel_SelectedIndexChanged" AutoPostBack="true"></asp:DropDownList></td></tr>
+<tr><td>txtInfoNum</td><td><asp:TextBox ID="txtInfoNum" runat="server" /></td></tr>
+<tr><td>Layout</td><td><asp:RadioButtonList ID="Layout" runat="server" RepeatDirection="Horizontal"><asp:ListItem Value="table" Selected="True">表格</asp:ListItem><asp:ListItem Value="div">DIV</asp:ListItem></asp:RadioButtonList></td></tr>
+<tr><td>RadDirectionList_2</td><td><asp:RadioButtonList ID="RadDirectionList_2" runat="server" RepeatDirection="Horizontal"><asp:ListItem Value="H" Selected="True">横向</asp:ListItem><asp:ListItem Value="V">纵向</asp:ListItem></asp:RadioButtonList></td></tr>
+<tr><td>txtColumn</td><td><asp:TextBox ID="txtColumn" runat="server" /></td></tr>
+<tr><td>txtDivRepP</td><td><asp:TextBox ID="txtDivRepP" runat="server" /></td></tr>
+<tr><td>txtDivRepId</td><td><asp:TextBox ID="txtDivRepId" runat="server" /></td></tr>
+<tr><td>txtDivRepClass</td><td><asp:TextBox ID="txtDivRepClass" runat="server" /></td></tr>
+<tr><td>Repeater1</td><td><asp:Repeater ID="Repeater1" runat="server"><ItemTemplate><a href="javascript:" onclick="ObriLin_$('txtStyleName').value='<%# Eval("Name") %>';ObriLin_$('txtStyleId').value='<%# Eval("StyleId") %>'"><%# Eval("Name") %></a>(<%# Eval("StyleId") %>) </ItemTemplate></asp:Repeater></td></tr>
+<tr><td>Repeater5</td><td><asp:Repeater ID="Repeater5" runat="server"><ItemTemplate><a href="javascript:" onclick="ObriLin_$('txtStyleName').value='<%# Eval("Name") %>';ObriLin_$('txtStyleId').value='<%# Eval("StyleId") %>'"><%# Eval("Name") %></a>(<%# Eval("StyleId") %>) </ItemTemplate></asp:Repeater></td></tr>
+<tr><td>txtStyleName</td><td><asp:TextBox ID="txtStyleName" runat="server" /></td></tr>
+<tr><td>txtStyleId</td><td><asp:TextBox ID="txtStyleId" runat="server" /></td></tr>
+<tr><td>txtDateRange</td><td><asp:TextBox ID="txtDateRange" runat="server" /></td></tr>
+<tr><td>txtOrderName</td><td><asp:TextBox ID="txtOrderName" runat="server" /></td></tr>
+<tr><td>txtOrderId</td><td><asp:TextBox ID="txtOrderId" runat="server" /></td></tr>
+<tr><td>txtLength</td><td><asp:TextBox ID="txtLength" runat="server" /></td></tr>
+<tr><td>txtFormatTimeName</td><td><asp:TextBox ID="txtFormatTimeName" runat="server" /></td></tr>
+<tr><td>txtFormatTimeId</td><td><asp:TextBox ID="txtFormatTimeId" runat="server" /></td></tr>
+<tr><td>ChkWhere</td><td><asp:CheckBoxList ID="ChkWhere" runat="server" RepeatDirection="Horizontal"></asp:CheckBoxList></td></tr>
+<tr><td>radioLink</td><td><asp:RadioButtonList ID="radioLink" runat="server" RepeatDirection="Horizontal"><asp:ListItem Value="and" Selected="True">and</asp:ListItem><asp:ListItem Value="or">or</asp:ListItem></asp:RadioButtonList></td></tr>
+<tr><td>txtRowInsert</td><td><asp:TextBox ID="txtRowInsert" runat="server" /></td></tr>
+<tr><td>txtInsertHtml</td><td><asp:TextBox ID="txtInsertHtml" runat="server" /></td></tr>
+<tr><td>ajax1</td><td><asp:CheckBox ID="ajax1" runat="server" /></td></tr>
+<tr><td>ajax2</td><td><asp:CheckBox ID="ajax2" runat="server" /></td></tr>
+<tr><td>Timer</td><td><asp:TextBox ID="Timer" runat="server" /></td></tr>
+<tr><td>Button2</td><td><asp:Button ID="Button2" runat="server" Text="Button2" OnClick="Button2_Click" /></td></tr>
+<tr><td>UpdatePanel1</td><td><asp:UpdatePanel ID="UpdatePanel1" runat="server"><ContentTemplate></ContentTemplate></asp:UpdatePanel></td></tr>
+</table>
+</form>
+</body>
+</html>

@@ -1,0 +1,26 @@
+<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="vslabellist.aspx.cs" Inherits="admin_label_vslabellist" %>
+<%@ Register Assembly="AspNetPager" Namespace="Wuqi.Webdiyer" TagPrefix="webdiyer" %>
+<!DOCTYPE html>
+<html>
+<head runat="server">
+<title></title>
+<link id="CssName" runat="server" rel="stylesheet" type="text/css" />
+<script type="text/javascript" src="../../js/ObriLin.js"></script>
+</head>
+<body>
+<form id="form1" runat="server">
+<asp:ScriptManager ID="ScriptManager1" runat="server" />
+<table>
+<tr><td>P_Go</td><td><asp:Image ID="P_Go" runat="server" /></td></tr>
+<tr><td>LitStyleClass</td><td><asp:Literal ID="LitStyleClass" runat="server" /></td></tr>
+<tr><td>RepLabelClass</td><td><asp:Repeater ID="RepLabelClass" runat="server" OnItemCommand="RepLabelClass_ItemCommand"><ItemTemplate></ItemTemplate></asp:Repeater></td></tr>
+<tr><td>RepLabel</td><td><asp:Repeater ID="RepLabel" runat="server" OnItemCommand="RepLabel_ItemCommand" OnItemDataBound="RepLabel_ItemDataBound"><ItemTemplate></ItemTemplate></asp:Repeater></td></tr>
+<tr><td>txtLabelName</td><td><asp:TextBox ID="txtLabelName" runat="server" /></td></tr>
+<tr><td>Button1</td><td><asp:Button ID="Button1" runat="server" Text="Button1" OnClick="Button1_Click" /></td></tr>
+<tr><td>Pager</td><td><webdiyer:AspNetPager ID="Pager" runat="server" /></td></tr>
+<tr><td>Button2</td><td><asp:Button ID="Button2" runat="server" Text="Button2" OnClick="Button2_Click" /></td></tr>
+<tr><td>UpdatePanel1</td><td><asp:UpdatePanel ID="UpdatePanel1" runat="server"><ContentTemplate></ContentTemplate></asp:UpdatePanel></td></tr>
+</table>
+</form>
+</body>
+</html>

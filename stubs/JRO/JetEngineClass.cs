@@ -1,0 +1,14 @@
+// Stand-in for JRO.JetEngineClass (Microsoft Jet and Replication Objects, COM, Windows only).
+// It compacts an Access (Jet) database; there is no Jet engine on Linux, so it says so.
+using System;
+
+namespace JRO
+{
+    public class JetEngineClass
+    {
+        public void CompactDatabase(string sourceConnection, string destConnection)
+        {
+            throw new PlatformNotSupportedException("The Jet database engine (Access) is not available on this machine");
+        }
+    }
+}
