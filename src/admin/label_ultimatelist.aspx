@@ -13,11 +13,11 @@
 <tr><td>UltimateIsChildColumn</td><td><asp:CheckBox ID="UltimateIsChildColumn" runat="server" /></td></tr>
 <tr><td>IsParentColumn</td><td><asp:CheckBox ID="IsParentColumn" runat="server" /></td></tr>
 <tr><td>txtUltimateColumnType</td><td><asp:TextBox ID="txtUltimateColumnType" runat="server" /></td></tr>
-<tr><td>txtUltimateInfoNum</td><td><asp:TextBox ID="txtUltimateInfoNum" runat="server" /></td></tr>
+<tr><td>txtUltimateInfoNum</td><td><asp:TextBox ID="txtUltimateInfoNum" runat="server" Text="0" /></td></tr>
 <tr><td>UltimateLayout</td><td><asp:RadioButtonList ID="UltimateLayout" runat="server" RepeatDirection="Horizontal"><asp:ListItem Value="table" Selected="True">表格</asp:ListItem><asp:ListItem Value="div">DIV</asp:ListItem></asp:RadioButtonList></td></tr>
 <tr><td>RadDirectionList_2</td><td><asp:RadioButtonList ID="RadDirectionList_2" runat="server" RepeatDirection="Horizontal"><asp:ListItem Value="H" Selected="True">横向</asp:ListItem><asp:ListItem Value="V">纵向</asp:ListItem></asp:RadioButtonList></td></tr>
-<tr><td>txtUltimateColumn</td><td><asp:TextBox ID="txtUltimateColumn" runat="server" /></td></tr>
-<tr><td>txtDivRepP2</td><td><asp:TextBox ID="txtDivRepP2" runat="server" /></td></tr>
+<tr><td>txtUltimateColumn</td><td><asp:TextBox ID="txtUltimateColumn" runat="server" Text="1" /></td></tr>
+<tr><td>txtDivRepP2</td><td><asp:TextBox ID="txtDivRepP2" runat="server" Text="p" /></td></tr>
 <tr><td>txtDivRepId2</td><td><asp:TextBox ID="txtDivRepId2" runat="server" /></td></tr>
 <tr><td>txtDivRepClass2</td><td><asp:TextBox ID="txtDivRepClass2" runat="server" /></td></tr>
 <tr><td>Repeater3</td><td><asp:Repeater ID="Repeater3" runat="server"><ItemTemplate><a href="javascript:" onclick="ObriLin_$('txtUltimateStyleName').value='<%# Eval("Name") %>';ObriLin_$('txtUltimateStyleId').value='<%# Eval("StyleId") %>'"><%# Eval("Name") %></a>(<%# Eval("StyleId") %>) </ItemTemplate></asp:Repeater></td></tr>
@@ -26,14 +26,14 @@
 <tr><td>txtUltimateStyleId</td><td><asp:TextBox ID="txtUltimateStyleId" runat="server" /></td></tr>
 <tr><td>txtUltimateDateRange</td><td><asp:TextBox ID="txtUltimateDateRange" runat="server" /></td></tr>
 <tr><td>txtOrderName</td><td><asp:TextBox ID="txtOrderName" runat="server" /></td></tr>
-<tr><td>txtOrderId</td><td><asp:TextBox ID="txtOrderId" runat="server" /></td></tr>
-<tr><td>txtLength</td><td><asp:TextBox ID="txtLength" runat="server" /></td></tr>
+<tr><td>txtOrderId</td><td><asp:TextBox ID="txtOrderId" runat="server" Text="id desc" /></td></tr>
+<tr><td>txtLength</td><td><asp:TextBox ID="txtLength" runat="server" Text="0" /></td></tr>
 <tr><td>txtFormatTimeName</td><td><asp:TextBox ID="txtFormatTimeName" runat="server" /></td></tr>
 <tr><td>txtFormatTimeId</td><td><asp:TextBox ID="txtFormatTimeId" runat="server" /></td></tr>
 <tr><td>txtUltimateRowInsert</td><td><asp:TextBox ID="txtUltimateRowInsert" runat="server" /></td></tr>
-<tr><td>txtUltimateInsertHtml</td><td><asp:TextBox ID="txtUltimateInsertHtml" runat="server" /></td></tr>
-<tr><td>txtPageSize</td><td><asp:TextBox ID="txtPageSize" runat="server" /></td></tr>
-<tr><td>NumericText</td><td><asp:TextBox ID="NumericText" runat="server" /></td></tr>
+<tr><td>txtUltimateInsertHtml</td><td><asp:TextBox ID="txtUltimateInsertHtml" runat="server" TextMode="MultiLine" Rows="8" Columns="80" /></td></tr>
+<tr><td>txtPageSize</td><td><asp:TextBox ID="txtPageSize" runat="server" Text="10" /></td></tr>
+<tr><td>NumericText</td><td><asp:TextBox ID="NumericText" runat="server" Text="10" /></td></tr>
 <tr><td>FirstPageText</td><td><asp:TextBox ID="FirstPageText" runat="server" /></td></tr>
 <tr><td>PrevPageText</td><td><asp:TextBox ID="PrevPageText" runat="server" /></td></tr>
 <tr><td>NextPageText</td><td><asp:TextBox ID="NextPageText" runat="server" /></td></tr>

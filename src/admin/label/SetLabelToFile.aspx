@@ -11,7 +11,7 @@
 <table>
 <tr><td>ExpandName</td><td><asp:DropDownList ID="ExpandName" runat="server"></asp:DropDownList></td></tr>
 <tr><td>P_Go</td><td><asp:Image ID="P_Go" runat="server" /></td></tr>
-<tr><td>RadEncoding</td><td><asp:RadioButtonList ID="RadEncoding" runat="server" RepeatDirection="Horizontal"></asp:RadioButtonList></td></tr>
+<tr><td>RadEncoding</td><td><asp:RadioButtonList ID="RadEncoding" runat="server" RepeatDirection="Horizontal"><asp:ListItem Value="utf-8" Selected="True">UTF-8</asp:ListItem><asp:ListItem Value="gb2312">GB2312</asp:ListItem></asp:RadioButtonList></td></tr>
 <tr><td>txtFileName</td><td><asp:TextBox ID="txtFileName" runat="server" /></td></tr>
 <tr><td>txtFilePath</td><td><asp:TextBox ID="txtFilePath" runat="server" /></td></tr>
 <tr><td>txtName</td><td><asp:TextBox ID="txtName" runat="server" /></td></tr>

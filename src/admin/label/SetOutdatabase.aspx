@@ -11,7 +11,7 @@
 <table>
 <tr><td>P_Go</td><td><asp:Image ID="P_Go" runat="server" /></td></tr>
 <tr><td>txtName</td><td><asp:TextBox ID="txtName" runat="server" /></td></tr>
-<tr><td>radType</td><td><asp:RadioButtonList ID="radType" runat="server" RepeatDirection="Horizontal"></asp:RadioButtonList></td></tr>
+<tr><td>radType</td><td><asp:RadioButtonList ID="radType" runat="server" RepeatDirection="Horizontal"><asp:ListItem Value="sqlserver" Selected="True">SQL Server</asp:ListItem></asp:RadioButtonList></td></tr>
 <tr><td>txtServer</td><td><asp:TextBox ID="txtServer" runat="server" /></td></tr>
 <tr><td>txtUserId</td><td><asp:TextBox ID="txtUserId" runat="server" /></td></tr>
 <tr><td>Literal1</td><td><asp:Literal ID="Literal1" runat="server" /></td></tr>

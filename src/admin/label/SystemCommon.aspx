@@ -1,4 +1,4 @@
-<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="SystemCommon.aspx.cs" Inherits="admin_label_SystemCommon" %>
+<%@ Page Language="C#" ValidateRequest="false" AutoEventWireup="true" CodeBehind="SystemCommon.aspx.cs" Inherits="admin_label_SystemCommon" %>
 <!DOCTYPE html>
 <html>
 <head runat="server">
@@ -16,7 +16,7 @@
 <tr><td>ChkPagePosition3</td><td><asp:CheckBox ID="ChkPagePosition3" runat="server" /></td></tr>
 <tr><td>CommentList</td><td><asp:Panel ID="CommentList" runat="server" /></td></tr>
 <tr><td>CommentListCssName</td><td><asp:TextBox ID="CommentListCssName" runat="server" /></td></tr>
-<tr><td>CommentListIsPager</td><td><asp:DropDownList ID="CommentListIsPager" runat="server"></asp:DropDownList></td></tr>
+<tr><td>CommentListIsPager</td><td><asp:DropDownList ID="CommentListIsPager" runat="server"><asp:ListItem Value="False" Selected="True">否</asp:ListItem><asp:ListItem Value="True">是</asp:ListItem></asp:DropDownList></td></tr>
 <tr><td>Cookies</td><td><asp:Panel ID="Cookies" runat="server" /></td></tr>
 <tr><td>CopyRight</td><td><asp:Panel ID="CopyRight" runat="server" /></td></tr>
 <tr><td>Description</td><td><asp:Panel ID="Description" runat="server" /></td></tr>
@@ -62,22 +62,22 @@
 <tr><td>DropModelLinkUrl</td><td><asp:DropDownList ID="DropModelLinkUrl" runat="server"></asp:DropDownList></td></tr>
 <tr><td>DropMorWhere</td><td><asp:DropDownList ID="DropMorWhere" runat="server"></asp:DropDownList></td></tr>
 <tr><td>DropMoreWhereField</td><td><asp:DropDownList ID="DropMoreWhereField" runat="server"></asp:DropDownList></td></tr>
-<tr><td>DropNowTime</td><td><asp:DropDownList ID="DropNowTime" runat="server"></asp:DropDownList></td></tr>
+<tr><td>DropNowTime</td><td><asp:DropDownList ID="DropNowTime" runat="server"><asp:ListItem Value="yyyy-MM-dd" Selected="True">yyyy-MM-dd</asp:ListItem><asp:ListItem Value="yyyy-M-dd">yyyy-M-dd</asp:ListItem><asp:ListItem Value="MM-dd">MM-dd</asp:ListItem><asp:ListItem Value="M-dd">M-dd</asp:ListItem><asp:ListItem Value="MM/dd">MM/dd</asp:ListItem><asp:ListItem Value="M/dd">M/dd</asp:ListItem><asp:ListItem Value="HH:mm:ss">HH:mm:ss</asp:ListItem><asp:ListItem Value="MM-dd-yyyy">MM-dd-yyyy</asp:ListItem><asp:ListItem Value="yyyy-MM-dd HH:mm:ss">yyyy-MM-dd HH:mm:ss</asp:ListItem></asp:DropDownList></td></tr>
 <tr><td>DropPager</td><td><asp:DropDownList ID="DropPager" runat="server"></asp:DropDownList></td></tr>
 <tr><td>DropPurpose</td><td><asp:DropDownList ID="DropPurpose" runat="server"></asp:DropDownList></td></tr>
 <tr><td>DropSpecial</td><td><asp:DropDownList ID="DropSpecial" runat="server"></asp:DropDownList></td></tr>
-<tr><td>DropUserLoginCookies</td><td><asp:DropDownList ID="DropUserLoginCookies" runat="server"></asp:DropDownList></td></tr>
+<tr><td>DropUserLoginCookies</td><td><asp:DropDownList ID="DropUserLoginCookies" runat="server"><asp:ListItem Value="UserName" Selected="True">UserName</asp:ListItem><asp:ListItem Value="UserId">UserId</asp:ListItem><asp:ListItem Value="NickName">NickName</asp:ListItem></asp:DropDownList></td></tr>
 <tr><td>DropVote</td><td><asp:DropDownList ID="DropVote" runat="server"></asp:DropDownList></td></tr>
 <tr><td>DropWeather</td><td><asp:DropDownList ID="DropWeather" runat="server"></asp:DropDownList></td></tr>
 <tr><td>Favorite</td><td><asp:Panel ID="Favorite" runat="server" /></td></tr>
 <tr><td>FormInfo</td><td><asp:Panel ID="FormInfo" runat="server" /></td></tr>
-<tr><td>IsAutoLink</td><td><asp:RadioButtonList ID="IsAutoLink" runat="server" RepeatDirection="Horizontal"></asp:RadioButtonList></td></tr>
-<tr><td>IsRecommend</td><td><asp:RadioButtonList ID="IsRecommend" runat="server" RepeatDirection="Horizontal"></asp:RadioButtonList></td></tr>
+<tr><td>IsAutoLink</td><td><asp:RadioButtonList ID="IsAutoLink" runat="server" RepeatDirection="Horizontal"><asp:ListItem Value="False" Selected="True">否</asp:ListItem><asp:ListItem Value="True">是</asp:ListItem></asp:RadioButtonList></td></tr>
+<tr><td>IsRecommend</td><td><asp:RadioButtonList ID="IsRecommend" runat="server" RepeatDirection="Horizontal"><asp:ListItem Value="False" Selected="True">否</asp:ListItem><asp:ListItem Value="True">是</asp:ListItem></asp:RadioButtonList></td></tr>
 <tr><td>KeyWords</td><td><asp:Panel ID="KeyWords" runat="server" /></td></tr>
 <tr><td>Link</td><td><asp:Panel ID="Link" runat="server" /></td></tr>
-<tr><td>LinkLayout</td><td><asp:DropDownList ID="LinkLayout" runat="server"></asp:DropDownList></td></tr>
-<tr><td>LinkOrder</td><td><asp:DropDownList ID="LinkOrder" runat="server"></asp:DropDownList></td></tr>
-<tr><td>LinkType</td><td><asp:DropDownList ID="LinkType" runat="server"></asp:DropDownList></td></tr>
+<tr><td>LinkLayout</td><td><asp:DropDownList ID="LinkLayout" runat="server"><asp:ListItem Value="table" Selected="True">表格</asp:ListItem><asp:ListItem Value="div">DIV</asp:ListItem></asp:DropDownList></td></tr>
+<tr><td>LinkOrder</td><td><asp:DropDownList ID="LinkOrder" runat="server"><asp:ListItem Value="OrderId" Selected="True">排序</asp:ListItem><asp:ListItem Value="Id">编号</asp:ListItem></asp:DropDownList></td></tr>
+<tr><td>LinkType</td><td><asp:DropDownList ID="LinkType" runat="server"><asp:ListItem Value="1" Selected="True">文字</asp:ListItem><asp:ListItem Value="2">图片</asp:ListItem></asp:DropDownList></td></tr>
 <tr><td>LinkUrl</td><td><asp:Panel ID="LinkUrl" runat="server" /></td></tr>
 <tr><td>LitMsg</td><td><asp:Literal ID="LitMsg" runat="server" /></td></tr>
 <tr><td>Logo</td><td><asp:Panel ID="Logo" runat="server" /></td></tr>
@@ -86,31 +86,31 @@
 <tr><td>PageField</td><td><asp:Panel ID="PageField" runat="server" /></td></tr>
 <tr><td>PagePosition</td><td><asp:Panel ID="PagePosition" runat="server" /></td></tr>
 <tr><td>Purpose</td><td><asp:Panel ID="Purpose" runat="server" /></td></tr>
-<tr><td>RadDirectionList_1</td><td><asp:RadioButtonList ID="RadDirectionList_1" runat="server" RepeatDirection="Horizontal"></asp:RadioButtonList></td></tr>
-<tr><td>RadHTMLTOCONTENT</td><td><asp:RadioButtonList ID="RadHTMLTOCONTENT" runat="server" RepeatDirection="Horizontal"></asp:RadioButtonList></td></tr>
-<tr><td>RadJiSuanType</td><td><asp:RadioButtonList ID="RadJiSuanType" runat="server" RepeatDirection="Horizontal"></asp:RadioButtonList></td></tr>
-<tr><td>RadLoginDirection</td><td><asp:RadioButtonList ID="RadLoginDirection" runat="server" RepeatDirection="Horizontal"></asp:RadioButtonList></td></tr>
-<tr><td>RadShopNum</td><td><asp:RadioButtonList ID="RadShopNum" runat="server" RepeatDirection="Horizontal"></asp:RadioButtonList></td></tr>
-<tr><td>RadUseDateType</td><td><asp:RadioButtonList ID="RadUseDateType" runat="server" RepeatDirection="Horizontal"></asp:RadioButtonList></td></tr>
+<tr><td>RadDirectionList_1</td><td><asp:RadioButtonList ID="RadDirectionList_1" runat="server" RepeatDirection="Horizontal"><asp:ListItem Value="H" Selected="True">横向</asp:ListItem><asp:ListItem Value="V">纵向</asp:ListItem></asp:RadioButtonList></td></tr>
+<tr><td>RadHTMLTOCONTENT</td><td><asp:RadioButtonList ID="RadHTMLTOCONTENT" runat="server" RepeatDirection="Horizontal"><asp:ListItem Value="False" Selected="True">否</asp:ListItem><asp:ListItem Value="True">是</asp:ListItem></asp:RadioButtonList></td></tr>
+<tr><td>RadJiSuanType</td><td><asp:RadioButtonList ID="RadJiSuanType" runat="server" RepeatDirection="Horizontal"><asp:ListItem Value="+" Selected="True">+</asp:ListItem><asp:ListItem Value="-">-</asp:ListItem><asp:ListItem Value="*">*</asp:ListItem><asp:ListItem Value="/">/</asp:ListItem></asp:RadioButtonList></td></tr>
+<tr><td>RadLoginDirection</td><td><asp:RadioButtonList ID="RadLoginDirection" runat="server" RepeatDirection="Horizontal"><asp:ListItem Value="H" Selected="True">横向</asp:ListItem><asp:ListItem Value="V">纵向</asp:ListItem></asp:RadioButtonList></td></tr>
+<tr><td>RadShopNum</td><td><asp:RadioButtonList ID="RadShopNum" runat="server" RepeatDirection="Horizontal"><asp:ListItem Value="1" Selected="True">件数</asp:ListItem><asp:ListItem Value="2">金额</asp:ListItem></asp:RadioButtonList></td></tr>
+<tr><td>RadUseDateType</td><td><asp:RadioButtonList ID="RadUseDateType" runat="server" RepeatDirection="Horizontal"><asp:ListItem Value="1" Selected="True">加</asp:ListItem><asp:ListItem Value="2">减</asp:ListItem></asp:RadioButtonList></td></tr>
 <tr><td>RadUserCount</td><td><asp:RadioButtonList ID="RadUserCount" runat="server" RepeatDirection="Horizontal"></asp:RadioButtonList></td></tr>
-<tr><td>Radcookies</td><td><asp:RadioButtonList ID="Radcookies" runat="server" RepeatDirection="Horizontal"></asp:RadioButtonList></td></tr>
-<tr><td>RadioNowTime</td><td><asp:RadioButtonList ID="RadioNowTime" runat="server" RepeatDirection="Horizontal"></asp:RadioButtonList></td></tr>
-<tr><td>RadioRandom</td><td><asp:RadioButtonList ID="RadioRandom" runat="server" RepeatDirection="Horizontal"></asp:RadioButtonList></td></tr>
-<tr><td>RadioSqlEncode</td><td><asp:RadioButtonList ID="RadioSqlEncode" runat="server" RepeatDirection="Horizontal"></asp:RadioButtonList></td></tr>
-<tr><td>RadioUrlEncode</td><td><asp:RadioButtonList ID="RadioUrlEncode" runat="server" RepeatDirection="Horizontal"></asp:RadioButtonList></td></tr>
-<tr><td>RadioUrlType</td><td><asp:RadioButtonList ID="RadioUrlType" runat="server" RepeatDirection="Horizontal"></asp:RadioButtonList></td></tr>
-<tr><td>Radsavecookies</td><td><asp:RadioButtonList ID="Radsavecookies" runat="server" RepeatDirection="Horizontal"></asp:RadioButtonList></td></tr>
+<tr><td>Radcookies</td><td><asp:RadioButtonList ID="Radcookies" runat="server" RepeatDirection="Horizontal"><asp:ListItem Value="False" Selected="True">否</asp:ListItem><asp:ListItem Value="True">是</asp:ListItem></asp:RadioButtonList></td></tr>
+<tr><td>RadioNowTime</td><td><asp:RadioButtonList ID="RadioNowTime" runat="server" RepeatDirection="Horizontal"><asp:ListItem Value="0" Selected="True">不增减</asp:ListItem><asp:ListItem Value="1">加</asp:ListItem><asp:ListItem Value="2">减</asp:ListItem></asp:RadioButtonList></td></tr>
+<tr><td>RadioRandom</td><td><asp:RadioButtonList ID="RadioRandom" runat="server" RepeatDirection="Horizontal"><asp:ListItem Value="1" Selected="True">1</asp:ListItem><asp:ListItem Value="2">2</asp:ListItem></asp:RadioButtonList></td></tr>
+<tr><td>RadioSqlEncode</td><td><asp:RadioButtonList ID="RadioSqlEncode" runat="server" RepeatDirection="Horizontal"><asp:ListItem Value="False" Selected="True">否</asp:ListItem><asp:ListItem Value="True">是</asp:ListItem></asp:RadioButtonList></td></tr>
+<tr><td>RadioUrlEncode</td><td><asp:RadioButtonList ID="RadioUrlEncode" runat="server" RepeatDirection="Horizontal"><asp:ListItem Value="False" Selected="True">否</asp:ListItem><asp:ListItem Value="True">是</asp:ListItem></asp:RadioButtonList></td></tr>
+<tr><td>RadioUrlType</td><td><asp:RadioButtonList ID="RadioUrlType" runat="server" RepeatDirection="Horizontal"><asp:ListItem Value="1" Selected="True">QueryString</asp:ListItem><asp:ListItem Value="2">Form</asp:ListItem></asp:RadioButtonList></td></tr>
+<tr><td>Radsavecookies</td><td><asp:RadioButtonList ID="Radsavecookies" runat="server" RepeatDirection="Horizontal"><asp:ListItem Value="False" Selected="True">否</asp:ListItem><asp:ListItem Value="True">是</asp:ListItem></asp:RadioButtonList></td></tr>
 <tr><td>ReadTempValue</td><td><asp:Panel ID="ReadTempValue" runat="server" /></td></tr>
-<tr><td>RepLoopListStyle</td><td><asp:Repeater ID="RepLoopListStyle" runat="server"><ItemTemplate></ItemTemplate></asp:Repeater></td></tr>
-<tr><td>RepTableInfo</td><td><asp:Repeater ID="RepTableInfo" runat="server"><ItemTemplate></ItemTemplate></asp:Repeater></td></tr>
-<tr><td>RepVote</td><td><asp:Repeater ID="RepVote" runat="server"><ItemTemplate></ItemTemplate></asp:Repeater></td></tr>
-<tr><td>RepadZone</td><td><asp:Repeater ID="RepadZone" runat="server"><ItemTemplate></ItemTemplate></asp:Repeater></td></tr>
+<tr><td>RepLoopListStyle</td><td><asp:Repeater ID="RepLoopListStyle" runat="server"><ItemTemplate><a href="javascript:" onclick="ObriLin_$('txtLoopStyleId').value='<%# Eval("StyleId") %>'"><%# Eval("Name") %></a> </ItemTemplate></asp:Repeater></td></tr>
+<tr><td>RepTableInfo</td><td><asp:Repeater ID="RepTableInfo" runat="server"><ItemTemplate><a href="javascript:" onclick="ObriLin_$('txtTableInfoStyleId').value='<%# Eval("StyleId") %>'"><%# Eval("Name") %></a> </ItemTemplate></asp:Repeater></td></tr>
+<tr><td>RepVote</td><td><asp:Repeater ID="RepVote" runat="server"><ItemTemplate><a href="javascript:" onclick="ObriLin_$('txtVoteId').value='<%# Eval("StyleId") %>'"><%# Eval("Name") %></a> </ItemTemplate></asp:Repeater></td></tr>
+<tr><td>RepadZone</td><td><asp:Repeater ID="RepadZone" runat="server"><ItemTemplate><a href="javascript:" onclick="ObriLin_$('txtadZoneId').value='<%# Eval("Id") %>';ObriLin_$('txtadZoneName').value='<%# Eval("Name") %>'"><%# Eval("Name") %></a> </ItemTemplate></asp:Repeater></td></tr>
 <tr><td>Report</td><td><asp:Panel ID="Report" runat="server" /></td></tr>
 <tr><td>SaveCookies</td><td><asp:Panel ID="SaveCookies" runat="server" /></td></tr>
 <tr><td>SaveTempValue</td><td><asp:Panel ID="SaveTempValue" runat="server" /></td></tr>
 <tr><td>Service</td><td><asp:Panel ID="Service" runat="server" /></td></tr>
 <tr><td>ShopNum</td><td><asp:Panel ID="ShopNum" runat="server" /></td></tr>
-<tr><td>SinglePageIsHtml</td><td><asp:DropDownList ID="SinglePageIsHtml" runat="server"></asp:DropDownList></td></tr>
+<tr><td>SinglePageIsHtml</td><td><asp:DropDownList ID="SinglePageIsHtml" runat="server"><asp:ListItem Value="True" Selected="True">是</asp:ListItem><asp:ListItem Value="False">否</asp:ListItem></asp:DropDownList></td></tr>
 <tr><td>SinglePageUrl</td><td><asp:Panel ID="SinglePageUrl" runat="server" /></td></tr>
 <tr><td>SiteName</td><td><asp:Panel ID="SiteName" runat="server" /></td></tr>
 <tr><td>SpecialUrl</td><td><asp:Panel ID="SpecialUrl" runat="server" /></td></tr>
@@ -124,17 +124,17 @@
 <tr><td>cookiesName</td><td><asp:TextBox ID="cookiesName" runat="server" /></td></tr>
 <tr><td>cookiesdefault</td><td><asp:TextBox ID="cookiesdefault" runat="server" /></td></tr>
 <tr><td>cookieskey</td><td><asp:TextBox ID="cookieskey" runat="server" /></td></tr>
-<tr><td>dropColumnField</td><td><asp:DropDownList ID="dropColumnField" runat="server"></asp:DropDownList></td></tr>
+<tr><td>dropColumnField</td><td><asp:DropDownList ID="dropColumnField" runat="server"><asp:ListItem Value="CnName" Selected="True">CnName</asp:ListItem><asp:ListItem Value="EnName">EnName</asp:ListItem><asp:ListItem Value="KeyWords">KeyWords</asp:ListItem><asp:ListItem Value="Description">Description</asp:ListItem></asp:DropDownList></td></tr>
 <tr><td>dropDictionaryStyle</td><td><asp:DropDownList ID="dropDictionaryStyle" runat="server"></asp:DropDownList></td></tr>
-<tr><td>dropModelInfoField</td><td><asp:DropDownList ID="dropModelInfoField" runat="server"></asp:DropDownList></td></tr>
+<tr><td>dropModelInfoField</td><td><asp:DropDownList ID="dropModelInfoField" runat="server"><asp:ListItem Value="ModelName" Selected="True">ModelName</asp:ListItem><asp:ListItem Value="ModelEnName">ModelEnName</asp:ListItem><asp:ListItem Value="TableName">TableName</asp:ListItem></asp:DropDownList></td></tr>
 <tr><td>dropSingleContent</td><td><asp:DropDownList ID="dropSingleContent" runat="server"></asp:DropDownList></td></tr>
-<tr><td>dropSingleInfoField</td><td><asp:DropDownList ID="dropSingleInfoField" runat="server"></asp:DropDownList></td></tr>
-<tr><td>dropsavecookiestimeunit</td><td><asp:DropDownList ID="dropsavecookiestimeunit" runat="server"></asp:DropDownList></td></tr>
-<tr><td>radLoopListLevel</td><td><asp:RadioButtonList ID="radLoopListLevel" runat="server" RepeatDirection="Horizontal"></asp:RadioButtonList></td></tr>
-<tr><td>radTimeSpan</td><td><asp:RadioButtonList ID="radTimeSpan" runat="server" RepeatDirection="Horizontal"></asp:RadioButtonList></td></tr>
-<tr><td>radsavecookiesrevalue</td><td><asp:RadioButtonList ID="radsavecookiesrevalue" runat="server" RepeatDirection="Horizontal"></asp:RadioButtonList></td></tr>
-<tr><td>radsavetemprevalue</td><td><asp:RadioButtonList ID="radsavetemprevalue" runat="server" RepeatDirection="Horizontal"></asp:RadioButtonList></td></tr>
-<tr><td>radsavetempxieru</td><td><asp:RadioButtonList ID="radsavetempxieru" runat="server" RepeatDirection="Horizontal"></asp:RadioButtonList></td></tr>
+<tr><td>dropSingleInfoField</td><td><asp:DropDownList ID="dropSingleInfoField" runat="server"><asp:ListItem Value="Title" Selected="True">Title</asp:ListItem><asp:ListItem Value="Content">Content</asp:ListItem></asp:DropDownList></td></tr>
+<tr><td>dropsavecookiestimeunit</td><td><asp:DropDownList ID="dropsavecookiestimeunit" runat="server"><asp:ListItem Value="d" Selected="True">天</asp:ListItem><asp:ListItem Value="h">小时</asp:ListItem><asp:ListItem Value="m">分钟</asp:ListItem></asp:DropDownList></td></tr>
+<tr><td>radLoopListLevel</td><td><asp:RadioButtonList ID="radLoopListLevel" runat="server" RepeatDirection="Horizontal"><asp:ListItem Value="False" Selected="True">否</asp:ListItem><asp:ListItem Value="True">是</asp:ListItem></asp:RadioButtonList></td></tr>
+<tr><td>radTimeSpan</td><td><asp:RadioButtonList ID="radTimeSpan" runat="server" RepeatDirection="Horizontal"><asp:ListItem Value="1" Selected="True">天</asp:ListItem><asp:ListItem Value="2">小时</asp:ListItem><asp:ListItem Value="3">分钟</asp:ListItem></asp:RadioButtonList></td></tr>
+<tr><td>radsavecookiesrevalue</td><td><asp:RadioButtonList ID="radsavecookiesrevalue" runat="server" RepeatDirection="Horizontal"><asp:ListItem Value="False" Selected="True">否</asp:ListItem><asp:ListItem Value="True">是</asp:ListItem></asp:RadioButtonList></td></tr>
+<tr><td>radsavetemprevalue</td><td><asp:RadioButtonList ID="radsavetemprevalue" runat="server" RepeatDirection="Horizontal"><asp:ListItem Value="False" Selected="True">否</asp:ListItem><asp:ListItem Value="True">是</asp:ListItem></asp:RadioButtonList></td></tr>
+<tr><td>radsavetempxieru</td><td><asp:RadioButtonList ID="radsavetempxieru" runat="server" RepeatDirection="Horizontal"><asp:ListItem Value="False" Selected="True">否</asp:ListItem><asp:ListItem Value="True">是</asp:ListItem></asp:RadioButtonList></td></tr>
 <tr><td>savecookiesName</td><td><asp:TextBox ID="savecookiesName" runat="server" /></td></tr>
 <tr><td>savecookiesdefault</td><td><asp:TextBox ID="savecookiesdefault" runat="server" /></td></tr>
 <tr><td>savecookieskey</td><td><asp:TextBox ID="savecookieskey" runat="server" /></td></tr>
@@ -152,7 +152,7 @@
 <tr><td>txtFavorite</td><td><asp:TextBox ID="txtFavorite" runat="server" /></td></tr>
 <tr><td>txtFieldName</td><td><asp:TextBox ID="txtFieldName" runat="server" /></td></tr>
 <tr><td>txtHomeText</td><td><asp:TextBox ID="txtHomeText" runat="server" /></td></tr>
-<tr><td>txtHtml</td><td><asp:TextBox ID="txtHtml" runat="server" /></td></tr>
+<tr><td>txtHtml</td><td><asp:TextBox ID="txtHtml" runat="server" TextMode="MultiLine" Rows="8" Columns="80" /></td></tr>
 <tr><td>txtInfoColumnNum</td><td><asp:TextBox ID="txtInfoColumnNum" runat="server" /></td></tr>
 <tr><td>txtInfoId</td><td><asp:TextBox ID="txtInfoId" runat="server" /></td></tr>
 <tr><td>txtInfoNum</td><td><asp:TextBox ID="txtInfoNum" runat="server" /></td></tr>
@@ -190,7 +190,7 @@
 <tr><td>txtSingleInfoId</td><td><asp:TextBox ID="txtSingleInfoId" runat="server" /></td></tr>
 <tr><td>txtSinglePageId</td><td><asp:TextBox ID="txtSinglePageId" runat="server" /></td></tr>
 <tr><td>txtSpaceCharacter</td><td><asp:TextBox ID="txtSpaceCharacter" runat="server" /></td></tr>
-<tr><td>txtSql</td><td><asp:TextBox ID="txtSql" runat="server" /></td></tr>
+<tr><td>txtSql</td><td><asp:TextBox ID="txtSql" runat="server" TextMode="MultiLine" Rows="8" Columns="80" /></td></tr>
 <tr><td>txtSqlDefaultValue</td><td><asp:TextBox ID="txtSqlDefaultValue" runat="server" /></td></tr>
 <tr><td>txtSqlFieldName</td><td><asp:TextBox ID="txtSqlFieldName" runat="server" /></td></tr>
 <tr><td>txtStyle</td><td><asp:TextBox ID="txtStyle" runat="server" /></td></tr>

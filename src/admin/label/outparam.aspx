@@ -1,4 +1,4 @@
-<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="outparam.aspx.cs" Inherits="admin_label_outparam" %>
+<%@ Page Language="C#" ValidateRequest="false" AutoEventWireup="true" CodeBehind="outparam.aspx.cs" Inherits="admin_label_outparam" %>
 <!DOCTYPE html>
 <html>
 <head runat="server">
@@ -11,9 +11,9 @@
 <table>
 <tr><td>Class</td><td><asp:DropDownList ID="Class" runat="server"><asp:ListItem Value="0">无所属类别</asp:ListItem></asp:DropDownList></td></tr>
 <tr><td>P_Go</td><td><asp:Image ID="P_Go" runat="server" /></td></tr>
-<tr><td>RadParamType</td><td><asp:RadioButtonList ID="RadParamType" runat="server" RepeatDirection="Horizontal"></asp:RadioButtonList></td></tr>
-<tr><td>radParamSource</td><td><asp:RadioButtonList ID="radParamSource" runat="server" RepeatDirection="Horizontal"></asp:RadioButtonList></td></tr>
-<tr><td>txtContent</td><td><asp:TextBox ID="txtContent" runat="server" /></td></tr>
+<tr><td>RadParamType</td><td><asp:RadioButtonList ID="RadParamType" runat="server" RepeatDirection="Horizontal"><asp:ListItem Value="string" Selected="True">字符</asp:ListItem><asp:ListItem Value="int">数字</asp:ListItem></asp:RadioButtonList></td></tr>
+<tr><td>radParamSource</td><td><asp:RadioButtonList ID="radParamSource" runat="server" RepeatDirection="Horizontal"><asp:ListItem Value="1" Selected="True">地址栏参数</asp:ListItem><asp:ListItem Value="2">表单</asp:ListItem><asp:ListItem Value="3">Cookies</asp:ListItem><asp:ListItem Value="4">Session</asp:ListItem></asp:RadioButtonList></td></tr>
+<tr><td>txtContent</td><td><asp:TextBox ID="txtContent" runat="server" TextMode="MultiLine" Rows="8" Columns="80" /></td></tr>
 <tr><td>txtName</td><td><asp:TextBox ID="txtName" runat="server" /></td></tr>
 <tr><td>txtParamName</td><td><asp:TextBox ID="txtParamName" runat="server" /></td></tr>
 <tr><td></td><td><asp:Button ID="Button1" runat="server" Text="Button1" OnClick="Button1_Click" /></td></tr>

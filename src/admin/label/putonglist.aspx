@@ -13,11 +13,11 @@
 <tr><td>IsChildColumn</td><td><asp:CheckBox ID="IsChildColumn" runat="server" /></td></tr>
 <tr><td>IsParentColumn</td><td><asp:CheckBox ID="IsParentColumn" runat="server" /></td></tr>
 <tr><td>txtSelectColumn</td><td><asp:TextBox ID="txtSelectColumn" runat="server" /></td></tr>
-<tr><td>txtInfoNum</td><td><asp:TextBox ID="txtInfoNum" runat="server" /></td></tr>
+<tr><td>txtInfoNum</td><td><asp:TextBox ID="txtInfoNum" runat="server" Text="10" /></td></tr>
 <tr><td>Layout</td><td><asp:RadioButtonList ID="Layout" runat="server" RepeatDirection="Horizontal"><asp:ListItem Value="table" Selected="True">表格</asp:ListItem><asp:ListItem Value="div">DIV</asp:ListItem></asp:RadioButtonList></td></tr>
 <tr><td>RadDirectionList_1</td><td><asp:RadioButtonList ID="RadDirectionList_1" runat="server" RepeatDirection="Horizontal"><asp:ListItem Value="H" Selected="True">横向</asp:ListItem><asp:ListItem Value="V">纵向</asp:ListItem></asp:RadioButtonList></td></tr>
-<tr><td>txtColumn</td><td><asp:TextBox ID="txtColumn" runat="server" /></td></tr>
-<tr><td>txtDivRepP</td><td><asp:TextBox ID="txtDivRepP" runat="server" /></td></tr>
+<tr><td>txtColumn</td><td><asp:TextBox ID="txtColumn" runat="server" Text="1" /></td></tr>
+<tr><td>txtDivRepP</td><td><asp:TextBox ID="txtDivRepP" runat="server" Text="p" /></td></tr>
 <tr><td>txtDivRepId</td><td><asp:TextBox ID="txtDivRepId" runat="server" /></td></tr>
 <tr><td>txtDivRepClass</td><td><asp:TextBox ID="txtDivRepClass" runat="server" /></td></tr>
 <tr><td>Repeater1</td><td><asp:Repeater ID="Repeater1" runat="server"><ItemTemplate><a href="javascript:" onclick="ObriLin_$('txtStyleName').value='<%# Eval("Name") %>';ObriLin_$('txtStyleId').value='<%# Eval("StyleId") %>'"><%# Eval("Name") %></a>(<%# Eval("StyleId") %>) </ItemTemplate></asp:Repeater></td></tr>
@@ -26,14 +26,14 @@
 <tr><td>txtStyleId</td><td><asp:TextBox ID="txtStyleId" runat="server" /></td></tr>
 <tr><td>txtDateRange</td><td><asp:TextBox ID="txtDateRange" runat="server" /></td></tr>
 <tr><td>txtOrderName</td><td><asp:TextBox ID="txtOrderName" runat="server" /></td></tr>
-<tr><td>txtOrderId</td><td><asp:TextBox ID="txtOrderId" runat="server" /></td></tr>
-<tr><td>txtLength</td><td><asp:TextBox ID="txtLength" runat="server" /></td></tr>
+<tr><td>txtOrderId</td><td><asp:TextBox ID="txtOrderId" runat="server" Text="id desc" /></td></tr>
+<tr><td>txtLength</td><td><asp:TextBox ID="txtLength" runat="server" Text="0" /></td></tr>
 <tr><td>txtFormatTimeName</td><td><asp:TextBox ID="txtFormatTimeName" runat="server" /></td></tr>
 <tr><td>txtFormatTimeId</td><td><asp:TextBox ID="txtFormatTimeId" runat="server" /></td></tr>
 <tr><td>ChkWhere</td><td><asp:CheckBoxList ID="ChkWhere" runat="server" RepeatDirection="Horizontal"></asp:CheckBoxList></td></tr>
 <tr><td>radioLink</td><td><asp:RadioButtonList ID="radioLink" runat="server" RepeatDirection="Horizontal"><asp:ListItem Value="and" Selected="True">and</asp:ListItem><asp:ListItem Value="or">or</asp:ListItem></asp:RadioButtonList></td></tr>
 <tr><td>txtRowInsert</td><td><asp:TextBox ID="txtRowInsert" runat="server" /></td></tr>
-<tr><td>txtInsertHtml</td><td><asp:TextBox ID="txtInsertHtml" runat="server" /></td></tr>
+<tr><td>txtInsertHtml</td><td><asp:TextBox ID="txtInsertHtml" runat="server" TextMode="MultiLine" Rows="8" Columns="80" /></td></tr>
 <tr><td>ajax1</td><td><asp:CheckBox ID="ajax1" runat="server" /></td></tr>
 <tr><td>ajax2</td><td><asp:CheckBox ID="ajax2" runat="server" /></td></tr>
 <tr><td>Timer</td><td><asp:TextBox ID="Timer" runat="server" /></td></tr>

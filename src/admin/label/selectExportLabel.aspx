@@ -13,8 +13,8 @@
 <tr><td>LitStyleClass</td><td><asp:Literal ID="LitStyleClass" runat="server" /></td></tr>
 <tr><td>P_Go</td><td><asp:Image ID="P_Go" runat="server" /></td></tr>
 <tr><td>Pager</td><td><webdiyer:AspNetPager ID="Pager" runat="server" /></td></tr>
-<tr><td>RepLabel</td><td><asp:DropDownList ID="RepLabel" runat="server"></asp:DropDownList></td></tr>
-<tr><td>RepLabelClass</td><td><asp:Repeater ID="RepLabelClass" runat="server"><ItemTemplate></ItemTemplate></asp:Repeater></td></tr>
+<tr><td>RepLabel</td><td><asp:Repeater ID="RepLabel" runat="server"><ItemTemplate><div><asp:CheckBox ID="CheckBox1" runat="server" /> <asp:Literal ID="Literal1" runat="server" Text='<%# Eval("LabelId") %>' /> <%# Eval("Name") %></div></ItemTemplate></asp:Repeater></td></tr>
+<tr><td>RepLabelClass</td><td><asp:Repeater ID="RepLabelClass" runat="server"><ItemTemplate><a href="?ParentId=<%# Eval("Id") %>"><%# Eval("Name") %></a> </ItemTemplate></asp:Repeater></td></tr>
 <tr><td></td><td><asp:Button ID="ButExport" runat="server" Text="ButExport" OnClick="ButExport_Click" /></td></tr>
 </table>
 </form>

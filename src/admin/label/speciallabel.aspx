@@ -34,7 +34,7 @@
 <tr><td>ChkWhere</td><td><asp:CheckBoxList ID="ChkWhere" runat="server" RepeatDirection="Horizontal"></asp:CheckBoxList></td></tr>
 <tr><td>radioLink</td><td><asp:RadioButtonList ID="radioLink" runat="server" RepeatDirection="Horizontal"><asp:ListItem Value="and" Selected="True">and</asp:ListItem><asp:ListItem Value="or">or</asp:ListItem></asp:RadioButtonList></td></tr>
 <tr><td>txtRowInsert</td><td><asp:TextBox ID="txtRowInsert" runat="server" /></td></tr>
-<tr><td>txtInsertHtml</td><td><asp:TextBox ID="txtInsertHtml" runat="server" /></td></tr>
+<tr><td>txtInsertHtml</td><td><asp:TextBox ID="txtInsertHtml" runat="server" TextMode="MultiLine" Rows="8" Columns="80" /></td></tr>
 <tr><td>ajax1</td><td><asp:CheckBox ID="ajax1" runat="server" /></td></tr>
 <tr><td>ajax2</td><td><asp:CheckBox ID="ajax2" runat="server" /></td></tr>
 <tr><td>Timer</td><td><asp:TextBox ID="Timer" runat="server" /></td></tr>

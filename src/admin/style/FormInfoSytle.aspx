@@ -1,4 +1,4 @@
-<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="FormInfoSytle.aspx.cs" Inherits="admin_style_FormInfoSytle" %>
+<%@ Page Language="C#" ValidateRequest="false" AutoEventWireup="true" CodeBehind="FormInfoSytle.aspx.cs" Inherits="admin_style_FormInfoSytle" %>
 <!DOCTYPE html>
 <html>
 <head runat="server">
@@ -9,10 +9,10 @@
 <body>
 <form id="form1" runat="server">
 <table>
-<tr><td>DataList1</td><td><asp:Repeater ID="DataList1" runat="server"><ItemTemplate></ItemTemplate></asp:Repeater></td></tr>
+<tr><td>DataList1</td><td><asp:Repeater ID="DataList1" runat="server"><ItemTemplate>{D_F_<%# Eval("Name") %>} <%# Eval("Alias") %> </ItemTemplate></asp:Repeater></td></tr>
 <tr><td>P_Go</td><td><asp:Image ID="P_Go" runat="server" /></td></tr>
 <tr><td>StyleClass</td><td><asp:DropDownList ID="StyleClass" runat="server"><asp:ListItem Value="0">无所属类别</asp:ListItem></asp:DropDownList></td></tr>
-<tr><td>txtHtml</td><td><asp:TextBox ID="txtHtml" runat="server" /></td></tr>
+<tr><td>txtHtml</td><td><asp:TextBox ID="txtHtml" runat="server" TextMode="MultiLine" Rows="8" Columns="80" /></td></tr>
 <tr><td>txtName</td><td><asp:TextBox ID="txtName" runat="server" /></td></tr>
 <tr><td></td><td><asp:Button ID="Button5" runat="server" Text="Button5" OnClick="Button5_Click" /></td></tr>
 </table>

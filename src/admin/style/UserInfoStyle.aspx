@@ -1,4 +1,4 @@
-<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="UserInfoStyle.aspx.cs" Inherits="admin_style_UserInfoStyle" %>
+<%@ Page Language="C#" ValidateRequest="false" AutoEventWireup="true" CodeBehind="UserInfoStyle.aspx.cs" Inherits="admin_style_UserInfoStyle" %>
 <!DOCTYPE html>
 <html>
 <head runat="server">
@@ -12,7 +12,7 @@
 <tr><td>LitPoint</td><td><asp:Literal ID="LitPoint" runat="server" /></td></tr>
 <tr><td>RadioUserModel</td><td><asp:RadioButtonList ID="RadioUserModel" runat="server" RepeatDirection="Horizontal" OnSelectedIndexChanged="RadioUserModel_SelectedIndexChanged" AutoPostBack="true"></asp:RadioButtonList></td></tr>
 <tr><td>StyleClass</td><td><asp:DropDownList ID="StyleClass" runat="server"><asp:ListItem Value="0">无所属类别</asp:ListItem></asp:DropDownList></td></tr>
-<tr><td>txtHtml</td><td><asp:TextBox ID="txtHtml" runat="server" /></td></tr>
+<tr><td>txtHtml</td><td><asp:TextBox ID="txtHtml" runat="server" TextMode="MultiLine" Rows="8" Columns="80" /></td></tr>
 <tr><td>txtName</td><td><asp:TextBox ID="txtName" runat="server" /></td></tr>
 <tr><td>DataList1</td><td><asp:DataList ID="DataList1" runat="server" /></td></tr>
 <tr><td>P_Go</td><td><asp:Image ID="P_Go" runat="server" /></td></tr>

@@ -1,4 +1,4 @@
-<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="dictionarystyle.aspx.cs" Inherits="admin_style_dictionarystyle" %>
+<%@ Page Language="C#" ValidateRequest="false" AutoEventWireup="true" CodeBehind="dictionarystyle.aspx.cs" Inherits="admin_style_dictionarystyle" %>
 <!DOCTYPE html>
 <html>
 <head runat="server">
@@ -9,7 +9,7 @@
 <body>
 <form id="form1" runat="server">
 <table>
-<tr><td>txtHtml</td><td><asp:TextBox ID="txtHtml" runat="server" /></td></tr>
+<tr><td>txtHtml</td><td><asp:TextBox ID="txtHtml" runat="server" TextMode="MultiLine" Rows="8" Columns="80" /></td></tr>
 <tr><td>txtName</td><td><asp:TextBox ID="txtName" runat="server" /></td></tr>
 <tr><td>P_Go</td><td><asp:Image ID="P_Go" runat="server" /></td></tr>
 <tr><td>StyleClass</td><td><asp:DropDownList ID="StyleClass" runat="server"><asp:ListItem Value="0">无所属类别</asp:ListItem></asp:DropDownList></td></tr>

@@ -1,4 +1,4 @@
-<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="vslabelclass.aspx.cs" Inherits="admin_style_vslabelclass" %>
+<%@ Page Language="C#" ValidateRequest="false" AutoEventWireup="true" CodeBehind="vslabelclass.aspx.cs" Inherits="admin_style_vslabelclass" %>
 <!DOCTYPE html>
 <html>
 <head runat="server">
@@ -11,9 +11,9 @@
 <table>
 <tr><td>P_Go</td><td><asp:Image ID="P_Go" runat="server" /></td></tr>
 <tr><td>ParentId</td><td><asp:DropDownList ID="ParentId" runat="server"><asp:ListItem Value="0">无所属类别</asp:ListItem></asp:DropDownList></td></tr>
-<tr><td>txtContent</td><td><asp:TextBox ID="txtContent" runat="server" /></td></tr>
+<tr><td>txtContent</td><td><asp:TextBox ID="txtContent" runat="server" TextMode="MultiLine" Rows="8" Columns="80" /></td></tr>
 <tr><td>txtName</td><td><asp:TextBox ID="txtName" runat="server" /></td></tr>
-<tr><td>txtOrderId</td><td><asp:TextBox ID="txtOrderId" runat="server" /></td></tr>
+<tr><td>txtOrderId</td><td><asp:TextBox ID="txtOrderId" runat="server" Text="0" /></td></tr>
 <tr><td></td><td><asp:Button ID="Button1" runat="server" Text="Button1" OnClick="Button1_Click" /></td></tr>
 </table>
 </form>
