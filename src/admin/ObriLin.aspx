@@ -3,13 +3,9 @@
 <html>
 <head runat="server">
 <title></title>
-<script type="text/javascript" src="../js/ObriLin.js"></script>
 </head>
-<body>
-<form id="form1" runat="server">
-<table>
-<tr><td>topFrame</td><td><asp:Panel ID="topFrame" runat="server" /></td></tr>
-</table>
-</form>
-</body>
+<frameset rows="70,*" frameborder="0" border="0">
+    <frame id="topFrame" name="topFrame" runat="server" src="top.aspx" scrolling="no" noresize="noresize" />
+    <frame name="mainFrame" src="main.aspx" />
+</frameset>
 </html>

@@ -1,4 +1,4 @@
 public partial class admin_ObriLin
 {
-    protected global::System.Web.UI.WebControls.Panel topFrame;
+    protected global::System.Web.UI.HtmlControls.HtmlGenericControl topFrame;
 }

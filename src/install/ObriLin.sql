@@ -228,3 +228,33 @@ CREATE TABLE [D_ExamClass] ([Id] int IDENTITY(1,1) NOT NULL PRIMARY KEY, [Parent
 GO
 CREATE TABLE [D_FormInfo] ([Id] int IDENTITY(1,1) NOT NULL PRIMARY KEY, [Name] nvarchar(255) NULL, [TableName] nvarchar(255) NULL)
 GO
+SET IDENTITY_INSERT [D_Iframe] ON
+INSERT INTO [D_Iframe] ([Id],[Name],[ParentId],[OrderId],[ShowType],[Fa]) VALUES (500,N'标签样式',7,2,1,N'fa-tags')
+INSERT INTO [D_Iframe] ([Id],[Name],[ParentId],[OrderId],[Images],[IsLink],[Url],[UrlId],[LinkText],[Name2],[Url2],[UrlId2],[LinkText2],[IsLink2],[Fa]) VALUES (501,N'标签管理',500,1,N'images/tag_blue.gif',1,N'label/labelList.aspx',501,N'标签列表',N'添加',N'label/SetLabel.aspx',510,N'添加标签',1,N'')
+INSERT INTO [D_Iframe] ([Id],[Name],[ParentId],[OrderId],[Images],[IsLink],[Url],[UrlId],[LinkText],[Name2],[Url2],[UrlId2],[LinkText2],[IsLink2],[Fa]) VALUES (502,N'样式管理',500,2,N'images/style.gif',1,N'style/StyleList.aspx',502,N'样式列表',N'添加',N'style/styleclass.aspx',511,N'添加样式分类',1,N'')
+INSERT INTO [D_Iframe] ([Id],[Name],[ParentId],[OrderId],[Images],[IsLink],[Url],[UrlId],[LinkText],[Name2],[Url2],[UrlId2],[LinkText2],[IsLink2],[Fa]) VALUES (503,N'数据源',500,3,N'images/database.gif',1,N'label/datasourcelist.aspx',503,N'数据源列表',N'添加',N'label/datasource.aspx',512,N'添加数据源',1,N'')
+INSERT INTO [D_Iframe] ([Id],[Name],[ParentId],[OrderId],[Images],[IsLink],[Url],[UrlId],[LinkText],[Name2],[Url2],[UrlId2],[LinkText2],[IsLink2],[Fa]) VALUES (504,N'标签参数',500,4,N'images/page_code.gif',1,N'label/outparamlist.aspx',504,N'标签参数',N'添加',N'label/outparam.aspx',513,N'添加参数',1,N'')
+INSERT INTO [D_Iframe] ([Id],[Name],[ParentId],[OrderId],[Images],[IsLink],[Url],[UrlId],[LinkText],[Name2],[Url2],[UrlId2],[LinkText2],[IsLink2],[Fa]) VALUES (505,N'VS标签',500,5,N'images/tag_green.gif',1,N'label/vslabellist.aspx',505,N'VS标签',N'添加',N'label/vslabel.aspx',514,N'添加VS标签',1,N'')
+INSERT INTO [D_Iframe] ([Id],[Name],[ParentId],[OrderId],[Images],[IsLink],[Url],[UrlId],[LinkText],[Fa]) VALUES (506,N'标签生成文件',500,6,N'images/page_white_code.gif',1,N'label/LabelToFileList.aspx',506,N'标签生成文件',N'')
+INSERT INTO [D_Iframe] ([Id],[Name],[ParentId],[OrderId],[Images],[IsLink],[Url],[UrlId],[LinkText],[Fa]) VALUES (507,N'外部数据库',500,7,N'images/database_connect.gif',1,N'label/SetOutdatabase.aspx',507,N'外部数据库',N'')
+INSERT INTO [D_Iframe] ([Id],[Name],[ParentId],[OrderId],[Images],[IsLink],[Url],[UrlId],[LinkText],[Fa]) VALUES (508,N'标签导入',500,8,N'images/page_white_get.gif',1,N'label/ImportLabel.aspx',508,N'标签导入',N'')
+INSERT INTO [D_Iframe] ([Id],[Name],[ParentId],[OrderId],[Images],[IsLink],[Url],[UrlId],[LinkText],[Fa]) VALUES (509,N'标签导出',500,9,N'images/page_white_put.gif',1,N'label_ExportLabel.aspx',509,N'标签导出',N'')
+SET IDENTITY_INSERT [D_Iframe] OFF
+GO
+SET IDENTITY_INSERT [D_IframeUrl] ON
+INSERT INTO [D_IframeUrl] ([Id],[Name],[Url]) VALUES (501,N'标签列表',N'label/labelList.aspx')
+INSERT INTO [D_IframeUrl] ([Id],[Name],[Url]) VALUES (502,N'样式列表',N'style/StyleList.aspx')
+INSERT INTO [D_IframeUrl] ([Id],[Name],[Url]) VALUES (503,N'数据源列表',N'label/datasourcelist.aspx')
+INSERT INTO [D_IframeUrl] ([Id],[Name],[Url]) VALUES (504,N'标签参数',N'label/outparamlist.aspx')
+INSERT INTO [D_IframeUrl] ([Id],[Name],[Url]) VALUES (505,N'VS标签',N'label/vslabellist.aspx')
+INSERT INTO [D_IframeUrl] ([Id],[Name],[Url]) VALUES (506,N'标签生成文件',N'label/LabelToFileList.aspx')
+INSERT INTO [D_IframeUrl] ([Id],[Name],[Url]) VALUES (507,N'外部数据库',N'label/SetOutdatabase.aspx')
+INSERT INTO [D_IframeUrl] ([Id],[Name],[Url]) VALUES (508,N'标签导入',N'label/ImportLabel.aspx')
+INSERT INTO [D_IframeUrl] ([Id],[Name],[Url]) VALUES (509,N'标签导出',N'label_ExportLabel.aspx')
+INSERT INTO [D_IframeUrl] ([Id],[Name],[Url]) VALUES (510,N'添加标签',N'label/SetLabel.aspx')
+INSERT INTO [D_IframeUrl] ([Id],[Name],[Url]) VALUES (511,N'添加样式分类',N'style/styleclass.aspx')
+INSERT INTO [D_IframeUrl] ([Id],[Name],[Url]) VALUES (512,N'添加数据源',N'label/datasource.aspx')
+INSERT INTO [D_IframeUrl] ([Id],[Name],[Url]) VALUES (513,N'添加参数',N'label/outparam.aspx')
+INSERT INTO [D_IframeUrl] ([Id],[Name],[Url]) VALUES (514,N'添加VS标签',N'label/vslabel.aspx')
+SET IDENTITY_INSERT [D_IframeUrl] OFF
+GO

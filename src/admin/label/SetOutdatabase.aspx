@@ -15,7 +15,7 @@
 <tr><td>txtServer</td><td><asp:TextBox ID="txtServer" runat="server" /></td></tr>
 <tr><td>txtUserId</td><td><asp:TextBox ID="txtUserId" runat="server" /></td></tr>
 <tr><td>Literal1</td><td><asp:Literal ID="Literal1" runat="server" /></td></tr>
-<tr><td>txtPassWord</td><td><asp:TextBox ID="txtPassWord" runat="server" /></td></tr>
+<tr><td>txtPassWord</td><td><asp:TextBox ID="txtPassWord" runat="server" TextMode="Password" /></td></tr>
 <tr><td>Literal2</td><td><asp:Literal ID="Literal2" runat="server" /></td></tr>
 <tr><td>txtPort</td><td><asp:TextBox ID="txtPort" runat="server" /></td></tr>
 <tr><td>txtDatabase</td><td><asp:TextBox ID="txtDatabase" runat="server" /></td></tr>

@@ -13,12 +13,12 @@
 <tr><td>P_Go</td><td><asp:Image ID="P_Go" runat="server" /></td></tr>
 <tr><td>txtName</td><td><asp:TextBox ID="txtName" runat="server" /></td></tr>
 <tr><td>Class</td><td><asp:DropDownList ID="Class" runat="server"><asp:ListItem Value="0">无所属类别</asp:ListItem></asp:DropDownList></td></tr>
-<tr><td>DropType</td><td><asp:DropDownList ID="DropType" runat="server" OnSelectedIndexChanged="DropType_SelectedIndexChanged" AutoPostBack="true"></asp:DropDownList></td></tr>
+<tr><td>DropType</td><td><asp:DropDownList ID="DropType" runat="server" OnSelectedIndexChanged="DropType_SelectedIndexChanged" AutoPostBack="true"><asp:ListItem Value="0">本站数据库</asp:ListItem></asp:DropDownList></td></tr>
 <tr><td>txtTopNum</td><td><asp:TextBox ID="txtTopNum" runat="server" Text="0" /></td></tr>
-<tr><td>DropHostTable</td><td><asp:DropDownList ID="DropHostTable" runat="server" OnSelectedIndexChanged="DropHostTable_SelectedIndexChanged" AutoPostBack="true"></asp:DropDownList></td></tr>
-<tr><td>DropGuestTable</td><td><asp:DropDownList ID="DropGuestTable" runat="server" OnSelectedIndexChanged="DropGuestTable_SelectedIndexChanged" AutoPostBack="true"></asp:DropDownList></td></tr>
-<tr><td>ListHostTable</td><td><asp:ListBox ID="ListHostTable" runat="server"></asp:ListBox></td></tr>
-<tr><td>ListGuestTable</td><td><asp:ListBox ID="ListGuestTable" runat="server"></asp:ListBox></td></tr>
+<tr><td>DropHostTable</td><td><asp:DropDownList ID="DropHostTable" runat="server" OnSelectedIndexChanged="DropHostTable_SelectedIndexChanged" AutoPostBack="true"><asp:ListItem Value="0">请选择一张表</asp:ListItem></asp:DropDownList></td></tr>
+<tr><td>DropGuestTable</td><td><asp:DropDownList ID="DropGuestTable" runat="server" OnSelectedIndexChanged="DropGuestTable_SelectedIndexChanged" AutoPostBack="true"><asp:ListItem Value="0">请选择一张表</asp:ListItem></asp:DropDownList></td></tr>
+<tr><td>ListHostTable</td><td><asp:ListBox ID="ListHostTable" runat="server" SelectionMode="Multiple"></asp:ListBox></td></tr>
+<tr><td>ListGuestTable</td><td><asp:ListBox ID="ListGuestTable" runat="server" SelectionMode="Multiple"></asp:ListBox></td></tr>
 <tr><td>Join</td><td><asp:DropDownList ID="Join" runat="server"><asp:ListItem Value="inner join" Selected="True">inner join</asp:ListItem><asp:ListItem Value="left join">left join</asp:ListItem><asp:ListItem Value="right join">right join</asp:ListItem></asp:DropDownList></td></tr>
 <tr><td>DropHostFieldList</td><td><asp:DropDownList ID="DropHostFieldList" runat="server"></asp:DropDownList></td></tr>
 <tr><td>DropGuestFieldList</td><td><asp:DropDownList ID="DropGuestFieldList" runat="server"></asp:DropDownList></td></tr>

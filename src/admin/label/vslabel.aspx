@@ -20,7 +20,7 @@
 <tr><td>DivDataSource_1</td><td><div id="DivDataSource_1" runat="server"></div></td></tr>
 <tr><td>DivDataSource_2</td><td><div id="DivDataSource_2" runat="server"></div></td></tr>
 <tr><td>DivLink</td><td><div id="DivLink" runat="server"></div></td></tr>
-<tr><td>DropDataSource</td><td><asp:DropDownList ID="DropDataSource" runat="server" OnSelectedIndexChanged="DropDataSource_SelectedIndexChanged" AutoPostBack="true"></asp:DropDownList></td></tr>
+<tr><td>DropDataSource</td><td><asp:DropDownList ID="DropDataSource" runat="server" OnSelectedIndexChanged="DropDataSource_SelectedIndexChanged" AutoPostBack="true"><asp:ListItem Value="0">请选择数据源</asp:ListItem></asp:DropDownList></td></tr>
 <tr><td>DropDownList_0</td><td><asp:Panel ID="DropDownList_0" runat="server" /></td></tr>
 <tr><td>DropDownList_1</td><td><asp:Panel ID="DropDownList_1" runat="server" /></td></tr>
 <tr><td>DropDownList_2</td><td><asp:Panel ID="DropDownList_2" runat="server" /></td></tr>

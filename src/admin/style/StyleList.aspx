@@ -1,4 +1,5 @@
 <%@ Page Language="C#" AutoEventWireup="true" CodeBehind="StyleList.aspx.cs" Inherits="admin_style_StyleList" %>
+<%@ Register Src="LeftStyle.ascx" TagName="LeftStyle" TagPrefix="uc1" %>
 <%@ Register Assembly="AspNetPager" Namespace="Wuqi.Webdiyer" TagPrefix="webdiyer" %>
 <!DOCTYPE html>
 <html>
@@ -9,6 +10,7 @@
 </head>
 <body>
 <form id="form1" runat="server">
+<uc1:LeftStyle ID="LeftStyle1" runat="server" />
 <table>
 <tr><td>LitStyleClass</td><td><asp:Literal ID="LitStyleClass" runat="server" /></td></tr>
 <tr><td>P_Go</td><td><asp:Image ID="P_Go" runat="server" /></td></tr>
