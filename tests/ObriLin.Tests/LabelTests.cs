@@ -143,7 +143,8 @@ public class LabelTests
         Assert.Contains("请输入文件名称", b.PostBack(page, "Create", new() { ["txtFileName"] = "" }).Html);
         Assert.Contains("成功添加并生成文件", b.PostBack(page, "Create", new() { ["txtName"] = "站点名文件", ["txtFileName"] = "sitename", ["txtFilePath"] = "html/labels", ["ExpandName"] = "html" }).Html);
         var file = Path.Combine(Site.Root, "src", "html", "labels", "sitename.html");
-        Assert.Equal("<p>ObriLin</p>", File.ReadAllText(file));
+        var siteName = Site.Db("SELECT SiteName FROM D_Site").ToString();
+        Assert.Equal($"<p>{siteName}</p>", File.ReadAllText(file));
         Site.Db("UPDATE D_Site SET SiteName=N'新站名'");
         var list = b.Get("admin/label/LabelToFileList.aspx");
         Assert.Contains("{D_L_站点名}", list.Html);
@@ -151,7 +152,7 @@ public class LabelTests
         Assert.Equal("<p>新站名</p>", File.ReadAllText(file));
         Assert.Contains("成功删除选中内容", b.PostBack(b.Get("admin/label/LabelToFileList.aspx"), "Button1").Html);
         Assert.Equal("0", Site.Db($"SELECT COUNT(*) FROM D_LabelToFile WHERE LabelId={label}").ToString());
-        Site.Db("UPDATE D_Site SET SiteName=N'ObriLin'");
+        Site.Db($"UPDATE D_Site SET SiteName=N'{siteName}'");
     }
 
     [Fact]
