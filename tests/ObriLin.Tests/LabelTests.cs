@@ -207,4 +207,44 @@ public class LabelTests
         Assert.Contains("src=\"iframe/top_1.aspx\"", b.Get("admin/ObriLin.aspx").Html);
         Assert.Contains("label/labelList.aspx", b.Get("admin/iframe/Left_1_7.aspx").Html);
     }
+
+    static string Wizard(string html) => Regex.Unescape(Regex.Match(html, "ObriLin_InsertText\\(\"(.*?)\"\\)").Groups[1].Value);
+
+    [Fact]
+    public void ColumnSpecialAndSystemLabels()
+    {
+        var b = AdminTests.Admin();
+        int model = ArticleModel;
+        int Col(string name) => Convert.ToInt32(Site.Db($"INSERT INTO D_Column (ParentId,ModelId,CnName,EnName,OrderId,AddTime) VALUES (0,{model},N'{name}','n',0,GETDATE()); SELECT SCOPE_IDENTITY()"));
+        var news = Col("导航新闻");
+        Col("导航体育");
+
+        // column navigation: the chosen column through a navigation style
+        Assert.Contains("成功添加样式", b.PostBack(b.Get("admin/style/SetStyle.aspx?TableName=D_U_Article"), "ObriLin_Submit", new() { ["txtName"] = "栏目链接", ["txtHtml"] = "<a href=\"{D_F_ColUrl}\">{D_F_CnName}</a>", ["RadUsType"] = "2" }).Html);
+        var styleId = Site.Db("SELECT StyleId FROM D_Style WHERE Name=N'栏目链接' AND UseType=2").ToString();
+        var wizard = b.Get($"admin/label/columnzhanshi.aspx?ModelId={model}");
+        Assert.Contains("栏目链接", wizard.Html);
+        var nav = Wizard(b.PostBack(wizard, "Button8", new() { ["txtColNavStyleId"] = styleId, ["RadTransfer"] = "1", ["ColumnList"] = news.ToString(), ["RadNavigationLayout"] = "div", ["txtDivRepP3"] = "" }).Html);
+        Assert.Contains("Id=\"ColumnNavigation\"", nav);
+
+        // a system label: SQL with a label parameter from the address, its default when there's none
+        Site.Db("INSERT INTO D_LabelParam (Name,ParamName,ParamType,ParamSource,Content,ClassId) VALUES (N'sid',N'sid',N'int',1,N'0',0)");
+        var id = Article("系统标签取的文章");
+        var sql = Wizard(b.PostBack(b.Get("admin/label/SystemCommon.aspx"), "Button1", new() { ["txtType"] = "sql", ["txtSql"] = "SELECT Title FROM D_U_Article WHERE Id={D_@_sid}", ["txtSqlFieldName"] = "Title", ["txtSqlDefaultValue"] = "无此文章" }).Html);
+        Assert.Contains("{$D id=\"Sql\"", sql);
+
+        // a special list: the items whose special field holds the special
+        Site.Db("ALTER TABLE D_U_Article ADD Special_Id nvarchar(100) NULL");
+        var special = Convert.ToInt32(Site.Db("INSERT INTO D_Special (ParentId,CnName,EnName,AddTime) VALUES (0,N'专题甲','zta',GETDATE()); SELECT SCOPE_IDENTITY()"));
+        Site.Db($"INSERT INTO D_U_Article (Col_Id,Title,Click,AddTime,Special_Id) VALUES (0,N'专题里的文章',0,GETDATE(),N'9,{special}')");
+        var listStyle = NewStyle(b, "专题标题", "<i>{D_F_Title}</i>");
+        var sw = b.PostBack(b.Get("admin/label/speciallabel.aspx"), null, new() { ["SpecialModel"] = model.ToString() }, "SpecialModel");
+        Assert.Contains("专题标题", sw.Html);
+        var sp = Wizard(b.PostBack(sw, "Button2", new() { ["txtSpecialId"] = special.ToString(), ["txtStyleId"] = listStyle.ToString() }).Html);
+
+        var label = NewLabel(b, "三种标签", nav + "|" + sql + "|" + sp);
+        var html = b.Get($"admin/label/BrowseLabel.aspx?Id={label}&sid={id}").Html;
+        Assert.Contains($"<div><a href=\"/Column.aspx?ModelId={model}&ColId={news}\">导航新闻</a></div>|系统标签取的文章|<table><tr><td><i>专题里的文章</i></td></tr></table>", html);
+        Assert.Contains("|无此文章|", b.Get($"admin/label/BrowseLabel.aspx?Id={label}").Html);
+    }
 }

@@ -15,7 +15,7 @@
 <tr><td>ColumnList</td><td><asp:DropDownList ID="ColumnList" runat="server"></asp:DropDownList></td></tr>
 <tr><td>RadDirectionList_3</td><td><asp:RadioButtonList ID="RadDirectionList_3" runat="server" RepeatDirection="Horizontal"><asp:ListItem Value="H" Selected="True">横向</asp:ListItem><asp:ListItem Value="V">纵向</asp:ListItem></asp:RadioButtonList></td></tr>
 <tr><td>RadNavigationLayout</td><td><asp:RadioButtonList ID="RadNavigationLayout" runat="server" RepeatDirection="Horizontal"><asp:ListItem Value="table" Selected="True">表格</asp:ListItem><asp:ListItem Value="div">DIV</asp:ListItem></asp:RadioButtonList></td></tr>
-<tr><td>RadTransfer</td><td><asp:RadioButtonList ID="RadTransfer" runat="server" RepeatDirection="Horizontal"><asp:ListItem Value="1" Selected="True">本页</asp:ListItem><asp:ListItem Value="2">新窗口</asp:ListItem></asp:RadioButtonList></td></tr>
+<tr><td>RadTransfer</td><td><asp:RadioButtonList ID="RadTransfer" runat="server" RepeatDirection="Horizontal"><asp:ListItem Value="1" Selected="True">指定栏目</asp:ListItem><asp:ListItem Value="2">当前栏目</asp:ListItem></asp:RadioButtonList></td></tr>
 <tr><td>RadioChild</td><td><asp:RadioButtonList ID="RadioChild" runat="server" RepeatDirection="Horizontal"><asp:ListItem Value="1" Selected="True">全部下级</asp:ListItem><asp:ListItem Value="2">直接下级</asp:ListItem></asp:RadioButtonList></td></tr>
 <tr><td>txtColNavStyleId</td><td><asp:TextBox ID="txtColNavStyleId" runat="server" /></td></tr>
 <tr><td>txtDivRepClass3</td><td><asp:TextBox ID="txtDivRepClass3" runat="server" /></td></tr>

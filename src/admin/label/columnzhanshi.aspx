@@ -10,7 +10,7 @@
 <form id="form1" runat="server">
 <asp:ScriptManager ID="ScriptManager1" runat="server" />
 <table>
-<tr><td>RadTransfer</td><td><asp:RadioButtonList ID="RadTransfer" runat="server" RepeatDirection="Horizontal"><asp:ListItem Value="1" Selected="True">本页</asp:ListItem><asp:ListItem Value="2">新窗口</asp:ListItem></asp:RadioButtonList></td></tr>
+<tr><td>RadTransfer</td><td><asp:RadioButtonList ID="RadTransfer" runat="server" RepeatDirection="Horizontal"><asp:ListItem Value="1" Selected="True">指定栏目</asp:ListItem><asp:ListItem Value="2">当前栏目</asp:ListItem></asp:RadioButtonList></td></tr>
 <tr><td>txtColumnNum</td><td><asp:TextBox ID="txtColumnNum" runat="server" /></td></tr>
 <tr><td>Repeater4</td><td><asp:Repeater ID="Repeater4" runat="server"><ItemTemplate><a href="javascript:" onclick="ObriLin_$('txtColNavStyleName').value='<%# Eval("Name") %>';ObriLin_$('txtColNavStyleId').value='<%# Eval("StyleId") %>'"><%# Eval("Name") %></a> </ItemTemplate></asp:Repeater></td></tr>
 <tr><td>Repeater8</td><td><asp:Repeater ID="Repeater8" runat="server"><ItemTemplate><a href="javascript:" onclick="ObriLin_$('txtColNavStyleName').value='<%# Eval("Name") %>';ObriLin_$('txtColNavStyleId').value='<%# Eval("StyleId") %>'"><%# Eval("Name") %></a> </ItemTemplate></asp:Repeater></td></tr>
@@ -24,7 +24,7 @@
 <tr><td>txtDivRepClass3</td><td><asp:TextBox ID="txtDivRepClass3" runat="server" /></td></tr>
 <tr><td>ListFieldName</td><td><asp:ListBox ID="ListFieldName" runat="server" OnSelectedIndexChanged="ListFieldName_SelectedIndexChanged" AutoPostBack="true"></asp:ListBox></td></tr>
 <tr><td id="tdFieldName" runat="server">tdFieldName</td></tr>
-<tr><td>ColumnList</td><td><asp:ListBox ID="ColumnList" runat="server"></asp:ListBox></td></tr>
+<tr><td>ColumnList</td><td><asp:ListBox ID="ColumnList" runat="server" SelectionMode="Multiple"></asp:ListBox></td></tr>
 <tr><td>UpdatePanel7</td><td><asp:UpdatePanel ID="UpdatePanel7" runat="server"><ContentTemplate></ContentTemplate></asp:UpdatePanel></td></tr>
 <tr><td>CheckIsMyColumn</td><td><asp:CheckBox ID="CheckIsMyColumn" runat="server" /></td></tr>
 <tr><td>CheckIsChildColumn</td><td><asp:CheckBox ID="CheckIsChildColumn" runat="server" /></td></tr>
