@@ -1,5 +1,9 @@
-// The pages name the namespace ObriLin.COM (the maker's COM helpers) in a using line but call none of its members;
-// this declaration lets them compile.
 namespace ObriLin.COM
 {
+    /// <summary>
+    /// ObriLin.COM：原网站项目的命名空间，页面仍 using 它
+    /// </summary>
+    public static class WebApplication
+    {
+    }
 }

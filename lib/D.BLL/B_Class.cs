@@ -36,7 +36,7 @@ namespace D.BLL
                     AddTree(tree, model.Id, type, prefix + "│ ");
             }
         }
-    
+
         /// <summary>
         /// 添加分类，返回新分类的编号
         /// </summary>

@@ -207,7 +207,7 @@ namespace D.BLL
             int index = type == "list" ? 0 : type == "insert" ? 1 : 2;
             return new B_Common().GetSplitInfo(groupId.ToString(), index, param) == "1";
         }
-    
+
         /// <summary>
         /// 栏目树（同 GetColumnTree(parentId)）；isSelf 为 true 时第一行为 parentId 本身
         /// </summary>

@@ -135,7 +135,7 @@ namespace D.BLL
             string replace = "<script type=\"text/javascript\">if(window.CKEDITOR)CKEDITOR.replace('" + id + "',{width:'" + width + "',height:'" + height + "',filebrowserUploadUrl:'" + root + "upload.aspx?param=" + HttpUtility.UrlEncode(param) + "'});</script>";
             return head + "☂" + replace;
         }
-    
+
         /// <summary>
         /// 标签向导对话框的返回：把标签文本插入打开它的页面的 txtHtml，并把该页的 txtTypeId 设为标签类别 typeId（D.Model.TagsType）
         /// </summary>

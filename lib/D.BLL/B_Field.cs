@@ -20,7 +20,7 @@ namespace D.BLL
         {
             return dal.GetTable("[TableName]=@TableName", "[OrderId] ASC,[FieldId] ASC", new SqlParameter("@TableName", tableName));
         }
-    
+
         /// <summary>
         /// 样式中可用的常用字段（不在 D_Field 中的）：列 Name、Alias
         /// </summary>
@@ -48,11 +48,11 @@ namespace D.BLL
         }
 
         /// <summary>
-        /// 模型表中名为 fieldName 的字段的行，没有时返回 null
+        /// 表 tableName 中名为 name 的字段的记录，没有时返回 null
         /// </summary>
-        public DataRow GetOneField(string tableName, string fieldName)
+        public DataRow GetOneField(string tableName, string name)
         {
-            DataTable dt = dal.GetTable("[TableName]=@TableName AND [Name]=@Name", null, new SqlParameter("@TableName", tableName), new SqlParameter("@Name", fieldName));
+            DataTable dt = dal.GetTable("[TableName]=@TableName AND [Name]=@Name", null, new SqlParameter("@TableName", tableName ?? ""), new SqlParameter("@Name", name ?? ""));
             return dt.Rows.Count == 0 ? null : dt.Rows[0];
         }
 }

@@ -52,7 +52,7 @@ namespace D.BLL
         {
             return new B_Common().GetSplitInfo(key, index, str);
         }
-    
+
         /// <summary>
         /// 使用该模型的顶级栏目：列 ColId、Name（英文名）、Alias（中文名）
         /// </summary>

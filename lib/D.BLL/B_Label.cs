@@ -21,7 +21,7 @@ namespace D.BLL
         {
             return dal.GetModel("[Name]=@Name", new SqlParameter("@Name", name));
         }
-    
+
         /// <summary>
         /// 没有该标签时返回 null
         /// </summary>

@@ -90,7 +90,7 @@ namespace D.BLL
                 return ex.Message;
             }
         }
-    
+
         /// <summary>
         /// 在数据库（type 为 0 时本站，否则为该编号的外部数据库）上执行查询，返回结果的列：FieldName
         /// </summary>
@@ -105,19 +105,35 @@ namespace D.BLL
         }
 
         /// <summary>
-        /// 数据库（id 为 0 时本站，否则为该编号的外部数据库）中的全部表：列 TABLE_NAME
+        /// 数据库中的全部表（列 TABLE_NAME）
         /// </summary>
-        public DataTable GetAllTable(int id = 0)
+        public DataTable GetAllTable()
         {
-            return new B_Outdatabase().ExecuteTable("SELECT TABLE_NAME FROM INFORMATION_SCHEMA.TABLES WHERE TABLE_TYPE='BASE TABLE' ORDER BY TABLE_NAME", id);
+            return SqlHelper.ExecuteTable(CommandType.Text, "SELECT [TABLE_NAME] FROM [INFORMATION_SCHEMA].[TABLES] WHERE [TABLE_TYPE]='BASE TABLE' ORDER BY [TABLE_NAME]");
         }
 
         /// <summary>
-        /// 一张表的字段：列 COLUMN_NAME、DATA_TYPE（id 同 GetAllTable）
+        /// 一张表的字段（列 COLUMN_NAME、DATA_TYPE）
         /// </summary>
-        public DataTable GetTableField(string tableName, int id = 0)
+        public DataTable GetTableField(string tableName)
         {
-            return OutSqlHelper.ExecuteTable(CommandType.Text, "SELECT COLUMN_NAME,DATA_TYPE FROM INFORMATION_SCHEMA.COLUMNS WHERE TABLE_NAME=@TableName ORDER BY ORDINAL_POSITION", new B_Outdatabase().GetConnString(id), new SqlParameter("@TableName", tableName));
+            return SqlHelper.ExecuteTable(CommandType.Text, "SELECT [COLUMN_NAME],[DATA_TYPE] FROM [INFORMATION_SCHEMA].[COLUMNS] WHERE [TABLE_NAME]=@Table ORDER BY [ORDINAL_POSITION]", new SqlParameter("@Table", tableName ?? string.Empty));
+        }
+
+        /// <summary>
+        /// 外部数据库 id（D_Outdatabase）中的全部表（列 TABLE_NAME）
+        /// </summary>
+        public DataTable GetAllTable(int id)
+        {
+            return new B_Outdatabase().ExecuteTable("SELECT [TABLE_NAME] FROM [INFORMATION_SCHEMA].[TABLES] WHERE [TABLE_TYPE]='BASE TABLE' ORDER BY [TABLE_NAME]", id);
+        }
+
+        /// <summary>
+        /// 外部数据库 id 中一张表的字段（列 COLUMN_NAME、DATA_TYPE）
+        /// </summary>
+        public DataTable GetTableField(string tableName, int id)
+        {
+            return OutSqlHelper.ExecuteTable(CommandType.Text, "SELECT [COLUMN_NAME],[DATA_TYPE] FROM [INFORMATION_SCHEMA].[COLUMNS] WHERE [TABLE_NAME]=@Table ORDER BY [ORDINAL_POSITION]", new B_Outdatabase().GetConnString(id), new SqlParameter("@Table", tableName ?? string.Empty));
         }
 }
 }

@@ -57,7 +57,7 @@ namespace D.BLL
         {
             return dal.GetTable("[TableName]=@TableName", "[StyleId]", new SqlParameter("@TableName", tableName));
         }
-    
+
         public bool Delete(int styleId)
         {
             return dal.Delete(styleId);

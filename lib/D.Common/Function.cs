@@ -235,9 +235,9 @@ namespace D.Common
         {
             return !string.IsNullOrEmpty(str) && System.Text.RegularExpressions.Regex.IsMatch(str, "^[A-Za-z0-9_]+$");
         }
-    
+
         /// <summary>
-        /// 弹出提示 msg 后转到 url，结束当前页面
+        /// 弹出提示后转到 url，结束页面
         /// </summary>
         public static void AlertJsSkip(string msg, string url)
         {
