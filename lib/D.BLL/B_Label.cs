@@ -35,6 +35,7 @@ namespace D.BLL
         /// </summary>
         public int Add(M_Label model)
         {
+            new B_Create().ClearHashTable();
             return dal.Add(model);
         }
 
@@ -46,11 +47,13 @@ namespace D.BLL
             M_Label old = dal.GetModel(model.LabelId);
             if (old != null)
                 model.AddTime = old.AddTime;
+            new B_Create().ClearHashTable();
             return dal.Update(model);
         }
 
         public bool Delete(int labelId)
         {
+            new B_Create().ClearHashTable();
             return dal.Delete(labelId);
         }
 

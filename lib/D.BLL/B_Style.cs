@@ -27,6 +27,7 @@ namespace D.BLL
         /// </summary>
         public int Add(M_Style model)
         {
+            new B_Create().ClearHashTable();
             return dal.Add(model);
         }
 
@@ -38,6 +39,7 @@ namespace D.BLL
             M_Style old = dal.GetModel(model.StyleId);
             if (old != null)
                 model.AddTime = old.AddTime;
+            new B_Create().ClearHashTable();
             return dal.Update(model);
         }
 
@@ -60,6 +62,7 @@ namespace D.BLL
 
         public bool Delete(int styleId)
         {
+            new B_Create().ClearHashTable();
             return dal.Delete(styleId);
         }
 

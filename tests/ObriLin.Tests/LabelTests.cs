@@ -56,8 +56,11 @@ public class LabelTests
         Assert.DoesNotContain("旧的一篇", preview);
         Assert.Contains("js/ObriLin.js", preview);
 
-        // the label edited: only items of the last two days, the older one drops out; then deleted
-        Assert.Contains("成功修改标签", b.PostBack(b.Get($"admin/label/SetLabel.aspx?LabelId={label}"), "Button5", new() { ["txtHtml"] = html.Replace("InfoNum=\"2\"", "InfoNum=\"5\"").Replace("DateRange=\"\"", "DateRange=\"2\"") }).Html);
+        // the label edited: five items show the older one too, then only those of the last two days; then deleted
+        var edit = b.Get($"admin/label/SetLabel.aspx?LabelId={label}");
+        Assert.Contains("成功修改标签", b.PostBack(edit, "Button5", new() { ["txtHtml"] = html.Replace("InfoNum=\"2\"", "InfoNum=\"5\"") }).Html);
+        Assert.Contains("旧的一篇", b.Get($"admin/label/BrowseLabel.aspx?Id={label}").Html);
+        Assert.Contains("成功修改标签", b.PostBack(edit, "Button5", new() { ["txtHtml"] = html.Replace("InfoNum=\"2\"", "InfoNum=\"5\"").Replace("DateRange=\"\"", "DateRange=\"2\"") }).Html);
         preview = b.Get($"admin/label/BrowseLabel.aspx?Id={label}").Html;
         Assert.Contains("第一篇新文", preview);
         Assert.DoesNotContain("旧的一篇", preview);
