@@ -249,5 +249,9 @@ public class LabelTests
         var html = b.Get($"admin/label/BrowseLabel.aspx?Id={label}&sid={id}").Html;
         Assert.Contains($"<div><a href=\"/Column.aspx?ModelId={model}&ColId={news}\">导航新闻</a></div>|系统标签取的文章|<table><tr><td><i>专题里的文章</i></td></tr></table>", html);
         Assert.Contains("|无此文章|", b.Get($"admin/label/BrowseLabel.aspx?Id={label}").Html);
+
+        // the page position follows the page's column
+        var position = NewLabel(b, "当前位置", "{$D id=\"PagePosition\" PosText=\"位置：\" SpaceCharacter=\" / \" HomeText=\"首页\"/}");
+        Assert.Contains($"位置：<a href=\"/\">首页</a> / <a href=\"/Column.aspx?ModelId={model}&ColId={news}\">导航新闻</a>", b.Get($"admin/label/BrowseLabel.aspx?Id={position}&ModelId={model}&ColId={news}").Html);
     }
 }
