@@ -11,8 +11,8 @@
 <table>
 <tr><td>P_Go</td><td><asp:Image ID="P_Go" runat="server" /></td></tr>
 <tr><td>Literal1</td><td><asp:Literal ID="Literal1" runat="server" /></td></tr>
-<tr><td>txtLabelName</td><td><asp:TextBox ID="txtLabelName" runat="server" /></td></tr>
-<tr><td>Button1</td><td><asp:Button ID="Button1" runat="server" Text="Button1" OnClick="Button1_Click" /></td></tr>
+<tr><td>标签名称：</td><td><asp:TextBox ID="txtLabelName" runat="server" /></td></tr>
+<tr><td></td><td><asp:Button ID="Button1" runat="server" Text="复制" OnClick="Button1_Click" /></td></tr>
 </table>
 </form>
 </body>

@@ -12,7 +12,7 @@
 <tr><td>P_Go</td><td><asp:Image ID="P_Go" runat="server" /></td></tr>
 <tr><td>RadioButtonList1</td><td><asp:RadioButtonList ID="RadioButtonList1" runat="server" RepeatDirection="Horizontal"><asp:ListItem Value="1" Selected="True">全部</asp:ListItem><asp:ListItem Value="2">选择</asp:ListItem></asp:RadioButtonList></td></tr>
 <tr><td>txtLabelId</td><td><asp:TextBox ID="txtLabelId" runat="server" /></td></tr>
-<tr><td>Button2</td><td><asp:Button ID="Button2" runat="server" Text="Button2" OnClick="Button2_Click" /></td></tr>
+<tr><td></td><td><asp:Button ID="Button2" runat="server" Text="导出" OnClick="Button2_Click" /></td></tr>
 <tr><td>GridView1</td><td><asp:GridView ID="GridView1" runat="server" /></td></tr>
 </table>
 </form>

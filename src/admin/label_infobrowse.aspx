@@ -13,7 +13,7 @@
 <tr><td>Repeater7</td><td><asp:Repeater ID="Repeater7" runat="server"><ItemTemplate><a href="javascript:" onclick="ObriLin_$('txtInfoBrowseStyleName').value='<%# Eval("Name") %>';ObriLin_$('txtInfoBrowseStyleId').value='<%# Eval("StyleId") %>'"><%# Eval("Name") %></a> </ItemTemplate></asp:Repeater></td></tr>
 <tr><td>txtInfoBrowseStyleName</td><td><asp:TextBox ID="txtInfoBrowseStyleName" runat="server" /></td></tr>
 <tr><td>txtInfoBrowseStyleId</td><td><asp:TextBox ID="txtInfoBrowseStyleId" runat="server" /></td></tr>
-<tr><td>Button3</td><td><asp:Button ID="Button3" runat="server" Text="Button3" OnClick="Button3_Click" /></td></tr>
+<tr><td></td><td><asp:Button ID="Button3" runat="server" Text="确定" OnClick="Button3_Click" /></td></tr>
 </table>
 </form>
 </body>

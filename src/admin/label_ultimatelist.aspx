@@ -11,7 +11,7 @@
 <table>
 <tr><td>UltimateColumnType</td><td><asp:DropDownList ID="UltimateColumnType" runat="server"><asp:ListItem Value="2" Selected="True">全部栏目</asp:ListItem><asp:ListItem Value="0">指定栏目</asp:ListItem><asp:ListItem Value="1">当前栏目</asp:ListItem></asp:DropDownList></td></tr>
 <tr><td>UltimateIsChildColumn</td><td><asp:CheckBox ID="UltimateIsChildColumn" runat="server" /></td></tr>
-<tr><td>IsParentColumn</td><td><asp:CheckBox ID="IsParentColumn" runat="server" /></td></tr>
+<tr><td>含上级栏目：</td><td><asp:CheckBox ID="IsParentColumn" runat="server" /></td></tr>
 <tr><td>txtUltimateColumnType</td><td><asp:TextBox ID="txtUltimateColumnType" runat="server" /></td></tr>
 <tr><td>txtUltimateInfoNum</td><td><asp:TextBox ID="txtUltimateInfoNum" runat="server" Text="0" /></td></tr>
 <tr><td>UltimateLayout</td><td><asp:RadioButtonList ID="UltimateLayout" runat="server" RepeatDirection="Horizontal"><asp:ListItem Value="table" Selected="True">表格</asp:ListItem><asp:ListItem Value="div">DIV</asp:ListItem></asp:RadioButtonList></td></tr>
@@ -25,22 +25,22 @@
 <tr><td>txtUltimateStyleName</td><td><asp:TextBox ID="txtUltimateStyleName" runat="server" /></td></tr>
 <tr><td>txtUltimateStyleId</td><td><asp:TextBox ID="txtUltimateStyleId" runat="server" /></td></tr>
 <tr><td>txtUltimateDateRange</td><td><asp:TextBox ID="txtUltimateDateRange" runat="server" /></td></tr>
-<tr><td>txtOrderName</td><td><asp:TextBox ID="txtOrderName" runat="server" /></td></tr>
-<tr><td>txtOrderId</td><td><asp:TextBox ID="txtOrderId" runat="server" Text="id desc" /></td></tr>
-<tr><td>txtLength</td><td><asp:TextBox ID="txtLength" runat="server" Text="0" /></td></tr>
-<tr><td>txtFormatTimeName</td><td><asp:TextBox ID="txtFormatTimeName" runat="server" /></td></tr>
-<tr><td>txtFormatTimeId</td><td><asp:TextBox ID="txtFormatTimeId" runat="server" /></td></tr>
+<tr><td>排序方式：</td><td><asp:TextBox ID="txtOrderName" runat="server" /></td></tr>
+<tr><td>排序：</td><td><asp:TextBox ID="txtOrderId" runat="server" Text="id desc" /></td></tr>
+<tr><td>标题长度：</td><td><asp:TextBox ID="txtLength" runat="server" Text="0" /></td></tr>
+<tr><td>日期格式：</td><td><asp:TextBox ID="txtFormatTimeName" runat="server" /></td></tr>
+<tr><td>日期格式代码：</td><td><asp:TextBox ID="txtFormatTimeId" runat="server" /></td></tr>
 <tr><td>txtUltimateRowInsert</td><td><asp:TextBox ID="txtUltimateRowInsert" runat="server" /></td></tr>
 <tr><td>txtUltimateInsertHtml</td><td><asp:TextBox ID="txtUltimateInsertHtml" runat="server" TextMode="MultiLine" Rows="8" Columns="80" /></td></tr>
-<tr><td>txtPageSize</td><td><asp:TextBox ID="txtPageSize" runat="server" Text="10" /></td></tr>
-<tr><td>NumericText</td><td><asp:TextBox ID="NumericText" runat="server" Text="10" /></td></tr>
-<tr><td>FirstPageText</td><td><asp:TextBox ID="FirstPageText" runat="server" /></td></tr>
-<tr><td>PrevPageText</td><td><asp:TextBox ID="PrevPageText" runat="server" /></td></tr>
-<tr><td>NextPageText</td><td><asp:TextBox ID="NextPageText" runat="server" /></td></tr>
-<tr><td>LastPageText</td><td><asp:TextBox ID="LastPageText" runat="server" /></td></tr>
-<tr><td>txtCssName</td><td><asp:TextBox ID="txtCssName" runat="server" /></td></tr>
-<tr><td>DropPager</td><td><asp:DropDownList ID="DropPager" runat="server"></asp:DropDownList></td></tr>
-<tr><td>Button5</td><td><asp:Button ID="Button5" runat="server" Text="确定" OnClick="Button5_Click" /></td></tr>
+<tr><td>每页条数：</td><td><asp:TextBox ID="txtPageSize" runat="server" Text="10" /></td></tr>
+<tr><td>数字页码个数：</td><td><asp:TextBox ID="NumericText" runat="server" Text="10" /></td></tr>
+<tr><td>首页文字：</td><td><asp:TextBox ID="FirstPageText" runat="server" /></td></tr>
+<tr><td>上一页文字：</td><td><asp:TextBox ID="PrevPageText" runat="server" /></td></tr>
+<tr><td>下一页文字：</td><td><asp:TextBox ID="NextPageText" runat="server" /></td></tr>
+<tr><td>尾页文字：</td><td><asp:TextBox ID="LastPageText" runat="server" /></td></tr>
+<tr><td>分页样式名：</td><td><asp:TextBox ID="txtCssName" runat="server" /></td></tr>
+<tr><td>分页样式：</td><td><asp:DropDownList ID="DropPager" runat="server"></asp:DropDownList></td></tr>
+<tr><td></td><td><asp:Button ID="Button5" runat="server" Text="确定" OnClick="Button5_Click" /></td></tr>
 <tr><td>LitMsg</td><td><asp:Literal ID="LitMsg" runat="server" /></td></tr>
 </table>
 </form>

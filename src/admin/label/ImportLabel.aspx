@@ -16,8 +16,8 @@
 <tr><td>RadioLableClass</td><td><asp:RadioButtonList ID="RadioLableClass" runat="server" RepeatDirection="Horizontal"><asp:ListItem Value="1" Selected="True">导入</asp:ListItem><asp:ListItem Value="0">不导入</asp:ListItem></asp:RadioButtonList></td></tr>
 <tr><td>RadioStyle</td><td><asp:RadioButtonList ID="RadioStyle" runat="server" RepeatDirection="Horizontal"><asp:ListItem Value="1" Selected="True">导入</asp:ListItem><asp:ListItem Value="0">不导入</asp:ListItem></asp:RadioButtonList></td></tr>
 <tr><td>RadioStyleClass</td><td><asp:RadioButtonList ID="RadioStyleClass" runat="server" RepeatDirection="Horizontal"><asp:ListItem Value="1" Selected="True">导入</asp:ListItem><asp:ListItem Value="0">不导入</asp:ListItem></asp:RadioButtonList></td></tr>
-<tr><td>txtTemplate</td><td><asp:TextBox ID="txtTemplate" runat="server" /></td></tr>
-<tr><td></td><td><asp:Button ID="Button2" runat="server" Text="Button2" OnClick="Button2_Click" /></td></tr>
+<tr><td>模板：</td><td><asp:TextBox ID="txtTemplate" runat="server" /></td></tr>
+<tr><td></td><td><asp:Button ID="Button2" runat="server" Text="导入" OnClick="Button2_Click" /></td></tr>
 </table>
 </form>
 </body>

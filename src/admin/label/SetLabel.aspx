@@ -9,13 +9,13 @@
 <body>
 <form id="form1" runat="server">
 <table>
-<tr><td>Class</td><td><asp:DropDownList ID="Class" runat="server"><asp:ListItem Value="0">无所属类别</asp:ListItem></asp:DropDownList></td></tr>
+<tr><td>所属分类：</td><td><asp:DropDownList ID="Class" runat="server"><asp:ListItem Value="0">无所属类别</asp:ListItem></asp:DropDownList></td></tr>
 <tr><td>ModelList</td><td><asp:Repeater ID="ModelList" runat="server"><ItemTemplate><%# Eval("ModelName") %> <%# GetDivList(Eval("ModelId").ToString(), Eval("ModelName").ToString()) %></ItemTemplate></asp:Repeater></td></tr>
 <tr><td>P_Go</td><td><asp:Image ID="P_Go" runat="server" /></td></tr>
-<tr><td>dropLabelClass</td><td><asp:DropDownList ID="dropLabelClass" runat="server"><asp:ListItem Value="0">无所属类别</asp:ListItem></asp:DropDownList></td></tr>
-<tr><td>txtHtml</td><td><asp:TextBox ID="txtHtml" runat="server" TextMode="MultiLine" Rows="10" Columns="80" /></td></tr>
-<tr><td>txtName</td><td><asp:TextBox ID="txtName" runat="server" /></td></tr>
-<tr><td>txtTypeId</td><td><asp:TextBox ID="txtTypeId" runat="server" Text="1" /></td></tr>
+<tr><td>标签分类：</td><td><asp:DropDownList ID="dropLabelClass" runat="server"><asp:ListItem Value="0">无所属类别</asp:ListItem></asp:DropDownList></td></tr>
+<tr><td>内容：</td><td><asp:TextBox ID="txtHtml" runat="server" TextMode="MultiLine" Rows="10" Columns="80" /></td></tr>
+<tr><td>名称：</td><td><asp:TextBox ID="txtName" runat="server" /></td></tr>
+<tr><td>标签类型：</td><td><asp:TextBox ID="txtTypeId" runat="server" Text="1" /></td></tr>
 <tr><td></td><td><asp:Button ID="Button5" runat="server" Text="保存" OnClick="Button5_Click" /></td></tr>
 </table>
 </form>

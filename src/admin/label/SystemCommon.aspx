@@ -63,7 +63,7 @@
 <tr><td>DropMorWhere</td><td><asp:DropDownList ID="DropMorWhere" runat="server"></asp:DropDownList></td></tr>
 <tr><td>DropMoreWhereField</td><td><asp:DropDownList ID="DropMoreWhereField" runat="server"></asp:DropDownList></td></tr>
 <tr><td>DropNowTime</td><td><asp:DropDownList ID="DropNowTime" runat="server"><asp:ListItem Value="yyyy-MM-dd" Selected="True">yyyy-MM-dd</asp:ListItem><asp:ListItem Value="yyyy-M-dd">yyyy-M-dd</asp:ListItem><asp:ListItem Value="MM-dd">MM-dd</asp:ListItem><asp:ListItem Value="M-dd">M-dd</asp:ListItem><asp:ListItem Value="MM/dd">MM/dd</asp:ListItem><asp:ListItem Value="M/dd">M/dd</asp:ListItem><asp:ListItem Value="HH:mm:ss">HH:mm:ss</asp:ListItem><asp:ListItem Value="MM-dd-yyyy">MM-dd-yyyy</asp:ListItem><asp:ListItem Value="yyyy-MM-dd HH:mm:ss">yyyy-MM-dd HH:mm:ss</asp:ListItem></asp:DropDownList></td></tr>
-<tr><td>DropPager</td><td><asp:DropDownList ID="DropPager" runat="server"></asp:DropDownList></td></tr>
+<tr><td>分页样式：</td><td><asp:DropDownList ID="DropPager" runat="server"></asp:DropDownList></td></tr>
 <tr><td>DropPurpose</td><td><asp:DropDownList ID="DropPurpose" runat="server"></asp:DropDownList></td></tr>
 <tr><td>DropSpecial</td><td><asp:DropDownList ID="DropSpecial" runat="server"></asp:DropDownList></td></tr>
 <tr><td>DropUserLoginCookies</td><td><asp:DropDownList ID="DropUserLoginCookies" runat="server"><asp:ListItem Value="UserName" Selected="True">UserName</asp:ListItem><asp:ListItem Value="UserId">UserId</asp:ListItem><asp:ListItem Value="NickName">NickName</asp:ListItem></asp:DropDownList></td></tr>
@@ -140,22 +140,22 @@
 <tr><td>savecookieskey</td><td><asp:TextBox ID="savecookieskey" runat="server" /></td></tr>
 <tr><td>savecookiestime</td><td><asp:TextBox ID="savecookiestime" runat="server" /></td></tr>
 <tr><td>txtColId</td><td><asp:TextBox ID="txtColId" runat="server" /></td></tr>
-<tr><td>txtColumn</td><td><asp:TextBox ID="txtColumn" runat="server" /></td></tr>
+<tr><td>每行列数：</td><td><asp:TextBox ID="txtColumn" runat="server" /></td></tr>
 <tr><td>txtColumnField</td><td><asp:TextBox ID="txtColumnField" runat="server" /></td></tr>
 <tr><td>txtColumnId</td><td><asp:TextBox ID="txtColumnId" runat="server" /></td></tr>
-<tr><td>txtColumnNum</td><td><asp:TextBox ID="txtColumnNum" runat="server" /></td></tr>
+<tr><td>栏目个数：</td><td><asp:TextBox ID="txtColumnNum" runat="server" /></td></tr>
 <tr><td>txtCommentListNum</td><td><asp:TextBox ID="txtCommentListNum" runat="server" /></td></tr>
 <tr><td>txtDicParentId</td><td><asp:TextBox ID="txtDicParentId" runat="server" /></td></tr>
-<tr><td>txtDivRepClass</td><td><asp:TextBox ID="txtDivRepClass" runat="server" /></td></tr>
-<tr><td>txtDivRepId</td><td><asp:TextBox ID="txtDivRepId" runat="server" /></td></tr>
-<tr><td>txtDivRepP</td><td><asp:TextBox ID="txtDivRepP" runat="server" /></td></tr>
+<tr><td>DIV 的 class：</td><td><asp:TextBox ID="txtDivRepClass" runat="server" /></td></tr>
+<tr><td>DIV 的 id：</td><td><asp:TextBox ID="txtDivRepId" runat="server" /></td></tr>
+<tr><td>每项的标签：</td><td><asp:TextBox ID="txtDivRepP" runat="server" /></td></tr>
 <tr><td>txtFavorite</td><td><asp:TextBox ID="txtFavorite" runat="server" /></td></tr>
 <tr><td>txtFieldName</td><td><asp:TextBox ID="txtFieldName" runat="server" /></td></tr>
 <tr><td>txtHomeText</td><td><asp:TextBox ID="txtHomeText" runat="server" /></td></tr>
-<tr><td>txtHtml</td><td><asp:TextBox ID="txtHtml" runat="server" TextMode="MultiLine" Rows="8" Columns="80" /></td></tr>
+<tr><td>内容：</td><td><asp:TextBox ID="txtHtml" runat="server" TextMode="MultiLine" Rows="8" Columns="80" /></td></tr>
 <tr><td>txtInfoColumnNum</td><td><asp:TextBox ID="txtInfoColumnNum" runat="server" /></td></tr>
 <tr><td>txtInfoId</td><td><asp:TextBox ID="txtInfoId" runat="server" /></td></tr>
-<tr><td>txtInfoNum</td><td><asp:TextBox ID="txtInfoNum" runat="server" /></td></tr>
+<tr><td>信息条数：</td><td><asp:TextBox ID="txtInfoNum" runat="server" /></td></tr>
 <tr><td>txtInfoTitle</td><td><asp:TextBox ID="txtInfoTitle" runat="server" /></td></tr>
 <tr><td>txtInfoTitleLength</td><td><asp:TextBox ID="txtInfoTitleLength" runat="server" /></td></tr>
 <tr><td>txtJiSuanFormat</td><td><asp:TextBox ID="txtJiSuanFormat" runat="server" /></td></tr>
@@ -165,7 +165,7 @@
 <tr><td>txtKeyField</td><td><asp:TextBox ID="txtKeyField" runat="server" /></td></tr>
 <tr><td>txtKeyValue</td><td><asp:TextBox ID="txtKeyValue" runat="server" /></td></tr>
 <tr><td>txtLabelToAjax</td><td><asp:TextBox ID="txtLabelToAjax" runat="server" /></td></tr>
-<tr><td>txtLength</td><td><asp:TextBox ID="txtLength" runat="server" /></td></tr>
+<tr><td>标题长度：</td><td><asp:TextBox ID="txtLength" runat="server" /></td></tr>
 <tr><td>txtLinkHeight</td><td><asp:TextBox ID="txtLinkHeight" runat="server" /></td></tr>
 <tr><td>txtLinkWidth</td><td><asp:TextBox ID="txtLinkWidth" runat="server" /></td></tr>
 <tr><td>txtLoopListChildField</td><td><asp:TextBox ID="txtLoopListChildField" runat="server" /></td></tr>
@@ -190,18 +190,18 @@
 <tr><td>txtSingleInfoId</td><td><asp:TextBox ID="txtSingleInfoId" runat="server" /></td></tr>
 <tr><td>txtSinglePageId</td><td><asp:TextBox ID="txtSinglePageId" runat="server" /></td></tr>
 <tr><td>txtSpaceCharacter</td><td><asp:TextBox ID="txtSpaceCharacter" runat="server" /></td></tr>
-<tr><td>txtSql</td><td><asp:TextBox ID="txtSql" runat="server" TextMode="MultiLine" Rows="8" Columns="80" /></td></tr>
+<tr><td>SQL 语句：</td><td><asp:TextBox ID="txtSql" runat="server" TextMode="MultiLine" Rows="8" Columns="80" /></td></tr>
 <tr><td>txtSqlDefaultValue</td><td><asp:TextBox ID="txtSqlDefaultValue" runat="server" /></td></tr>
 <tr><td>txtSqlFieldName</td><td><asp:TextBox ID="txtSqlFieldName" runat="server" /></td></tr>
 <tr><td>txtStyle</td><td><asp:TextBox ID="txtStyle" runat="server" /></td></tr>
-<tr><td>txtStyleId</td><td><asp:TextBox ID="txtStyleId" runat="server" /></td></tr>
+<tr><td>样式编号：</td><td><asp:TextBox ID="txtStyleId" runat="server" /></td></tr>
 <tr><td>txtTableInfoStyleId</td><td><asp:TextBox ID="txtTableInfoStyleId" runat="server" /></td></tr>
 <tr><td>txtTableInfoStyleName</td><td><asp:TextBox ID="txtTableInfoStyleName" runat="server" /></td></tr>
 <tr><td>txtTableName</td><td><asp:TextBox ID="txtTableName" runat="server" /></td></tr>
 <tr><td>txtTempValue</td><td><asp:TextBox ID="txtTempValue" runat="server" /></td></tr>
 <tr><td>txtTimeSpanEnd</td><td><asp:TextBox ID="txtTimeSpanEnd" runat="server" /></td></tr>
 <tr><td>txtTimeSpanStart</td><td><asp:TextBox ID="txtTimeSpanStart" runat="server" /></td></tr>
-<tr><td>txtType</td><td><asp:TextBox ID="txtType" runat="server" /></td></tr>
+<tr><td>系统标签：</td><td><asp:TextBox ID="txtType" runat="server" /></td></tr>
 <tr><td>txtUseDateValue</td><td><asp:TextBox ID="txtUseDateValue" runat="server" /></td></tr>
 <tr><td>txtVoteId</td><td><asp:TextBox ID="txtVoteId" runat="server" /></td></tr>
 <tr><td>txtadZoneId</td><td><asp:TextBox ID="txtadZoneId" runat="server" /></td></tr>
@@ -214,7 +214,7 @@
 <tr><td>txturlparamDefaultValue</td><td><asp:TextBox ID="txturlparamDefaultValue" runat="server" /></td></tr>
 <tr><td>urlparamName</td><td><asp:TextBox ID="urlparamName" runat="server" /></td></tr>
 <tr><td id="Random" runat="server">Random</td></tr>
-<tr><td></td><td><asp:Button ID="Button1" runat="server" Text="Button1" OnClick="Button1_Click" /></td></tr>
+<tr><td></td><td><asp:Button ID="Button1" runat="server" Text="确定" OnClick="Button1_Click" /></td></tr>
 </table>
 </form>
 </body>

@@ -12,17 +12,17 @@
 <tr><td>ChColNavAjax</td><td><asp:CheckBox ID="ChColNavAjax" runat="server" /></td></tr>
 <tr><td>CheckIsChildColumn</td><td><asp:CheckBox ID="CheckIsChildColumn" runat="server" /></td></tr>
 <tr><td>CheckIsMyColumn</td><td><asp:CheckBox ID="CheckIsMyColumn" runat="server" /></td></tr>
-<tr><td>ColumnList</td><td><asp:DropDownList ID="ColumnList" runat="server"></asp:DropDownList></td></tr>
+<tr><td>栏目：</td><td><asp:DropDownList ID="ColumnList" runat="server"></asp:DropDownList></td></tr>
 <tr><td>RadDirectionList_3</td><td><asp:RadioButtonList ID="RadDirectionList_3" runat="server" RepeatDirection="Horizontal"><asp:ListItem Value="H" Selected="True">横向</asp:ListItem><asp:ListItem Value="V">纵向</asp:ListItem></asp:RadioButtonList></td></tr>
-<tr><td>RadNavigationLayout</td><td><asp:RadioButtonList ID="RadNavigationLayout" runat="server" RepeatDirection="Horizontal"><asp:ListItem Value="table" Selected="True">表格</asp:ListItem><asp:ListItem Value="div">DIV</asp:ListItem></asp:RadioButtonList></td></tr>
-<tr><td>RadTransfer</td><td><asp:RadioButtonList ID="RadTransfer" runat="server" RepeatDirection="Horizontal"><asp:ListItem Value="1" Selected="True">指定栏目</asp:ListItem><asp:ListItem Value="2">当前栏目</asp:ListItem></asp:RadioButtonList></td></tr>
+<tr><td>排版：</td><td><asp:RadioButtonList ID="RadNavigationLayout" runat="server" RepeatDirection="Horizontal"><asp:ListItem Value="table" Selected="True">表格</asp:ListItem><asp:ListItem Value="div">DIV</asp:ListItem></asp:RadioButtonList></td></tr>
+<tr><td>栏目来源：</td><td><asp:RadioButtonList ID="RadTransfer" runat="server" RepeatDirection="Horizontal"><asp:ListItem Value="1" Selected="True">指定栏目</asp:ListItem><asp:ListItem Value="2">当前栏目</asp:ListItem></asp:RadioButtonList></td></tr>
 <tr><td>RadioChild</td><td><asp:RadioButtonList ID="RadioChild" runat="server" RepeatDirection="Horizontal"><asp:ListItem Value="1" Selected="True">全部下级</asp:ListItem><asp:ListItem Value="2">直接下级</asp:ListItem></asp:RadioButtonList></td></tr>
-<tr><td>txtColNavStyleId</td><td><asp:TextBox ID="txtColNavStyleId" runat="server" /></td></tr>
+<tr><td>样式编号：</td><td><asp:TextBox ID="txtColNavStyleId" runat="server" /></td></tr>
 <tr><td>txtDivRepClass3</td><td><asp:TextBox ID="txtDivRepClass3" runat="server" /></td></tr>
 <tr><td>txtDivRepId3</td><td><asp:TextBox ID="txtDivRepId3" runat="server" /></td></tr>
 <tr><td>txtDivRepP3</td><td><asp:TextBox ID="txtDivRepP3" runat="server" /></td></tr>
-<tr><td>txtNavigationColumn</td><td><asp:TextBox ID="txtNavigationColumn" runat="server" /></td></tr>
-<tr><td></td><td><asp:Button ID="Button8" runat="server" Text="Button8" OnClick="Button8_Click" /></td></tr>
+<tr><td>每行列数：</td><td><asp:TextBox ID="txtNavigationColumn" runat="server" /></td></tr>
+<tr><td></td><td><asp:Button ID="Button8" runat="server" Text="确定" OnClick="Button8_Click" /></td></tr>
 <tr><td>Repeater4</td><td><asp:Repeater ID="Repeater4" runat="server"><ItemTemplate><a href="javascript:" onclick="ObriLin_$('txtColNavStyleId').value='<%# Eval("StyleId") %>'"><%# Eval("Name") %></a> </ItemTemplate></asp:Repeater></td></tr>
 <tr><td>Repeater8</td><td><asp:Repeater ID="Repeater8" runat="server"><ItemTemplate><a href="javascript:" onclick="ObriLin_$('txtColNavStyleId').value='<%# Eval("StyleId") %>'"><%# Eval("Name") %></a> </ItemTemplate></asp:Repeater></td></tr>
 </table>

@@ -10,8 +10,8 @@
 <form id="form1" runat="server">
 <table>
 <tr><td>P_Go</td><td><asp:Image ID="P_Go" runat="server" /></td></tr>
-<tr><td>txtName</td><td><asp:TextBox ID="txtName" runat="server" /></td></tr>
-<tr><td></td><td><asp:Button ID="Button1" runat="server" Text="Button1" OnClick="Button1_Click" /></td></tr>
+<tr><td>名称：</td><td><asp:TextBox ID="txtName" runat="server" /></td></tr>
+<tr><td></td><td><asp:Button ID="Button1" runat="server" Text="复制" OnClick="Button1_Click" /></td></tr>
 </table>
 </form>
 </body>

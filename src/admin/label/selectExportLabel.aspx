@@ -10,11 +10,11 @@
 <body>
 <form id="form1" runat="server">
 <table>
-<tr><td>LitStyleClass</td><td><asp:Literal ID="LitStyleClass" runat="server" /></td></tr>
+<tr><td>位置：</td><td><asp:Literal ID="LitStyleClass" runat="server" /></td></tr>
 <tr><td>P_Go</td><td><asp:Image ID="P_Go" runat="server" /></td></tr>
-<tr><td>Pager</td><td><webdiyer:AspNetPager ID="Pager" runat="server" /></td></tr>
-<tr><td>RepLabel</td><td><asp:Repeater ID="RepLabel" runat="server"><ItemTemplate><div><asp:CheckBox ID="CheckBox1" runat="server" /> <asp:Literal ID="Literal1" runat="server" Text='<%# Eval("LabelId") %>' /> <%# Eval("Name") %></div></ItemTemplate></asp:Repeater></td></tr>
-<tr><td>RepLabelClass</td><td><asp:Repeater ID="RepLabelClass" runat="server"><ItemTemplate><a href="?ParentId=<%# Eval("Id") %>"><%# Eval("Name") %></a> </ItemTemplate></asp:Repeater></td></tr>
+<tr><td></td><td><webdiyer:AspNetPager ID="Pager" runat="server" /></td></tr>
+<tr><td>列表：</td><td><asp:Repeater ID="RepLabel" runat="server"><ItemTemplate><div><asp:CheckBox ID="CheckBox1" runat="server" /> <asp:Literal ID="Literal1" runat="server" Text='<%# Eval("LabelId") %>' /> <%# Eval("Name") %></div></ItemTemplate></asp:Repeater></td></tr>
+<tr><td>分类：</td><td><asp:Repeater ID="RepLabelClass" runat="server"><ItemTemplate><a href="?ParentId=<%# Eval("Id") %>"><%# Eval("Name") %></a> </ItemTemplate></asp:Repeater></td></tr>
 <tr><td></td><td><asp:Button ID="ButExport" runat="server" Text="ButExport" OnClick="ButExport_Click" /></td></tr>
 </table>
 </form>

@@ -11,34 +11,34 @@
 <asp:ScriptManager ID="ScriptManager1" runat="server" />
 <table>
 <tr><td>txtSpecial</td><td><asp:TextBox ID="txtSpecial" runat="server" /></td></tr>
-<tr><td>txtSpecialId</td><td><asp:TextBox ID="txtSpecialId" runat="server" Text="0" /></td></tr>
-<tr><td>IsChildColumn</td><td><asp:CheckBox ID="IsChildColumn" runat="server" /></td></tr>
-<tr><td>SpecialModel</td><td><asp:DropDownList ID="SpecialModel" runat="server" OnSelectedIndexChanged="SpecialModel_SelectedIndexChanged" AutoPostBack="true"><asp:ListItem Value="0">请选择模型</asp:ListItem></asp:DropDownList></td></tr>
-<tr><td>txtInfoNum</td><td><asp:TextBox ID="txtInfoNum" runat="server" Text="10" /></td></tr>
-<tr><td>Layout</td><td><asp:RadioButtonList ID="Layout" runat="server" RepeatDirection="Horizontal"><asp:ListItem Value="table" Selected="True">表格</asp:ListItem><asp:ListItem Value="div">DIV</asp:ListItem></asp:RadioButtonList></td></tr>
+<tr><td>专题编号：</td><td><asp:TextBox ID="txtSpecialId" runat="server" Text="0" /></td></tr>
+<tr><td>含下级栏目：</td><td><asp:CheckBox ID="IsChildColumn" runat="server" /></td></tr>
+<tr><td>模型：</td><td><asp:DropDownList ID="SpecialModel" runat="server" OnSelectedIndexChanged="SpecialModel_SelectedIndexChanged" AutoPostBack="true"><asp:ListItem Value="0">请选择模型</asp:ListItem></asp:DropDownList></td></tr>
+<tr><td>信息条数：</td><td><asp:TextBox ID="txtInfoNum" runat="server" Text="10" /></td></tr>
+<tr><td>排版：</td><td><asp:RadioButtonList ID="Layout" runat="server" RepeatDirection="Horizontal"><asp:ListItem Value="table" Selected="True">表格</asp:ListItem><asp:ListItem Value="div">DIV</asp:ListItem></asp:RadioButtonList></td></tr>
 <tr><td>RadDirectionList_2</td><td><asp:RadioButtonList ID="RadDirectionList_2" runat="server" RepeatDirection="Horizontal"><asp:ListItem Value="H" Selected="True">横向</asp:ListItem><asp:ListItem Value="V">纵向</asp:ListItem></asp:RadioButtonList></td></tr>
-<tr><td>txtColumn</td><td><asp:TextBox ID="txtColumn" runat="server" Text="1" /></td></tr>
-<tr><td>txtDivRepP</td><td><asp:TextBox ID="txtDivRepP" runat="server" /></td></tr>
-<tr><td>txtDivRepId</td><td><asp:TextBox ID="txtDivRepId" runat="server" /></td></tr>
-<tr><td>txtDivRepClass</td><td><asp:TextBox ID="txtDivRepClass" runat="server" /></td></tr>
+<tr><td>每行列数：</td><td><asp:TextBox ID="txtColumn" runat="server" Text="1" /></td></tr>
+<tr><td>每项的标签：</td><td><asp:TextBox ID="txtDivRepP" runat="server" /></td></tr>
+<tr><td>DIV 的 id：</td><td><asp:TextBox ID="txtDivRepId" runat="server" /></td></tr>
+<tr><td>DIV 的 class：</td><td><asp:TextBox ID="txtDivRepClass" runat="server" /></td></tr>
 <tr><td>Repeater1</td><td><asp:Repeater ID="Repeater1" runat="server"><ItemTemplate><a href="javascript:" onclick="ObriLin_$('txtStyleName').value='<%# Eval("Name") %>';ObriLin_$('txtStyleId').value='<%# Eval("StyleId") %>'"><%# Eval("Name") %></a>(<%# Eval("StyleId") %>) </ItemTemplate></asp:Repeater></td></tr>
 <tr><td>Repeater5</td><td><asp:Repeater ID="Repeater5" runat="server"><ItemTemplate><a href="javascript:" onclick="ObriLin_$('txtStyleName').value='<%# Eval("Name") %>';ObriLin_$('txtStyleId').value='<%# Eval("StyleId") %>'"><%# Eval("Name") %></a>(<%# Eval("StyleId") %>) </ItemTemplate></asp:Repeater></td></tr>
-<tr><td>txtStyleName</td><td><asp:TextBox ID="txtStyleName" runat="server" /></td></tr>
-<tr><td>txtStyleId</td><td><asp:TextBox ID="txtStyleId" runat="server" Text="0" /></td></tr>
-<tr><td>txtDateRange</td><td><asp:TextBox ID="txtDateRange" runat="server" /></td></tr>
-<tr><td>txtOrderName</td><td><asp:TextBox ID="txtOrderName" runat="server" /></td></tr>
-<tr><td>txtOrderId</td><td><asp:TextBox ID="txtOrderId" runat="server" Text="id desc" /></td></tr>
-<tr><td>txtLength</td><td><asp:TextBox ID="txtLength" runat="server" /></td></tr>
-<tr><td>txtFormatTimeName</td><td><asp:TextBox ID="txtFormatTimeName" runat="server" /></td></tr>
-<tr><td>txtFormatTimeId</td><td><asp:TextBox ID="txtFormatTimeId" runat="server" /></td></tr>
-<tr><td>ChkWhere</td><td><asp:CheckBoxList ID="ChkWhere" runat="server" RepeatDirection="Horizontal"></asp:CheckBoxList></td></tr>
-<tr><td>radioLink</td><td><asp:RadioButtonList ID="radioLink" runat="server" RepeatDirection="Horizontal"><asp:ListItem Value="and" Selected="True">and</asp:ListItem><asp:ListItem Value="or">or</asp:ListItem></asp:RadioButtonList></td></tr>
-<tr><td>txtRowInsert</td><td><asp:TextBox ID="txtRowInsert" runat="server" /></td></tr>
-<tr><td>txtInsertHtml</td><td><asp:TextBox ID="txtInsertHtml" runat="server" TextMode="MultiLine" Rows="8" Columns="80" /></td></tr>
+<tr><td>样式：</td><td><asp:TextBox ID="txtStyleName" runat="server" /></td></tr>
+<tr><td>样式编号：</td><td><asp:TextBox ID="txtStyleId" runat="server" Text="0" /></td></tr>
+<tr><td>最近几天：</td><td><asp:TextBox ID="txtDateRange" runat="server" /></td></tr>
+<tr><td>排序方式：</td><td><asp:TextBox ID="txtOrderName" runat="server" /></td></tr>
+<tr><td>排序：</td><td><asp:TextBox ID="txtOrderId" runat="server" Text="id desc" /></td></tr>
+<tr><td>标题长度：</td><td><asp:TextBox ID="txtLength" runat="server" /></td></tr>
+<tr><td>日期格式：</td><td><asp:TextBox ID="txtFormatTimeName" runat="server" /></td></tr>
+<tr><td>日期格式代码：</td><td><asp:TextBox ID="txtFormatTimeId" runat="server" /></td></tr>
+<tr><td>条件：</td><td><asp:CheckBoxList ID="ChkWhere" runat="server" RepeatDirection="Horizontal"></asp:CheckBoxList></td></tr>
+<tr><td>条件连接：</td><td><asp:RadioButtonList ID="radioLink" runat="server" RepeatDirection="Horizontal"><asp:ListItem Value="and" Selected="True">and</asp:ListItem><asp:ListItem Value="or">or</asp:ListItem></asp:RadioButtonList></td></tr>
+<tr><td>每几条插入：</td><td><asp:TextBox ID="txtRowInsert" runat="server" /></td></tr>
+<tr><td>插入的 HTML：</td><td><asp:TextBox ID="txtInsertHtml" runat="server" TextMode="MultiLine" Rows="8" Columns="80" /></td></tr>
 <tr><td>ajax1</td><td><asp:CheckBox ID="ajax1" runat="server" /></td></tr>
 <tr><td>ajax2</td><td><asp:CheckBox ID="ajax2" runat="server" /></td></tr>
 <tr><td>Timer</td><td><asp:TextBox ID="Timer" runat="server" /></td></tr>
-<tr><td>Button2</td><td><asp:Button ID="Button2" runat="server" Text="确定" OnClick="Button2_Click" /></td></tr>
+<tr><td></td><td><asp:Button ID="Button2" runat="server" Text="确定" OnClick="Button2_Click" /></td></tr>
 <tr><td>UpdatePanel1</td><td><asp:UpdatePanel ID="UpdatePanel1" runat="server"><ContentTemplate></ContentTemplate></asp:UpdatePanel></td></tr>
 </table>
 </form>

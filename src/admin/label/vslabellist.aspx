@@ -12,13 +12,13 @@
 <asp:ScriptManager ID="ScriptManager1" runat="server" />
 <table>
 <tr><td>P_Go</td><td><asp:Image ID="P_Go" runat="server" /></td></tr>
-<tr><td>LitStyleClass</td><td><asp:Literal ID="LitStyleClass" runat="server" /></td></tr>
-<tr><td>RepLabelClass</td><td><asp:Repeater ID="RepLabelClass" runat="server" OnItemCommand="RepLabelClass_ItemCommand"><ItemTemplate><a href="?ParentId=<%# Eval("Id") %>"><%# Eval("Name") %></a> <asp:LinkButton ID="LinkDel" runat="server" CommandName="delete" CommandArgument='<%# Eval("Id") %>' Text="删除" /><br /></ItemTemplate></asp:Repeater></td></tr>
-<tr><td>RepLabel</td><td><asp:Repeater ID="RepLabel" runat="server" OnItemCommand="RepLabel_ItemCommand" OnItemDataBound="RepLabel_ItemDataBound"><ItemTemplate><div><asp:CheckBox ID="CheckBox1" runat="server" /> <asp:Literal ID="Literal1" runat="server" Text='<%# Eval("Id") %>' /> <a href="vslabel.aspx?Id=<%# Eval("Id") %>"><%# Eval("Name") %></a> <a href="BrowseLabel.aspx?Id=<%# Eval("Id") %>&TypeId=2">预览</a> <a href="../label_copyvsfree.aspx?Id=<%# Eval("Id") %>">复制</a> <asp:LinkButton ID="LinkButton1" runat="server" CommandName="create" CommandArgument='<%# Eval("Id") %>' Text="生成" /> <asp:LinkButton ID="LinkButton2" runat="server" Enabled="false" CommandName="cschtml" CommandArgument='<%# Eval("Id") %>' Text="预编译" /> <asp:LinkButton ID="LinkDel" runat="server" CommandName="delete" CommandArgument='<%# Eval("Id") %>' Text="删除" /></div></ItemTemplate></asp:Repeater></td></tr>
-<tr><td>txtLabelName</td><td><asp:TextBox ID="txtLabelName" runat="server" /></td></tr>
-<tr><td>Button1</td><td><asp:Button ID="Button1" runat="server" Text="Button1" OnClick="Button1_Click" /></td></tr>
-<tr><td>Pager</td><td><webdiyer:AspNetPager ID="Pager" runat="server" /></td></tr>
-<tr><td>Button2</td><td><asp:Button ID="Button2" runat="server" Text="Button2" OnClick="Button2_Click" /></td></tr>
+<tr><td>位置：</td><td><asp:Literal ID="LitStyleClass" runat="server" /></td></tr>
+<tr><td>分类：</td><td><asp:Repeater ID="RepLabelClass" runat="server" OnItemCommand="RepLabelClass_ItemCommand"><ItemTemplate><a href="?ParentId=<%# Eval("Id") %>"><%# Eval("Name") %></a> <asp:LinkButton ID="LinkDel" runat="server" CommandName="delete" CommandArgument='<%# Eval("Id") %>' Text="删除" /><br /></ItemTemplate></asp:Repeater></td></tr>
+<tr><td>列表：</td><td><asp:Repeater ID="RepLabel" runat="server" OnItemCommand="RepLabel_ItemCommand" OnItemDataBound="RepLabel_ItemDataBound"><ItemTemplate><div><asp:CheckBox ID="CheckBox1" runat="server" /> <asp:Literal ID="Literal1" runat="server" Text='<%# Eval("Id") %>' /> <a href="vslabel.aspx?Id=<%# Eval("Id") %>"><%# Eval("Name") %></a> <a href="BrowseLabel.aspx?Id=<%# Eval("Id") %>&TypeId=2">预览</a> <a href="../label_copyvsfree.aspx?Id=<%# Eval("Id") %>">复制</a> <asp:LinkButton ID="LinkButton1" runat="server" CommandName="create" CommandArgument='<%# Eval("Id") %>' Text="生成" /> <asp:LinkButton ID="LinkButton2" runat="server" Enabled="false" CommandName="cschtml" CommandArgument='<%# Eval("Id") %>' Text="预编译" /> <asp:LinkButton ID="LinkDel" runat="server" CommandName="delete" CommandArgument='<%# Eval("Id") %>' Text="删除" /></div></ItemTemplate></asp:Repeater></td></tr>
+<tr><td>标签名称：</td><td><asp:TextBox ID="txtLabelName" runat="server" /></td></tr>
+<tr><td></td><td><asp:Button ID="Button1" runat="server" Text="搜索" OnClick="Button1_Click" /></td></tr>
+<tr><td></td><td><webdiyer:AspNetPager ID="Pager" runat="server" /></td></tr>
+<tr><td></td><td><asp:Button ID="Button2" runat="server" Text="生成选中" OnClick="Button2_Click" /></td></tr>
 <tr><td>UpdatePanel1</td><td><asp:UpdatePanel ID="UpdatePanel1" runat="server"><ContentTemplate></ContentTemplate></asp:UpdatePanel></td></tr>
 </table>
 </form>

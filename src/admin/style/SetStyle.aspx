@@ -12,10 +12,10 @@
 <tr><td>LitTableJs</td><td><asp:Literal ID="LitTableJs" runat="server" /></td></tr>
 <tr><td>P_Go</td><td><asp:Image ID="P_Go" runat="server" /></td></tr>
 <tr><td>LitModel</td><td><asp:Literal ID="LitModel" runat="server" /></td></tr>
-<tr><td>dropStyleClass</td><td><asp:DropDownList ID="dropStyleClass" runat="server"><asp:ListItem Value="0">无所属类别</asp:ListItem></asp:DropDownList></td></tr>
-<tr><td>txtName</td><td><asp:TextBox ID="txtName" runat="server" /></td></tr>
-<tr><td>StyleClass</td><td><asp:DropDownList ID="StyleClass" runat="server"><asp:ListItem Value="0">无所属类别</asp:ListItem></asp:DropDownList></td></tr>
-<tr><td>RadUsType</td><td><asp:RadioButtonList ID="RadUsType" runat="server" RepeatDirection="Horizontal"><asp:ListItem Value="1" Selected="True">栏目列表</asp:ListItem><asp:ListItem Value="2">栏目导航</asp:ListItem><asp:ListItem Value="3">终级栏目导航</asp:ListItem><asp:ListItem Value="4">模型内容</asp:ListItem></asp:RadioButtonList></td></tr>
+<tr><td>样式分类：</td><td><asp:DropDownList ID="dropStyleClass" runat="server"><asp:ListItem Value="0">无所属类别</asp:ListItem></asp:DropDownList></td></tr>
+<tr><td>名称：</td><td><asp:TextBox ID="txtName" runat="server" /></td></tr>
+<tr><td>所属分类：</td><td><asp:DropDownList ID="StyleClass" runat="server"><asp:ListItem Value="0">无所属类别</asp:ListItem></asp:DropDownList></td></tr>
+<tr><td>样式用途：</td><td><asp:RadioButtonList ID="RadUsType" runat="server" RepeatDirection="Horizontal"><asp:ListItem Value="1" Selected="True">栏目列表</asp:ListItem><asp:ListItem Value="2">栏目导航</asp:ListItem><asp:ListItem Value="3">终级栏目导航</asp:ListItem><asp:ListItem Value="4">模型内容</asp:ListItem></asp:RadioButtonList></td></tr>
 <tr><td>ColumnRep</td><td><div id="ColumnRep" runat="server"></div></td></tr>
 <tr><td>ColumnNav</td><td><div id="ColumnNav" runat="server"></div></td></tr>
 <tr><td>Content</td><td><div id="Content" runat="server"></div></td></tr>
@@ -24,9 +24,9 @@
 <tr><td>DataList2</td><td><asp:DataList ID="DataList2" runat="server"><ItemTemplate>{D_F_<%# Eval("Name") %>} <%# Eval("Alias") %></ItemTemplate></asp:DataList></td></tr>
 <tr><td>ModelField</td><td><div id="ModelField" runat="server"></div></td></tr>
 <tr><td>ShopCart</td><td><input type="button" id="ShopCart" runat="server" value="ShopCart" /></td></tr>
-<tr><td>Button38</td><td><input type="button" id="Button38" runat="server" value="Button38" /></td></tr>
+<tr><td></td><td><input type="button" id="Button38" runat="server" value="Button38" /></td></tr>
 <tr><td>DivShop</td><td><div id="DivShop" runat="server"></div></td></tr>
-<tr><td>txtHtml</td><td><asp:TextBox ID="txtHtml" runat="server" TextMode="MultiLine" Rows="10" Columns="80" /></td></tr>
+<tr><td>内容：</td><td><asp:TextBox ID="txtHtml" runat="server" TextMode="MultiLine" Rows="10" Columns="80" /></td></tr>
 <tr><td>ObriLin_Submit</td><td><asp:Button ID="ObriLin_Submit" runat="server" Text="保存" OnClick="Button5_Click" /></td></tr>
 </table>
 </form>

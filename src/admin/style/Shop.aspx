@@ -14,7 +14,7 @@
 <tr><td>txtShopCart</td><td><asp:TextBox ID="txtShopCart" runat="server" /></td></tr>
 <tr><td>Literal2</td><td><asp:Literal ID="Literal2" runat="server" /></td></tr>
 <tr><td>ShopCart</td><td><div id="ShopCart" runat="server"></div></td></tr>
-<tr><td>Button1</td><td><asp:Button ID="Button1" runat="server" Text="Button1" OnClick="Button1_Click" /></td></tr>
+<tr><td></td><td><asp:Button ID="Button1" runat="server" Text="确定" OnClick="Button1_Click" /></td></tr>
 </table>
 </form>
 </body>

@@ -11,12 +11,12 @@
 <table>
 <tr><td>LitPoint</td><td><asp:Literal ID="LitPoint" runat="server" /></td></tr>
 <tr><td>RadioUserModel</td><td><asp:RadioButtonList ID="RadioUserModel" runat="server" RepeatDirection="Horizontal" OnSelectedIndexChanged="RadioUserModel_SelectedIndexChanged" AutoPostBack="true"></asp:RadioButtonList></td></tr>
-<tr><td>StyleClass</td><td><asp:DropDownList ID="StyleClass" runat="server"><asp:ListItem Value="0">无所属类别</asp:ListItem></asp:DropDownList></td></tr>
-<tr><td>txtHtml</td><td><asp:TextBox ID="txtHtml" runat="server" TextMode="MultiLine" Rows="8" Columns="80" /></td></tr>
-<tr><td>txtName</td><td><asp:TextBox ID="txtName" runat="server" /></td></tr>
+<tr><td>所属分类：</td><td><asp:DropDownList ID="StyleClass" runat="server"><asp:ListItem Value="0">无所属类别</asp:ListItem></asp:DropDownList></td></tr>
+<tr><td>内容：</td><td><asp:TextBox ID="txtHtml" runat="server" TextMode="MultiLine" Rows="8" Columns="80" /></td></tr>
+<tr><td>名称：</td><td><asp:TextBox ID="txtName" runat="server" /></td></tr>
 <tr><td>DataList1</td><td><asp:DataList ID="DataList1" runat="server" /></td></tr>
 <tr><td>P_Go</td><td><asp:Image ID="P_Go" runat="server" /></td></tr>
-<tr><td></td><td><asp:Button ID="Button5" runat="server" Text="Button5" OnClick="Button5_Click" /></td></tr>
+<tr><td></td><td><asp:Button ID="Button5" runat="server" Text="保存" OnClick="Button5_Click" /></td></tr>
 </table>
 </form>
 </body>
