@@ -238,7 +238,7 @@ INSERT INTO [D_Iframe] ([Id],[Name],[ParentId],[OrderId],[Images],[IsLink],[Url]
 INSERT INTO [D_Iframe] ([Id],[Name],[ParentId],[OrderId],[Images],[IsLink],[Url],[UrlId],[LinkText],[Fa]) VALUES (506,N'标签生成文件',500,6,N'images/page_white_code.gif',1,N'label/LabelToFileList.aspx',506,N'标签生成文件',N'')
 INSERT INTO [D_Iframe] ([Id],[Name],[ParentId],[OrderId],[Images],[IsLink],[Url],[UrlId],[LinkText],[Fa]) VALUES (507,N'外部数据库',500,7,N'images/database_connect.gif',1,N'label/SetOutdatabase.aspx',507,N'外部数据库',N'')
 INSERT INTO [D_Iframe] ([Id],[Name],[ParentId],[OrderId],[Images],[IsLink],[Url],[UrlId],[LinkText],[Fa]) VALUES (508,N'标签导入',500,8,N'images/page_white_get.gif',1,N'label/ImportLabel.aspx',508,N'标签导入',N'')
-INSERT INTO [D_Iframe] ([Id],[Name],[ParentId],[OrderId],[Images],[IsLink],[Url],[UrlId],[LinkText],[Fa]) VALUES (509,N'标签导出',500,9,N'images/page_white_put.gif',1,N'label_ExportLabel.aspx',509,N'标签导出',N'')
+INSERT INTO [D_Iframe] ([Id],[Name],[ParentId],[OrderId],[Images],[IsLink],[Url],[UrlId],[LinkText],[Fa]) VALUES (509,N'标签导出',500,9,N'images/page_white_put.gif',1,N'label/ExportLabel.aspx',509,N'标签导出',N'')
 SET IDENTITY_INSERT [D_Iframe] OFF
 GO
 SET IDENTITY_INSERT [D_IframeUrl] ON
@@ -250,7 +250,7 @@ INSERT INTO [D_IframeUrl] ([Id],[Name],[Url]) VALUES (505,N'VS标签',N'label/vs
 INSERT INTO [D_IframeUrl] ([Id],[Name],[Url]) VALUES (506,N'标签生成文件',N'label/LabelToFileList.aspx')
 INSERT INTO [D_IframeUrl] ([Id],[Name],[Url]) VALUES (507,N'外部数据库',N'label/SetOutdatabase.aspx')
 INSERT INTO [D_IframeUrl] ([Id],[Name],[Url]) VALUES (508,N'标签导入',N'label/ImportLabel.aspx')
-INSERT INTO [D_IframeUrl] ([Id],[Name],[Url]) VALUES (509,N'标签导出',N'label_ExportLabel.aspx')
+INSERT INTO [D_IframeUrl] ([Id],[Name],[Url]) VALUES (509,N'标签导出',N'label/ExportLabel.aspx')
 INSERT INTO [D_IframeUrl] ([Id],[Name],[Url]) VALUES (510,N'添加标签',N'label/SetLabel.aspx')
 INSERT INTO [D_IframeUrl] ([Id],[Name],[Url]) VALUES (511,N'添加样式分类',N'style/styleclass.aspx')
 INSERT INTO [D_IframeUrl] ([Id],[Name],[Url]) VALUES (512,N'添加数据源',N'label/datasource.aspx')

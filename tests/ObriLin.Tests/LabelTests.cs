@@ -77,7 +77,7 @@ public class LabelTests
         var b = AdminTests.Admin();
         var style = NewStyle(b, "编号标题", "[{D_F_Num}:{D_F_Title}]");
         foreach (var t in new[] { "分页甲", "分页乙", "分页丙" }) Article(t);
-        var wizard = b.Get($"admin/label_ultimatelist.aspx?ModelId={ArticleModel}");
+        var wizard = b.Get($"admin/label/ultimatelist.aspx?ModelId={ArticleModel}");
         var tag = b.PostBack(wizard, "Button5", new() { ["txtUltimateStyleId"] = style.ToString(), ["txtPageSize"] = "2", ["UltimateLayout"] = "div", ["txtDivRepP2"] = "", ["txtWhere"] = "" }).Html;
         var html = Regex.Unescape(Regex.Match(tag, "ObriLin_InsertText\\(\"(.*?)\"\\)").Groups[1].Value).Replace("Where=\"\"", "Where=\"[Title](like)<分页>\"");
         Assert.Contains("UltimateList", html);
@@ -178,7 +178,7 @@ public class LabelTests
         var label = NewLabel(b, "含公告", "<div>{D_VS_公告}</div>");
         Assert.Contains("<div><marquee>明日公告</marquee></div>", b.Get($"admin/label/BrowseLabel.aspx?Id={label}").Html);
 
-        b.PostBack(b.Get($"admin/label_copyvsfree.aspx?Id={id}"), "Button1");
+        b.PostBack(b.Get($"admin/label/copyvsfree.aspx?Id={id}"), "Button1");
         Assert.Equal("1", Site.Db("SELECT COUNT(*) FROM D_VSLabel WHERE Name=N'{D_VS_公告_复制}'").ToString());
         list = b.Get("admin/label/vslabellist.aspx");
         var del = Regex.Match(list.Html, "<a href=\"vslabel.aspx\\?Id=" + id + "\">.*?__doPostBack\\(&#39;(RepLabel\\$ctl\\d+\\$LinkDel)&#39;").Groups[1].Value;

@@ -1,10 +1,10 @@
-<%@ Page Language="C#" ValidateRequest="false" AutoEventWireup="true" CodeBehind="label_ultimatelist.aspx.cs" Inherits="admin_label_ultimatelist" %>
+<%@ Page Language="C#" ValidateRequest="false" AutoEventWireup="true" CodeBehind="ultimatelist.aspx.cs" Inherits="admin_label_ultimatelist" %>
 <!DOCTYPE html>
 <html>
 <head runat="server">
 <title></title>
 <link id="CssName" runat="server" rel="stylesheet" type="text/css" />
-<script type="text/javascript" src="../js/ObriLin.js"></script>
+<script type="text/javascript" src="../../js/ObriLin.js"></script>
 </head>
 <body>
 <form id="form1" runat="server">

@@ -1,10 +1,10 @@
-<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="label_ExportLabel.aspx.cs" Inherits="admin_label_ExportLabel" %>
+<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="ExportLabel.aspx.cs" Inherits="admin_label_ExportLabel" %>
 <!DOCTYPE html>
 <html>
 <head runat="server">
 <title></title>
 <link id="CssName" runat="server" rel="stylesheet" type="text/css" />
-<script type="text/javascript" src="../js/ObriLin.js"></script>
+<script type="text/javascript" src="../../js/ObriLin.js"></script>
 </head>
 <body>
 <form id="form1" runat="server">
