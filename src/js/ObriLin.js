@@ -66,3 +66,19 @@ function ObriLin_InsertText(text) {
     var i = o.selectionStart != null ? o.selectionStart : o.value.length;
     o.value = o.value.substring(0, i) + text + o.value.substring(o.selectionEnd != null ? o.selectionEnd : i);
 }
+
+// 标签、样式页：打开向导对话框，它返回的文本插入本页的 focusId 文本框
+function WinOpenLhgFocusDialog(focusId, title, url, width, height, css) {
+    window.ObriLin_FocusId = focusId;
+    return WinOpenLhgDialog(title, url, width, height, css);
+}
+
+// 把 text 插入文本框 id 的光标处
+function CreateRange(id, text) {
+    window.ObriLin_FocusId = id;
+    ObriLin_InsertText(text);
+}
+
+// 标签页的下拉菜单（id 为 "Href" + 名称 的层）
+function ShowDiv(name) { var o = ObriLin_$('Href' + name); if (o) o.style.display = ''; }
+function HiddenDiv(name) { var o = ObriLin_$('Href' + name); if (o) o.style.display = 'none'; }

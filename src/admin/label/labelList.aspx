@@ -9,6 +9,7 @@
 </head>
 <body>
 <form id="form1" runat="server">
+<div><a href="SetLabel.aspx">添加标签</a> | <a href="labelclass.aspx">添加标签分类</a> | <a href="LabelToFileList.aspx">标签生成文件</a></div>
 <table>
 <tr><td>位置：</td><td><asp:Literal ID="LitStyleClass" runat="server" /></td></tr>
 <tr><td>P_Go</td><td><asp:Image ID="P_Go" runat="server" /></td></tr>

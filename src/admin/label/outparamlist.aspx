@@ -9,6 +9,7 @@
 </head>
 <body>
 <form id="form1" runat="server">
+<div><a href="outparam.aspx">添加参数</a> | <a href="../style/vslabelclass.aspx">添加分类</a></div>
 <table>
 <tr><td>位置：</td><td><asp:Literal ID="LitStyleClass" runat="server" /></td></tr>
 <tr><td>P_Go</td><td><asp:Image ID="P_Go" runat="server" /></td></tr>

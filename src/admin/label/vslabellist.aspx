@@ -9,6 +9,7 @@
 </head>
 <body>
 <form id="form1" runat="server">
+<div><a href="vslabel.aspx">添加VS标签</a> | <a href="../style/vslabelclass.aspx">添加分类</a></div>
 <asp:ScriptManager ID="ScriptManager1" runat="server" />
 <table>
 <tr><td>P_Go</td><td><asp:Image ID="P_Go" runat="server" /></td></tr>

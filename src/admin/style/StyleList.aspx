@@ -10,6 +10,7 @@
 </head>
 <body>
 <form id="form1" runat="server">
+<div><a href="CommonageStyle.aspx">添加公共样式</a> | <a href="styleclass.aspx">添加样式分类</a></div>
 <uc1:LeftStyle ID="LeftStyle1" runat="server" />
 <table>
 <tr><td>位置：</td><td><asp:Literal ID="LitStyleClass" runat="server" /></td></tr>
