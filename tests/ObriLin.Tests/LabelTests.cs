@@ -250,8 +250,13 @@ public class LabelTests
         Assert.Contains($"<div><a href=\"/Column.aspx?ModelId={model}&ColId={news}\">导航新闻</a></div>|系统标签取的文章|<table><tr><td><i>专题里的文章</i></td></tr></table>", html);
         Assert.Contains("|无此文章|", b.Get($"admin/label/BrowseLabel.aspx?Id={label}").Html);
 
-        // the page position follows the page's column
-        var position = NewLabel(b, "当前位置", "{$D id=\"PagePosition\" PosText=\"位置：\" SpaceCharacter=\" / \" HomeText=\"首页\"/}");
-        Assert.Contains($"位置：<a href=\"/\">首页</a> / <a href=\"/Column.aspx?ModelId={model}&ColId={news}\">导航新闻</a>", b.Get($"admin/label/BrowseLabel.aspx?Id={position}&ModelId={model}&ColId={news}").Html);
+        // the page position follows the page's column; a sum; the items of a dictionary through its style
+        var dict = Convert.ToInt32(Site.Db("INSERT INTO D_Dictionary (ParentId,Text,Value,OrderId) VALUES (0,N'颜色',N'',0); SELECT SCOPE_IDENTITY()"));
+        Site.Db($"INSERT INTO D_Dictionary (ParentId,Text,Value,OrderId) VALUES ({dict},N'红',N'red',1); INSERT INTO D_Dictionary (ParentId,Text,Value,OrderId) VALUES ({dict},N'绿',N'green',2)");
+        var dictStyle = Convert.ToInt32(Site.Db("INSERT INTO D_Style (Name,TableName,ClassId,UseType,Html) VALUES (N'字典项',N'',0,-10,N'<option value=\"{D_F_Value}\">{D_F_Text}</option>'); SELECT SCOPE_IDENTITY()"));
+        var position = NewLabel(b, "当前位置", "{$D id=\"PagePosition\" PosText=\"位置：\" SpaceCharacter=\" / \" HomeText=\"首页\"/}|{$D id=\"JiSuan\" Number1=\"3\" Number2=\"4\" Type=\"*\" Format=\"0.0\"/}|{$D id=\"Dictionary\" ParentId=\"" + dict + "\" StyleId=\"" + dictStyle + "\"/}");
+        var shown = b.Get($"admin/label/BrowseLabel.aspx?Id={position}&ModelId={model}&ColId={news}").Html;
+        Assert.Contains($"位置：<a href=\"/\">首页</a> / <a href=\"/Column.aspx?ModelId={model}&ColId={news}\">导航新闻</a>", shown);
+        Assert.Contains("|12.0|<option value=\"red\">红</option><option value=\"green\">绿</option>", shown);
     }
 }
