@@ -111,6 +111,7 @@ public class LabelTests
         Assert.Contains("成功添加数据源", b.PostBack(ds, "Button1", new() { ["txtName"] = "按编号取文章", ["txtSql"] = "SELECT Id,Title FROM D_U_Article WHERE Id={D_@_aid}" }).Html);
         var source = Site.Db("SELECT Id FROM D_DataSource WHERE Name=N'按编号取文章'").ToString();
         Assert.Contains("数据源名称重复", b.PostBack(ds, "Button1", new() { ["txtName"] = "按编号取文章", ["txtSql"] = "SELECT 1" }).Html);
+        Assert.Contains("成功修改数据源", b.PostBack(b.Get($"admin/label/datasource.aspx?Id={source}"), "Button1", new() { ["txtTopNum"] = "3" }).Html);
         b.PostBack(b.Get($"admin/label/copydatasource.aspx?Id={source}"), "Button1");
         Assert.Contains("按编号取文章_复制", b.Get("admin/label/datasourcelist.aspx").Html);
 
