@@ -56,7 +56,6 @@ namespace D.BLL
         {
             return new B_Common().GetSplitInfo(key, index, str);
         }
-    
 
         /// <summary>
         /// 添加模型；模型表还没有时建表（只有主键 Id，字段随后加入）
@@ -177,7 +176,6 @@ namespace D.BLL
             dt.TableName = name;
             ds.Tables.Add(dt);
         }
-    
 
         /// <summary>
         /// 生成接收其他站点推送信息的 common/json/英文名_编号.ashx（admin/info/sendjsontoserver 发往它）。
@@ -186,6 +184,14 @@ namespace D.BLL
         public void CreateASHX(int modelId)
         {
             throw new NotSupportedException("网站设置中还没有 JSON 推送密码（JsonPassword），不能生成接收端");
+        }
+
+        /// <summary>
+        /// 使用该模型的顶级栏目：列 ColId、Name（英文名）、Alias（中文名）
+        /// </summary>
+        public DataTable GetModelUseColumnField(string tableName)
+        {
+            return D.Conn.SqlHelper.ExecuteTable(CommandType.Text, "SELECT c.[ColId],c.[EnName] AS [Name],c.[CnName] AS [Alias] FROM [D_Column] c INNER JOIN [D_InfoModel] m ON c.[ModelId]=m.[ModelId] WHERE m.[TableName]=@TableName AND c.[ParentId]=0 AND c.[IsDel]=0 ORDER BY c.[OrderId],c.[ColId]", new SqlParameter("@TableName", tableName));
         }
     }
 }

@@ -91,7 +91,6 @@ namespace D.BLL
                 return ex.Message;
             }
         }
-    
 
         /// <summary>
         /// 新建模型表：只有自增主键 Id，其余字段随模型的字段加入
@@ -177,6 +176,19 @@ namespace D.BLL
         }
 
         /// <summary>
+        /// 在数据库（type 为 0 时本站，否则为该编号的外部数据库）上执行查询，返回结果的列：FieldName
+        /// </summary>
+        public DataTable ExecuteSql(string sql, int type = 0)
+        {
+            DataTable result = new B_Outdatabase().ExecuteTable(sql, type);
+            DataTable dt = new DataTable();
+            dt.Columns.Add("FieldName");
+            foreach (DataColumn col in result.Columns)
+                dt.Rows.Add(col.ColumnName);
+            return dt;
+        }
+
+        /// <summary>
         /// 数据库中的全部表（列 TABLE_NAME）
         /// </summary>
         public DataTable GetAllTable()
@@ -199,7 +211,6 @@ namespace D.BLL
         {
             return SqlHelper.ExecuteTable(CommandType.Text, sql);
         }
-    
 
         /// <summary>
         /// 录入页的一个字段值转成参数：p_dt 的 FieldData 为 Integer、Decimal、Bit、Date、VarChar、LongVarChar
@@ -279,6 +290,22 @@ namespace D.BLL
         public void DeleteTableAllInfo(string tableName)
         {
             SqlHelper.ExecuteNonQuery(CommandType.Text, "DELETE FROM " + Quote(tableName));
+        }
+
+        /// <summary>
+        /// 外部数据库 id（D_Outdatabase）中的全部表（列 TABLE_NAME）
+        /// </summary>
+        public DataTable GetAllTable(int id)
+        {
+            return new B_Outdatabase().ExecuteTable("SELECT [TABLE_NAME] FROM [INFORMATION_SCHEMA].[TABLES] WHERE [TABLE_TYPE]='BASE TABLE' ORDER BY [TABLE_NAME]", id);
+        }
+
+        /// <summary>
+        /// 外部数据库 id 中一张表的字段（列 COLUMN_NAME、DATA_TYPE）
+        /// </summary>
+        public DataTable GetTableField(string tableName, int id)
+        {
+            return OutSqlHelper.ExecuteTable(CommandType.Text, "SELECT [COLUMN_NAME],[DATA_TYPE] FROM [INFORMATION_SCHEMA].[COLUMNS] WHERE [TABLE_NAME]=@Table ORDER BY [ORDINAL_POSITION]", new B_Outdatabase().GetConnString(id), new SqlParameter("@Table", tableName ?? string.Empty));
         }
     }
 }

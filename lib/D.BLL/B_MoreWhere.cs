@@ -1,4 +1,6 @@
+using System.Collections.Generic;
 using System.Data;
+using D.Conn;
 using D.IDAL;
 using D.Model;
 using D.SQLDAL;
@@ -39,5 +41,22 @@ namespace D.BLL
         {
             return dal.GetTable(null, "[Id] ASC");
         }
-    }
+
+        /// <summary>
+        /// 多条件查询用到的字段（D_Field 的行，列 FieldId、Alias...）：FieldValue 中每项的字段编号
+        /// </summary>
+        public DataTable GetFieldForMoreWhere(string fieldValue)
+        {
+            List<string> ids = new List<string>();
+            foreach (string item in (fieldValue ?? "").Split('☂'))
+            {
+                int n;
+                if (int.TryParse(item.Split('★')[0].Trim(), out n))
+                    ids.Add(n.ToString());
+            }
+            if (ids.Count == 0)
+                ids.Add("0");
+            return SqlHelper.ExecuteTable(CommandType.Text, "SELECT * FROM [D_Field] WHERE [FieldId] IN (" + string.Join(",", ids) + ") ORDER BY [OrderId],[FieldId]");
+        }
+}
 }

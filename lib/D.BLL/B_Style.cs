@@ -1,5 +1,6 @@
 using System.Data;
 using System.Data.SqlClient;
+using D.Conn;
 using D.IDAL;
 using D.Model;
 using D.SQLDAL;
@@ -26,6 +27,7 @@ namespace D.BLL
         /// </summary>
         public int Add(M_Style model)
         {
+            new B_Create().ClearHashTable();
             return dal.Add(model);
         }
 
@@ -37,6 +39,7 @@ namespace D.BLL
             M_Style old = dal.GetModel(model.StyleId);
             if (old != null)
                 model.AddTime = old.AddTime;
+            new B_Create().ClearHashTable();
             return dal.Update(model);
         }
 
@@ -56,8 +59,6 @@ namespace D.BLL
         {
             return dal.GetTable("[TableName]=@TableName", "[StyleId]", new SqlParameter("@TableName", tableName));
         }
-    
-
         /// <summary>
         /// 新模型的默认列表样式：表 tableName 还没有样式时加一条（标签的样式菜单列出它）
         /// </summary>
@@ -66,6 +67,36 @@ namespace D.BLL
             if (GetModelStyle(tableName).Rows.Count > 0)
                 return;
             Add(new M_Style { Name = tableName + "_默认列表", TableName = tableName, UseType = 1, Html = "<li><a href=\"{D_F_InfoUrl}\">{D_F_Id}</a></li>", AddTime = System.DateTime.Now, UpdateTime = System.DateTime.Now });
+        }
+
+        public bool Delete(int styleId)
+        {
+            new B_Create().ClearHashTable();
+            return dal.Delete(styleId);
+        }
+
+        /// <summary>
+        /// 全部样式
+        /// </summary>
+        public DataTable GetAll()
+        {
+            return dal.GetTable(null, "[StyleId]");
+        }
+
+        /// <summary>
+        /// 公共样式（UseType 为 -2，不属于某个模型，各种标签都可用）
+        /// </summary>
+        public DataTable GetCommonageStyle()
+        {
+            return dal.GetTable("[UseType]=-2", "[StyleId]");
+        }
+
+        /// <summary>
+        /// 分类删除后，其中的样式归到顶级（ClassId 为 0）
+        /// </summary>
+        public void UpdateClassId(int classId)
+        {
+            SqlHelper.ExecuteNonQuery(CommandType.Text, "UPDATE [D_Style] SET [ClassId]=0 WHERE [ClassId]=@ClassId", new SqlParameter("@ClassId", classId));
         }
     }
 }

@@ -235,7 +235,6 @@ namespace D.Common
         {
             return !string.IsNullOrEmpty(str) && System.Text.RegularExpressions.Regex.IsMatch(str, "^[A-Za-z0-9_]+$");
         }
-    
 
         /// <summary>
         /// 弹出提示后转到 url，结束页面

@@ -147,9 +147,9 @@ INSERT INTO [D_IframeUrl] ([Id],[Name],[Url]) VALUES (111,N'Sitemap',N'sitemap/S
 INSERT INTO [D_IframeUrl] ([Id],[Name],[Url]) VALUES (112,N'添加',N'sitemap/SetSitemap.aspx')
 SET IDENTITY_INSERT [D_IframeUrl] OFF
 GO
-CREATE TABLE [D_Label] ([LabelId] int IDENTITY(1,1) NOT NULL PRIMARY KEY, [Name] nvarchar(255) NULL, [Html] ntext NULL)
+CREATE TABLE [D_Label] ([LabelId] int IDENTITY(1,1) NOT NULL PRIMARY KEY, [Name] nvarchar(255) NULL, [Html] ntext NULL, [ClassId] int NOT NULL DEFAULT (0), [TypeId] int NOT NULL DEFAULT (1), [AddTime] datetime NULL, [UpdateTime] datetime NULL)
 GO
-CREATE TABLE [D_VSLabel] ([Id] int IDENTITY(1,1) NOT NULL PRIMARY KEY, [Name] nvarchar(255) NULL)
+CREATE TABLE [D_VSLabel] ([Id] int IDENTITY(1,1) NOT NULL PRIMARY KEY, [Name] nvarchar(255) NULL, [ClassId] int NOT NULL DEFAULT (0), [LinkType] int NOT NULL DEFAULT (1), [OutUrl] nvarchar(255) NULL, [IsHtml] bit NOT NULL DEFAULT (0), [Content] ntext NULL, [DataSourceId] int NOT NULL DEFAULT (0), [Control] nvarchar(50) NULL, [ControlId] nvarchar(255) NULL, [IsDefault] bit NOT NULL DEFAULT (1), [IsPage] bit NOT NULL DEFAULT (0), [PageSize] int NOT NULL DEFAULT (10), [HeaderHtml] ntext NULL, [ItemHtml] ntext NULL, [TextField] nvarchar(255) NULL, [ValueField] nvarchar(255) NULL, [Template] nvarchar(255) NULL, [IsGarvanex] bit NOT NULL DEFAULT (0), [GarvanexHtml] ntext NULL, [Value] ntext NULL, [AddTime] datetime NULL, [UpdateTime] datetime NULL)
 GO
 SET IDENTITY_INSERT [D_Iframe] ON
 INSERT INTO [D_Iframe] ([Id],[Name],[ParentId],[OrderId],[ShowType],[Fa]) VALUES (300,N'模板管理',7,1,1,N'fa-code')
@@ -169,7 +169,7 @@ INSERT INTO [D_IframeUrl] ([Id],[Name],[Url]) VALUES (304,N'在线模板',N'temp
 INSERT INTO [D_IframeUrl] ([Id],[Name],[Url]) VALUES (305,N'下载模板',N'template/downmuban.aspx')
 SET IDENTITY_INSERT [D_IframeUrl] OFF
 GO
-CREATE TABLE [D_Class] ([Id] int IDENTITY(1,1) NOT NULL PRIMARY KEY, [ParentId] int NOT NULL DEFAULT (0), [Name] nvarchar(255) NULL, [Type] nvarchar(50) NULL, [OrderId] int NOT NULL DEFAULT (0), [AddTime] datetime NULL, [UpdateTime] datetime NULL)
+CREATE TABLE [D_Class] ([Id] int IDENTITY(1,1) NOT NULL PRIMARY KEY, [ParentId] int NOT NULL DEFAULT (0), [Name] nvarchar(255) NULL, [Type] nvarchar(50) NULL, [OrderId] int NOT NULL DEFAULT (0), [Content] ntext NULL, [AddTime] datetime NULL, [UpdateTime] datetime NULL)
 GO
 INSERT INTO [D_Class] ([ParentId],[Name],[Type],[OrderId],[AddTime],[UpdateTime]) VALUES (0,N'专题样式',N'style',1,GETDATE(),GETDATE())
 GO
@@ -305,4 +305,56 @@ GO
 CREATE TABLE [D_Search] ([Id] int IDENTITY(1,1) NOT NULL PRIMARY KEY, [Name] nvarchar(255) NULL, [ModelName] nvarchar(255) NULL, [TableName] nvarchar(255) NULL, [FileName] nvarchar(255) NULL, [FilePath] nvarchar(255) NULL, [Template] nvarchar(255) NULL, [Column] int NOT NULL DEFAULT (1), [Method] nvarchar(255) NULL DEFAULT (N'get'), [Direction] nvarchar(255) NULL DEFAULT (N'Horizontal'), [Layout] nvarchar(255) NULL DEFAULT (N'Repeater'), [CssName] nvarchar(255) NULL, [HeaderHtml] ntext NULL, [HeaderStyle] nvarchar(255) NULL, [ItemHtml] ntext NULL, [ItemStyle] nvarchar(255) NULL, [FormHtml] ntext NULL, [PagerId] int NOT NULL DEFAULT (0), [Aspxcs] int NOT NULL DEFAULT (0), [AddTime] datetime NULL, [UpdateTime] datetime NULL)
 GO
 CREATE TABLE [D_MoreWhere] ([Id] int IDENTITY(1,1) NOT NULL PRIMARY KEY, [Name] nvarchar(255) NULL, [ModelName] nvarchar(255) NULL, [TableName] nvarchar(255) NULL, [SearchName] nvarchar(255) NULL, [FieldValue] ntext NULL, [BuXian] nvarchar(255) NULL, [MoRenHtml] ntext NULL, [XuanZhongHtml] ntext NULL, [URLRewriter] bit NOT NULL DEFAULT (0), [AddTime] datetime NULL, [UpdateTime] datetime NULL)
+GO
+CREATE TABLE [D_DataSource] ([Id] int IDENTITY(1,1) NOT NULL PRIMARY KEY, [Name] nvarchar(255) NULL, [ClassId] int NOT NULL DEFAULT (0), [Type] int NOT NULL DEFAULT (0), [Conn] nvarchar(255) NULL, [HostTable] nvarchar(255) NULL, [HostTableField] ntext NULL, [GuestTable] nvarchar(255) NULL, [GuestTableField] ntext NULL, [InnerJoin] nvarchar(255) NULL, [Where] ntext NULL, [Order] nvarchar(255) NULL, [TopNum] int NOT NULL DEFAULT (0), [Sql] ntext NULL, [AddTime] datetime NULL, [UpdateTime] datetime NULL)
+GO
+CREATE TABLE [D_LabelParam] ([ParamId] int IDENTITY(1,1) NOT NULL PRIMARY KEY, [Name] nvarchar(255) NULL, [ParamName] nvarchar(255) NULL, [ParamType] nvarchar(255) NULL, [ParamSource] int NOT NULL DEFAULT (1), [Content] ntext NULL, [ClassId] int NOT NULL DEFAULT (0), [AddTime] datetime NULL, [UpdateTime] datetime NULL)
+GO
+CREATE TABLE [D_Outdatabase] ([Id] int IDENTITY(1,1) NOT NULL PRIMARY KEY, [Name] nvarchar(255) NULL, [Type] nvarchar(255) NULL, [Server] nvarchar(255) NULL, [Port] nvarchar(255) NULL, [Database] nvarchar(255) NULL, [UserId] nvarchar(255) NULL, [PassWord] nvarchar(255) NULL, [AddTime] datetime NULL)
+GO
+CREATE TABLE [D_LabelToFile] ([Id] int IDENTITY(1,1) NOT NULL PRIMARY KEY, [LabelId] int NOT NULL DEFAULT (0), [Name] nvarchar(255) NULL, [FileName] nvarchar(255) NULL, [FilePath] nvarchar(255) NULL, [ExpandName] nvarchar(255) NULL, [Encoding] nvarchar(255) NULL, [AddTime] datetime NULL, [UpdateTime] datetime NULL)
+GO
+CREATE TABLE [D_AdZone] ([Id] int IDENTITY(1,1) NOT NULL PRIMARY KEY, [Name] nvarchar(255) NULL)
+GO
+CREATE TABLE [D_Vote] ([Id] int IDENTITY(1,1) NOT NULL PRIMARY KEY, [Name] nvarchar(255) NULL)
+GO
+CREATE TABLE [D_Weather] ([Id] int IDENTITY(1,1) NOT NULL PRIMARY KEY, [Name] nvarchar(255) NULL)
+GO
+CREATE TABLE [D_Purpose] ([Id] int IDENTITY(1,1) NOT NULL PRIMARY KEY, [Name] nvarchar(255) NULL)
+GO
+CREATE TABLE [D_UserPowerInfo] ([Id] int IDENTITY(1,1) NOT NULL PRIMARY KEY, [Name] nvarchar(255) NULL, [TableName] nvarchar(255) NULL)
+GO
+CREATE TABLE [D_ExamClass] ([Id] int IDENTITY(1,1) NOT NULL PRIMARY KEY, [ParentId] int NOT NULL DEFAULT (0), [CnName] nvarchar(255) NULL, [OrderId] int NOT NULL DEFAULT (0))
+GO
+CREATE TABLE [D_FormInfo] ([Id] int IDENTITY(1,1) NOT NULL PRIMARY KEY, [Name] nvarchar(255) NULL, [TableName] nvarchar(255) NULL)
+GO
+SET IDENTITY_INSERT [D_Iframe] ON
+INSERT INTO [D_Iframe] ([Id],[Name],[ParentId],[OrderId],[ShowType],[Fa]) VALUES (500,N'标签样式',7,2,1,N'fa-tags')
+INSERT INTO [D_Iframe] ([Id],[Name],[ParentId],[OrderId],[Images],[IsLink],[Url],[UrlId],[LinkText],[Name2],[Url2],[UrlId2],[LinkText2],[IsLink2],[Fa]) VALUES (501,N'标签管理',500,1,N'images/tag_blue.gif',1,N'label/labelList.aspx',501,N'标签列表',N'添加',N'label/SetLabel.aspx',510,N'添加标签',1,N'')
+INSERT INTO [D_Iframe] ([Id],[Name],[ParentId],[OrderId],[Images],[IsLink],[Url],[UrlId],[LinkText],[Name2],[Url2],[UrlId2],[LinkText2],[IsLink2],[Fa]) VALUES (502,N'样式管理',500,2,N'images/style.gif',1,N'style/StyleList.aspx',502,N'样式列表',N'添加',N'style/styleclass.aspx',511,N'添加样式分类',1,N'')
+INSERT INTO [D_Iframe] ([Id],[Name],[ParentId],[OrderId],[Images],[IsLink],[Url],[UrlId],[LinkText],[Name2],[Url2],[UrlId2],[LinkText2],[IsLink2],[Fa]) VALUES (503,N'数据源',500,3,N'images/database.gif',1,N'label/datasourcelist.aspx',503,N'数据源列表',N'添加',N'label/datasource.aspx',512,N'添加数据源',1,N'')
+INSERT INTO [D_Iframe] ([Id],[Name],[ParentId],[OrderId],[Images],[IsLink],[Url],[UrlId],[LinkText],[Name2],[Url2],[UrlId2],[LinkText2],[IsLink2],[Fa]) VALUES (504,N'标签参数',500,4,N'images/page_code.gif',1,N'label/outparamlist.aspx',504,N'标签参数',N'添加',N'label/outparam.aspx',513,N'添加参数',1,N'')
+INSERT INTO [D_Iframe] ([Id],[Name],[ParentId],[OrderId],[Images],[IsLink],[Url],[UrlId],[LinkText],[Name2],[Url2],[UrlId2],[LinkText2],[IsLink2],[Fa]) VALUES (505,N'VS标签',500,5,N'images/tag_green.gif',1,N'label/vslabellist.aspx',505,N'VS标签',N'添加',N'label/vslabel.aspx',514,N'添加VS标签',1,N'')
+INSERT INTO [D_Iframe] ([Id],[Name],[ParentId],[OrderId],[Images],[IsLink],[Url],[UrlId],[LinkText],[Fa]) VALUES (506,N'标签生成文件',500,6,N'images/page_white_code.gif',1,N'label/LabelToFileList.aspx',506,N'标签生成文件',N'')
+INSERT INTO [D_Iframe] ([Id],[Name],[ParentId],[OrderId],[Images],[IsLink],[Url],[UrlId],[LinkText],[Fa]) VALUES (507,N'外部数据库',500,7,N'images/database_connect.gif',1,N'label/SetOutdatabase.aspx',507,N'外部数据库',N'')
+INSERT INTO [D_Iframe] ([Id],[Name],[ParentId],[OrderId],[Images],[IsLink],[Url],[UrlId],[LinkText],[Fa]) VALUES (508,N'标签导入',500,8,N'images/page_white_get.gif',1,N'label/ImportLabel.aspx',508,N'标签导入',N'')
+INSERT INTO [D_Iframe] ([Id],[Name],[ParentId],[OrderId],[Images],[IsLink],[Url],[UrlId],[LinkText],[Fa]) VALUES (509,N'标签导出',500,9,N'images/page_white_put.gif',1,N'label/ExportLabel.aspx',509,N'标签导出',N'')
+SET IDENTITY_INSERT [D_Iframe] OFF
+GO
+SET IDENTITY_INSERT [D_IframeUrl] ON
+INSERT INTO [D_IframeUrl] ([Id],[Name],[Url]) VALUES (501,N'标签列表',N'label/labelList.aspx')
+INSERT INTO [D_IframeUrl] ([Id],[Name],[Url]) VALUES (502,N'样式列表',N'style/StyleList.aspx')
+INSERT INTO [D_IframeUrl] ([Id],[Name],[Url]) VALUES (503,N'数据源列表',N'label/datasourcelist.aspx')
+INSERT INTO [D_IframeUrl] ([Id],[Name],[Url]) VALUES (504,N'标签参数',N'label/outparamlist.aspx')
+INSERT INTO [D_IframeUrl] ([Id],[Name],[Url]) VALUES (505,N'VS标签',N'label/vslabellist.aspx')
+INSERT INTO [D_IframeUrl] ([Id],[Name],[Url]) VALUES (506,N'标签生成文件',N'label/LabelToFileList.aspx')
+INSERT INTO [D_IframeUrl] ([Id],[Name],[Url]) VALUES (507,N'外部数据库',N'label/SetOutdatabase.aspx')
+INSERT INTO [D_IframeUrl] ([Id],[Name],[Url]) VALUES (508,N'标签导入',N'label/ImportLabel.aspx')
+INSERT INTO [D_IframeUrl] ([Id],[Name],[Url]) VALUES (509,N'标签导出',N'label/ExportLabel.aspx')
+INSERT INTO [D_IframeUrl] ([Id],[Name],[Url]) VALUES (510,N'添加标签',N'label/SetLabel.aspx')
+INSERT INTO [D_IframeUrl] ([Id],[Name],[Url]) VALUES (511,N'添加样式分类',N'style/styleclass.aspx')
+INSERT INTO [D_IframeUrl] ([Id],[Name],[Url]) VALUES (512,N'添加数据源',N'label/datasource.aspx')
+INSERT INTO [D_IframeUrl] ([Id],[Name],[Url]) VALUES (513,N'添加参数',N'label/outparam.aspx')
+INSERT INTO [D_IframeUrl] ([Id],[Name],[Url]) VALUES (514,N'添加VS标签',N'label/vslabel.aspx')
+SET IDENTITY_INSERT [D_IframeUrl] OFF
 GO

@@ -76,3 +76,19 @@ function ObriLin_FilePicPath() {
 // 对话框页面的脚本按 lhgdialog 写（window.parent.ObriLin_$ 找打开它的页面的控件，frameElement.api.close() 关闭）：
 // 在 WinOpenLhgDialog 打开的窗口中，ObriLin_$ 找不到的控件到打开它的页面中找，frameElement.api.close() 关闭该窗口
 try { if (!window.frameElement && window.opener) Object.defineProperty(window, 'frameElement', { value: { api: { close: function () { window.close(); } } } }); } catch (e) { }
+
+// 标签、样式页：打开向导对话框，它返回的文本插入本页的 focusId 文本框
+function WinOpenLhgFocusDialog(focusId, title, url, width, height, css) {
+    window.ObriLin_FocusId = focusId;
+    return WinOpenLhgDialog(title, url, width, height, css);
+}
+
+// 把 text 插入文本框 id 的光标处
+function CreateRange(id, text) {
+    window.ObriLin_FocusId = id;
+    ObriLin_InsertText(text);
+}
+
+// 标签页的下拉菜单（id 为 "Href" + 名称 的层）
+function ShowDiv(name) { var o = ObriLin_$('Href' + name); if (o) o.style.display = ''; }
+function HiddenDiv(name) { var o = ObriLin_$('Href' + name); if (o) o.style.display = 'none'; }
