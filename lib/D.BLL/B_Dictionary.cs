@@ -158,5 +158,33 @@ namespace D.BLL
         {
             return dal.GetTable(null, "[Id] ASC");
         }
+
+        /// <summary>
+        /// 从 parentId 起的字典树（列 Id、Text、Value，Text 按层级缩进）；isSelf 为 true 时第一行为 parentId 本身
+        /// </summary>
+        public DataTable GetTree(int parentId, bool isSelf)
+        {
+            DataTable tree = new DataTable();
+            tree.Columns.Add("Id", typeof(int));
+            tree.Columns.Add("Text", typeof(string));
+            tree.Columns.Add("Value", typeof(string));
+            M_Dictionary self = dal.GetModel(parentId);
+            if (isSelf && self != null)
+                tree.Rows.Add(self.Id, self.Text, self.Value);
+            AddTree(tree, parentId, "", new List<int>());
+            return tree;
+        }
+
+        private void AddTree(DataTable tree, int parentId, string prefix, List<int> seen)
+        {
+            foreach (M_Dictionary item in dal.GetList("[ParentId]=@ParentId", "[OrderId] ASC,[Id] ASC", new SqlParameter("@ParentId", parentId)))
+            {
+                if (seen.Contains(item.Id))
+                    continue;
+                seen.Add(item.Id);
+                tree.Rows.Add(item.Id, prefix + "┣" + item.Text, item.Value);
+                AddTree(tree, item.Id, prefix + "┃", seen);
+            }
+        }
     }
 }

@@ -269,5 +269,46 @@ namespace D.Common
             string ua = Context.Request.UserAgent ?? "";
             return System.Text.RegularExpressions.Regex.IsMatch(ua, "Mobile|Android|iPhone|iPad|Windows Phone", System.Text.RegularExpressions.RegexOptions.IgnoreCase);
         }
+
+        /// <summary>
+        /// 是否为 http/https 网址
+        /// </summary>
+        public static bool CheckUrl(string str)
+        {
+            return !string.IsNullOrEmpty(str) && System.Text.RegularExpressions.Regex.IsMatch(str.Trim(), "^https?://[^\\s<>\"]+$", System.Text.RegularExpressions.RegexOptions.IgnoreCase);
+        }
+
+        /// <summary>
+        /// 按字节截取字符串（汉字算两个字节），截断时加“...”
+        /// </summary>
+        public static string CutStrByte(string str, int length)
+        {
+            str = str ?? string.Empty;
+            int bytes = 0;
+            for (int i = 0; i < str.Length; i++)
+            {
+                bytes += str[i] > 127 ? 2 : 1;
+                if (bytes > length)
+                    return str.Substring(0, i) + "...";
+            }
+            return str;
+        }
+
+        /// <summary>
+        /// 后台提示信息：success 为 true 时成功
+        /// </summary>
+        public static void AdminMsg(bool success, string msg)
+        {
+            AdminMsg(success ? 1 : 0, msg);
+        }
+
+        /// <summary>
+        /// 模板目录名（网站设置 D_Site 的 TemplateFolder）
+        /// </summary>
+        public static string GetTemplateFolder()
+        {
+            object folder = D.Conn.SqlHelper.ExecuteScalar(System.Data.CommandType.Text, "SELECT TOP 1 [TemplateFolder] FROM [D_Site]");
+            return (folder == null || folder is DBNull ? "template" : folder.ToString()).Trim('/');
+        }
     }
 }

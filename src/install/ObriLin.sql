@@ -358,3 +358,37 @@ INSERT INTO [D_IframeUrl] ([Id],[Name],[Url]) VALUES (513,N'添加参数',N'labe
 INSERT INTO [D_IframeUrl] ([Id],[Name],[Url]) VALUES (514,N'添加VS标签',N'label/vslabel.aspx')
 SET IDENTITY_INSERT [D_IframeUrl] OFF
 GO
+CREATE TABLE [D_Collection_Item] ([ItemId] int IDENTITY(1,1) NOT NULL PRIMARY KEY, [Name] nvarchar(255) NULL, [ModelName] nvarchar(255) NULL, [ModelId] int NOT NULL DEFAULT (0), [WebSite] nvarchar(255) NULL, [Url] nvarchar(255) NULL, [CodeType] nvarchar(255) NULL DEFAULT (N'UTF-8'), [IsCreate] bit NOT NULL DEFAULT (0), [Order] int NOT NULL DEFAULT (0), [Content] ntext NULL, [AddTime] datetime NULL, [UpdateTime] datetime NULL, [IsHistory] bit NOT NULL DEFAULT (1), [IsRepeat] bit NOT NULL DEFAULT (0), [InfoCode] nvarchar(255) NULL DEFAULT (N'UTF-8'), [ClassId] int NOT NULL DEFAULT (0), [ColId] nvarchar(255) NULL, [JianGeTime] int NOT NULL DEFAULT (0), [FieldNull] nvarchar(255) NULL)
+GO
+CREATE TABLE [D_Collection_List] ([Id] int IDENTITY(1,1) NOT NULL PRIMARY KEY, [ItemId] int NOT NULL DEFAULT (0), [ListBeginCode] ntext NULL, [ListEndCode] ntext NULL, [LinkBeginCode] ntext NULL, [LinkEndCode] ntext NULL, [PageType] int NOT NULL DEFAULT (0), [PageCodeUrlBegin] ntext NULL, [PageCodeUrlEnd] ntext NULL, [DesignatedUrl] nvarchar(255) NULL, [ScopeBegin] int NOT NULL DEFAULT (0), [ScopeEnd] int NOT NULL DEFAULT (0), [UrlList] ntext NULL, [LinkOldCode] nvarchar(255) NULL, [LinkNewCode] nvarchar(255) NULL)
+GO
+CREATE TABLE [D_Collection_Field] ([Id] int IDENTITY(1,1) NOT NULL PRIMARY KEY, [ItemId] int NOT NULL DEFAULT (0), [FieldId] int NOT NULL DEFAULT (0), [SetValue] int NOT NULL DEFAULT (1), [Value] ntext NULL, [BeginCode] ntext NULL, [EndCode] ntext NULL, [PublicFilter] nvarchar(255) NULL, [PrivateFilter] nvarchar(255) NULL, [PageType] int NOT NULL DEFAULT (0), [PageCodeUrlBegin] ntext NULL, [PageCodeUrlEnd] ntext NULL, [DesignatedUrl] nvarchar(255) NULL, [ScopeBegin] int NOT NULL DEFAULT (0), [ScopeEnd] int NOT NULL DEFAULT (0), [UrlList] ntext NULL, [PaingBegin] ntext NULL, [PaingEnd] ntext NULL, [LinkBegin] ntext NULL, [LinkEnd] ntext NULL)
+GO
+CREATE TABLE [D_Collection_Filter] ([ID] int IDENTITY(1,1) NOT NULL PRIMARY KEY, [Name] nvarchar(255) NULL, [Type] int NOT NULL DEFAULT (1), [BeginCode] ntext NULL, [EndCode] ntext NULL, [Replace] ntext NULL)
+GO
+CREATE TABLE [D_Collection_History] ([Id] int IDENTITY(1,1) NOT NULL PRIMARY KEY, [ItemId] int NOT NULL DEFAULT (0), [Title] nvarchar(255) NULL, [Url] nvarchar(255) NULL, [Result] int NOT NULL DEFAULT (0), [Msg] nvarchar(255) NULL, [AddTime] datetime NULL)
+GO
+CREATE TABLE [D_Collection_ListData] ([ItemId] int IDENTITY(1,1) NOT NULL PRIMARY KEY, [Name] nvarchar(255) NULL, [ModelId] int NOT NULL DEFAULT (0), [ModelName] nvarchar(255) NULL, [WebSite] nvarchar(255) NULL, [Url] nvarchar(255) NULL, [ClassId] int NOT NULL DEFAULT (0), [CodeType] nvarchar(255) NULL DEFAULT (N'UTF-8'), [IsCreate] bit NOT NULL DEFAULT (0), [ColId] nvarchar(255) NULL, [OrderId] int NOT NULL DEFAULT (0), [Content] ntext NULL, [ListBeginCode] ntext NULL, [ListEndCode] ntext NULL, [RowBeginCode] ntext NULL, [RowEndCode] ntext NULL, [JianGeCode] nvarchar(255) NULL, [PageType] int NOT NULL DEFAULT (0), [PageCodeUrlBegin] ntext NULL, [PageCodeUrlEnd] ntext NULL, [DesignatedUrl] nvarchar(255) NULL, [ScopeBegin] int NOT NULL DEFAULT (0), [ScopeEnd] int NOT NULL DEFAULT (0), [UrlList] ntext NULL, [FieldContent] ntext NULL, [FieldName] nvarchar(255) NULL, [IsRepeat] int NOT NULL DEFAULT (0), [AddTime] datetime NULL, [UpdateTime] datetime NULL)
+GO
+SET IDENTITY_INSERT [D_Iframe] ON
+INSERT INTO [D_Iframe] ([Id],[Name],[ParentId],[OrderId],[ShowType],[Fa]) VALUES (1000,N'采集管理',11,3,1,N'fa-download')
+INSERT INTO [D_Iframe] ([Id],[Name],[ParentId],[OrderId],[Images],[IsLink],[Url],[UrlId],[LinkText],[Name2],[Url2],[UrlId2],[LinkText2],[IsLink2],[Fa]) VALUES (1001,N'采集项目',1000,1,N'images/folder.gif',1,N'collection/CollectionList.aspx',1000,N'采集项目',N'添加',N'collection/SetCollection.aspx',1001,N'添加采集项目',1,N'')
+INSERT INTO [D_Iframe] ([Id],[Name],[ParentId],[OrderId],[Images],[IsLink],[Url],[UrlId],[LinkText],[Name2],[Url2],[UrlId2],[LinkText2],[IsLink2],[Fa]) VALUES (1002,N'采集分类',1000,2,N'images/folder.gif',1,N'collection/collectionclass.aspx',1002,N'添加采集分类',N'',N'',0,N'',0,N'')
+INSERT INTO [D_Iframe] ([Id],[Name],[ParentId],[OrderId],[Images],[IsLink],[Url],[UrlId],[LinkText],[Name2],[Url2],[UrlId2],[LinkText2],[IsLink2],[Fa]) VALUES (1003,N'采集过滤',1000,3,N'images/folder.gif',1,N'collection/CollectionFilterList.aspx',1003,N'采集过滤',N'添加',N'collection/SetCollectionFilter.aspx',1004,N'添加采集过滤',1,N'')
+INSERT INTO [D_Iframe] ([Id],[Name],[ParentId],[OrderId],[Images],[IsLink],[Url],[UrlId],[LinkText],[Name2],[Url2],[UrlId2],[LinkText2],[IsLink2],[Fa]) VALUES (1004,N'列表数据',1000,4,N'images/folder.gif',1,N'collection/listdata.aspx',1005,N'采集列表数据',N'添加',N'collection/setlistdata.aspx',1006,N'添加列表数据',1,N'')
+INSERT INTO [D_Iframe] ([Id],[Name],[ParentId],[OrderId],[Images],[IsLink],[Url],[UrlId],[LinkText],[Fa]) VALUES (1005,N'采集进度',1000,5,N'images/folder.gif',1,N'collection/Collection.aspx',1007,N'查看采集进度',N'')
+INSERT INTO [D_Iframe] ([Id],[Name],[ParentId],[OrderId],[Images],[IsLink],[Url],[UrlId],[LinkText],[Fa]) VALUES (1006,N'采集历史',1000,6,N'images/folder.gif',1,N'collection/CollectionHistoryList.aspx',1008,N'采集历史记录',N'')
+SET IDENTITY_INSERT [D_Iframe] OFF
+GO
+SET IDENTITY_INSERT [D_IframeUrl] ON
+INSERT INTO [D_IframeUrl] ([Id],[Name],[Url]) VALUES (1000,N'采集项目',N'collection/CollectionList.aspx')
+INSERT INTO [D_IframeUrl] ([Id],[Name],[Url]) VALUES (1001,N'添加采集项目',N'collection/SetCollection.aspx')
+INSERT INTO [D_IframeUrl] ([Id],[Name],[Url]) VALUES (1002,N'添加采集分类',N'collection/collectionclass.aspx')
+INSERT INTO [D_IframeUrl] ([Id],[Name],[Url]) VALUES (1003,N'采集过滤',N'collection/CollectionFilterList.aspx')
+INSERT INTO [D_IframeUrl] ([Id],[Name],[Url]) VALUES (1004,N'添加采集过滤',N'collection/SetCollectionFilter.aspx')
+INSERT INTO [D_IframeUrl] ([Id],[Name],[Url]) VALUES (1005,N'采集列表数据',N'collection/listdata.aspx')
+INSERT INTO [D_IframeUrl] ([Id],[Name],[Url]) VALUES (1006,N'添加列表数据',N'collection/setlistdata.aspx')
+INSERT INTO [D_IframeUrl] ([Id],[Name],[Url]) VALUES (1007,N'查看采集进度',N'collection/Collection.aspx')
+INSERT INTO [D_IframeUrl] ([Id],[Name],[Url]) VALUES (1008,N'采集历史记录',N'collection/CollectionHistoryList.aspx')
+SET IDENTITY_INSERT [D_IframeUrl] OFF
+GO

@@ -1,7 +1,6 @@
 using System;
 using System.Web.UI.WebControls;
 using D.BLL;
-using D.Config;
 using D.Common;
 using System.Data;
 
