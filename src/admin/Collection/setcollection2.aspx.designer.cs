@@ -34,7 +34,6 @@ public partial class admin_Collection_SetCollection2
     protected global::System.Web.UI.HtmlControls.HtmlTableRow PageType5_4;
     protected global::System.Web.UI.HtmlControls.HtmlGenericControl Tabs1;
     protected global::System.Web.UI.WebControls.HyperLink HyperLink1;
-    protected global::System.Web.UI.WebControls.LinkButton LinkButton1;
     protected global::System.Web.UI.WebControls.TextBox txtHtml;
     protected global::System.Web.UI.WebControls.Button Button3;
     protected global::System.Web.UI.WebControls.Button Button4;
