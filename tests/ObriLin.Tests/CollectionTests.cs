@@ -105,4 +105,28 @@ public class CollectionTests
         Assert.Equal("正文结束", Site.Db("SELECT Content FROM D_U_Article WHERE Title=N'过滤甲'"));
         Assert.Equal("乙", Site.Db("SELECT Content FROM D_U_Article WHERE Title=N'过滤乙'"));
     }
+
+    [Fact]
+    public void ListDataSavesEachRowsColumnsIntoFields()
+    {
+        var b = AdminTests.Admin();
+        Directory.CreateDirectory(Path.Combine(Dir, "three"));
+        File.WriteAllText(Path.Combine(Dir, "three", "list.html"), "<table><tr><td>行甲</td><td>作者一</td></tr><tr><td>行乙</td><td>作者二</td></tr></table>");
+        var page = b.PostBack(b.Get("admin/collection/setlistdata.aspx"), "Button2", new() { ["txtName"] = "列表数据", ["DropInfoModel"] = ModelId.ToString(), ["txtUrl"] = "http://127.0.0.1:8080/collecttest/three/list.html", ["txtColId"] = "0" });
+        Assert.Contains("成功添加采集列表数据", page.Html);
+        var id = Site.Db("SELECT MAX(ItemId) FROM D_Collection_ListData").ToString();
+        page = b.PostBack(b.Get($"admin/collection/setlistdata2.aspx?ItemId={id}"), "Button3", new() { ["txtListBeginCode"] = "<table>", ["txtListEndCode"] = "</table>", ["txtRowBeginCode"] = "<tr>", ["txtRowEndCode"] = "</tr>", ["txtJianGeCode"] = "</td><td>" });
+        Assert.Contains("成功设置项目列表", page.Html);
+        // Title from the first column, Author from the second, Source a fixed value
+        page = b.Get($"admin/Collection/setlistdata3.aspx?ItemId={id}");
+        Assert.Contains("[1]作者", page.Html);
+        page = b.PostBack(page, "Button1", new() { ["RepField$ctl00$SetValue"] = "RadZhiDing", ["RepField$ctl00$dropData"] = "0", ["RepField$ctl01$SetValue"] = "RadZhiDing", ["RepField$ctl01$dropData"] = "1", ["RepField$ctl02$SetValue"] = "RadDesignated", ["RepField$ctl02$txtDefaultValue"] = "列表来源" });
+        Assert.Contains("成功设置字段采集", page.Html);
+
+        b.Get($"admin/collection/collectionlistdata.aspx?ItemId={id}");
+        for (int i = 0; i < 100 && !b.Get("admin/collection/collectionlistdata.aspx").Has("当前没有运行的采集项目"); i++)
+            Thread.Sleep(200);
+        Assert.Equal("作者一", Site.Db("SELECT Author FROM D_U_Article WHERE Title=N'行甲'"));
+        Assert.Equal("列表来源", Site.Db("SELECT Source FROM D_U_Article WHERE Title=N'行乙'"));
+    }
 }
