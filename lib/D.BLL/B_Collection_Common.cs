@@ -59,7 +59,7 @@ namespace D.BLL
         }
 
         /// <summary>
-        /// 截取 beginCode 与 endCode 之间（不含两端）的第一段代码；开始代码为空从头截，结束代码为空截到尾；找不到时返回空字符串
+        /// 截取 beginCode 与 endCode 之间（不含两端）的第一段代码；找不到或开始、结束代码为空时返回空字符串
         /// </summary>
         public string GetSubstring(string code, string beginCode, string endCode)
         {
@@ -81,19 +81,19 @@ namespace D.BLL
             code = code ?? string.Empty;
             beginCode = beginCode ?? string.Empty;
             endCode = endCode ?? string.Empty;
+            if (beginCode.Length == 0 || endCode.Length == 0)
+                return al;
             int index = 0;
-            while (al.Count < max && index <= code.Length)
+            while (al.Count < max)
             {
-                int begin = beginCode.Length == 0 ? index : code.IndexOf(beginCode, index, StringComparison.Ordinal);
+                int begin = code.IndexOf(beginCode, index, StringComparison.Ordinal);
                 if (begin < 0)
                     break;
                 begin += beginCode.Length;
-                int end = endCode.Length == 0 ? code.Length : code.IndexOf(endCode, begin, StringComparison.Ordinal);
+                int end = code.IndexOf(endCode, begin, StringComparison.Ordinal);
                 if (end < 0)
                     break;
                 al.Add(code.Substring(begin, end - begin));
-                if (beginCode.Length == 0 || endCode.Length == 0)
-                    break;
                 index = end + endCode.Length;
             }
             return al;

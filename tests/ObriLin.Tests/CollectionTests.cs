@@ -64,9 +64,19 @@ public class CollectionTests
         var id = NewItem(b, "测试采集", site);
         Assert.Contains("测试采集", b.Get("admin/Collection/CollectionList.aspx").Html);
 
+        // the item moved into a new class; Source given a fixed value on the content page
+        Assert.Contains("请输入分类名称", b.PostBack(b.Get("admin/collection/collectionclass.aspx"), "Button1", new() { ["txtName"] = "" }).Html);
+        Assert.Contains("成功添加数据", b.PostBack(b.Get("admin/collection/collectionclass.aspx"), "Button1", new() { ["txtName"] = "新闻类" }).Html);
+        var cls = Site.Db("SELECT Id FROM D_Class WHERE Type='collection' AND Name=N'新闻类'").ToString();
+        Assert.Contains("成功修改采集项目", b.PostBack(b.Get($"admin/Collection/SetCollection.aspx?ItemId={id}"), "Button2", new() { ["DropClass"] = cls }).Html);
+        Assert.Contains("测试采集", b.Get($"admin/Collection/CollectionList.aspx?ParentId={cls}").Html);
+        var content = b.Get($"admin/Collection/SetCollection3.aspx?ItemId={id}");
+        Assert.Contains("成功设置内容采集", b.PostBack(content, "Button1", new() { ["RepField$ctl02$SetValue"] = "RadDesignated", ["RepField$ctl02$txtDesignated"] = "采集来源" }).Html);
+
         Run(b, id);
         Assert.Equal("甲的内容", Site.Db("SELECT Content FROM D_U_Article WHERE Title=N'采集甲'"));
         Assert.Equal("乙的内容", Site.Db("SELECT Content FROM D_U_Article WHERE Title=N'采集乙'"));
+        Assert.Equal("采集来源", Site.Db("SELECT Source FROM D_U_Article WHERE Title=N'采集甲'"));
         var history = b.Get("admin/collection/collectionhistorylist.aspx").Html;
         Assert.Contains(site + "a.html", history);
         Assert.Contains("采集成功", history);
@@ -84,10 +94,10 @@ public class CollectionTests
         Assert.Contains("没有获取到页面内容：" + site + "b.html", b.PostBack(page, null, null, target).Html);
 
         // the item copied, then deleted
-        var list = b.Get("admin/Collection/CollectionList.aspx");
+        var list = b.Get($"admin/Collection/CollectionList.aspx?ParentId={cls}");
         var copy = Regex.Match(list.Html, "__doPostBack\\(&#39;([^&]+Copy)&#39;").Groups[1].Value;
         Assert.Contains("测试采集(复制)", b.PostBack(list, null, null, copy).Html);
-        Assert.Equal(2L, Convert.ToInt64(Site.Db($"SELECT COUNT(*) FROM D_Collection_Field WHERE ItemId=(SELECT MAX(ItemId) FROM D_Collection_Item)")));
+        Assert.Equal(Site.Db($"SELECT COUNT(*) FROM D_Collection_Field WHERE ItemId={id}"), Site.Db("SELECT COUNT(*) FROM D_Collection_Field WHERE ItemId=(SELECT MAX(ItemId) FROM D_Collection_Item)"));
     }
 
     [Fact]

@@ -2,47 +2,42 @@
 <!DOCTYPE html>
 <html>
 <head runat="server">
-<title></title>
+<title>设置字段采集规则</title>
 <link id="CssName" runat="server" rel="stylesheet" type="text/css" />
 <script type="text/javascript" src="../../js/ObriLin.js"></script>
+<script type="text/javascript">
+function PageType() {
+    var v = 0, r = document.getElementsByName("RadioPageType");
+    for (var i = 0; i < r.length; i++) if (r[i].checked) v = parseInt(r[i].value);
+    var rows = { 2: ["PageType2_1", "PageType2_2", "PageType2_3"], 3: ["PageType3_1", "PageType3_2"], 4: ["PageType4_1"], 5: ["PageType5_1", "PageType5_2", "PageType5_3", "PageType5_4"] };
+    for (var k in rows) for (var j = 0; j < rows[k].length; j++) { var e = document.getElementById(rows[k][j]); if (e) e.style.display = (parseInt(k) == v + 1) ? "" : "none"; }
+}
+</script>
 </head>
 <body>
 <form id="form1" runat="server">
+<div>项目：<asp:Literal ID="LitItemName" runat="server" /> 字段：<asp:Literal ID="LitFieldName" runat="server" /></div>
 <table>
-<tr><td>HyperLink1</td><td><asp:HyperLink ID="HyperLink1" runat="server" /></td></tr>
-<tr><td>ListCommon</td><td><asp:ListBox ID="ListCommon" runat="server" SelectionMode="Multiple"><asp:ListItem Value="html">全部HTML标签</asp:ListItem><asp:ListItem Value="a">链接 a</asp:ListItem><asp:ListItem Value="script">脚本 script</asp:ListItem><asp:ListItem Value="style">样式 style</asp:ListItem><asp:ListItem Value="iframe">框架 iframe</asp:ListItem><asp:ListItem Value="object">对象 object</asp:ListItem><asp:ListItem Value="div">div</asp:ListItem><asp:ListItem Value="span">span</asp:ListItem><asp:ListItem Value="font">font</asp:ListItem><asp:ListItem Value="img">图片 img</asp:ListItem><asp:ListItem Value="table">表格 table</asp:ListItem><asp:ListItem Value="p">段落 p</asp:ListItem></asp:ListBox></td></tr>
-<tr><td>ListFilter</td><td><asp:ListBox ID="ListFilter" runat="server" SelectionMode="Multiple"></asp:ListBox></td></tr>
-<tr><td>LitFieldName</td><td><asp:Literal ID="LitFieldName" runat="server" /></td></tr>
-<tr><td>LitItemName</td><td><asp:Literal ID="LitItemName" runat="server" /></td></tr>
-<tr><td>Literal1</td><td><asp:Literal ID="Literal1" runat="server" /></td></tr>
-<tr><td>PageType2_1</td><td><asp:Panel ID="PageType2_1" runat="server" /></td></tr>
-<tr><td>PageType2_2</td><td><asp:Panel ID="PageType2_2" runat="server" /></td></tr>
-<tr><td>PageType2_3</td><td><asp:Panel ID="PageType2_3" runat="server" /></td></tr>
-<tr><td>PageType3_1</td><td><asp:Panel ID="PageType3_1" runat="server" /></td></tr>
-<tr><td>PageType3_2</td><td><asp:Panel ID="PageType3_2" runat="server" /></td></tr>
-<tr><td>PageType4_1</td><td><asp:Panel ID="PageType4_1" runat="server" /></td></tr>
-<tr><td>PageType5_1</td><td><asp:Panel ID="PageType5_1" runat="server" /></td></tr>
-<tr><td>PageType5_2</td><td><asp:Panel ID="PageType5_2" runat="server" /></td></tr>
-<tr><td>PageType5_3</td><td><asp:Panel ID="PageType5_3" runat="server" /></td></tr>
-<tr><td>PageType5_4</td><td><asp:Panel ID="PageType5_4" runat="server" /></td></tr>
-<tr><td>RadioPageType</td><td><asp:RadioButtonList ID="RadioPageType" runat="server" RepeatDirection="Horizontal"><asp:ListItem Value="0" Selected="True">单页</asp:ListItem><asp:ListItem Value="1">下一页链接</asp:ListItem><asp:ListItem Value="2">指定地址（{$ID} 为编号）</asp:ListItem><asp:ListItem Value="3">地址列表</asp:ListItem><asp:ListItem Value="4">分页区域的链接</asp:ListItem></asp:RadioButtonList></td></tr>
-<tr><td>Tabs0</td><td><asp:Panel ID="Tabs0" runat="server" /></td></tr>
-<tr><td>Tabs1</td><td><asp:Panel ID="Tabs1" runat="server" /></td></tr>
-<tr><td>txtDesignatedUrl</td><td><asp:TextBox ID="txtDesignatedUrl" runat="server" /></td></tr>
-<tr><td>txtFieldBeginCode</td><td><asp:TextBox ID="txtFieldBeginCode" runat="server" /></td></tr>
-<tr><td>txtFieldEndCode</td><td><asp:TextBox ID="txtFieldEndCode" runat="server" /></td></tr>
-<tr><td>txtHtml</td><td><asp:TextBox ID="txtHtml" runat="server" TextMode="MultiLine" Rows="15" Columns="100" /></td></tr>
-<tr><td>txtLinkBegin</td><td><asp:TextBox ID="txtLinkBegin" runat="server" /></td></tr>
-<tr><td>txtLinkEnd</td><td><asp:TextBox ID="txtLinkEnd" runat="server" /></td></tr>
-<tr><td>txtPageCodeUrlBegin</td><td><asp:TextBox ID="txtPageCodeUrlBegin" runat="server" /></td></tr>
-<tr><td>txtPageCodeUrlEnd</td><td><asp:TextBox ID="txtPageCodeUrlEnd" runat="server" /></td></tr>
-<tr><td>txtPaingBegin</td><td><asp:TextBox ID="txtPaingBegin" runat="server" /></td></tr>
-<tr><td>txtPaingEnd</td><td><asp:TextBox ID="txtPaingEnd" runat="server" /></td></tr>
-<tr><td>txtScopeBegin</td><td><asp:TextBox ID="txtScopeBegin" runat="server" Text="0" /></td></tr>
-<tr><td>txtScopeEnd</td><td><asp:TextBox ID="txtScopeEnd" runat="server" Text="0" /></td></tr>
-<tr><td>txtUrlList</td><td><asp:TextBox ID="txtUrlList" runat="server" TextMode="MultiLine" /></td></tr>
+<tr><td>字段开始代码</td><td><asp:TextBox ID="txtFieldBeginCode" runat="server" TextMode="MultiLine" /></td></tr>
+<tr><td>字段结束代码</td><td><asp:TextBox ID="txtFieldEndCode" runat="server" TextMode="MultiLine" /> <asp:Button ID="Button1" runat="server" Text="测试字段截取" OnClick="Button1_Click" /></td></tr>
+<tr><td>公共过滤器</td><td><asp:ListBox ID="ListFilter" runat="server" SelectionMode="Multiple" Rows="5"></asp:ListBox></td></tr>
+<tr><td>常用过滤</td><td><asp:ListBox ID="ListCommon" runat="server" SelectionMode="Multiple" Rows="5"><asp:ListItem Value="html">全部HTML标签</asp:ListItem><asp:ListItem Value="a">链接 a</asp:ListItem><asp:ListItem Value="script">脚本 script</asp:ListItem><asp:ListItem Value="style">样式 style</asp:ListItem><asp:ListItem Value="iframe">框架 iframe</asp:ListItem><asp:ListItem Value="object">对象 object</asp:ListItem><asp:ListItem Value="div">div</asp:ListItem><asp:ListItem Value="span">span</asp:ListItem><asp:ListItem Value="font">font</asp:ListItem><asp:ListItem Value="img">图片 img</asp:ListItem><asp:ListItem Value="table">表格 table</asp:ListItem><asp:ListItem Value="p">段落 p</asp:ListItem></asp:ListBox></td></tr>
+<tr><td>分页类型</td><td><asp:RadioButtonList ID="RadioPageType" runat="server" RepeatDirection="Horizontal" onclick="PageType()"><asp:ListItem Value="0" Selected="True">单页</asp:ListItem><asp:ListItem Value="1">下一页链接</asp:ListItem><asp:ListItem Value="2">指定地址（{$ID} 换为编号）</asp:ListItem><asp:ListItem Value="3">地址列表</asp:ListItem><asp:ListItem Value="4">分页区域的链接</asp:ListItem></asp:RadioButtonList></td></tr>
+<tr id="PageType2_1" runat="server" style="display:none"><td>“下一页”URL开始代码</td><td><asp:TextBox ID="txtPageCodeUrlBegin" runat="server" TextMode="MultiLine" /></td></tr>
+<tr id="PageType2_2" runat="server" style="display:none"><td>“下一页”URL结束代码</td><td><asp:TextBox ID="txtPageCodeUrlEnd" runat="server" TextMode="MultiLine" /></td></tr>
+<tr id="PageType2_3" runat="server" style="display:none"><td></td><td><asp:Button ID="Button5" runat="server" Text="测试“下一页”地址" OnClick="Button5_Click" /></td></tr>
+<tr id="PageType3_1" runat="server" style="display:none"><td>URL地址</td><td><asp:TextBox ID="txtDesignatedUrl" runat="server" Width="400" /></td></tr>
+<tr id="PageType3_2" runat="server" style="display:none"><td>ID范围</td><td><asp:TextBox ID="txtScopeBegin" runat="server" Text="0" /> 到 <asp:TextBox ID="txtScopeEnd" runat="server" Text="0" /></td></tr>
+<tr id="PageType4_1" runat="server" style="display:none"><td>URL列表（每行一个）</td><td><asp:TextBox ID="txtUrlList" runat="server" TextMode="MultiLine" Rows="5" Columns="80" /></td></tr>
+<tr id="PageType5_1" runat="server" style="display:none"><td>分页区域开始代码</td><td><asp:TextBox ID="txtPaingBegin" runat="server" TextMode="MultiLine" /></td></tr>
+<tr id="PageType5_2" runat="server" style="display:none"><td>分页区域结束代码</td><td><asp:TextBox ID="txtPaingEnd" runat="server" TextMode="MultiLine" /></td></tr>
+<tr id="PageType5_3" runat="server" style="display:none"><td>分页链接开始/结束代码</td><td><asp:TextBox ID="txtLinkBegin" runat="server" /> <asp:TextBox ID="txtLinkEnd" runat="server" /></td></tr>
+<tr id="PageType5_4" runat="server" style="display:none"><td></td><td><asp:Button ID="Button2" runat="server" Text="测试分页链接" OnClick="Button2_Click" /></td></tr>
 </table>
-<asp:Button ID="Button1" runat="server" Text="测试字段截取" OnClick="Button1_Click" /> <asp:Button ID="Button5" runat="server" Text="测试分页地址" OnClick="Button5_Click" /> <asp:Button ID="Button2" runat="server" Text="测试分页区域链接" OnClick="Button2_Click" /> <asp:Button ID="Button3" runat="server" Text="保存" OnClick="Button3_Click" />
+<div><span id="Tabs0" runat="server">截取结果</span> <span id="Tabs1" runat="server" style="display:none">地址结果</span></div>
+<div><asp:HyperLink ID="HyperLink1" runat="server">打开页面</asp:HyperLink> <asp:Literal ID="Literal1" runat="server" /></div>
+<asp:TextBox ID="txtHtml" runat="server" TextMode="MultiLine" Rows="15" Columns="100" />
+<div><asp:Button ID="Button3" runat="server" Text="保存" OnClick="Button3_Click" /></div>
 </form>
 </body>
 </html>

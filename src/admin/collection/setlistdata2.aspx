@@ -2,44 +2,44 @@
 <!DOCTYPE html>
 <html>
 <head runat="server">
-<title></title>
+<title>设置采集列表</title>
 <link id="CssName" runat="server" rel="stylesheet" type="text/css" />
 <script type="text/javascript" src="../../js/ObriLin.js"></script>
+<script type="text/javascript">
+function PageType() {
+    var v = 0, r = document.getElementsByName("RadioPageType");
+    for (var i = 0; i < r.length; i++) if (r[i].checked) v = parseInt(r[i].value);
+    var rows = { 2: ["PageType2_1", "PageType2_2", "PageType2_3"], 3: ["PageType3_1", "PageType3_2"], 4: ["PageType4_1"], 5: ["PageType5_1", "PageType5_2", "PageType5_3", "PageType5_4"] };
+    for (var k in rows) for (var j = 0; j < rows[k].length; j++) { var e = document.getElementById(rows[k][j]); if (e) e.style.display = (parseInt(k) == v + 1) ? "" : "none"; }
+}
+</script>
 </head>
 <body>
 <form id="form1" runat="server">
+<div><asp:Image ID="P_Go" runat="server" /> <asp:Literal ID="LitItem" runat="server" /></div>
+<div>项目：<asp:Literal ID="LitItemName" runat="server" /></div>
 <table>
-<tr><td>HyperLink1</td><td><asp:HyperLink ID="HyperLink1" runat="server" /></td></tr>
-<tr><td>LitItem</td><td><asp:Literal ID="LitItem" runat="server" /></td></tr>
-<tr><td>LitItemName</td><td><asp:Literal ID="LitItemName" runat="server" /></td></tr>
-<tr><td>P_Go</td><td><asp:Image ID="P_Go" runat="server" /></td></tr>
-<tr><td>PageType2_1</td><td><asp:Panel ID="PageType2_1" runat="server" /></td></tr>
-<tr><td>PageType2_2</td><td><asp:Panel ID="PageType2_2" runat="server" /></td></tr>
-<tr><td>PageType2_3</td><td><asp:Panel ID="PageType2_3" runat="server" /></td></tr>
-<tr><td>PageType3_1</td><td><asp:Panel ID="PageType3_1" runat="server" /></td></tr>
-<tr><td>PageType3_2</td><td><asp:Panel ID="PageType3_2" runat="server" /></td></tr>
-<tr><td>PageType4_1</td><td><asp:Panel ID="PageType4_1" runat="server" /></td></tr>
-<tr><td>PageType5_1</td><td><asp:Panel ID="PageType5_1" runat="server" /></td></tr>
-<tr><td>PageType5_2</td><td><asp:Panel ID="PageType5_2" runat="server" /></td></tr>
-<tr><td>PageType5_3</td><td><asp:Panel ID="PageType5_3" runat="server" /></td></tr>
-<tr><td>PageType5_4</td><td><asp:Panel ID="PageType5_4" runat="server" /></td></tr>
-<tr><td>RadioPageType</td><td><asp:RadioButtonList ID="RadioPageType" runat="server" RepeatDirection="Horizontal"><asp:ListItem Value="0" Selected="True">单页</asp:ListItem><asp:ListItem Value="1">下一页链接</asp:ListItem><asp:ListItem Value="2">指定地址（{$ID} 为编号）</asp:ListItem><asp:ListItem Value="3">地址列表</asp:ListItem><asp:ListItem Value="4">分页区域的链接</asp:ListItem></asp:RadioButtonList></td></tr>
-<tr><td>Tabs0</td><td><asp:Panel ID="Tabs0" runat="server" /></td></tr>
-<tr><td>Tabs1</td><td><asp:Panel ID="Tabs1" runat="server" /></td></tr>
-<tr><td>txtDesignatedUrl</td><td><asp:TextBox ID="txtDesignatedUrl" runat="server" /></td></tr>
-<tr><td>txtHtml</td><td><asp:TextBox ID="txtHtml" runat="server" TextMode="MultiLine" Rows="15" Columns="100" /></td></tr>
-<tr><td>txtJianGeCode</td><td><asp:TextBox ID="txtJianGeCode" runat="server" /></td></tr>
-<tr><td>txtListBeginCode</td><td><asp:TextBox ID="txtListBeginCode" runat="server" /></td></tr>
-<tr><td>txtListEndCode</td><td><asp:TextBox ID="txtListEndCode" runat="server" /></td></tr>
-<tr><td>txtPageCodeUrlBegin</td><td><asp:TextBox ID="txtPageCodeUrlBegin" runat="server" /></td></tr>
-<tr><td>txtPageCodeUrlEnd</td><td><asp:TextBox ID="txtPageCodeUrlEnd" runat="server" /></td></tr>
-<tr><td>txtRowBeginCode</td><td><asp:TextBox ID="txtRowBeginCode" runat="server" /></td></tr>
-<tr><td>txtRowEndCode</td><td><asp:TextBox ID="txtRowEndCode" runat="server" /></td></tr>
-<tr><td>txtScopeBegin</td><td><asp:TextBox ID="txtScopeBegin" runat="server" /></td></tr>
-<tr><td>txtScopeEnd</td><td><asp:TextBox ID="txtScopeEnd" runat="server" /></td></tr>
-<tr><td>txtUrlList</td><td><asp:TextBox ID="txtUrlList" runat="server" TextMode="MultiLine" /></td></tr>
+<tr><td>列表开始代码</td><td><asp:TextBox ID="txtListBeginCode" runat="server" TextMode="MultiLine" /></td></tr>
+<tr><td>列表结束代码</td><td><asp:TextBox ID="txtListEndCode" runat="server" TextMode="MultiLine" /> <asp:Button ID="Button1" runat="server" Text="测试列表截取" OnClick="Button1_Click" /></td></tr>
+<tr><td>行开始代码</td><td><asp:TextBox ID="txtRowBeginCode" runat="server" TextMode="MultiLine" /></td></tr>
+<tr><td>行结束代码</td><td><asp:TextBox ID="txtRowEndCode" runat="server" TextMode="MultiLine" /> <asp:Button ID="Button6" runat="server" Text="测试行" OnClick="Button6_Click" /></td></tr>
+<tr><td>列间隔代码</td><td><asp:TextBox ID="txtJianGeCode" runat="server" /> <asp:Button ID="Button2" runat="server" Text="测试间隔" OnClick="Button2_Click" /></td></tr>
+<tr><td>分页类型</td><td><asp:RadioButtonList ID="RadioPageType" runat="server" RepeatDirection="Horizontal" onclick="PageType()"><asp:ListItem Value="0" Selected="True">单页</asp:ListItem><asp:ListItem Value="1">下一页链接</asp:ListItem><asp:ListItem Value="2">指定地址（{$ID} 换为编号）</asp:ListItem><asp:ListItem Value="3">地址列表</asp:ListItem><asp:ListItem Value="4">分页区域的链接</asp:ListItem></asp:RadioButtonList></td></tr>
+<tr id="PageType2_1" runat="server" style="display:none"><td>“下一页”URL开始代码</td><td><asp:TextBox ID="txtPageCodeUrlBegin" runat="server" TextMode="MultiLine" /></td></tr>
+<tr id="PageType2_2" runat="server" style="display:none"><td>“下一页”URL结束代码</td><td><asp:TextBox ID="txtPageCodeUrlEnd" runat="server" TextMode="MultiLine" /></td></tr>
+<tr id="PageType2_3" runat="server" style="display:none"><td></td><td><asp:Button ID="Button5" runat="server" Text="测试“下一页”地址" OnClick="Button5_Click" /></td></tr>
+<tr id="PageType3_1" runat="server" style="display:none"><td>URL地址</td><td><asp:TextBox ID="txtDesignatedUrl" runat="server" Width="400" /></td></tr>
+<tr id="PageType3_2" runat="server" style="display:none"><td>ID范围</td><td><asp:TextBox ID="txtScopeBegin" runat="server" Text="0" /> 到 <asp:TextBox ID="txtScopeEnd" runat="server" Text="0" /></td></tr>
+<tr id="PageType4_1" runat="server" style="display:none"><td>URL列表（每行一个）</td><td><asp:TextBox ID="txtUrlList" runat="server" TextMode="MultiLine" Rows="5" Columns="80" /></td></tr>
+<tr id="PageType5_1" runat="server" style="display:none"><td></td><td></td></tr>
+<tr id="PageType5_2" runat="server" style="display:none"><td></td><td></td></tr>
+<tr id="PageType5_3" runat="server" style="display:none"><td></td><td></td></tr>
+<tr id="PageType5_4" runat="server" style="display:none"><td></td><td></td></tr>
 </table>
-<asp:Button ID="Button1" runat="server" Text="测试列表截取" OnClick="Button1_Click" /> <asp:Button ID="Button6" runat="server" Text="测试行" OnClick="Button6_Click" /> <asp:Button ID="Button2" runat="server" Text="测试间隔" OnClick="Button2_Click" /> <asp:Button ID="Button5" runat="server" Text="测试翻页地址" OnClick="Button5_Click" /> <asp:Button ID="Button3" runat="server" Text="保存" OnClick="Button4_Click" /> <asp:Button ID="Button4" runat="server" Text="保存并进入下一步" OnClick="Button4_Click" />
+<div><span id="Tabs0" runat="server">截取结果</span> <span id="Tabs1" runat="server" style="display:none">地址结果</span></div>
+<div><asp:HyperLink ID="HyperLink1" runat="server">打开页面</asp:HyperLink> </div>
+<asp:TextBox ID="txtHtml" runat="server" TextMode="MultiLine" Rows="15" Columns="100" />
+<div><asp:Button ID="Button3" runat="server" Text="保存" OnClick="Button4_Click" /> <asp:Button ID="Button4" runat="server" Text="保存并进入下一步" OnClick="Button4_Click" /></div>
 </form>
 </body>
 </html>
