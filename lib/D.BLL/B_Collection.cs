@@ -168,18 +168,25 @@ namespace D.BLL
                 if (name.Trim().Length > 0 && (rows.Length == 0 || rows[0]["FieldValue"].ToString().Trim().Length == 0))
                     throw new Exception("字段“" + name.Trim() + "”没有采集到内容：" + url);
             }
-            B_Model bllModel = new B_Model();
-            if (!item.IsRepeat && title.Length > 0 && bllModel.GetInfo("SELECT [Title] FROM [" + infoModel.TableName.Replace("]", "]]") + "] WHERE [Title]=N'" + title.Replace("'", "''") + "'").Rows.Count > 0)
+            if (!item.IsRepeat && title.Length > 0 && new B_Model().GetInfo("SELECT [Title] FROM [" + infoModel.TableName.Replace("]", "]]") + "] WHERE [Title]=N'" + title.Replace("'", "''") + "'").Rows.Count > 0)
                 throw new Exception("标题已存在：" + title);
-            int colId;
-            if (int.TryParse((item.ColId ?? "").Split(',')[0].Trim(), out colId) && bllModel.Exists(infoModel.TableName, "Col_Id"))
-                dt.Rows.Add("Col_Id", colId.ToString(), "Integer");
-            if (bllModel.Exists(infoModel.TableName, "AddTime"))
-                dt.Rows.Add("AddTime", DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss"), "Date");
-            if (bllModel.Exists(infoModel.TableName, "UpdateTime"))
-                dt.Rows.Add("UpdateTime", DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss"), "Date");
-            bllModel.AddInfoModel(infoModel.TableName, dt);
+            AddInfo(infoModel.TableName, dt, item.ColId);
             return title;
+        }
+
+        /// <summary>
+        /// 采集到的一条信息存入模型表：加上栏目（colId 的第一个编号）与添加、更新时间
+        /// </summary>
+        public static void AddInfo(string tableName, DataTable dt, string colId)
+        {
+            B_Model bllModel = new B_Model();
+            int id;
+            if (int.TryParse((colId ?? "").Split(',')[0].Trim(), out id) && bllModel.Exists(tableName, "Col_Id"))
+                dt.Rows.Add("Col_Id", id.ToString(), "Integer");
+            foreach (string time in new[] { "AddTime", "UpdateTime" })
+                if (bllModel.Exists(tableName, time))
+                    dt.Rows.Add(time, DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss"), "Date");
+            bllModel.AddInfoModel(tableName, dt);
         }
 
         /// <summary>

@@ -116,15 +116,8 @@ namespace D.BLL
                     return;
                 dt.Rows.Add(name, value, "VarChar");
             }
-            if (dt.Rows.Count == 0)
-                return;
-            int colId;
-            if (int.TryParse((model.ColId ?? "").Split(',')[0].Trim(), out colId) && bllModel.Exists(tableName, "Col_Id"))
-                dt.Rows.Add("Col_Id", colId.ToString(), "Integer");
-            foreach (string time in new[] { "AddTime", "UpdateTime" })
-                if (bllModel.Exists(tableName, time))
-                    dt.Rows.Add(time, DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss"), "Date");
-            bllModel.AddInfoModel(tableName, dt);
+            if (dt.Rows.Count > 0)
+                B_Collection.AddInfo(tableName, dt, model.ColId);
         }
     }
 }

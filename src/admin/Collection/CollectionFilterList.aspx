@@ -10,8 +10,8 @@
 <body>
 <form id="form1" runat="server">
 <table>
-<tr><td>P_Go</td><td><asp:Image ID="P_Go" runat="server" /></td></tr>
-<tr><td>RepCollectionFilter</td><td><a href="SetCollectionFilter.aspx">添加采集过滤</a></td></tr>
+<tr><td></td><td><asp:Image ID="P_Go" runat="server" /></td></tr>
+<tr><td></td><td><a href="SetCollectionFilter.aspx">添加采集过滤</a></td></tr>
 </table><table><tr><th>编号</th><th>名称</th><th>类型</th><th>操作</th></tr>
 <asp:Repeater ID="RepCollectionFilter" runat="server" OnItemCommand="RepCollectionFilter_ItemCommand"><ItemTemplate><tr><td><%# Eval("ID") %></td><td><%# Server.HtmlEncode(Eval("Name").ToString()) %></td><td><%# GetType(Eval("Type").ToString()) %></td>
 <td><a href="SetCollectionFilter.aspx?Id=<%# Eval("ID") %>">修改</a> <asp:LinkButton ID="Del" runat="server" CommandName="Del" CommandArgument='<%# Eval("ID") %>' Text="删除" OnClientClick="return confirm('确定删除？');" /></td></tr></ItemTemplate></asp:Repeater>

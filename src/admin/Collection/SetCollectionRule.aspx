@@ -12,6 +12,9 @@ function PageType() {
     var rows = { 2: ["PageType2_1", "PageType2_2", "PageType2_3"], 3: ["PageType3_1", "PageType3_2"], 4: ["PageType4_1"], 5: ["PageType5_1", "PageType5_2", "PageType5_3", "PageType5_4"] };
     for (var k in rows) for (var j = 0; j < rows[k].length; j++) { var e = document.getElementById(rows[k][j]); if (e) e.style.display = (parseInt(k) == v + 1) ? "" : "none"; }
 }
+function GetPageCode(url, coding) {
+    ObriLin_$("txtHtml").value = D.BLL.B_Collection_Common.GetPageCode(url, coding).value;
+}
 </script>
 </head>
 <body>
