@@ -26,10 +26,10 @@ public class CollectionTests
     static int FieldId(string name) => Convert.ToInt32(Site.Db($"SELECT FieldId FROM D_Field WHERE TableName='D_U_Article' AND Name='{name}'"));
 
     /// <summary>An item through its three steps: the item, the list page rules, the rules of Title and Content.</summary>
-    static int NewItem(Browser b, string name, string site, string contentFilter = null)
+    static int NewItem(Browser b, string name, string site, string contentFilter = null, string seconds = "0")
     {
         var page = b.Get("admin/Collection/SetCollection.aspx");
-        var saved = b.PostBack(page, "Button2", new() { ["txtName"] = name, ["DropInfoModel"] = ModelId.ToString(), ["txtWebSite"] = site, ["txtUrl"] = site + "list.html", ["txtColId"] = "0" });
+        var saved = b.PostBack(page, "Button2", new() { ["txtName"] = name, ["DropInfoModel"] = ModelId.ToString(), ["txtWebSite"] = site, ["txtUrl"] = site + "list.html", ["txtColId"] = "0", ["txtJianGeTime"] = seconds });
         Assert.Contains("成功添加采集项目", saved.Html);
         var id = Convert.ToInt32(Site.Db($"SELECT ItemId FROM D_Collection_Item WHERE Name=N'{name}'"));
         page = b.Get($"admin/Collection/setcollection2.aspx?ItemId={id}");
@@ -45,12 +45,15 @@ public class CollectionTests
         return id;
     }
 
-    /// <summary>Starts a run on the progress page and waits till it ends.</summary>
-    static void Run(Browser b, int id)
+    /// <summary>Starts a run on the progress page and waits till it ends; returns the progress page's timer update after a second.</summary>
+    static string Run(Browser b, int id)
     {
         b.Get($"admin/collection/collection.aspx?ItemId={id}");
+        Thread.Sleep(1000);
+        var tick = b.PostBack(b.Get("admin/collection/collection.aspx"), null, new() { ["ScriptManager1"] = "UpdatePanel2|Timer2" }, "Timer2").Html;
         for (int i = 0; i < 100 && !b.Get("admin/collection/collection.aspx").Has("当前没有运行的采集项目"); i++)
             Thread.Sleep(200);
+        return tick;
     }
 
     static int Count(string title) => Convert.ToInt32(Site.Db($"SELECT COUNT(*) FROM D_U_Article WHERE Title=N'{title}'"));
@@ -61,7 +64,7 @@ public class CollectionTests
         var b = AdminTests.Admin();
         var site = Source("one", ("a.html", "采集甲", "甲的内容"), ("b.html", "采集乙", "乙的内容"));
         Assert.Contains("请输入项目名称", b.PostBack(b.Get("admin/Collection/SetCollection.aspx"), "Button2", new() { ["txtName"] = "", ["txtUrl"] = site }).Html);
-        var id = NewItem(b, "测试采集", site);
+        var id = NewItem(b, "测试采集", site, seconds: "1");
         Assert.Contains("测试采集", b.Get("admin/Collection/CollectionList.aspx").Html);
 
         // the item moved into a new class; Source given a fixed value on the content page
@@ -73,7 +76,10 @@ public class CollectionTests
         var content = b.Get($"admin/Collection/SetCollection3.aspx?ItemId={id}");
         Assert.Contains("成功设置内容采集", b.PostBack(content, "Button1", new() { ["RepField$ctl02$SetValue"] = "RadDesignated", ["RepField$ctl02$txtDesignated"] = "采集来源" }).Html);
 
-        Run(b, id);
+        // the progress page's timer shows the page being collected and the share done
+        var progress = Run(b, id);
+        Assert.Contains("%</span>", progress);
+        Assert.Contains($"value=\"{site}", progress);
         Assert.Equal("甲的内容", Site.Db("SELECT Content FROM D_U_Article WHERE Title=N'采集甲'"));
         Assert.Equal("乙的内容", Site.Db("SELECT Content FROM D_U_Article WHERE Title=N'采集乙'"));
         Assert.Equal("采集来源", Site.Db("SELECT Source FROM D_U_Article WHERE Title=N'采集甲'"));
