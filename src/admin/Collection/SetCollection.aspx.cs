@@ -1,6 +1,7 @@
 using System;
 using System.Web.UI.WebControls;
 using D.BLL;
+using D.Config;
 using D.Common;
 using System.Data;
 

@@ -13,6 +13,7 @@ using System.Collections;
 using System.Collections.Generic;
 
 using D.BLL;
+using D.Config;
 using D.Common;
 public partial class admin_Collection_SetCollectionRule : System.Web.UI.Page
 {
