@@ -1,3 +1,6 @@
+using D.Common;
+using System.Text.RegularExpressions;
+using System.Web;
 using System.Data;
 using D.IDAL;
 using D.Model;
@@ -42,6 +45,33 @@ namespace D.BLL
         public DataTable GetAll()
         {
             return dal.GetTable(null, "[Id] DESC");
+        }
+            /// <summary>
+        /// 信息的 IP 限制：ipLimit 为 1 时按规则检查访问者的 IP：在黑名单分类的规则中，或有白名单规则而不在其中时，转到提示页
+        /// </summary>
+        public void ExistsIp(int ipLimit)
+        {
+            if (ipLimit != 1)
+                return;
+            string ip = HttpContext.Current.Request.UserHostAddress;
+            bool hasWhite = false, inWhite = false;
+            B_InfoIpClass bllClass = new B_InfoIpClass();
+            foreach (DataRow row in GetAll().Rows)
+            {
+                bool match = false;
+                foreach (string rule in row["Ip"].ToString().Split(','))
+                    if (rule.Trim().Length > 0 && Regex.IsMatch(ip, "^" + Regex.Escape(rule.Trim()).Replace("\\*", "\\d+") + "$"))
+                        match = true;
+                if (bllClass.GetModel((int)row["ClassId"]).Type == 2)
+                {
+                    hasWhite = true;
+                    inWhite |= match;
+                }
+                else if (match)
+                    Function.UserMsg(0, "<li>您的IP（" + ip + "）不能访问该内容</li><li><a href='javascript:window.history.back()'>返回上一页</a></li>");
+            }
+            if (hasWhite && !inWhite)
+                Function.UserMsg(0, "<li>您的IP（" + ip + "）不能访问该内容</li><li><a href='javascript:window.history.back()'>返回上一页</a></li>");
         }
     }
 }

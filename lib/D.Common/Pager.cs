@@ -123,7 +123,12 @@ namespace D.Common
         public int RecordCount(DataTable whereTable)
         {
             List<SqlParameter> parms = new List<SqlParameter>();
-            return Convert.ToInt32(SqlHelper.ExecuteScalar(CommandType.Text, "SELECT COUNT(*) FROM [" + tableName + "]" + Where(whereTable, parms), parms.ToArray()));
+            return recordCount = Convert.ToInt32(SqlHelper.ExecuteScalar(CommandType.Text, "SELECT COUNT(*) FROM [" + tableName + "]" + Where(whereTable, parms), parms.ToArray()));
         }
+            /// <summary>
+        /// RecordCount 得出的记录数；调用方记下的筛选条件
+        /// </summary>
+        public int recordCount;
+        public string strWhere = string.Empty;
     }
 }

@@ -358,3 +358,30 @@ INSERT INTO [D_IframeUrl] ([Id],[Name],[Url]) VALUES (513,N'添加参数',N'labe
 INSERT INTO [D_IframeUrl] ([Id],[Name],[Url]) VALUES (514,N'添加VS标签',N'label/vslabel.aspx')
 SET IDENTITY_INSERT [D_IframeUrl] OFF
 GO
+SET IDENTITY_INSERT [D_Style] ON
+INSERT INTO [D_Style] ([StyleId],[Name],[TableName],[Html],[AddTime],[UpdateTime]) VALUES (900,N'信息列表',N'D_U_Article',N'<div><a href="{D_F_InfoUrl}">{D_F_Title}</a> {D_F_AddTime#FormatTime(yyyy-MM-dd)}</div>',GETDATE(),GETDATE())
+INSERT INTO [D_Style] ([StyleId],[Name],[TableName],[Html],[AddTime],[UpdateTime]) VALUES (901,N'栏目导航',N'D_Column',N'<a href="{D_F_ColUrl}">{D_F_CnName}</a> ',GETDATE(),GETDATE())
+INSERT INTO [D_Style] ([StyleId],[Name],[TableName],[Html],[AddTime],[UpdateTime]) VALUES (902,N'内容页',N'D_U_Article',N'<h1>{D_F_Title}</h1><div>{D_F_Content}</div>',GETDATE(),GETDATE())
+SET IDENTITY_INSERT [D_Style] OFF
+GO
+SET IDENTITY_INSERT [D_Iframe] ON
+INSERT INTO [D_Iframe] ([Id],[Name],[ParentId],[OrderId],[ShowType],[Fa]) VALUES (900,N'生成发布',5,2,1,N'fa-refresh')
+INSERT INTO [D_Iframe] ([Id],[Name],[ParentId],[OrderId],[Images],[IsLink],[Url],[UrlId],[LinkText],[Fa]) VALUES (901,N'生成首页',900,1,N'images/folder.gif',1,N'create/CreateIndex.aspx',901,N'生成首页',N'')
+INSERT INTO [D_Iframe] ([Id],[Name],[ParentId],[OrderId],[Images],[IsLink],[Url],[UrlId],[LinkText],[Fa]) VALUES (902,N'生成栏目页',900,2,N'images/folder.gif',1,N'create/CreateColumn.aspx',902,N'生成栏目页',N'')
+INSERT INTO [D_Iframe] ([Id],[Name],[ParentId],[OrderId],[Images],[IsLink],[Url],[UrlId],[LinkText],[Fa]) VALUES (903,N'生成内容页',900,3,N'images/folder.gif',1,N'create/CreateInfo.aspx',903,N'生成内容页',N'')
+INSERT INTO [D_Iframe] ([Id],[Name],[ParentId],[OrderId],[Images],[IsLink],[Url],[UrlId],[LinkText],[Fa]) VALUES (904,N'生成栏目内容',900,4,N'images/folder.gif',1,N'create/CreateColumnInfo.aspx',904,N'生成栏目内容',N'')
+INSERT INTO [D_Iframe] ([Id],[Name],[ParentId],[OrderId],[Images],[IsLink],[Url],[UrlId],[LinkText],[Fa]) VALUES (905,N'生成模型页',900,5,N'images/folder.gif',1,N'create/CreateModel.aspx',905,N'生成模型页',N'')
+INSERT INTO [D_Iframe] ([Id],[Name],[ParentId],[OrderId],[Images],[IsLink],[Url],[UrlId],[LinkText],[Fa]) VALUES (906,N'生成状态',900,6,N'images/folder.gif',1,N'create/Create.aspx',906,N'生成状态',N'')
+INSERT INTO [D_Iframe] ([Id],[Name],[ParentId],[OrderId],[Images],[IsLink],[Url],[UrlId],[LinkText],[Fa]) VALUES (907,N'生成日志',900,7,N'images/folder.gif',1,N'create/CreateLog.aspx',907,N'生成日志',N'')
+SET IDENTITY_INSERT [D_Iframe] OFF
+GO
+SET IDENTITY_INSERT [D_IframeUrl] ON
+INSERT INTO [D_IframeUrl] ([Id],[Name],[Url]) VALUES (901,N'生成首页',N'create/CreateIndex.aspx')
+INSERT INTO [D_IframeUrl] ([Id],[Name],[Url]) VALUES (902,N'生成栏目页',N'create/CreateColumn.aspx')
+INSERT INTO [D_IframeUrl] ([Id],[Name],[Url]) VALUES (903,N'生成内容页',N'create/CreateInfo.aspx')
+INSERT INTO [D_IframeUrl] ([Id],[Name],[Url]) VALUES (904,N'生成栏目内容',N'create/CreateColumnInfo.aspx')
+INSERT INTO [D_IframeUrl] ([Id],[Name],[Url]) VALUES (905,N'生成模型页',N'create/CreateModel.aspx')
+INSERT INTO [D_IframeUrl] ([Id],[Name],[Url]) VALUES (906,N'生成状态',N'create/Create.aspx')
+INSERT INTO [D_IframeUrl] ([Id],[Name],[Url]) VALUES (907,N'生成日志',N'create/CreateLog.aspx')
+SET IDENTITY_INSERT [D_IframeUrl] OFF
+GO

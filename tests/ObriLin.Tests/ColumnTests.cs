@@ -130,7 +130,8 @@ public class ColumnTests
         var style = b.Get("admin/special/style.aspx");
         Assert.Contains("成功添加样式", b.PostBack(style, "Button5", new() { ["txtName"] = "专题列表", ["txtHtml"] = "<li>{$CnName}</li>" }).Html);
         Assert.Contains("专题列表", b.Get("admin/special/specialzhanshi.aspx").Html);
-        Assert.Contains("未生成", b.PostBack(b.Get("admin/special/CreateSpecial.aspx"), "Button2").Html);
+        Assert.Contains("生成进度", b.PostBack(b.Get("admin/special/CreateSpecial.aspx"), "Button2").Html);
+        Assert.Contains($"<h1>{Site.Db("SELECT SiteName FROM D_Site")}</h1>", File.ReadAllText(Path.Combine(Site.Root, "src", "html", "special", "aoyun", "index.html")));
         var del = Regex.Match(list.Html, "北京奥运</a>.*?__doPostBack\\(&#39;([^&]*)&#39;", RegexOptions.Singleline).Groups[1].Value;
         b.PostBack(list, eventTarget: del);
         Assert.Equal(0, Convert.ToInt32(Site.Db($"SELECT COUNT(*) FROM D_Special WHERE Id={id}")));

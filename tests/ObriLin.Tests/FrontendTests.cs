@@ -1,0 +1,108 @@
+using System.Text.RegularExpressions;
+using Xunit;
+
+namespace ObriLin.Tests;
+
+/// <summary>The front end (Default, Column, Info...) through the shipped template program, and static generation (admin/create).</summary>
+[Collection("Site")]
+public class FrontendTests
+{
+    public FrontendTests() => Site.EnsureInstalled();
+
+    /// <summary>An Article column (model 1) with the given power settings and n items titled "{name} 1".."{name} n".</summary>
+    static int NewColumn(string name, int items, string charge = "ReadColumn=0,ReadInfo=1,ConsumePoint=0,IPLimit=0")
+    {
+        var col = Convert.ToInt32(Site.Db($"INSERT INTO D_Column (ModelId,CnName,EnName,Charge,AddTime) VALUES (1,N'{name}','{name}','{charge}',GETDATE()); SELECT SCOPE_IDENTITY()"));
+        for (int i = 1; i <= items; i++)
+            Site.Db($"INSERT INTO D_U_Article (Col_Id,Title,Content,AddTime) VALUES ({col},N'{name} {i}',N'正文{i}',GETDATE())");
+        return col;
+    }
+
+    static int ItemId(string title) => Convert.ToInt32(Site.Db($"SELECT Id FROM D_U_Article WHERE Title=N'{title}'"));
+
+    [Fact]
+    public void HomeColumnAndItemPagesAreShownWithPaging()
+    {
+        var col = NewColumn("fe1", 11);
+        File.Delete(Path.Combine(Site.Root, "src", "html", "index.html"));   // not generated: the home page renders on each request
+        var b = new Browser();
+        var home = b.Get("Default.aspx");
+        Assert.Contains($"<h1>{Site.Db("SELECT SiteName FROM D_Site")}</h1>", home.Html);
+        Assert.Contains($"Column.aspx?ModelId=1&ColId={col}\">fe1</a>", home.Html);
+        Assert.Contains(">fe1 11</a>", home.Html);
+
+        var list = b.Get($"Column.aspx?ModelId=1&ColId={col}");
+        Assert.Contains(">fe1 11</a>", list.Html);
+        Assert.DoesNotContain(">fe1 1</a>", list.Html);
+        Assert.Contains("共 11 条 1/2 页", list.Html);
+        var last = b.Get($"Column.aspx?ModelId=1&ColId={col}&P=2");
+        Assert.Contains(">fe1 1</a>", last.Html);
+        Assert.Contains("共 11 条 2/2 页", b.Get($"Column.aspx?ModelId=1&ColId={col}&P=99").Html);   // past the last page: the last page
+
+        var id = ItemId("fe1 3");
+        var item = b.Get($"Info.aspx?ModelId=1&ColId={col}&Id={id}");
+        Assert.Contains("<h1>fe1 3</h1><div>正文3</div>", item.Html);
+        Assert.Contains($"Column.aspx?ModelId=1&ColId={col}\">fe1</a>", item.Html);   // where the visitor is
+        b.Get($"Info.aspx?ModelId=1&ColId={col}&Id={id}");
+        Assert.Equal(2, Convert.ToInt32(Site.Db($"SELECT Click FROM D_U_Article WHERE Id={id}")));
+        Assert.Contains("访问的内容不存在或已经被删除", b.Get($"Info.aspx?ModelId=1&ColId={col}&Id=99999").Html);
+
+        Assert.Contains(">fe1 11</a>", b.Get("Model.aspx?ModelId=1").Html);
+        var special = Site.Db("INSERT INTO D_Special (CnName,EnName,Template,AddTime) VALUES (N'专题',N'zt',N'special.html',GETDATE()); SELECT SCOPE_IDENTITY()");
+        Assert.Contains($"<h1>{Site.Db("SELECT SiteName FROM D_Site")}</h1>", b.Get($"Special.aspx?Id={special}").Html);
+    }
+
+    [Fact]
+    public void GuestIsRefusedAMembersColumnAndItsItems()
+    {
+        var col = NewColumn("fe2", 1, "ReadColumn=1,ReadInfo=1,ConsumePoint=0,IPLimit=0");
+        var b = new Browser();
+        Assert.Contains("该栏目只对会员开放", b.Get($"Column.aspx?ModelId=1&ColId={col}").Html);
+        Assert.Contains("该栏目只对会员开放", b.Get($"Info.aspx?ModelId=1&ColId={col}&Id={ItemId("fe2 1")}").Html);
+    }
+
+    [Fact]
+    public void HomeColumnAndItemsAreGeneratedToTheHtmlFolder()
+    {
+        var col = NewColumn("fe3", 12);
+        var html = Path.Combine(Site.Root, "src", "html");
+        var b = AdminTests.Admin();
+        var index = b.Get("admin/create/CreateIndex.aspx");
+        Assert.Contains("生成完成", b.PostBack(index, "Button1").Html);
+        Assert.Contains(">fe3 12</a>", File.ReadAllText(Path.Combine(html, "index.html")));
+        Assert.Contains(">fe3 12</a>", new Browser().Get("Default.aspx").Html);   // now from html/index.html
+        Assert.EndsWith("html/index.html", new Browser().Get("Default.aspx").Url);
+
+        var columns = b.PostBack(b.Get("admin/create/CreateColumn.aspx"), eventTarget: "ListFieldName", fields: new() { ["ListFieldName"] = $"{col},fe3" });
+        var box = Regex.Match(columns.Html, $"name=\"(ColumnList\\$\\d+)\"[^>]*value=\"{col}\"").Groups[1].Value;
+        Assert.Contains("生成进度", b.PostBack(columns, "Button1", new() { [box] = col.ToString() }).Html);
+        Assert.Contains(">fe3 12</a>", File.ReadAllText(Path.Combine(html, "fe3", "index.html")));
+        var page2 = File.ReadAllText(Path.Combine(html, "fe3", "list_2.html"));
+        Assert.Contains(">fe3 1</a>", page2);
+        Assert.Contains("href=\"/html/fe3/index.html\">上一页</a>", page2);
+        Assert.Contains(">fe3 1</a>", new Browser().Get("html/fe3/list_2.html").Html);
+
+        var first = ItemId("fe3 1");
+        var infos = b.Get("admin/create/CreateInfo.aspx");
+        Assert.Contains("生成进度", b.PostBack(infos, "Button4", new() { ["txtStartID"] = first.ToString(), ["txtEndID"] = (first + 1).ToString() }).Html);
+        Assert.Contains("<h1>fe3 2</h1>", File.ReadAllText(Path.Combine(html, "fe3", (first + 1) + ".html")));
+        Assert.False(File.Exists(Path.Combine(html, "fe3", (first + 2) + ".html")));
+        Assert.Contains("<h1>fe3 1</h1>", new Browser().Get($"html/fe3/{first}.html").Html);
+
+        // with the settings' generation thread: a model's page, while Create.aspx polls the progress
+        Site.Db("UPDATE D_Site SET ServerThread=1; UPDATE D_InfoModel SET IsCreate=1 WHERE ModelId=1");
+        try
+        {
+            var status = b.PostBack(b.Get("admin/create/CreateModel.aspx"), "Button1", new() { ["ModelListBox"] = "1" });
+            Assert.EndsWith("admin/create/Create.aspx", status.Url);
+            for (int i = 0; i < 20 && !status.Has("100%"); i++) { Thread.Sleep(500); status = b.PostBack(status, eventTarget: "Timer2"); }
+            Assert.Contains("100%", status.Html);
+        }
+        finally { Site.Db("UPDATE D_Site SET ServerThread=0; UPDATE D_InfoModel SET IsCreate=0 WHERE ModelId=1"); }
+        Assert.Contains(">fe3 12</a>", File.ReadAllText(Path.Combine(html, "model", "Article", "index.html")));
+
+        var log = b.Get("admin/create/CreateLog.aspx").Html;
+        Assert.Contains("/html/index.html", log);
+        Assert.Contains($"/html/fe3/{first}.html", log);
+    }
+}
