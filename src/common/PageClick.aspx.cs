@@ -77,7 +77,7 @@ public partial class common_PageClick : System.Web.UI.Page
             #region Ajax输出
             System.Text.StringBuilder sb = new System.Text.StringBuilder();
             sb.Append("document.write(\"" + result + "\")");
-            Response.AppendHeader("Content-type", "text/javascript; charset=uft-8");
+            Response.AppendHeader("Content-type", "text/javascript; charset=utf-8");
             Response.Write(sb.ToString());
             #endregion
         }

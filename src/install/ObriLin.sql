@@ -385,3 +385,7 @@ INSERT INTO [D_IframeUrl] ([Id],[Name],[Url]) VALUES (906,N'生成状态',N'crea
 INSERT INTO [D_IframeUrl] ([Id],[Name],[Url]) VALUES (907,N'生成日志',N'create/CreateLog.aspx')
 SET IDENTITY_INSERT [D_IframeUrl] OFF
 GO
+CREATE TABLE [D_Count] ([Id] int IDENTITY(1,1) NOT NULL PRIMARY KEY, [Count] int NOT NULL DEFAULT (0))
+GO
+INSERT INTO [D_Count] ([Count]) VALUES (0)
+GO

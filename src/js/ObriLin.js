@@ -92,3 +92,7 @@ function CreateRange(id, text) {
 // 标签页的下拉菜单（id 为 "Href" + 名称 的层）
 function ShowDiv(name) { var o = ObriLin_$('Href' + name); if (o) o.style.display = ''; }
 function HiddenDiv(name) { var o = ObriLin_$('Href' + name); if (o) o.style.display = 'none'; }
+
+// 图片预览（common/Picinfo.aspx）：按宽高缩小到 120 像素内显示
+function DrawImage(img) { var s = Math.min(1, 120 / Math.max(img.width, img.height, 1)); img.width = img.width * s; }
+function PreviewImg(url, w, h) { var s = Math.min(1, 120 / Math.max(w, h, 1)); document.write('<img src="' + url + '" width="' + Math.round(w * s) + '" height="' + Math.round(h * s) + '" />'); }

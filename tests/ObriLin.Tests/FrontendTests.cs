@@ -101,8 +101,30 @@ public class FrontendTests
         finally { Site.Db("UPDATE D_Site SET ServerThread=0; UPDATE D_InfoModel SET IsCreate=0 WHERE ModelId=1"); }
         Assert.Contains(">fe3 12</a>", File.ReadAllText(Path.Combine(html, "model", "Article", "index.html")));
 
+        Assert.Contains("生成栏目内容", b.Get("admin/create/CreateColumnInfo.aspx").Html);
         var log = b.Get("admin/create/CreateLog.aspx").Html;
         Assert.Contains("/html/index.html", log);
         Assert.Contains($"/html/fe3/{first}.html", log);
+    }
+
+    [Fact]
+    public void ClicksAreCountedAndLabelsAnsweredForThePagesScripts()
+    {
+        var col = NewColumn("fe4", 2);
+        var id = ItemId("fe4 1");
+        var b = new Browser();
+        b.Get($"common/ColumnClick.aspx?ColId={col}");
+        Assert.Equal(1, Convert.ToInt32(Site.Db($"SELECT Click FROM D_Column WHERE ColId={col}")));
+        Assert.Equal("document.write(\"1\")", b.Get($"common/PageClick.aspx?ModelId=1&Id={id}").Html);
+        Assert.Equal("document.write(\"1\")", b.Get($"common/OtherClick.aspx?ModelId=1&Id={id}&fieldName=Click").Html);
+        var count = Convert.ToInt32(Site.Db("SELECT [Count] FROM D_Count WHERE Id=1"));
+        b.Get("common/sitecount.aspx");
+        Assert.Equal($"document.write(\"{count + 1}\")", b.Get("common/showsitecount.aspx").Html);
+
+        string Label(string page, string tag) => b.Send(new HttpRequestMessage(HttpMethod.Post, page) { Content = new FormUrlEncodedContent(new Dictionary<string, string> { ["paramStr"] = tag }) });
+        var list = Label($"common/GetAjaxLabel.aspx?ModelId=1&ColId={col}", "{$D id=\"InfoList\" ColId=\"1\" StyleId=\"900\" Layout=\"none\"/}");
+        Assert.Contains(">fe4 2</a>", list);
+        Assert.Contains(">fe4 1</a>", list);
+        Assert.Contains($">fe4</a>", Label("common/GetAjaxColumnNavigationLabel.aspx", "{$D id=\"ColumnNavigation\" StyleId=\"901\" Layout=\"none\"/}"));
     }
 }

@@ -1,0 +1,1 @@
+<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="ColumnClick.aspx.cs" Inherits="common_ColumnClick" %>

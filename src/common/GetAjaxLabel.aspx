@@ -1,0 +1,1 @@
+<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="GetAjaxLabel.aspx.cs" Inherits="common_GetAjaxLabel" %>

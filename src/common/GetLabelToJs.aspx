@@ -1,0 +1,1 @@
+<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="GetLabelToJs.aspx.cs" Inherits="common_GetLabelToJs" %>

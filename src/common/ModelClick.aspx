@@ -1,0 +1,1 @@
+<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="ModelClick.aspx.cs" Inherits="common_ModelClick" %>

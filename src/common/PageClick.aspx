@@ -1,0 +1,1 @@
+<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="PageClick.aspx.cs" Inherits="common_PageClick" %>

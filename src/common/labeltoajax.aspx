@@ -1,0 +1,1 @@
+<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="labeltoajax.aspx.cs" Inherits="common_labeltoajax" %>

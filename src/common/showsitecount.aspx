@@ -1,0 +1,1 @@
+<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="showsitecount.aspx.cs" Inherits="common_showsitecount" %>

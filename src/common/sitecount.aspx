@@ -1,0 +1,1 @@
+<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="sitecount.aspx.cs" Inherits="common_sitecount" %>
