@@ -1,7 +1,7 @@
-using D.Common;
 using System.Collections.Generic;
 using System.Data;
 using System.Data.SqlClient;
+using D.Common;
 using D.Conn;
 using D.IDAL;
 using D.Model;
@@ -233,7 +233,8 @@ namespace D.BLL
             }
             return tree;
         }
-            /// <summary>
+
+        /// <summary>
         /// 栏目浏览权限（Charge 的 ReadColumn：0 开放，1 会员，2 指定会员组）：需要会员时游客转到提示页。
         /// 会员登录由会员模块接入（B_User 还没有登录状态），在那之前访问者都是游客
         /// </summary>
@@ -243,7 +244,8 @@ namespace D.BLL
             if (read.Length > 0 && read != "0")
                 Function.UserMsg(0, "<li>该栏目只对会员开放，请先登录</li><li><a href='" + Param.ApplicationRootPath + "/user/login.aspx'>会员登录</a> <a href='javascript:window.history.back()'>返回上一页</a></li>");
         }
-            /// <summary>
+
+        /// <summary>
         /// 模型 tableName 中栏目字段 fieldName（顶级栏目 colId 的英文名）可选的栏目：colId 及其下级栏目，
         /// 列 ColId、CnName、FieldName（模型表中栏目字段 Col_Id 的前缀 Col）、FieldData（字段的控件类型）
         /// </summary>

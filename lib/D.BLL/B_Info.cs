@@ -1,7 +1,7 @@
-using D.Common;
 using System;
-using System.Data;
 using System.Data.SqlClient;
+using System.Data;
+using D.Common;
 using D.Conn;
 
 namespace D.BLL
@@ -19,7 +19,8 @@ namespace D.BLL
             DataTable dt = SqlHelper.ExecuteTable(CommandType.Text, "SELECT * FROM [" + tableName.Replace("]", "]]") + "] WHERE [" + keyName.Replace("]", "]]") + "]=@Id", new SqlParameter("@Id", id));
             return dt.Rows.Count == 0 ? null : dt.Rows[0];
         }
-            /// <summary>
+
+        /// <summary>
         /// 表 tableName 中符合条件表 where（Pager.GetWhereTable 的格式）的信息，按 order 排序；topNum 大于 0 时只取前几条，colId 大于 0 时只取该栏目的
         /// </summary>
         public DataTable InfoList(string tableName, int topNum, int colId, DataTable where, string order)

@@ -1,7 +1,7 @@
-using D.Common;
+using System.Data;
 using System.Text.RegularExpressions;
 using System.Web;
-using System.Data;
+using D.Common;
 using D.IDAL;
 using D.Model;
 using D.SQLDAL;
@@ -46,7 +46,8 @@ namespace D.BLL
         {
             return dal.GetTable(null, "[Id] DESC");
         }
-            /// <summary>
+
+        /// <summary>
         /// 信息的 IP 限制：ipLimit 为 1 时按规则检查访问者的 IP：在黑名单分类的规则中，或有白名单规则而不在其中时，转到提示页
         /// </summary>
         public void ExistsIp(int ipLimit)

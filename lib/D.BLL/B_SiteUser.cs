@@ -24,5 +24,16 @@ namespace D.BLL
             model.Id = GetModel().Id;
             return dal.Update(model);
         }
+
+        /// <summary>
+        /// 评论页显示的信息标题字段：会员设置 CommentTitle（模型编号=字段名,...）中模型 modelId 的，没有时为 Title
+        /// </summary>
+        public string GetCommentTitle(int modelId)
+        {
+            foreach (string item in GetModel().CommentTitle.Split(','))
+                if (item.Split('=')[0] == modelId.ToString() && item.Split('=').Length > 1 && item.Split('=')[1].Trim().Length > 0)
+                    return item.Split('=')[1].Trim();
+            return "Title";
+        }
     }
 }

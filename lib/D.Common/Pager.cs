@@ -125,7 +125,8 @@ namespace D.Common
             List<SqlParameter> parms = new List<SqlParameter>();
             return recordCount = Convert.ToInt32(SqlHelper.ExecuteScalar(CommandType.Text, "SELECT COUNT(*) FROM [" + tableName + "]" + Where(whereTable, parms), parms.ToArray()));
         }
-            /// <summary>
+
+        /// <summary>
         /// RecordCount 得出的记录数；调用方记下的筛选条件
         /// </summary>
         public int recordCount;

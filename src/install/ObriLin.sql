@@ -389,3 +389,5 @@ CREATE TABLE [D_Count] ([Id] int IDENTITY(1,1) NOT NULL PRIMARY KEY, [Count] int
 GO
 INSERT INTO [D_Count] ([Count]) VALUES (0)
 GO
+CREATE TABLE [D_Comment] ([Id] int IDENTITY(1,1) NOT NULL PRIMARY KEY, [ModelId] int NOT NULL DEFAULT (0), [ColId] int NOT NULL DEFAULT (0), [InfoId] int NOT NULL DEFAULT (0), [UserId] int NOT NULL DEFAULT (0), [NickName] nvarchar(255) NULL, [Content] ntext NULL, [Ip] nvarchar(255) NULL, [Position] int NOT NULL DEFAULT (0), [Star] int NOT NULL DEFAULT (0), [Auditing] bit NOT NULL DEFAULT (0), [IsCommend] bit NOT NULL DEFAULT (0), [AddTime] datetime NULL)
+GO

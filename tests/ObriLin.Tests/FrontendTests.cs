@@ -127,4 +127,36 @@ public class FrontendTests
         Assert.Contains(">fe4 1</a>", list);
         Assert.Contains($">fe4</a>", Label("common/GetAjaxColumnNavigationLabel.aspx", "{$D id=\"ColumnNavigation\" StyleId=\"901\" Layout=\"none\"/}"));
     }
+
+    static string Post(Browser b, int col, int id, string content) =>
+        b.Send(new HttpRequestMessage(HttpMethod.Post, "ajaxpro/D.BLL.B_Comment,D.BLL.ashx") { Headers = { { "X-AjaxPro-Method", "AddComment" } },
+            Content = new StringContent($"{{\"modelId\":1,\"colId\":{col},\"infoId\":{id},\"content\":\"{content}\",\"position\":1,\"star\":4,\"code\":\"\"}}") });
+
+    [Fact]
+    public void CommentsArePostedAuditedListedWithPagingAndCounted()
+    {
+        var col = NewColumn("fe5", 1);
+        var id = ItemId("fe5 1");
+        var b = new Browser();
+        var form = b.Get($"common/Comment.aspx?ModelId=1&ColId={col}&InfoId={id}");
+        Assert.Contains("D.BLL.B_Comment.AddComment(", form.Html);
+        Assert.Contains("评论发表成功", Post(b, col, id, "第一条评论"));
+        Assert.Contains("评论发表成功", Post(b, col, id, "第二条评论"));
+        Assert.Contains("请输入评论内容", Post(b, col, id, " "));
+        Site.Db("UPDATE D_SiteUser SET IsAuditingComment=1");
+        try { Assert.Contains("评论已提交，审核后显示", Post(b, col, id, "待审核的评论")); }
+        finally { Site.Db("UPDATE D_SiteUser SET IsAuditingComment=0"); }
+
+        Assert.Equal("document.write(\"2\")", b.Get($"common/CommentNum.aspx?ModelId=1&Id={id}&TypeId=1").Html);
+        Assert.Equal("document.write(\"3\")", b.Get($"common/CommentNum.aspx?ModelId=1&Id={id}").Html);
+        var page2 = b.Get($"common/commentlistpager.aspx?ModelId=1&ColId={col}&InfoId={id}&InfoNum=1&P=2").Html;
+        Assert.Contains("第一条评论", page2);
+        Assert.DoesNotContain("第二条评论", page2);
+        Assert.Contains("共 2 条 2/2 页", page2);
+        var list = b.Get($"Comment.aspx?ModelId=1&ColId={col}&Id={id}").Html;
+        Assert.Contains(">fe5 1</a>", list);
+        Assert.Contains("第二条评论", list);
+        Assert.DoesNotContain("待审核的评论", list);
+        Assert.Contains("第二条评论", b.Get($"common/commentlist.aspx?ModelId=1&ColId={col}&InfoId={id}").Html);
+    }
 }

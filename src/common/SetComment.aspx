@@ -1,0 +1,1 @@
+<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="SetComment.aspx.cs" Inherits="common_SetComment" %>
