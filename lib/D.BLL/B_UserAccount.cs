@@ -11,7 +11,7 @@ namespace D.BLL
     {
         /// <summary>
         /// 前台浏览内容的权限（power 为栏目 Charge 中的项，如 ReadInfo）：1 按栏目权限；2 按内容的 ReadPower（0 开放，2 按栏目，其余要会员）；
-        /// 阅读要扣点数（ConsumePoint）时也要会员。需要会员时游客转到提示页
+        /// 阅读要扣点数（ConsumePoint，下载 DownFile 时为 FileConsumePoint）时也要会员。需要会员时游客转到提示页
         /// </summary>
         public void CallInfoPower(M_InfoModel model, M_Column column, DataRow dr, string power)
         {
@@ -24,8 +24,8 @@ namespace D.BLL
             else if (readPower.Length > 0 && readPower != "0")
                 Function.UserMsg(0, "<li>该内容只对会员开放，请先登录</li><li><a href='" + Param.ApplicationRootPath + "/user/login.aspx'>会员登录</a> <a href='javascript:window.history.back()'>返回上一页</a></li>");
             int point;
-            if (int.TryParse(bllCommon.GetSplitInfo("ConsumePoint", 0, column.Charge), out point) && point > 0)
-                Function.UserMsg(0, "<li>阅读该内容要扣 " + point + " 点，请先登录</li><li><a href='" + Param.ApplicationRootPath + "/user/login.aspx'>会员登录</a> <a href='javascript:window.history.back()'>返回上一页</a></li>");
+            if (int.TryParse(bllCommon.GetSplitInfo(power == "DownFile" ? "FileConsumePoint" : "ConsumePoint", 0, column.Charge), out point) && point > 0)
+                Function.UserMsg(0, "<li>" + (power == "DownFile" ? "下载" : "阅读") + "该内容要扣 " + point + " 点，请先登录</li><li><a href='" + Param.ApplicationRootPath + "/user/login.aspx'>会员登录</a> <a href='javascript:window.history.back()'>返回上一页</a></li>");
         }
     }
 }

@@ -269,5 +269,13 @@ namespace D.Common
             string ua = Context.Request.UserAgent ?? "";
             return System.Text.RegularExpressions.Regex.IsMatch(ua, "Mobile|Android|iPhone|iPad|Windows Phone", System.Text.RegularExpressions.RegexOptions.IgnoreCase);
         }
+
+        /// <summary>
+        /// 是否网上地址（http://、https://、ftp:// 开头）
+        /// </summary>
+        public static bool CheckUrl(string url)
+        {
+            return System.Text.RegularExpressions.Regex.IsMatch(url ?? "", "^(https?|ftp)://", System.Text.RegularExpressions.RegexOptions.IgnoreCase);
+        }
     }
 }

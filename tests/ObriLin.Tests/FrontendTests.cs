@@ -53,12 +53,20 @@ public class FrontendTests
     }
 
     [Fact]
-    public void GuestIsRefusedAMembersColumnAndItsItems()
+    public void GuestIsRefusedAMembersColumnItsItemsAndPaidDownloads()
     {
         var col = NewColumn("fe2", 1, "ReadColumn=1,ReadInfo=1,ConsumePoint=0,IPLimit=0");
         var b = new Browser();
         Assert.Contains("该栏目只对会员开放", b.Get($"Column.aspx?ModelId=1&ColId={col}").Html);
         Assert.Contains("该栏目只对会员开放", b.Get($"Info.aspx?ModelId=1&ColId={col}&Id={ItemId("fe2 1")}").Html);
+
+        // a download: the item's field names the file; a column that charges points for files refuses a guest
+        var open = NewColumn("fe2b", 1);
+        var id = ItemId("fe2b 1");
+        Site.Db($"UPDATE D_U_Article SET ImageText='/template/default/model.html' WHERE Id={id}");
+        Assert.Contains("UltimateList", b.Get($"Down.aspx?ModelId=1&ColId={open}&Id={id}&fieldname=ImageText").Html);
+        Site.Db($"UPDATE D_Column SET Charge='ReadColumn=0,ReadInfo=1,ConsumePoint=0,FileConsumePoint=5,IPLimit=0' WHERE ColId={open}");
+        Assert.Contains("下载该内容要扣 5 点", b.Get($"Down.aspx?ModelId=1&ColId={open}&Id={id}&fieldname=ImageText").Html);
     }
 
     [Fact]
