@@ -96,3 +96,19 @@ function HiddenDiv(name) { var o = ObriLin_$('Href' + name); if (o) o.style.disp
 // 图片预览（common/Picinfo.aspx）：按宽高缩小到 120 像素内显示
 function DrawImage(img) { var s = Math.min(1, 120 / Math.max(img.width, img.height, 1)); img.width = img.width * s; }
 function PreviewImg(url, w, h) { var s = Math.min(1, 120 / Math.max(w, h, 1)); document.write('<img src="' + url + '" width="' + Math.round(w * s) + '" height="' + Math.round(h * s) + '" />'); }
+
+// 编辑器（common/HtmlEditor.ascx）：id 为控件的 ClientID；可视区的内容随时抄到提交的文本框，“源码”在两者之间切换
+function CloneText(id) { ObriLin_$(id + '_txtContent').value = ObriLin_$(id + '_HtmlEdit').innerHTML; }
+function OnMouseUp(id) { }
+function HtmlEditorSource(id) {
+    var edit = ObriLin_$(id + '_HtmlEdit'), text = ObriLin_$(id + '_txtContent'), source = text.style.display == 'none';
+    if (source) CloneText(id); else edit.innerHTML = text.value;
+    text.style.display = source ? '' : 'none';
+    edit.style.display = source ? 'none' : '';
+}
+
+// UBB 编辑框（ubb.ascx）：在文本框 id 的选区两边加上标签 tag（如 [color=red]）与它的结束标签
+function ubbTag(id, tag) {
+    var t = ObriLin_$(id), end = '[/' + tag.replace(/^\[(\w+).*$/, '$1') + ']', s = t.selectionStart || 0, e = t.selectionEnd || 0;
+    t.value = t.value.substring(0, s) + tag + t.value.substring(s, e) + end + t.value.substring(e);
+}

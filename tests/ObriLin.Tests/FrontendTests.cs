@@ -167,4 +167,21 @@ public class FrontendTests
         Assert.DoesNotContain("待审核的评论", list);
         Assert.Contains("第二条评论", b.Get($"common/commentlist.aspx?ModelId=1&ColId={col}&InfoId={id}").Html);
     }
+
+    [Fact]
+    public void TemplateIsEditedInTheVisualEditor()
+    {
+        var file = Path.Combine(Site.Root, "src", "template", "default", "fe_edit.html");
+        File.WriteAllText(file, "<p>旧内容</p>");
+        try
+        {
+            var b = AdminTests.Admin();
+            var page = b.Get("admin/template/HtmlEdit.aspx?path=/fe_edit.html");
+            Assert.Equal("<p>旧内容</p>", page.Fields["HtmlEditor1$txtContent"].Trim());
+            Assert.Contains(">Red</option>", page.Html);
+            b.PostBack(page, "ObriLin_Submit", new() { ["HtmlEditor1$txtContent"] = "<p>新内容</p>" });
+            Assert.Equal("<p>新内容</p>", File.ReadAllText(file));
+        }
+        finally { File.Delete(file); }
+    }
 }
