@@ -60,6 +60,14 @@ public class FrontendTests
         Assert.Contains("该栏目只对会员开放", b.Get($"Column.aspx?ModelId=1&ColId={col}").Html);
         Assert.Contains("该栏目只对会员开放", b.Get($"Info.aspx?ModelId=1&ColId={col}&Id={ItemId("fe2 1")}").Html);
 
+        // a column with the IP limit on, and the visitor's address on a black list
+        var limited = NewColumn("fe2c", 0, "ReadColumn=0,ReadInfo=1,ConsumePoint=0,IPLimit=1");
+        Assert.Contains("fe2c", b.Get($"Column.aspx?ModelId=1&ColId={limited}").Html);
+        var black = Site.Db("INSERT INTO D_InfoIpClass (Name,Type) VALUES (N'黑名单',1); SELECT SCOPE_IDENTITY()");
+        Site.Db($"INSERT INTO D_InfoIpLimit (ClassId,Ip) VALUES ({black},'127.0.*.*')");
+        try { Assert.Contains("不能访问该内容", b.Get($"Column.aspx?ModelId=1&ColId={limited}").Html); }
+        finally { Site.Db($"DELETE FROM D_InfoIpLimit WHERE ClassId={black}"); }
+
         // a download: the item's field names the file; a column that charges points for files refuses a guest
         var open = NewColumn("fe2b", 1);
         var id = ItemId("fe2b 1");
