@@ -112,3 +112,8 @@ function ubbTag(id, tag) {
     var t = ObriLin_$(id), end = '[/' + tag.replace(/^\[(\w+).*$/, '$1') + ']', s = t.selectionStart || 0, e = t.selectionEnd || 0;
     t.value = t.value.substring(0, s) + tag + t.value.substring(s, e) + end + t.value.substring(e);
 }
+
+// 音乐试听（PlaySong.aspx）：模型 modelId 中编号 ids（逗号分开）的音乐的列表与播放器
+function LoadPlayList(modelId, ids) {
+    D.Music.B_Common.GetPlayList(modelId, ids, function (r) { ObriLin_$('PlayList').innerHTML = r.value || ''; });
+}

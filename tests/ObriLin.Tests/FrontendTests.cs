@@ -192,4 +192,19 @@ public class FrontendTests
         }
         finally { File.Delete(file); }
     }
+
+    [Fact]
+    public void SongsArePlayedFromAMusicModel()
+    {
+        Site.Db("CREATE TABLE D_U_fesong (Id int IDENTITY(1,1) NOT NULL PRIMARY KEY, Title nvarchar(255) NULL, MusicUrl nvarchar(255) NULL, Click int NOT NULL DEFAULT (0))");
+        var model = Site.Db("INSERT INTO D_InfoModel (ModelName,ModelEnName,TableName,Charge) VALUES (N'音乐','fesong','D_U_fesong','IPLimit=0'); SELECT SCOPE_IDENTITY()");
+        Site.Db("INSERT INTO D_U_fesong (Title,MusicUrl) VALUES (N'第一首','a.mp3'); INSERT INTO D_U_fesong (Title,MusicUrl) VALUES (N'第二首','http://example.com/b.mp3')");
+        var b = new Browser();
+        Assert.Contains($"LoadPlayList('{model}','1,2')", b.Get($"PlaySong.aspx?ModelId={model}&Id=1_2").Html);
+        var list = b.Send(new HttpRequestMessage(HttpMethod.Post, "ajaxpro/D.Music.B_Common,D.BLL.ashx") { Headers = { { "X-AjaxPro-Method", "GetPlayList" } }, Content = new StringContent($"{{\"modelId\":{model},\"ids\":\"1,2\"}}") });
+        Assert.Contains("第二首", list);
+        Assert.Contains("<Ref href=\"/upload/fesong/a.mp3\" />", b.Get($"common/song.aspx?ModelId={model}&Id=1").Html);
+        Assert.Contains("<Ref href=\"http://example.com/b.mp3\" />", b.Get($"common/song.aspx?ModelId={model}&Id=2").Html);
+        Assert.Equal(1, Convert.ToInt32(Site.Db("SELECT Click FROM D_U_fesong WHERE Id=1")));
+    }
 }
