@@ -271,11 +271,11 @@ namespace D.Common
         }
 
         /// <summary>
-        /// 是否为 http/https 网址
+        /// 是否网上地址（http://、https://、ftp:// 开头）
         /// </summary>
-        public static bool CheckUrl(string str)
+        public static bool CheckUrl(string url)
         {
-            return !string.IsNullOrEmpty(str) && System.Text.RegularExpressions.Regex.IsMatch(str.Trim(), "^https?://[^\\s<>\"]+$", System.Text.RegularExpressions.RegexOptions.IgnoreCase);
+            return System.Text.RegularExpressions.Regex.IsMatch(url ?? "", "^(https?|ftp)://", System.Text.RegularExpressions.RegexOptions.IgnoreCase);
         }
 
         /// <summary>
