@@ -4,11 +4,17 @@ using System;
 
 namespace JRO
 {
-    public class JetEngineClass
+    public class JetEngineClass : JetEngine
     {
         public void CompactDatabase(string sourceConnection, string destConnection)
         {
             throw new PlatformNotSupportedException("The Jet database engine (Access) is not available on this machine");
         }
+    }
+
+    /// <summary>The COM interface JetEngineClass implements (the compress page holds the engine through it).</summary>
+    public interface JetEngine
+    {
+        void CompactDatabase(string sourceConnection, string destConnection);
     }
 }

@@ -22,7 +22,7 @@ public partial class admin_other_BackUpSQLServer : System.Web.UI.Page
             CssName.Attributes.Add("href", "../css/skin/" + Function.GetCssName() + "/css.css");
             P_Go.ImageUrl = "../images/p_go.gif";
             XmlDocument doc = new XmlDocument();
-            doc.Load(Param.SiteRootPath + "\\D.Conn.config");
+            doc.Load(Param.SiteRootPath + "/D.Conn.config");
             XmlNode root = doc.ChildNodes[1];
             Literal1.Text = root.ChildNodes[0].ChildNodes[3].Attributes["value"].Value;
         }
@@ -35,10 +35,10 @@ public partial class admin_other_BackUpSQLServer : System.Web.UI.Page
         if (msg == "cbj")
         {
             XmlDocument doc = new XmlDocument();
-            doc.Load(Param.SiteRootPath + "\\D.Conn.config");
+            doc.Load(Param.SiteRootPath + "/D.Conn.config");
             XmlNode root = doc.ChildNodes[1];
             root.ChildNodes[0].ChildNodes[3].Attributes["value"].Value = DateTime.Now.ToString();
-            doc.Save(Param.SiteRootPath + "\\D.Conn.config");
+            doc.Save(Param.SiteRootPath + "/D.Conn.config");
             Function.AdminMsg(Tips.Success, "<li>成功备份数据库：" + path + "</li><li><a href='other/BackUpSQLServer.aspx'>重新备份数据库</a> <a href='other/RestoreSQLServer.aspx'>查看备份文件列表</a></li>");
         }
         else
