@@ -1,4 +1,6 @@
 using System.Data;
+using System.Data.SqlClient;
+using D.Conn;
 using D.IDAL;
 using D.Model;
 using D.SQLDAL;
@@ -26,6 +28,29 @@ namespace D.BLL
         public M_AdZone GetModel(int id)
         {
             return dal.GetModel(id);
+        }
+
+        public int Add(M_AdZone model)
+        {
+            return dal.Add(model);
+        }
+
+        public bool Update(M_AdZone model)
+        {
+            return dal.Update(model);
+        }
+
+        public bool Delete(int id)
+        {
+            return dal.Delete(id);
+        }
+
+        /// <summary>
+        /// 广告类别删除后，其下的广告位归到顶级（ClassId 为 0）
+        /// </summary>
+        public void UpdateClassId(int classId)
+        {
+            SqlHelper.ExecuteNonQuery(CommandType.Text, "UPDATE [D_AdZone] SET [ClassId]=0 WHERE [ClassId]=@ClassId", new SqlParameter("@ClassId", classId));
         }
     }
 }

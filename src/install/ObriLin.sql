@@ -314,13 +314,13 @@ CREATE TABLE [D_Outdatabase] ([Id] int IDENTITY(1,1) NOT NULL PRIMARY KEY, [Name
 GO
 CREATE TABLE [D_LabelToFile] ([Id] int IDENTITY(1,1) NOT NULL PRIMARY KEY, [LabelId] int NOT NULL DEFAULT (0), [Name] nvarchar(255) NULL, [FileName] nvarchar(255) NULL, [FilePath] nvarchar(255) NULL, [ExpandName] nvarchar(255) NULL, [Encoding] nvarchar(255) NULL, [AddTime] datetime NULL, [UpdateTime] datetime NULL)
 GO
-CREATE TABLE [D_AdZone] ([Id] int IDENTITY(1,1) NOT NULL PRIMARY KEY, [Name] nvarchar(255) NULL)
+CREATE TABLE [D_AdZone] ([Id] int IDENTITY(1,1) NOT NULL PRIMARY KEY, [Name] nvarchar(255) NULL, [ClassId] int NOT NULL DEFAULT (0), [ShowType] int NOT NULL DEFAULT (1), [IsEnabled] bit NOT NULL DEFAULT (1), [Memo] ntext NULL, [AddTime] datetime NULL, [UpdateTime] datetime NULL)
 GO
 CREATE TABLE [D_Vote] ([Id] int IDENTITY(1,1) NOT NULL PRIMARY KEY, [Name] nvarchar(255) NULL)
 GO
 CREATE TABLE [D_Weather] ([Id] int IDENTITY(1,1) NOT NULL PRIMARY KEY, [Name] nvarchar(255) NULL)
 GO
-CREATE TABLE [D_Purpose] ([Id] int IDENTITY(1,1) NOT NULL PRIMARY KEY, [Name] nvarchar(255) NULL)
+CREATE TABLE [D_Purpose] ([Id] int IDENTITY(1,1) NOT NULL PRIMARY KEY, [Name] nvarchar(255) NULL, [Pic] nvarchar(255) NULL, [Image] ntext NULL, [Page] nvarchar(255) NULL, [jsCode] ntext NULL, [htmlCode] ntext NULL, [Encoding] nvarchar(255) NULL DEFAULT (N'utf-8'), [AddTime] datetime NULL, [UpdateTime] datetime NULL)
 GO
 CREATE TABLE [D_UserPowerInfo] ([Id] int IDENTITY(1,1) NOT NULL PRIMARY KEY, [Name] nvarchar(255) NULL, [TableName] nvarchar(255) NULL)
 GO
@@ -391,4 +391,7 @@ INSERT INTO [D_IframeUrl] ([Id],[Name],[Url]) VALUES (1006,N'添加列表数据'
 INSERT INTO [D_IframeUrl] ([Id],[Name],[Url]) VALUES (1007,N'查看采集进度',N'collection/Collection.aspx')
 INSERT INTO [D_IframeUrl] ([Id],[Name],[Url]) VALUES (1008,N'采集历史记录',N'collection/CollectionHistoryList.aspx')
 SET IDENTITY_INSERT [D_IframeUrl] OFF
+GO
+-- 工具模块：广告
+CREATE TABLE [D_Ad] ([Id] int IDENTITY(1,1) NOT NULL PRIMARY KEY, [ParentId] int NOT NULL DEFAULT (0), [Name] nvarchar(255) NULL, [ShowType] int NOT NULL DEFAULT (1), [Priority] int NOT NULL DEFAULT (0), [IsTimeLimit] bit NOT NULL DEFAULT (0), [StartTime] datetime NULL, [EndTime] datetime NULL, [Auditing] int NOT NULL DEFAULT (2), [ShowNum] int NOT NULL DEFAULT (0), [Click] int NOT NULL DEFAULT (0), [Content] ntext NULL, [AddTime] datetime NULL, [UpdateTime] datetime NULL)
 GO

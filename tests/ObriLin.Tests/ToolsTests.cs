@@ -40,4 +40,47 @@ public class ToolsTests
         Assert.Contains("数据库备份失败", b.PostBack(b.Get("admin/other/BackupDatabase.aspx"), "Button1").Html);   // no Access file (DataPath) here
         Assert.Contains("Jet database engine", b.PostBack(b.Get("admin/other/CompressDatabase.aspx"), "Button1").Html);
     }
+
+    static int Id(string sql) => Convert.ToInt32(Site.Db(sql));
+
+    [Fact]
+    public void TwoAdsAreShownInTheirZone()
+    {
+        var b = AdminTests.Admin();
+        Assert.Contains("成功添加数据", b.PostBack(b.Get("admin/ad/adClass.aspx"), "Button1", new() { ["txtName"] = "首页广告" }).Html);
+        var cls = Id("SELECT Id FROM D_Class WHERE Type='ad' AND Name=N'首页广告'");
+        var zonePage = b.Get("admin/ad/setadzone.aspx");
+        Assert.Contains("请输入广告位名称", b.PostBack(zonePage, "Button1", new() { ["txtName"] = "" }).Html);
+        b.PostBack(zonePage, "Button1", new() { ["txtName"] = "顶部横幅", ["Class"] = cls.ToString(), ["RadioShowType"] = "2" });
+        var zone = Id("SELECT Id FROM D_AdZone WHERE Name=N'顶部横幅'");
+        Assert.Contains("顶部横幅", b.Get($"admin/ad/adzonelist.aspx?ParentId={cls}").Html);
+
+        var adPage = b.Get($"admin/ad/setad.aspx?ParentId={zone}");
+        Assert.Contains("请上传广告图片", b.PostBack(adPage, "Button1", new() { ["txtName"] = "图片广告" }).Html);
+        b.PostBack(adPage, "Button1", new() { ["txtName"] = "图片广告", ["txtImage"] = "/upload/banner.gif", ["txtImageUrl"] = "http://example.com/", ["txtPriority"] = "1" });
+        b.PostBack(adPage, "Button1", new() { ["txtName"] = "文字广告", ["RadioShowType"] = "3", ["txtText"] = "欢迎光临", ["txtTextUrl"] = "/Default.aspx", ["txtPriority"] = "5" });
+        Assert.Contains("文字广告", b.Get($"admin/ad/adList.aspx?ParentId={zone}").Html);
+
+        var js = new Browser().Get($"common/adZone.aspx?Id={zone}").Html;
+        Assert.StartsWith("document.write(", js);
+        Assert.True(js.IndexOf("欢迎光临") < js.IndexOf("/upload/banner.gif"), js);   // 权重优先: the text ad's weight is higher
+        var text = Id("SELECT Id FROM D_Ad WHERE Name=N'文字广告'");
+        b.PostBack(b.Get($"admin/ad/setad.aspx?ParentId={zone}&Id={text}"), "Button1", new() { ["RadioAuditing"] = "1" });
+        Assert.DoesNotContain("欢迎光临", new Browser().Get($"common/picZone.aspx?Id={zone}").Html);   // waiting for audit
+
+        var list = b.Get($"admin/ad/adzonelist.aspx?ParentId={cls}");
+        var del = Regex.Match(list.Html, "__doPostBack\\(&#39;([^&]*lnkDel)&#39;").Groups[1].Value;
+        Assert.Contains("该广告位下还存在广告", b.PostBack(list, eventTarget: del).Html);
+    }
+
+    [Fact]
+    public void PurposeWritesItsJsFile()
+    {
+        var b = AdminTests.Admin();
+        b.PostBack(b.Get("admin/ad/setpurpose.aspx"), "Button3", new() { ["txtName"] = "对联", ["txtPage"] = "/html/purpose-test.js", ["txtImage"] = "/a.gif\r\n/b.gif", ["txtjsCode"] = "var x = 1;", ["txthtmlCode"] = "<div id=\"dl\"></div>" });
+        var js = File.ReadAllText(Path.Combine(Site.Root, "src/html/purpose-test.js"));
+        Assert.Contains("var PurposeImages = [\"/a.gif\",\"/b.gif\"];", js);
+        Assert.Contains("document.write(\"\\u003cdiv id=\\\"dl\\\"\\u003e\\u003c/div\\u003e\");", js);
+        Assert.Contains("对联", b.Get("admin/ad/purposeList.aspx").Html);
+    }
 }

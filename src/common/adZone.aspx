@@ -1,0 +1,1 @@
+<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="adZone.aspx.cs" Inherits="common_adZone" %>

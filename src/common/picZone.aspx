@@ -1,0 +1,1 @@
+<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="picZone.aspx.cs" Inherits="common_picZone" %>
