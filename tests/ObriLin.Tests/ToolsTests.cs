@@ -83,4 +83,29 @@ public class ToolsTests
         Assert.Contains("document.write(\"\\u003cdiv id=\\\"dl\\\"\\u003e\\u003c/div\\u003e\");", js);
         Assert.Contains("对联", b.Get("admin/ad/purposeList.aspx").Html);
     }
+
+    static string[] Mails(string to) => Directory.GetFiles(Path.Combine(Site.Root, ".data/mail")).Select(File.ReadAllText).Where(m => m.Contains("X-Rcpt-To: <" + to + ">")).ToArray();
+
+    [Fact]
+    public void MailsAreSentThroughTheSendersAccount()
+    {
+        var b = AdminTests.Admin();
+        Assert.Contains("成功添加邮件地址", b.PostBack(b.Get("admin/other/setmail.aspx"), "Button1", new() { ["txtsmtp"] = "127.0.0.1:2525", ["txtemail"] = "sender@obrilin.test", ["txtpassword"] = "pw" }).Html);
+        var id = Id("SELECT Id FROM D_Mail WHERE email='sender@obrilin.test'");
+        Assert.Equal("pw", b.Get($"admin/other/setmail.aspx?Id={id}").Fields["txtpassword"]);
+
+        var done = b.PostBack(b.Get("admin/other/SendMail.aspx"), "Button1", new() { ["txtToMail"] = "one@obrilin.test", ["txtSubject"] = "Hello one", ["txtBody"] = "<p>body one</p>", ["SaveEamilAddress"] = "on" });
+        Assert.Contains("成功发送邮件到：one@obrilin.test", done.Html);
+        Assert.Contains("Subject: Hello one", Assert.Single(Mails("one@obrilin.test")));
+        Assert.Equal(1, Id("SELECT COUNT(*) FROM D_Email WHERE Email='one@obrilin.test'"));
+        Assert.Contains("成功发送邮件2封，发送失败邮件：0封", b.PostBack(b.Get("admin/other/sendmailMore.aspx"), "Button1", new() { ["txtToMail"] = "two@obrilin.test\r\nthree@obrilin.test", ["txtSubject"] = "Hi" }).Html);
+        Assert.Single(Mails("three@obrilin.test"));
+
+        b.PostBack(b.Get($"admin/other/setmail.aspx?Id={id}"), "Button1", new() { ["txtsmtp"] = "127.0.0.1:1" });   // nothing listens there
+        Assert.Contains("从新发送邮件", b.PostBack(b.Get("admin/other/SendMail.aspx"), "Button1", new() { ["txtToMail"] = "four@obrilin.test" }).Html);
+        Assert.Empty(Mails("four@obrilin.test"));
+        var list = b.Get("admin/other/emaillist.aspx");
+        b.PostBack(list, eventTarget: Regex.Match(list.Html, "__doPostBack\\(&#39;([^&]*lnkDel)&#39;").Groups[1].Value);
+        Assert.Equal(0, Id("SELECT COUNT(*) FROM D_Mail"));
+    }
 }
