@@ -318,7 +318,7 @@ CREATE TABLE [D_AdZone] ([Id] int IDENTITY(1,1) NOT NULL PRIMARY KEY, [Name] nva
 GO
 CREATE TABLE [D_Vote] ([Id] int IDENTITY(1,1) NOT NULL PRIMARY KEY, [Name] nvarchar(255) NULL)
 GO
-CREATE TABLE [D_Weather] ([Id] int IDENTITY(1,1) NOT NULL PRIMARY KEY, [Name] nvarchar(255) NULL)
+CREATE TABLE [D_Weather] ([Id] int IDENTITY(1,1) NOT NULL PRIMARY KEY, [Name] nvarchar(255) NULL, [Html] ntext NULL, [AddTime] datetime NULL, [UpdateTime] datetime NULL)
 GO
 CREATE TABLE [D_Purpose] ([Id] int IDENTITY(1,1) NOT NULL PRIMARY KEY, [Name] nvarchar(255) NULL, [Pic] nvarchar(255) NULL, [Image] ntext NULL, [Page] nvarchar(255) NULL, [jsCode] ntext NULL, [htmlCode] ntext NULL, [Encoding] nvarchar(255) NULL DEFAULT (N'utf-8'), [AddTime] datetime NULL, [UpdateTime] datetime NULL)
 GO

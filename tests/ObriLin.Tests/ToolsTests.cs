@@ -108,4 +108,21 @@ public class ToolsTests
         b.PostBack(list, eventTarget: Regex.Match(list.Html, "__doPostBack\\(&#39;([^&]*lnkDel)&#39;").Groups[1].Value);
         Assert.Equal(0, Id("SELECT COUNT(*) FROM D_Mail"));
     }
+
+    [Fact]
+    public void WeatherEntriesFeedTheWeatherBox()
+    {
+        var b = AdminTests.Admin();
+        foreach (var city in new[] { "北京", "上海" })
+            Assert.Contains("成功添加信息", b.PostBack(b.Get("admin/other/Setweather.aspx"), "Button1", new() { ["txtName"] = city, ["txtHtml"] = $"<b>{city} 晴</b>" }).Html);
+        var id = Id("SELECT Id FROM D_Weather WHERE Name=N'上海'");
+        b.PostBack(b.Get($"admin/other/Setweather.aspx?Id={id}"), "Button1", new() { ["txtHtml"] = "<b>上海 小雨</b>" });
+        Assert.Contains("北京", b.Get("admin/other/weatherlist.aspx").Html);
+
+        Assert.Contains($"D.BLL.B_Weather.GetHtml({id})", new Browser().Get($"common/weather.aspx?Id={id}").Html);
+        var html = b.Send(new HttpRequestMessage(HttpMethod.Post, "ajaxpro/D.BLL.B_Weather,D.BLL.ashx") { Headers = { { "X-AjaxPro-Method", "GetHtml" } }, Content = new StringContent("{\"id\":" + id + "}") });
+        Assert.Contains("上海 小雨", Regex.Unescape(html));
+        var list = b.Get("admin/other/weatherlist.aspx");
+        Assert.DoesNotContain("北京", b.PostBack(list, eventTarget: Regex.Match(list.Html, "__doPostBack\\(&#39;([^&]*lnkDel)&#39;").Groups[1].Value).Html);   // the first row
+    }
 }
