@@ -310,5 +310,15 @@ namespace D.Common
             object folder = D.Conn.SqlHelper.ExecuteScalar(System.Data.CommandType.Text, "SELECT TOP 1 [TemplateFolder] FROM [D_Site]");
             return (folder == null || folder is DBNull ? "template" : folder.ToString()).Trim('/');
         }
+
+        /// <summary>
+        /// 前台验证码（Common/code.aspx）的字母表：网站设置的 VerCode，各字符以逗号分开
+        /// </summary>
+        public static string GerVerCode()
+        {
+            object chars = D.Conn.SqlHelper.ExecuteScalar(System.Data.CommandType.Text, "SELECT TOP 1 [VerCode] FROM [D_Site]");
+            string s = chars == null || chars is DBNull || chars.ToString().Length == 0 ? "23456789ABCDEFGHJKMNPQRSTUVWXYZ" : chars.ToString();
+            return s.Contains(",") ? s : string.Join(",", s.ToCharArray());
+        }
     }
 }

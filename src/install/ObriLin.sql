@@ -400,3 +400,8 @@ CREATE TABLE [D_Mail] ([Id] int IDENTITY(1,1) NOT NULL PRIMARY KEY, [smtp] nvarc
 GO
 CREATE TABLE [D_Email] ([Id] int IDENTITY(1,1) NOT NULL PRIMARY KEY, [Email] nvarchar(255) NULL, [AddTime] datetime NULL)
 GO
+-- 工具模块：页面访问日志（网站参数 HttpModulePageLog）与会员的举报
+CREATE TABLE [D_PageLogger] ([Id] int IDENTITY(1,1) NOT NULL PRIMARY KEY, [Url] nvarchar(500) NULL, [UrlReferrer] nvarchar(500) NULL, [Ip] nvarchar(50) NULL, [UserAgent] nvarchar(500) NULL, [UserName] nvarchar(50) NULL, [AddTime] datetime NULL)
+GO
+CREATE TABLE [D_Report] ([Id] int IDENTITY(1,1) NOT NULL PRIMARY KEY, [UserName] nvarchar(50) NULL, [Title] nvarchar(255) NULL, [Url] nvarchar(500) NULL, [Content] ntext NULL, [Ip] nvarchar(50) NULL, [AddTime] datetime NULL)
+GO

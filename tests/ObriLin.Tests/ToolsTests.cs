@@ -125,4 +125,38 @@ public class ToolsTests
         var list = b.Get("admin/other/weatherlist.aspx");
         Assert.DoesNotContain("北京", b.PostBack(list, eventTarget: Regex.Match(list.Html, "__doPostBack\\(&#39;([^&]*lnkDel)&#39;").Groups[1].Value).Html);   // the first row
     }
+
+    [Fact]
+    public void ServiceSettingsPageLogReportsMapAndCode()
+    {
+        var b = AdminTests.Admin();
+        var config = Path.Combine(Site.Root, "src/config/service.config");
+        var shipped = File.ReadAllText(config);
+        try
+        {
+            Assert.Contains("成功设置客服中心", b.PostBack(b.Get("admin/other/setservice.aspx"), "Button1", new() { ["DropName"] = "2", ["txtqqyi"] = "10001", ["txtfax"] = "010-123" }).Html);
+            var page = b.Get("admin/other/setservice.aspx");
+            Assert.Equal("10001", page.Fields["txtqqyi"]);
+            Assert.Equal("2", page.Fields["DropName"]);
+        }
+        finally { File.WriteAllText(config, shipped); }
+
+        Site.Db("INSERT INTO D_PageLogger (Url, Ip, AddTime) VALUES ('/Default.aspx', '10.0.0.9', GETDATE())");
+        var log = b.Get("admin/other/pagelogger.aspx");
+        Assert.Contains("10.0.0.9", log.Html);
+        var file = Regex.Match(b.PostBack(log, "Button1").Html, "/common/excel/(\\d+)\\.txt").Groups[1].Value;
+        Assert.Contains("/Default.aspx\t", File.ReadAllText(Path.Combine(Site.Root, "src/common/excel", file + ".txt")));
+        Assert.Contains("成功清空日志", b.PostBack(log, "Button4").Html);
+        Assert.Equal(0, Id("SELECT COUNT(*) FROM D_PageLogger"));
+
+        Site.Db("INSERT INTO D_Report (UserName, Title, AddTime) VALUES ('member1', N'违规内容', GETDATE())");
+        var reports = b.Get("manage/other/Report.aspx");
+        Assert.Contains("违规内容", reports.Html);
+        b.PostBack(reports, eventTarget: Regex.Match(reports.Html, "__doPostBack\\(&#39;([^&]*lnkDel)&#39;").Groups[1].Value);
+        Assert.Equal(0, Id("SELECT COUNT(*) FROM D_Report"));
+
+        Assert.Contains("map.centerAndZoom(\"北京\", 11)", new Browser().Get("house/map.aspx").Html);
+        var png = new Browser().GetBytes("Common/code.aspx");
+        Assert.Equal(new byte[] { 0x89, 0x50, 0x4E, 0x47 }, png.Take(4).ToArray());
+    }
 }
