@@ -189,5 +189,13 @@ namespace D.BLL
                 bllFieldCreate.CreateField(tableName, row["Name"].ToString(), row["FieldData"].ToString(), row["Content"].ToString());
             }
         }
+
+        /// <summary>
+        /// 可作为链接地址的字段（单行文本字段），焦点图等标签向导的“链接”下拉列表用
+        /// </summary>
+        public DataTable GetUseColumn(string tableName)
+        {
+            return dal.GetTable("[TableName]=@TableName AND [FieldData]='Text'", "[OrderId] ASC,[FieldId] ASC", new SqlParameter("@TableName", tableName));
+        }
     }
 }

@@ -159,4 +159,19 @@ public class ToolsTests
         var png = new Browser().GetBytes("Common/code.aspx");
         Assert.Equal(new byte[] { 0x89, 0x50, 0x4E, 0x47 }, png.Take(4).ToArray());
     }
+
+    [Fact]
+    public void FocusWizardsWriteTheirLabels()
+    {
+        var b = AdminTests.Admin();
+        var focus = b.Get("admin/focus/myfocus.aspx");
+        Assert.Contains("value=\"D_U_Article\"", focus.Html);
+        var tag = Regex.Unescape(b.PostBack(focus, "Button1", new() { ["txtInfoNum"] = "6" }).Html);
+        Assert.Contains("{$D Id=\"myFocus\" TableName=\"D_U_Article\"", tag);
+        Assert.Contains("InfoNum=\"6\" Pattern=\"mF_fancy\"", tag);
+
+        var slide = b.Get("admin/focus/SuperSlide.aspx");
+        tag = Regex.Unescape(b.PostBack(slide, "Button1", new() { ["dropType"] = "txtScrollTop" }).Html);
+        Assert.Contains("{$D Id=\"SuperSlide\" Type=\"txtScroll-top\" CssName=\"txtScroll-top\" TableName=\"D_U_Article\"", tag);
+    }
 }
