@@ -16,7 +16,7 @@ case "${1:-start}" in
   *) echo "usage: $0 [start|stop]"; exit 2 ;;
 esac
 stop
-mkdir -p "$RUN" "$ROOT/.data/store"
+mkdir -p "$RUN" "$ROOT/.data/store" "$ROOT/.data/upgrade"
 dotnet "$ROOT/stubs/SqlServer/bin/SqlServer.dll" --port 1433 --data "$ROOT/.data" > "$RUN/sql.log" 2>&1 &
 echo $! > "$RUN/sql.pid"
 python3 "$ROOT/stubs/Smtp/smtp.py" 2525 "$ROOT/.data/mail" > "$RUN/smtp.log" 2>&1 &

@@ -157,5 +157,14 @@ namespace D.BLL
             string js = HttpUtility.JavaScriptStringEncode(text, true);
             return "<script>var w=window.opener||window.parent;if(w&&w.ObriLin_InsertText)w.ObriLin_InsertText(" + js + ");if(w&&w.ObriLin_$&&w.ObriLin_$('txtTypeId'))w.ObriLin_$('txtTypeId').value=" + typeId + ";window.close();</script>";
         }
+
+        /// <summary>
+        /// 删除文件夹及其中的全部文件与子文件夹（不存在时不做什么）
+        /// </summary>
+        public void DeleteAllFolder(string path)
+        {
+            if (System.IO.Directory.Exists(path))
+                System.IO.Directory.Delete(path, true);
+        }
 }
 }

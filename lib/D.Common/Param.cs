@@ -71,5 +71,23 @@ namespace D.Common
         {
             return ConfigurationManager.AppSettings["VerifyCode"] ?? string.Empty;
         }
+
+        private static string VerFile
+        {
+            get { return System.IO.Path.Combine(SiteRootPath, ConfDir ?? "config", "version.config"); }
+        }
+
+        /// <summary>
+        /// 程序的当前版本（配置目录的 version.config，在线升级后改写）
+        /// </summary>
+        public static string GetVer()
+        {
+            return System.IO.File.Exists(VerFile) ? System.IO.File.ReadAllText(VerFile).Trim() : "7.1.0";
+        }
+
+        public static void SetVer(string ver)
+        {
+            System.IO.File.WriteAllText(VerFile, ver);
+        }
     }
 }

@@ -174,4 +174,31 @@ public class ToolsTests
         tag = Regex.Unescape(b.PostBack(slide, "Button1", new() { ["dropType"] = "txtScrollTop" }).Html);
         Assert.Contains("{$D Id=\"SuperSlide\" Type=\"txtScroll-top\" CssName=\"txtScroll-top\" TableName=\"D_U_Article\"", tag);
     }
+
+    [Fact]
+    public void UpgradeDownloadsTheNewerPackageWithItsProgress()
+    {
+        var b = AdminTests.Admin();
+        var package = Path.Combine(Site.Root, ".data/upgrade/ObriLin_7.2.0.zip");
+        var version = Path.Combine(Site.Root, "src/config/version.config");
+        try
+        {
+            using (var zip = System.IO.Compression.ZipFile.Open(package, System.IO.Compression.ZipArchiveMode.Create))
+                using (var w = new StreamWriter(zip.CreateEntry("upgradetest/hello.txt").Open())) w.Write("v7.2.0");
+            var page = b.Get("admin/other/upgrade.aspx");
+            Assert.Contains("ObriLin.SQL v7.2.0", page.Html);
+            page = b.PostBack(page, "Button1");
+            for (int i = 0; i < 30 && !page.Has("升级完成"); i++) { Thread.Sleep(300); page = b.PostBack(page, eventTarget: "Timer1"); }
+            Assert.Contains("更新文件 upgradetest/hello.txt", page.Html);
+            Assert.Equal("v7.2.0", File.ReadAllText(Path.Combine(Site.Root, "src/upgradetest/hello.txt")));
+            Assert.False(Directory.Exists(Path.Combine(Site.Root, "src/upgrade")));
+            Assert.Contains("已是最新版本", b.Get("admin/other/upgrade.aspx").Html);
+        }
+        finally
+        {
+            File.Delete(package);
+            File.WriteAllText(version, "7.1.0");
+            if (Directory.Exists(Path.Combine(Site.Root, "src/upgradetest"))) Directory.Delete(Path.Combine(Site.Root, "src/upgradetest"), true);
+        }
+    }
 }
