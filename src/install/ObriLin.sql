@@ -405,3 +405,42 @@ CREATE TABLE [D_PageLogger] ([Id] int IDENTITY(1,1) NOT NULL PRIMARY KEY, [Url] 
 GO
 CREATE TABLE [D_Report] ([Id] int IDENTITY(1,1) NOT NULL PRIMARY KEY, [UserName] nvarchar(50) NULL, [Title] nvarchar(255) NULL, [Url] nvarchar(500) NULL, [Content] ntext NULL, [Ip] nvarchar(50) NULL, [AddTime] datetime NULL)
 GO
+-- 工具模块的后台菜单（扩展功能 >> 广告管理、系统工具）
+SET IDENTITY_INSERT [D_Iframe] ON
+INSERT INTO [D_Iframe] ([Id],[Name],[ParentId],[OrderId],[ShowType],[Fa]) VALUES (1100,N'广告管理',11,4,1,N'fa-bullhorn')
+INSERT INTO [D_Iframe] ([Id],[Name],[ParentId],[OrderId],[Images],[IsLink],[Url],[UrlId],[LinkText],[Name2],[Url2],[UrlId2],[LinkText2],[IsLink2],[Fa]) VALUES (1101,N'广告位管理',1100,1,N'images/folder.gif',1,N'ad/adzonelist.aspx',1100,N'广告位管理',N'添加',N'ad/setadzone.aspx',1101,N'添加广告位',1,N'')
+INSERT INTO [D_Iframe] ([Id],[Name],[ParentId],[OrderId],[Images],[IsLink],[Url],[UrlId],[LinkText],[Fa]) VALUES (1102,N'广告类别',1100,2,N'images/folder.gif',1,N'ad/adClass.aspx',1102,N'添加广告类别',N'')
+INSERT INTO [D_Iframe] ([Id],[Name],[ParentId],[OrderId],[Images],[IsLink],[Url],[UrlId],[LinkText],[Name2],[Url2],[UrlId2],[LinkText2],[IsLink2],[Fa]) VALUES (1103,N'广告特效',1100,3,N'images/folder.gif',1,N'ad/purposeList.aspx',1103,N'广告特效',N'添加',N'ad/setpurpose.aspx',1104,N'添加广告特效',1,N'')
+INSERT INTO [D_Iframe] ([Id],[Name],[ParentId],[OrderId],[ShowType],[Fa]) VALUES (1110,N'系统工具',11,5,1,N'fa-database')
+INSERT INTO [D_Iframe] ([Id],[Name],[ParentId],[OrderId],[Images],[IsLink],[Url],[UrlId],[LinkText],[Fa]) VALUES (1111,N'执行SQL',1110,1,N'images/folder.gif',1,N'other/ExecuteSql.aspx',1110,N'执行SQL',N'')
+INSERT INTO [D_Iframe] ([Id],[Name],[ParentId],[OrderId],[Images],[IsLink],[Url],[UrlId],[LinkText],[Name2],[Url2],[UrlId2],[LinkText2],[IsLink2],[Fa]) VALUES (1112,N'备份数据库',1110,2,N'images/folder.gif',1,N'other/BackUpSQLServer.aspx',1111,N'备份数据库',N'还原',N'other/RestoreSQLServer.aspx',1112,N'还原数据库',1,N'')
+INSERT INTO [D_Iframe] ([Id],[Name],[ParentId],[OrderId],[Images],[IsLink],[Url],[UrlId],[LinkText],[Fa]) VALUES (1113,N'更改数据库连接',1110,3,N'images/folder.gif',1,N'other/ChangeDatabase.aspx',1113,N'更改数据库连接',N'')
+INSERT INTO [D_Iframe] ([Id],[Name],[ParentId],[OrderId],[Images],[IsLink],[Url],[UrlId],[LinkText],[Name2],[Url2],[UrlId2],[LinkText2],[IsLink2],[Fa]) VALUES (1114,N'发送邮件',1110,4,N'images/folder.gif',1,N'other/SendMail.aspx',1114,N'发送邮件',N'批量',N'other/sendmailMore.aspx',1115,N'批量发送邮件',1,N'')
+INSERT INTO [D_Iframe] ([Id],[Name],[ParentId],[OrderId],[Images],[IsLink],[Url],[UrlId],[LinkText],[Name2],[Url2],[UrlId2],[LinkText2],[IsLink2],[Fa]) VALUES (1115,N'发信邮箱',1110,5,N'images/folder.gif',1,N'other/emaillist.aspx',1116,N'发信邮箱',N'添加',N'other/setmail.aspx',1117,N'添加发信邮箱',1,N'')
+INSERT INTO [D_Iframe] ([Id],[Name],[ParentId],[OrderId],[Images],[IsLink],[Url],[UrlId],[LinkText],[Name2],[Url2],[UrlId2],[LinkText2],[IsLink2],[Fa]) VALUES (1116,N'天气',1110,6,N'images/folder.gif',1,N'other/weatherlist.aspx',1118,N'天气',N'添加',N'other/Setweather.aspx',1119,N'添加天气',1,N'')
+INSERT INTO [D_Iframe] ([Id],[Name],[ParentId],[OrderId],[Images],[IsLink],[Url],[UrlId],[LinkText],[Fa]) VALUES (1117,N'客服中心',1110,7,N'images/folder.gif',1,N'other/setservice.aspx',1120,N'客服中心',N'')
+INSERT INTO [D_Iframe] ([Id],[Name],[ParentId],[OrderId],[Images],[IsLink],[Url],[UrlId],[LinkText],[Fa]) VALUES (1118,N'页面日志',1110,8,N'images/folder.gif',1,N'other/pagelogger.aspx',1121,N'页面日志',N'')
+INSERT INTO [D_Iframe] ([Id],[Name],[ParentId],[OrderId],[Images],[IsLink],[Url],[UrlId],[LinkText],[Fa]) VALUES (1119,N'在线升级',1110,9,N'images/folder.gif',1,N'other/upgrade.aspx',1122,N'在线升级',N'')
+SET IDENTITY_INSERT [D_Iframe] OFF
+GO
+SET IDENTITY_INSERT [D_IframeUrl] ON
+INSERT INTO [D_IframeUrl] ([Id],[Name],[Url]) VALUES (1100,N'广告位管理',N'ad/adzonelist.aspx')
+INSERT INTO [D_IframeUrl] ([Id],[Name],[Url]) VALUES (1101,N'添加广告位',N'ad/setadzone.aspx')
+INSERT INTO [D_IframeUrl] ([Id],[Name],[Url]) VALUES (1102,N'添加广告类别',N'ad/adClass.aspx')
+INSERT INTO [D_IframeUrl] ([Id],[Name],[Url]) VALUES (1103,N'广告特效',N'ad/purposeList.aspx')
+INSERT INTO [D_IframeUrl] ([Id],[Name],[Url]) VALUES (1104,N'添加广告特效',N'ad/setpurpose.aspx')
+INSERT INTO [D_IframeUrl] ([Id],[Name],[Url]) VALUES (1110,N'执行SQL',N'other/ExecuteSql.aspx')
+INSERT INTO [D_IframeUrl] ([Id],[Name],[Url]) VALUES (1111,N'备份数据库',N'other/BackUpSQLServer.aspx')
+INSERT INTO [D_IframeUrl] ([Id],[Name],[Url]) VALUES (1112,N'还原数据库',N'other/RestoreSQLServer.aspx')
+INSERT INTO [D_IframeUrl] ([Id],[Name],[Url]) VALUES (1113,N'更改数据库连接',N'other/ChangeDatabase.aspx')
+INSERT INTO [D_IframeUrl] ([Id],[Name],[Url]) VALUES (1114,N'发送邮件',N'other/SendMail.aspx')
+INSERT INTO [D_IframeUrl] ([Id],[Name],[Url]) VALUES (1115,N'批量发送邮件',N'other/sendmailMore.aspx')
+INSERT INTO [D_IframeUrl] ([Id],[Name],[Url]) VALUES (1116,N'发信邮箱',N'other/emaillist.aspx')
+INSERT INTO [D_IframeUrl] ([Id],[Name],[Url]) VALUES (1117,N'添加发信邮箱',N'other/setmail.aspx')
+INSERT INTO [D_IframeUrl] ([Id],[Name],[Url]) VALUES (1118,N'天气',N'other/weatherlist.aspx')
+INSERT INTO [D_IframeUrl] ([Id],[Name],[Url]) VALUES (1119,N'添加天气',N'other/Setweather.aspx')
+INSERT INTO [D_IframeUrl] ([Id],[Name],[Url]) VALUES (1120,N'客服中心',N'other/setservice.aspx')
+INSERT INTO [D_IframeUrl] ([Id],[Name],[Url]) VALUES (1121,N'页面日志',N'other/pagelogger.aspx')
+INSERT INTO [D_IframeUrl] ([Id],[Name],[Url]) VALUES (1122,N'在线升级',N'other/upgrade.aspx')
+SET IDENTITY_INSERT [D_IframeUrl] OFF
+GO

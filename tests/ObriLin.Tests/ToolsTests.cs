@@ -9,12 +9,15 @@ public class ToolsTests
 {
     public ToolsTests() => Site.EnsureInstalled();
 
+    /// <summary>One signed-in admin for all the tools' tests.</summary>
+    static readonly Lazy<Browser> admin = new(AdminTests.Admin);
+
     static Page Sql(Browser b, string sql) => b.PostBack(b.Get("admin/other/ExecuteSql.aspx"), "ObriLin_Submit", new() { ["txtSql"] = sql });
 
     [Fact]
     public void BackupIsRestoredAfterAChangeAndTheChangeIsGone()
     {
-        var b = AdminTests.Admin();
+        var b = admin.Value;
         Assert.Contains("成功执行SQL脚本", Sql(b, "CREATE TABLE D_ToolsProbe (Id int, Name nvarchar(50))\r\nGO\r\nINSERT INTO D_ToolsProbe VALUES (1, N'before')").Html);
         var done = b.PostBack(b.Get("admin/other/BackUpSQLServer.aspx"), "Button1");
         var file = Regex.Match(done.Html, "成功备份数据库：([^<]+\\.bak)").Groups[1].Value;
@@ -33,8 +36,9 @@ public class ToolsTests
     [Fact]
     public void DatabaseToolsShowTheirErrors()
     {
-        var b = AdminTests.Admin();
+        var b = admin.Value;
         Assert.Contains("D_NoSuchTable", Sql(b, "INSERT INTO D_NoSuchTable VALUES (1)").Html);
+        Assert.Contains("other/ExecuteSql.aspx", b.Get("admin/iframe/iframeLeft.aspx?ParentId=11").Html);   // the menu
         var change = b.Get("admin/other/ChangeDatabase.aspx");
         Assert.Contains("请输入数据库服务器", b.PostBack(change, "Button1", new() { ["txtServer"] = "" }).Html);
         Assert.Contains("数据库备份失败", b.PostBack(b.Get("admin/other/BackupDatabase.aspx"), "Button1").Html);   // no Access file (DataPath) here
@@ -46,7 +50,7 @@ public class ToolsTests
     [Fact]
     public void TwoAdsAreShownInTheirZone()
     {
-        var b = AdminTests.Admin();
+        var b = admin.Value;
         Assert.Contains("成功添加数据", b.PostBack(b.Get("admin/ad/adClass.aspx"), "Button1", new() { ["txtName"] = "首页广告" }).Html);
         var cls = Id("SELECT Id FROM D_Class WHERE Type='ad' AND Name=N'首页广告'");
         var zonePage = b.Get("admin/ad/setadzone.aspx");
@@ -76,7 +80,7 @@ public class ToolsTests
     [Fact]
     public void PurposeWritesItsJsFile()
     {
-        var b = AdminTests.Admin();
+        var b = admin.Value;
         b.PostBack(b.Get("admin/ad/setpurpose.aspx"), "Button3", new() { ["txtName"] = "对联", ["txtPage"] = "/html/purpose-test.js", ["txtImage"] = "/a.gif\r\n/b.gif", ["txtjsCode"] = "var x = 1;", ["txthtmlCode"] = "<div id=\"dl\"></div>" });
         var js = File.ReadAllText(Path.Combine(Site.Root, "src/html/purpose-test.js"));
         Assert.Contains("var PurposeImages = [\"/a.gif\",\"/b.gif\"];", js);
@@ -89,7 +93,7 @@ public class ToolsTests
     [Fact]
     public void MailsAreSentThroughTheSendersAccount()
     {
-        var b = AdminTests.Admin();
+        var b = admin.Value;
         Assert.Contains("成功添加邮件地址", b.PostBack(b.Get("admin/other/setmail.aspx"), "Button1", new() { ["txtsmtp"] = "127.0.0.1:2525", ["txtemail"] = "sender@obrilin.test", ["txtpassword"] = "pw" }).Html);
         var id = Id("SELECT Id FROM D_Mail WHERE email='sender@obrilin.test'");
         Assert.Equal("pw", b.Get($"admin/other/setmail.aspx?Id={id}").Fields["txtpassword"]);
@@ -112,7 +116,7 @@ public class ToolsTests
     [Fact]
     public void WeatherEntriesFeedTheWeatherBox()
     {
-        var b = AdminTests.Admin();
+        var b = admin.Value;
         foreach (var city in new[] { "北京", "上海" })
             Assert.Contains("成功添加信息", b.PostBack(b.Get("admin/other/Setweather.aspx"), "Button1", new() { ["txtName"] = city, ["txtHtml"] = $"<b>{city} 晴</b>" }).Html);
         var id = Id("SELECT Id FROM D_Weather WHERE Name=N'上海'");
@@ -129,7 +133,7 @@ public class ToolsTests
     [Fact]
     public void ServiceSettingsPageLogReportsMapAndCode()
     {
-        var b = AdminTests.Admin();
+        var b = admin.Value;
         var config = Path.Combine(Site.Root, "src/config/service.config");
         var shipped = File.ReadAllText(config);
         try
@@ -163,7 +167,7 @@ public class ToolsTests
     [Fact]
     public void FocusWizardsWriteTheirLabels()
     {
-        var b = AdminTests.Admin();
+        var b = admin.Value;
         var focus = b.Get("admin/focus/myfocus.aspx");
         Assert.Contains("value=\"D_U_Article\"", focus.Html);
         var tag = Regex.Unescape(b.PostBack(focus, "Button1", new() { ["txtInfoNum"] = "6" }).Html);
@@ -178,7 +182,7 @@ public class ToolsTests
     [Fact]
     public void UpgradeDownloadsTheNewerPackageWithItsProgress()
     {
-        var b = AdminTests.Admin();
+        var b = admin.Value;
         var package = Path.Combine(Site.Root, ".data/upgrade/ObriLin_7.2.0.zip");
         var version = Path.Combine(Site.Root, "src/config/version.config");
         try
