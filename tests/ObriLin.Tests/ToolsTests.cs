@@ -58,6 +58,8 @@ public class ToolsTests
         b.PostBack(zonePage, "Button1", new() { ["txtName"] = "顶部横幅", ["Class"] = cls.ToString(), ["RadioShowType"] = "2" });
         var zone = Id("SELECT Id FROM D_AdZone WHERE Name=N'顶部横幅'");
         Assert.Contains("顶部横幅", b.Get($"admin/ad/adzonelist.aspx?ParentId={cls}").Html);
+        Assert.Equal("2", b.Get($"admin/ad/setadzone.aspx?Id={zone}").Fields["RadioShowType"]);
+        Assert.Equal("首页广告", b.Get($"admin/ad/adClass.aspx?Id={cls}").Fields["txtName"]);
 
         var adPage = b.Get($"admin/ad/setad.aspx?ParentId={zone}");
         Assert.Contains("请上传广告图片", b.PostBack(adPage, "Button1", new() { ["txtName"] = "图片广告" }).Html);
@@ -86,6 +88,7 @@ public class ToolsTests
         Assert.Contains("var PurposeImages = [\"/a.gif\",\"/b.gif\"];", js);
         Assert.Contains("document.write(\"\\u003cdiv id=\\\"dl\\\"\\u003e\\u003c/div\\u003e\");", js);
         Assert.Contains("对联", b.Get("admin/ad/purposeList.aspx").Html);
+        Assert.Equal("/html/purpose-test.js", b.Get($"admin/ad/setpurpose.aspx?Id={Id("SELECT Id FROM D_Purpose WHERE Name=N'对联'")}").Fields["txtPage"]);
     }
 
     static string[] Mails(string to) => Directory.GetFiles(Path.Combine(Site.Root, ".data/mail")).Select(File.ReadAllText).Where(m => m.Contains("X-Rcpt-To: <" + to + ">")).ToArray();
