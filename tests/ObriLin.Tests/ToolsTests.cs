@@ -41,6 +41,11 @@ public class ToolsTests
         Assert.Contains("other/ExecuteSql.aspx", b.Get("admin/iframe/iframeLeft.aspx?ParentId=11").Html);   // the menu
         var change = b.Get("admin/other/ChangeDatabase.aspx");
         Assert.Contains("请输入数据库服务器", b.PostBack(change, "Button1", new() { ["txtServer"] = "" }).Html);
+        var config = Path.Combine(Site.Root, "src/D.Conn.config");
+        var database = Regex.Match(File.ReadAllText(config), "Database=(\\w+)").Groups[1].Value;
+        var changed = b.PostBack(change, "Button1", new() { ["txtServer"] = "127.0.0.1", ["txtUserId"] = "sa", ["txtPassWord"] = "sa", ["txtDatabase"] = database });
+        Assert.Contains("成功更改数据库设置", changed.Html);
+        Assert.Contains($"value=\"Server=127.0.0.1;uid=sa;pwd=sa;Database={database}\"", File.ReadAllText(config));
         Assert.Contains("数据库备份失败", b.PostBack(b.Get("admin/other/BackupDatabase.aspx"), "Button1").Html);   // no Access file (DataPath) here
         Assert.Contains("Jet database engine", b.PostBack(b.Get("admin/other/CompressDatabase.aspx"), "Button1").Html);
     }
