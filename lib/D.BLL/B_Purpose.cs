@@ -50,7 +50,7 @@ namespace D.BLL
         /// <summary>
         /// 特效的 JS 文件路径（相对网站根目录）：Page 为空时为 /js/purpose/Id.js
         /// </summary>
-        private static string JsPath(M_Purpose model)
+        internal static string JsPath(M_Purpose model)
         {
             return model.Page.Trim().Length > 0 ? model.Page.Trim() : "/js/purpose/" + model.Id + ".js";
         }

@@ -75,6 +75,9 @@ public class ToolsTests
         var js = new Browser().Get($"common/adZone.aspx?Id={zone}").Html;
         Assert.StartsWith("document.write(", js);
         Assert.True(js.IndexOf("欢迎光临") < js.IndexOf("/upload/banner.gif"), js);   // 权重优先: the text ad's weight is higher
+        // a page's {$D id="AdZone"/} tag (SystemCommon's) loads the zone's JS
+        b.PostBack(b.Get("admin/label/SetLabel.aspx"), "Button5", new() { ["txtName"] = "顶部广告位", ["txtTypeId"] = "2", ["txtHtml"] = $"{{$D id=\"AdZone\" Value=\"{zone}\"/}}" });
+        Assert.Contains($"src=\"/common/adZone.aspx?Id={zone}\"", b.Get($"admin/label/BrowseLabel.aspx?Id={Id("SELECT LabelId FROM D_Label WHERE Name=N'{D_L_顶部广告位}'")}").Html);
         var text = Id("SELECT Id FROM D_Ad WHERE Name=N'文字广告'");
         b.PostBack(b.Get($"admin/ad/setad.aspx?ParentId={zone}&Id={text}"), "Button1", new() { ["RadioAuditing"] = "1" });
         Assert.DoesNotContain("欢迎光临", new Browser().Get($"common/picZone.aspx?Id={zone}").Html);   // waiting for audit
