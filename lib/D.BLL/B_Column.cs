@@ -232,5 +232,18 @@ namespace D.BLL
             }
             return tree;
         }
+
+        /// <summary>
+        /// colId 及其全部下级栏目的编号，逗号分开；isSelf 为 false 时不含 colId 本身，withDel 为 true 时含回收站中的栏目
+        /// </summary>
+        public string GetChildId(int colId, bool isSelf, bool withDel)
+        {
+            List<string> ids = new List<string>();
+            if (isSelf)
+                ids.Add(colId.ToString());
+            foreach (DataRow row in GetList(colId, true, withDel).Rows)
+                ids.Add(row["ColId"].ToString());
+            return string.Join(",", ids);
+        }
     }
 }

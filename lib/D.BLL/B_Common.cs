@@ -157,5 +157,68 @@ namespace D.BLL
             string js = HttpUtility.JavaScriptStringEncode(text, true);
             return "<script>var w=window.opener||window.parent;if(w&&w.ObriLin_InsertText)w.ObriLin_InsertText(" + js + ");if(w&&w.ObriLin_$&&w.ObriLin_$('txtTypeId'))w.ObriLin_$('txtTypeId').value=" + typeId + ";window.close();</script>";
         }
-}
+
+        /// <summary>
+        /// 按当前时刻的问候语：凌晨好、早上好、上午好、中午好、下午好、晚上好
+        /// </summary>
+        public string TimerStr()
+        {
+            int hour = DateTime.Now.Hour;
+            if (hour < 6) return "凌晨好";
+            if (hour < 9) return "早上好";
+            if (hour < 11) return "上午好";
+            if (hour < 13) return "中午好";
+            if (hour < 18) return "下午好";
+            return "晚上好";
+        }
+
+        /// <summary>
+        /// 取网页 url 的内容（按 encoding 解码）；连不上或出错时为空（如厂商的版本检查服务器不可达）
+        /// </summary>
+        public string GetPage(string url, System.Text.Encoding encoding)
+        {
+            try
+            {
+                System.Net.HttpWebRequest request = (System.Net.HttpWebRequest)System.Net.WebRequest.Create(url);
+                request.Timeout = 5000;
+                using (System.Net.WebResponse response = request.GetResponse())
+                using (System.IO.StreamReader reader = new System.IO.StreamReader(response.GetResponseStream(), encoding))
+                    return reader.ReadToEnd();
+            }
+            catch (System.Net.WebException)
+            {
+                return string.Empty;
+            }
+            catch (System.IO.IOException)
+            {
+                return string.Empty;
+            }
+        }
+
+        /// <summary>
+        /// 信息审核状态的文字：0 未审核，1 一审通过，2 二审通过，3 终审通过
+        /// </summary>
+        public string GetAuditing(string auditing)
+        {
+            switch (auditing)
+            {
+                case "1": return "一审通过";
+                case "2": return "二审通过";
+                case "3": return "终审通过";
+                default: return "未审核";
+            }
+        }
+
+        /// <summary>
+        /// 信息 IP 限制的文字：0 为不限制，否则为 IP 限制分类的名称
+        /// </summary>
+        public string GetIpLimit(string ipLimit)
+        {
+            int id;
+            if (!int.TryParse(ipLimit, out id) || id == 0)
+                return "不限制";
+            D.Model.M_InfoIpClass model = new B_InfoIpClass().GetModel(id);
+            return model == null ? "不限制" : model.Name;
+        }
+    }
 }

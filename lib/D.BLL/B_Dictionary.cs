@@ -158,5 +158,34 @@ namespace D.BLL
         {
             return dal.GetTable(null, "[Id] ASC");
         }
+
+        /// <summary>
+        /// 从 parentId 起的字典树（列 Id、Text、Value、ParentId）：第二级的 Text 前加 ┣，第三级起加 ┃┣；isSelf 为 true 时第一行为 parentId 本身
+        /// </summary>
+        public DataTable GetTree(int parentId, bool isSelf)
+        {
+            DataTable tree = new DataTable();
+            tree.Columns.Add("Id", typeof(int));
+            tree.Columns.Add("Text", typeof(string));
+            tree.Columns.Add("Value", typeof(string));
+            tree.Columns.Add("ParentId", typeof(int));
+            M_Dictionary self = dal.GetModel(parentId);
+            if (isSelf && self != null)
+                tree.Rows.Add(self.Id, self.Text, self.Value, self.ParentId);
+            AddTree(tree, parentId, 0, new List<int>());
+            return tree;
+        }
+
+        private void AddTree(DataTable tree, int parentId, int level, List<int> seen)
+        {
+            foreach (M_Dictionary item in dal.GetList("[ParentId]=@ParentId", "[OrderId] ASC,[Id] ASC", new SqlParameter("@ParentId", parentId)))
+            {
+                if (seen.Contains(item.Id))
+                    continue;
+                seen.Add(item.Id);
+                tree.Rows.Add(item.Id, (level == 0 ? "" : level == 1 ? "┣" : new string('┃', level - 1) + "┣") + item.Text, item.Value, parentId);
+                AddTree(tree, item.Id, level + 1, seen);
+            }
+        }
     }
 }

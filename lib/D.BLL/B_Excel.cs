@@ -149,5 +149,29 @@ namespace D.BLL
                 book.Write(file);
             return name;
         }
+
+        /// <summary>
+        /// 导出用的表：信息表 dt 中模型 tableName 设为导出（IsExcel）的字段，没有设的时为全部字段，列名为字段的别名
+        /// </summary>
+        public DataTable ExcelTable(DataTable dt, string tableName)
+        {
+            DataTable fields = new B_Field().GetList(tableName);
+            DataView dv = new DataView(fields);
+            dv.RowFilter = "IsExcel=true";
+            DataTable use = dv.Count > 0 ? dv.ToTable() : fields;
+            DataTable table = new DataTable(tableName);
+            foreach (DataRow field in use.Rows)
+                if (dt.Columns.Contains(field["Name"].ToString()) && !table.Columns.Contains(field["Alias"].ToString()))
+                    table.Columns.Add(field["Alias"].ToString(), typeof(string));
+            foreach (DataRow row in dt.Rows)
+            {
+                DataRow r = table.NewRow();
+                foreach (DataRow field in use.Rows)
+                    if (dt.Columns.Contains(field["Name"].ToString()))
+                        r[field["Alias"].ToString()] = Convert.ToString(row[field["Name"].ToString()]);
+                table.Rows.Add(r);
+            }
+            return table;
+        }
     }
 }

@@ -84,5 +84,48 @@ namespace D.BLL
                 return GetList(-1);
             return dal.GetTable("[ColId] IN (" + parents + ")", "[ColId],[FieldId]");
         }
+
+        /// <summary>
+        /// 录入栏目 colId 的信息时用哪个栏目的专用录入页：栏目继承上级的扩展录入（IsParentExpand）时往上找，否则为它自己
+        /// </summary>
+        public int GetParentExpandId(int colId)
+        {
+            B_Column bllColumn = new B_Column();
+            System.Collections.Generic.List<int> seen = new System.Collections.Generic.List<int>();
+            M_Column column = bllColumn.GetModel(colId);
+            while (column.IsParentExpand && column.ParentId > 0 && !seen.Contains(column.ColId))
+            {
+                seen.Add(column.ColId);
+                column = bllColumn.GetModel(column.ParentId);
+            }
+            return column.ColId > 0 ? column.ColId : colId;
+        }
+
+        /// <summary>
+        /// 彻底删除信息前，网站设置删除信息时删除图片（DelInfoImage）的，删除信息的图片、文件字段（Pic、Image、Soft、Movie 等）在模型上传目录中的文件
+        /// </summary>
+        public void DeleteExpandTableContent(M_InfoModel model, int id)
+        {
+            M_Site site = new B_Site().GetModel();
+            DataRow row = new B_Info().GetInfo(model.TableName, "Id", id);
+            if (!site.DelInfoImage || row == null)
+                return;
+            string root = System.IO.Path.Combine(B_UpLoadPic.UploadRoot(site), model.UploadPath.Trim('/').Replace(site.UploadFolder.Trim('/') + "/", ""));
+            foreach (DataRow field in new B_Field().GetList(model.TableName).Rows)
+            {
+                string data = field["FieldData"].ToString().ToLower(), name = field["Name"].ToString();
+                if ((data != "pic" && data != "image" && data != "soft" && data != "movie" && data != "file") || !row.Table.Columns.Contains(name))
+                    continue;
+                foreach (string item in row[name].ToString().Split(new[] { ',', '$' }, System.StringSplitOptions.RemoveEmptyEntries))
+                {
+                    string path = item.Contains("|") ? item.Split('|')[1] : item;
+                    if (path.Length == 0 || path.Contains("..") || path.Contains(":") || path.StartsWith("/"))
+                        continue;
+                    string file = System.IO.Path.Combine(root, path);
+                    if (System.IO.File.Exists(file))
+                        System.IO.File.Delete(file);
+                }
+            }
+        }
     }
 }

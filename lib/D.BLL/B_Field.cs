@@ -189,5 +189,21 @@ namespace D.BLL
                 bllFieldCreate.CreateField(tableName, row["Name"].ToString(), row["FieldData"].ToString(), row["Content"].ToString());
             }
         }
+
+        /// <summary>
+        /// 在信息列表中显示的字段（IsList），按排序
+        /// </summary>
+        public DataTable GetIsList(string tableName)
+        {
+            return dal.GetTable("[TableName]=@TableName AND [IsList]=1", "[OrderId] ASC,[FieldId] ASC", new SqlParameter("@TableName", tableName));
+        }
+
+        /// <summary>
+        /// 信息列表可按其排序的字段（IsOrder），按排序
+        /// </summary>
+        public DataTable GetOrderList(string tableName)
+        {
+            return dal.GetTable("[TableName]=@TableName AND [IsOrder]=1", "[OrderId] ASC,[FieldId] ASC", new SqlParameter("@TableName", tableName));
+        }
     }
 }

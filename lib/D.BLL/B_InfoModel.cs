@@ -193,5 +193,64 @@ namespace D.BLL
         {
             return D.Conn.SqlHelper.ExecuteTable(CommandType.Text, "SELECT c.[ColId],c.[EnName] AS [Name],c.[CnName] AS [Alias] FROM [D_Column] c INNER JOIN [D_InfoModel] m ON c.[ModelId]=m.[ModelId] WHERE m.[TableName]=@TableName AND c.[ParentId]=0 AND c.[IsDel]=0 ORDER BY c.[OrderId],c.[ColId]", new SqlParameter("@TableName", tableName));
         }
+
+        /// <summary>
+        /// 信息列表中可按其查询的字段（IsListSearch）：列 Name、Alias...
+        /// </summary>
+        public DataTable GetListSearch(int modelId)
+        {
+            return SqlHelper.ExecuteTable(CommandType.Text, "SELECT f.* FROM [D_Field] f INNER JOIN [D_InfoModel] m ON f.[TableName]=m.[TableName] WHERE m.[ModelId]=@ModelId AND f.[IsListSearch]=1 ORDER BY f.[OrderId],f.[FieldId]", new SqlParameter("@ModelId", modelId));
+        }
+
+        /// <summary>
+        /// 信息列表的快速筛选：可查询（IsListSearch）的栏目或字典选择字段（Radio、ErLink、SanLink，Content 中 Class=1 栏目、Class=2 字典）
+        /// </summary>
+        public DataTable GetListSelectSearch(int modelId)
+        {
+            DataTable dt = GetListSearch(modelId);
+            for (int i = dt.Rows.Count - 1; i >= 0; i--)
+            {
+                string data = dt.Rows[i]["FieldData"].ToString().ToLower(), cls = GetSplitInfo("Class", 0, dt.Rows[i]["Content"].ToString());
+                if ((data != "radio" && data != "erlink" && data != "sanlink") || (cls != "1" && cls != "2"))
+                    dt.Rows.RemoveAt(i);
+            }
+            return dt;
+        }
+
+        /// <summary>
+        /// 会员投稿（信息的 UserId 不为 0）奖励的积分与点券：模型设置 Charge 中 Integral、Point（"组编号_值&gt;..."）按会员的组取值
+        /// </summary>
+        private void Reward(string tableName, DataRow row, int sign)
+        {
+            if (row == null || !row.Table.Columns.Contains("UserId"))
+                return;
+            int userId;
+            if (!int.TryParse(row["UserId"].ToString(), out userId) || userId == 0)
+                return;
+            M_InfoModel model = GetModel(tableName);
+            object group = SqlHelper.ExecuteScalar(CommandType.Text, "SELECT [GroupId] FROM [D_User] WHERE [UserId]=@UserId", new SqlParameter("@UserId", userId));
+            if (group == null || group == DBNull.Value)
+                return;
+            int integral = GetHuoDeJiangLi(GetSplitInfo("Integral", 0, model.Charge), Convert.ToInt32(group)) * sign;
+            int point = GetHuoDeJiangLi(GetSplitInfo("Point", 0, model.Charge), Convert.ToInt32(group)) * sign;
+            if (integral != 0 || point != 0)
+                SqlHelper.ExecuteNonQuery(CommandType.Text, "UPDATE [D_User] SET [Integral]=[Integral]+@Integral,[Point]=[Point]+@Point WHERE [UserId]=@UserId", new SqlParameter("@Integral", integral), new SqlParameter("@Point", point), new SqlParameter("@UserId", userId));
+        }
+
+        /// <summary>
+        /// 修改（type 2）或删除会员投稿前，收回投稿时奖励的积分和点券（不是会员投稿时什么也不做）
+        /// </summary>
+        public void ExistsIntegralAndPoint(string tableName, DataRow row, int type)
+        {
+            Reward(tableName, row, -1);
+        }
+
+        /// <summary>
+        /// 投稿奖励：表 tableName 中信息 id 为会员投稿时，按模型设置给该会员加积分和点券（type 为操作类型，奖励相同）
+        /// </summary>
+        public void ContributeHortation(string tableName, int type, int id)
+        {
+            Reward(tableName, new B_Info().GetInfo(tableName, "Id", id), 1);
+        }
     }
 }

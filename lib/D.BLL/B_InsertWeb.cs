@@ -62,5 +62,13 @@ namespace D.BLL
         {
             return GetModel(id).Html;
         }
+
+        /// <summary>
+        /// 模型表 tableName 的全部录入界面
+        /// </summary>
+        public DataTable GetListTableName(string tableName)
+        {
+            return dal.GetTable("[TableName]=@TableName", "[Id]", new SqlParameter("@TableName", tableName ?? ""));
+        }
     }
 }

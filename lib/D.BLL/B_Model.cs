@@ -228,6 +228,7 @@ namespace D.BLL
                     v = value.Length == 0 ? 0m : decimal.Parse(value);
                     break;
                 case "bit":
+                case "boolean":
                     v = value == "1" || value.Equals("true", StringComparison.OrdinalIgnoreCase);
                     break;
                 case "date":
@@ -306,6 +307,19 @@ namespace D.BLL
         public DataTable GetTableField(string tableName, int id)
         {
             return OutSqlHelper.ExecuteTable(CommandType.Text, "SELECT [COLUMN_NAME],[DATA_TYPE] FROM [INFORMATION_SCHEMA].[COLUMNS] WHERE [TABLE_NAME]=@Table ORDER BY [ORDINAL_POSITION]", new B_Outdatabase().GetConnString(id), new SqlParameter("@Table", tableName ?? string.Empty));
+        }
+
+        /// <summary>
+        /// 批量修改：把表中编号在 ids（逗号分开）中的信息的字段改为 p_dt 中的值（p_dt 同 UpdateInfoModel，不含 keyName 的行）
+        /// </summary>
+        public void BatchUpdateInfoModel(string tableName, DataTable p_dt, string keyName, string ids)
+        {
+            foreach (string id in (ids ?? "").Split(new[] { ',' }, StringSplitOptions.RemoveEmptyEntries))
+            {
+                DataTable dt = p_dt.Copy();
+                dt.Rows.Add(keyName, int.Parse(id).ToString(), "Integer");
+                UpdateInfoModel(tableName, dt, keyName);
+            }
         }
     }
 }

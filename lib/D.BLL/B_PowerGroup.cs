@@ -143,5 +143,13 @@ namespace D.BLL
             int level;
             return items != null && items.Length > 4 && int.TryParse(items[4], out level) ? level : 0;
         }
+
+        /// <summary>
+        /// 管理组 powerId 能否在模型 modelId 中录入信息（添加权限）
+        /// </summary>
+        public bool InsertPower(int modelId, int powerId)
+        {
+            return GetModelPower(modelId, powerId, 1);
+        }
     }
 }

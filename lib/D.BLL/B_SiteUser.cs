@@ -24,5 +24,19 @@ namespace D.BLL
             model.Id = GetModel().Id;
             return dal.Update(model);
         }
+
+        /// <summary>
+        /// 评论列表中显示模型 modelId 的信息时用的字段（会员设置 CommentTitle 中 "模型编号=字段名"，逗号分开），没有设置时为 Title
+        /// </summary>
+        public string GetCommentTitle(int modelId)
+        {
+            foreach (string item in (GetModel().CommentTitle ?? "").Split(','))
+            {
+                string[] pair = item.Split('=');
+                if (pair.Length == 2 && pair[0] == modelId.ToString() && pair[1].Trim().Length > 0)
+                    return pair[1].Trim();
+            }
+            return "Title";
+        }
     }
 }

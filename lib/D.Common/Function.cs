@@ -269,5 +269,66 @@ namespace D.Common
             string ua = Context.Request.UserAgent ?? "";
             return System.Text.RegularExpressions.Regex.IsMatch(ua, "Mobile|Android|iPhone|iPad|Windows Phone", System.Text.RegularExpressions.RegexOptions.IgnoreCase);
         }
+
+        /// <summary>
+        /// 后台提示信息（按图标）
+        /// </summary>
+        public static void AdminMsg(MsgIcon icon, string msg)
+        {
+            AdminMsg((int)icon, msg);
+        }
+
+        /// <summary>
+        /// 字符串转整数，不是整数时为 defaultValue
+        /// </summary>
+        public static int StrToInt(string str, int defaultValue)
+        {
+            int n;
+            return int.TryParse(str, out n) ? n : defaultValue;
+        }
+
+        /// <summary>
+        /// 按字节截取（汉字等非 ASCII 字符算 2 个字节），截断时末尾加 ...
+        /// </summary>
+        public static string SubStrByByte(string str, int length)
+        {
+            str = str ?? string.Empty;
+            int bytes = 0;
+            for (int i = 0; i < str.Length; i++)
+            {
+                bytes += str[i] > 127 ? 2 : 1;
+                if (bytes > length)
+                    return str.Substring(0, i) + "...";
+            }
+            return str;
+        }
+
+        /// <summary>
+        /// 是/否字段的显示：True 为 √，其余为 ×
+        /// </summary>
+        public static string GetStyleTrue(string value)
+        {
+            return value == "1" || string.Equals(value, "true", StringComparison.OrdinalIgnoreCase) ? "<font color=\"green\">√</font>" : "<font color=\"red\">×</font>";
+        }
+
+        /// <summary>
+        /// 以 application/json 把 json 发到 url，返回对方的应答；出错时返回错误信息
+        /// </summary>
+        public static string PostJSON(string url, string json)
+        {
+            try
+            {
+                using (System.Net.WebClient client = new System.Net.WebClient())
+                {
+                    client.Encoding = Encoding.UTF8;
+                    client.Headers[System.Net.HttpRequestHeader.ContentType] = "application/json";
+                    return client.UploadString(url, json);
+                }
+            }
+            catch (System.Net.WebException ex)
+            {
+                return ex.Message;
+            }
+        }
     }
 }

@@ -83,6 +83,8 @@ namespace D.Common
                 sb.Append(field + " " + op + " " + name);
                 parms.Add(new SqlParameter(name, Value(row["DataType"].ToString(), value)));
             }
+            if (strWhere.Length > 0)
+                sb.Append(sb.Length > 0 ? " AND (" + strWhere + ")" : "(" + strWhere + ")");
             return sb.Length == 0 ? "" : " WHERE " + sb;
         }
 
@@ -124,6 +126,19 @@ namespace D.Common
         {
             List<SqlParameter> parms = new List<SqlParameter>();
             return Convert.ToInt32(SqlHelper.ExecuteScalar(CommandType.Text, "SELECT COUNT(*) FROM [" + tableName + "]" + Where(whereTable, parms), parms.ToArray()));
+        }
+
+        /// <summary>
+        /// 另加的 SQL 条件（由程序写出，不含用户输入），与筛选条件同时成立
+        /// </summary>
+        public string strWhere = string.Empty;
+
+        /// <summary>
+        /// 按 strOrder（非主键的排序）取当前页的记录
+        /// </summary>
+        public DataTable GetPageCreate(DataTable whereTable)
+        {
+            return GetPage(whereTable);
         }
     }
 }

@@ -105,5 +105,9 @@ namespace D.Model
         public bool IsOpenWeiXin { get; set; }
         public bool HttpModule { get; set; }
         public bool HttpModulePageLog { get; set; }
+        /// <summary>
+        /// 向其他站点推送信息（admin/info/sendjsontoserver）时核对的 JSON 密码
+        /// </summary>
+        public string JsonPassword { get; set; } = "";
     }
 }

@@ -358,3 +358,55 @@ INSERT INTO [D_IframeUrl] ([Id],[Name],[Url]) VALUES (513,N'添加参数',N'labe
 INSERT INTO [D_IframeUrl] ([Id],[Name],[Url]) VALUES (514,N'添加VS标签',N'label/vslabel.aspx')
 SET IDENTITY_INSERT [D_IframeUrl] OFF
 GO
+CREATE TABLE [D_User] ([UserId] int IDENTITY(1,1) NOT NULL PRIMARY KEY, [UserName] nvarchar(50) NULL, [PassWord] nvarchar(255) NULL, [ModelId] int NOT NULL DEFAULT (0), [GroupId] int NOT NULL DEFAULT (0), [Integral] int NOT NULL DEFAULT (0), [Point] int NOT NULL DEFAULT (0), [AddTime] datetime NULL)
+GO
+CREATE TABLE [D_Comment] ([Id] int IDENTITY(1,1) NOT NULL PRIMARY KEY, [ModelId] int NOT NULL DEFAULT (0), [InfoId] int NOT NULL DEFAULT (0), [UserId] int NOT NULL DEFAULT (0), [NickName] nvarchar(50) NULL, [Content] ntext NULL, [Auditing] bit NOT NULL DEFAULT (0), [IsCommend] bit NOT NULL DEFAULT (0), [Ip] nvarchar(50) NULL, [AddTime] datetime NULL)
+GO
+CREATE TABLE [D_SinglePage] ([Id] int IDENTITY(1,1) NOT NULL PRIMARY KEY, [ClassId] int NOT NULL DEFAULT (0), [Title] nvarchar(255) NULL, [EnName] nvarchar(255) NULL, [FilePath] nvarchar(255) NULL, [FileName] nvarchar(255) NULL, [ExpandName] nvarchar(50) NULL, [Template] nvarchar(255) NULL, [MobileTemplate] nvarchar(255) NULL, [Content] ntext NULL, [OrderId] int NOT NULL DEFAULT (0), [IsOutUrl] bit NOT NULL DEFAULT (0), [OutUrl] nvarchar(255) NULL, [Click] int NOT NULL DEFAULT (0), [Keywords] nvarchar(255) NULL, [Description] ntext NULL, [Image] nvarchar(255) NULL, [Memo] ntext NULL, [AddTime] datetime NULL, [UpdateTime] datetime NULL)
+GO
+CREATE TABLE [D_SingleInfo] ([Id] int IDENTITY(1,1) NOT NULL PRIMARY KEY, [FieldInfo1] ntext NULL, [FieldInfo2] ntext NULL, [FieldInfo3] ntext NULL, [FieldInfo4] ntext NULL, [FieldInfo5] ntext NULL, [FieldInfo6] ntext NULL, [FieldInfo7] ntext NULL, [FieldInfo8] ntext NULL, [FieldInfo9] ntext NULL, [FieldInfo10] ntext NULL, [FieldInfo11] ntext NULL, [FieldInfo12] ntext NULL, [FieldInfo13] ntext NULL, [FieldInfo14] ntext NULL, [FieldInfo15] ntext NULL, [FieldInfo16] ntext NULL, [FieldInfo17] ntext NULL, [FieldInfo18] ntext NULL, [FieldInfo19] ntext NULL, [FieldInfo20] ntext NULL, [FieldInfo21] ntext NULL, [FieldInfo22] ntext NULL, [FieldInfo23] ntext NULL, [FieldInfo24] ntext NULL, [FieldInfo25] ntext NULL, [FieldInfo26] ntext NULL, [FieldInfo27] ntext NULL, [FieldInfo28] ntext NULL, [FieldInfo29] ntext NULL, [FieldInfo30] ntext NULL, [FieldInfo31] ntext NULL, [FieldInfo32] ntext NULL, [FieldInfo33] ntext NULL, [FieldInfo34] ntext NULL, [FieldInfo35] ntext NULL, [FieldInfo36] ntext NULL, [FieldInfo37] ntext NULL, [FieldInfo38] ntext NULL, [FieldInfo39] ntext NULL, [FieldInfo40] ntext NULL, [FieldInfo41] ntext NULL, [FieldInfo42] ntext NULL, [FieldInfo43] ntext NULL, [FieldInfo44] ntext NULL, [FieldInfo45] ntext NULL, [FieldInfo46] ntext NULL, [FieldInfo47] ntext NULL, [FieldInfo48] ntext NULL, [FieldInfo49] ntext NULL, [FieldInfo50] ntext NULL, [FieldInfo51] ntext NULL, [FieldInfo52] ntext NULL, [FieldInfo53] ntext NULL, [FieldInfo54] ntext NULL, [FieldInfo55] ntext NULL, [FieldInfo56] ntext NULL, [FieldInfo57] ntext NULL, [FieldInfo58] ntext NULL, [FieldInfo59] ntext NULL, [FieldInfo60] ntext NULL)
+GO
+ALTER TABLE [D_UserPowerInfo] ADD [ModelName] nvarchar(255) NULL
+ALTER TABLE [D_UserPowerInfo] ADD [PowerType] int NOT NULL DEFAULT (1)
+ALTER TABLE [D_UserPowerInfo] ADD [UserGroup] ntext NULL
+ALTER TABLE [D_UserPowerInfo] ADD [PowerShow] ntext NULL
+ALTER TABLE [D_UserPowerInfo] ADD [NoLoginShow] ntext NULL
+ALTER TABLE [D_UserPowerInfo] ADD [NoPowerShow] ntext NULL
+ALTER TABLE [D_UserPowerInfo] ADD [AddTime] datetime NULL
+ALTER TABLE [D_UserPowerInfo] ADD [UpdateTime] datetime NULL
+GO
+ALTER TABLE [D_FormInfo] ADD [Template] nvarchar(255) NULL
+ALTER TABLE [D_FormInfo] ADD [Folder] nvarchar(255) NULL
+ALTER TABLE [D_FormInfo] ADD [InfoSaveDir] int NOT NULL DEFAULT (0)
+ALTER TABLE [D_FormInfo] ADD [FileUsingType] int NOT NULL DEFAULT (0)
+ALTER TABLE [D_FormInfo] ADD [ExpandName] nvarchar(50) NULL
+ALTER TABLE [D_FormInfo] ADD [IsCreateHtml] bit NOT NULL DEFAULT (0)
+ALTER TABLE [D_FormInfo] ADD [AddTime] datetime NULL
+ALTER TABLE [D_FormInfo] ADD [UpdateTime] datetime NULL
+GO
+ALTER TABLE [D_Site] ADD [JsonPassword] nvarchar(255) NULL
+GO
+SET IDENTITY_INSERT [D_Iframe] ON
+INSERT INTO [D_Iframe] ([Id],[Name],[ParentId],[OrderId],[ShowType],[Fa]) VALUES (800,N'信息管理',5,2,1,N'fa-file-text')
+INSERT INTO [D_Iframe] ([Id],[Name],[ParentId],[OrderId],[Images],[IsLink],[Url],[UrlId],[LinkText],[Fa]) VALUES (801,N'信息管理',800,1,N'images/folder.gif',1,N'info/InfoList.aspx?ModelId=1',800,N'信息管理',N'')
+INSERT INTO [D_Iframe] ([Id],[Name],[ParentId],[OrderId],[Images],[IsLink],[Url],[UrlId],[LinkText],[Name2],[Url2],[UrlId2],[LinkText2],[IsLink2],[Fa]) VALUES (802,N'单页管理',800,2,N'images/folder.gif',1,N'info/SinglePageList.aspx',801,N'单页管理',N'添加',N'info/SetSinglePage.aspx',802,N'添加单页',1,N'')
+INSERT INTO [D_Iframe] ([Id],[Name],[ParentId],[OrderId],[Images],[IsLink],[Url],[UrlId],[LinkText],[Fa]) VALUES (803,N'单页分类',800,3,N'images/folder.gif',1,N'info/SinglePageClass.aspx',803,N'单页分类',N'')
+INSERT INTO [D_Iframe] ([Id],[Name],[ParentId],[OrderId],[Images],[IsLink],[Url],[UrlId],[LinkText],[Fa]) VALUES (804,N'单个内容',800,4,N'images/folder.gif',1,N'info/SetSingleInfo.aspx',804,N'单个内容',N'')
+INSERT INTO [D_Iframe] ([Id],[Name],[ParentId],[OrderId],[Images],[IsLink],[Url],[UrlId],[LinkText],[Fa]) VALUES (805,N'评论管理',800,5,N'images/folder.gif',1,N'info/CommentList.aspx',805,N'评论管理',N'')
+INSERT INTO [D_Iframe] ([Id],[Name],[ParentId],[OrderId],[Images],[IsLink],[Url],[UrlId],[LinkText],[Name2],[Url2],[UrlId2],[LinkText2],[IsLink2],[Fa]) VALUES (806,N'信息权限',800,6,N'images/folder.gif',1,N'info/PowerInfoList.aspx',806,N'信息权限',N'添加',N'info/SetPowerInfo.aspx',807,N'添加信息权限',1,N'')
+INSERT INTO [D_Iframe] ([Id],[Name],[ParentId],[OrderId],[Images],[IsLink],[Url],[UrlId],[LinkText],[Name2],[Url2],[UrlId2],[LinkText2],[IsLink2],[Fa]) VALUES (807,N'表单内容页',800,7,N'images/folder.gif',1,N'info/FormInfoList.aspx',808,N'表单内容页',N'添加',N'info/FormInfo.aspx',809,N'添加表单内容页',1,N'')
+SET IDENTITY_INSERT [D_Iframe] OFF
+GO
+SET IDENTITY_INSERT [D_IframeUrl] ON
+INSERT INTO [D_IframeUrl] ([Id],[Name],[Url]) VALUES (800,N'信息管理',N'info/InfoList.aspx?ModelId=1')
+INSERT INTO [D_IframeUrl] ([Id],[Name],[Url]) VALUES (801,N'单页管理',N'info/SinglePageList.aspx')
+INSERT INTO [D_IframeUrl] ([Id],[Name],[Url]) VALUES (802,N'添加单页',N'info/SetSinglePage.aspx')
+INSERT INTO [D_IframeUrl] ([Id],[Name],[Url]) VALUES (803,N'单页分类',N'info/SinglePageClass.aspx')
+INSERT INTO [D_IframeUrl] ([Id],[Name],[Url]) VALUES (804,N'单个内容',N'info/SetSingleInfo.aspx')
+INSERT INTO [D_IframeUrl] ([Id],[Name],[Url]) VALUES (805,N'评论管理',N'info/CommentList.aspx')
+INSERT INTO [D_IframeUrl] ([Id],[Name],[Url]) VALUES (806,N'信息权限',N'info/PowerInfoList.aspx')
+INSERT INTO [D_IframeUrl] ([Id],[Name],[Url]) VALUES (807,N'添加信息权限',N'info/SetPowerInfo.aspx')
+INSERT INTO [D_IframeUrl] ([Id],[Name],[Url]) VALUES (808,N'表单内容页',N'info/FormInfoList.aspx')
+INSERT INTO [D_IframeUrl] ([Id],[Name],[Url]) VALUES (809,N'添加表单内容页',N'info/FormInfo.aspx')
+SET IDENTITY_INSERT [D_IframeUrl] OFF
+GO

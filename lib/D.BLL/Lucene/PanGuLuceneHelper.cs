@@ -118,6 +118,15 @@ namespace D.BLL
             }
             return table;
         }
+
+        /// <summary>
+        /// 删除一条信息的索引（id 为 模型Id_信息Id）
+        /// </summary>
+        public void Delete(string id)
+        {
+            using (IndexWriter writer = Writer())
+                writer.DeleteDocuments(new Term("id", id));
+        }
     }
 }
 

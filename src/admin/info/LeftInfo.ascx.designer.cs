@@ -1,0 +1,4 @@
+public partial class admin_info_LeftInfo
+{
+    protected global::System.Web.UI.WebControls.TreeView TreeInfoModel;
+}

@@ -1,0 +1,32 @@
+<%@ Page Language="C#" AutoEventWireup="true" ValidateRequest="false" CodeBehind="../../Garvanex/aspx/admin/Set_Photo.aspx.cs" Inherits="Garvanex_aspx_admin_Set_Photo" %>
+<!DOCTYPE html>
+<html>
+<head runat="server">
+<title>Photo</title>
+<link id="CssName" runat="server" rel="stylesheet" type="text/css" />
+<script type="text/javascript" src="../../js/ObriLin.js"></script>
+</head>
+<body>
+<form id="form1" runat="server">
+<asp:Image ID="P_Go" runat="server" /> <asp:Literal ID="LitModelName" runat="server" /> &gt;&gt; <asp:Literal ID="LitSetName" runat="server" />
+<asp:TextBox ID="FilePicPath" runat="server" style="display:none" />
+<table>
+<tr><td>Author：</td><td><asp:TextBox ID="ObriLin_Author" runat="server" /></td></tr>
+<tr><td>Image_Text：</td><td><asp:TextBox ID="ObriLin_Image_Text" runat="server" TextMode="MultiLine" Rows="8" Columns="80" /></td></tr>
+<tr><td>IsComment：</td><td><asp:CheckBox ID="ObriLin_IsComment" runat="server" /></td></tr>
+<tr><td>IsFocus：</td><td><asp:CheckBox ID="ObriLin_IsFocus" runat="server" /></td></tr>
+<tr><td>IsHeader：</td><td><asp:CheckBox ID="ObriLin_IsHeader" runat="server" /></td></tr>
+<tr><td>IsRecommend：</td><td><asp:CheckBox ID="ObriLin_IsRecommend" runat="server" /></td></tr>
+<tr><td>IsTop：</td><td><asp:CheckBox ID="ObriLin_IsTop" runat="server" /></td></tr>
+<tr><td>JianJie：</td><td><asp:TextBox ID="ObriLin_JianJie" runat="server" TextMode="MultiLine" Rows="8" Columns="80" /></td></tr>
+<tr><td>Name：</td><td><asp:TextBox ID="ObriLin_Name" runat="server" /></td></tr>
+<tr><td>Pic：</td><td><asp:TextBox ID="ObriLin_Pic" runat="server" /></td></tr>
+<tr><td>Pic_small：</td><td><asp:TextBox ID="ObriLin_Pic_small" runat="server" /></td></tr>
+<tr><td>Source：</td><td><asp:TextBox ID="ObriLin_Source" runat="server" /></td></tr>
+<tr><td>Start：</td><td><asp:DropDownList ID="ObriLin_Start" runat="server"></asp:DropDownList></td></tr>
+<tr><td>Tag：</td><td><asp:TextBox ID="ObriLin_Tag" runat="server" /></td></tr>
+</table>
+<asp:Button ID="Button1" runat="server" Text="保存" OnClick="Button1_Click" />
+</form>
+</body>
+</html>

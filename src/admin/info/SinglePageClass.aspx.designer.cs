@@ -1,0 +1,9 @@
+public partial class admin_info_SinglePageClass
+{
+    protected global::System.Web.UI.HtmlControls.HtmlLink CssName;
+    protected global::System.Web.UI.WebControls.Image P_Go;
+    protected global::System.Web.UI.WebControls.DropDownList ParentId;
+    protected global::System.Web.UI.WebControls.TextBox txtContent;
+    protected global::System.Web.UI.WebControls.TextBox txtName;
+    protected global::System.Web.UI.WebControls.TextBox txtOrderId;
+}

@@ -1,0 +1,12 @@
+public partial class admin_info_singlepageputonglist
+{
+    protected global::System.Web.UI.WebControls.DropDownList ClassType;
+    protected global::System.Web.UI.HtmlControls.HtmlLink CssName;
+    protected global::System.Web.UI.WebControls.DropDownList DropSinglePageClass;
+    protected global::System.Web.UI.WebControls.DropDownList Layout;
+    protected global::System.Web.UI.WebControls.RadioButtonList RadioSinglePageUrlForTitle;
+    protected global::System.Web.UI.WebControls.Repeater Repeater1;
+    protected global::System.Web.UI.WebControls.TextBox txtColumn;
+    protected global::System.Web.UI.WebControls.TextBox txtStyleId;
+    protected global::System.Web.UI.WebControls.Panel txtStyleName;
+}
