@@ -10,13 +10,13 @@ namespace D.BLL
     public class B_DownLoadFile
     {
         /// <summary>
-        /// 把网站中的文件 filePath（网站下的地址，如 /common/excel/x.xls）作为附件发给浏览器；不在网站目录中或不存在时抛出异常
+        /// 把网站目录中的文件 filePath（物理路径）作为附件发给浏览器；不在网站目录中、是配置文件或不存在时抛出异常
         /// </summary>
         public void DownLoad(string filePath)
         {
             HttpContext context = HttpContext.Current;
             string root = Path.GetFullPath(Param.SiteRootPath);
-            string file = Path.GetFullPath(context.Server.MapPath(filePath));
+            string file = Path.GetFullPath(filePath);
             if (!file.StartsWith(root) || !File.Exists(file) || file.EndsWith(".config", System.StringComparison.OrdinalIgnoreCase))
                 throw new FileNotFoundException("文件不存在：" + filePath);
             context.Response.Clear();

@@ -66,4 +66,30 @@ public class ContentTests
     {
         Assert.Contains("标题不能为空", AddArticle(AdminTests.Admin(), "").Html);
     }
+
+    [Fact]
+    public void SavingAnItemWritesItsStaticPageWhereTheColumnGeneratesPages()
+    {
+        var b = AdminTests.Admin();
+        Assert.Contains("成功添加栏目", b.PostBack(b.Get("admin/column/SetColumn.aspx"), "ObriLin_Submit", new() { ["txtCnName"] = "静态栏目", ["txtEnName"] = "jtlm", ["CreateInfoPage"] = "True", ["InfoSaveDir"] = "1" }).Html);
+        var col = Site.Db("SELECT ColId FROM D_Column WHERE EnName='jtlm'").ToString();
+        var page = b.PostBack(b.Get("admin/info/Set_Article.aspx"), "Button1", new() { ["ObriLin_Title"] = "静态文章", ["ObriLin_Content"] = "<p>静态内容</p>", ["ObriLin_suoshufenlei"] = "静态栏目", ["ObriLin_suoshufenlei_Id"] = col });
+        Assert.Contains("成功添加信息", page.Html);
+        var file = Path.Combine(Site.Root, "src", "html", "jtlm", ArticleId("静态文章") + ".html");
+        Assert.True(File.Exists(file));
+        var html = File.ReadAllText(file);
+        Assert.Contains("<h1>静态文章</h1>", html);
+        Assert.Contains("<p>静态内容</p>", html);
+        Assert.Contains("静态栏目", html);
+    }
+
+    [Fact]
+    public void TheBackOfficePreviewsAnItem()
+    {
+        var b = AdminTests.Admin();
+        AddArticle(b, "预览文章");
+        var page = b.Get($"admin/browse/Info.aspx?ModelId={ArticleModel}&Id={ArticleId("预览文章")}");
+        Assert.Contains("<h1>预览文章</h1>", page.Html);
+        Assert.Contains("<p>预览文章的内容</p>", page.Html);
+    }
 }

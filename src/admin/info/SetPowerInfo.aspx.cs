@@ -169,7 +169,7 @@ public class admin_info_SetPowerInfo : System.Web.UI.Page
         DropModel.Enabled = false;
         BindField(modelUserPowerInfo.TableName);
 
-        RadioPowerType.SelectedValue = modelUserPowerInfo.PowerShow.ToString();
+        RadioPowerType.SelectedValue = modelUserPowerInfo.PowerType.ToString();
         
         txtPowerShow.Text = Function.Decode(modelUserPowerInfo.PowerShow);
         txtNoLoginShow.Text = Function.Decode(modelUserPowerInfo.NoLoginShow);
