@@ -15,11 +15,11 @@ namespace D.BLL
         private ITable<M_Form> dal = new Table<M_Form>("D_Form", "FormId");
 
         /// <summary>
-        /// 全部表单
+        /// 全部表单（表单名称另有列 Name，内容页、搜索等页面按它取）
         /// </summary>
         public DataTable GetAll()
         {
-            return dal.GetTable(null, "[FormId] ASC");
+            return SqlHelper.ExecuteTable(CommandType.Text, "SELECT *,[FormName] AS [Name] FROM [D_Form] ORDER BY [FormId] ASC");
         }
 
         /// <summary>

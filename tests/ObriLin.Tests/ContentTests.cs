@@ -92,4 +92,75 @@ public class ContentTests
         Assert.Contains("<h1>预览文章</h1>", page.Html);
         Assert.Contains("<p>预览文章的内容</p>", page.Html);
     }
+
+    [Fact]
+    public void SinglePagesAndTheirClassesAreAddedWrittenCopiedAndDeleted()
+    {
+        var b = AdminTests.Admin();
+        Assert.Contains("成功添加数据", b.PostBack(b.Get("admin/info/SinglePageClass.aspx"), "Button1", new() { ["txtName"] = "关于我们" }).Html);
+        var cls = Site.Db("SELECT Id FROM D_Class WHERE Type='singlepage' AND Name=N'关于我们'").ToString();
+        var page = b.PostBack(b.Get("admin/info/SetSinglePage.aspx"), "Button1", new() { ["SinglePageClass"] = cls, ["txtTitle"] = "公司简介", ["txtFilePath"] = "html/single", ["txtFileName"] = "about", ["txtContent"] = "<p>简介内容</p>" });
+        Assert.Contains("成功添加并生成单页", page.Html);
+        Assert.Contains("<p>简介内容</p>", File.ReadAllText(Path.Combine(Site.Root, "src", "html", "single", "about.html")));
+        Assert.Contains("请输入单页标题", b.PostBack(b.Get("admin/info/SetSinglePage.aspx"), "Button2", new() { ["txtTitle"] = "" }).Html);
+
+        var list = b.Get($"admin/info/SinglePageList.aspx?ParentId={cls}");
+        Assert.Contains("公司简介", list.Html);
+        list = b.PostBack(list, eventTarget: RowButton(list, "公司简介", "LinkCopy"));
+        Assert.Equal(2, Regex.Matches(list.Html, "公司简介").Count);
+        list = b.PostBack(list, eventTarget: RowButton(list, "公司简介", "LinkDelete"));
+        Assert.Single(Regex.Matches(list.Html, "公司简介"));
+    }
+
+    [Fact]
+    public void CommentsAreListedAuditedRecommendedAndDeleted()
+    {
+        var b = AdminTests.Admin();
+        AddArticle(b, "有评论的文章");
+        int info = ArticleId("有评论的文章");
+        // visitors post comments on the front end (its page comes with the front-end module)
+        Site.Db($"INSERT INTO D_Comment (ModelId,InfoId,UserId,NickName,Content,Auditing,IsCommend,AddTime) VALUES ({ArticleModel},{info},0,N'访客甲',N'评论一',0,0,GETDATE())");
+        Site.Db($"INSERT INTO D_Comment (ModelId,InfoId,UserId,NickName,Content,Auditing,IsCommend,AddTime) VALUES ({ArticleModel},{info},0,N'访客乙',N'评论二',0,0,GETDATE())");
+        var list = b.Get("admin/info/CommentList.aspx?TypeId=2");
+        Assert.Contains("评论一", list.Html);
+        Assert.Contains("有评论的文章", list.Html);
+        list = b.PostBack(list, eventTarget: RowButton(list, "评论一", "lnkAuditing"));
+        Assert.DoesNotContain("评论一", list.Html);
+        Assert.Contains("评论一", b.Get("admin/info/CommentList.aspx?TypeId=1").Html);
+        list = b.Get("admin/info/CommentList.aspx");
+        b.PostBack(list, eventTarget: RowButton(list, "评论二", "lnkCommend"));
+        Assert.Equal(true, Site.Db("SELECT IsCommend FROM D_Comment WHERE Content=N'评论二'"));
+        list = b.Get("admin/info/CommentList.aspx");
+        Assert.DoesNotContain("评论二", b.PostBack(list, eventTarget: RowButton(list, "评论二", "lnkDelete")).Html);
+    }
+
+    [Fact]
+    public void ViewPowersAreSetAndShowWhatAVisitorMaySee()
+    {
+        var b = AdminTests.Admin();
+        AddArticle(b, "会员文章");
+        var page = b.PostBack(b.Get("admin/info/SetPowerInfo.aspx"), "Button14", new() { ["txtName"] = "会员可读", ["DropModel"] = "D_U_Article", ["RadioPowerType"] = "2", ["txtPowerShow"] = "{D_F_Content}", ["txtNoLoginShow"] = "请登录后阅读《{D_F_Title}》", ["txtNoPowerShow"] = "无权阅读" });
+        Assert.Contains("成功添加信息", page.Html);
+        var id = Site.Db("SELECT Id FROM D_UserPowerInfo WHERE Name=N'会员可读'").ToString();
+        Assert.Contains("会员可读", b.Get("admin/info/PowerInfoList.aspx").Html);
+        var edit = b.Get($"admin/info/SetPowerInfo.aspx?Id={id}");
+        Assert.Equal("2", Regex.Match(edit.Html, "value=\"(\\d)\" checked").Groups[1].Value);
+        Assert.Equal("请登录后阅读《会员文章》", new Browser().Get($"common/UserPowerInfo.aspx?PowerInfoId={id}&InfoId={ArticleId("会员文章")}").Html.Trim());
+    }
+
+    [Fact]
+    public void FormInfosAreAddedEditedAndDeleted()
+    {
+        var b = AdminTests.Admin();
+        // forms themselves are made on the form pages, which come with the form module
+        Site.Db("INSERT INTO D_Form (FormName,TableName) VALUES (N'留言本',N'D_F_GuestBook')");
+        var fields = new Dictionary<string, string> { ["txtName"] = "留言内容页", ["DropTable"] = "D_F_GuestBook", ["txtTemplate"] = "content.html", ["txtFolder"] = "guestbook" };
+        Assert.Contains("成功添加表单内容页", b.PostBack(b.Get("admin/info/FormInfo.aspx"), "Button2", fields).Html);
+        Assert.Contains("该表内容页已经创建", b.PostBack(b.Get("admin/info/FormInfo.aspx"), "Button2", fields).Html);
+        var id = Site.Db("SELECT Id FROM D_FormInfo WHERE Name=N'留言内容页'").ToString();
+        Assert.Contains("成功修改表单内容页", b.PostBack(b.Get($"admin/info/FormInfo.aspx?Id={id}"), "Button2", new() { ["txtName"] = "留言详情" }).Html);
+        var list = b.Get("admin/info/FormInfoList.aspx");
+        Assert.Contains("留言详情", list.Html);
+        Assert.DoesNotContain("留言详情", b.PostBack(list, eventTarget: RowButton(list, "留言详情", "LinkDelete")).Html);
+    }
 }

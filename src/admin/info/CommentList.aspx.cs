@@ -121,7 +121,7 @@ public partial class admin_info_CommentList : System.Web.UI.Page
                     strWhere = "ModelId[integer](=)" + ModelId + "@and;InfoId[integer](=)" + Id;
                     break;
                 default:
-                    strWhere += "@and,ModelId[integer](=)" + ModelId + "@and;InfoId[integer](=)" + Id;
+                    strWhere += "@and;ModelId[integer](=)" + ModelId + "@and;InfoId[integer](=)" + Id;
                     break;
             }
         }

@@ -67,13 +67,13 @@ public partial class admin_info_FormInfo : System.Web.UI.Page
         if (Id == 0)
         {
             Id = bllFormInfo.Add(modelFormInfo);
-            D.Common.Function.AdminMsg(1, "<li>成功添加表单内容页</li><li><a href='Form/FormInfoList.aspx'>返回表单内容页列表</a> <a href='Form/FormInfo.aspx'>继续添加</a> <a href='Form/FormInfo.aspx?Id=" + Id + "'>修改信息</a></li>");
+            D.Common.Function.AdminMsg(1, "<li>成功添加表单内容页</li><li><a href='info/FormInfoList.aspx'>返回表单内容页列表</a> <a href='info/FormInfo.aspx'>继续添加</a> <a href='info/FormInfo.aspx?Id=" + Id + "'>修改信息</a></li>");
         }
         else
         {
             modelFormInfo.Id = Id;
             bllFormInfo.Update(modelFormInfo);
-            D.Common.Function.AdminMsg(1, "<li>成功修改表单内容页</li><li><a href='Form/FormInfoList.aspx'>返回表单内容页列表</a> <a href='Form/FormInfo.aspx'>继续添加</a> <a href='Form/FormInfo.aspx?Id=" + Id + "'>修改信息</a></li>");
+            D.Common.Function.AdminMsg(1, "<li>成功修改表单内容页</li><li><a href='info/FormInfoList.aspx'>返回表单内容页列表</a> <a href='info/FormInfo.aspx'>继续添加</a> <a href='info/FormInfo.aspx?Id=" + Id + "'>修改信息</a></li>");
         }
     }
     private void Exists()

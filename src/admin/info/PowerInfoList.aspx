@@ -2,16 +2,18 @@
 <!DOCTYPE html>
 <html>
 <head runat="server">
-<title></title>
+<title>信息权限</title>
 <link id="CssName" runat="server" rel="stylesheet" type="text/css" />
 <script type="text/javascript" src="../../js/ObriLin.js"></script>
 </head>
 <body>
 <form id="form1" runat="server">
-<table>
-<tr><td>P_Go</td><td><asp:Image ID="P_Go" runat="server" /></td></tr>
-<tr><td>RepPowerInfo</td><td><asp:Repeater ID="RepPowerInfo" runat="server" OnItemCommand="RepPowerInfo_ItemCommand"><ItemTemplate></ItemTemplate></asp:Repeater></td></tr>
-</table>
+<asp:Image ID="P_Go" runat="server" /> 信息权限 <a href="SetPowerInfo.aspx">添加</a>
+<asp:Repeater ID="RepPowerInfo" runat="server" OnItemCommand="RepPowerInfo_ItemCommand">
+<HeaderTemplate><table id="PowerInfoTable"><tr><td>编号</td><td>名称</td><td>模型</td><td>权限类型</td><td>调用</td><td>操作</td></tr></HeaderTemplate>
+<ItemTemplate><tr><td><%# Eval("Id") %></td><td><%# Eval("Name") %></td><td><%# Eval("ModelName") %></td><td><%# PowerType(Eval("PowerType").ToString()) %></td><td>{D_UserPowerInfo_<%# Eval("Id") %>}</td><td><a href="SetPowerInfo.aspx?Id=<%# Eval("Id") %>">修改</a> <asp:LinkButton ID="LinkDelete" runat="server" CommandName="Del" CommandArgument='<%# Eval("Id") %>' OnClientClick="return confirm('确定删除？')">删除</asp:LinkButton></td></tr></ItemTemplate>
+<FooterTemplate></table></FooterTemplate>
+</asp:Repeater>
 </form>
 </body>
 </html>

@@ -1,4 +1,4 @@
-<%@ Page Language="C#" AutoEventWireup="true" ValidateRequest="false" CodeBehind="../../Garvanex/aspx/admin/Set_wenzhangxitong2.aspx.cs" Inherits="Garvanex_aspx_admin_Set_wenzhangxitong2" %>
+<%@ Page Language="C#" AutoEventWireup="true" ValidateRequest="false" CodeBehind="../../Garvanex/aspx/admin/Set_wenzhangxitong2.aspx.cs" Inherits="ObriLin.Garvanex_aspx_admin_Set_wenzhangxitong2" %>
 <!DOCTYPE html>
 <html>
 <head id="Head1" runat="server">

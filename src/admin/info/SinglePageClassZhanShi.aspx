@@ -2,24 +2,21 @@
 <!DOCTYPE html>
 <html>
 <head runat="server">
-<title></title>
+<title>单页分类展示</title>
 <link id="CssName" runat="server" rel="stylesheet" type="text/css" />
 <script type="text/javascript" src="../../js/ObriLin.js"></script>
 </head>
 <body>
 <form id="form1" runat="server">
 <table>
-<tr><td>CheckIsChildColumn</td><td><asp:CheckBox ID="CheckIsChildColumn" runat="server" /></td></tr>
-<tr><td>CheckIsMyColumn</td><td><asp:CheckBox ID="CheckIsMyColumn" runat="server" /></td></tr>
-<tr><td>ClassList</td><td><asp:DropDownList ID="ClassList" runat="server"></asp:DropDownList></td></tr>
-<tr><td>ClassType</td><td><asp:DropDownList ID="ClassType" runat="server"></asp:DropDownList></td></tr>
-<tr><td>Layout</td><td><asp:DropDownList ID="Layout" runat="server"></asp:DropDownList></td></tr>
-<tr><td>RadioChild</td><td><asp:RadioButtonList ID="RadioChild" runat="server" RepeatDirection="Horizontal"></asp:RadioButtonList></td></tr>
-<tr><td>Repeater1</td><td><asp:Repeater ID="Repeater1" runat="server"><ItemTemplate></ItemTemplate></asp:Repeater></td></tr>
-<tr><td>txtColumn</td><td><asp:TextBox ID="txtColumn" runat="server" /></td></tr>
-<tr><td>txtStyleId</td><td><asp:TextBox ID="txtStyleId" runat="server" /></td></tr>
-<tr><td>txtStyleName</td><td><asp:Panel ID="txtStyleName" runat="server" /></td></tr>
+<tr><td>样式：</td><td><asp:TextBox ID="txtStyleName" runat="server" /><asp:TextBox ID="txtStyleId" runat="server" style="display:none" /> <asp:Repeater ID="Repeater1" runat="server"><ItemTemplate><a href="javascript:" onclick="ObriLin_$('txtStyleId').value='<%# Eval("StyleId") %>';ObriLin_$('txtStyleName').value=this.innerHTML"><%# Eval("Name") %></a> </ItemTemplate></asp:Repeater></td></tr>
+<tr><td>分类：</td><td><asp:RadioButtonList ID="ClassType" runat="server" RepeatDirection="Horizontal"><asp:ListItem Value="1" Selected="True">指定的分类</asp:ListItem><asp:ListItem Value="2">当前分类</asp:ListItem></asp:RadioButtonList>
+<asp:ListBox ID="ClassList" runat="server" SelectionMode="Multiple" Rows="6" /></td></tr>
+<tr><td>选项：</td><td><asp:CheckBox ID="CheckIsMyColumn" runat="server" Text="含本分类" /> <asp:CheckBox ID="CheckIsChildColumn" runat="server" Text="含下级分类" />
+<asp:RadioButtonList ID="RadioChild" runat="server" RepeatDirection="Horizontal" RepeatLayout="Flow"><asp:ListItem Value="0" Selected="True">只取直接下级</asp:ListItem><asp:ListItem Value="1">取全部下级</asp:ListItem></asp:RadioButtonList></td></tr>
+<tr><td>排版：</td><td><asp:DropDownList ID="Layout" runat="server"><asp:ListItem Value="table">表格</asp:ListItem><asp:ListItem Value="div">DIV</asp:ListItem><asp:ListItem Value="none">直接相连</asp:ListItem></asp:DropDownList> 每行 <asp:TextBox ID="txtColumn" runat="server" Text="1" Columns="4" /> 项</td></tr>
 </table>
+<asp:Button ID="Button1" runat="server" Text="插入标签" OnClick="Button1_Click" />
 </form>
 </body>
 </html>

@@ -91,7 +91,7 @@ public partial class admin_info_SinglePageList : System.Web.UI.Page
         #region 按编号筛选
         if (id != 0)
         {
-            strWhere += "[Integer](=)" + id;
+            strWhere += "@and;Id[Integer](=)" + id;
         }
         #endregion
         DataTable dt = page.GetWhereTable(strWhere);

@@ -1,6 +1,6 @@
 public partial class admin_info_singlepageputonglist
 {
-    protected global::System.Web.UI.WebControls.DropDownList ClassType;
+    protected global::System.Web.UI.WebControls.RadioButtonList ClassType;
     protected global::System.Web.UI.HtmlControls.HtmlLink CssName;
     protected global::System.Web.UI.WebControls.DropDownList DropSinglePageClass;
     protected global::System.Web.UI.WebControls.DropDownList Layout;
@@ -8,5 +8,5 @@ public partial class admin_info_singlepageputonglist
     protected global::System.Web.UI.WebControls.Repeater Repeater1;
     protected global::System.Web.UI.WebControls.TextBox txtColumn;
     protected global::System.Web.UI.WebControls.TextBox txtStyleId;
-    protected global::System.Web.UI.WebControls.Panel txtStyleName;
+    protected global::System.Web.UI.WebControls.TextBox txtStyleName;
 }
