@@ -163,4 +163,31 @@ public class ContentTests
         Assert.Contains("留言详情", list.Html);
         Assert.DoesNotContain("留言详情", b.PostBack(list, eventTarget: RowButton(list, "留言详情", "LinkDelete")).Html);
     }
+
+    [Fact]
+    public void ItemsAreSearchedCopiedBatchChangedAndExported()
+    {
+        var b = AdminTests.Admin();
+        AddArticle(b, "批量文章");
+        int id = ArticleId("批量文章");
+        var list = b.Get($"admin/info/InfoList.aspx?ModelId={ArticleModel}");
+        var found = b.PostBack(list, "Button3", new() { ["DropFieldName"] = "Title", ["txtKeywords"] = "批量" });
+        Assert.Contains("批量文章", found.Html);
+        Assert.DoesNotContain("第二篇文章", found.Html);
+
+        var row = Regex.Match(found.Html, "name=\"(RepModelList\\$ctl\\d+\\$CheckBox1)\"").Groups[1].Value;
+        Assert.Contains("成功复制选中记录", b.PostBack(found, "Button10", new() { [row] = "on" }).Html);
+        Assert.Equal(2, Convert.ToInt32(Site.Db("SELECT COUNT(*) FROM D_U_Article WHERE Title=N'批量文章'")));
+        Assert.Contains("成功导出Excel", b.PostBack(found, "Button4").Html);
+
+        var replace = b.Get($"admin/info/BatchUpdateFieldInfo.aspx?ModelId={ArticleModel}&InfoId={id}");
+        var title = Site.Db($"SELECT FieldId FROM D_Field WHERE TableName='D_U_Article' AND Name='Title'").ToString();
+        Assert.Contains("成功替换选中记录", b.PostBack(replace, "Button1", new() { ["RadioField"] = title, ["txtEndCode"] = "批量", ["txtReplace"] = "替换" }).Html);
+        Assert.Equal("替换文章", Site.Db($"SELECT Title FROM D_U_Article WHERE Id={id}"));
+
+        var batch = b.Get($"admin/info/BatchSwitchData.aspx?ModelId={ArticleModel}&InfoId={id}");
+        batch = b.PostBack(batch, eventTarget: "CheckModelField$1", fields: new() { ["CheckModelField$1"] = "2" });
+        Assert.Contains("成功修改选中记录", b.PostBack(batch, "Button1", new() { ["RepField$ctl00$txtText"] = "新作者" }).Html);
+        Assert.Equal("新作者", Site.Db($"SELECT Author FROM D_U_Article WHERE Id={id}"));
+    }
 }

@@ -199,7 +199,7 @@ public partial class admin_info_InfoList : System.Web.UI.Page
                                         sbWhere.Append(paramStr[0] + "[int](=)" + D.Common.Function.Filter(paramStr[1].ToString()) + "@and;");
                                         break;
                                     default:
-                                        sbWhere.Append(paramStr[0] + "[" + dv[0]["DataType"] + "](like)" + D.Common.Function.Filter(D.Common.Function.DesEncrypt(paramStr[1].ToString())) + "@and;");
+                                        sbWhere.Append(paramStr[0] + "[" + dv[0]["DataType"] + "](like)" + D.Common.Function.Filter(D.Common.Function.UrlDecode(paramStr[1].ToString())) + "@and;");
                                         break;
                                 }
                                 break;
