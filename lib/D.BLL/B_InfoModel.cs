@@ -178,12 +178,25 @@ namespace D.BLL
         }
 
         /// <summary>
-        /// 生成接收其他站点推送信息的 common/json/英文名_编号.ashx（admin/info/sendjsontoserver 发往它）。
-        /// 它要核对网站设置中的 JSON 密码（D_Site.JsonPassword），该设置由网站设置模块加入；在那之前如实报错，不生成不做核对的接收端
+        /// 生成接收其他站点推送信息的 common/json/英文名_编号.ashx（admin/info/sendjsontoserver 发往它）：它把收到的 JSON 交给 ReceiveJson
         /// </summary>
         public void CreateASHX(int modelId)
         {
-            throw new NotSupportedException("网站设置中还没有 JSON 推送密码（JsonPassword），不能生成接收端");
+            M_InfoModel model = GetModel(modelId);
+            if (model.ModelId == 0)
+                throw new ArgumentException("该模型不存在或已删除");
+            string name = model.ModelEnName + "_" + model.ModelId;
+            string folder = Path.Combine(Param.SiteRootPath, "common", "json");
+            Directory.CreateDirectory(folder);
+            File.WriteAllText(Path.Combine(folder, name + ".ashx"),
+                "<%@ WebHandler Language=\"C#\" Class=\"common_json_" + name + "\" %>\r\n" +
+                "public class common_json_" + name + " : System.Web.IHttpHandler\r\n{\r\n" +
+                "    public bool IsReusable { get { return false; } }\r\n" +
+                "    public void ProcessRequest(System.Web.HttpContext context)\r\n    {\r\n" +
+                "        context.Response.ContentType = \"application/json\";\r\n" +
+                "        using (System.IO.StreamReader reader = new System.IO.StreamReader(context.Request.InputStream, System.Text.Encoding.UTF8))\r\n" +
+                "            context.Response.Write(new D.BLL.B_InfoModel().ReceiveJson(" + model.ModelId + ", reader.ReadToEnd()));\r\n" +
+                "    }\r\n}\r\n", new System.Text.UTF8Encoding(false));
         }
 
         /// <summary>
@@ -251,6 +264,58 @@ namespace D.BLL
         public void ContributeHortation(string tableName, int type, int id)
         {
             Reward(tableName, new B_Info().GetInfo(tableName, "Id", id), 1);
+        }
+
+        /// <summary>
+        /// 收下其他站点推送来的一条信息（admin/info/sendjsontoserver 的格式：jsonpassword 为 JSON 密码的 MD5，字段名小写，
+        /// 文字为 URL 编码后的 Base64，图集、下载地址为 URL 编码，图片为完整地址），加到模型 modelId 的表中。
+        /// 返回 {"code":"100"} 表示成功，密码不符为 101，数据有误为 102
+        /// </summary>
+        public string ReceiveJson(int modelId, string json)
+        {
+            M_InfoModel model = GetModel(modelId);
+            System.Collections.Generic.Dictionary<string, object> data;
+            try
+            {
+                data = new System.Web.Script.Serialization.JavaScriptSerializer().Deserialize<System.Collections.Generic.Dictionary<string, object>>(json);
+            }
+            catch (ArgumentException)
+            {
+                return "{\"code\":\"102\",\"msg\":\"数据格式有误\"}";
+            }
+            if (data == null || !data.ContainsKey("jsonpassword") || Convert.ToString(data["jsonpassword"]) != Function.Encrypt(new B_Site().GetModel().JsonPassword ?? "", 1))
+                return "{\"code\":\"101\",\"msg\":\"JSON密码不正确\"}";
+            if (model.ModelId == 0)
+                return "{\"code\":\"102\",\"msg\":\"该模型不存在\"}";
+            DataTable p_dt = new DataTable();
+            p_dt.Columns.Add("FieldName", typeof(string));
+            p_dt.Columns.Add("FieldValue", typeof(string));
+            p_dt.Columns.Add("FieldData", typeof(string));
+            B_Field bllField = new B_Field();
+            try
+            {
+                foreach (DataRow col in new B_Model().GetTableField(model.TableName).Rows)
+                {
+                    string name = col["COLUMN_NAME"].ToString(), type = col["DATA_TYPE"].ToString().ToLower();
+                    if (name.Equals("Id", StringComparison.OrdinalIgnoreCase) || !data.ContainsKey(name.ToLower()))
+                        continue;
+                    string value = Convert.ToString(data[name.ToLower()]);
+                    DataRow field = bllField.GetOneField(model.TableName, name);
+                    string fieldData = field == null ? "" : field["FieldData"].ToString().ToLower();
+                    if (fieldData == "image" || fieldData == "soft")
+                        value = Function.UrlDecode(value);
+                    else if (fieldData == "file" || ((type == "nvarchar" || type == "ntext") && fieldData != "pic" && fieldData != "piccut" && !name.EndsWith("_small")))
+                        value = Function.UrlDecode(Function.DecodeBase64(value));
+                    string kind = type == "int" ? "Integer" : type == "bit" ? "Bit" : type == "datetime" ? "Date" : type == "decimal" || type == "money" || type == "float" ? "Decimal" : type == "ntext" ? "LongVarChar" : "VarChar";
+                    p_dt.Rows.Add(name, value, kind);
+                }
+                new B_Model().AddInfoModel(model.TableName, p_dt);
+            }
+            catch (FormatException)
+            {
+                return "{\"code\":\"102\",\"msg\":\"数据格式有误\"}";
+            }
+            return "{\"code\":\"100\",\"msg\":\"成功\"}";
         }
     }
 }

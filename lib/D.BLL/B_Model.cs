@@ -197,11 +197,11 @@ namespace D.BLL
         }
 
         /// <summary>
-        /// 一张表的字段（列 COLUMN_NAME、DATA_TYPE）
+        /// 一张表的字段（列 COLUMN_NAME、DATA_TYPE、CHARACTER_MAXIMUM_LENGTH）
         /// </summary>
         public DataTable GetTableField(string tableName)
         {
-            return SqlHelper.ExecuteTable(CommandType.Text, "SELECT [COLUMN_NAME],[DATA_TYPE] FROM [INFORMATION_SCHEMA].[COLUMNS] WHERE [TABLE_NAME]=@Table ORDER BY [ORDINAL_POSITION]", new SqlParameter("@Table", tableName ?? string.Empty));
+            return SqlHelper.ExecuteTable(CommandType.Text, "SELECT [COLUMN_NAME],[DATA_TYPE],[CHARACTER_MAXIMUM_LENGTH] FROM [INFORMATION_SCHEMA].[COLUMNS] WHERE [TABLE_NAME]=@Table ORDER BY [ORDINAL_POSITION]", new SqlParameter("@Table", tableName ?? string.Empty));
         }
 
         /// <summary>

@@ -897,7 +897,7 @@ namespace SqlServerStandIn
             }, true);
             f("txtype", a => TypeCode(Str(a[0])), true);
             f("tlength", a => TypeLength(Str(a[0])), true);
-            f("tbasetype", a => BaseType(Str(a[0]) ?? ""), true);
+            f("tbasetype", a => { string t = BaseType(Str(a[0]) ?? ""); return t == "integer" ? "int" : t; }, true);   // an IDENTITY key is SQLite INTEGER; SQL Server calls it int
             f("tcharlen", a => { var t = Str(a[0]) ?? ""; var bt = BaseType(t); if (!(bt.Contains("char") || bt.Contains("text"))) return null; var n = TypeLen(t); return n.HasValue ? (object)(long)n.Value : bt.Contains("text") ? (object)1073741823L : null; }, true);
             f("tdbname", a => db(), false);
         }

@@ -190,4 +190,18 @@ public class ContentTests
         Assert.Contains("成功修改选中记录", b.PostBack(batch, "Button1", new() { ["RepField$ctl00$txtText"] = "新作者" }).Html);
         Assert.Equal("新作者", Site.Db($"SELECT Author FROM D_U_Article WHERE Id={id}"));
     }
+
+    [Fact]
+    public void ItemsAreSentToASiteAsJson()
+    {
+        var b = AdminTests.Admin();
+        AddArticle(b, "推送文章");
+        var models = b.Get("admin/model/InfoModelList.aspx");
+        Assert.Contains("成功生成ashx文件", b.PostBack(models, eventTarget: RowButton(models, "D_U_Article", "lnkAshx")).Html);
+        var send = b.Get($"admin/info/sendjsontoserver.aspx?ModelId={ArticleModel}&InfoId={ArticleId("推送文章")}");
+        // this same site receives it and stores a copy
+        Assert.Contains("成功发送【1】条数据", b.PostBack(send, "Button1", new() { ["txturl"] = "http://127.0.0.1:8080" }).Html);
+        Assert.Equal(2, Convert.ToInt32(Site.Db("SELECT COUNT(*) FROM D_U_Article WHERE Title=N'推送文章'")));
+        Assert.Equal("<p>推送文章的内容</p>", Site.Db("SELECT MAX(Id) FROM D_U_Article WHERE Title=N'推送文章'") is var last ? Site.Db($"SELECT Content FROM D_U_Article WHERE Id={last}") : null);
+    }
 }
