@@ -26,6 +26,7 @@ public class ContentTests
         Assert.Contains("次登录", page.Html);
         Assert.Contains("ObriLin.SQL v7.1.0", page.Html);
         Assert.Matches("内容模型：</td><td>\\d+ 个", page.Html);
+        Assert.Contains("info/SinglePageList.aspx", AdminTests.Admin().Get("admin/iframe/Left_1_5.aspx").Html);   // the back-office menu
     }
 
     [Fact]
