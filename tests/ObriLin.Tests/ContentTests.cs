@@ -179,7 +179,9 @@ public class ContentTests
         var row = Regex.Match(found.Html, "name=\"(RepModelList\\$ctl\\d+\\$CheckBox1)\"").Groups[1].Value;
         Assert.Contains("成功复制选中记录", b.PostBack(found, "Button10", new() { [row] = "on" }).Html);
         Assert.Equal(2, Convert.ToInt32(Site.Db("SELECT COUNT(*) FROM D_U_Article WHERE Title=N'批量文章'")));
-        Assert.Contains("成功导出Excel", b.PostBack(found, "Button4").Html);
+        var export = b.PostBack(found, "Button4").Html;
+        Assert.Contains("成功导出Excel", export);
+        Assert.Equal(0xD0, b.GetBytes("admin/info/" + Regex.Match(export, "down\\.aspx\\?filepath=[^']+").Value)[0]);   // the .xls through down.aspx
 
         var replace = b.Get($"admin/info/BatchUpdateFieldInfo.aspx?ModelId={ArticleModel}&InfoId={id}");
         var title = Site.Db($"SELECT FieldId FROM D_Field WHERE TableName='D_U_Article' AND Name='Title'").ToString();
