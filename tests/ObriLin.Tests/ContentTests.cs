@@ -13,8 +13,8 @@ public class ContentTests
 
     static int ArticleId(string title) => Convert.ToInt32(Site.Db($"SELECT Id FROM D_U_Article WHERE Title=N'{title}'"));
 
-    static Page AddArticle(Browser b, string title, string query = "") =>
-        b.PostBack(b.Get("admin/info/Set_Article.aspx" + query), "Button1", new() { ["ObriLin_Title"] = title, ["ObriLin_Content"] = "<p>" + title + "的内容</p>" });
+    static Page AddArticle(Browser b, string title) =>
+        b.PostBack(b.Get("admin/info/Set_Article.aspx"), "Button1", new() { ["ObriLin_Title"] = title, ["ObriLin_Content"] = "<p>" + title + "的内容</p>" });
 
     static string RowButton(Page list, string text, string button) =>
         Regex.Match(list.Html, Regex.Escape(text) + "<.*?__doPostBack\\((?:'|&#39;)([^'&]*" + button + ")", RegexOptions.Singleline).Groups[1].Value;
@@ -63,9 +63,15 @@ public class ContentTests
     }
 
     [Fact]
-    public void AnItemWithoutTitleIsRefused()
+    public void AnItemWithoutTitleOrInAColumnClosedToTheGroupIsRefused()
     {
-        Assert.Contains("标题不能为空", AddArticle(AdminTests.Admin(), "").Html);
+        var b = AdminTests.Admin();
+        Assert.Contains("标题不能为空", AddArticle(b, "").Html);
+        var set = b.Get("admin/column/SetColumn.aspx");
+        var fields = new Dictionary<string, string> { ["txtCnName"] = "封闭栏目", ["txtEnName"] = "fblm" };
+        foreach (Match m in Regex.Matches(set.Html, "name=\"(RepAdminGroup\\$ctl\\d+\\$Check(?:List|Insert|Edit))\"")) fields[m.Groups[1].Value] = null;
+        b.PostBack(set, "ObriLin_Submit", fields);
+        Assert.Contains("你所在的管理员组无录入权限", b.Get("admin/info/Set_Article.aspx?ColId=" + Site.Db("SELECT ColId FROM D_Column WHERE EnName='fblm'")).Html);
     }
 
     [Fact]
