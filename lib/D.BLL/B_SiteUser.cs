@@ -26,13 +26,16 @@ namespace D.BLL
         }
 
         /// <summary>
-        /// 评论页显示的信息标题字段：会员设置 CommentTitle（模型编号=字段名,...）中模型 modelId 的，没有时为 Title
+        /// 评论列表中显示模型 modelId 的信息时用的字段（会员设置 CommentTitle 中 "模型编号=字段名"，逗号分开），没有设置时为 Title
         /// </summary>
         public string GetCommentTitle(int modelId)
         {
-            foreach (string item in GetModel().CommentTitle.Split(','))
-                if (item.Split('=')[0] == modelId.ToString() && item.Split('=').Length > 1 && item.Split('=')[1].Trim().Length > 0)
-                    return item.Split('=')[1].Trim();
+            foreach (string item in (GetModel().CommentTitle ?? "").Split(','))
+            {
+                string[] pair = item.Split('=');
+                if (pair.Length == 2 && pair[0] == modelId.ToString() && pair[1].Trim().Length > 0)
+                    return pair[1].Trim();
+            }
             return "Title";
         }
     }

@@ -83,6 +83,8 @@ namespace D.Common
                 sb.Append(field + " " + op + " " + name);
                 parms.Add(new SqlParameter(name, Value(row["DataType"].ToString(), value)));
             }
+            if (strWhere.Length > 0)
+                sb.Append(sb.Length > 0 ? " AND (" + strWhere + ")" : "(" + strWhere + ")");
             return sb.Length == 0 ? "" : " WHERE " + sb;
         }
 
@@ -131,5 +133,13 @@ namespace D.Common
         /// </summary>
         public int recordCount;
         public string strWhere = string.Empty;
+
+        /// <summary>
+        /// 按 strOrder（非主键的排序）取当前页的记录
+        /// </summary>
+        public DataTable GetPageCreate(DataTable whereTable)
+        {
+            return GetPage(whereTable);
+        }
     }
 }
