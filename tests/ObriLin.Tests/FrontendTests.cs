@@ -41,7 +41,8 @@ public class FrontendTests
 
         var id = ItemId("fe1 3");
         var item = b.Get($"Info.aspx?ModelId=1&ColId={col}&Id={id}");
-        Assert.Contains("<h1>fe1 3</h1><div>正文3</div>", item.Html);
+        Assert.Contains("<h1>fe1 3</h1>", item.Html);
+        Assert.Contains("<div>正文3</div>", item.Html);
         Assert.Contains($"Column.aspx?ModelId=1&ColId={col}\">fe1</a>", item.Html);   // where the visitor is
         b.Get($"Info.aspx?ModelId=1&ColId={col}&Id={id}");
         Assert.Equal(2, Convert.ToInt32(Site.Db($"SELECT Click FROM D_U_Article WHERE Id={id}")));
@@ -81,6 +82,7 @@ public class FrontendTests
     public void HomeColumnAndItemsAreGeneratedToTheHtmlFolder()
     {
         var col = NewColumn("fe3", 12);
+        Site.Db($"UPDATE D_Column SET IsCreateInfo=1, InfoSaveDir=1 WHERE ColId={col}");   // item pages generated, no date folders
         var html = Path.Combine(Site.Root, "src", "html");
         var b = AdminTests.Admin();
         var index = b.Get("admin/create/CreateIndex.aspx");

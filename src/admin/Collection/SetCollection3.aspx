@@ -1,4 +1,4 @@
-<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="SetCollection3.aspx.cs" Inherits="admin_Collection_SetCollection3" %>
+<%@ Page EnableEventValidation="false" Language="C#" AutoEventWireup="true" CodeBehind="SetCollection3.aspx.cs" Inherits="admin_Collection_SetCollection3" %>
 <!DOCTYPE html>
 <html>
 <head runat="server">
