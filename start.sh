@@ -5,7 +5,7 @@ set -e
 ROOT=$(cd "$(dirname "$0")" && pwd)
 RUN=$ROOT/.run
 stop() {
-    for p in nginx mono sql; do
+    for p in nginx mono sql smtp; do
         if [ -f "$RUN/$p.pid" ]; then kill "$(cat "$RUN/$p.pid")" 2>/dev/null || true; rm -f "$RUN/$p.pid"; fi
     done
     sleep 1
@@ -19,6 +19,8 @@ stop
 mkdir -p "$RUN" "$ROOT/.data/store"
 dotnet "$ROOT/stubs/SqlServer/bin/SqlServer.dll" --port 1433 --data "$ROOT/.data" > "$RUN/sql.log" 2>&1 &
 echo $! > "$RUN/sql.pid"
+python3 "$ROOT/stubs/Smtp/smtp.py" 2525 "$ROOT/.data/mail" > "$RUN/smtp.log" 2>&1 &
+echo $! > "$RUN/smtp.pid"
 MONO_IOMAP=all fastcgi-mono-server4 /socket=tcp:127.0.0.1:9000 /applications=/:"$ROOT/src" > "$RUN/mono.log" 2>&1 &
 echo $! > "$RUN/mono.pid"
 nginx -p "$ROOT/" -c host/nginx.conf

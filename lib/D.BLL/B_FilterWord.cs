@@ -37,5 +37,18 @@ namespace D.BLL
         {
             return dal.GetModel(id) ?? new M_FilterWord();
         }
+
+        /// <summary>
+        /// 按启用的过滤字符（Priority 大的先）把 content 中的 SourceWord 换成 TargetWord
+        /// </summary>
+        public string GetFilterContent(string content)
+        {
+            if (string.IsNullOrEmpty(content))
+                return content ?? string.Empty;
+            foreach (M_FilterWord word in dal.GetList("[IsEnabled]=1", "[Priority] DESC,[Id]"))
+                if (word.SourceWord.Length > 0)
+                    content = content.Replace(word.SourceWord, word.TargetWord);
+            return content;
+        }
     }
 }

@@ -62,5 +62,18 @@ namespace D.BLL
         {
             return GetModel(id).Html;
         }
+
+        /// <summary>
+        /// 表 tableName 的字段中在录入代码 html 里用到（{D_F_字段名}）的，按字段顺序
+        /// </summary>
+        public DataTable WebUseField(string html, string tableName)
+        {
+            DataTable dt = new B_Field().GetList(tableName);
+            foreach (DataRow row in dt.Select())
+                if ((html ?? "").IndexOf("{D_F_" + row["Name"] + "}", StringComparison.OrdinalIgnoreCase) < 0)
+                    row.Delete();
+            dt.AcceptChanges();
+            return dt;
+        }
     }
 }

@@ -37,5 +37,30 @@ namespace D.BLL
         {
             return dal.GetModel(id) ?? new M_InsideLink();
         }
+
+        /// <summary>
+        /// 按启用的站内链接（Priority 大的先）把 content 中 html 标签以外的 SourceWord 换成链接，每个词最多换 ReplaceNum 次（0 为不限）
+        /// </summary>
+        public string GetLinkContent(string content)
+        {
+            if (string.IsNullOrEmpty(content))
+                return content ?? string.Empty;
+            foreach (M_InsideLink link in dal.GetList("[IsEnabled]=1", "[Priority] DESC,[Id]"))
+            {
+                if (link.SourceWord.Length == 0)
+                    continue;
+                int count = 0;
+                string a = "<a href=\"" + System.Web.HttpUtility.HtmlAttributeEncode(link.URL) + "\" title=\"" + System.Web.HttpUtility.HtmlAttributeEncode(link.Title) + "\" target=\"" + System.Web.HttpUtility.HtmlAttributeEncode(link.OpenType) + "\">" + link.SourceWord + "</a>";
+                // 只换标签外、链接外的文字
+                content = System.Text.RegularExpressions.Regex.Replace(content, "(<a\\b.*?</a>|<[^>]*>)|" + System.Text.RegularExpressions.Regex.Escape(link.SourceWord), m =>
+                {
+                    if (m.Groups[1].Success || (link.ReplaceNum > 0 && count >= link.ReplaceNum))
+                        return m.Value;
+                    count++;
+                    return a;
+                }, System.Text.RegularExpressions.RegexOptions.IgnoreCase | System.Text.RegularExpressions.RegexOptions.Singleline);
+            }
+            return content;
+        }
     }
 }

@@ -234,5 +234,31 @@ namespace D.BLL
             int y = row == 0 ? 10 : row == 1 ? (size.Height - mark.Height) / 2 : size.Height - mark.Height - 10;
             return new Point(x, y);
         }
+
+        /// <summary>
+        /// 会员页面上传一个图片字段（fieldId）的图片：filePicPath 为 "目录|KB"，存到上传目录的 目录/yyyyMM/dd 下，
+        /// 按字段的缩略图设置另存缩略图，返回相对目录的路径；没有选文件时为空
+        /// </summary>
+        public string UploadJianJiePic(HttpPostedFile file, int fieldId, string filePicPath)
+        {
+            return UploadJianJiePicToSuoLue(file, fieldId, filePicPath, string.Empty);
+        }
+
+        /// <summary>
+        /// 同 UploadJianJiePic，fileName 为存成的文件名（不含扩展名，为空时按网站设置取名）
+        /// </summary>
+        public string UploadJianJiePicToSuoLue(HttpPostedFile file, int fieldId, string filePicPath, string fileName)
+        {
+            if (file == null || file.FileName.Length == 0)
+                return string.Empty;
+            string[] path = (filePicPath ?? "user|0").Split('|');
+            int maxSize;
+            int.TryParse(path.Length > 1 ? path[1] : "0", out maxSize);
+            string picPath = GetUpLoadPicPath(file, path[0], false, false, 0, 0, false, 0, false, maxSize, fileName);
+            M_Field field = new B_Field().GetModel(fieldId);
+            if (field != null && (field.Content ?? "").Contains("SetSmall="))
+                FieldPicCut(picPath, path[0], field.Content);
+            return picPath;
+        }
     }
 }

@@ -1,16 +1,49 @@
+using System;
+using System.Data;
+using System.Data.SqlClient;
+using System.Web;
+using D.Common;
+using D.Conn;
+using D.IDAL;
+using D.Model;
+using D.SQLDAL;
+
 namespace D.BLL
 {
     /// <summary>
-    /// 会员（成员由会员模块补上）
+    /// 会员（D_User）：注册、登录（Cookie ObriLinUser，保存会员 Id、用户名和密码的 MD5）、登录错误锁定、会员资料
     /// </summary>
     public class B_User
     {
+        private ITable<M_User> dal = new Table<M_User>("D_User", "UserId");
+        private const string CookieName = "ObriLinUser";
+        private const string ContextKey = "ObriLin.LoginUser";
+
         /// <summary>
-        /// 当前登录的会员。会员的登录状态由会员模块写入（user/login.aspx 的 SetLoginStatus）；在它接入之前没有会员能登录，返回 null
+        /// 当前登录的会员（按 Cookie 中的会员 Id、用户名和密码验证，锁定的不算），未登录为 null
         /// </summary>
-        public D.Model.M_User GetLoginModel()
+        public M_User GetLoginModel()
         {
-            return null;
+            HttpContext context = HttpContext.Current;
+            if (context.Items.Contains(ContextKey))
+                return (M_User)context.Items[ContextKey];
+            M_User model = null;
+            HttpCookie cookie = context.Request.Cookies[CookieName];
+            if (cookie != null)
+            {
+                try
+                {
+                    int userId;
+                    int.TryParse(cookie.Values["UserId"], out userId);
+                    model = dal.GetModel(userId);
+                    if (model != null && (model.IsLock || model.UserName != Function.UrlDecode(Function.DesDecrypt(cookie.Values["UserName"])) || model.PassWord != Function.DesDecrypt(cookie.Values["PassWord"])))
+                        model = null;
+                }
+                catch (FormatException) { }
+                catch (System.Security.Cryptography.CryptographicException) { }
+            }
+            context.Items[ContextKey] = model;
+            return model;
         }
 
         /// <summary>
@@ -19,6 +52,193 @@ namespace D.BLL
         public bool IsLogin()
         {
             return GetLoginModel() != null;
+        }
+
+        /// <summary>
+        /// 未登录时转到会员登录页（登录后回到本页）
+        /// </summary>
+        public void CheckIsLogin()
+        {
+            if (!IsLogin())
+                HttpContext.Current.Response.Redirect(Param.ApplicationRootPath + "/user/login.aspx?ReturnUrl=" + HttpUtility.UrlEncode(HttpContext.Current.Request.RawUrl));
+        }
+
+        /// <summary>
+        /// 手机页面：未登录时转到手机登录页
+        /// </summary>
+        public void CheckIsLoginToMobile()
+        {
+            if (!IsLogin())
+                HttpContext.Current.Response.Redirect(Param.ApplicationRootPath + "/user/m_login.aspx?ReturnUrl=" + HttpUtility.UrlEncode(HttpContext.Current.Request.RawUrl));
+        }
+
+        /// <summary>
+        /// 登录：用户名和密码（页面脚本已做 MD5）正确返回会员 Id，否则 0；在禁止登录时间内的也返回 0
+        /// </summary>
+        public int Login(string userName, string passWord)
+        {
+            M_User model = dal.GetModel("[UserName]=@UserName AND [PassWord]=@PassWord", new SqlParameter("@UserName", userName ?? ""), new SqlParameter("@PassWord", (passWord ?? "").ToLower()));
+            if (model == null || model.ErrorTime > DateTime.Now)
+                return 0;
+            return model.UserId;
+        }
+
+        /// <summary>
+        /// 登录（明文密码，整合论坛时页面不做 MD5）
+        /// </summary>
+        public int LoginToMingWen(string userName, string passWord)
+        {
+            return Login(userName, Function.Encrypt(passWord ?? "", 1));
+        }
+
+        /// <summary>
+        /// 登录成功：写入登录 Cookie；cookieTime 为保存时间 oneday、onemonth、oneyear，"no" 为关闭浏览器即失效
+        /// </summary>
+        public void SetLoginStatus(int userId, string userName, string nickName, string passWord, string email, string cookieTime)
+        {
+            HttpCookie cookie = new HttpCookie(CookieName);
+            cookie.Values["UserId"] = userId.ToString();
+            cookie.Values["UserName"] = Function.DesEncrypt(Function.UrlEncode(userName));
+            cookie.Values["NickName"] = Function.UrlEncode(nickName);
+            cookie.Values["PassWord"] = Function.DesEncrypt(passWord.ToLower());
+            cookie.Values["Email"] = Function.UrlEncode(email);
+            cookie.HttpOnly = true;
+            if (cookieTime == "oneday")
+                cookie.Expires = DateTime.Now.AddDays(1);
+            else if (cookieTime == "onemonth")
+                cookie.Expires = DateTime.Now.AddMonths(1);
+            else if (cookieTime == "oneyear")
+                cookie.Expires = DateTime.Now.AddYears(1);
+            HttpContext.Current.Response.Cookies.Add(cookie);
+            HttpContext.Current.Items.Remove(ContextKey);
+        }
+
+        /// <summary>
+        /// 登录成功（明文密码）：Cookie 中保存它的 MD5
+        /// </summary>
+        public void SetLoginStatusToMingWen(int userId, string userName, string nickName, string passWord, string email, string cookieTime)
+        {
+            SetLoginStatus(userId, userName, nickName, Function.Encrypt(passWord, 1), email, cookieTime);
+        }
+
+        /// <summary>
+        /// 退出登录
+        /// </summary>
+        public void ClearCookie()
+        {
+            HttpCookie cookie = new HttpCookie(CookieName);
+            cookie.Expires = DateTime.Now.AddDays(-1);
+            HttpContext.Current.Response.Cookies.Add(cookie);
+        }
+
+        /// <summary>
+        /// 登录成功后记录登录时间、IP 和次数，清除登录错误次数
+        /// </summary>
+        public void UpdateLogin(DateTime time, string ip, int userId)
+        {
+            SqlHelper.ExecuteNonQuery(CommandType.Text, "UPDATE [D_User] SET [LastLoginTime]=@Time,[LastLoginIP]=@Ip,[LoginNum]=[LoginNum]+1,[ErrorNum]=0 WHERE [UserId]=@UserId",
+                new SqlParameter("@Time", time), new SqlParameter("@Ip", ip ?? ""), new SqlParameter("@UserId", userId));
+        }
+
+        /// <summary>
+        /// 登录错误次数加 1
+        /// </summary>
+        public void ErrorNum(string userName)
+        {
+            SqlHelper.ExecuteNonQuery(CommandType.Text, "UPDATE [D_User] SET [ErrorNum]=[ErrorNum]+1 WHERE [UserName]=@UserName", new SqlParameter("@UserName", userName));
+        }
+
+        /// <summary>
+        /// 错误次数用完：禁止登录到 time，错误次数从头计
+        /// </summary>
+        public void ErrorTime(DateTime time, int userId)
+        {
+            SqlHelper.ExecuteNonQuery(CommandType.Text, "UPDATE [D_User] SET [ErrorTime]=@Time,[ErrorNum]=0 WHERE [UserId]=@UserId", new SqlParameter("@Time", time), new SqlParameter("@UserId", userId));
+        }
+
+        public M_User GetModel(int userId)
+        {
+            return dal.GetModel(userId);
+        }
+
+        /// <summary>
+        /// 按用户名取会员，没有时为 null
+        /// </summary>
+        public M_User GetModel(string userName)
+        {
+            return dal.GetModel("[UserName]=@UserName", new SqlParameter("@UserName", userName ?? ""));
+        }
+
+        /// <summary>
+        /// 添加会员，返回会员 Id
+        /// </summary>
+        public int Add(M_User model)
+        {
+            return dal.Add(model);
+        }
+
+        /// <summary>
+        /// 用户名是否已注册
+        /// </summary>
+        public bool Exists(string userName)
+        {
+            return dal.Count("[UserName]=@UserName", new SqlParameter("@UserName", userName ?? "")) > 0;
+        }
+
+        /// <summary>
+        /// 电子邮件是否已被使用
+        /// </summary>
+        public bool ExistsEmail(string email)
+        {
+            return dal.Count("[Email]=@Email", new SqlParameter("@Email", email ?? "")) > 0;
+        }
+
+        /// <summary>
+        /// 增加积分和点数（可为负数）
+        /// </summary>
+        public void AddIntegral(int integral, decimal point, int userId)
+        {
+            SqlHelper.ExecuteNonQuery(CommandType.Text, "UPDATE [D_User] SET [Integral]=[Integral]+@Integral,[Point]=[Point]+@Point WHERE [UserId]=@UserId",
+                new SqlParameter("@Integral", integral), new SqlParameter("@Point", point), new SqlParameter("@UserId", userId));
+        }
+
+        /// <summary>
+        /// 前台登录框（common/Login/V.aspx、Login_H.aspx 的脚本）登录：会员设置要求时核对 common/logincode.aspx 的验证码；
+        /// 密码错误时计错误次数，次数用完禁止登录 EnjoinTime 分钟（同 user/login.aspx）。成功返回空串，否则返回提示
+        /// </summary>
+        [AjaxPro.AjaxMethod]
+        public string AjaxLogin(string userName, string passWord, string code)
+        {
+            HttpContext context = HttpContext.Current;
+            M_SiteUser siteUser = new B_SiteUser().GetModel();
+            if (siteUser.IsLoginVer && (context.Session["LoginCode"] == null || context.Session["LoginCode"].ToString() != Function.Encrypt((code ?? "").Trim().ToLower(), 0)))
+                return "验证码输入错误";
+            context.Session.Remove("LoginCode");
+            bool mingWen = new B_Site().GetModel().IsBbsLogin;
+            int userId = mingWen ? LoginToMingWen(userName, passWord) : Login(userName, passWord);
+            M_User model = userId == 0 ? GetModel(userName) : GetModel(userId);
+            if (model != null && model.ErrorTime > DateTime.Now)
+                return "您已经登录错误 " + siteUser.LoginErrorNum + " 次，将被禁止登录 " + siteUser.EnjoinTime + " 分钟";
+            if (userId == 0)
+            {
+                if (model != null && model.ErrorNum < siteUser.LoginErrorNum - 1)
+                    ErrorNum(userName);
+                else if (model != null)
+                    ErrorTime(DateTime.Now.AddMinutes(siteUser.EnjoinTime), model.UserId);
+                new B_UserLog().Add(0, userName, "Login", "登录失败:用户名:" + userName, 0);
+                return "登录失败，请检测用户名和密码";
+            }
+            if (model.IsLock)
+                return "您的账号已被锁定，不能登录";
+            if (model.Status == 0)
+                return "您的账户还未通过认证，不能登录";
+            UpdateLogin(DateTime.Now, context.Request.UserHostAddress, userId);
+            new B_UserLog().Add(userId, userName, "Login", "登录成功", 0);
+            if (mingWen)
+                SetLoginStatusToMingWen(userId, model.UserName, model.NickName, passWord, model.Email, "no");
+            else
+                SetLoginStatus(userId, model.UserName, model.NickName, passWord, model.Email, "no");
+            return string.Empty;
         }
     }
 }

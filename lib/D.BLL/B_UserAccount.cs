@@ -1,4 +1,7 @@
+using System;
 using System.Data;
+using System.Data.SqlClient;
+using D.Conn;
 using D.Common;
 using D.Model;
 
@@ -26,6 +29,26 @@ namespace D.BLL
             int point;
             if (int.TryParse(bllCommon.GetSplitInfo(power == "DownFile" ? "FileConsumePoint" : "ConsumePoint", 0, column.Charge), out point) && point > 0)
                 Function.UserMsg(0, "<li>" + (power == "DownFile" ? "下载" : "阅读") + "该内容要扣 " + point + " 点，请先登录</li><li><a href='" + Param.ApplicationRootPath + "/user/login.aspx'>会员登录</a> <a href='javascript:window.history.back()'>返回上一页</a></li>");
+        }
+
+        /// <summary>
+        /// 记下一笔积分、点数、金额、有效期的变动（D_UserAccount）：各项为变动值和变动后的总数，type 如 Login、Reg、Invite
+        /// </summary>
+        public void AddLoginAccount(int userId, string userName, int integral, int integralSum, decimal point, decimal pointSum, decimal money, decimal moneySum, int expire, string content, string type, DateTime time)
+        {
+            SqlHelper.ExecuteNonQuery(CommandType.Text, "INSERT INTO [D_UserAccount] ([UserId],[UserName],[Integral],[IntegralSum],[Point],[PointSum],[Money],[MoneySum],[Expire],[Content],[Type],[AddTime]) VALUES (@UserId,@UserName,@Integral,@IntegralSum,@Point,@PointSum,@Money,@MoneySum,@Expire,@Content,@Type,@AddTime)",
+                new SqlParameter("@UserId", userId), new SqlParameter("@UserName", userName ?? ""), new SqlParameter("@Integral", integral), new SqlParameter("@IntegralSum", integralSum),
+                new SqlParameter("@Point", point), new SqlParameter("@PointSum", pointSum), new SqlParameter("@Money", money), new SqlParameter("@MoneySum", moneySum),
+                new SqlParameter("@Expire", expire), new SqlParameter("@Content", content ?? ""), new SqlParameter("@Type", type ?? ""), new SqlParameter("@AddTime", time));
+        }
+
+        /// <summary>
+        /// 会员今天已因登录得到积分的次数
+        /// </summary>
+        public int ToDayLoginNum(int userId)
+        {
+            return Convert.ToInt32(SqlHelper.ExecuteScalar(CommandType.Text, "SELECT COUNT(*) FROM [D_UserAccount] WHERE [UserId]=@UserId AND [Type]='Login' AND [AddTime]>=@Today",
+                new SqlParameter("@UserId", userId), new SqlParameter("@Today", DateTime.Today)));
         }
     }
 }

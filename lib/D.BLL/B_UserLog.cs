@@ -32,5 +32,15 @@ namespace D.BLL
         {
             return dal.Delete("[AddTime]<@Time", new SqlParameter("@Time", DateTime.Now.AddDays(-days)));
         }
+
+        /// <summary>
+        /// 记一条会员日志（logType 如 Login），integral 为这次得到的积分
+        /// </summary>
+        public void Add(int userId, string userName, string logType, string content, int integral)
+        {
+            D.Conn.SqlHelper.ExecuteNonQuery(System.Data.CommandType.Text, "INSERT INTO [D_UserLog] ([UserId],[UserName],[LogType],[Content],[Integral],[Ip],[AddTime]) VALUES (@UserId,@UserName,@LogType,@Content,@Integral,@Ip,GETDATE())",
+                new SqlParameter("@UserId", userId), new SqlParameter("@UserName", userName ?? ""), new SqlParameter("@LogType", logType ?? ""), new SqlParameter("@Content", content ?? ""),
+                new SqlParameter("@Integral", integral), new SqlParameter("@Ip", D.Common.Function.GetIp()));
+        }
     }
 }

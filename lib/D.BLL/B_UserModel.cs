@@ -45,5 +45,33 @@ namespace D.BLL
         {
             SqlHelper.ExecuteNonQuery(CommandType.Text, "UPDATE [D_UserModel] SET [UserHtml]=@Html WHERE [ModelId]=@Id", new SqlParameter("@Html", html ?? ""), new SqlParameter("@Id", modelId));
         }
+
+        /// <summary>
+        /// 按编号取会员模型，没有时为 null
+        /// </summary>
+        public M_UserModel GetModel(int modelId)
+        {
+            return dal.GetModel(modelId);
+        }
+
+        /// <summary>
+        /// 注册页的扩展信息：模型 ExpandHtml 中的 {D_F_字段名} 换成该字段的输入框（名为 前缀+字段名，多行字段为多行文本框）
+        /// </summary>
+        public string GetExpandHtml(int modelId)
+        {
+            M_UserModel model = GetModel(modelId);
+            if (model == null)
+                return "";
+            string html = model.ExpandHtml ?? "";
+            foreach (DataRow field in new B_InsertWeb().WebUseField(html, model.TableName).Rows)
+            {
+                string name = B_FieldStyle.Prefix + field["Name"].ToString();
+                string control = field["FieldData"].ToString().ToLower() == "multiple"
+                    ? "<textarea name=\"" + name + "\" id=\"" + name + "\" rows=\"5\" cols=\"50\"></textarea>"
+                    : "<input type=\"text\" name=\"" + name + "\" id=\"" + name + "\" />";
+                html = System.Text.RegularExpressions.Regex.Replace(html, System.Text.RegularExpressions.Regex.Escape("{D_F_" + field["Name"] + "}"), control.Replace("$", "$$"), System.Text.RegularExpressions.RegexOptions.IgnoreCase);
+            }
+            return html;
+        }
     }
 }

@@ -310,5 +310,39 @@ namespace D.Common
             object folder = D.Conn.SqlHelper.ExecuteScalar(System.Data.CommandType.Text, "SELECT TOP 1 [TemplateFolder] FROM [D_Site]");
             return (folder == null || folder is DBNull ? "template" : folder.ToString()).Trim('/');
         }
+
+        /// <summary>
+        /// 前台/会员提示信息；endResponse 为 false 时不中止当前请求（在 try 块中调用时用）
+        /// </summary>
+        public static void UserMsg(int flag, string msg, bool endResponse)
+        {
+            Context.Session["UserMsg"] = UrlEncode(msg);
+            Context.Response.Redirect(Param.ApplicationRootPath + "/user/Msg.aspx?Flag=" + flag, endResponse);
+        }
+
+        /// <summary>
+        /// 前台/会员提示信息经 Cookie usermsg 传给 user/Msg.aspx（code=1），不靠会话
+        /// </summary>
+        public static void UserMsgToURL(int flag, string msg, bool endResponse)
+        {
+            Context.Response.Cookies.Add(new HttpCookie("usermsg", UrlEncode(msg)));
+            Context.Response.Redirect(Param.ApplicationRootPath + "/user/Msg.aspx?Flag=" + flag + "&code=1", endResponse);
+        }
+
+        /// <summary>
+        /// 用户名只含汉字、数字、字母、下划线，不以下划线开头和结尾
+        /// </summary>
+        public static bool CheckUserName(string str)
+        {
+            return System.Text.RegularExpressions.Regex.IsMatch(str ?? "", @"^(?!_)[\u4e00-\u9fa5A-Za-z0-9_]+(?<!_)$");
+        }
+
+        /// <summary>
+        /// 电子邮件格式
+        /// </summary>
+        public static bool CheckEmail(string str)
+        {
+            return System.Text.RegularExpressions.Regex.IsMatch(str ?? "", @"^[\w.+-]+@[\w-]+(\.[\w-]+)+$");
+        }
     }
 }

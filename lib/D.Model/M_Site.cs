@@ -66,7 +66,7 @@ namespace D.Model
         public string TQQLoginAppKey { get; set; } = "";
         public string TQQLoginAppSecret { get; set; } = "";
         public int CreatePath { get; set; }
-        public int EmailServerPort { get; set; } = 25;
+        public int EmailServerPort { get; set; } = 2525;
         public int WaterMarkType { get; set; }
         public int WaterMarkFontSize { get; set; } = 14;
         public int WaterMarkLight { get; set; } = 60;

@@ -20,5 +20,10 @@ namespace D.Model
         public string UserHtml { get; set; } = "";
         public DateTime AddTime { get; set; }
         public DateTime UpdateTime { get; set; }
+        /// <summary>
+        /// 注册到的会员组；ExpandHtml 为注册页的扩展信息代码（字段写作 {D_F_字段名}）
+        /// </summary>
+        public int UserGroupId { get; set; } = 1;
+        public string ExpandHtml { get; set; } = "";
     }
 }

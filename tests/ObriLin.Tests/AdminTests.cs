@@ -10,7 +10,7 @@ public class AdminTests
     public AdminTests() => Site.EnsureInstalled();
 
     /// <summary>Reads the verify-code image with tesseract.</summary>
-    static string Ocr(byte[] png) => Regex.Replace(Site.ReadImage(png, "tesseract", "{0} stdout --psm 7"), "[^A-Za-z0-9]", "");
+    internal static string Ocr(byte[] png) => Regex.Replace(Site.ReadImage(png, "tesseract", "{0} stdout --psm 7"), "[^A-Za-z0-9]", "");
 
     /// <summary>Signs in at admin/login.aspx, taking a fresh code image while the page says the code was misread.</summary>
     public static Page SignIn(Browser b, string user = Site.AdminName, string password = Site.AdminPassWord, string certCode = null)

@@ -1,0 +1,32 @@
+<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="V.aspx.cs" Inherits="common_Login_V" %>
+<!DOCTYPE html>
+<html>
+<head runat="server">
+<title></title>
+<script type="text/javascript" src="../../js/ObriLin.js"></script>
+</head>
+<body>
+<form id="form1" runat="server">
+<div id="AjaxLogin" runat="server">
+用户名 <input type="text" id="txtUserName" />
+密码 <input type="password" id="txtPassWord" />
+<span id="DivCode" runat="server">验证码 <input type="text" id="txtCode" size="4" /> <asp:Image ID="imgVerify" runat="server" onclick="this.src=this.src.split('?')[0]+'?'+Math.random()" /></span>
+<input type="button" id="Button2" value="登录" onclick="if(!window.jQuery)UserLogin();" />
+<input type="button" id="ButReg" runat="server" value="注册" />
+<span id="LoginMsg"></span>
+</div>
+<div id="AjaxLogin2" runat="server" style="display:none">
+您已登录 <a href="../../user/Main.aspx" target="_top">会员中心</a> <a href="../../user/Logout.aspx" target="_top">退出</a>
+</div>
+<script type="text/javascript">
+function UserLogin() {
+    D.BLL.B_User.AjaxLogin(ObriLin_$('txtUserName').value, ObriLin_$('txtPassWord').value, ObriLin_$('txtCode').value, function (r) {
+        if (r.value == '') { ObriLin_$('AjaxLogin').style.display = 'none'; ObriLin_$('AjaxLogin2').style.display = ''; }
+        else ObriLin_$('LoginMsg').innerHTML = r.value;
+    });
+}
+</script>
+<asp:Literal ID="LitMd5Pwd" runat="server" />
+</form>
+</body>
+</html>

@@ -1,0 +1,1 @@
+<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="logincode.aspx.cs" Inherits="common_logincode" %>

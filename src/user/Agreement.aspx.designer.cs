@@ -1,0 +1,4 @@
+public partial class user_Agreement
+{
+    protected global::System.Web.UI.WebControls.Literal LitAgree;
+}

@@ -1,0 +1,1 @@
+<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="RegConfirm.aspx.cs" Inherits="user_RegConfirm" %>

@@ -1,0 +1,110 @@
+using System.Security.Cryptography;
+using System.Text;
+using System.Text.RegularExpressions;
+using Xunit;
+
+namespace ObriLin.Tests;
+
+/// <summary>Members: register, sign in and out, the member centre, members' items and uploads, the mobile pages.</summary>
+[Collection("Site")]
+public class MemberTests
+{
+    public MemberTests() => Site.EnsureInstalled();
+
+    /// <summary>The MD5 the sign-in and register pages' script puts in the password box.</summary>
+    static string Md5(string s) => Convert.ToHexString(MD5.HashData(Encoding.UTF8.GetBytes(s))).ToLower();
+
+    static Page Register(Browser b, string name, string password = "secret1", string password2 = null, string email = null) =>
+        b.PostBack(b.Get("user/reg.aspx?ModelId=1"), "RegImgageButton", new()
+        {
+            ["txtUserName"] = name, ["txtPassWord"] = Md5(password), ["txtPassWord2"] = Md5(password2 ?? password), ["DropQuestion"] = "你的出生地是哪里？",
+            ["txtAnswer"] = "hometown", ["txtNickName"] = name + "nick", ["txtEmail"] = email ?? name + "@obrilin.test", ["CheckAgree"] = "on",
+        });
+
+    /// <summary>Signs in at user/login.aspx, reading the verify code image, and returns the page it lands on.</summary>
+    public static Page SignIn(Browser b, string name, string password = "secret1")
+    {
+        for (int i = 0; i < 30; i++)
+        {
+            var login = b.Get("user/login.aspx");
+            var code = AdminTests.Ocr(b.GetBytes("Inc_VerifyCode.aspx"));
+            if (code.Length != 4) continue;
+            var page = b.PostBack(login, "UserLoginButtonImg", new() { ["txtUserName"] = name, ["txtPassWord"] = Md5(password), ["txtVerCode"] = code });
+            if (!page.Has("验证码输入错误")) return page;
+        }
+        throw new Exception("the verify code could not be read");
+    }
+
+    /// <summary>A new member, registered and signed in (registration signs in when the settings' RegLogin is 1).</summary>
+    public static Browser Member(string name)
+    {
+        var b = new Browser();
+        Assert.Contains("成功注册：" + name, Register(b, name).Html);
+        return b;
+    }
+
+    [Fact]
+    public void TwoVisitorsRegisterWithTheModelsFields()
+    {
+        Assert.Contains("成功注册：reg_one", Register(new Browser(), "reg_one").Html);
+        Assert.Contains("成功注册：reg_two", Register(new Browser(), "reg_two").Html);
+        Assert.Equal(2L, Convert.ToInt64(Site.Db("SELECT COUNT(*) FROM D_User WHERE UserName IN ('reg_one','reg_two') AND Status=1 AND Integral=10")));
+        Assert.Equal(Md5("secret1"), Site.Db("SELECT PassWord FROM D_User WHERE UserName='reg_one'"));
+        Assert.Equal(1L, Convert.ToInt64(Site.Db("SELECT COUNT(*) FROM D_User_Person p JOIN D_User u ON u.UserId=p.UserId WHERE u.UserName='reg_two'")));
+    }
+
+    [Fact]
+    public void RegisterRefusesATakenNameOrEmailDifferentPasswordsAndAnEmptyName()
+    {
+        Member("reg_taken");
+        Assert.Contains("很遗憾，该帐号已经被注册", Register(new Browser(), "reg_taken").Html);
+        Assert.Contains("该电子邮件已被使用", Register(new Browser(), "reg_other", email: "reg_taken@obrilin.test").Html);
+        Assert.Contains("两次输入的密码不一样", Register(new Browser(), "reg_diff", "secret1", "secret2").Html);
+        Assert.Contains("请输入用户名", Register(new Browser(), "").Html);
+    }
+
+    [Fact]
+    public void EmailConfirmationActivatesTheMember()
+    {
+        Site.Db("UPDATE D_SiteUser SET IsEmailVer=1; UPDATE D_UserGroup SET GroupPower=REPLACE(GroupPower,'Status=1','Status=0') WHERE UserGroupId=1");
+        try
+        {
+            Assert.Contains("我们给您发送了激活邮件：reg_mail@obrilin.test", Register(new Browser(), "reg_mail").Html);
+        }
+        finally
+        {
+            Site.Db("UPDATE D_SiteUser SET IsEmailVer=0; UPDATE D_UserGroup SET GroupPower=REPLACE(GroupPower,'Status=0','Status=1') WHERE UserGroupId=1");
+        }
+        Assert.Contains("账户还未通过认证", SignIn(new Browser(), "reg_mail").Html);
+        var mail = Directory.GetFiles(Path.Combine(Site.Root, ".data/mail")).OrderBy(File.GetLastWriteTime).Select(File.ReadAllText).Last(m => m.Contains("X-Rcpt-To: <reg_mail@obrilin.test>"));
+        var body = Encoding.UTF8.GetString(Convert.FromBase64String(Regex.Split(mail, "\r?\n\r?\n", RegexOptions.None)[1]));
+        var link = Regex.Match(body, "user/RegConfirm\\.aspx\\?[^\"]+").Value;
+        Assert.Contains("成功验证", new Browser().Get(link).Html);
+        Assert.EndsWith("user/main.aspx", SignIn(new Browser(), "reg_mail").Url, StringComparison.OrdinalIgnoreCase);
+    }
+
+    [Fact]
+    public void SignInAndOut()
+    {
+        Member("login_one");
+        var b = new Browser();
+        Assert.EndsWith("user/main.aspx", SignIn(b, "login_one").Url, StringComparison.OrdinalIgnoreCase);
+        Assert.Equal(2L, Convert.ToInt64(Site.Db("SELECT LoginNum FROM D_User WHERE UserName='login_one'")));
+        Assert.Contains("AjaxLogin2\" style=\"display:\"", b.Get("common/Login/V.aspx").Html);
+        b.Get("user/Logout.aspx");
+        Assert.Contains("AjaxLogin2\" style=\"display:none\"", b.Get("common/Login/V.aspx").Html);
+    }
+
+    [Fact]
+    public void WrongPasswordsAreCountedAndLockTheMember()
+    {
+        Member("login_lock");
+        for (int i = 1; i <= 4; i++)
+        {
+            Assert.Contains("登录失败，请检测用户名和密码", SignIn(new Browser(), "login_lock", "wrong").Html);
+            Assert.Equal((long)i, Convert.ToInt64(Site.Db("SELECT ErrorNum FROM D_User WHERE UserName='login_lock'")));
+        }
+        SignIn(new Browser(), "login_lock", "wrong");
+        Assert.Contains("将被禁止登录 30 分钟", SignIn(new Browser(), "login_lock").Html);
+    }
+}
