@@ -157,5 +157,14 @@ namespace D.BLL
             string js = HttpUtility.JavaScriptStringEncode(text, true);
             return "<script>var w=window.opener||window.parent;if(w&&w.ObriLin_InsertText)w.ObriLin_InsertText(" + js + ");if(w&&w.ObriLin_$&&w.ObriLin_$('txtTypeId'))w.ObriLin_$('txtTypeId').value=" + typeId + ";window.close();</script>";
         }
-}
+
+        /// <summary>
+        /// 按现在的时间问候：凌晨好、早上好、上午好、中午好、下午好、晚上好
+        /// </summary>
+        public string TimerStr()
+        {
+            int hour = DateTime.Now.Hour;
+            return hour < 6 ? "凌晨好" : hour < 9 ? "早上好" : hour < 11 ? "上午好" : hour < 13 ? "中午好" : hour < 18 ? "下午好" : "晚上好";
+        }
+    }
 }

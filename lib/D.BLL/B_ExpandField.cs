@@ -84,5 +84,17 @@ namespace D.BLL
                 return GetList(-1);
             return dal.GetTable("[ColId] IN (" + parents + ")", "[ColId],[FieldId]");
         }
+
+        /// <summary>
+        /// 栏目录入页用的栏目：自己有扩展字段（自己的或继承的）时为自己，否则为最近的有扩展字段的上级栏目；都没有时为它自己
+        /// </summary>
+        public int GetParentExpandId(int colId)
+        {
+            B_Column bllColumn = new B_Column();
+            for (M_Column column = bllColumn.GetModel(colId); column != null && column.ColId != 0; column = bllColumn.GetModel(column.ParentId))
+                if (GetColumnAllExpandField(column.ColId).Rows.Count > 0)
+                    return column.ColId;
+            return colId;
+        }
     }
 }

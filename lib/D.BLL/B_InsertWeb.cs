@@ -75,5 +75,13 @@ namespace D.BLL
             dt.AcceptChanges();
             return dt;
         }
+
+        /// <summary>
+        /// 一张模型表的全部录入界面（列 Id、Name、IsUse、IsEnabled、IsDefault...）
+        /// </summary>
+        public DataTable GetListTableName(string tableName)
+        {
+            return dal.GetTable("[TableName]=@TableName", "[Id]", new SqlParameter("@TableName", tableName ?? ""));
+        }
     }
 }

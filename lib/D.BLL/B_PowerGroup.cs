@@ -68,7 +68,7 @@ namespace D.BLL
         /// <summary>
         /// "Id=a|b|c|d|e,..." 中该 Id 的各项，没有时为 null
         /// </summary>
-        private static string[] Items(int id, string str)
+        internal static string[] Items(int id, string str)
         {
             foreach (string part in (str ?? "").Split(','))
             {

@@ -240,5 +240,60 @@ namespace D.BLL
                 SetLoginStatus(userId, model.UserName, model.NickName, passWord, model.Email, "no");
             return string.Empty;
         }
+
+        /// <summary>
+        /// 会员中心的样式表：会员组设置了会员中心框架（UserIframe）且它有样式时用它的，否则为 css/css.css（相对 user/）
+        /// </summary>
+        public static string GetCssName(M_User user)
+        {
+            if (user != null)
+            {
+                B_UserGroup bllUserGroup = new B_UserGroup();
+                M_UserGroup group = bllUserGroup.GetModel(user.UserGroupId);
+                int iframeId;
+                if (group != null && int.TryParse(bllUserGroup.GroupPower("UserIframe", 0, group.GroupPower), out iframeId) && iframeId > 0)
+                {
+                    string css = new B_UserIframe().GetModel(iframeId).CssName;
+                    if (css.Length > 0)
+                        return css;
+                }
+            }
+            return "css/css.css";
+        }
+
+        /// <summary>
+        /// 修改密码（新旧密码都为 MD5），旧密码不对时不改
+        /// </summary>
+        public void ResetPassWord(string newPassWord, int userId, string userName, string oldPassWord)
+        {
+            SqlHelper.ExecuteNonQuery(CommandType.Text, "UPDATE [D_User] SET [PassWord]=@New WHERE [UserId]=@UserId AND [UserName]=@UserName AND [PassWord]=@Old",
+                new SqlParameter("@New", newPassWord), new SqlParameter("@UserId", userId), new SqlParameter("@UserName", userName ?? ""), new SqlParameter("@Old", oldPassWord ?? ""));
+        }
+
+        /// <summary>
+        /// 修改昵称，密码（MD5）不对时不改
+        /// </summary>
+        public void ResetNickName(string nickName, int userId, string passWord)
+        {
+            SqlHelper.ExecuteNonQuery(CommandType.Text, "UPDATE [D_User] SET [NickName]=@NickName WHERE [UserId]=@UserId AND [PassWord]=@PassWord",
+                new SqlParameter("@NickName", nickName ?? ""), new SqlParameter("@UserId", userId), new SqlParameter("@PassWord", passWord ?? ""));
+        }
+
+        /// <summary>
+        /// 修改密码提示问题和答案（答案为 MD5），密码（MD5）不对时不改
+        /// </summary>
+        public void ResetQuestion(string question, string answer, int userId, string userName, string passWord)
+        {
+            SqlHelper.ExecuteNonQuery(CommandType.Text, "UPDATE [D_User] SET [Question]=@Question,[Answer]=@Answer WHERE [UserId]=@UserId AND [UserName]=@UserName AND [PassWord]=@PassWord",
+                new SqlParameter("@Question", question ?? ""), new SqlParameter("@Answer", answer ?? ""), new SqlParameter("@UserId", userId), new SqlParameter("@UserName", userName ?? ""), new SqlParameter("@PassWord", passWord ?? ""));
+        }
+
+        /// <summary>
+        /// 修改头像
+        /// </summary>
+        public void UpdateUserFace(int userId, string userFace)
+        {
+            SqlHelper.ExecuteNonQuery(CommandType.Text, "UPDATE [D_User] SET [UserFace]=@UserFace WHERE [UserId]=@UserId", new SqlParameter("@UserFace", userFace ?? ""), new SqlParameter("@UserId", userId));
+        }
     }
 }

@@ -1,3 +1,4 @@
+using System;
 using System.Data;
 using D.Conn;
 using D.Model;
@@ -29,6 +30,27 @@ namespace D.BLL
         public string GroupPower(string name, int index, string groupPower)
         {
             return new B_Common().GetSplitInfo(name, index, groupPower);
+        }
+
+        /// <summary>
+        /// 会员组的投稿权限 insertPower（"录入界面编号=查看|添加|修改|删除,..."，1 为有）中，录入界面 insertWebId 的第 type 项（0 查看，1 添加，2 修改，3 删除）
+        /// </summary>
+        public bool GetInsertPower(int insertWebId, string insertPower, int type)
+        {
+            string[] items = B_PowerGroup.Items(insertWebId, insertPower);
+            return items != null && type >= 0 && type < items.Length && items[type] == "1";
+        }
+
+        /// <summary>
+        /// 会员组对内容模型 modelId 是否有投稿权限：它的会员中心录入界面（IsUse 2）中有一个有任一项权限
+        /// </summary>
+        public bool InsertPower(int modelId, string insertPower)
+        {
+            B_InsertWeb bllInsertWeb = new B_InsertWeb();
+            foreach (DataRow web in bllInsertWeb.GetListTableName(new B_InfoModel().GetModel(modelId).TableName).Rows)
+                if (web["IsUse"].ToString() == "2" && Array.IndexOf(B_PowerGroup.Items((int)web["Id"], insertPower) ?? new string[0], "1") >= 0)
+                    return true;
+            return false;
         }
     }
 }

@@ -344,5 +344,30 @@ namespace D.Common
         {
             return System.Text.RegularExpressions.Regex.IsMatch(str ?? "", @"^[\w.+-]+@[\w-]+(\.[\w-]+)+$");
         }
+
+        /// <summary>
+        /// 手机页面的提示信息：转到 user/m_msg.aspx
+        /// </summary>
+        public static void MobileMsg(int flag, string msg)
+        {
+            Context.Session["UserMsg"] = UrlEncode(msg);
+            Context.Response.Redirect(Param.ApplicationRootPath + "/user/m_msg.aspx?Flag=" + flag);
+        }
+
+        /// <summary>
+        /// 是否在微信的浏览器中
+        /// </summary>
+        public static bool IsWeiXin2()
+        {
+            return (Context.Request.UserAgent ?? "").IndexOf("MicroMessenger", StringComparison.OrdinalIgnoreCase) >= 0;
+        }
+
+        /// <summary>
+        /// 16 位 MD5（同 Encrypt(str, 0)，验证码这样保存）
+        /// </summary>
+        public static string Encrypt(string str)
+        {
+            return Encrypt(str, 0);
+        }
     }
 }

@@ -3,6 +3,8 @@
 <html>
 <head runat="server">
 <title></title>
+<script type="text/javascript" src="../js/jquery.min.js"></script>
+<script type="text/javascript" src="../js/md5.min.js"></script>
 <script type="text/javascript" src="../js/ObriLin.js"></script>
 </head>
 <body>

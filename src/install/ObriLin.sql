@@ -439,7 +439,19 @@ ALTER TABLE [D_UserModel] ADD [UserGroupId] int NOT NULL DEFAULT (1)
 GO
 ALTER TABLE [D_UserModel] ADD [ExpandHtml] ntext NULL
 GO
-UPDATE [D_UserGroup] SET [GroupPower]=N'Status=1,RegIntegral=10,RegPoint=0,RegExpire=3650,Invite=0,Point=0' WHERE [UserGroupId]=1
+UPDATE [D_UserGroup] SET [ModelId]=1,[GroupPower]=N'Status=1,RegIntegral=10,RegPoint=0,RegExpire=3650,Invite=0,Point=0,UserGrade=1,UserIframe=0' WHERE [UserGroupId]=1
 GO
 UPDATE [D_SiteUser] SET [EmailVerContent]=N'<p>{UserName}，您好：</p><p>感谢您在 {SiteName} 注册，请点击下面的链接确认您的邮箱：</p><p><a href="{Url}">{Url}</a></p>'
+GO
+CREATE TABLE [D_UserGrade] ([Id] int IDENTITY(1,1) NOT NULL PRIMARY KEY, [Name] nvarchar(50) NULL, [IsEnabled] bit NOT NULL DEFAULT (1), [IsSystem] bit NOT NULL DEFAULT (0), [Grade] ntext NULL, [Content] ntext NULL, [AddTime] datetime NULL, [UpdateTime] datetime NULL)
+GO
+INSERT INTO [D_UserGrade] ([Name],[IsEnabled],[IsSystem],[Grade],[Content],[AddTime],[UpdateTime]) VALUES (N'积分等级',1,1,N'新手|1.gif|1|0,会员|2.gif|2|100,高级会员|3.gif|3|500,资深会员|4.gif|4|2000',N'',GETDATE(),GETDATE())
+GO
+CREATE TABLE [D_UserIframe] ([Id] int IDENTITY(1,1) NOT NULL PRIMARY KEY, [Name] nvarchar(50) NULL, [CssName] nvarchar(200) NULL, [ParentId] int NOT NULL DEFAULT (0), [Template] nvarchar(200) NULL, [Html] ntext NULL, [LeftUrl] nvarchar(200) NULL, [RightUrl] nvarchar(200) NULL, [Aspxcs] int NOT NULL DEFAULT (0), [AddTime] datetime NULL, [UpdateTime] datetime NULL)
+GO
+CREATE TABLE [D_UserFriend] ([Id] int IDENTITY(1,1) NOT NULL PRIMARY KEY, [UserId] int NOT NULL DEFAULT (0), [FriendId] int NOT NULL DEFAULT (0), [FriendName] nvarchar(50) NULL, [GroupId] int NOT NULL DEFAULT (0), [AddTime] datetime NULL)
+GO
+CREATE TABLE [D_Message] ([Id] int IDENTITY(1,1) NOT NULL PRIMARY KEY, [SendId] int NOT NULL DEFAULT (0), [Sender] nvarchar(50) NULL, [ReceiveId] int NOT NULL DEFAULT (0), [Receiver] nvarchar(50) NULL, [Title] nvarchar(255) NULL, [Content] ntext NULL, [IsRead] bit NOT NULL DEFAULT (0), [IsAllUser] bit NOT NULL DEFAULT (0), [IsDraft] bit NOT NULL DEFAULT (0), [SendDel] int NOT NULL DEFAULT (0), [ReceiveDel] int NOT NULL DEFAULT (0), [DeleteUser] nvarchar(500) NULL, [AddTime] datetime NULL)
+GO
+CREATE TABLE [D_Notice] ([Id] int IDENTITY(1,1) NOT NULL PRIMARY KEY, [Title] nvarchar(255) NULL, [Content] ntext NULL, [PicPath] nvarchar(255) NULL, [AddUser] nvarchar(50) NULL, [State] int NOT NULL DEFAULT (3), [Priority] int NOT NULL DEFAULT (0), [AddTime] datetime NULL)
 GO

@@ -117,3 +117,5 @@ function ubbTag(id, tag) {
 function LoadPlayList(modelId, ids) {
     D.Music.B_Common.GetPlayList(modelId, ids, function (r) { ObriLin_$('PlayList').innerHTML = r.value || ''; });
 }
+// 会员页面的脚本用 $.md5 把密码换成 MD5（jQuery 与 blueimp-md5 由 npm 装到 js/）
+if (window.jQuery && window.md5) jQuery.md5 = function (s) { return md5(s); };

@@ -4,6 +4,8 @@
 <head runat="server">
 <title></title>
 <meta name="viewport" content="width=device-width, initial-scale=1" />
+<script type="text/javascript" src="../js/jquery.min.js"></script>
+<script type="text/javascript" src="../js/md5.min.js"></script>
 <script type="text/javascript" src="../js/ObriLin.js"></script>
 </head>
 <body>

@@ -21,19 +21,23 @@ public class MemberTests
             ["txtAnswer"] = "hometown", ["txtNickName"] = name + "nick", ["txtEmail"] = email ?? name + "@obrilin.test", ["CheckAgree"] = "on",
         });
 
-    /// <summary>Signs in at user/login.aspx, reading the verify code image, and returns the page it lands on.</summary>
-    public static Page SignIn(Browser b, string name, string password = "secret1")
+    /// <summary>Posts a page's form with the code of a fresh verify code image, again while the page says the code was wrong.</summary>
+    static Page PostWithCode(Browser b, string url, string button, Dictionary<string, string> fields)
     {
         for (int i = 0; i < 30; i++)
         {
-            var login = b.Get("user/login.aspx");
+            var page = b.Get(url);
             var code = AdminTests.Ocr(b.GetBytes("Inc_VerifyCode.aspx"));
             if (code.Length != 4) continue;
-            var page = b.PostBack(login, "UserLoginButtonImg", new() { ["txtUserName"] = name, ["txtPassWord"] = Md5(password), ["txtVerCode"] = code });
-            if (!page.Has("验证码输入错误")) return page;
+            var done = b.PostBack(page, button, new(fields) { ["txtVerCode"] = code });
+            if (!done.Has("验证码输入错误") && !done.Has("验证码错误")) return done;
         }
         throw new Exception("the verify code could not be read");
     }
+
+    /// <summary>Signs in at user/login.aspx and returns the page it lands on.</summary>
+    public static Page SignIn(Browser b, string name, string password = "secret1") =>
+        PostWithCode(b, "user/login.aspx", "UserLoginButtonImg", new() { ["txtUserName"] = name, ["txtPassWord"] = Md5(password) });
 
     /// <summary>A new member, registered and signed in (registration signs in when the settings' RegLogin is 1).</summary>
     public static Browser Member(string name)
@@ -106,5 +110,32 @@ public class MemberTests
         }
         SignIn(new Browser(), "login_lock", "wrong");
         Assert.Contains("将被禁止登录 30 分钟", SignIn(new Browser(), "login_lock").Html);
+    }
+
+    [Fact]
+    public void TheMemberCentreShowsTheMembersDataAndChangesIt()
+    {
+        var b = Member("centre_one");
+        Assert.Contains("welcome.aspx", b.Get("user/Main.aspx").Html);
+        var welcome = b.Get("user/Welcome.aspx");
+        Assert.Contains("注册会员", welcome.Html);
+        Assert.Contains("新手", welcome.Html);
+        Assert.Contains("10分", welcome.Html);
+
+        Assert.Contains("成功修改昵称", PostWithCode(b, "user/ResetNickName.aspx", "Button1", new() { ["txtPassWord"] = "secret1", ["txtnewNickName"] = "Centre" }).Html);
+        Assert.Equal("Centre", Site.Db("SELECT NickName FROM D_User WHERE UserName='centre_one'"));
+        Assert.Contains("成功修改密保问题和答案", PostWithCode(b, "user/ResetQuestion.aspx", "Button1", new() { ["txtPassWord"] = "secret1", ["txtQuestion"] = "Pet?", ["txtAnswer"] = "kitty1" }).Html);
+        Assert.Equal("Pet?", Site.Db("SELECT Question FROM D_User WHERE UserName='centre_one'"));
+        Assert.Contains("成功修改密码", PostWithCode(b, "user/ResetPas.aspx", "Button1", new() { ["txtOldPassWord"] = Md5("secret1"), ["txtNewPassWord"] = Md5("secret2"), ["txtNewPassWord2"] = Md5("secret2") }).Html);
+        Assert.EndsWith("user/main.aspx", SignIn(new Browser(), "centre_one", "secret2").Url, StringComparison.OrdinalIgnoreCase);
+    }
+
+    [Fact]
+    public void TheMemberCentreRefusesAGuestAndAWrongPassword()
+    {
+        Assert.Contains("user/login.aspx?ReturnUrl=", new Browser().Get("user/Welcome.aspx").Url);
+        var b = Member("centre_two");
+        Assert.Contains("用户密码错误", PostWithCode(b, "user/ResetNickName.aspx", "Button1", new() { ["txtPassWord"] = "wrong", ["txtnewNickName"] = "X" }).Html);
+        Assert.Contains("两次密码不一样", PostWithCode(b, "user/ResetPas.aspx", "Button1", new() { ["txtOldPassWord"] = Md5("secret1"), ["txtNewPassWord"] = Md5("a123456"), ["txtNewPassWord2"] = Md5("b123456") }).Html);
     }
 }

@@ -1,0 +1,6 @@
+public partial class user_Main
+{
+    protected global::System.Web.UI.HtmlControls.HtmlGenericControl InfoFrame;
+    protected global::System.Web.UI.HtmlControls.HtmlGenericControl LeftIframe;
+    protected global::System.Web.UI.HtmlControls.HtmlGenericControl TopIframe;
+}
