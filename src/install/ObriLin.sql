@@ -455,3 +455,21 @@ CREATE TABLE [D_Message] ([Id] int IDENTITY(1,1) NOT NULL PRIMARY KEY, [SendId] 
 GO
 CREATE TABLE [D_Notice] ([Id] int IDENTITY(1,1) NOT NULL PRIMARY KEY, [Title] nvarchar(255) NULL, [Content] ntext NULL, [PicPath] nvarchar(255) NULL, [AddUser] nvarchar(50) NULL, [State] int NOT NULL DEFAULT (3), [Priority] int NOT NULL DEFAULT (0), [AddTime] datetime NULL)
 GO
+CREATE TABLE [D_UserFavorite] ([Id] int IDENTITY(1,1) NOT NULL PRIMARY KEY, [UserId] int NOT NULL DEFAULT (0), [ModelId] int NOT NULL DEFAULT (0), [InfoId] int NOT NULL DEFAULT (0), [Title] nvarchar(255) NULL, [Url] nvarchar(500) NULL, [AddTime] datetime NULL)
+GO
+SET IDENTITY_INSERT [D_Dictionary] ON
+GO
+INSERT INTO [D_Dictionary] ([Id],[ParentId],[Text],[Value],[OrderId],[AddTime],[UpdateTime]) VALUES (10,0,N'省份',N'',10,GETDATE(),GETDATE())
+GO
+INSERT INTO [D_Dictionary] ([Id],[ParentId],[Text],[Value],[OrderId],[AddTime],[UpdateTime]) VALUES (11,0,N'爱好',N'',11,GETDATE(),GETDATE())
+GO
+INSERT INTO [D_Dictionary] ([Id],[ParentId],[Text],[Value],[OrderId],[AddTime],[UpdateTime]) VALUES (12,10,N'北京',N'12',1,GETDATE(),GETDATE())
+GO
+INSERT INTO [D_Dictionary] ([Id],[ParentId],[Text],[Value],[OrderId],[AddTime],[UpdateTime]) VALUES (13,10,N'广东',N'13',2,GETDATE(),GETDATE())
+GO
+INSERT INTO [D_Dictionary] ([Id],[ParentId],[Text],[Value],[OrderId],[AddTime],[UpdateTime]) VALUES (14,11,N'读书',N'1',1,GETDATE(),GETDATE())
+GO
+INSERT INTO [D_Dictionary] ([Id],[ParentId],[Text],[Value],[OrderId],[AddTime],[UpdateTime]) VALUES (15,11,N'运动',N'2',2,GETDATE(),GETDATE())
+GO
+SET IDENTITY_INSERT [D_Dictionary] OFF
+GO

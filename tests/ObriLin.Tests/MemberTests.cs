@@ -14,8 +14,8 @@ public class MemberTests
     /// <summary>The MD5 the sign-in and register pages' script puts in the password box.</summary>
     static string Md5(string s) => Convert.ToHexString(MD5.HashData(Encoding.UTF8.GetBytes(s))).ToLower();
 
-    static Page Register(Browser b, string name, string password = "secret1", string password2 = null, string email = null) =>
-        b.PostBack(b.Get("user/reg.aspx?ModelId=1"), "RegImgageButton", new()
+    static Page Register(Browser b, string name, string password = "secret1", string password2 = null, string email = null, Dictionary<string, string> extra = null) =>
+        b.PostBack(b.Get("user/reg.aspx?ModelId=1"), "RegImgageButton", new(extra ?? new())
         {
             ["txtUserName"] = name, ["txtPassWord"] = Md5(password), ["txtPassWord2"] = Md5(password2 ?? password), ["DropQuestion"] = "你的出生地是哪里？",
             ["txtAnswer"] = "hometown", ["txtNickName"] = name + "nick", ["txtEmail"] = email ?? name + "@obrilin.test", ["CheckAgree"] = "on",
@@ -50,10 +50,22 @@ public class MemberTests
     [Fact]
     public void TwoVisitorsRegisterWithTheModelsFields()
     {
-        Assert.Contains("成功注册：reg_one", Register(new Browser(), "reg_one").Html);
+        Site.Db("UPDATE D_SiteUser SET IsExpandInfo=1");
+        try
+        {
+            var b = new Browser();
+            Assert.Contains("name=\"ObriLin_RealName\"", b.Get("user/reg.aspx?ModelId=1").Html);
+            Assert.Contains("成功注册：reg_one", Register(b, "reg_one", extra: new() { ["ObriLin_RealName"] = "Ann One", ["ObriLin_Mobile"] = "13900000001" }).Html);
+            Assert.Contains("不能够为空", Register(new Browser(), "reg_nameless").Html);
+        }
+        finally
+        {
+            Site.Db("UPDATE D_SiteUser SET IsExpandInfo=0");
+        }
         Assert.Contains("成功注册：reg_two", Register(new Browser(), "reg_two").Html);
         Assert.Equal(2L, Convert.ToInt64(Site.Db("SELECT COUNT(*) FROM D_User WHERE UserName IN ('reg_one','reg_two') AND Status=1 AND Integral=10")));
         Assert.Equal(Md5("secret1"), Site.Db("SELECT PassWord FROM D_User WHERE UserName='reg_one'"));
+        Assert.Equal("Ann One", Site.Db("SELECT p.RealName FROM D_User_Person p JOIN D_User u ON u.UserId=p.UserId WHERE u.UserName='reg_one'"));
         Assert.Equal(1L, Convert.ToInt64(Site.Db("SELECT COUNT(*) FROM D_User_Person p JOIN D_User u ON u.UserId=p.UserId WHERE u.UserName='reg_two'")));
     }
 
@@ -121,6 +133,12 @@ public class MemberTests
         Assert.Contains("注册会员", welcome.Html);
         Assert.Contains("新手", welcome.Html);
         Assert.Contains("10分", welcome.Html);
+
+        var data = b.Get("Garvanex/aspx/User/1.aspx");
+        var province = Regex.Match(data.Html, "<option value=\"(\\d+)\">广东<").Groups[1].Value;
+        b.PostBack(data, "Button1", new() { ["ObriLin_RealName"] = "Cee Entre", ["ObriLin_Province"] = province, ["ObriLin_City"] = "0", ["ObriLin_Area"] = "0", ["ObriLin_UserFavor$1"] = "2" });
+        Assert.Equal("广东", Site.Db("SELECT p.Province FROM D_User_Person p JOIN D_User u ON u.UserId=p.UserId WHERE u.UserName='centre_one'"));
+        Assert.Contains("value=\"Cee Entre\"", b.Get("Garvanex/aspx/User/1.aspx").Html);
 
         Assert.Contains("成功修改昵称", PostWithCode(b, "user/ResetNickName.aspx", "Button1", new() { ["txtPassWord"] = "secret1", ["txtnewNickName"] = "Centre" }).Html);
         Assert.Equal("Centre", Site.Db("SELECT NickName FROM D_User WHERE UserName='centre_one'"));

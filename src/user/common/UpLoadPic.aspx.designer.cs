@@ -1,0 +1,21 @@
+public partial class user_common_UpLoadPic
+{
+    protected global::System.Web.UI.WebControls.RadioButton upload1;
+    protected global::System.Web.UI.HtmlControls.HtmlInputFile File1;
+    protected global::System.Web.UI.WebControls.RadioButton upload2;
+    protected global::System.Web.UI.WebControls.RadioButton upload3;
+    protected global::System.Web.UI.WebControls.TextBox txtWebUrl;
+    protected global::System.Web.UI.WebControls.CheckBox DownLoadPic;
+    protected global::System.Web.UI.WebControls.CheckBox WaterMark;
+    protected global::System.Web.UI.WebControls.CheckBox NewSize;
+    protected global::System.Web.UI.WebControls.CheckBox Fastness;
+    protected global::System.Web.UI.WebControls.RadioButton newsize1;
+    protected global::System.Web.UI.WebControls.TextBox txtBiLi;
+    protected global::System.Web.UI.WebControls.RadioButton newsize2;
+    protected global::System.Web.UI.WebControls.TextBox txtWidth;
+    protected global::System.Web.UI.WebControls.TextBox txtHeight;
+    protected global::System.Web.UI.WebControls.TextBox FilePicPath;
+    protected global::System.Web.UI.WebControls.TextBox txtAutoSmall;
+    protected global::System.Web.UI.WebControls.Button Button1;
+    protected global::System.Web.UI.HtmlControls.HtmlForm form1;
+}
