@@ -439,7 +439,7 @@ ALTER TABLE [D_UserModel] ADD [UserGroupId] int NOT NULL DEFAULT (1)
 GO
 ALTER TABLE [D_UserModel] ADD [ExpandHtml] ntext NULL
 GO
-UPDATE [D_UserGroup] SET [ModelId]=1,[GroupPower]=N'Status=1,RegIntegral=10,RegPoint=0,RegExpire=3650,Invite=0,Point=0,UserGrade=1,UserIframe=0' WHERE [UserGroupId]=1
+UPDATE [D_UserGroup] SET [ModelId]=1,[GroupPower]=N'Status=1,RegIntegral=10,RegPoint=0,RegExpire=3650,Invite=0,Point=0,UserGrade=1,UserIframe=0,Rebate=90' WHERE [UserGroupId]=1
 GO
 UPDATE [D_SiteUser] SET [EmailVerContent]=N'<p>{UserName}，您好：</p><p>感谢您在 {SiteName} 注册，请点击下面的链接确认您的邮箱：</p><p><a href="{Url}">{Url}</a></p>'
 GO

@@ -156,4 +156,51 @@ public class MemberTests
         Assert.Contains("用户密码错误", PostWithCode(b, "user/ResetNickName.aspx", "Button1", new() { ["txtPassWord"] = "wrong", ["txtnewNickName"] = "X" }).Html);
         Assert.Contains("两次密码不一样", PostWithCode(b, "user/ResetPas.aspx", "Button1", new() { ["txtOldPassWord"] = Md5("secret1"), ["txtNewPassWord"] = Md5("a123456"), ["txtNewPassWord2"] = Md5("b123456") }).Html);
     }
+
+    [Fact]
+    public void AMemberUploadsAPictureAndAFileAGuestIsSentToSignIn()
+    {
+        Assert.Contains("user/login.aspx?ReturnUrl=", new Browser().Get("user/common/UpLoadPic.aspx?ControlId=txtPic").Url);
+        var b = Member("upload_one");
+        var pic = UploadTests.Post(b, b.Get("user/common/UpLoadPic.aspx?ControlId=txtPic"), new() { ["FilePicPath"] = "user|0", ["Button1"] = "确定" }, ("File1", "a.bmp", UploadTests.Bmp(8, 8)));
+        var path = Regex.Match(pic, "ObriLin_\\$\\('txtPic'\\)\\.value='([^']+)'").Groups[1].Value;
+        Assert.True(File.Exists(Path.Combine(Site.Root, "src", "upload", "user", path)), pic);
+        var file = UploadTests.Post(b, b.Get("user/common/UploadFile.aspx?ControlId=txtFile"), new() { ["FilePicPath"] = "user|0", ["Button1"] = "确定" }, ("File1", "a.txt", Encoding.UTF8.GetBytes("hello")));
+        Assert.Matches("ObriLin_\\$\\('txtFile'\\)\\.value='[^']+\\.txt'", file);
+    }
+
+    [Fact]
+    public void MobilePagesListFavouritesAndMessages()
+    {
+        var b = Member("mobile_one");
+        var id = Site.Db("SELECT UserId FROM D_User WHERE UserName='mobile_one'");
+        Site.Db($"INSERT INTO D_UserFavorite (UserId,Title,Url,AddTime) VALUES ({id},'Fav item','/Info.aspx?Id=1',GETDATE())");
+        var fav = b.Get("user/m/fav.aspx");
+        Assert.Contains("Fav item", fav.Html);
+        var del = Regex.Match(fav.Html, "__doPostBack\\(&#39;([^&]+)&#39;").Groups[1].Value;
+        Assert.DoesNotContain("Fav item", b.PostBack(fav, eventTarget: del).Html);
+
+        var msg = Site.Db($"INSERT INTO D_Message (SendId,Sender,ReceiveId,Receiver,Title,Content,AddTime) VALUES (0,'admin',{id},'mobile_one','Hello member','Welcome aboard',GETDATE()); SELECT SCOPE_IDENTITY()");
+        Assert.Contains("Welcome aboard", b.Get($"user/m_readmessage.aspx?Id={msg}").Html);
+        Assert.Equal(true, Site.Db($"SELECT IsRead FROM D_Message WHERE Id={msg}"));
+        Assert.Contains("读取权限错误", Member("mobile_two").Get($"user/m_readmessage.aspx?Id={msg}").Html);
+    }
+
+    static string Des(string s)
+    {
+        using var des = System.Security.Cryptography.DES.Create();
+        var key = Encoding.ASCII.GetBytes("ObriLin7");
+        return Convert.ToHexString(des.CreateEncryptor(key, key).TransformFinalBlock(Encoding.UTF8.GetBytes(s), 0, Encoding.UTF8.GetByteCount(s)));
+    }
+
+    [Fact]
+    public void RealPriceIsTheMemberGroupsPrice()
+    {
+        var url = "common/RealPrice.aspx?RetailPrice=" + Des("200") + "&RealPrice=";
+        Assert.Equal("document.write(\"200\")", new Browser().Get(url + Des("1")).Html);
+        var b = Member("price_one");
+        Assert.Equal("document.write(\"180.00\")", b.Get(url + Des("1")).Html);   // the group's Rebate 90
+        Assert.Equal("document.write(\"150.00\")", b.Get(url + Des("2,150")).Html);
+        Assert.Equal("document.write(\"120.00\")", b.Get(url + Des("3,,1=120|2=110")).Html);
+    }
 }

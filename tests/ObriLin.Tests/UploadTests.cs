@@ -14,7 +14,7 @@ public class UploadTests
     public UploadTests() => Site.EnsureInstalled();
 
     /// <summary>A w×h 24-bit BMP (a picture format the site settings take).</summary>
-    static byte[] Bmp(int w, int h)
+    internal static byte[] Bmp(int w, int h)
     {
         int row = (w * 3 + 3) / 4 * 4, size = 54 + row * h;
         var b = new byte[size];
@@ -32,7 +32,7 @@ public class UploadTests
     }
 
     /// <summary>Posts the page's form as multipart, with the given fields and files (name, file name, bytes); returns the answer.</summary>
-    static string Post(Browser b, Page page, Dictionary<string, string> fields, params (string name, string file, byte[] data)[] files)
+    internal static string Post(Browser b, Page page, Dictionary<string, string> fields, params (string name, string file, byte[] data)[] files)
     {
         var form = new MultipartFormDataContent();
         foreach (var f in fields) page.Fields[f.Key] = f.Value;

@@ -1,0 +1,4 @@
+public partial class user_m_msg
+{
+    protected global::System.Web.UI.WebControls.Literal LitTitle;
+}
