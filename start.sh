@@ -5,7 +5,7 @@ set -e
 ROOT=$(cd "$(dirname "$0")" && pwd)
 RUN=$ROOT/.run
 stop() {
-    for p in nginx mono sql smtp; do
+    for p in nginx mono sql smtp bbs; do
         if [ -f "$RUN/$p.pid" ]; then kill "$(cat "$RUN/$p.pid")" 2>/dev/null || true; rm -f "$RUN/$p.pid"; fi
     done
     sleep 1
@@ -21,6 +21,8 @@ dotnet "$ROOT/stubs/SqlServer/bin/SqlServer.dll" --port 1433 --data "$ROOT/.data
 echo $! > "$RUN/sql.pid"
 python3 "$ROOT/stubs/Smtp/smtp.py" 2525 "$ROOT/.data/mail" > "$RUN/smtp.log" 2>&1 &
 echo $! > "$RUN/smtp.pid"
+python3 "$ROOT/stubs/Bbs/bbs.py" 8092 "$ROOT/.data/bbs" bbs-secret > "$RUN/bbs.log" 2>&1 &
+echo $! > "$RUN/bbs.pid"
 MONO_IOMAP=all fastcgi-mono-server4 /socket=tcp:127.0.0.1:9000 /applications=/:"$ROOT/src" > "$RUN/mono.log" 2>&1 &
 echo $! > "$RUN/mono.pid"
 nginx -p "$ROOT/" -c host/nginx.conf

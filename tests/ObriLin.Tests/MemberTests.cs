@@ -203,4 +203,33 @@ public class MemberTests
         Assert.Equal("document.write(\"150.00\")", b.Get(url + Des("2,150")).Html);
         Assert.Equal("document.write(\"120.00\")", b.Get(url + Des("3,,1=120|2=110")).Html);
     }
+
+    [Fact]
+    public void WithTheForumOnARegistrationReachesItAndItsCallbackSignsIn()
+    {
+        Site.Db("UPDATE D_Site SET IsBbsLogin=1");
+        try
+        {
+            var b = new Browser();
+            Assert.Contains("成功注册：bbs_one", b.PostBack(b.Get("user/reg.aspx?ModelId=1"), "RegImgageButton", new()
+            {
+                ["txtUserName"] = "bbs_one", ["txtPassWord"] = "secret1", ["txtPassWord2"] = "secret1", ["DropQuestion"] = "你的出生地是哪里？",
+                ["txtAnswer"] = "hometown", ["txtNickName"] = "bbs", ["txtEmail"] = "bbs_one@obrilin.test", ["CheckAgree"] = "on",
+            }).Html);
+            Assert.Contains("email=bbs_one@obrilin.test", File.ReadAllText(Path.Combine(Site.Root, ".data/bbs/bbs_one.txt")));
+
+            var query = new SortedDictionary<string, string>(StringComparer.Ordinal) { ["action"] = "login", ["user_name"] = "bbs_one", ["password"] = Md5("secret1") };
+            query["sig"] = Md5(string.Concat(query.Select(p => p.Key + "=" + p.Value)) + "bbs-secret");
+            var guest = new Browser();
+            guest.Get("user/api.aspx?" + string.Join("&", query.Select(p => p.Key + "=" + p.Value)));
+            Assert.Contains("AjaxLogin2\" style=\"display:\"", guest.Get("common/Login/V.aspx").Html);
+            var forged = new Browser();
+            forged.Get("user/api.aspx?action=login&user_name=bbs_one&password=" + Md5("secret1") + "&sig=bad");
+            Assert.Contains("AjaxLogin2\" style=\"display:none\"", forged.Get("common/Login/V.aspx").Html);
+        }
+        finally
+        {
+            Site.Db("UPDATE D_Site SET IsBbsLogin=0");
+        }
+    }
 }
