@@ -32,20 +32,30 @@ namespace D.Garvanex
             M_InfoModel model = bllInfoModel.GetModel(web.TableName);
             if (model.ModelId == 0)
                 return;
-            if (web.IsUse == 2)
-                throw new NotSupportedException("会员中心的录入页要用会员的登录（B_User），由会员模块接入");
-            string name = "Set_" + model.ModelEnName + (colId != 0 ? "_Column_" + colId : web.IsSystem ? "" : "_" + web.Id);
+            // 会员中心的录入界面（IsUse 2）：页面在 user/info，代码在 Garvanex/aspx/User，默认界面（IsDefault）为 Set_英文名
+            bool user = web.IsUse == 2;
+            string area = user ? "User" : "admin";
+            string name = "Set_" + model.ModelEnName + (colId != 0 ? "_Column_" + colId : (user ? web.IsDefault : web.IsSystem) ? "" : "_" + web.Id);
             // 每次生成用新的类名：已编译过的旧页面的程序集仍被引用，同名的类会冲突（CS0433）
-            string className = "Garvanex_aspx_admin_" + name + "_" + DateTime.Now.ToString("yyyyMMddHHmmssfff");
+            string className = "Garvanex_aspx_" + area + "_" + name + "_" + DateTime.Now.ToString("yyyyMMddHHmmssfff");
             DataTable fields = bllField.GetList(model.TableName);
             M_Aspxcs custom = web.Aspxcs == 1 ? new B_Aspxcs().GetModel(1, web.Id) : null;
-            string code = custom != null && custom.Code.Trim().Length > 0 ? custom.Code : Code(className, name, model, fields, web.Html ?? "");
+            if (user)
+            {
+                // 会员的信息记下会员编号和用户名
+                B_Model bllModel = new B_Model();
+                if (!bllModel.Exists(model.TableName, "UserId"))
+                    bllModel.CreateTableField(model.TableName, "UserId", "int");
+                if (!bllModel.Exists(model.TableName, "UserName"))
+                    bllModel.CreateTableField(model.TableName, "UserName", "nvarchar");
+            }
+            string code = custom != null && custom.Code.Trim().Length > 0 ? custom.Code : Code(className, name, model, fields, web.Html ?? "", user ? web.Id : 0);
             Match own = Regex.Match(code, @"class\s+(\w+)");
             if (own.Success)
                 className = own.Groups[1].Value;
-            string markup = Markup(className, name, model, fields, web.Html ?? "");
-            string codeFolder = Path.Combine(Param.SiteRootPath, "Garvanex", "aspx", "admin");
-            string pageFolder = Path.Combine(Param.SiteRootPath, Function.GetAdminFolder(), "info");
+            string markup = Markup(className, name, model, fields, web.Html ?? "", area);
+            string codeFolder = Path.Combine(Param.SiteRootPath, "Garvanex", "aspx", area);
+            string pageFolder = Path.Combine(Param.SiteRootPath, user ? "user" : Function.GetAdminFolder(), "info");
             Directory.CreateDirectory(codeFolder);
             Directory.CreateDirectory(pageFolder);
             File.WriteAllText(Path.Combine(codeFolder, name + ".aspx.cs"), code, new UTF8Encoding(true));
@@ -125,7 +135,7 @@ namespace D.Garvanex
             return "\"" + s.Replace("\\", "\\\\").Replace("\"", "\\\"").Replace("\r", "\\r").Replace("\n", "\\n") + "\"";
         }
 
-        private string Markup(string className, string name, M_InfoModel model, DataTable fields, string html)
+        private string Markup(string className, string name, M_InfoModel model, DataTable fields, string html, string area)
         {
             foreach (DataRow field in fields.Rows)
             {
@@ -158,7 +168,7 @@ namespace D.Garvanex
             }
             html = Regex.Replace(html, @"\{D_F_\w+\}", "");
             StringBuilder sb = new StringBuilder();
-            sb.AppendLine("<%@ Page Language=\"C#\" AutoEventWireup=\"true\" ValidateRequest=\"false\" Src=\"../../Garvanex/aspx/admin/" + name + ".aspx.cs\" Inherits=\"" + className + "\" %>");
+            sb.AppendLine("<%@ Page Language=\"C#\" AutoEventWireup=\"true\" ValidateRequest=\"false\" Src=\"../../Garvanex/aspx/" + area + "/" + name + ".aspx.cs\" Inherits=\"" + className + "\" %>");
             sb.AppendLine("<!DOCTYPE html>");
             sb.AppendLine("<html>");
             sb.AppendLine("<head id=\"Head1\" runat=\"server\">");
@@ -180,7 +190,10 @@ namespace D.Garvanex
             return sb.ToString();
         }
 
-        private string Code(string className, string name, M_InfoModel model, DataTable fields, string html)
+        /// <summary>
+        /// 录入页的代码；userWebId 不为 0 时为会员中心的录入界面 userWebId：会员登录，按会员组的投稿权限，只改自己的信息，记下会员
+        /// </summary>
+        private string Code(string className, string name, M_InfoModel model, DataTable fields, string html, int userWebId)
         {
             string table = Str(model.TableName);
             StringBuilder decl = new StringBuilder(), init = new StringBuilder(), read = new StringBuilder(), rows = new StringBuilder(), check = new StringBuilder(), show = new StringBuilder();
@@ -204,10 +217,10 @@ namespace D.Garvanex
                             read.AppendLine("\t\tstring Click = Id != 0 ? RowInfo[\"Click\"].ToString() : \"0\";");
                             break;
                         case "adminid":
-                            read.AppendLine("\t\tstring AdminId = Id != 0 ? RowInfo[\"AdminId\"].ToString() : modelAdmin.AdminId.ToString();");
+                            read.AppendLine(userWebId != 0 ? "\t\tstring AdminId = \"0\";" : "\t\tstring AdminId = Id != 0 ? RowInfo[\"AdminId\"].ToString() : modelAdmin.AdminId.ToString();");
                             break;
                         case "adminname":
-                            read.AppendLine("\t\tstring AdminName = Id != 0 ? RowInfo[\"AdminName\"].ToString() : modelAdmin.UserName;");
+                            read.AppendLine(userWebId != 0 ? "\t\tstring AdminName = \"\";" : "\t\tstring AdminName = Id != 0 ? RowInfo[\"AdminName\"].ToString() : modelAdmin.UserName;");
                             break;
                         case "ip":
                             read.AppendLine("\t\tstring Ip = Id != 0 ? RowInfo[\"Ip\"].ToString() : D.Common.Function.GetIp();");
@@ -270,6 +283,11 @@ namespace D.Garvanex
                 if (DbType(field) == "Integer" || DbType(field) == "Decimal")
                     check.AppendLine("\t\tif (" + id + ".Text.Trim().Length > 0 && !D.Common.Function.CheckNumber(" + id + ".Text.Trim().Replace(\".\", \"\"))) D.Common.Function.AdminMsg(0, \"<li>" + alias.Replace("\"", "") + "只能是数字</li><li><a href='javascript:window.history.back()'>返回上一页</a></li>\");");
             }
+            if (userWebId != 0)
+            {
+                rows.AppendLine("\t\trow = p_dt.NewRow(); row[0] = \"UserId\"; row[1] = modelUser.UserId; row[2] = \"Integer\"; p_dt.Rows.Add(row);");
+                rows.AppendLine("\t\trow = p_dt.NewRow(); row[0] = \"UserName\"; row[1] = modelUser.UserName; row[2] = \"VarChar\"; p_dt.Rows.Add(row);");
+            }
             string list = "info/infolist.aspx?ModelId=\" + modelInfoModel.ModelId + \"";
             StringBuilder sb = new StringBuilder();
             sb.AppendLine("using System;");
@@ -294,6 +312,9 @@ namespace D.Garvanex
             sb.AppendLine("\tprivate D.BLL.B_Info bllInfo = new D.BLL.B_Info();");
             sb.AppendLine("\tprivate D.BLL.B_PowerGroup bllPowerGroup = new D.BLL.B_PowerGroup();");
             sb.AppendLine("\tprivate D.Model.M_Admin modelAdmin = new D.Model.M_Admin();");
+            sb.AppendLine("\tprivate D.BLL.B_User bllUser = new D.BLL.B_User();");
+            sb.AppendLine("\tprivate D.Model.M_User modelUser;");
+            sb.AppendLine("\tprivate D.BLL.B_UserGroup bllUserGroup = new D.BLL.B_UserGroup();");
             sb.AppendLine("\tprivate int Id;");
             sb.AppendLine("\tprivate int ColId;");
             sb.AppendLine("\tprivate int PowerId;");
@@ -301,23 +322,39 @@ namespace D.Garvanex
             sb.AppendLine();
             sb.AppendLine("\tprotected void Page_Load(object sender, EventArgs e)");
             sb.AppendLine("\t{");
-            sb.AppendLine("\t\tbllAdmin.CheckIsLogin();");
-            sb.AppendLine("\t\tmodelAdmin = bllAdmin.GetLoginModel();");
-            sb.AppendLine("\t\tPowerId = modelAdmin.IsCustomPower ? modelAdmin.PowerId : modelAdmin.GroupId;");
+            if (userWebId != 0)
+            {
+                sb.AppendLine("\t\tbllUser.CheckIsLogin();");
+                sb.AppendLine("\t\tmodelUser = bllUser.GetLoginModel();");
+            }
+            else
+            {
+                sb.AppendLine("\t\tbllAdmin.CheckIsLogin();");
+                sb.AppendLine("\t\tmodelAdmin = bllAdmin.GetLoginModel();");
+                sb.AppendLine("\t\tPowerId = modelAdmin.IsCustomPower ? modelAdmin.PowerId : modelAdmin.GroupId;");
+            }
             sb.AppendLine("\t\tint.TryParse(Request.QueryString[\"Id\"], out Id);");
             sb.AppendLine("\t\tint.TryParse(Request.QueryString[\"ColId\"], out ColId);");
             sb.AppendLine("\t\tmodelInfoModel = bllInfoModel.GetModel(" + table + ");");
             sb.AppendLine("\t\tif (Id != 0)");
             sb.AppendLine("\t\t{");
             sb.AppendLine("\t\t\tRowInfo = bllInfo.GetInfo(" + table + ", \"Id\", Id);");
-            sb.AppendLine("\t\t\tif (RowInfo == null)");
+            sb.AppendLine("\t\t\tif (RowInfo == null" + (userWebId != 0 ? " || RowInfo[\"UserId\"].ToString() != modelUser.UserId.ToString()" : "") + ")");
             sb.AppendLine("\t\t\t\tD.Common.Function.AdminMsg(0, \"<li>访问内容不存在</li><li><a href='javascript:window.history.back()'>返回上一页</a></li>\");");
             sb.AppendLine("\t\t}");
-            sb.AppendLine("\t\tif (!bllPowerGroup.GetModelPower(modelInfoModel.ModelId, PowerId, Id == 0 ? 1 : 2))");
-            sb.AppendLine("\t\t\tD.Common.Function.AdminMsg(0, \"<li>你所在的管理员组无\" + (Id == 0 ? \"录入\" : \"编辑\") + \"权限</li><li><a href='javascript:window.history.back()'>返回上一页</a></li>\");");
+            if (userWebId != 0)
+            {
+                sb.AppendLine("\t\tif (!bllUserGroup.GetInsertPower(" + userWebId + ", bllUserGroup.GetModel(modelUser.UserGroupId).InsertPower, Id == 0 ? 1 : 2))");
+                sb.AppendLine("\t\t\tD.Common.Function.AdminMsg(0, \"<li>你所在的用户组无\" + (Id == 0 ? \"录入\" : \"编辑\") + \"权限</li><li><a href='javascript:window.history.back()'>返回上一页</a></li>\");");
+            }
+            else
+            {
+                sb.AppendLine("\t\tif (!bllPowerGroup.GetModelPower(modelInfoModel.ModelId, PowerId, Id == 0 ? 1 : 2))");
+                sb.AppendLine("\t\t\tD.Common.Function.AdminMsg(0, \"<li>你所在的管理员组无\" + (Id == 0 ? \"录入\" : \"编辑\") + \"权限</li><li><a href='javascript:window.history.back()'>返回上一页</a></li>\");");
+            }
             sb.AppendLine("\t\tif (!Page.IsPostBack)");
             sb.AppendLine("\t\t{");
-            sb.AppendLine("\t\t\tCssName.Attributes.Add(\"href\", \"../css/skin/\" + D.Common.Function.GetCssName() + \"/css.css\");");
+            sb.AppendLine(userWebId != 0 ? "\t\t\tCssName.Attributes.Add(\"href\", \"../\" + D.BLL.B_User.GetCssName(modelUser));" : "\t\t\tCssName.Attributes.Add(\"href\", \"../css/skin/\" + D.Common.Function.GetCssName() + \"/css.css\");");
             sb.AppendLine("\t\t\tP_Go.ImageUrl = \"../images/p_go.gif\";");
             sb.AppendLine("\t\t\tLitModelName.Text = \"<a href='infolist.aspx?ModelId=\" + modelInfoModel.ModelId + \"'>\" + modelInfoModel.ModelName + \"</a>\";");
             sb.AppendLine("\t\t\tLitSetName.Text = Id == 0 ? \"录入信息\" : \"编辑信息\";");
@@ -361,7 +398,8 @@ namespace D.Garvanex
             sb.Append(show);
             sb.AppendLine("\t}");
             sb.AppendLine("}");
-            return sb.ToString();
+            // 会员中心的提示信息在 user/Msg.aspx
+            return userWebId != 0 ? sb.ToString().Replace("D.Common.Function.AdminMsg(", "D.Common.Function.UserMsg(") : sb.ToString();
         }
     }
 }

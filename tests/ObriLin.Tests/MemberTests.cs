@@ -232,4 +232,30 @@ public class MemberTests
             Site.Db("UPDATE D_Site SET IsBbsLogin=0");
         }
     }
+
+    [Fact]
+    public void AMemberAddsItemsThroughTheMemberCentresInputForm()
+    {
+        var admin = AdminTests.Admin();
+        var set = admin.Get("admin/model/SetInsertWeb.aspx");
+        Assert.Contains("成功添加并生成录入界面", admin.PostBack(set, "Button8", new() { ["dropModelName"] = "D_U_Article", ["txtName"] = "投稿", ["txtAlias"] = "会员投稿",
+            ["IsUse"] = "2", ["IsDefault"] = "True", ["txtHtml"] = "<tr><td>标题</td><td>{D_F_Title}</td></tr><tr><td>作者</td><td>{D_F_Author}</td></tr>" }).Html);
+        var web = Site.Db("SELECT Id FROM D_InsertWeb WHERE Alias=N'会员投稿'");
+
+        var b = Member("items_one");
+        Assert.Contains("你所在的用户组无录入权限", b.Get("user/info/Set_Article.aspx").Html);
+        Site.Db($"UPDATE D_UserGroup SET InsertPower='{web}=1|1|1|1' WHERE UserGroupId=1");
+        try
+        {
+            Assert.Contains("成功添加信息", b.PostBack(b.Get("user/info/Set_Article.aspx"), "Button1", new() { ["ObriLin_Title"] = "Member story", ["ObriLin_Author"] = "Ann" }).Html);
+            var id = Site.Db("SELECT Id FROM D_U_Article WHERE Title='Member story' AND UserName='items_one'");
+            Assert.Contains("成功修改信息", b.PostBack(b.Get($"user/info/Set_Article.aspx?Id={id}"), "Button1", new() { ["ObriLin_Title"] = "Member story 2" }).Html);
+            Assert.Equal("Member story 2", Site.Db($"SELECT Title FROM D_U_Article WHERE Id={id}"));
+            Assert.Contains("访问内容不存在", Member("items_two").Get($"user/info/Set_Article.aspx?Id={id}").Html);
+        }
+        finally
+        {
+            Site.Db("UPDATE D_UserGroup SET InsertPower='' WHERE UserGroupId=1");
+        }
+    }
 }
