@@ -9,7 +9,11 @@ namespace ObriLin.Tests;
 [Collection("Site")]
 public class MemberTests
 {
-    public MemberTests() => Site.EnsureInstalled();
+    public MemberTests()
+    {
+        Site.EnsureInstalled();
+        Site.Db("UPDATE D_SiteUser SET IsReg=1");   // SiteTests closes registration
+    }
 
     /// <summary>The MD5 the sign-in and register pages' script puts in the password box.</summary>
     static string Md5(string s) => Convert.ToHexString(MD5.HashData(Encoding.UTF8.GetBytes(s))).ToLower();

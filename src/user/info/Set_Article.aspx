@@ -1,4 +1,4 @@
-﻿<%@ Page Language="C#" AutoEventWireup="true" ValidateRequest="false" Src="../../Garvanex/aspx/User/Set_Article.aspx.cs" Inherits="Garvanex_aspx_User_Set_Article_20261210211949339" %>
+﻿<%@ Page Language="C#" AutoEventWireup="true" ValidateRequest="false" Src="../../Garvanex/aspx/User/Set_Article.aspx.cs" Inherits="Garvanex_aspx_User_Set_Article_20261210212507805" %>
 <!DOCTYPE html>
 <html>
 <head id="Head1" runat="server">

@@ -1,6 +1,6 @@
 ﻿using System;
 using System.Data;
-public class Garvanex_aspx_User_Set_Article_20261210211949339 : System.Web.UI.Page, System.Web.SessionState.IRequiresSessionState
+public class Garvanex_aspx_User_Set_Article_20261210212507805 : System.Web.UI.Page, System.Web.SessionState.IRequiresSessionState
 {
 	protected System.Web.UI.HtmlControls.HtmlLink CssName;
 	protected System.Web.UI.HtmlControls.HtmlHead Head1;
