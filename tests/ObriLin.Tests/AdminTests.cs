@@ -229,7 +229,7 @@ public class AdminTests
         Assert.Contains("请输入一个有效天数", b.PostBack(logs, "Button2", new() { ["TextBox2"] = "x" }).Html);
         Assert.Contains("成功删除指定日期数据", b.PostBack(logs, "Button2", new() { ["TextBox2"] = "1" }).Html);
         Assert.Contains("登录成功", b.Get("admin/user/AdminLogList.aspx").Html);   // today's stay
-        Assert.Contains("共0条记录", b.Get("admin/user/LogList.aspx").Html);
+        Assert.Matches("共\\d+条记录", b.Get("admin/user/LogList.aspx").Html);   // members' logs (D_UserLog), written by the member pages
     }
 
     [Fact]

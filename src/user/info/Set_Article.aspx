@@ -1,4 +1,4 @@
-﻿<%@ Page Language="C#" AutoEventWireup="true" ValidateRequest="false" Src="../../Garvanex/aspx/User/Set_Article.aspx.cs" Inherits="Garvanex_aspx_User_Set_Article_20261210212507805" %>
+﻿<%@ Page Language="C#" AutoEventWireup="true" ValidateRequest="false" Src="../../Garvanex/aspx/User/Set_Article.aspx.cs" Inherits="Garvanex_aspx_User_Set_Article_20261210212607543" %>
 <!DOCTYPE html>
 <html>
 <head id="Head1" runat="server">

@@ -1,6 +1,6 @@
 ﻿using System;
 using System.Data;
-public class Garvanex_aspx_User_Set_Article_20261210212507805 : System.Web.UI.Page, System.Web.SessionState.IRequiresSessionState
+public class Garvanex_aspx_User_Set_Article_20261210212607543 : System.Web.UI.Page, System.Web.SessionState.IRequiresSessionState
 {
 	protected System.Web.UI.HtmlControls.HtmlLink CssName;
 	protected System.Web.UI.HtmlControls.HtmlHead Head1;
@@ -42,7 +42,7 @@ public class Garvanex_aspx_User_Set_Article_20261210212507805 : System.Web.UI.Pa
 			if (RowInfo == null || RowInfo["UserId"].ToString() != modelUser.UserId.ToString())
 				D.Common.Function.UserMsg(0, "<li>访问内容不存在</li><li><a href='javascript:window.history.back()'>返回上一页</a></li>");
 		}
-		if (!bllUserGroup.GetInsertPower(1, bllUserGroup.GetModel(modelUser.UserGroupId).InsertPower, Id == 0 ? 1 : 2))
+		if (!bllUserGroup.GetInsertPower(12, bllUserGroup.GetModel(modelUser.UserGroupId).InsertPower, Id == 0 ? 1 : 2))
 			D.Common.Function.UserMsg(0, "<li>你所在的用户组无" + (Id == 0 ? "录入" : "编辑") + "权限</li><li><a href='javascript:window.history.back()'>返回上一页</a></li>");
 		if (!Page.IsPostBack)
 		{
