@@ -241,7 +241,7 @@ namespace D.BLL
             if (!int.TryParse(row["UserId"].ToString(), out userId) || userId == 0)
                 return;
             M_InfoModel model = GetModel(tableName);
-            object group = SqlHelper.ExecuteScalar(CommandType.Text, "SELECT [GroupId] FROM [D_User] WHERE [UserId]=@UserId", new SqlParameter("@UserId", userId));
+            object group = SqlHelper.ExecuteScalar(CommandType.Text, "SELECT [UserGroupId] FROM [D_User] WHERE [UserId]=@UserId", new SqlParameter("@UserId", userId));
             if (group == null || group == DBNull.Value)
                 return;
             int integral = GetHuoDeJiangLi(GetSplitInfo("Integral", 0, model.Charge), Convert.ToInt32(group)) * sign;

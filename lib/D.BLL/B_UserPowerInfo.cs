@@ -65,7 +65,7 @@ namespace D.BLL
                 return -1;
             try
             {
-                DataTable dt = SqlHelper.ExecuteTable(CommandType.Text, "SELECT [GroupId] FROM [D_User] WHERE [UserId]=@UserId AND [UserName]=@UserName AND [PassWord]=@PassWord",
+                DataTable dt = SqlHelper.ExecuteTable(CommandType.Text, "SELECT [UserGroupId] FROM [D_User] WHERE [UserId]=@UserId AND [UserName]=@UserName AND [PassWord]=@PassWord",
                     new SqlParameter("@UserId", int.Parse(cookie.Values["UserId"] ?? "0")),
                     new SqlParameter("@UserName", Function.UrlDecode(Function.DesDecrypt(cookie.Values["UserName"]))),
                     new SqlParameter("@PassWord", Function.DesDecrypt(cookie.Values["PassWord"])));

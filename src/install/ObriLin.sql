@@ -475,8 +475,6 @@ INSERT INTO [D_IframeUrl] ([Id],[Name],[Url]) VALUES (1120,N'客服中心',N'oth
 INSERT INTO [D_IframeUrl] ([Id],[Name],[Url]) VALUES (1121,N'页面日志',N'other/pagelogger.aspx')
 INSERT INTO [D_IframeUrl] ([Id],[Name],[Url]) VALUES (1122,N'在线升级',N'other/upgrade.aspx')
 SET IDENTITY_INSERT [D_IframeUrl] OFF
-CREATE TABLE [D_User] ([UserId] int IDENTITY(1,1) NOT NULL PRIMARY KEY, [UserName] nvarchar(50) NULL, [PassWord] nvarchar(255) NULL, [ModelId] int NOT NULL DEFAULT (0), [GroupId] int NOT NULL DEFAULT (0), [Integral] int NOT NULL DEFAULT (0), [Point] int NOT NULL DEFAULT (0), [AddTime] datetime NULL)
-GO
 CREATE TABLE [D_SinglePage] ([Id] int IDENTITY(1,1) NOT NULL PRIMARY KEY, [ClassId] int NOT NULL DEFAULT (0), [Title] nvarchar(255) NULL, [EnName] nvarchar(255) NULL, [FilePath] nvarchar(255) NULL, [FileName] nvarchar(255) NULL, [ExpandName] nvarchar(50) NULL, [Template] nvarchar(255) NULL, [MobileTemplate] nvarchar(255) NULL, [Content] ntext NULL, [OrderId] int NOT NULL DEFAULT (0), [IsOutUrl] bit NOT NULL DEFAULT (0), [OutUrl] nvarchar(255) NULL, [Click] int NOT NULL DEFAULT (0), [Keywords] nvarchar(255) NULL, [Description] ntext NULL, [Image] nvarchar(255) NULL, [Memo] ntext NULL, [AddTime] datetime NULL, [UpdateTime] datetime NULL)
 GO
 CREATE TABLE [D_SingleInfo] ([Id] int IDENTITY(1,1) NOT NULL PRIMARY KEY, [FieldInfo1] ntext NULL, [FieldInfo2] ntext NULL, [FieldInfo3] ntext NULL, [FieldInfo4] ntext NULL, [FieldInfo5] ntext NULL, [FieldInfo6] ntext NULL, [FieldInfo7] ntext NULL, [FieldInfo8] ntext NULL, [FieldInfo9] ntext NULL, [FieldInfo10] ntext NULL, [FieldInfo11] ntext NULL, [FieldInfo12] ntext NULL, [FieldInfo13] ntext NULL, [FieldInfo14] ntext NULL, [FieldInfo15] ntext NULL, [FieldInfo16] ntext NULL, [FieldInfo17] ntext NULL, [FieldInfo18] ntext NULL, [FieldInfo19] ntext NULL, [FieldInfo20] ntext NULL, [FieldInfo21] ntext NULL, [FieldInfo22] ntext NULL, [FieldInfo23] ntext NULL, [FieldInfo24] ntext NULL, [FieldInfo25] ntext NULL, [FieldInfo26] ntext NULL, [FieldInfo27] ntext NULL, [FieldInfo28] ntext NULL, [FieldInfo29] ntext NULL, [FieldInfo30] ntext NULL, [FieldInfo31] ntext NULL, [FieldInfo32] ntext NULL, [FieldInfo33] ntext NULL, [FieldInfo34] ntext NULL, [FieldInfo35] ntext NULL, [FieldInfo36] ntext NULL, [FieldInfo37] ntext NULL, [FieldInfo38] ntext NULL, [FieldInfo39] ntext NULL, [FieldInfo40] ntext NULL, [FieldInfo41] ntext NULL, [FieldInfo42] ntext NULL, [FieldInfo43] ntext NULL, [FieldInfo44] ntext NULL, [FieldInfo45] ntext NULL, [FieldInfo46] ntext NULL, [FieldInfo47] ntext NULL, [FieldInfo48] ntext NULL, [FieldInfo49] ntext NULL, [FieldInfo50] ntext NULL, [FieldInfo51] ntext NULL, [FieldInfo52] ntext NULL, [FieldInfo53] ntext NULL, [FieldInfo54] ntext NULL, [FieldInfo55] ntext NULL, [FieldInfo56] ntext NULL, [FieldInfo57] ntext NULL, [FieldInfo58] ntext NULL, [FieldInfo59] ntext NULL, [FieldInfo60] ntext NULL)
@@ -526,4 +524,49 @@ INSERT INTO [D_IframeUrl] ([Id],[Name],[Url]) VALUES (809,N'添加表单内容�
 SET IDENTITY_INSERT [D_IframeUrl] OFF
 GO
 UPDATE [D_Site] SET [SingleInfoTitle]=N'单个内容1|单个内容2|单个内容3|单个内容4|单个内容5|单个内容6|单个内容7|单个内容8|单个内容9|单个内容10|单个内容11|单个内容12|单个内容13|单个内容14|单个内容15|单个内容16|单个内容17|单个内容18|单个内容19|单个内容20|单个内容21|单个内容22|单个内容23|单个内容24|单个内容25|单个内容26|单个内容27|单个内容28|单个内容29|单个内容30|单个内容31|单个内容32|单个内容33|单个内容34|单个内容35|单个内容36|单个内容37|单个内容38|单个内容39|单个内容40|单个内容41|单个内容42|单个内容43|单个内容44|单个内容45|单个内容46|单个内容47|单个内容48|单个内容49|单个内容50|单个内容51|单个内容52|单个内容53|单个内容54|单个内容55|单个内容56|单个内容57|单个内容58|单个内容59|单个内容60'
+-- 工具模块：发信邮箱（密码 DES 加密）与邮件地址簿
+-- 会员模块：会员、积分点数记录、好友分组；会员模型注册到的组和注册页扩展信息代码；注册会员组的设置
+CREATE TABLE [D_User] ([UserId] int IDENTITY(1,1) NOT NULL PRIMARY KEY, [UserName] nvarchar(50) NULL, [PassWord] nvarchar(50) NULL, [Question] nvarchar(100) NULL, [Answer] nvarchar(50) NULL, [NickName] nvarchar(50) NULL, [Email] nvarchar(100) NULL, [IsEmail] int NOT NULL DEFAULT (0), [Mobile] nvarchar(50) NULL, [IsMobile] int NOT NULL DEFAULT (0), [ParentId] int NOT NULL DEFAULT (0), [UserGroupId] int NOT NULL DEFAULT (0), [ModelId] int NOT NULL DEFAULT (0), [Integral] int NOT NULL DEFAULT (0), [Point] decimal(18,2) NOT NULL DEFAULT (0), [Money] decimal(18,2) NOT NULL DEFAULT (0), [Expire] datetime NULL, [LoginNum] int NOT NULL DEFAULT (0), [IsLock] bit NOT NULL DEFAULT (0), [LastLoginIP] nvarchar(50) NULL, [LastLoginTime] datetime NULL, [RegTime] datetime NULL, [ErrorNum] int NOT NULL DEFAULT (0), [ErrorTime] datetime NULL, [RegConfirm] nvarchar(50) NULL, [Status] int NOT NULL DEFAULT (0), [OpenLogin] nvarchar(200) NULL, [LoginType] int NOT NULL DEFAULT (0), [Session] nvarchar(200) NULL, [UserFace] nvarchar(200) NULL)
+GO
+CREATE TABLE [D_UserAccount] ([Id] int IDENTITY(1,1) NOT NULL PRIMARY KEY, [UserId] int NOT NULL DEFAULT (0), [UserName] nvarchar(50) NULL, [Integral] int NOT NULL DEFAULT (0), [IntegralSum] int NOT NULL DEFAULT (0), [Point] decimal(18,2) NOT NULL DEFAULT (0), [PointSum] decimal(18,2) NOT NULL DEFAULT (0), [Money] decimal(18,2) NOT NULL DEFAULT (0), [MoneySum] decimal(18,2) NOT NULL DEFAULT (0), [Expire] int NOT NULL DEFAULT (0), [Content] nvarchar(500) NULL, [Type] nvarchar(20) NULL, [AddTime] datetime NULL)
+GO
+CREATE TABLE [D_UserFriendGroup] ([Id] int IDENTITY(1,1) NOT NULL PRIMARY KEY, [UserId] int NOT NULL DEFAULT (0), [GroupName] nvarchar(50) NULL, [AddTime] datetime NULL)
+GO
+ALTER TABLE [D_UserModel] ADD [UserGroupId] int NOT NULL DEFAULT (1)
+GO
+ALTER TABLE [D_UserModel] ADD [ExpandHtml] ntext NULL
+GO
+UPDATE [D_UserGroup] SET [ModelId]=1,[GroupPower]=N'Status=1,RegIntegral=10,RegPoint=0,RegExpire=3650,Invite=0,Point=0,UserGrade=1,UserIframe=0,Rebate=90' WHERE [UserGroupId]=1
+GO
+UPDATE [D_SiteUser] SET [EmailVerContent]=N'<p>{UserName}，您好：</p><p>感谢您在 {SiteName} 注册，请点击下面的链接确认您的邮箱：</p><p><a href="{Url}">{Url}</a></p>'
+GO
+CREATE TABLE [D_UserGrade] ([Id] int IDENTITY(1,1) NOT NULL PRIMARY KEY, [Name] nvarchar(50) NULL, [IsEnabled] bit NOT NULL DEFAULT (1), [IsSystem] bit NOT NULL DEFAULT (0), [Grade] ntext NULL, [Content] ntext NULL, [AddTime] datetime NULL, [UpdateTime] datetime NULL)
+GO
+INSERT INTO [D_UserGrade] ([Name],[IsEnabled],[IsSystem],[Grade],[Content],[AddTime],[UpdateTime]) VALUES (N'积分等级',1,1,N'新手|1.gif|1|0,会员|2.gif|2|100,高级会员|3.gif|3|500,资深会员|4.gif|4|2000',N'',GETDATE(),GETDATE())
+GO
+CREATE TABLE [D_UserIframe] ([Id] int IDENTITY(1,1) NOT NULL PRIMARY KEY, [Name] nvarchar(50) NULL, [CssName] nvarchar(200) NULL, [ParentId] int NOT NULL DEFAULT (0), [Template] nvarchar(200) NULL, [Html] ntext NULL, [LeftUrl] nvarchar(200) NULL, [RightUrl] nvarchar(200) NULL, [Aspxcs] int NOT NULL DEFAULT (0), [AddTime] datetime NULL, [UpdateTime] datetime NULL)
+GO
+CREATE TABLE [D_UserFriend] ([Id] int IDENTITY(1,1) NOT NULL PRIMARY KEY, [UserId] int NOT NULL DEFAULT (0), [FriendId] int NOT NULL DEFAULT (0), [FriendName] nvarchar(50) NULL, [GroupId] int NOT NULL DEFAULT (0), [AddTime] datetime NULL)
+GO
+CREATE TABLE [D_Message] ([Id] int IDENTITY(1,1) NOT NULL PRIMARY KEY, [SendId] int NOT NULL DEFAULT (0), [Sender] nvarchar(50) NULL, [ReceiveId] int NOT NULL DEFAULT (0), [Receiver] nvarchar(50) NULL, [Title] nvarchar(255) NULL, [Content] ntext NULL, [IsRead] bit NOT NULL DEFAULT (0), [IsAllUser] bit NOT NULL DEFAULT (0), [IsDraft] bit NOT NULL DEFAULT (0), [SendDel] int NOT NULL DEFAULT (0), [ReceiveDel] int NOT NULL DEFAULT (0), [DeleteUser] nvarchar(500) NULL, [AddTime] datetime NULL)
+GO
+CREATE TABLE [D_Notice] ([Id] int IDENTITY(1,1) NOT NULL PRIMARY KEY, [Title] nvarchar(255) NULL, [Content] ntext NULL, [PicPath] nvarchar(255) NULL, [AddUser] nvarchar(50) NULL, [State] int NOT NULL DEFAULT (3), [Priority] int NOT NULL DEFAULT (0), [AddTime] datetime NULL)
+GO
+CREATE TABLE [D_UserFavorite] ([Id] int IDENTITY(1,1) NOT NULL PRIMARY KEY, [UserId] int NOT NULL DEFAULT (0), [ModelId] int NOT NULL DEFAULT (0), [InfoId] int NOT NULL DEFAULT (0), [Title] nvarchar(255) NULL, [Url] nvarchar(500) NULL, [AddTime] datetime NULL)
+GO
+SET IDENTITY_INSERT [D_Dictionary] ON
+GO
+INSERT INTO [D_Dictionary] ([Id],[ParentId],[Text],[Value],[OrderId],[AddTime],[UpdateTime]) VALUES (10,0,N'省份',N'',10,GETDATE(),GETDATE())
+GO
+INSERT INTO [D_Dictionary] ([Id],[ParentId],[Text],[Value],[OrderId],[AddTime],[UpdateTime]) VALUES (11,0,N'爱好',N'',11,GETDATE(),GETDATE())
+GO
+INSERT INTO [D_Dictionary] ([Id],[ParentId],[Text],[Value],[OrderId],[AddTime],[UpdateTime]) VALUES (12,10,N'北京',N'12',1,GETDATE(),GETDATE())
+GO
+INSERT INTO [D_Dictionary] ([Id],[ParentId],[Text],[Value],[OrderId],[AddTime],[UpdateTime]) VALUES (13,10,N'广东',N'13',2,GETDATE(),GETDATE())
+GO
+INSERT INTO [D_Dictionary] ([Id],[ParentId],[Text],[Value],[OrderId],[AddTime],[UpdateTime]) VALUES (14,11,N'读书',N'1',1,GETDATE(),GETDATE())
+GO
+INSERT INTO [D_Dictionary] ([Id],[ParentId],[Text],[Value],[OrderId],[AddTime],[UpdateTime]) VALUES (15,11,N'运动',N'2',2,GETDATE(),GETDATE())
+GO
+SET IDENTITY_INSERT [D_Dictionary] OFF
 GO

@@ -1,0 +1,265 @@
+using System.Security.Cryptography;
+using System.Text;
+using System.Text.RegularExpressions;
+using Xunit;
+
+namespace ObriLin.Tests;
+
+/// <summary>Members: register, sign in and out, the member centre, members' items and uploads, the mobile pages.</summary>
+[Collection("Site")]
+public class MemberTests
+{
+    public MemberTests()
+    {
+        Site.EnsureInstalled();
+        Site.Db("UPDATE D_SiteUser SET IsReg=1");   // SiteTests closes registration
+    }
+
+    /// <summary>The MD5 the sign-in and register pages' script puts in the password box.</summary>
+    static string Md5(string s) => Convert.ToHexString(MD5.HashData(Encoding.UTF8.GetBytes(s))).ToLower();
+
+    static Page Register(Browser b, string name, string password = "secret1", string password2 = null, string email = null, Dictionary<string, string> extra = null) =>
+        b.PostBack(b.Get("user/reg.aspx?ModelId=1"), "RegImgageButton", new(extra ?? new())
+        {
+            ["txtUserName"] = name, ["txtPassWord"] = Md5(password), ["txtPassWord2"] = Md5(password2 ?? password), ["DropQuestion"] = "你的出生地是哪里？",
+            ["txtAnswer"] = "hometown", ["txtNickName"] = name + "nick", ["txtEmail"] = email ?? name + "@obrilin.test", ["CheckAgree"] = "on",
+        });
+
+    /// <summary>Posts a page's form with the code of a fresh verify code image, again while the page says the code was wrong.</summary>
+    static Page PostWithCode(Browser b, string url, string button, Dictionary<string, string> fields)
+    {
+        for (int i = 0; i < 30; i++)
+        {
+            var page = b.Get(url);
+            var code = AdminTests.Ocr(b.GetBytes("Inc_VerifyCode.aspx"));
+            if (code.Length != 4) continue;
+            var done = b.PostBack(page, button, new(fields) { ["txtVerCode"] = code });
+            if (!done.Has("验证码输入错误") && !done.Has("验证码错误")) return done;
+        }
+        throw new Exception("the verify code could not be read");
+    }
+
+    /// <summary>Signs in at user/login.aspx and returns the page it lands on.</summary>
+    public static Page SignIn(Browser b, string name, string password = "secret1") =>
+        PostWithCode(b, "user/login.aspx", "UserLoginButtonImg", new() { ["txtUserName"] = name, ["txtPassWord"] = Md5(password) });
+
+    /// <summary>A new member, registered and signed in (registration signs in when the settings' RegLogin is 1).</summary>
+    public static Browser Member(string name)
+    {
+        var b = new Browser();
+        Assert.Contains("成功注册：" + name, Register(b, name).Html);
+        return b;
+    }
+
+    [Fact]
+    public void TwoVisitorsRegisterWithTheModelsFields()
+    {
+        Site.Db("UPDATE D_SiteUser SET IsExpandInfo=1");
+        try
+        {
+            var b = new Browser();
+            Assert.Contains("name=\"ObriLin_RealName\"", b.Get("user/reg.aspx?ModelId=1").Html);
+            Assert.Contains("成功注册：reg_one", Register(b, "reg_one", extra: new() { ["ObriLin_RealName"] = "Ann One", ["ObriLin_Mobile"] = "13900000001" }).Html);
+            Assert.Contains("不能够为空", Register(new Browser(), "reg_nameless").Html);
+        }
+        finally
+        {
+            Site.Db("UPDATE D_SiteUser SET IsExpandInfo=0");
+        }
+        Assert.Contains("成功注册：reg_two", Register(new Browser(), "reg_two").Html);
+        Assert.Equal(2L, Convert.ToInt64(Site.Db("SELECT COUNT(*) FROM D_User WHERE UserName IN ('reg_one','reg_two') AND Status=1 AND Integral=10")));
+        Assert.Equal(Md5("secret1"), Site.Db("SELECT PassWord FROM D_User WHERE UserName='reg_one'"));
+        Assert.Equal("Ann One", Site.Db("SELECT p.RealName FROM D_User_Person p JOIN D_User u ON u.UserId=p.UserId WHERE u.UserName='reg_one'"));
+        Assert.Equal(1L, Convert.ToInt64(Site.Db("SELECT COUNT(*) FROM D_User_Person p JOIN D_User u ON u.UserId=p.UserId WHERE u.UserName='reg_two'")));
+    }
+
+    [Fact]
+    public void RegisterRefusesATakenNameOrEmailDifferentPasswordsAndAnEmptyName()
+    {
+        Member("reg_taken");
+        Assert.Contains("很遗憾，该帐号已经被注册", Register(new Browser(), "reg_taken").Html);
+        Assert.Contains("该电子邮件已被使用", Register(new Browser(), "reg_other", email: "reg_taken@obrilin.test").Html);
+        Assert.Contains("两次输入的密码不一样", Register(new Browser(), "reg_diff", "secret1", "secret2").Html);
+        Assert.Contains("请输入用户名", Register(new Browser(), "").Html);
+    }
+
+    [Fact]
+    public void EmailConfirmationActivatesTheMember()
+    {
+        Site.Db("UPDATE D_SiteUser SET IsEmailVer=1; UPDATE D_UserGroup SET GroupPower=REPLACE(GroupPower,'Status=1','Status=0') WHERE UserGroupId=1");
+        try
+        {
+            Assert.Contains("我们给您发送了激活邮件：reg_mail@obrilin.test", Register(new Browser(), "reg_mail").Html);
+        }
+        finally
+        {
+            Site.Db("UPDATE D_SiteUser SET IsEmailVer=0; UPDATE D_UserGroup SET GroupPower=REPLACE(GroupPower,'Status=0','Status=1') WHERE UserGroupId=1");
+        }
+        Assert.Contains("账户还未通过认证", SignIn(new Browser(), "reg_mail").Html);
+        var mail = Directory.GetFiles(Path.Combine(Site.Root, ".data/mail")).OrderBy(File.GetLastWriteTime).Select(File.ReadAllText).Last(m => m.Contains("X-Rcpt-To: <reg_mail@obrilin.test>"));
+        var body = Encoding.UTF8.GetString(Convert.FromBase64String(Regex.Split(mail, "\r?\n\r?\n", RegexOptions.None)[1]));
+        var link = Regex.Match(body, "user/RegConfirm\\.aspx\\?[^\"]+").Value;
+        Assert.Contains("成功验证", new Browser().Get(link).Html);
+        Assert.EndsWith("user/main.aspx", SignIn(new Browser(), "reg_mail").Url, StringComparison.OrdinalIgnoreCase);
+    }
+
+    [Fact]
+    public void SignInAndOut()
+    {
+        Member("login_one");
+        var b = new Browser();
+        Assert.EndsWith("user/main.aspx", SignIn(b, "login_one").Url, StringComparison.OrdinalIgnoreCase);
+        Assert.Equal(2L, Convert.ToInt64(Site.Db("SELECT LoginNum FROM D_User WHERE UserName='login_one'")));
+        Assert.Contains("AjaxLogin2\" style=\"display:\"", b.Get("common/Login/V.aspx").Html);
+        b.Get("user/Logout.aspx");
+        Assert.Contains("AjaxLogin2\" style=\"display:none\"", b.Get("common/Login/V.aspx").Html);
+    }
+
+    [Fact]
+    public void WrongPasswordsAreCountedAndLockTheMember()
+    {
+        Member("login_lock");
+        for (int i = 1; i <= 4; i++)
+        {
+            Assert.Contains("登录失败，请检测用户名和密码", SignIn(new Browser(), "login_lock", "wrong").Html);
+            Assert.Equal((long)i, Convert.ToInt64(Site.Db("SELECT ErrorNum FROM D_User WHERE UserName='login_lock'")));
+        }
+        SignIn(new Browser(), "login_lock", "wrong");
+        Assert.Contains("将被禁止登录 30 分钟", SignIn(new Browser(), "login_lock").Html);
+    }
+
+    [Fact]
+    public void TheMemberCentreShowsTheMembersDataAndChangesIt()
+    {
+        var b = Member("centre_one");
+        Assert.Contains("welcome.aspx", b.Get("user/Main.aspx").Html);
+        var welcome = b.Get("user/Welcome.aspx");
+        Assert.Contains("注册会员", welcome.Html);
+        Assert.Contains("新手", welcome.Html);
+        Assert.Contains("10分", welcome.Html);
+
+        var data = b.Get("Garvanex/aspx/User/1.aspx");
+        var province = Regex.Match(data.Html, "<option value=\"(\\d+)\">广东<").Groups[1].Value;
+        b.PostBack(data, "Button1", new() { ["ObriLin_RealName"] = "Cee Entre", ["ObriLin_Province"] = province, ["ObriLin_City"] = "0", ["ObriLin_Area"] = "0", ["ObriLin_UserFavor$1"] = "2" });
+        Assert.Equal("广东", Site.Db("SELECT p.Province FROM D_User_Person p JOIN D_User u ON u.UserId=p.UserId WHERE u.UserName='centre_one'"));
+        Assert.Contains("value=\"Cee Entre\"", b.Get("Garvanex/aspx/User/1.aspx").Html);
+
+        Assert.Contains("成功修改昵称", PostWithCode(b, "user/ResetNickName.aspx", "Button1", new() { ["txtPassWord"] = "secret1", ["txtnewNickName"] = "Centre" }).Html);
+        Assert.Equal("Centre", Site.Db("SELECT NickName FROM D_User WHERE UserName='centre_one'"));
+        Assert.Contains("成功修改密保问题和答案", PostWithCode(b, "user/ResetQuestion.aspx", "Button1", new() { ["txtPassWord"] = "secret1", ["txtQuestion"] = "Pet?", ["txtAnswer"] = "kitty1" }).Html);
+        Assert.Equal("Pet?", Site.Db("SELECT Question FROM D_User WHERE UserName='centre_one'"));
+        Assert.Contains("成功修改密码", PostWithCode(b, "user/ResetPas.aspx", "Button1", new() { ["txtOldPassWord"] = Md5("secret1"), ["txtNewPassWord"] = Md5("secret2"), ["txtNewPassWord2"] = Md5("secret2") }).Html);
+        Assert.EndsWith("user/main.aspx", SignIn(new Browser(), "centre_one", "secret2").Url, StringComparison.OrdinalIgnoreCase);
+    }
+
+    [Fact]
+    public void TheMemberCentreRefusesAGuestAndAWrongPassword()
+    {
+        Assert.Contains("user/login.aspx?ReturnUrl=", new Browser().Get("user/Welcome.aspx").Url);
+        var b = Member("centre_two");
+        Assert.Contains("用户密码错误", PostWithCode(b, "user/ResetNickName.aspx", "Button1", new() { ["txtPassWord"] = "wrong", ["txtnewNickName"] = "X" }).Html);
+        Assert.Contains("两次密码不一样", PostWithCode(b, "user/ResetPas.aspx", "Button1", new() { ["txtOldPassWord"] = Md5("secret1"), ["txtNewPassWord"] = Md5("a123456"), ["txtNewPassWord2"] = Md5("b123456") }).Html);
+    }
+
+    [Fact]
+    public void AMemberUploadsAPictureAndAFileAGuestIsSentToSignIn()
+    {
+        Assert.Contains("user/login.aspx?ReturnUrl=", new Browser().Get("user/common/UpLoadPic.aspx?ControlId=txtPic").Url);
+        var b = Member("upload_one");
+        var pic = UploadTests.Post(b, b.Get("user/common/UpLoadPic.aspx?ControlId=txtPic"), new() { ["FilePicPath"] = "user|0", ["Button1"] = "确定" }, ("File1", "a.bmp", UploadTests.Bmp(8, 8)));
+        var path = Regex.Match(pic, "ObriLin_\\$\\('txtPic'\\)\\.value='([^']+)'").Groups[1].Value;
+        Assert.True(File.Exists(Path.Combine(Site.Root, "src", "upload", "user", path)), pic);
+        var file = UploadTests.Post(b, b.Get("user/common/UploadFile.aspx?ControlId=txtFile"), new() { ["FilePicPath"] = "user|0", ["Button1"] = "确定" }, ("File1", "a.txt", Encoding.UTF8.GetBytes("hello")));
+        Assert.Matches("ObriLin_\\$\\('txtFile'\\)\\.value='[^']+\\.txt'", file);
+    }
+
+    [Fact]
+    public void MobilePagesListFavouritesAndMessages()
+    {
+        var b = Member("mobile_one");
+        var id = Site.Db("SELECT UserId FROM D_User WHERE UserName='mobile_one'");
+        Site.Db($"INSERT INTO D_UserFavorite (UserId,Title,Url,AddTime) VALUES ({id},'Fav item','/Info.aspx?Id=1',GETDATE())");
+        var fav = b.Get("user/m/fav.aspx");
+        Assert.Contains("Fav item", fav.Html);
+        var del = Regex.Match(fav.Html, "__doPostBack\\(&#39;([^&]+)&#39;").Groups[1].Value;
+        Assert.DoesNotContain("Fav item", b.PostBack(fav, eventTarget: del).Html);
+
+        var msg = Site.Db($"INSERT INTO D_Message (SendId,Sender,ReceiveId,Receiver,Title,Content,AddTime) VALUES (0,'admin',{id},'mobile_one','Hello member','Welcome aboard',GETDATE()); SELECT SCOPE_IDENTITY()");
+        Assert.Contains("Welcome aboard", b.Get($"user/m_readmessage.aspx?Id={msg}").Html);
+        Assert.Equal(true, Site.Db($"SELECT IsRead FROM D_Message WHERE Id={msg}"));
+        Assert.Contains("读取权限错误", Member("mobile_two").Get($"user/m_readmessage.aspx?Id={msg}").Html);
+    }
+
+    static string Des(string s)
+    {
+        using var des = System.Security.Cryptography.DES.Create();
+        var key = Encoding.ASCII.GetBytes("ObriLin7");
+        return Convert.ToHexString(des.CreateEncryptor(key, key).TransformFinalBlock(Encoding.UTF8.GetBytes(s), 0, Encoding.UTF8.GetByteCount(s)));
+    }
+
+    [Fact]
+    public void RealPriceIsTheMemberGroupsPrice()
+    {
+        var url = "common/RealPrice.aspx?RetailPrice=" + Des("200") + "&RealPrice=";
+        Assert.Equal("document.write(\"200\")", new Browser().Get(url + Des("1")).Html);
+        var b = Member("price_one");
+        Assert.Equal("document.write(\"180.00\")", b.Get(url + Des("1")).Html);   // the group's Rebate 90
+        Assert.Equal("document.write(\"150.00\")", b.Get(url + Des("2,150")).Html);
+        Assert.Equal("document.write(\"120.00\")", b.Get(url + Des("3,,1=120|2=110")).Html);
+    }
+
+    [Fact]
+    public void WithTheForumOnARegistrationReachesItAndItsCallbackSignsIn()
+    {
+        Site.Db("UPDATE D_Site SET IsBbsLogin=1");
+        try
+        {
+            var b = new Browser();
+            Assert.Contains("成功注册：bbs_one", b.PostBack(b.Get("user/reg.aspx?ModelId=1"), "RegImgageButton", new()
+            {
+                ["txtUserName"] = "bbs_one", ["txtPassWord"] = "secret1", ["txtPassWord2"] = "secret1", ["DropQuestion"] = "你的出生地是哪里？",
+                ["txtAnswer"] = "hometown", ["txtNickName"] = "bbs", ["txtEmail"] = "bbs_one@obrilin.test", ["CheckAgree"] = "on",
+            }).Html);
+            Assert.Contains("email=bbs_one@obrilin.test", File.ReadAllText(Path.Combine(Site.Root, ".data/bbs/bbs_one.txt")));
+
+            var query = new SortedDictionary<string, string>(StringComparer.Ordinal) { ["action"] = "login", ["user_name"] = "bbs_one", ["password"] = Md5("secret1") };
+            query["sig"] = Md5(string.Concat(query.Select(p => p.Key + "=" + p.Value)) + "bbs-secret");
+            var guest = new Browser();
+            guest.Get("user/api.aspx?" + string.Join("&", query.Select(p => p.Key + "=" + p.Value)));
+            Assert.Contains("AjaxLogin2\" style=\"display:\"", guest.Get("common/Login/V.aspx").Html);
+            var forged = new Browser();
+            forged.Get("user/api.aspx?action=login&user_name=bbs_one&password=" + Md5("secret1") + "&sig=bad");
+            Assert.Contains("AjaxLogin2\" style=\"display:none\"", forged.Get("common/Login/V.aspx").Html);
+        }
+        finally
+        {
+            Site.Db("UPDATE D_Site SET IsBbsLogin=0");
+        }
+    }
+
+    [Fact]
+    public void AMemberAddsItemsThroughTheMemberCentresInputForm()
+    {
+        var admin = AdminTests.Admin();
+        var set = admin.Get("admin/model/SetInsertWeb.aspx");
+        Assert.Contains("成功添加并生成录入界面", admin.PostBack(set, "Button8", new() { ["dropModelName"] = "D_U_Article", ["txtName"] = "投稿", ["txtAlias"] = "会员投稿",
+            ["IsUse"] = "2", ["IsDefault"] = "True", ["txtHtml"] = "<tr><td>标题</td><td>{D_F_Title}</td></tr><tr><td>作者</td><td>{D_F_Author}</td></tr>" }).Html);
+        var web = Site.Db("SELECT Id FROM D_InsertWeb WHERE Alias=N'会员投稿'");
+
+        var b = Member("items_one");
+        Assert.Contains("你所在的用户组无录入权限", b.Get("user/info/Set_Article.aspx").Html);
+        Site.Db($"UPDATE D_UserGroup SET InsertPower='{web}=1|1|1|1' WHERE UserGroupId=1");
+        try
+        {
+            Assert.Contains("成功添加信息", b.PostBack(b.Get("user/info/Set_Article.aspx"), "Button1", new() { ["ObriLin_Title"] = "Member story", ["ObriLin_Author"] = "Ann" }).Html);
+            var id = Site.Db("SELECT Id FROM D_U_Article WHERE Title='Member story' AND UserName='items_one'");
+            Assert.Contains("成功修改信息", b.PostBack(b.Get($"user/info/Set_Article.aspx?Id={id}"), "Button1", new() { ["ObriLin_Title"] = "Member story 2" }).Html);
+            Assert.Equal("Member story 2", Site.Db($"SELECT Title FROM D_U_Article WHERE Id={id}"));
+            Assert.Contains("访问内容不存在", Member("items_two").Get($"user/info/Set_Article.aspx?Id={id}").Html);
+        }
+        finally
+        {
+            Site.Db("UPDATE D_UserGroup SET InsertPower='' WHERE UserGroupId=1");
+        }
+    }
+}
