@@ -195,7 +195,7 @@ public class ContentTests
         Assert.Equal("替换文章", Site.Db($"SELECT Title FROM D_U_Article WHERE Id={id}"));
 
         var batch = b.Get($"admin/info/BatchSwitchData.aspx?ModelId={ArticleModel}&InfoId={id}");
-        batch = b.PostBack(batch, eventTarget: "CheckModelField$1", fields: new() { ["CheckModelField$1"] = "2" });
+        batch = b.PostBack(batch, eventTarget: "CheckModelField$1", fields: new() { ["CheckModelField$1"] = Site.Db("SELECT FieldId FROM D_Field WHERE TableName='D_U_Article' AND Name='Author'").ToString() });
         Assert.Contains("成功修改选中记录", b.PostBack(batch, "Button1", new() { ["RepField$ctl00$txtText"] = "新作者" }).Html);
         Assert.Equal("新作者", Site.Db($"SELECT Author FROM D_U_Article WHERE Id={id}"));
     }

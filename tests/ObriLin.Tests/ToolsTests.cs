@@ -163,6 +163,10 @@ public class ToolsTests
         Assert.Contains("/Default.aspx\t", File.ReadAllText(Path.Combine(Site.Root, "src/common/excel", file + ".txt")));
         Assert.Contains("成功清空日志", b.PostBack(log, "Button4").Html);
         Assert.Equal(0, Id("SELECT COUNT(*) FROM D_PageLogger"));
+        Site.Db("UPDATE D_Site SET HttpModulePageLog=1");   // the site setting turns the page log on
+        try { new Browser().Get("Default.aspx?log=1"); }
+        finally { Site.Db("UPDATE D_Site SET HttpModulePageLog=0"); }
+        Assert.Equal(1, Id("SELECT COUNT(*) FROM D_PageLogger WHERE Url LIKE '%Default.aspx?log=1'"));
 
         Site.Db("INSERT INTO D_Report (UserName, Title, AddTime) VALUES ('member1', N'违规内容', GETDATE())");
         var reports = b.Get("manage/other/Report.aspx");
