@@ -114,9 +114,9 @@ CREATE TABLE [D_SiteLucene] ([Id] int IDENTITY(1,1) NOT NULL PRIMARY KEY, [Index
 GO
 INSERT INTO [D_SiteLucene] ([CssName],[ItemHtml],[InfoModel]) VALUES (N'',N'<li><a href="{Url}">{Title}</a><p>{Content}</p></li>',N'')
 GO
-CREATE TABLE [D_Pager] ([Id] int IDENTITY(1,1) NOT NULL PRIMARY KEY, [Name] nvarchar(50) NULL, [Content] ntext NULL, [AddTime] datetime NULL, [UpdateTime] datetime NULL)
+CREATE TABLE [D_Pager] ([Id] int IDENTITY(1,1) NOT NULL PRIMARY KEY, [Name] nvarchar(50) NULL, [FirstPage] nvarchar(255) NULL, [PrevPage] nvarchar(255) NULL, [PageNum] nvarchar(255) NULL, [NextPage] nvarchar(255) NULL, [LastPage] nvarchar(255) NULL, [TatalPage] nvarchar(255) NULL, [TatalCount] nvarchar(255) NULL, [PageSize] nvarchar(255) NULL, [Html] ntext NULL, [AddTime] datetime NULL, [UpdateTime] datetime NULL)
 GO
-INSERT INTO [D_Pager] ([Name],[Content],[AddTime],[UpdateTime]) VALUES (N'默认分页',N'',GETDATE(),GETDATE())
+INSERT INTO [D_Pager] ([Name],[FirstPage],[PrevPage],[PageNum],[NextPage],[LastPage],[TatalPage],[TatalCount],[PageSize],[Html],[AddTime],[UpdateTime]) VALUES (N'默认分页',N'<a href="{PageUrl}">首页</a> ☂<span>首页</span> ',N'<a href="{PageUrl}">上一页</a> ☂<span>上一页</span> ',N'<a href="{PageUrl}">{PageNum}</a> ☂<b>{PageNum}</b> ',N'<a href="{PageUrl}">下一页</a> ☂<span>下一页</span> ',N'<a href="{PageUrl}">尾页</a> ☂<span>尾页</span> ',N'{PageIndex}/{PageCount}页 ',N'共{Count}条 ',N'每页{Size}条',N'<div class="pager">{FirstPage}{PrevPage}{PageNum}{NextPage}{LastPage}{TatalCount}{TatalPage}{PageSize}</div>',GETDATE(),GETDATE())
 GO
 SET IDENTITY_INSERT [D_Iframe] ON
 INSERT INTO [D_Iframe] ([Id],[Name],[ParentId],[OrderId],[ShowType],[Fa]) VALUES (100,N'网站设置',4,3,1,N'fa-globe')
@@ -424,4 +424,33 @@ GO
 INSERT INTO [D_Count] ([Count]) VALUES (0)
 GO
 CREATE TABLE [D_Comment] ([Id] int IDENTITY(1,1) NOT NULL PRIMARY KEY, [ModelId] int NOT NULL DEFAULT (0), [ColId] int NOT NULL DEFAULT (0), [InfoId] int NOT NULL DEFAULT (0), [UserId] int NOT NULL DEFAULT (0), [NickName] nvarchar(255) NULL, [Content] ntext NULL, [Ip] nvarchar(255) NULL, [Position] int NOT NULL DEFAULT (0), [Star] int NOT NULL DEFAULT (0), [Auditing] bit NOT NULL DEFAULT (0), [IsCommend] bit NOT NULL DEFAULT (0), [AddTime] datetime NULL)
+GO
+CREATE TABLE [D_LikePage] ([Id] int IDENTITY(1,1) NOT NULL PRIMARY KEY, [Name] nvarchar(255) NULL, [ModelId] int NOT NULL DEFAULT (0), [ColId] int NOT NULL DEFAULT (0), [Template] nvarchar(255) NULL, [Content] ntext NULL, [AddTime] datetime NULL, [UpdateTime] datetime NULL)
+GO
+CREATE TABLE [D_PlanAssignment] ([Id] int IDENTITY(1,1) NOT NULL PRIMARY KEY, [Name] nvarchar(255) NULL, [PlanType] int NOT NULL DEFAULT (0), [ExecContent] ntext NULL, [ExecPlan] int NOT NULL DEFAULT (0), [StartTime] datetime NULL, [Content] nvarchar(255) NULL, [ExecTime] datetime NULL, [AddTime] datetime NULL, [UpdateTime] datetime NULL)
+GO
+CREATE TABLE [D_SinglePage] ([Id] int IDENTITY(1,1) NOT NULL PRIMARY KEY, [ClassId] int NOT NULL DEFAULT (0), [Title] nvarchar(255) NULL, [EnName] nvarchar(255) NULL, [FilePath] nvarchar(255) NULL, [FileName] nvarchar(255) NULL, [ExpandName] nvarchar(50) NULL, [Template] nvarchar(255) NULL, [MobileTemplate] nvarchar(255) NULL, [Content] ntext NULL, [OrderId] int NOT NULL DEFAULT (0), [IsOutUrl] bit NOT NULL DEFAULT (0), [OutUrl] nvarchar(255) NULL, [Click] int NOT NULL DEFAULT (0), [Keywords] nvarchar(255) NULL, [Description] ntext NULL, [Image] nvarchar(255) NULL, [Memo] ntext NULL, [AddTime] datetime NULL, [UpdateTime] datetime NULL)
+GO
+SET IDENTITY_INSERT [D_Iframe] ON
+INSERT INTO [D_Iframe] ([Id],[Name],[ParentId],[OrderId],[Images],[IsLink],[Url],[UrlId],[LinkText],[Name2],[Url2],[UrlId2],[LinkText2],[IsLink2],[Fa]) VALUES (730,N'类似页',700,12,N'images/folder.gif',1,N'other/likepagelist.aspx',730,N'类似页',N'添加',N'other/setlikepage.aspx',731,N'添加类似页',1,N'')
+INSERT INTO [D_Iframe] ([Id],[Name],[ParentId],[OrderId],[Images],[IsLink],[Url],[UrlId],[LinkText],[Name2],[Url2],[UrlId2],[LinkText2],[IsLink2],[Fa]) VALUES (731,N'分页样式',700,13,N'images/folder.gif',1,N'other/pagerlist.aspx',732,N'分页样式',N'添加',N'other/setpager.aspx',733,N'添加分页样式',1,N'')
+INSERT INTO [D_Iframe] ([Id],[Name],[ParentId],[OrderId],[Images],[IsLink],[Url],[UrlId],[LinkText],[Name2],[Url2],[UrlId2],[LinkText2],[IsLink2],[Fa]) VALUES (732,N'计划任务',700,14,N'images/folder.gif',1,N'other/PlanAssignmentList.aspx',734,N'计划任务',N'添加',N'other/SetPlanAssignment.aspx',735,N'添加计划任务',1,N'')
+INSERT INTO [D_Iframe] ([Id],[Name],[ParentId],[OrderId],[Images],[IsLink],[Url],[UrlId],[LinkText],[Fa]) VALUES (733,N'计划任务日志',700,15,N'images/folder.gif',1,N'other/PlanAssignmentLog.aspx',736,N'计划任务日志',N'')
+INSERT INTO [D_Iframe] ([Id],[Name],[ParentId],[OrderId],[Images],[IsLink],[Url],[UrlId],[LinkText],[Fa]) VALUES (734,N'自动生成',700,16,N'images/folder.gif',1,N'other/addinfoautocreate.aspx',737,N'自动生成',N'')
+INSERT INTO [D_Iframe] ([Id],[Name],[ParentId],[OrderId],[Images],[IsLink],[Url],[UrlId],[LinkText],[Fa]) VALUES (735,N'一键生成设置',700,17,N'images/folder.gif',1,N'other/setcreatetatal.aspx',738,N'一键生成设置',N'')
+INSERT INTO [D_Iframe] ([Id],[Name],[ParentId],[OrderId],[Images],[IsLink],[Url],[UrlId],[LinkText],[Fa]) VALUES (736,N'一键生成',700,18,N'images/folder.gif',1,N'create/createtatal.aspx',739,N'一键生成',N'')
+SET IDENTITY_INSERT [D_Iframe] OFF
+GO
+SET IDENTITY_INSERT [D_IframeUrl] ON
+INSERT INTO [D_IframeUrl] ([Id],[Name],[Url]) VALUES (730,N'类似页',N'other/likepagelist.aspx')
+INSERT INTO [D_IframeUrl] ([Id],[Name],[Url]) VALUES (731,N'添加类似页',N'other/setlikepage.aspx')
+INSERT INTO [D_IframeUrl] ([Id],[Name],[Url]) VALUES (732,N'分页样式',N'other/pagerlist.aspx')
+INSERT INTO [D_IframeUrl] ([Id],[Name],[Url]) VALUES (733,N'添加分页样式',N'other/setpager.aspx')
+INSERT INTO [D_IframeUrl] ([Id],[Name],[Url]) VALUES (734,N'计划任务',N'other/PlanAssignmentList.aspx')
+INSERT INTO [D_IframeUrl] ([Id],[Name],[Url]) VALUES (735,N'添加计划任务',N'other/SetPlanAssignment.aspx')
+INSERT INTO [D_IframeUrl] ([Id],[Name],[Url]) VALUES (736,N'计划任务日志',N'other/PlanAssignmentLog.aspx')
+INSERT INTO [D_IframeUrl] ([Id],[Name],[Url]) VALUES (737,N'自动生成',N'other/addinfoautocreate.aspx')
+INSERT INTO [D_IframeUrl] ([Id],[Name],[Url]) VALUES (738,N'一键生成设置',N'other/setcreatetatal.aspx')
+INSERT INTO [D_IframeUrl] ([Id],[Name],[Url]) VALUES (739,N'一键生成',N'create/createtatal.aspx')
+SET IDENTITY_INSERT [D_IframeUrl] OFF
 GO

@@ -1,0 +1,113 @@
+using System;
+using System.Data;
+using System.IO;
+using D.Common;
+using D.Model;
+
+namespace D.BLL
+{
+    /// <summary>
+    /// 添加、修改信息时自动生成（admin/other/addinfoautocreate.aspx 保存在 config/D.AutoCreate.config）：
+    /// 每个模型一行，ModelId、IndexPage、ModelPage（True/False）、ColumnPage（栏目英文名，逗号分开）、ModelInfo（True/False）、
+    /// ColumnInfo（栏目英文名，逗号分开）、SinglePage（单页编号）
+    /// </summary>
+    public class B_AutoCreate
+    {
+        private DataRow GetRow(int modelId)
+        {
+            DataTable dt = new DataTable("AutoCreate");
+            dt.Columns.Add("ModelId", typeof(int));
+            foreach (string name in new[] { "IndexPage", "ModelPage", "ColumnPage", "ModelInfo", "ColumnInfo", "SinglePage" })
+                dt.Columns.Add(name, typeof(string));
+            string path = Path.Combine(Param.SiteRootPath, Param.ConfDir.Trim('/'), "D.AutoCreate.config");
+            if (File.Exists(path))
+                dt.ReadXml(path);
+            DataRow[] rows = dt.Select("ModelId=" + modelId);
+            return rows.Length > 0 ? rows[0] : null;
+        }
+
+        private bool IsTrue(int modelId, string name)
+        {
+            DataRow dr = GetRow(modelId);
+            return dr != null && dr[name].ToString().Equals("True", StringComparison.OrdinalIgnoreCase);
+        }
+
+        private bool InList(int modelId, string name, string value)
+        {
+            DataRow dr = GetRow(modelId);
+            return dr != null && ("," + dr[name] + ",").IndexOf("," + value + ",", StringComparison.OrdinalIgnoreCase) != -1;
+        }
+
+        /// <summary>
+        /// 模型的信息保存后是否生成首页
+        /// </summary>
+        public bool IndexPage(int modelId)
+        {
+            return IsTrue(modelId, "IndexPage");
+        }
+
+        public bool ModelPage(int modelId)
+        {
+            return IsTrue(modelId, "ModelPage");
+        }
+
+        /// <summary>
+        /// 一级栏目（英文名 colName）下的信息保存后是否生成栏目页
+        /// </summary>
+        public bool ColumnPage(int modelId, string colName)
+        {
+            return InList(modelId, "ColumnPage", colName);
+        }
+
+        /// <summary>
+        /// 模型的信息保存后是否生成其内容页
+        /// </summary>
+        public bool ModelInfo(int modelId)
+        {
+            return IsTrue(modelId, "ModelInfo");
+        }
+
+        /// <summary>
+        /// 一级栏目（英文名 colName）下的信息保存后是否生成其内容页
+        /// </summary>
+        public bool ColumnInfo(int modelId, string colName)
+        {
+            return InList(modelId, "ColumnInfo", colName);
+        }
+
+        /// <summary>
+        /// 模型的信息保存后生成的单页编号
+        /// </summary>
+        public string SinglePage(int modelId)
+        {
+            DataRow dr = GetRow(modelId);
+            return dr == null ? string.Empty : dr["SinglePage"].ToString();
+        }
+
+        /// <summary>
+        /// 信息 id 保存后按设置生成：首页、模型页、信息所在栏目及其上级栏目（其一级栏目选中时）的栏目页、信息的内容页。
+        /// 单页的生成属于单页（B_SinglePage，内容模块），尚未写入本分支，这里不生成
+        /// </summary>
+        public void Create(M_InfoModel model, int id)
+        {
+            B_Create bllCreate = new B_Create();
+            if (IndexPage(model.ModelId))
+                bllCreate.CreateIndexPage(null, true, false, false);
+            if (ModelPage(model.ModelId))
+                bllCreate.CreateModelPage(model.ModelId, false);
+            DataRow dr = new B_Info().GetInfo(model.TableName, "Id", id);
+            if (dr == null)
+                return;
+            B_Column bllColumn = new B_Column();
+            M_Column column = bllColumn.GetModel(dr.Table.Columns.Contains("Col_Id") ? Convert.ToInt32(dr["Col_Id"]) : 0);
+            M_Column top = column;
+            while (top.ParentId > 0)
+                top = bllColumn.GetModel(top.ParentId);
+            if (column.ColId > 0 && ColumnPage(model.ModelId, top.EnName))
+                for (M_Column c = column; c.ColId > 0; c = bllColumn.GetModel(c.ParentId))
+                    bllCreate.CreateColumnPage(model.TableName, c.ColId, false);
+            if (ModelInfo(model.ModelId) || column.ColId > 0 && ColumnInfo(model.ModelId, top.EnName))
+                bllCreate.CreateInfoPage(false, model, column, dr, null);
+        }
+    }
+}

@@ -1,0 +1,1 @@
+<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="LikePage.aspx.cs" Inherits="LikePage" %>
