@@ -230,4 +230,100 @@ public class OtherTests
         }
         finally { File.WriteAllText(file, original); }
     }
+
+    /// <summary>The repeater row prefix (RepX$ctlNN$) of the row whose hidden/text field idField holds the model id.</summary>
+    static string Row(Page page, string rep, string idField, int modelId) =>
+        Regex.Match(page.Html, "name=\"(" + rep + "\\$ctl\\d+\\$)" + idField + "\"[^>]*value=\"" + modelId + "\"").Groups[1].Value;
+
+    [Fact]
+    public void PagerStylesPageLikePagesThroughTheirTemplate()
+    {
+        var b = AdminTests.Admin();
+        var page = b.Get("admin/other/setpager.aspx");
+        Assert.Contains("成功添加信息", b.PostBack(page, "Button1", new() { ["txtName"] = "圆点分页", ["txtFirstPageShow"] = "<a href=\"{PageUrl}\">[首]</a>", ["txtFirstPageHidden"] = "[首]",
+            ["txtPrevPageShow"] = "", ["txtPrevPageHidden"] = "", ["txtPageNumShow"] = "<a href=\"{PageUrl}\">·{PageNum}</a>", ["txtPageNumHidden"] = "<b>·{PageNum}</b>",
+            ["txtNextPageShow"] = "<a href=\"{PageUrl}\">[下]</a>", ["txtNextPageHidden"] = "[下]", ["txtLastPageShow"] = "", ["txtLastPageHidden"] = "",
+            ["txtTatalPage"] = "共{PageCount}页", ["txtTatalCount"] = "", ["txtPageSize"] = "", ["txtHtml"] = "<p>{FirstPage}{PageNum}{NextPage}{TatalPage}</p>" }).Html);
+        var pager = Id("SELECT Id FROM D_Pager WHERE Name=N'圆点分页'");
+        page = b.Get($"admin/other/setpager.aspx?Id={pager}");
+        Assert.Equal("[下]", page.Fields["txtNextPageHidden"]);
+        Assert.Contains("成功修改信息", b.PostBack(page, "Button1", new() { ["txtTatalPage"] = "共{PageCount}页{Count}条" }).Html);
+        Assert.Contains("圆点分页", b.Get("admin/other/pagerlist.aspx").Html);
+
+        var col = Id("INSERT INTO D_Column (ModelId,CnName,EnName,Charge,AddTime) VALUES (1,N'lp',N'lp','ReadColumn=0,ReadInfo=0,ConsumePoint=0,IPLimit=0',GETDATE()); SELECT SCOPE_IDENTITY()");
+        for (int i = 1; i <= 3; i++) Site.Db($"INSERT INTO D_U_Article (Col_Id,Title,Content,AddTime) VALUES ({col},N'lp {i}',N'x',GETDATE())");
+        var template = Path.Combine(Site.Root, "src", "template", "default", "likepage_test.html");
+        File.WriteAllText(template, "<div>{$D id=\"UltimateList\" ModelId=\"0\" ColId=\"1\" StyleId=\"900\" InfoNum=\"0\" PageSize=\"2\" PagerId=\"" + pager + "\" Layout=\"none\"/}</div>");
+        try
+        {
+            page = b.Get("admin/other/setlikepage.aspx");
+            Assert.Contains("请输入名称", b.PostBack(page, "Button2", new() { ["txtName"] = "", ["DropModel"] = "1", ["txtColId"] = "0", ["txtTemplate"] = "x.html" }).Html);
+            Assert.Contains("成功添加信息", b.PostBack(page, "Button2", new() { ["txtName"] = "两条一页", ["DropModel"] = "1", ["txtColId"] = col.ToString(), ["txtTemplate"] = "likepage_test.html" }).Html);
+            var like = Id("SELECT Id FROM D_LikePage WHERE Name=N'两条一页'");
+            var html = new Browser().Get($"LikePage.aspx?Id={like}").Html;
+            Assert.Contains(">lp 3</a>", html);
+            Assert.DoesNotContain(">lp 1</a>", html);
+            Assert.Contains("<p>[首]<b>·1</b><a href=\"/LikePage.aspx?Id=" + like + "&amp;p=2\">·2</a><a href=\"/LikePage.aspx?Id=" + like + "&amp;p=2\">[下]</a>共2页3条</p>".Replace("&amp;", "&"), html);
+            Assert.Contains(">lp 1</a>", new Browser().Get($"LikePage.aspx?Id={like}&p=2").Html);
+            Assert.Contains("指定数据不存在", new Browser().Get("LikePage.aspx?Id=99999").Html);
+
+            b.PostBack(b.Get("admin/other/likepagelist.aspx"), eventTarget: RowButton(b.Get("admin/other/likepagelist.aspx"), "两条一页", "lnkCopy"));
+            Assert.Contains("两条一页复制", b.Get("admin/other/likepagelist.aspx").Html);
+            Assert.DoesNotContain("两条一页复制", Delete(b, "admin/other/likepagelist.aspx", "两条一页复制").Html);
+        }
+        finally { File.Delete(template); }
+        Assert.DoesNotContain("圆点分页", Delete(b, "admin/other/pagerlist.aspx", "圆点分页").Html);
+    }
+
+    [Fact]
+    public void PlannedTasksRunWhenDueOrByHandAndAreLogged()
+    {
+        var b = AdminTests.Admin();
+        var page = b.Get("admin/other/SetPlanAssignment.aspx");
+        Assert.Contains("成功添加计划任务", b.PostBack(page, "Button1", new() { ["txtName"] = "改名任务", ["RadPlanType"] = "20", ["txtSql"] = "UPDATE D_PlanAssignment SET Name=N'已执行的任务' WHERE Name=N'改名任务'",
+            ["RadExecPlan"] = "4", ["txtStartTime"] = DateTime.Now.AddMinutes(-1).ToString("yyyy-MM-dd HH:mm") }).Html);
+        Assert.Contains("成功添加计划任务", b.PostBack(page, "Button1", new() { ["txtName"] = "首页任务", ["RadPlanType"] = "1", ["RadExecPlan"] = "1", ["txtStartTime"] = DateTime.Now.AddDays(1).ToString("yyyy-MM-dd HH:mm") }).Html);
+        var id = Id("SELECT Id FROM D_PlanAssignment WHERE Name=N'首页任务' AND PlanType=1 AND ExecPlan=1 AND Content='1,0'");
+        page = b.Get($"admin/other/SetPlanAssignment.aspx?Id={id}");
+        Assert.Equal("1", page.Fields["RadPlanType"]);
+        Assert.Contains("成功修改计划任务", b.PostBack(page, "Button1", new() { ["radCreateMobile1"] = "0", ["txtName"] = "生成首页任务" }).Html);
+
+        var log = b.Get("admin/other/PlanAssignmentLog.aspx");
+        b.PostBack(log, "Button1");   // runs what is due: the one-off task, not tomorrow's
+        Assert.Equal(1, Id("SELECT COUNT(*) FROM D_PlanAssignment WHERE Name=N'已执行的任务'"));
+        Assert.Contains("已执行的任务", b.Get("admin/other/PlanAssignmentList.aspx").Html);
+
+        var index = Path.Combine(Site.Root, "src", "html", "index.html");
+        File.Delete(index);
+        var list = b.Get("admin/other/PlanAssignmentList.aspx");
+        b.PostBack(list, eventTarget: RowButton(list, "生成首页任务", "lnkPlan"));
+        Assert.True(File.Exists(index));
+        Assert.Contains("生成首页任务：执行完成", b.Get("admin/other/PlanAssignmentLog.aspx").Fields["txtPlanLog"]);
+        Assert.DoesNotContain("生成首页任务", Delete(b, "admin/other/PlanAssignmentList.aspx", "生成首页任务").Html);
+    }
+
+    [Fact]
+    public void AutoCreateAndOneClickRulesAreSavedAndGenerate()
+    {
+        var b = AdminTests.Admin();
+        var page = b.Get("admin/other/addinfoautocreate.aspx");
+        var row = Row(page, "RepModel", "ModelId", 1);
+        Assert.Contains("成功设置自动生成", b.PostBack(page, "Button1", new() { [row + "CheckModelInfo"] = "on", [row + "txtSinglePageId"] = "3" }).Html);
+        page = b.Get("admin/other/addinfoautocreate.aspx");
+        Assert.Equal("on", page.Fields.GetValueOrDefault(row + "CheckModelInfo"));
+        Assert.False(page.Fields.ContainsKey(row + "CheckIndexPage"));
+        Assert.Equal("3", page.Fields[row + "txtSinglePageId"]);
+
+        Site.Db("INSERT INTO D_U_Article (Col_Id,Title,Content,AddTime) VALUES (0,N'一键生成的内容',N'x',GETDATE())");
+        var newest = Id("SELECT MAX(Id) FROM D_U_Article");
+        page = b.Get("admin/other/setcreatetatal.aspx");
+        row = Row(page, "RepModelInfo", "txtModelId", 1);
+        Assert.Contains("成功设置一键生成", b.PostBack(page, "Button1", new() { ["RadIndex"] = "True", [row + "txtNum"] = "1" }).Html);
+        Assert.Equal("1", b.Get("admin/other/setcreatetatal.aspx").Fields[row + "txtNum"]);
+        var index = Path.Combine(Site.Root, "src", "html", "index.html");
+        File.Delete(index);
+        Assert.Contains("生成结束", b.Get("admin/create/createtatal.aspx").Html);
+        Assert.True(File.Exists(index));
+        Assert.Contains("一键生成的内容", File.ReadAllText(Path.Combine(Site.Root, "src", "html", "model", $"{Site.Db("SELECT ModelEnName FROM D_InfoModel WHERE ModelId=1")}", newest + ".html")));
+    }
 }
