@@ -233,7 +233,7 @@ public class OtherTests
 
     /// <summary>The repeater row prefix (RepX$ctlNN$) of the row whose hidden/text field idField holds the model id.</summary>
     static string Row(Page page, string rep, string idField, int modelId) =>
-        Regex.Match(page.Html, "name=\"(" + rep + "\\$ctl\\d+\\$)" + idField + "\"[^>]*value=\"" + modelId + "\"").Groups[1].Value;
+        Regex.Match(page.Html, "<input(?=[^>]*value=\"" + modelId + "\")[^>]*name=\"(" + rep + "\\$ctl\\d+\\$)" + idField + "\"").Groups[1].Value;
 
     [Fact]
     public void PagerStylesPageLikePagesThroughTheirTemplate()
@@ -263,7 +263,7 @@ public class OtherTests
             var html = new Browser().Get($"LikePage.aspx?Id={like}").Html;
             Assert.Contains(">lp 3</a>", html);
             Assert.DoesNotContain(">lp 1</a>", html);
-            Assert.Contains("<p>[首]<b>·1</b><a href=\"/LikePage.aspx?Id=" + like + "&amp;p=2\">·2</a><a href=\"/LikePage.aspx?Id=" + like + "&amp;p=2\">[下]</a>共2页3条</p>".Replace("&amp;", "&"), html);
+            Assert.Contains($"<p>[首]<b>·1</b><a href=\"/LikePage.aspx?Id={like}&p=2\">·2</a><a href=\"/LikePage.aspx?Id={like}&p=2\">[下]</a>共2页3条</p>", html);
             Assert.Contains(">lp 1</a>", new Browser().Get($"LikePage.aspx?Id={like}&p=2").Html);
             Assert.Contains("指定数据不存在", new Browser().Get("LikePage.aspx?Id=99999").Html);
 
@@ -294,7 +294,7 @@ public class OtherTests
         Assert.Contains("已执行的任务", b.Get("admin/other/PlanAssignmentList.aspx").Html);
 
         var index = Path.Combine(Site.Root, "src", "html", "index.html");
-        File.Delete(index);
+        if (File.Exists(index)) File.Delete(index);
         var list = b.Get("admin/other/PlanAssignmentList.aspx");
         b.PostBack(list, eventTarget: RowButton(list, "生成首页任务", "lnkPlan"));
         Assert.True(File.Exists(index));
@@ -321,7 +321,7 @@ public class OtherTests
         Assert.Contains("成功设置一键生成", b.PostBack(page, "Button1", new() { ["RadIndex"] = "True", [row + "txtNum"] = "1" }).Html);
         Assert.Equal("1", b.Get("admin/other/setcreatetatal.aspx").Fields[row + "txtNum"]);
         var index = Path.Combine(Site.Root, "src", "html", "index.html");
-        File.Delete(index);
+        if (File.Exists(index)) File.Delete(index);
         Assert.Contains("生成结束", b.Get("admin/create/createtatal.aspx").Html);
         Assert.True(File.Exists(index));
         Assert.Contains("一键生成的内容", File.ReadAllText(Path.Combine(Site.Root, "src", "html", "model", $"{Site.Db("SELECT ModelEnName FROM D_InfoModel WHERE ModelId=1")}", newest + ".html")));
