@@ -116,7 +116,7 @@ INSERT INTO [D_SiteLucene] ([CssName],[ItemHtml],[InfoModel]) VALUES (N'',N'<li>
 GO
 CREATE TABLE [D_Pager] ([Id] int IDENTITY(1,1) NOT NULL PRIMARY KEY, [Name] nvarchar(50) NULL, [FirstPage] nvarchar(255) NULL, [PrevPage] nvarchar(255) NULL, [PageNum] nvarchar(255) NULL, [NextPage] nvarchar(255) NULL, [LastPage] nvarchar(255) NULL, [TatalPage] nvarchar(255) NULL, [TatalCount] nvarchar(255) NULL, [PageSize] nvarchar(255) NULL, [Html] ntext NULL, [AddTime] datetime NULL, [UpdateTime] datetime NULL)
 GO
-INSERT INTO [D_Pager] ([Name],[FirstPage],[PrevPage],[PageNum],[NextPage],[LastPage],[TatalPage],[TatalCount],[PageSize],[Html],[AddTime],[UpdateTime]) VALUES (N'默认分页',N'<a href="{PageUrl}">首页</a> ☂<span>首页</span> ',N'<a href="{PageUrl}">上一页</a> ☂<span>上一页</span> ',N'<a href="{PageUrl}">{PageNum}</a> ☂<b>{PageNum}</b> ',N'<a href="{PageUrl}">下一页</a> ☂<span>下一页</span> ',N'<a href="{PageUrl}">尾页</a> ☂<span>尾页</span> ',N'{PageIndex}/{PageCount}页 ',N'共{Count}条 ',N'每页{Size}条',N'<div class="pager">{FirstPage}{PrevPage}{PageNum}{NextPage}{LastPage}{TatalCount}{TatalPage}{PageSize}</div>',GETDATE(),GETDATE())
+INSERT INTO [D_Pager] ([Name],[FirstPage],[PrevPage],[PageNum],[NextPage],[LastPage],[TatalPage],[TatalCount],[PageSize],[Html],[AddTime],[UpdateTime]) VALUES (N'默认分页',N'☂',N'☂',N'☂',N'☂',N'☂',N'',N'',N'',N'',GETDATE(),GETDATE())
 GO
 SET IDENTITY_INSERT [D_Iframe] ON
 INSERT INTO [D_Iframe] ([Id],[Name],[ParentId],[OrderId],[ShowType],[Fa]) VALUES (100,N'网站设置',4,3,1,N'fa-globe')

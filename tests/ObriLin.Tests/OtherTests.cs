@@ -252,7 +252,7 @@ public class OtherTests
 
         var col = Id("INSERT INTO D_Column (ModelId,CnName,EnName,Charge,AddTime) VALUES (1,N'lp',N'lp','ReadColumn=0,ReadInfo=0,ConsumePoint=0,IPLimit=0',GETDATE()); SELECT SCOPE_IDENTITY()");
         for (int i = 1; i <= 3; i++) Site.Db($"INSERT INTO D_U_Article (Col_Id,Title,Content,AddTime) VALUES ({col},N'lp {i}',N'x',GETDATE())");
-        var template = Path.Combine(Site.Root, "src", "template", "default", "likepage_test.html");
+        var template = Path.Combine(Site.Root, "src", "template", $"{Site.Db("SELECT FolderName FROM D_TemplateProgram WHERE IsUse=1")}", "likepage_test.html");
         File.WriteAllText(template, "<div>{$D id=\"UltimateList\" ModelId=\"0\" ColId=\"1\" StyleId=\"900\" InfoNum=\"0\" PageSize=\"2\" PagerId=\"" + pager + "\" Layout=\"none\"/}</div>");
         try
         {
@@ -271,7 +271,7 @@ public class OtherTests
             Assert.Contains("两条一页复制", b.Get("admin/other/likepagelist.aspx").Html);
             Assert.DoesNotContain("两条一页复制", Delete(b, "admin/other/likepagelist.aspx", "两条一页复制").Html);
         }
-        finally { File.Delete(template); }
+        finally { File.Delete(template); Site.Db($"DELETE FROM D_U_Article WHERE Col_Id={col}; DELETE FROM D_Column WHERE ColId={col}"); }   // the label wizards list the model's first column
         Assert.DoesNotContain("圆点分页", Delete(b, "admin/other/pagerlist.aspx", "圆点分页").Html);
     }
 

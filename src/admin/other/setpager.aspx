@@ -9,7 +9,7 @@
 <body>
 <form id="form1" runat="server">
 <div><asp:Image ID="P_Go" runat="server" /> 分页样式 <a href="pagerlist.aspx">返回列表</a></div>
-<p>每项左边为可用时（页码为其他页）的 HTML，右边为不可用时（页码为当前页）的 HTML。可用：{PageUrl} 链接地址，{PageNum} 页码，{PageIndex} 当前页，{PageCount} 页数，{Count} 记录数，{Size} 每页条数。</p>
+<p>每项左边为可用时（页码为其他页）的 HTML，右边为不可用时（页码为当前页）的 HTML。可用：{PageUrl} 链接地址，{PageNum} 页码，{PageIndex} 当前页，{PageCount} 页数，{Count} 记录数，{Size} 每页条数。分页 HTML 为空时，标签用自己的分页文字（首页、上一页……）。</p>
 <table>
 <tr><td>名称</td><td><asp:TextBox ID="txtName" runat="server" /></td></tr>
 <tr><td>首页</td><td><asp:TextBox ID="txtFirstPageShow" runat="server" /> <asp:TextBox ID="txtFirstPageHidden" runat="server" /></td></tr>
