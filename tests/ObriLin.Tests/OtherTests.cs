@@ -325,5 +325,15 @@ public class OtherTests
         Assert.Contains("生成结束", b.Get("admin/create/createtatal.aspx").Html);
         Assert.True(File.Exists(index));
         Assert.Contains("一键生成的内容", File.ReadAllText(Path.Combine(Site.Root, "src", "html", "model", $"{Site.Db("SELECT ModelEnName FROM D_InfoModel WHERE ModelId=1")}", newest + ".html")));
+
+        Site.Db("UPDATE D_Site SET ServerThread=1");   // then createtatal hands over to CreateRule.aspx, which runs the rules in a thread
+        try
+        {
+            File.Delete(index);
+            Assert.Contains("lblPercent", b.Get("admin/create/createtatal.aspx").Html);
+            for (int i = 0; i < 50 && !File.Exists(index); i++) Thread.Sleep(200);
+            Assert.True(File.Exists(index));
+        }
+        finally { Site.Db("UPDATE D_Site SET ServerThread=0"); }
     }
 }
