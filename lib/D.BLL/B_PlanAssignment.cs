@@ -154,6 +154,14 @@ namespace D.BLL
                             new B_Collection(item, list).ExecCollection();
                     }
                     break;
+                case 13:
+                    foreach (string itemId in ids)
+                    {
+                        M_Collection_ListData listData = new B_Collection_ListData().GetModel(ToInt(itemId));
+                        if (listData != null)
+                            new B_CollectionListData(listData).ExecCollection();
+                    }
+                    break;
                 case 7:
                     foreach (string labelId in ids)
                         new B_LabelToFile().CreateFile(ToInt(labelId));
@@ -174,6 +182,7 @@ namespace D.BLL
                     SqlHelper.ExecuteNonQuery(CommandType.Text, content[0]);
                     break;
                 default:
+                    // 5、14 备份（数据库模块）、6 单页（内容模块）、8 查询文件（D.Garvanex 引用 D.BLL，这里调不到）、11 删除过期内容
                     return "此类任务（" + plan.PlanType + "）在本站尚不能执行";
             }
             return "执行完成";

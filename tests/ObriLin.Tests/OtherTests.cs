@@ -251,6 +251,7 @@ public class OtherTests
         Assert.Contains("圆点分页", b.Get("admin/other/pagerlist.aspx").Html);
 
         var col = Id("INSERT INTO D_Column (ModelId,CnName,EnName,Charge,AddTime) VALUES (1,N'lp',N'lp','ReadColumn=0,ReadInfo=0,ConsumePoint=0,IPLimit=0',GETDATE()); SELECT SCOPE_IDENTITY()");
+        Site.Db($"DELETE FROM D_U_Article WHERE Col_Id={col}");   // items another test left under a column number used again
         for (int i = 1; i <= 3; i++) Site.Db($"INSERT INTO D_U_Article (Col_Id,Title,Content,AddTime) VALUES ({col},N'lp {i}',N'x',GETDATE())");
         var template = Path.Combine(Site.Root, "src", "template", $"{Site.Db("SELECT FolderName FROM D_TemplateProgram WHERE IsUse=1")}", "likepage_test.html");
         File.WriteAllText(template, "<div>{$D id=\"UltimateList\" ModelId=\"0\" ColId=\"1\" StyleId=\"900\" InfoNum=\"0\" PageSize=\"2\" PagerId=\"" + pager + "\" Layout=\"none\"/}</div>");
