@@ -85,8 +85,8 @@ namespace D.BLL
         }
 
         /// <summary>
-        /// 信息 id 保存后按设置生成：首页、模型页、信息所在栏目及其上级栏目（其一级栏目选中时）的栏目页、信息的内容页。
-        /// 单页的生成属于单页（B_SinglePage，内容模块），尚未写入本分支，这里不生成
+        /// 信息 id 保存后按设置生成：首页、模型页、信息所在栏目及其上级栏目（其一级栏目选中时）的栏目页、信息的内容页
+        /// （设置选中时，或信息所在栏目设为生成内容页时）、设置的单页
         /// </summary>
         public void Create(M_InfoModel model, int id)
         {
@@ -106,8 +106,9 @@ namespace D.BLL
             if (column.ColId > 0 && ColumnPage(model.ModelId, top.EnName))
                 for (M_Column c = column; c.ColId > 0; c = bllColumn.GetModel(c.ParentId))
                     bllCreate.CreateColumnPage(model.TableName, c.ColId, false);
-            if (ModelInfo(model.ModelId) || column.ColId > 0 && ColumnInfo(model.ModelId, top.EnName))
+            if (ModelInfo(model.ModelId) || column.IsCreateInfo || column.ColId > 0 && ColumnInfo(model.ModelId, top.EnName))
                 bllCreate.CreateInfoPage(false, model, column, dr, null);
+            B_Create_Rule.CreateSinglePages(SinglePage(model.ModelId), false);
         }
     }
 }

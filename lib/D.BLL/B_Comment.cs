@@ -12,7 +12,7 @@ using D.SQLDAL;
 namespace D.BLL
 {
     /// <summary>
-    /// 信息的评论（D_Comment）：前台发表、列表、计数（后台的审核、推荐、删除由内容模块补上）
+    /// 信息的评论（D_Comment）：前台发表、列表、计数，后台的审核、推荐、删除
     /// </summary>
     public class B_Comment
     {
@@ -55,6 +55,27 @@ namespace D.BLL
                 Auditing = !siteUser.IsAuditingComment, AddTime = DateTime.Now
             });
             return siteUser.IsAuditingComment ? "评论已提交，审核后显示" : "评论发表成功";
+        }
+
+        public bool Delete(int id)
+        {
+            return dal.Delete(id);
+        }
+
+        /// <summary>
+        /// 审核通过
+        /// </summary>
+        public void Auditing(int id)
+        {
+            SqlHelper.ExecuteNonQuery(CommandType.Text, "UPDATE [D_Comment] SET [Auditing]=1 WHERE [Id]=@Id", new SqlParameter("@Id", id));
+        }
+
+        /// <summary>
+        /// 设为推荐（commend 为 true）或取消推荐
+        /// </summary>
+        public void Commend(int id, bool commend)
+        {
+            SqlHelper.ExecuteNonQuery(CommandType.Text, "UPDATE [D_Comment] SET [IsCommend]=@IsCommend WHERE [Id]=@Id", new SqlParameter("@IsCommend", commend), new SqlParameter("@Id", id));
         }
     }
 }

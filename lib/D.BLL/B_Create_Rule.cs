@@ -105,10 +105,21 @@ namespace D.BLL
         }
 
         /// <summary>
-        /// 单页的生成属于单页（B_SinglePage，内容模块），尚未写入本分支：这里什么也不做
+        /// 选中的单页（电脑版，有手机版模板的也生成手机版）
         /// </summary>
         public void CreateSinglePage(DataRow dr)
         {
+            CreateSinglePages(dr["SinglePage"].ToString(), false);
+            CreateSinglePages(dr["SinglePage"].ToString(), true);
+        }
+
+        /// <summary>
+        /// 逗号分开的单页编号逐个生成（手机版只生成有手机版模板的）
+        /// </summary>
+        public static void CreateSinglePages(string ids, bool isMobile)
+        {
+            foreach (string id in ids.Split(new[] { ',' }, StringSplitOptions.RemoveEmptyEntries))
+                new B_SinglePage().CreateSinglePage(isMobile, int.Parse(id.Trim()));
         }
 
         /// <summary>

@@ -1,3 +1,5 @@
+using System.Data;
+
 namespace D.BLL
 {
     /// <summary>

@@ -68,7 +68,7 @@ namespace D.BLL
         /// <summary>
         /// "Id=a|b|c|d|e,..." 中该 Id 的各项，没有时为 null
         /// </summary>
-        private static string[] Items(int id, string str)
+        internal static string[] Items(int id, string str)
         {
             foreach (string part in (str ?? "").Split(','))
             {
@@ -142,6 +142,14 @@ namespace D.BLL
             string[] items = Items(modelId, infoStr);
             int level;
             return items != null && items.Length > 4 && int.TryParse(items[4], out level) ? level : 0;
+        }
+
+        /// <summary>
+        /// 管理组 powerId 能否在模型 modelId 中录入信息（添加权限）
+        /// </summary>
+        public bool InsertPower(int modelId, int powerId)
+        {
+            return GetModelPower(modelId, powerId, 1);
         }
     }
 }

@@ -310,5 +310,127 @@ namespace D.Common
             object folder = D.Conn.SqlHelper.ExecuteScalar(System.Data.CommandType.Text, "SELECT TOP 1 [TemplateFolder] FROM [D_Site]");
             return (folder == null || folder is DBNull ? "template" : folder.ToString()).Trim('/');
         }
+
+        /// <summary>
+        /// 前台验证码（Common/code.aspx）的字母表：网站设置的 VerCode，各字符以逗号分开
+        /// </summary>
+        public static string GerVerCode()
+        {
+            object chars = D.Conn.SqlHelper.ExecuteScalar(System.Data.CommandType.Text, "SELECT TOP 1 [VerCode] FROM [D_Site]");
+            string s = chars == null || chars is DBNull || chars.ToString().Length == 0 ? "23456789ABCDEFGHJKMNPQRSTUVWXYZ" : chars.ToString();
+            return s.Contains(",") ? s : string.Join(",", s.ToCharArray());
+        }
+
+        /// <summary>
+        /// 后台提示信息（按图标）
+        /// </summary>
+        public static void AdminMsg(MsgIcon icon, string msg)
+        {
+            AdminMsg((int)icon, msg);
+        }
+
+        /// <summary>
+        /// 字符串转整数，不是整数时为 defaultValue
+        /// </summary>
+        public static int StrToInt(string str, int defaultValue)
+        {
+            int n;
+            return int.TryParse(str, out n) ? n : defaultValue;
+        }
+
+        /// <summary>
+        /// 按字节截取（汉字等非 ASCII 字符算 2 个字节），截断时末尾加 ...（同 CutStrByte）
+        /// </summary>
+        public static string SubStrByByte(string str, int length)
+        {
+            return CutStrByte(str, length);
+        }
+
+        /// <summary>
+        /// 是/否字段的显示：True 为 √，其余为 ×
+        /// </summary>
+        public static string GetStyleTrue(string value)
+        {
+            return value == "1" || string.Equals(value, "true", StringComparison.OrdinalIgnoreCase) ? "<font color=\"green\">√</font>" : "<font color=\"red\">×</font>";
+        }
+
+        /// <summary>
+        /// 以 application/json 把 json 发到 url，返回对方的应答；出错时返回错误信息
+        /// </summary>
+        public static string PostJSON(string url, string json)
+        {
+            try
+            {
+                using (System.Net.WebClient client = new System.Net.WebClient())
+                {
+                    client.Encoding = Encoding.UTF8;
+                    client.Headers[System.Net.HttpRequestHeader.ContentType] = "application/json";
+                    return client.UploadString(url, json);
+                }
+            }
+            catch (System.Net.WebException ex)
+            {
+                return ex.Message;
+            }
+        }
+
+        /// <summary>
+        /// 前台/会员提示信息；endResponse 为 false 时不中止当前请求（在 try 块中调用时用）
+        /// </summary>
+        public static void UserMsg(int flag, string msg, bool endResponse)
+        {
+            Context.Session["UserMsg"] = UrlEncode(msg);
+            Context.Response.Redirect(Param.ApplicationRootPath + "/user/Msg.aspx?Flag=" + flag, endResponse);
+        }
+
+        /// <summary>
+        /// 前台/会员提示信息经 Cookie usermsg 传给 user/Msg.aspx（code=1），不靠会话
+        /// </summary>
+        public static void UserMsgToURL(int flag, string msg, bool endResponse)
+        {
+            Context.Response.Cookies.Add(new HttpCookie("usermsg", UrlEncode(msg)));
+            Context.Response.Redirect(Param.ApplicationRootPath + "/user/Msg.aspx?Flag=" + flag + "&code=1", endResponse);
+        }
+
+        /// <summary>
+        /// 用户名只含汉字、数字、字母、下划线，不以下划线开头和结尾
+        /// </summary>
+        public static bool CheckUserName(string str)
+        {
+            return System.Text.RegularExpressions.Regex.IsMatch(str ?? "", @"^(?!_)[\u4e00-\u9fa5A-Za-z0-9_]+(?<!_)$");
+        }
+
+        /// <summary>
+        /// 电子邮件格式
+        /// </summary>
+        public static bool CheckEmail(string str)
+        {
+            return System.Text.RegularExpressions.Regex.IsMatch(str ?? "", @"^[\w.+-]+@[\w-]+(\.[\w-]+)+$");
+        }
+
+        /// <summary>
+        /// 手机页面的提示信息：转到 user/m_msg.aspx
+        /// </summary>
+        public static void MobileMsg(int flag, string msg)
+        {
+            Context.Session["UserMsg"] = UrlEncode(msg);
+            Context.Response.Redirect(Param.ApplicationRootPath + "/user/m_msg.aspx?Flag=" + flag);
+        }
+
+        /// <summary>
+        /// 是否在微信的浏览器中
+        /// </summary>
+        public static bool IsWeiXin2()
+        {
+            return (Context.Request.UserAgent ?? "").IndexOf("MicroMessenger", StringComparison.OrdinalIgnoreCase) >= 0;
+        }
+
+        /// <summary>
+        /// 16 位 MD5（同 Encrypt(str, 0)，验证码这样保存）
+        /// </summary>
+        public static string Encrypt(string str)
+        {
+            return Encrypt(str, 0);
+        }
     }
 }

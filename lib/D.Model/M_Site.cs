@@ -66,7 +66,7 @@ namespace D.Model
         public string TQQLoginAppKey { get; set; } = "";
         public string TQQLoginAppSecret { get; set; } = "";
         public int CreatePath { get; set; }
-        public int EmailServerPort { get; set; } = 25;
+        public int EmailServerPort { get; set; } = 2525;
         public int WaterMarkType { get; set; }
         public int WaterMarkFontSize { get; set; } = 14;
         public int WaterMarkLight { get; set; } = 60;
@@ -105,5 +105,9 @@ namespace D.Model
         public bool IsOpenWeiXin { get; set; }
         public bool HttpModule { get; set; }
         public bool HttpModulePageLog { get; set; }
+        /// <summary>
+        /// 向其他站点推送信息（admin/info/sendjsontoserver）时核对的 JSON 密码
+        /// </summary>
+        public string JsonPassword { get; set; } = "";
     }
 }

@@ -1,4 +1,4 @@
-CREATE TABLE [D_Site] ([SiteId] int IDENTITY(1,1) NOT NULL PRIMARY KEY, [SiteName] nvarchar(200) NULL DEFAULT (N'ObriLin'), [SiteUrl] nvarchar(200) NULL DEFAULT (N'http://127.0.0.1:8080/'), [Domain] nvarchar(200) NULL DEFAULT (N'http://127.0.0.1:8080'), [LogoURL] nvarchar(200) NULL DEFAULT (N'/images/logo.gif'), [BannerURL] nvarchar(200) NULL DEFAULT (N''), [CopyRight] ntext NULL, [HomeTemplate] nvarchar(200) NULL DEFAULT (N'default.html'), [MobileHomeTemplate] nvarchar(200) NULL DEFAULT (N'mobile/default.html'), [WeiXinTemplate] nvarchar(200) NULL DEFAULT (N'weixin/default.html'), [HomePostfix] nvarchar(200) NULL DEFAULT (N'html'), [FilePostfix] nvarchar(200) NULL DEFAULT (N'html|htm|shtml|aspx'), [HomeKeyWords] nvarchar(200) NULL DEFAULT (N''), [HomeDescription] ntext NULL, [ColumnDir] nvarchar(200) NULL DEFAULT (N'/'), [Editor] nvarchar(200) NULL DEFAULT (N'CKEditor'), [ImageDomain] nvarchar(200) NULL DEFAULT (N''), [UpLoadPic] nvarchar(200) NULL DEFAULT (N'.jpg|.jpeg|.gif|.png|.bmp'), [UpLoadVideo] nvarchar(200) NULL DEFAULT (N'.flv|.mp4|.swf|.avi|.wmv'), [UpLoadAudio] nvarchar(200) NULL DEFAULT (N'.mp3|.wav|.wma|.mid'), [UpLoadSoft] nvarchar(200) NULL DEFAULT (N'.rar|.zip|.7z|.exe'), [UpLoadOther] nvarchar(200) NULL DEFAULT (N'.doc|.docx|.xls|.xlsx|.ppt|.pdf|.txt'), [SingleInfoTitle] ntext NULL, [EmailServerAddress] nvarchar(200) NULL DEFAULT (N'127.0.0.1'), [EmailServerUserName] nvarchar(200) NULL DEFAULT (N''), [EmailServerUserPass] nvarchar(200) NULL DEFAULT (N''), [EmailSubject] nvarchar(200) NULL DEFAULT (N''), [EmailTemplate] ntext NULL, [WaterMarkStr] nvarchar(200) NULL DEFAULT (N'ObriLin'), [WaterMarkFontName] nvarchar(200) NULL DEFAULT (N'DejaVu Sans'), [WaterMarkFontColor] nvarchar(200) NULL DEFAULT (N'#FFFFFF'), [WaterMarkPath] nvarchar(200) NULL DEFAULT (N'images/watermark.png'), [AdminFolder] nvarchar(200) NULL DEFAULT (N'admin'), [UploadFolder] nvarchar(200) NULL DEFAULT (N'upload'), [UploadFolderToPath] nvarchar(200) NULL DEFAULT (N''), [UploadFolderToDomain] nvarchar(200) NULL DEFAULT (N''), [HtmlFolderToPath] nvarchar(200) NULL DEFAULT (N''), [TemplateFolder] nvarchar(200) NULL DEFAULT (N'template'), [HtmlFolder] nvarchar(200) NULL DEFAULT (N'html'), [TagFolder] nvarchar(200) NULL DEFAULT (N'tag'), [SpecialFolder] nvarchar(200) NULL DEFAULT (N'special'), [VerCode] nvarchar(200) NULL DEFAULT (N'23456789ABCDEFGHJKMNPQRSTUVWXYZ'), [PageClick] nvarchar(200) NULL DEFAULT (N'True|True|True|True'), [PageMeta] nvarchar(200) NULL DEFAULT (N'True|True|True|True|True'), [PageCommonJs] nvarchar(200) NULL DEFAULT (N'True|True|True|True|True|True'), [PageXmlhttpJs] nvarchar(200) NULL DEFAULT (N'True|True|True|True|True|True'), [BbsType] nvarchar(200) NULL DEFAULT (N'discuz'), [HttpModuleExt] nvarchar(200) NULL DEFAULT (N'aspx'), [QQLoginAppId] nvarchar(200) NULL DEFAULT (N''), [QQLoginKey] nvarchar(200) NULL DEFAULT (N''), [SinaLoginAppKey] nvarchar(200) NULL DEFAULT (N''), [SinaLoginAppSercet] nvarchar(200) NULL DEFAULT (N''), [TaoBaoLoginAppKey] nvarchar(200) NULL DEFAULT (N''), [TaoBaoLoginAppSecret] nvarchar(200) NULL DEFAULT (N''), [RenRenLoginAppKey] nvarchar(200) NULL DEFAULT (N''), [RenRenLoginAppSecret] nvarchar(200) NULL DEFAULT (N''), [DouBanLoginAppKey] nvarchar(200) NULL DEFAULT (N''), [DouBanLoginAppSecret] nvarchar(200) NULL DEFAULT (N''), [TQQLoginAppKey] nvarchar(200) NULL DEFAULT (N''), [TQQLoginAppSecret] nvarchar(200) NULL DEFAULT (N''), [CreatePath] int NOT NULL DEFAULT (0), [EmailServerPort] int NOT NULL DEFAULT (25), [WaterMarkType] int NOT NULL DEFAULT (0), [WaterMarkFontSize] int NOT NULL DEFAULT (14), [WaterMarkLight] int NOT NULL DEFAULT (60), [WaterMarkPos] int NOT NULL DEFAULT (4), [InfoCreateNum] int NOT NULL DEFAULT (100), [SearchTime] int NOT NULL DEFAULT (5), [PageSize] int NOT NULL DEFAULT (20), [AdminIpLimit] int NOT NULL DEFAULT (0), [VerCodeLength] int NOT NULL DEFAULT (4), [VerCodeFontSize] int NOT NULL DEFAULT (18), [BbsRegDefaultModle] int NOT NULL DEFAULT (1), [ExpandTable] int NOT NULL DEFAULT (10), [ServerThread] int NOT NULL DEFAULT (0), [QQLoginUserModel] int NOT NULL DEFAULT (1), [SinaLoginUserModel] int NOT NULL DEFAULT (1), [TaoBaoLoginUserModel] int NOT NULL DEFAULT (1), [RenRenLoginUserModel] int NOT NULL DEFAULT (1), [DouBanLoginUserModel] int NOT NULL DEFAULT (1), [TQQLoginUserModel] int NOT NULL DEFAULT (1), [ImagePath] int NOT NULL DEFAULT (0), [ShopAreaId] int NOT NULL DEFAULT (1), [IsOpenCertCode] bit NOT NULL DEFAULT (0), [IsOpenMobile] bit NOT NULL DEFAULT (0), [IsHtml] bit NOT NULL DEFAULT (1), [WaterMarkIsBold] bit NOT NULL DEFAULT (0), [SaveEmailAddress] bit NOT NULL DEFAULT (0), [IsURLRewriting] bit NOT NULL DEFAULT (0), [UploadAutoName] bit NOT NULL DEFAULT (1), [DelInfoImage] bit NOT NULL DEFAULT (1), [DelInfoHtml] bit NOT NULL DEFAULT (1), [IsBbsLogin] bit NOT NULL DEFAULT (0), [EditorWaterMark] bit NOT NULL DEFAULT (0), [IsOpenWeiXin] bit NOT NULL DEFAULT (0), [HttpModule] bit NOT NULL DEFAULT (0), [HttpModulePageLog] bit NOT NULL DEFAULT (0))
+CREATE TABLE [D_Site] ([SiteId] int IDENTITY(1,1) NOT NULL PRIMARY KEY, [SiteName] nvarchar(200) NULL DEFAULT (N'ObriLin'), [SiteUrl] nvarchar(200) NULL DEFAULT (N'http://127.0.0.1:8080/'), [Domain] nvarchar(200) NULL DEFAULT (N'http://127.0.0.1:8080'), [LogoURL] nvarchar(200) NULL DEFAULT (N'/images/logo.gif'), [BannerURL] nvarchar(200) NULL DEFAULT (N''), [CopyRight] ntext NULL, [HomeTemplate] nvarchar(200) NULL DEFAULT (N'default.html'), [MobileHomeTemplate] nvarchar(200) NULL DEFAULT (N'mobile/default.html'), [WeiXinTemplate] nvarchar(200) NULL DEFAULT (N'weixin/default.html'), [HomePostfix] nvarchar(200) NULL DEFAULT (N'html'), [FilePostfix] nvarchar(200) NULL DEFAULT (N'html|htm|shtml|aspx'), [HomeKeyWords] nvarchar(200) NULL DEFAULT (N''), [HomeDescription] ntext NULL, [ColumnDir] nvarchar(200) NULL DEFAULT (N'/'), [Editor] nvarchar(200) NULL DEFAULT (N'CKEditor'), [ImageDomain] nvarchar(200) NULL DEFAULT (N''), [UpLoadPic] nvarchar(200) NULL DEFAULT (N'.jpg|.jpeg|.gif|.png|.bmp'), [UpLoadVideo] nvarchar(200) NULL DEFAULT (N'.flv|.mp4|.swf|.avi|.wmv'), [UpLoadAudio] nvarchar(200) NULL DEFAULT (N'.mp3|.wav|.wma|.mid'), [UpLoadSoft] nvarchar(200) NULL DEFAULT (N'.rar|.zip|.7z|.exe'), [UpLoadOther] nvarchar(200) NULL DEFAULT (N'.doc|.docx|.xls|.xlsx|.ppt|.pdf|.txt'), [SingleInfoTitle] ntext NULL, [EmailServerAddress] nvarchar(200) NULL DEFAULT (N'127.0.0.1'), [EmailServerUserName] nvarchar(200) NULL DEFAULT (N''), [EmailServerUserPass] nvarchar(200) NULL DEFAULT (N''), [EmailSubject] nvarchar(200) NULL DEFAULT (N''), [EmailTemplate] ntext NULL, [WaterMarkStr] nvarchar(200) NULL DEFAULT (N'ObriLin'), [WaterMarkFontName] nvarchar(200) NULL DEFAULT (N'DejaVu Sans'), [WaterMarkFontColor] nvarchar(200) NULL DEFAULT (N'#FFFFFF'), [WaterMarkPath] nvarchar(200) NULL DEFAULT (N'images/watermark.png'), [AdminFolder] nvarchar(200) NULL DEFAULT (N'admin'), [UploadFolder] nvarchar(200) NULL DEFAULT (N'upload'), [UploadFolderToPath] nvarchar(200) NULL DEFAULT (N''), [UploadFolderToDomain] nvarchar(200) NULL DEFAULT (N''), [HtmlFolderToPath] nvarchar(200) NULL DEFAULT (N''), [TemplateFolder] nvarchar(200) NULL DEFAULT (N'template'), [HtmlFolder] nvarchar(200) NULL DEFAULT (N'html'), [TagFolder] nvarchar(200) NULL DEFAULT (N'tag'), [SpecialFolder] nvarchar(200) NULL DEFAULT (N'special'), [VerCode] nvarchar(200) NULL DEFAULT (N'23456789ABCDEFGHJKMNPQRSTUVWXYZ'), [PageClick] nvarchar(200) NULL DEFAULT (N'True|True|True|True'), [PageMeta] nvarchar(200) NULL DEFAULT (N'True|True|True|True|True'), [PageCommonJs] nvarchar(200) NULL DEFAULT (N'True|True|True|True|True|True'), [PageXmlhttpJs] nvarchar(200) NULL DEFAULT (N'True|True|True|True|True|True'), [BbsType] nvarchar(200) NULL DEFAULT (N'discuz'), [HttpModuleExt] nvarchar(200) NULL DEFAULT (N'aspx'), [QQLoginAppId] nvarchar(200) NULL DEFAULT (N''), [QQLoginKey] nvarchar(200) NULL DEFAULT (N''), [SinaLoginAppKey] nvarchar(200) NULL DEFAULT (N''), [SinaLoginAppSercet] nvarchar(200) NULL DEFAULT (N''), [TaoBaoLoginAppKey] nvarchar(200) NULL DEFAULT (N''), [TaoBaoLoginAppSecret] nvarchar(200) NULL DEFAULT (N''), [RenRenLoginAppKey] nvarchar(200) NULL DEFAULT (N''), [RenRenLoginAppSecret] nvarchar(200) NULL DEFAULT (N''), [DouBanLoginAppKey] nvarchar(200) NULL DEFAULT (N''), [DouBanLoginAppSecret] nvarchar(200) NULL DEFAULT (N''), [TQQLoginAppKey] nvarchar(200) NULL DEFAULT (N''), [TQQLoginAppSecret] nvarchar(200) NULL DEFAULT (N''), [CreatePath] int NOT NULL DEFAULT (0), [EmailServerPort] int NOT NULL DEFAULT (2525), [WaterMarkType] int NOT NULL DEFAULT (0), [WaterMarkFontSize] int NOT NULL DEFAULT (14), [WaterMarkLight] int NOT NULL DEFAULT (60), [WaterMarkPos] int NOT NULL DEFAULT (4), [InfoCreateNum] int NOT NULL DEFAULT (100), [SearchTime] int NOT NULL DEFAULT (5), [PageSize] int NOT NULL DEFAULT (20), [AdminIpLimit] int NOT NULL DEFAULT (0), [VerCodeLength] int NOT NULL DEFAULT (4), [VerCodeFontSize] int NOT NULL DEFAULT (18), [BbsRegDefaultModle] int NOT NULL DEFAULT (1), [ExpandTable] int NOT NULL DEFAULT (10), [ServerThread] int NOT NULL DEFAULT (0), [QQLoginUserModel] int NOT NULL DEFAULT (1), [SinaLoginUserModel] int NOT NULL DEFAULT (1), [TaoBaoLoginUserModel] int NOT NULL DEFAULT (1), [RenRenLoginUserModel] int NOT NULL DEFAULT (1), [DouBanLoginUserModel] int NOT NULL DEFAULT (1), [TQQLoginUserModel] int NOT NULL DEFAULT (1), [ImagePath] int NOT NULL DEFAULT (0), [ShopAreaId] int NOT NULL DEFAULT (1), [IsOpenCertCode] bit NOT NULL DEFAULT (0), [IsOpenMobile] bit NOT NULL DEFAULT (0), [IsHtml] bit NOT NULL DEFAULT (1), [WaterMarkIsBold] bit NOT NULL DEFAULT (0), [SaveEmailAddress] bit NOT NULL DEFAULT (0), [IsURLRewriting] bit NOT NULL DEFAULT (0), [UploadAutoName] bit NOT NULL DEFAULT (1), [DelInfoImage] bit NOT NULL DEFAULT (1), [DelInfoHtml] bit NOT NULL DEFAULT (1), [IsBbsLogin] bit NOT NULL DEFAULT (0), [EditorWaterMark] bit NOT NULL DEFAULT (0), [IsOpenWeiXin] bit NOT NULL DEFAULT (0), [HttpModule] bit NOT NULL DEFAULT (0), [HttpModulePageLog] bit NOT NULL DEFAULT (0))
 GO
 INSERT INTO [D_Site] ([SiteName],[SiteUrl],[IsOpenCertCode]) VALUES (N'ObriLin',N'http://127.0.0.1:8080/',0)
 GO
@@ -266,7 +266,6 @@ INSERT INTO [D_IframeUrl] ([Id],[Name],[Url]) VALUES (716,N'添加备忘录',N'o
 INSERT INTO [D_IframeUrl] ([Id],[Name],[Url]) VALUES (717,N'到期备忘录',N'other/NotandumMaturity.aspx')
 INSERT INTO [D_IframeUrl] ([Id],[Name],[Url]) VALUES (718,N'URL重写',N'other/URLRewriting.aspx')
 SET IDENTITY_INSERT [D_IframeUrl] OFF
-SET IDENTITY_INSERT [D_IframeUrl] OFF
 GO
 CREATE TABLE [D_FieldImage] ([Id] int IDENTITY(1,1) NOT NULL PRIMARY KEY, [Name] nvarchar(255) NULL, [Width] int NOT NULL DEFAULT (60), [Height] int NOT NULL DEFAULT (20), [FontName] nvarchar(255) NULL DEFAULT (N'Arial'), [FontSize] int NOT NULL DEFAULT (12), [FontBold] bit NOT NULL DEFAULT (0), [FontColor] nvarchar(255) NULL DEFAULT (N'#000000'), [BgColor] nvarchar(255) NULL DEFAULT (N'#FFFFFF'), [IsBorder] bit NOT NULL DEFAULT (0), [BorderColor] nvarchar(255) NULL DEFAULT (N'#000000'), [FontXY] int NOT NULL DEFAULT (0), [Pen] bit NOT NULL DEFAULT (0), [PenNum] int NOT NULL DEFAULT (0), [RandomColor] bit NOT NULL DEFAULT (0), [AddTime] datetime NULL, [UpdateTime] datetime NULL)
 GO
@@ -314,13 +313,13 @@ CREATE TABLE [D_Outdatabase] ([Id] int IDENTITY(1,1) NOT NULL PRIMARY KEY, [Name
 GO
 CREATE TABLE [D_LabelToFile] ([Id] int IDENTITY(1,1) NOT NULL PRIMARY KEY, [LabelId] int NOT NULL DEFAULT (0), [Name] nvarchar(255) NULL, [FileName] nvarchar(255) NULL, [FilePath] nvarchar(255) NULL, [ExpandName] nvarchar(255) NULL, [Encoding] nvarchar(255) NULL, [AddTime] datetime NULL, [UpdateTime] datetime NULL)
 GO
-CREATE TABLE [D_AdZone] ([Id] int IDENTITY(1,1) NOT NULL PRIMARY KEY, [Name] nvarchar(255) NULL)
+CREATE TABLE [D_AdZone] ([Id] int IDENTITY(1,1) NOT NULL PRIMARY KEY, [Name] nvarchar(255) NULL, [ClassId] int NOT NULL DEFAULT (0), [ShowType] int NOT NULL DEFAULT (1), [IsEnabled] bit NOT NULL DEFAULT (1), [Memo] ntext NULL, [AddTime] datetime NULL, [UpdateTime] datetime NULL)
 GO
 CREATE TABLE [D_Vote] ([Id] int IDENTITY(1,1) NOT NULL PRIMARY KEY, [Name] nvarchar(255) NULL)
 GO
-CREATE TABLE [D_Weather] ([Id] int IDENTITY(1,1) NOT NULL PRIMARY KEY, [Name] nvarchar(255) NULL)
+CREATE TABLE [D_Weather] ([Id] int IDENTITY(1,1) NOT NULL PRIMARY KEY, [Name] nvarchar(255) NULL, [Html] ntext NULL, [AddTime] datetime NULL, [UpdateTime] datetime NULL)
 GO
-CREATE TABLE [D_Purpose] ([Id] int IDENTITY(1,1) NOT NULL PRIMARY KEY, [Name] nvarchar(255) NULL)
+CREATE TABLE [D_Purpose] ([Id] int IDENTITY(1,1) NOT NULL PRIMARY KEY, [Name] nvarchar(255) NULL, [Pic] nvarchar(255) NULL, [Image] ntext NULL, [Page] nvarchar(255) NULL, [jsCode] ntext NULL, [htmlCode] ntext NULL, [Encoding] nvarchar(255) NULL DEFAULT (N'utf-8'), [AddTime] datetime NULL, [UpdateTime] datetime NULL)
 GO
 CREATE TABLE [D_UserPowerInfo] ([Id] int IDENTITY(1,1) NOT NULL PRIMARY KEY, [Name] nvarchar(255) NULL, [TableName] nvarchar(255) NULL)
 GO
@@ -425,11 +424,156 @@ INSERT INTO [D_Count] ([Count]) VALUES (0)
 GO
 CREATE TABLE [D_Comment] ([Id] int IDENTITY(1,1) NOT NULL PRIMARY KEY, [ModelId] int NOT NULL DEFAULT (0), [ColId] int NOT NULL DEFAULT (0), [InfoId] int NOT NULL DEFAULT (0), [UserId] int NOT NULL DEFAULT (0), [NickName] nvarchar(255) NULL, [Content] ntext NULL, [Ip] nvarchar(255) NULL, [Position] int NOT NULL DEFAULT (0), [Star] int NOT NULL DEFAULT (0), [Auditing] bit NOT NULL DEFAULT (0), [IsCommend] bit NOT NULL DEFAULT (0), [AddTime] datetime NULL)
 GO
+-- 工具模块：广告
+CREATE TABLE [D_Ad] ([Id] int IDENTITY(1,1) NOT NULL PRIMARY KEY, [ParentId] int NOT NULL DEFAULT (0), [Name] nvarchar(255) NULL, [ShowType] int NOT NULL DEFAULT (1), [Priority] int NOT NULL DEFAULT (0), [IsTimeLimit] bit NOT NULL DEFAULT (0), [StartTime] datetime NULL, [EndTime] datetime NULL, [Auditing] int NOT NULL DEFAULT (2), [ShowNum] int NOT NULL DEFAULT (0), [Click] int NOT NULL DEFAULT (0), [Content] ntext NULL, [AddTime] datetime NULL, [UpdateTime] datetime NULL)
+GO
+-- 工具模块：发信邮箱（密码 DES 加密）与邮件地址簿
+CREATE TABLE [D_Mail] ([Id] int IDENTITY(1,1) NOT NULL PRIMARY KEY, [smtp] nvarchar(255) NULL, [email] nvarchar(255) NULL, [password] nvarchar(255) NULL, [AddTime] datetime NULL)
+GO
+CREATE TABLE [D_Email] ([Id] int IDENTITY(1,1) NOT NULL PRIMARY KEY, [Email] nvarchar(255) NULL, [AddTime] datetime NULL)
+GO
+-- 工具模块：页面访问日志（网站参数 HttpModulePageLog）与会员的举报
+CREATE TABLE [D_PageLogger] ([Id] int IDENTITY(1,1) NOT NULL PRIMARY KEY, [Url] nvarchar(500) NULL, [UrlReferrer] nvarchar(500) NULL, [Ip] nvarchar(50) NULL, [UserAgent] nvarchar(500) NULL, [UserName] nvarchar(50) NULL, [AddTime] datetime NULL)
+GO
+CREATE TABLE [D_Report] ([Id] int IDENTITY(1,1) NOT NULL PRIMARY KEY, [UserName] nvarchar(50) NULL, [Title] nvarchar(255) NULL, [Url] nvarchar(500) NULL, [Content] ntext NULL, [Ip] nvarchar(50) NULL, [AddTime] datetime NULL)
+GO
+-- 工具模块的后台菜单（扩展功能 >> 广告管理、系统工具）
+SET IDENTITY_INSERT [D_Iframe] ON
+INSERT INTO [D_Iframe] ([Id],[Name],[ParentId],[OrderId],[ShowType],[Fa]) VALUES (1100,N'广告管理',11,4,1,N'fa-bullhorn')
+INSERT INTO [D_Iframe] ([Id],[Name],[ParentId],[OrderId],[Images],[IsLink],[Url],[UrlId],[LinkText],[Name2],[Url2],[UrlId2],[LinkText2],[IsLink2],[Fa]) VALUES (1101,N'广告位管理',1100,1,N'images/folder.gif',1,N'ad/adzonelist.aspx',1100,N'广告位管理',N'添加',N'ad/setadzone.aspx',1101,N'添加广告位',1,N'')
+INSERT INTO [D_Iframe] ([Id],[Name],[ParentId],[OrderId],[Images],[IsLink],[Url],[UrlId],[LinkText],[Fa]) VALUES (1102,N'广告类别',1100,2,N'images/folder.gif',1,N'ad/adClass.aspx',1102,N'添加广告类别',N'')
+INSERT INTO [D_Iframe] ([Id],[Name],[ParentId],[OrderId],[Images],[IsLink],[Url],[UrlId],[LinkText],[Name2],[Url2],[UrlId2],[LinkText2],[IsLink2],[Fa]) VALUES (1103,N'广告特效',1100,3,N'images/folder.gif',1,N'ad/purposeList.aspx',1103,N'广告特效',N'添加',N'ad/setpurpose.aspx',1104,N'添加广告特效',1,N'')
+INSERT INTO [D_Iframe] ([Id],[Name],[ParentId],[OrderId],[ShowType],[Fa]) VALUES (1110,N'系统工具',11,5,1,N'fa-database')
+INSERT INTO [D_Iframe] ([Id],[Name],[ParentId],[OrderId],[Images],[IsLink],[Url],[UrlId],[LinkText],[Fa]) VALUES (1111,N'执行SQL',1110,1,N'images/folder.gif',1,N'other/ExecuteSql.aspx',1110,N'执行SQL',N'')
+INSERT INTO [D_Iframe] ([Id],[Name],[ParentId],[OrderId],[Images],[IsLink],[Url],[UrlId],[LinkText],[Name2],[Url2],[UrlId2],[LinkText2],[IsLink2],[Fa]) VALUES (1112,N'备份数据库',1110,2,N'images/folder.gif',1,N'other/BackUpSQLServer.aspx',1111,N'备份数据库',N'还原',N'other/RestoreSQLServer.aspx',1112,N'还原数据库',1,N'')
+INSERT INTO [D_Iframe] ([Id],[Name],[ParentId],[OrderId],[Images],[IsLink],[Url],[UrlId],[LinkText],[Fa]) VALUES (1113,N'更改数据库连接',1110,3,N'images/folder.gif',1,N'other/ChangeDatabase.aspx',1113,N'更改数据库连接',N'')
+INSERT INTO [D_Iframe] ([Id],[Name],[ParentId],[OrderId],[Images],[IsLink],[Url],[UrlId],[LinkText],[Name2],[Url2],[UrlId2],[LinkText2],[IsLink2],[Fa]) VALUES (1114,N'发送邮件',1110,4,N'images/folder.gif',1,N'other/SendMail.aspx',1114,N'发送邮件',N'批量',N'other/sendmailMore.aspx',1115,N'批量发送邮件',1,N'')
+INSERT INTO [D_Iframe] ([Id],[Name],[ParentId],[OrderId],[Images],[IsLink],[Url],[UrlId],[LinkText],[Name2],[Url2],[UrlId2],[LinkText2],[IsLink2],[Fa]) VALUES (1115,N'发信邮箱',1110,5,N'images/folder.gif',1,N'other/emaillist.aspx',1116,N'发信邮箱',N'添加',N'other/setmail.aspx',1117,N'添加发信邮箱',1,N'')
+INSERT INTO [D_Iframe] ([Id],[Name],[ParentId],[OrderId],[Images],[IsLink],[Url],[UrlId],[LinkText],[Name2],[Url2],[UrlId2],[LinkText2],[IsLink2],[Fa]) VALUES (1116,N'天气',1110,6,N'images/folder.gif',1,N'other/weatherlist.aspx',1118,N'天气',N'添加',N'other/Setweather.aspx',1119,N'添加天气',1,N'')
+INSERT INTO [D_Iframe] ([Id],[Name],[ParentId],[OrderId],[Images],[IsLink],[Url],[UrlId],[LinkText],[Fa]) VALUES (1117,N'客服中心',1110,7,N'images/folder.gif',1,N'other/setservice.aspx',1120,N'客服中心',N'')
+INSERT INTO [D_Iframe] ([Id],[Name],[ParentId],[OrderId],[Images],[IsLink],[Url],[UrlId],[LinkText],[Fa]) VALUES (1118,N'页面日志',1110,8,N'images/folder.gif',1,N'other/pagelogger.aspx',1121,N'页面日志',N'')
+INSERT INTO [D_Iframe] ([Id],[Name],[ParentId],[OrderId],[Images],[IsLink],[Url],[UrlId],[LinkText],[Fa]) VALUES (1119,N'在线升级',1110,9,N'images/folder.gif',1,N'other/upgrade.aspx',1122,N'在线升级',N'')
+SET IDENTITY_INSERT [D_Iframe] OFF
+GO
+SET IDENTITY_INSERT [D_IframeUrl] ON
+INSERT INTO [D_IframeUrl] ([Id],[Name],[Url]) VALUES (1100,N'广告位管理',N'ad/adzonelist.aspx')
+INSERT INTO [D_IframeUrl] ([Id],[Name],[Url]) VALUES (1101,N'添加广告位',N'ad/setadzone.aspx')
+INSERT INTO [D_IframeUrl] ([Id],[Name],[Url]) VALUES (1102,N'添加广告类别',N'ad/adClass.aspx')
+INSERT INTO [D_IframeUrl] ([Id],[Name],[Url]) VALUES (1103,N'广告特效',N'ad/purposeList.aspx')
+INSERT INTO [D_IframeUrl] ([Id],[Name],[Url]) VALUES (1104,N'添加广告特效',N'ad/setpurpose.aspx')
+INSERT INTO [D_IframeUrl] ([Id],[Name],[Url]) VALUES (1110,N'执行SQL',N'other/ExecuteSql.aspx')
+INSERT INTO [D_IframeUrl] ([Id],[Name],[Url]) VALUES (1111,N'备份数据库',N'other/BackUpSQLServer.aspx')
+INSERT INTO [D_IframeUrl] ([Id],[Name],[Url]) VALUES (1112,N'还原数据库',N'other/RestoreSQLServer.aspx')
+INSERT INTO [D_IframeUrl] ([Id],[Name],[Url]) VALUES (1113,N'更改数据库连接',N'other/ChangeDatabase.aspx')
+INSERT INTO [D_IframeUrl] ([Id],[Name],[Url]) VALUES (1114,N'发送邮件',N'other/SendMail.aspx')
+INSERT INTO [D_IframeUrl] ([Id],[Name],[Url]) VALUES (1115,N'批量发送邮件',N'other/sendmailMore.aspx')
+INSERT INTO [D_IframeUrl] ([Id],[Name],[Url]) VALUES (1116,N'发信邮箱',N'other/emaillist.aspx')
+INSERT INTO [D_IframeUrl] ([Id],[Name],[Url]) VALUES (1117,N'添加发信邮箱',N'other/setmail.aspx')
+INSERT INTO [D_IframeUrl] ([Id],[Name],[Url]) VALUES (1118,N'天气',N'other/weatherlist.aspx')
+INSERT INTO [D_IframeUrl] ([Id],[Name],[Url]) VALUES (1119,N'添加天气',N'other/Setweather.aspx')
+INSERT INTO [D_IframeUrl] ([Id],[Name],[Url]) VALUES (1120,N'客服中心',N'other/setservice.aspx')
+INSERT INTO [D_IframeUrl] ([Id],[Name],[Url]) VALUES (1121,N'页面日志',N'other/pagelogger.aspx')
+INSERT INTO [D_IframeUrl] ([Id],[Name],[Url]) VALUES (1122,N'在线升级',N'other/upgrade.aspx')
+SET IDENTITY_INSERT [D_IframeUrl] OFF
+CREATE TABLE [D_SinglePage] ([Id] int IDENTITY(1,1) NOT NULL PRIMARY KEY, [ClassId] int NOT NULL DEFAULT (0), [Title] nvarchar(255) NULL, [EnName] nvarchar(255) NULL, [FilePath] nvarchar(255) NULL, [FileName] nvarchar(255) NULL, [ExpandName] nvarchar(50) NULL, [Template] nvarchar(255) NULL, [MobileTemplate] nvarchar(255) NULL, [Content] ntext NULL, [OrderId] int NOT NULL DEFAULT (0), [IsOutUrl] bit NOT NULL DEFAULT (0), [OutUrl] nvarchar(255) NULL, [Click] int NOT NULL DEFAULT (0), [Keywords] nvarchar(255) NULL, [Description] ntext NULL, [Image] nvarchar(255) NULL, [Memo] ntext NULL, [AddTime] datetime NULL, [UpdateTime] datetime NULL)
+GO
+CREATE TABLE [D_SingleInfo] ([Id] int IDENTITY(1,1) NOT NULL PRIMARY KEY, [FieldInfo1] ntext NULL, [FieldInfo2] ntext NULL, [FieldInfo3] ntext NULL, [FieldInfo4] ntext NULL, [FieldInfo5] ntext NULL, [FieldInfo6] ntext NULL, [FieldInfo7] ntext NULL, [FieldInfo8] ntext NULL, [FieldInfo9] ntext NULL, [FieldInfo10] ntext NULL, [FieldInfo11] ntext NULL, [FieldInfo12] ntext NULL, [FieldInfo13] ntext NULL, [FieldInfo14] ntext NULL, [FieldInfo15] ntext NULL, [FieldInfo16] ntext NULL, [FieldInfo17] ntext NULL, [FieldInfo18] ntext NULL, [FieldInfo19] ntext NULL, [FieldInfo20] ntext NULL, [FieldInfo21] ntext NULL, [FieldInfo22] ntext NULL, [FieldInfo23] ntext NULL, [FieldInfo24] ntext NULL, [FieldInfo25] ntext NULL, [FieldInfo26] ntext NULL, [FieldInfo27] ntext NULL, [FieldInfo28] ntext NULL, [FieldInfo29] ntext NULL, [FieldInfo30] ntext NULL, [FieldInfo31] ntext NULL, [FieldInfo32] ntext NULL, [FieldInfo33] ntext NULL, [FieldInfo34] ntext NULL, [FieldInfo35] ntext NULL, [FieldInfo36] ntext NULL, [FieldInfo37] ntext NULL, [FieldInfo38] ntext NULL, [FieldInfo39] ntext NULL, [FieldInfo40] ntext NULL, [FieldInfo41] ntext NULL, [FieldInfo42] ntext NULL, [FieldInfo43] ntext NULL, [FieldInfo44] ntext NULL, [FieldInfo45] ntext NULL, [FieldInfo46] ntext NULL, [FieldInfo47] ntext NULL, [FieldInfo48] ntext NULL, [FieldInfo49] ntext NULL, [FieldInfo50] ntext NULL, [FieldInfo51] ntext NULL, [FieldInfo52] ntext NULL, [FieldInfo53] ntext NULL, [FieldInfo54] ntext NULL, [FieldInfo55] ntext NULL, [FieldInfo56] ntext NULL, [FieldInfo57] ntext NULL, [FieldInfo58] ntext NULL, [FieldInfo59] ntext NULL, [FieldInfo60] ntext NULL)
+GO
+ALTER TABLE [D_UserPowerInfo] ADD [ModelName] nvarchar(255) NULL
+ALTER TABLE [D_UserPowerInfo] ADD [PowerType] int NOT NULL DEFAULT (1)
+ALTER TABLE [D_UserPowerInfo] ADD [UserGroup] ntext NULL
+ALTER TABLE [D_UserPowerInfo] ADD [PowerShow] ntext NULL
+ALTER TABLE [D_UserPowerInfo] ADD [NoLoginShow] ntext NULL
+ALTER TABLE [D_UserPowerInfo] ADD [NoPowerShow] ntext NULL
+ALTER TABLE [D_UserPowerInfo] ADD [AddTime] datetime NULL
+ALTER TABLE [D_UserPowerInfo] ADD [UpdateTime] datetime NULL
+GO
+ALTER TABLE [D_FormInfo] ADD [Template] nvarchar(255) NULL
+ALTER TABLE [D_FormInfo] ADD [Folder] nvarchar(255) NULL
+ALTER TABLE [D_FormInfo] ADD [InfoSaveDir] int NOT NULL DEFAULT (0)
+ALTER TABLE [D_FormInfo] ADD [FileUsingType] int NOT NULL DEFAULT (0)
+ALTER TABLE [D_FormInfo] ADD [ExpandName] nvarchar(50) NULL
+ALTER TABLE [D_FormInfo] ADD [IsCreateHtml] bit NOT NULL DEFAULT (0)
+ALTER TABLE [D_FormInfo] ADD [AddTime] datetime NULL
+ALTER TABLE [D_FormInfo] ADD [UpdateTime] datetime NULL
+GO
+ALTER TABLE [D_Site] ADD [JsonPassword] nvarchar(255) NULL
+GO
+SET IDENTITY_INSERT [D_Iframe] ON
+INSERT INTO [D_Iframe] ([Id],[Name],[ParentId],[OrderId],[ShowType],[Fa]) VALUES (800,N'信息管理',5,2,1,N'fa-file-text')
+INSERT INTO [D_Iframe] ([Id],[Name],[ParentId],[OrderId],[Images],[IsLink],[Url],[UrlId],[LinkText],[Fa]) VALUES (801,N'信息管理',800,1,N'images/folder.gif',1,N'info/InfoList.aspx?ModelId=1',800,N'信息管理',N'')
+INSERT INTO [D_Iframe] ([Id],[Name],[ParentId],[OrderId],[Images],[IsLink],[Url],[UrlId],[LinkText],[Name2],[Url2],[UrlId2],[LinkText2],[IsLink2],[Fa]) VALUES (802,N'单页管理',800,2,N'images/folder.gif',1,N'info/SinglePageList.aspx',801,N'单页管理',N'添加',N'info/SetSinglePage.aspx',802,N'添加单页',1,N'')
+INSERT INTO [D_Iframe] ([Id],[Name],[ParentId],[OrderId],[Images],[IsLink],[Url],[UrlId],[LinkText],[Fa]) VALUES (803,N'单页分类',800,3,N'images/folder.gif',1,N'info/SinglePageClass.aspx',803,N'单页分类',N'')
+INSERT INTO [D_Iframe] ([Id],[Name],[ParentId],[OrderId],[Images],[IsLink],[Url],[UrlId],[LinkText],[Fa]) VALUES (804,N'单个内容',800,4,N'images/folder.gif',1,N'info/SetSingleInfo.aspx',804,N'单个内容',N'')
+INSERT INTO [D_Iframe] ([Id],[Name],[ParentId],[OrderId],[Images],[IsLink],[Url],[UrlId],[LinkText],[Fa]) VALUES (805,N'评论管理',800,5,N'images/folder.gif',1,N'info/CommentList.aspx',805,N'评论管理',N'')
+INSERT INTO [D_Iframe] ([Id],[Name],[ParentId],[OrderId],[Images],[IsLink],[Url],[UrlId],[LinkText],[Name2],[Url2],[UrlId2],[LinkText2],[IsLink2],[Fa]) VALUES (806,N'信息权限',800,6,N'images/folder.gif',1,N'info/PowerInfoList.aspx',806,N'信息权限',N'添加',N'info/SetPowerInfo.aspx',807,N'添加信息权限',1,N'')
+INSERT INTO [D_Iframe] ([Id],[Name],[ParentId],[OrderId],[Images],[IsLink],[Url],[UrlId],[LinkText],[Name2],[Url2],[UrlId2],[LinkText2],[IsLink2],[Fa]) VALUES (807,N'表单内容页',800,7,N'images/folder.gif',1,N'info/FormInfoList.aspx',808,N'表单内容页',N'添加',N'info/FormInfo.aspx',809,N'添加表单内容页',1,N'')
+SET IDENTITY_INSERT [D_Iframe] OFF
+GO
+SET IDENTITY_INSERT [D_IframeUrl] ON
+INSERT INTO [D_IframeUrl] ([Id],[Name],[Url]) VALUES (800,N'信息管理',N'info/InfoList.aspx?ModelId=1')
+INSERT INTO [D_IframeUrl] ([Id],[Name],[Url]) VALUES (801,N'单页管理',N'info/SinglePageList.aspx')
+INSERT INTO [D_IframeUrl] ([Id],[Name],[Url]) VALUES (802,N'添加单页',N'info/SetSinglePage.aspx')
+INSERT INTO [D_IframeUrl] ([Id],[Name],[Url]) VALUES (803,N'单页分类',N'info/SinglePageClass.aspx')
+INSERT INTO [D_IframeUrl] ([Id],[Name],[Url]) VALUES (804,N'单个内容',N'info/SetSingleInfo.aspx')
+INSERT INTO [D_IframeUrl] ([Id],[Name],[Url]) VALUES (805,N'评论管理',N'info/CommentList.aspx')
+INSERT INTO [D_IframeUrl] ([Id],[Name],[Url]) VALUES (806,N'信息权限',N'info/PowerInfoList.aspx')
+INSERT INTO [D_IframeUrl] ([Id],[Name],[Url]) VALUES (807,N'添加信息权限',N'info/SetPowerInfo.aspx')
+INSERT INTO [D_IframeUrl] ([Id],[Name],[Url]) VALUES (808,N'表单内容页',N'info/FormInfoList.aspx')
+INSERT INTO [D_IframeUrl] ([Id],[Name],[Url]) VALUES (809,N'添加表单内容页',N'info/FormInfo.aspx')
+SET IDENTITY_INSERT [D_IframeUrl] OFF
+GO
+UPDATE [D_Site] SET [SingleInfoTitle]=N'单个内容1|单个内容2|单个内容3|单个内容4|单个内容5|单个内容6|单个内容7|单个内容8|单个内容9|单个内容10|单个内容11|单个内容12|单个内容13|单个内容14|单个内容15|单个内容16|单个内容17|单个内容18|单个内容19|单个内容20|单个内容21|单个内容22|单个内容23|单个内容24|单个内容25|单个内容26|单个内容27|单个内容28|单个内容29|单个内容30|单个内容31|单个内容32|单个内容33|单个内容34|单个内容35|单个内容36|单个内容37|单个内容38|单个内容39|单个内容40|单个内容41|单个内容42|单个内容43|单个内容44|单个内容45|单个内容46|单个内容47|单个内容48|单个内容49|单个内容50|单个内容51|单个内容52|单个内容53|单个内容54|单个内容55|单个内容56|单个内容57|单个内容58|单个内容59|单个内容60'
+-- 工具模块：发信邮箱（密码 DES 加密）与邮件地址簿
+-- 会员模块：会员、积分点数记录、好友分组；会员模型注册到的组和注册页扩展信息代码；注册会员组的设置
+CREATE TABLE [D_User] ([UserId] int IDENTITY(1,1) NOT NULL PRIMARY KEY, [UserName] nvarchar(50) NULL, [PassWord] nvarchar(50) NULL, [Question] nvarchar(100) NULL, [Answer] nvarchar(50) NULL, [NickName] nvarchar(50) NULL, [Email] nvarchar(100) NULL, [IsEmail] int NOT NULL DEFAULT (0), [Mobile] nvarchar(50) NULL, [IsMobile] int NOT NULL DEFAULT (0), [ParentId] int NOT NULL DEFAULT (0), [UserGroupId] int NOT NULL DEFAULT (0), [ModelId] int NOT NULL DEFAULT (0), [Integral] int NOT NULL DEFAULT (0), [Point] decimal(18,2) NOT NULL DEFAULT (0), [Money] decimal(18,2) NOT NULL DEFAULT (0), [Expire] datetime NULL, [LoginNum] int NOT NULL DEFAULT (0), [IsLock] bit NOT NULL DEFAULT (0), [LastLoginIP] nvarchar(50) NULL, [LastLoginTime] datetime NULL, [RegTime] datetime NULL, [ErrorNum] int NOT NULL DEFAULT (0), [ErrorTime] datetime NULL, [RegConfirm] nvarchar(50) NULL, [Status] int NOT NULL DEFAULT (0), [OpenLogin] nvarchar(200) NULL, [LoginType] int NOT NULL DEFAULT (0), [Session] nvarchar(200) NULL, [UserFace] nvarchar(200) NULL)
+GO
+CREATE TABLE [D_UserAccount] ([Id] int IDENTITY(1,1) NOT NULL PRIMARY KEY, [UserId] int NOT NULL DEFAULT (0), [UserName] nvarchar(50) NULL, [Integral] int NOT NULL DEFAULT (0), [IntegralSum] int NOT NULL DEFAULT (0), [Point] decimal(18,2) NOT NULL DEFAULT (0), [PointSum] decimal(18,2) NOT NULL DEFAULT (0), [Money] decimal(18,2) NOT NULL DEFAULT (0), [MoneySum] decimal(18,2) NOT NULL DEFAULT (0), [Expire] int NOT NULL DEFAULT (0), [Content] nvarchar(500) NULL, [Type] nvarchar(20) NULL, [AddTime] datetime NULL)
+GO
+CREATE TABLE [D_UserFriendGroup] ([Id] int IDENTITY(1,1) NOT NULL PRIMARY KEY, [UserId] int NOT NULL DEFAULT (0), [GroupName] nvarchar(50) NULL, [AddTime] datetime NULL)
+GO
+ALTER TABLE [D_UserModel] ADD [UserGroupId] int NOT NULL DEFAULT (1)
+GO
+ALTER TABLE [D_UserModel] ADD [ExpandHtml] ntext NULL
+GO
+UPDATE [D_UserGroup] SET [ModelId]=1,[GroupPower]=N'Status=1,RegIntegral=10,RegPoint=0,RegExpire=3650,Invite=0,Point=0,UserGrade=1,UserIframe=0,Rebate=90' WHERE [UserGroupId]=1
+GO
+UPDATE [D_SiteUser] SET [EmailVerContent]=N'<p>{UserName}，您好：</p><p>感谢您在 {SiteName} 注册，请点击下面的链接确认您的邮箱：</p><p><a href="{Url}">{Url}</a></p>'
+GO
+CREATE TABLE [D_UserGrade] ([Id] int IDENTITY(1,1) NOT NULL PRIMARY KEY, [Name] nvarchar(50) NULL, [IsEnabled] bit NOT NULL DEFAULT (1), [IsSystem] bit NOT NULL DEFAULT (0), [Grade] ntext NULL, [Content] ntext NULL, [AddTime] datetime NULL, [UpdateTime] datetime NULL)
+GO
+INSERT INTO [D_UserGrade] ([Name],[IsEnabled],[IsSystem],[Grade],[Content],[AddTime],[UpdateTime]) VALUES (N'积分等级',1,1,N'新手|1.gif|1|0,会员|2.gif|2|100,高级会员|3.gif|3|500,资深会员|4.gif|4|2000',N'',GETDATE(),GETDATE())
+GO
+CREATE TABLE [D_UserIframe] ([Id] int IDENTITY(1,1) NOT NULL PRIMARY KEY, [Name] nvarchar(50) NULL, [CssName] nvarchar(200) NULL, [ParentId] int NOT NULL DEFAULT (0), [Template] nvarchar(200) NULL, [Html] ntext NULL, [LeftUrl] nvarchar(200) NULL, [RightUrl] nvarchar(200) NULL, [Aspxcs] int NOT NULL DEFAULT (0), [AddTime] datetime NULL, [UpdateTime] datetime NULL)
+GO
+CREATE TABLE [D_UserFriend] ([Id] int IDENTITY(1,1) NOT NULL PRIMARY KEY, [UserId] int NOT NULL DEFAULT (0), [FriendId] int NOT NULL DEFAULT (0), [FriendName] nvarchar(50) NULL, [GroupId] int NOT NULL DEFAULT (0), [AddTime] datetime NULL)
+GO
+CREATE TABLE [D_Message] ([Id] int IDENTITY(1,1) NOT NULL PRIMARY KEY, [SendId] int NOT NULL DEFAULT (0), [Sender] nvarchar(50) NULL, [ReceiveId] int NOT NULL DEFAULT (0), [Receiver] nvarchar(50) NULL, [Title] nvarchar(255) NULL, [Content] ntext NULL, [IsRead] bit NOT NULL DEFAULT (0), [IsAllUser] bit NOT NULL DEFAULT (0), [IsDraft] bit NOT NULL DEFAULT (0), [SendDel] int NOT NULL DEFAULT (0), [ReceiveDel] int NOT NULL DEFAULT (0), [DeleteUser] nvarchar(500) NULL, [AddTime] datetime NULL)
+GO
+CREATE TABLE [D_Notice] ([Id] int IDENTITY(1,1) NOT NULL PRIMARY KEY, [Title] nvarchar(255) NULL, [Content] ntext NULL, [PicPath] nvarchar(255) NULL, [AddUser] nvarchar(50) NULL, [State] int NOT NULL DEFAULT (3), [Priority] int NOT NULL DEFAULT (0), [AddTime] datetime NULL)
+GO
+CREATE TABLE [D_UserFavorite] ([Id] int IDENTITY(1,1) NOT NULL PRIMARY KEY, [UserId] int NOT NULL DEFAULT (0), [ModelId] int NOT NULL DEFAULT (0), [InfoId] int NOT NULL DEFAULT (0), [Title] nvarchar(255) NULL, [Url] nvarchar(500) NULL, [AddTime] datetime NULL)
+GO
+SET IDENTITY_INSERT [D_Dictionary] ON
+GO
+INSERT INTO [D_Dictionary] ([Id],[ParentId],[Text],[Value],[OrderId],[AddTime],[UpdateTime]) VALUES (10,0,N'省份',N'',10,GETDATE(),GETDATE())
+GO
+INSERT INTO [D_Dictionary] ([Id],[ParentId],[Text],[Value],[OrderId],[AddTime],[UpdateTime]) VALUES (11,0,N'爱好',N'',11,GETDATE(),GETDATE())
+GO
+INSERT INTO [D_Dictionary] ([Id],[ParentId],[Text],[Value],[OrderId],[AddTime],[UpdateTime]) VALUES (12,10,N'北京',N'12',1,GETDATE(),GETDATE())
+GO
+INSERT INTO [D_Dictionary] ([Id],[ParentId],[Text],[Value],[OrderId],[AddTime],[UpdateTime]) VALUES (13,10,N'广东',N'13',2,GETDATE(),GETDATE())
+GO
+INSERT INTO [D_Dictionary] ([Id],[ParentId],[Text],[Value],[OrderId],[AddTime],[UpdateTime]) VALUES (14,11,N'读书',N'1',1,GETDATE(),GETDATE())
+GO
+INSERT INTO [D_Dictionary] ([Id],[ParentId],[Text],[Value],[OrderId],[AddTime],[UpdateTime]) VALUES (15,11,N'运动',N'2',2,GETDATE(),GETDATE())
+GO
+SET IDENTITY_INSERT [D_Dictionary] OFF
+GO
+-- 辅助功能：类似页、计划任务
 CREATE TABLE [D_LikePage] ([Id] int IDENTITY(1,1) NOT NULL PRIMARY KEY, [Name] nvarchar(255) NULL, [ModelId] int NOT NULL DEFAULT (0), [ColId] int NOT NULL DEFAULT (0), [Template] nvarchar(255) NULL, [Content] ntext NULL, [AddTime] datetime NULL, [UpdateTime] datetime NULL)
 GO
 CREATE TABLE [D_PlanAssignment] ([Id] int IDENTITY(1,1) NOT NULL PRIMARY KEY, [Name] nvarchar(255) NULL, [PlanType] int NOT NULL DEFAULT (0), [ExecContent] ntext NULL, [ExecPlan] int NOT NULL DEFAULT (0), [StartTime] datetime NULL, [Content] nvarchar(255) NULL, [ExecTime] datetime NULL, [AddTime] datetime NULL, [UpdateTime] datetime NULL)
-GO
-CREATE TABLE [D_SinglePage] ([Id] int IDENTITY(1,1) NOT NULL PRIMARY KEY, [ClassId] int NOT NULL DEFAULT (0), [Title] nvarchar(255) NULL, [EnName] nvarchar(255) NULL, [FilePath] nvarchar(255) NULL, [FileName] nvarchar(255) NULL, [ExpandName] nvarchar(50) NULL, [Template] nvarchar(255) NULL, [MobileTemplate] nvarchar(255) NULL, [Content] ntext NULL, [OrderId] int NOT NULL DEFAULT (0), [IsOutUrl] bit NOT NULL DEFAULT (0), [OutUrl] nvarchar(255) NULL, [Click] int NOT NULL DEFAULT (0), [Keywords] nvarchar(255) NULL, [Description] ntext NULL, [Image] nvarchar(255) NULL, [Memo] ntext NULL, [AddTime] datetime NULL, [UpdateTime] datetime NULL)
 GO
 SET IDENTITY_INSERT [D_Iframe] ON
 INSERT INTO [D_Iframe] ([Id],[Name],[ParentId],[OrderId],[Images],[IsLink],[Url],[UrlId],[LinkText],[Name2],[Url2],[UrlId2],[LinkText2],[IsLink2],[Fa]) VALUES (730,N'类似页',700,12,N'images/folder.gif',1,N'other/likepagelist.aspx',730,N'类似页',N'添加',N'other/setlikepage.aspx',731,N'添加类似页',1,N'')

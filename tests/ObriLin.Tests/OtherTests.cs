@@ -315,17 +315,21 @@ public class OtherTests
         Assert.False(page.Fields.ContainsKey(row + "CheckIndexPage"));
         Assert.Equal("3", page.Fields[row + "txtSinglePageId"]);
 
-        Site.Db("INSERT INTO D_U_Article (Col_Id,Title,Content,AddTime) VALUES (0,N'一键生成的内容',N'x',GETDATE())");
+        var col = Id("INSERT INTO D_Column (ModelId,CnName,EnName,IsCreateInfo,AddTime) VALUES (1,N'一键',N'yijian',1,GETDATE()); SELECT SCOPE_IDENTITY()");
+        Site.Db($"INSERT INTO D_U_Article (Col_Id,Title,Content,AddTime) VALUES ({col},N'一键生成的内容',N'x',GETDATE())");
         var newest = Id("SELECT MAX(Id) FROM D_U_Article");
+        Site.Db("INSERT INTO D_SinglePage (Title,EnName,FilePath,FileName,ExpandName,Template,MobileTemplate,Content,OutUrl,Keywords,Description,Image,Memo,AddTime) VALUES (N'一键单页','','html/single','yjdy','','singlepage.html','',N'<p>一键单页的内容</p>','','','','','',GETDATE())");
         page = b.Get("admin/other/setcreatetatal.aspx");
         row = Row(page, "RepModelInfo", "txtModelId", 1);
-        Assert.Contains("成功设置一键生成", b.PostBack(page, "Button1", new() { ["RadIndex"] = "True", [row + "txtNum"] = "1" }).Html);
+        var single = Regex.Match(page.Html, "name=\"(CheckSinglePage\\$\\d+)\" value=\"(\\d+)\" /><label[^>]*>一键单页<");
+        Assert.Contains("成功设置一键生成", b.PostBack(page, "Button1", new() { ["RadIndex"] = "True", [row + "txtNum"] = "1", [single.Groups[1].Value] = single.Groups[2].Value }).Html);
         Assert.Equal("1", b.Get("admin/other/setcreatetatal.aspx").Fields[row + "txtNum"]);
         var index = Path.Combine(Site.Root, "src", "html", "index.html");
         if (File.Exists(index)) File.Delete(index);
         Assert.Contains("生成结束", b.Get("admin/create/createtatal.aspx").Html);
         Assert.True(File.Exists(index));
-        Assert.Contains("一键生成的内容", File.ReadAllText(Path.Combine(Site.Root, "src", "html", "model", $"{Site.Db("SELECT ModelEnName FROM D_InfoModel WHERE ModelId=1")}", newest + ".html")));
+        Assert.Contains("<p>一键单页的内容</p>", File.ReadAllText(Path.Combine(Site.Root, "src", "html", "single", "yjdy.html")));
+        Assert.Contains("一键生成的内容", File.ReadAllText(Directory.GetFiles(Path.Combine(Site.Root, "src", "html", "yijian"), newest + ".*", SearchOption.AllDirectories).Single()));
 
         Site.Db("UPDATE D_Site SET ServerThread=1");   // then createtatal hands over to CreateRule.aspx, which runs the rules in a thread
         try
@@ -335,6 +339,6 @@ public class OtherTests
             for (int i = 0; i < 50 && !File.Exists(index); i++) Thread.Sleep(200);
             Assert.True(File.Exists(index));
         }
-        finally { Site.Db("UPDATE D_Site SET ServerThread=0"); }
+        finally { Site.Db($"UPDATE D_Site SET ServerThread=0; DELETE FROM D_U_Article WHERE Col_Id={col}; DELETE FROM D_Column WHERE ColId={col}"); }
     }
 }
