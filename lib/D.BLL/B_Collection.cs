@@ -170,14 +170,16 @@ namespace D.BLL
             }
             if (!item.IsRepeat && title.Length > 0 && new B_Model().GetInfo("SELECT [Title] FROM [" + infoModel.TableName.Replace("]", "]]") + "] WHERE [Title]=N'" + title.Replace("'", "''") + "'").Rows.Count > 0)
                 throw new Exception("标题已存在：" + title);
-            AddInfo(infoModel.TableName, dt, item.ColId);
+            int infoId = AddInfo(infoModel.TableName, dt, item.ColId);
+            if (item.IsCreate)
+                new B_AutoCreate().Create(infoModel, infoId);
             return title;
         }
 
         /// <summary>
-        /// 采集到的一条信息存入模型表：加上栏目（colId 的第一个编号）与添加、更新时间
+        /// 采集到的一条信息存入模型表：加上栏目（colId 的第一个编号）与添加、更新时间，返回信息的编号
         /// </summary>
-        public static void AddInfo(string tableName, DataTable dt, string colId)
+        public static int AddInfo(string tableName, DataTable dt, string colId)
         {
             B_Model bllModel = new B_Model();
             int id;
@@ -186,7 +188,7 @@ namespace D.BLL
             foreach (string time in new[] { "AddTime", "UpdateTime" })
                 if (bllModel.Exists(tableName, time))
                     dt.Rows.Add(time, DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss"), "Date");
-            bllModel.AddInfoModel(tableName, dt);
+            return bllModel.AddInfoModel(tableName, dt);
         }
 
         /// <summary>

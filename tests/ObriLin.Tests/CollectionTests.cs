@@ -76,6 +76,12 @@ public class CollectionTests
         var content = b.Get($"admin/Collection/SetCollection3.aspx?ItemId={id}");
         Assert.Contains("成功设置内容采集", b.PostBack(content, "Button1", new() { ["RepField$ctl02$SetValue"] = "RadDesignated", ["RepField$ctl02$txtDesignated"] = "采集来源" }).Html);
 
+        // "generate HTML": each collected item's page is written where its column says
+        var col = Site.Db("INSERT INTO D_Column (ModelId,CnName,EnName,IsCreateInfo,InfoSaveDir,AddTime) VALUES (1,N'采集栏目','collected',1,1,GETDATE()); SELECT SCOPE_IDENTITY()");
+        Site.Db($"UPDATE D_Collection_Item SET IsCreate=1, ColId='{col}' WHERE ItemId={id}");
+        var html = Path.Combine(Site.Root, "src", "html", "collected");
+        if (Directory.Exists(html)) Directory.Delete(html, true);
+
         // the progress page's timer shows the page being collected and the share done
         var progress = Run(b, id);
         Assert.Contains("%</span>", progress);
@@ -83,6 +89,7 @@ public class CollectionTests
         Assert.Equal("甲的内容", Site.Db("SELECT Content FROM D_U_Article WHERE Title=N'采集甲'"));
         Assert.Equal("乙的内容", Site.Db("SELECT Content FROM D_U_Article WHERE Title=N'采集乙'"));
         Assert.Equal("采集来源", Site.Db("SELECT Source FROM D_U_Article WHERE Title=N'采集甲'"));
+        Assert.Contains("甲的内容", File.ReadAllText(Directory.GetFiles(html, Site.Db("SELECT Id FROM D_U_Article WHERE Title=N'采集甲'") + ".*").Single()));
         var history = b.Get("admin/collection/collectionhistorylist.aspx").Html;
         Assert.Contains(site + "a.html", history);
         Assert.Contains("采集成功", history);
