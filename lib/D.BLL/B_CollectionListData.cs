@@ -117,7 +117,11 @@ namespace D.BLL
                 dt.Rows.Add(name, value, "VarChar");
             }
             if (dt.Rows.Count > 0)
-                B_Collection.AddInfo(tableName, dt, model.ColId);
+            {
+                int infoId = B_Collection.AddInfo(tableName, dt, model.ColId);
+                if (model.IsCreate)
+                    new B_AutoCreate().Create(new B_InfoModel().GetModel(model.ModelId), infoId);
+            }
         }
     }
 }
