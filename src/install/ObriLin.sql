@@ -598,3 +598,19 @@ INSERT INTO [D_IframeUrl] ([Id],[Name],[Url]) VALUES (738,N'一键生成设置',
 INSERT INTO [D_IframeUrl] ([Id],[Name],[Url]) VALUES (739,N'一键生成',N'create/createtatal.aspx')
 SET IDENTITY_INSERT [D_IframeUrl] OFF
 GO
+-- 问答：分类、问题、回答
+CREATE TABLE [D_Ask_Class] ([ClassId] int IDENTITY(1,1) NOT NULL PRIMARY KEY, [ParentId] int NOT NULL DEFAULT (0), [CnName] nvarchar(255) NULL, [EnName] nvarchar(255) NULL, [Image] nvarchar(255) NULL, [KeyWords] nvarchar(255) NULL, [Description] ntext NULL, [Click] int NOT NULL DEFAULT (0), [Template] nvarchar(255) NULL, [Template1] nvarchar(255) NULL, [Template2] nvarchar(255) NULL, [Template3] nvarchar(255) NULL, [Template4] nvarchar(255) NULL, [Template5] nvarchar(255) NULL, [OrderId] int NOT NULL DEFAULT (0), [AddTime] datetime NULL, [UpdateTime] datetime NULL)
+GO
+CREATE TABLE [D_Ask_Question] ([Id] int IDENTITY(1,1) NOT NULL PRIMARY KEY, [ClassId] int NOT NULL DEFAULT (0), [ClassName] nvarchar(255) NULL, [UserId] int NOT NULL DEFAULT (0), [Title] nvarchar(255) NULL, [Content] ntext NULL, [Reward] int NOT NULL DEFAULT (0), [Status] int NOT NULL DEFAULT (0), [Auditing] int NOT NULL DEFAULT (0), [Click] int NOT NULL DEFAULT (0), [Reply] int NOT NULL DEFAULT (0), [Ip] nvarchar(50) NULL, [AddTime] datetime NULL, [ReplyTime] datetime NULL)
+GO
+CREATE TABLE [D_Ask_Answer] ([Id] int IDENTITY(1,1) NOT NULL PRIMARY KEY, [QuestionId] int NOT NULL DEFAULT (0), [UserId] int NOT NULL DEFAULT (0), [Content] ntext NULL, [Auditing] int NOT NULL DEFAULT (0), [Accept] int NOT NULL DEFAULT (0), [Ip] nvarchar(50) NULL, [AddTime] datetime NULL)
+GO
+SET IDENTITY_INSERT [D_Iframe] ON
+INSERT INTO [D_Iframe] ([Id],[Name],[ParentId],[OrderId],[ShowType],[Fa]) VALUES (1400,N'问答管理',11,6,1,N'fa-question-circle')
+INSERT INTO [D_Iframe] ([Id],[Name],[ParentId],[OrderId],[Images],[IsLink],[Url],[UrlId],[LinkText],[Fa]) VALUES (1401,N'问题管理',1400,1,N'images/folder.gif',1,N'ask/infolist.aspx',1400,N'问题管理',N'')
+SET IDENTITY_INSERT [D_Iframe] OFF
+GO
+SET IDENTITY_INSERT [D_IframeUrl] ON
+INSERT INTO [D_IframeUrl] ([Id],[Name],[Url]) VALUES (1400,N'问题管理',N'ask/infolist.aspx')
+SET IDENTITY_INSERT [D_IframeUrl] OFF
+GO
