@@ -3,7 +3,7 @@ using Xunit;
 
 namespace ObriLin.Tests;
 
-/// <summary>Q&amp;A: the back office's review of questions and answers.</summary>
+/// <summary>Q&amp;A: the back office's review of questions and answers, the asker's questions in the member centre.</summary>
 [Collection("Site")]
 public class AskTests
 {
@@ -45,5 +45,27 @@ public class AskTests
         list = b.Get("admin/ask/infolist.aspx");
         Assert.DoesNotContain("问题甲", b.PostBack(list, eventTarget: Target(list, "LinkBtnDel", true)).Html);   // 问题甲 replied earliest: last
         Assert.Equal(0, Convert.ToInt32(Site.Db($"SELECT COUNT(*) FROM D_Ask_Answer WHERE QuestionId={q}")));
+    }
+
+    [Fact]
+    public void AskerPicksTheBestAnswer()
+    {
+        var asker = new Browser();
+        MemberTests.Register(asker, "askasker");
+        MemberTests.SignIn(asker, "askasker");
+        int me = Convert.ToInt32(Site.Db("SELECT UserId FROM D_User WHERE UserName='askasker'"));
+        Site.Db($"INSERT INTO D_Ask_Question (UserId, Title, Content, ReplyTime) VALUES ({me}, N'我的问题', N'我的内容', '2026-01-01')");
+        Site.Db("INSERT INTO D_Ask_Question (UserId, Title, Content) VALUES (0, N'别人的问题', N'别的')");
+        int q = Convert.ToInt32(Site.Db("SELECT Id FROM D_Ask_Question WHERE Title=N'我的问题'"));
+        int other = Convert.ToInt32(Site.Db("SELECT Id FROM D_Ask_Question WHERE Title=N'别人的问题'"));
+        Site.Db($"INSERT INTO D_Ask_Answer (QuestionId, Content) VALUES ({q}, N'好回答')");
+
+        var list = asker.Get("user/ask/infolist.aspx");
+        Assert.True(list.Has("我的问题") && !list.Has("别人的问题"));
+        var show = asker.Get("user/ask/showquestion.aspx?Id=" + q);
+        Assert.Contains("成功设置满意答案", asker.PostBack(show, eventTarget: Target(show, "LinkBtnStatus")).Html);
+        Assert.Equal(1, Convert.ToInt32(Site.Db($"SELECT Status FROM D_Ask_Question WHERE Id={q}")));
+        Assert.Contains("该回答已设为满意答案", asker.Get("user/ask/showquestion.aspx?Id=" + q).Html);
+        Assert.Contains("权限错误", asker.Get("user/ask/showquestion.aspx?Id=" + other).Html);
     }
 }

@@ -18,7 +18,7 @@ public class MemberTests
     /// <summary>The MD5 the sign-in and register pages' script puts in the password box.</summary>
     static string Md5(string s) => Convert.ToHexString(MD5.HashData(Encoding.UTF8.GetBytes(s))).ToLower();
 
-    static Page Register(Browser b, string name, string password = "secret1", string password2 = null, string email = null, Dictionary<string, string> extra = null) =>
+    public static Page Register(Browser b, string name, string password = "secret1", string password2 = null, string email = null, Dictionary<string, string> extra = null) =>
         b.PostBack(b.Get("user/reg.aspx?ModelId=1"), "RegImgageButton", new(extra ?? new())
         {
             ["txtUserName"] = name, ["txtPassWord"] = Md5(password), ["txtPassWord2"] = Md5(password2 ?? password), ["DropQuestion"] = "你的出生地是哪里？",
