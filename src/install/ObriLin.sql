@@ -598,3 +598,18 @@ INSERT INTO [D_IframeUrl] ([Id],[Name],[Url]) VALUES (738,N'一键生成设置',
 INSERT INTO [D_IframeUrl] ([Id],[Name],[Url]) VALUES (739,N'一键生成',N'create/createtatal.aspx')
 SET IDENTITY_INSERT [D_IframeUrl] OFF
 GO
+-- 会员管理：公告的第二张图片和更新时间
+ALTER TABLE [D_Notice] ADD [PicPath2] nvarchar(255) NULL
+GO
+ALTER TABLE [D_Notice] ADD [UpdateTime] datetime NULL
+GO
+SET IDENTITY_INSERT [D_Iframe] ON
+INSERT INTO [D_Iframe] ([Id],[Name],[ParentId],[OrderId],[ShowType],[Fa]) VALUES (1200,N'会员管理',8,1,1,N'fa-users')
+INSERT INTO [D_Iframe] ([Id],[Name],[ParentId],[OrderId],[Images],[IsLink],[Url],[UrlId],[LinkText],[Name2],[Url2],[UrlId2],[LinkText2],[IsLink2],[Fa]) VALUES (1201,N'会员公告',1200,1,N'images/folder.gif',1,N'user/NoticeList.aspx',1200,N'会员公告',N'添加',N'user/Notice.aspx',1201,N'添加公告',1,N'')
+SET IDENTITY_INSERT [D_Iframe] OFF
+GO
+SET IDENTITY_INSERT [D_IframeUrl] ON
+INSERT INTO [D_IframeUrl] ([Id],[Name],[Url]) VALUES (1200,N'会员公告',N'user/NoticeList.aspx')
+INSERT INTO [D_IframeUrl] ([Id],[Name],[Url]) VALUES (1201,N'添加公告',N'user/Notice.aspx')
+SET IDENTITY_INSERT [D_IframeUrl] OFF
+GO

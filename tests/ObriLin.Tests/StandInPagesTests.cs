@@ -70,6 +70,7 @@ public class StandInPagesTests
         Site.EnsureInstalled();
         var b = new Browser();
         AdminTests.SignIn(b);
+        Site.Db("DELETE FROM D_AdminLog; SELECT 1");   // other tests' sign-ins must not add a third page
         for (int i = 1; i <= 25; i++)
             Site.Db($"INSERT INTO D_AdminLog (AdminId,UserName,LogType,Content,Ip,AddTime) VALUES (1,'admin','test',N'分页日志{i:00}','127.0.0.1',GETDATE()); SELECT 1");
         var count = Convert.ToInt32(Site.Db("SELECT COUNT(*) FROM D_AdminLog"));

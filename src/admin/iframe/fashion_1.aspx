@@ -33,6 +33,7 @@
 </ul></li>
 <li><i class="fa fa-users"></i> 会员管理
 <ul>
+<li><i class="fa fa-users"></i> 会员管理<table><tr><td><img src="/admin/iframe/images/folder.gif" alt="" /> <a href="/admin/user/NoticeList.aspx" target="InfoFrame" onclick="history_add('会员公告', this.href)">会员公告</a> | <a href="/admin/user/Notice.aspx" target="InfoFrame" onclick="history_add('添加公告', this.href)">添加</a></td></tr></table></li>
 </ul></li>
 <li><i class="fa fa-refresh"></i> 生成发布
 <ul>
