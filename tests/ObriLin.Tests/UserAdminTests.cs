@@ -13,6 +13,7 @@ public class UserAdminTests
     public void NoticesAreAddedEditedAndDeleted()
     {
         var b = AdminTests.Admin();
+        Assert.Contains("user/NoticeList.aspx", b.Get("admin/iframe/Left_1_8.aspx").Html);   // the back-office menu
         string Save(string id, string title, string priority)
         {
             var done = b.PostBack(b.Get("admin/user/Notice.aspx" + id), "Button1", new() { ["txtTitle"] = title, ["txtContent"] = "<p>" + title + "</p>", ["txtPriority"] = priority, ["RadState"] = "3" });
