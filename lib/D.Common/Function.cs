@@ -256,6 +256,7 @@ namespace D.Common
             {
                 case "minutes": cookie.Expires = now.AddMinutes(num); break;
                 case "hours": cookie.Expires = now.AddHours(num); break;
+                case "years": cookie.Expires = now.AddYears(num); break;
                 default: cookie.Expires = now.AddDays(num); break;
             }
             Context.Response.Cookies.Add(cookie);

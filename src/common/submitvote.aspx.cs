@@ -6,7 +6,6 @@ using System.Web.UI;
 using D.Common;
 using D.BLL;
 using D.Model;
-using D.SMS;
 using D.Conn;
 using D.Pager;
 using Newtonsoft.Json;

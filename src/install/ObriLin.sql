@@ -271,7 +271,7 @@ CREATE TABLE [D_FieldImage] ([Id] int IDENTITY(1,1) NOT NULL PRIMARY KEY, [Name]
 GO
 CREATE TABLE [D_Aspxcs] ([Id] int IDENTITY(1,1) NOT NULL PRIMARY KEY, [TypeId] int NOT NULL DEFAULT (0), [TableId] int NOT NULL DEFAULT (0), [Code] ntext NULL, [AddTime] datetime NULL, [UpdateTime] datetime NULL)
 GO
-CREATE TABLE [D_VoteLimit] ([Id] int IDENTITY(1,1) NOT NULL PRIMARY KEY, [Name] nvarchar(255) NULL, [AddTime] datetime NULL)
+CREATE TABLE [D_VoteLimit] ([Id] int IDENTITY(1,1) NOT NULL PRIMARY KEY, [Name] nvarchar(255) NULL, [IsUnlockTime] bit NOT NULL DEFAULT (0), [StartTime] datetime NULL, [EndTime] datetime NULL, [IsGuest] bit NOT NULL DEFAULT (1), [Type] int NOT NULL DEFAULT (1), [GroupIdStr] nvarchar(255) NULL, [IsReset] bit NOT NULL DEFAULT (0), [Minutes] int NOT NULL DEFAULT (0), [AddTime] datetime NULL, [UpdateTime] datetime NULL)
 GO
 SET IDENTITY_INSERT [D_Iframe] ON
 INSERT INTO [D_Iframe] ([Id],[Name],[ParentId],[OrderId],[ShowType],[Fa]) VALUES (400,N'模型管理',6,1,1,N'fa-cubes')
@@ -315,7 +315,7 @@ CREATE TABLE [D_LabelToFile] ([Id] int IDENTITY(1,1) NOT NULL PRIMARY KEY, [Labe
 GO
 CREATE TABLE [D_AdZone] ([Id] int IDENTITY(1,1) NOT NULL PRIMARY KEY, [Name] nvarchar(255) NULL, [ClassId] int NOT NULL DEFAULT (0), [ShowType] int NOT NULL DEFAULT (1), [IsEnabled] bit NOT NULL DEFAULT (1), [Memo] ntext NULL, [AddTime] datetime NULL, [UpdateTime] datetime NULL)
 GO
-CREATE TABLE [D_Vote] ([Id] int IDENTITY(1,1) NOT NULL PRIMARY KEY, [Name] nvarchar(255) NULL)
+CREATE TABLE [D_Vote] ([Id] int IDENTITY(1,1) NOT NULL PRIMARY KEY, [Name] nvarchar(255) NULL, [VoteType] int NOT NULL DEFAULT (1), [VoteLimitId] int NOT NULL DEFAULT (0), [Content] ntext NULL, [AddTime] datetime NULL, [UpdateTime] datetime NULL)
 GO
 CREATE TABLE [D_Weather] ([Id] int IDENTITY(1,1) NOT NULL PRIMARY KEY, [Name] nvarchar(255) NULL, [Html] ntext NULL, [AddTime] datetime NULL, [UpdateTime] datetime NULL)
 GO
@@ -596,5 +596,18 @@ INSERT INTO [D_IframeUrl] ([Id],[Name],[Url]) VALUES (736,N'计划任务日志',
 INSERT INTO [D_IframeUrl] ([Id],[Name],[Url]) VALUES (737,N'自动生成',N'other/addinfoautocreate.aspx')
 INSERT INTO [D_IframeUrl] ([Id],[Name],[Url]) VALUES (738,N'一键生成设置',N'other/setcreatetatal.aspx')
 INSERT INTO [D_IframeUrl] ([Id],[Name],[Url]) VALUES (739,N'一键生成',N'create/createtatal.aspx')
+SET IDENTITY_INSERT [D_IframeUrl] OFF
+GO
+CREATE TABLE [D_VoteLog] ([Id] int IDENTITY(1,1) NOT NULL PRIMARY KEY, [UserId] int NOT NULL DEFAULT (0), [TableName] nvarchar(255) NULL, [InfoId] int NOT NULL DEFAULT (0), [FieldName] nvarchar(255) NULL, [Ip] nvarchar(50) NULL, [AddTime] datetime NULL)
+GO
+CREATE TABLE [D_VoteResult] ([Id] int IDENTITY(1,1) NOT NULL PRIMARY KEY, [ItemId] int NOT NULL DEFAULT (0), [Title] nvarchar(255) NULL, [Style] nvarchar(255) NULL, [Number] int NOT NULL DEFAULT (0), [OrderId] int NOT NULL DEFAULT (0), [Field1] nvarchar(255) NULL, [Field2] nvarchar(255) NULL)
+GO
+SET IDENTITY_INSERT [D_Iframe] ON
+INSERT INTO [D_Iframe] ([Id],[Name],[ParentId],[OrderId],[Images],[IsLink],[Url],[UrlId],[LinkText],[Name2],[Url2],[UrlId2],[LinkText2],[IsLink2],[Fa]) VALUES (1300,N'投票限制方案',700,20,N'images/folder.gif',1,N'other/VoteLimitList.aspx',1300,N'投票限制方案',N'添加',N'other/SetVoteLimit.aspx',1301,N'添加投票限制方案',1,N'')
+SET IDENTITY_INSERT [D_Iframe] OFF
+GO
+SET IDENTITY_INSERT [D_IframeUrl] ON
+INSERT INTO [D_IframeUrl] ([Id],[Name],[Url]) VALUES (1300,N'投票限制方案',N'other/VoteLimitList.aspx')
+INSERT INTO [D_IframeUrl] ([Id],[Name],[Url]) VALUES (1301,N'添加投票限制方案',N'other/SetVoteLimit.aspx')
 SET IDENTITY_INSERT [D_IframeUrl] OFF
 GO

@@ -74,10 +74,10 @@ public class StandInPagesTests
             Site.Db($"INSERT INTO D_AdminLog (AdminId,UserName,LogType,Content,Ip,AddTime) VALUES (1,'admin','test',N'分页日志{i:00}','127.0.0.1',GETDATE()); SELECT 1");
         var count = Convert.ToInt32(Site.Db("SELECT COUNT(*) FROM D_AdminLog"));
         var first = b.Get("admin/user/AdminLogList.aspx");
-        Assert.Contains($"当前第1/2页 共{count}条记录 每页20条", first.Html);
+        Assert.Contains($"当前第1/{(count + 19) / 20}页 共{count}条记录 每页20条", first.Html);
         Assert.Contains("AdminLogList.aspx?p=2", first.Html);
         var second = b.Get("admin/user/AdminLogList.aspx?p=2");
-        Assert.Contains($"当前第2/2页 共{count}条记录", second.Html);
+        Assert.Contains($"当前第2/{(count + 19) / 20}页 共{count}条记录", second.Html);
         var onFirst = first.Has("分页日志25<") ? "分页日志25<" : "分页日志01<";
         Assert.DoesNotContain(onFirst, second.Html);
     }

@@ -1,0 +1,28 @@
+using System.Data;
+using System.Data.SqlClient;
+using D.Conn;
+
+namespace D.BLL
+{
+    /// <summary>
+    /// 投票项（D_VoteResult）：ItemId 为所属投票，Number 为票数
+    /// </summary>
+    public class B_VoteResult
+    {
+        /// <summary>
+        /// 一个投票的全部投票项，按 OrderId
+        /// </summary>
+        public DataTable GetList(int itemId)
+        {
+            return SqlHelper.ExecuteTable(CommandType.Text, "SELECT * FROM [D_VoteResult] WHERE [ItemId]=@ItemId ORDER BY [OrderId],[Id]", new SqlParameter("@ItemId", itemId));
+        }
+
+        /// <summary>
+        /// 投票项加一票
+        /// </summary>
+        public void AddNumber(int id)
+        {
+            SqlHelper.ExecuteNonQuery(CommandType.Text, "UPDATE [D_VoteResult] SET [Number]=[Number]+1 WHERE [Id]=@Id", new SqlParameter("@Id", id));
+        }
+    }
+}
