@@ -51,5 +51,11 @@ public class SurveyTests
         Assert.Contains("喜欢的颜色", result);
         Assert.Contains("100%", result);
         Assert.Contains("2 票", result);
+
+        var label = Site.Db($"INSERT INTO D_Label (Name,Html) VALUES (N'{{D_L_投票}}',N'{{$D id=\"SingleVote\" ItemId=\"{vote}\" StyleId=\"0\"/}}'); SELECT SCOPE_IDENTITY()");
+        Assert.Contains("蓝色", b.Get($"common/labeltoajax.aspx?ModelId=1&Id={label}").Html);   // the label engine's tag
+
+        Site.Db($"UPDATE D_VoteLimit SET IsGuest=0 WHERE Id={limit}; SELECT 1");
+        Assert.StartsWith("102☂请登录后投票", new Browser().Get($"common/submitvote.aspx?ItemId={vote}&v={red},").Html);
     }
 }
