@@ -31,16 +31,11 @@ namespace D.BLL
         /// </summary>
         public void DownLoad(string filePath)
         {
-            HttpContext context = HttpContext.Current;
             string root = Path.GetFullPath(Param.SiteRootPath);
             string file = Path.GetFullPath(filePath);
             if (!file.StartsWith(root) || !File.Exists(file) || file.EndsWith(".config", System.StringComparison.OrdinalIgnoreCase))
                 throw new FileNotFoundException("文件不存在：" + filePath);
-            context.Response.Clear();
-            context.Response.ContentType = "application/octet-stream";
-            context.Response.AddHeader("Content-Disposition", "attachment; filename=" + HttpUtility.UrlEncode(Path.GetFileName(file)));
-            context.Response.TransmitFile(file);
-            context.Response.End();
+            DownLoad(file, null);
         }
     }
 }

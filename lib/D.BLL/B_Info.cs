@@ -60,17 +60,12 @@ namespace D.BLL
             return same && int.TryParse(dr[field].ToString(), out n) ? n + 1 : 1;
         }
 
-        private static string Quote(string name)
-        {
-            return "[" + name.Replace("]", "]]") + "]";
-        }
-
         /// <summary>
         /// 删除表 tableName 中 keyName=id 的信息
         /// </summary>
         public void DeleteInfo(string tableName, string keyName, int id)
         {
-            SqlHelper.ExecuteNonQuery(CommandType.Text, "DELETE FROM " + Quote(tableName) + " WHERE " + Quote(keyName) + "=@Id", new SqlParameter("@Id", id));
+            SqlHelper.ExecuteNonQuery(CommandType.Text, "DELETE FROM " + B_Model.Quote(tableName) + " WHERE " + B_Model.Quote(keyName) + "=@Id", new SqlParameter("@Id", id));
         }
 
         /// <summary>
@@ -87,7 +82,7 @@ namespace D.BLL
         /// </summary>
         public void RecycleInfo(string tableName, int id, bool isDelete)
         {
-            SqlHelper.ExecuteNonQuery(CommandType.Text, "UPDATE " + Quote(tableName) + " SET [IsDelete]=@IsDelete WHERE [Id]=@Id", new SqlParameter("@IsDelete", isDelete), new SqlParameter("@Id", id));
+            SqlHelper.ExecuteNonQuery(CommandType.Text, "UPDATE " + B_Model.Quote(tableName) + " SET [IsDelete]=@IsDelete WHERE [Id]=@Id", new SqlParameter("@IsDelete", isDelete), new SqlParameter("@Id", id));
         }
 
         /// <summary>
@@ -95,7 +90,7 @@ namespace D.BLL
         /// </summary>
         public void UpdateAuditing(string tableName, int id, int auditing)
         {
-            SqlHelper.ExecuteNonQuery(CommandType.Text, "UPDATE " + Quote(tableName) + " SET [Auditing]=@Auditing WHERE [Id]=@Id", new SqlParameter("@Auditing", auditing), new SqlParameter("@Id", id));
+            SqlHelper.ExecuteNonQuery(CommandType.Text, "UPDATE " + B_Model.Quote(tableName) + " SET [Auditing]=@Auditing WHERE [Id]=@Id", new SqlParameter("@Auditing", auditing), new SqlParameter("@Id", id));
         }
 
         /// <summary>
@@ -115,13 +110,13 @@ namespace D.BLL
                     if (c.ColumnName.Equals("Id", System.StringComparison.OrdinalIgnoreCase))
                         continue;
                     object value = c.ColumnName.Equals("AddTime", System.StringComparison.OrdinalIgnoreCase) || c.ColumnName.Equals("UpdateTime", System.StringComparison.OrdinalIgnoreCase) ? System.DateTime.Now : row[c];
-                    cols.Add(Quote(c.ColumnName));
+                    cols.Add(B_Model.Quote(c.ColumnName));
                     parms.Add(new SqlParameter("@P" + parms.Count, value));
                 }
                 string[] names = new string[parms.Count];
                 for (int i = 0; i < names.Length; i++)
                     names[i] = parms[i].ParameterName;
-                SqlHelper.ExecuteNonQuery(CommandType.Text, "INSERT INTO " + Quote(tableName) + " (" + string.Join(",", cols) + ") VALUES (" + string.Join(",", names) + ")", parms.ToArray());
+                SqlHelper.ExecuteNonQuery(CommandType.Text, "INSERT INTO " + B_Model.Quote(tableName) + " (" + string.Join(",", cols) + ") VALUES (" + string.Join(",", names) + ")", parms.ToArray());
             }
         }
     }

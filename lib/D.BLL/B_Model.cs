@@ -14,7 +14,7 @@ namespace D.BLL
     /// </summary>
     public class B_Model
     {
-        private static string Quote(string name)
+        internal static string Quote(string name)
         {
             return "[" + (name ?? string.Empty).Replace("]", "]]") + "]";
         }
