@@ -213,4 +213,34 @@ public class ContentTests
         Assert.Equal(2, Convert.ToInt32(Site.Db("SELECT COUNT(*) FROM D_U_Article WHERE Title=N'推送文章'")));
         Assert.Equal("<p>推送文章的内容</p>", Site.Db("SELECT MAX(Id) FROM D_U_Article WHERE Title=N'推送文章'") is var last ? Site.Db($"SELECT Content FROM D_U_Article WHERE Id={last}") : null);
     }
+    [Fact]
+    public void ItemsAreAuditedAndMovedToAnotherColumn()
+    {
+        var b = AdminTests.Admin();
+        // a model with the audit field: its items wait until the list's audit button gives them the admin's level
+        b.PostBack(b.Get("admin/model/SetInfoModel.aspx"), "ObriLin_Submit", new() { ["txtModelName"] = "稿件", ["txtModelEnName"] = "Draft", ["txtTableName"] = "Draft", ["txtUploadPath"] = "Draft", ["FieldData$18"] = "Auditing" });
+        b.PostBack(b.Get("admin/field/SetField.aspx?TableName=D_U_Draft"), "ObriLin_Submit", new() { ["Alias"] = "标题", ["Name"] = "Title", ["FieldData"] = "Text" });
+        Assert.Contains("成功添加信息", b.PostBack(b.Get("admin/info/Set_Draft.aspx"), "Button1", new() { ["ObriLin_Title"] = "待审稿件" }).Html);
+        Assert.Equal(0, Site.Db("SELECT Auditing FROM D_U_Draft WHERE Title=N'待审稿件'"));
+        var list = b.Get("admin/info/InfoList.aspx?ModelId=" + Site.Db("SELECT ModelId FROM D_InfoModel WHERE ModelEnName='Draft'"));
+        var row = Regex.Match(list.Html, "name=\"(RepModelList\\$ctl\\d+\\$CheckBox1)\"").Groups[1].Value;
+        Assert.Contains("成功审核选中记录", b.PostBack(list, "ButAuditing", new() { [row] = "on" }).Html);
+        Assert.Equal(3, Site.Db("SELECT Auditing FROM D_U_Draft WHERE Title=N'待审稿件'"));
+
+        // "批量转移": the batch change of the item's column field moves it
+        b.PostBack(b.Get("admin/column/SetColumn.aspx"), "ObriLin_Submit", new() { ["txtCnName"] = "转入栏目", ["txtEnName"] = "zrlm" });
+        AddArticle(b, "转移文章");
+        int id = ArticleId("转移文章");
+        list = b.Get($"admin/info/InfoList.aspx?ModelId={ArticleModel}");
+        row = Regex.Match(list.Html, "name=\"(RepModelList\\$ctl\\d+\\$CheckBox1)\"((?!CheckBox1).)*?转移文章", RegexOptions.Singleline).Groups[1].Value;
+        var batch = b.PostBack(list, "Button6", new() { [row] = "on" });
+        Assert.Contains($"InfoId={id}", batch.Url);
+        var field = Site.Db("SELECT FieldId FROM D_Field WHERE TableName='D_U_Article' AND Name='suoshufenlei'").ToString();
+        batch = b.PostBack(batch, eventTarget: "CheckModelField$5", fields: new() { ["CheckModelField$5"] = field });
+        var col = Site.Db("SELECT ColId FROM D_Column WHERE EnName='zrlm'").ToString();
+        var box = Regex.Match(batch.Html, "name=\"(RepField\\$ctl00\\$CheckBoxList\\$\\d+)\"[^>]*value=\"" + col + "\"").Groups[1].Value;
+        Assert.Contains("成功修改选中记录", b.PostBack(batch, "Button1", new() { [box] = col }).Html);
+        Assert.Equal($"|{col}|", Site.Db($"SELECT suoshufenlei_Id FROM D_U_Article WHERE Id={id}"));
+        Assert.Equal("转入栏目", Site.Db($"SELECT suoshufenlei FROM D_U_Article WHERE Id={id}"));
+    }
 }

@@ -23,7 +23,7 @@
 <asp:DropDownList ID="Drop1" runat="server" Visible="false" /><asp:DropDownList ID="Drop2" runat="server" Visible="false" /><asp:DropDownList ID="Drop3" runat="server" Visible="false" />
 <asp:RadioButtonList ID="RadRadio" runat="server" RepeatDirection="Horizontal" RepeatLayout="Flow" Visible="false" />
 <asp:RadioButtonList ID="RadioBit" runat="server" RepeatDirection="Horizontal" RepeatLayout="Flow" Visible="false"><asp:ListItem Value="True">是</asp:ListItem><asp:ListItem Value="False" Selected="True">否</asp:ListItem></asp:RadioButtonList>
-<asp:CheckBoxList ID="CheckBoxList" runat="server" RepeatDirection="Horizontal" RepeatLayout="Flow" Visible="false" />
+<asp:CheckBoxList ID="CheckBoxList" runat="server" RepeatDirection="Horizontal" RepeatLayout="Flow" Visible="false" ClientIDMode="AutoID" />
 <asp:Button ID="LhgButton" runat="server" Text="选择" Visible="false" UseSubmitBehavior="false" />
 <asp:Literal ID="Literal" runat="server" Visible="false" />
 </td></tr>
