@@ -213,5 +213,13 @@ namespace D.BLL
         {
             return dal.GetTable("[TableName]=@TableName AND [IsOrder]=1", "[OrderId] ASC,[FieldId] ASC", new SqlParameter("@TableName", tableName));
         }
+
+        /// <summary>
+        /// 删除表的全部字段记录（删除会员模型时）
+        /// </summary>
+        public void Delete(string tableName)
+        {
+            dal.Delete("[TableName]=@TableName", new SqlParameter("@TableName", tableName ?? ""));
+        }
     }
 }

@@ -1,3 +1,5 @@
+using System.Data;
+using System.Data.SqlClient;
 using D.IDAL;
 using D.Model;
 using D.SQLDAL;
@@ -17,6 +19,40 @@ namespace D.BLL
         public M_UserIframe GetModel(int id)
         {
             return dal.GetModel(id) ?? new M_UserIframe();
+        }
+
+        public int Add(M_UserIframe model)
+        {
+            return dal.Add(model);
+        }
+
+        public bool Update(M_UserIframe model)
+        {
+            return dal.Update(model);
+        }
+
+        /// <summary>
+        /// 删除导航和它的左侧链接
+        /// </summary>
+        public void Delete(int id)
+        {
+            dal.Delete("[Id]=@Id OR [ParentId]=@Id", new SqlParameter("@Id", id));
+        }
+
+        /// <summary>
+        /// 会员中心的导航（顶层）
+        /// </summary>
+        public DataTable GetList()
+        {
+            return GetListLeft(0);
+        }
+
+        /// <summary>
+        /// 导航 parentId 的左侧链接
+        /// </summary>
+        public DataTable GetListLeft(int parentId)
+        {
+            return dal.GetTable("[ParentId]=@ParentId", "[Id] ASC", new SqlParameter("@ParentId", parentId));
         }
     }
 }

@@ -73,5 +73,43 @@ namespace D.BLL
             }
             return html;
         }
+
+        /// <summary>
+        /// 添加会员模型，并建它的表（只有主键 UserId，其余列随字段加入）；返回模型编号
+        /// </summary>
+        public int Add(M_UserModel model)
+        {
+            B_Model bllModel = new B_Model();
+            if (!bllModel.Exists(model.TableName))
+                SqlHelper.ExecuteNonQuery(CommandType.Text, "CREATE TABLE " + B_Model.Quote(model.TableName) + " ([UserId] int NOT NULL PRIMARY KEY)");
+            return dal.Add(model);
+        }
+
+        /// <summary>
+        /// 修改模型的设置（表名、录入代码、注册到的会员组不变）
+        /// </summary>
+        public bool Update(M_UserModel model)
+        {
+            return SqlHelper.ExecuteNonQuery(CommandType.Text, "UPDATE [D_UserModel] SET [ModelName]=@ModelName,[ModelDesc]=@ModelDesc,[IsValidate]=@IsValidate,[Template]=@Template,[AdminTemplate]=@AdminTemplate,[IsHtml]=@IsHtml,[IsReg]=@IsReg,[UpdateTime]=@UpdateTime WHERE [ModelId]=@ModelId",
+                new SqlParameter("@ModelName", model.ModelName ?? ""), new SqlParameter("@ModelDesc", model.ModelDesc ?? ""), new SqlParameter("@IsValidate", model.IsValidate),
+                new SqlParameter("@Template", model.Template ?? ""), new SqlParameter("@AdminTemplate", model.AdminTemplate ?? ""), new SqlParameter("@IsHtml", model.IsHtml),
+                new SqlParameter("@IsReg", model.IsReg), new SqlParameter("@UpdateTime", model.UpdateTime), new SqlParameter("@ModelId", model.ModelId)) > 0;
+        }
+
+        /// <summary>
+        /// 删除模型记录（它的字段和表由页面删除）
+        /// </summary>
+        public bool Delete(int modelId)
+        {
+            return dal.Delete(modelId);
+        }
+
+        /// <summary>
+        /// 注册页的扩展信息代码
+        /// </summary>
+        public void UpdateExpandHtml(string html, int modelId)
+        {
+            SqlHelper.ExecuteNonQuery(CommandType.Text, "UPDATE [D_UserModel] SET [ExpandHtml]=@Html WHERE [ModelId]=@Id", new SqlParameter("@Html", html ?? ""), new SqlParameter("@Id", modelId));
+        }
     }
 }

@@ -65,7 +65,7 @@ namespace D.Garvanex
         /// <summary>
         /// 字段的录入方式：text 单行、multiple 多行、bit 复选框、radio 下拉列表、none 不在页面上录入
         /// </summary>
-        private static string Kind(DataRow field)
+        internal static string Kind(DataRow field)
         {
             switch (field["FieldData"].ToString().ToLower())
             {
@@ -109,7 +109,7 @@ namespace D.Garvanex
         /// <summary>
         /// 存库时的类型名（B_Model.AddInfoModel 按它转换）
         /// </summary>
-        private static string DbType(DataRow field)
+        internal static string DbType(DataRow field)
         {
             if (Kind(field) == "multiple")
                 return "LongVarChar";
@@ -130,7 +130,7 @@ namespace D.Garvanex
             }
         }
 
-        private static string Str(string s)
+        internal static string Str(string s)
         {
             return "\"" + s.Replace("\\", "\\\\").Replace("\"", "\\\"").Replace("\r", "\\r").Replace("\n", "\\n") + "\"";
         }

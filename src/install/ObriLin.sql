@@ -642,3 +642,20 @@ INSERT INTO [D_IframeUrl] ([Id],[Name],[Url]) VALUES (1300,N'投票限制方案'
 INSERT INTO [D_IframeUrl] ([Id],[Name],[Url]) VALUES (1301,N'添加投票限制方案',N'other/SetVoteLimit.aspx')
 SET IDENTITY_INSERT [D_IframeUrl] OFF
 GO
+SET IDENTITY_INSERT [D_Iframe] ON
+INSERT INTO [D_Iframe] ([Id],[Name],[ParentId],[OrderId],[Images],[IsLink],[Url],[UrlId],[LinkText],[Name2],[Url2],[UrlId2],[LinkText2],[IsLink2],[Fa]) VALUES (1215,N'会员模型',1200,10,N'images/folder.gif',1,N'user/UserModelList.aspx',1215,N'会员模型',N'添加',N'user/SetUserModel.aspx',1216,N'添加会员模型',1,N'')
+INSERT INTO [D_Iframe] ([Id],[Name],[ParentId],[OrderId],[Images],[IsLink],[Url],[UrlId],[LinkText],[Name2],[Url2],[UrlId2],[LinkText2],[IsLink2],[Fa]) VALUES (1216,N'注册界面',1200,11,N'images/folder.gif',1,N'user/RegWebList.aspx',1217,N'注册界面',N'生成注册页',N'user/userregweb.aspx',1218,N'生成注册页',1,N'')
+INSERT INTO [D_Iframe] ([Id],[Name],[ParentId],[OrderId],[Images],[IsLink],[Url],[UrlId],[LinkText],[Name2],[Url2],[UrlId2],[LinkText2],[IsLink2],[Fa]) VALUES (1217,N'生成登录页',1200,12,N'images/folder.gif',1,N'user/userloginweb.aspx',1219,N'生成登录页',N'',N'',0,N'',0,N'')
+INSERT INTO [D_Iframe] ([Id],[Name],[ParentId],[OrderId],[Images],[IsLink],[Url],[UrlId],[LinkText],[Name2],[Url2],[UrlId2],[LinkText2],[IsLink2],[Fa]) VALUES (1218,N'会员中心导航',1200,13,N'images/folder.gif',1,N'user/useriframelist.aspx',1220,N'会员中心导航',N'添加',N'user/setuseriframe.aspx',1221,N'添加会员中心导航',1,N'')
+SET IDENTITY_INSERT [D_Iframe] OFF
+GO
+SET IDENTITY_INSERT [D_IframeUrl] ON
+INSERT INTO [D_IframeUrl] ([Id],[Name],[Url]) VALUES (1215,N'会员模型',N'user/UserModelList.aspx')
+INSERT INTO [D_IframeUrl] ([Id],[Name],[Url]) VALUES (1216,N'添加会员模型',N'user/SetUserModel.aspx')
+INSERT INTO [D_IframeUrl] ([Id],[Name],[Url]) VALUES (1217,N'注册界面',N'user/RegWebList.aspx')
+INSERT INTO [D_IframeUrl] ([Id],[Name],[Url]) VALUES (1218,N'生成注册页',N'user/userregweb.aspx')
+INSERT INTO [D_IframeUrl] ([Id],[Name],[Url]) VALUES (1219,N'生成登录页',N'user/userloginweb.aspx')
+INSERT INTO [D_IframeUrl] ([Id],[Name],[Url]) VALUES (1220,N'会员中心导航',N'user/useriframelist.aspx')
+INSERT INTO [D_IframeUrl] ([Id],[Name],[Url]) VALUES (1221,N'添加会员中心导航',N'user/setuseriframe.aspx')
+SET IDENTITY_INSERT [D_IframeUrl] OFF
+GO

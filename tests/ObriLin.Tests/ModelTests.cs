@@ -21,7 +21,7 @@ public class ModelTests
     static bool HasColumn(string table, string column) =>
         Convert.ToInt32(Site.Db($"SELECT COUNT(*) FROM INFORMATION_SCHEMA.COLUMNS WHERE TABLE_NAME='{table}' AND COLUMN_NAME='{column}'")) > 0;
 
-    static bool HasTable(string table) => Convert.ToInt32(Site.Db($"SELECT COUNT(*) FROM sysobjects WHERE name='{table}'")) > 0;
+    internal static bool HasTable(string table) => Convert.ToInt32(Site.Db($"SELECT COUNT(*) FROM sysobjects WHERE name='{table}'")) > 0;
 
     [Fact]
     public void ModelsAreAddedEditedCopiedExportedImportedAndDeleted()
@@ -76,7 +76,7 @@ public class ModelTests
     }
 
     /// <summary>The postback target of a row's link button in a list (the row that shows text).</summary>
-    static string RowButton(Page list, string text, string button) =>
+    internal static string RowButton(Page list, string text, string button) =>
         Regex.Match(list.Html, Regex.Escape(text) + "<.*?__doPostBack\\((?:'|&#39;)([^'&]*" + button + ")", RegexOptions.Singleline).Groups[1].Value;
 
     static Page SaveField(Browser b, string table, Dictionary<string, string> fields, int fieldId = 0) =>

@@ -36,4 +36,45 @@ public class UserAdminTests
         Assert.DoesNotContain("停水通知", list.Html);
         Assert.Contains("放假通知", list.Html);
     }
+
+    static Page SaveUserModel(Browser b, string query, string name, string table) =>
+        b.PostBack(b.Get("admin/user/SetUserModel.aspx" + query), "Button1", new() { ["txtModelName"] = name, ["txtTableName"] = table, ["txtModelDesc"] = name + "的资料" });
+
+    [Fact]
+    public void UserModelsAreAddedEditedAndDeletedWithTheirTables()
+    {
+        var b = AdminTests.Admin();
+        Assert.Contains("成功添加注册模型", SaveUserModel(b, "", "企业会员", "Company").Html);
+        Assert.Contains("成功添加注册模型", SaveUserModel(b, "", "商家会员", "Shop").Html);
+        Assert.True(ModelTests.HasTable("D_User_Company") && ModelTests.HasTable("D_User_Shop"));
+        // its fields through the field pages
+        var field = b.PostBack(b.Get("admin/field/SetField.aspx?TableName=D_User_Company"), "ObriLin_Submit", new() { ["Alias"] = "公司名称", ["Name"] = "CompanyName", ["FieldData"] = "Text" });
+        Assert.Contains("成功添加字段", field.Html);
+        Assert.Contains("公司名称", b.Get("admin/field/FieldList.aspx?TableName=D_User_Company").Html);
+        var list = b.Get("admin/user/UserModelList.aspx");
+        Assert.Contains("D_User_Company", list.Html);
+        Assert.Contains("D_User_Shop", list.Html);
+        Assert.Contains("注册会员", list.Html);   // the group the registrations go into
+
+        var id = Site.Db("SELECT ModelId FROM D_UserModel WHERE TableName='D_User_Shop'");
+        Assert.Contains("成功修改注册模型", SaveUserModel(b, "?ModelId=" + id, "商户会员", "Shop").Html);
+        Assert.Equal("商户会员", Site.Db("SELECT ModelName FROM D_UserModel WHERE ModelId=" + id));
+        Assert.Contains("商户会员", b.Get("admin/user/SetUserModel.aspx?ModelId=" + id).Html);
+
+        list = b.Get("admin/user/UserModelList.aspx");
+        list = b.PostBack(list, eventTarget: ModelTests.RowButton(list, "D_User_Company", "lnkDelete"));
+        Assert.DoesNotContain("D_User_Company", list.Html);
+        Assert.False(ModelTests.HasTable("D_User_Company"));
+        Assert.Equal(0, Convert.ToInt32(Site.Db("SELECT COUNT(*) FROM D_Field WHERE TableName='D_User_Company'")));
+        Assert.True(ModelTests.HasTable("D_User_Shop"));
+    }
+
+    [Fact]
+    public void AUserModelNeedsANameAndANewTable()
+    {
+        var b = AdminTests.Admin();
+        Assert.Contains("请输入注册模型名称", SaveUserModel(b, "", "", "Nameless").Html);
+        Assert.Contains("该表名已经存在", SaveUserModel(b, "", "个人会员二", "Person").Html);
+        Assert.Equal(1, Convert.ToInt32(Site.Db("SELECT COUNT(*) FROM D_UserModel WHERE TableName='D_User_Person'")));
+    }
 }

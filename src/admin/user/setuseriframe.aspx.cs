@@ -1,6 +1,6 @@
 using System;
 using System.Data.SqlClient;
-using NineRays.WebControls.FlyTreeView;
+using NineRays.WebControls;
 using D.Common;
 
 public partial class admin_user_setuseriframe : System.Web.UI.Page

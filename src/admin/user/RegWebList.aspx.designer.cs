@@ -1,0 +1,8 @@
+public partial class admin_user_RegWebList
+{
+    protected global::System.Web.UI.HtmlControls.HtmlForm form1;
+    protected global::System.Web.UI.HtmlControls.HtmlLink CssName;
+    protected global::System.Web.UI.WebControls.Image P_Go;
+    protected global::System.Web.UI.WebControls.Repeater RepUserModel;
+    protected global::System.Web.UI.WebControls.Button Button1;
+}

@@ -1,0 +1,9 @@
+public partial class admin_user_useriframeleftlist
+{
+    protected global::System.Web.UI.HtmlControls.HtmlForm form1;
+    protected global::System.Web.UI.HtmlControls.HtmlLink CssName;
+    protected global::System.Web.UI.WebControls.Image P_Go;
+    protected global::System.Web.UI.WebControls.Literal Literal2;
+    protected global::System.Web.UI.WebControls.Repeater RepUserIframe;
+    protected global::System.Web.UI.WebControls.Button Button1;
+}
