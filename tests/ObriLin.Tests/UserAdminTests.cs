@@ -77,4 +77,53 @@ public class UserAdminTests
         Assert.Contains("该表名已经存在", SaveUserModel(b, "", "个人会员二", "Person").Html);
         Assert.Equal(1, Convert.ToInt32(Site.Db("SELECT COUNT(*) FROM D_UserModel WHERE TableName='D_User_Person'")));
     }
+
+    [Fact]
+    public void AUserModelsDataPagesAreGeneratedForTheAdminAndTheMember()
+    {
+        var b = AdminTests.Admin();
+        SaveUserModel(b, "", "学校会员", "School");
+        var id = Site.Db("SELECT ModelId FROM D_UserModel WHERE TableName='D_User_School'");
+        b.PostBack(b.Get("admin/field/SetField.aspx?TableName=D_User_School"), "ObriLin_Submit", new() { ["Alias"] = "学校名称", ["Name"] = "SchoolName", ["FieldData"] = "Text" });
+        Site.Db($"UPDATE D_UserModel SET IsHtml=1 WHERE ModelId={id}");
+        Assert.Contains("学校会员", b.Get("admin/user/RegWebList.aspx").Html);
+        // the admin's and the member centre's input code, saved and generated
+        foreach (var type in new[] { "1", "3" })
+        {
+            var done = b.PostBack(b.Get($"admin/user/RegHtml.aspx?ModelId={id}&Type={type}"), "Button8", new() { ["txtHtml"] = "<tr><td>学校</td><td>{D_F_SchoolName}</td></tr>" });
+            Assert.Contains("成功更新并生成注册模型界面", done.Html);
+        }
+        Assert.Contains("{D_F_SchoolName}", Site.Db($"SELECT UserHtml FROM D_UserModel WHERE ModelId={id}").ToString());
+
+        var m = MemberTests.Member("school1");
+        var userId = Site.Db("SELECT UserId FROM D_User WHERE UserName='school1'");
+        var saved = b.PostBack(b.Get($"Garvanex/aspx/Admin_{id}.aspx?UserId={userId}"), "Button1", new() { ["ObriLin_SchoolName"] = "第一中学" });
+        Assert.Contains("成功修改资料", saved.Html);
+        Assert.Equal("第一中学", Site.Db($"SELECT SchoolName FROM D_User_School WHERE UserId={userId}"));
+        var own = m.Get($"Garvanex/aspx/User/{id}.aspx");
+        Assert.Contains("value=\"第一中学\"", own.Html);
+        Assert.Contains("成功修改资料", m.PostBack(own, "Button1", new() { ["ObriLin_SchoolName"] = "第二中学" }).Html);
+        Assert.Equal("第二中学", Site.Db($"SELECT SchoolName FROM D_User_School WHERE UserId={userId}"));
+    }
+
+    [Fact]
+    public void RegistrationAndLoginPagesAreWrittenFromATemplate()
+    {
+        var b = AdminTests.Admin();
+        var template = Path.Combine(Site.Root, "src", "template", "default", "userreg_test.html");
+        File.WriteAllText(template, "<html><head><title>注册</title></head><body><form action=\"/user/reg.aspx\">注册新会员</form></body></html>");
+        try
+        {
+            Assert.Contains("成功生成用户注册界面", b.PostBack(b.Get("admin/user/userregweb.aspx"), "Button1", new() { ["txtTemplate"] = "userreg_test.html" }).Html);
+            Assert.Contains("成功生成用户登录界面", b.PostBack(b.Get("admin/user/userloginweb.aspx"), "Button1", new() { ["txtTemplate"] = "userreg_test.html" }).Html);
+        }
+        finally { File.Delete(template); }
+        Assert.Contains("注册新会员", b.Get("html/user/reg.html").Html);
+        Assert.Contains("注册新会员", b.Get("html/user/login.html").Html);
+        Assert.Contains("请选择注册模板", b.PostBack(b.Get("admin/user/userregweb.aspx"), "Button1", new() { ["txtTemplate"] = "" }).Html);
+        // the registration's ajax check of a name
+        MemberTests.Member("taken1");
+        Assert.Contains("该帐号已经被注册", b.Get("admin/user/Reg.ashx?UserName=taken1").Html);
+        Assert.Contains("该用户名可以使用", b.Get("admin/user/Reg.ashx?UserName=free1").Html);
+    }
 }
