@@ -126,4 +126,48 @@ public class UserAdminTests
         Assert.Contains("该帐号已经被注册", b.Get("admin/user/Reg.ashx?UserName=taken1").Html);
         Assert.Contains("该用户名可以使用", b.Get("admin/user/Reg.ashx?UserName=free1").Html);
     }
+
+    static Page SaveUserIframe(Browser b, string query, string name, string template = "usertop_test.html") =>
+        b.PostBack(b.Get("admin/user/setuseriframe.aspx" + query), "Button1", new() { ["txtName"] = name, ["txtTemplate"] = template, ["txtHtml"] = "<b>" + name + "顶部</b>", ["txtLeft"] = "Left.aspx", ["txtRight"] = "Welcome.aspx" });
+
+    [Fact]
+    public void MemberCentreMenusAreSetAndGenerated()
+    {
+        var b = AdminTests.Admin();
+        var template = Path.Combine(Site.Root, "src", "template", "default", "usertop_test.html");
+        File.WriteAllText(template, "<html><head><title>会员中心</title></head><body></body></html>");
+        object blue, left;
+        Page list;
+        try
+        {
+            Assert.Contains("成功添加用户导航", SaveUserIframe(b, "", "蓝色导航").Html);
+            Assert.Contains("成功添加用户导航", SaveUserIframe(b, "", "绿色导航").Html);
+            blue = Site.Db("SELECT Id FROM D_UserIframe WHERE Name=N'蓝色导航'");
+            Assert.Contains("成功修改用户导航", SaveUserIframe(b, "?Id=" + blue, "深蓝导航").Html);
+            Assert.Contains("深蓝导航", b.Get("admin/user/setuseriframe.aspx?Id=" + blue).Html);
+            // a left link under it (no page adds one), its left column and the top with its link
+            Site.Db($"INSERT INTO D_UserIframe (Name,CssName,ParentId,Template,Html,LeftUrl,RightUrl,Aspxcs) VALUES (N'我的资料','',{blue},'usertop_test.html',N'&lt;a href=&quot;../Welcome.aspx&quot;&gt;欢迎页&lt;/a&gt;','iframe/left_0.aspx','Welcome.aspx',0)");
+            left = Site.Db($"SELECT Id FROM D_UserIframe WHERE ParentId={blue}");
+            var lefts = b.Get($"admin/user/useriframeleftlist.aspx?ParentId={blue}");
+            Assert.Contains("[深蓝导航]左侧链接列表", lefts.Html);
+            Assert.Contains("成功生成Aspx", b.PostBack(lefts, eventTarget: ModelTests.RowButton(lefts, "我的资料", "lnkCreate")).Html);
+            list = b.Get("admin/user/useriframelist.aspx");
+            Assert.Contains("绿色导航", list.Html);
+            Assert.Contains("成功生成Aspx", b.PostBack(list, eventTarget: ModelTests.RowButton(list, "深蓝导航", "lnkCreate")).Html);
+        }
+        finally { File.Delete(template); }
+
+        var m = MemberTests.Member("iframe1");
+        var top = m.Get($"user/iframe/top_{blue}.aspx");
+        Assert.Contains("<b>深蓝导航顶部</b>", top.Html);
+        Assert.Contains("我的资料</a>", top.Html);
+        Assert.Contains("欢迎页", m.Get($"user/iframe/left_{left}.aspx").Html);
+        Assert.DoesNotContain("深蓝导航顶部", new Browser().Get($"user/iframe/top_{blue}.aspx").Html);   // members only
+
+        list = b.Get("admin/user/useriframelist.aspx");
+        list = b.PostBack(list, eventTarget: ModelTests.RowButton(list, "绿色导航", "lnkDelete"));
+        Assert.DoesNotContain("绿色导航", list.Html);
+        Assert.Contains("深蓝导航", list.Html);
+        Assert.Contains("请选择模板", SaveUserIframe(b, "", "无模板导航", "").Html);
+    }
 }
