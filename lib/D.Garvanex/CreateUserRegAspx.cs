@@ -9,10 +9,10 @@ using D.Model;
 namespace D.Garvanex
 {
     /// <summary>
-    /// 生成会员模型的资料页：type 1 为后台的 Garvanex/aspx/Admin_模型编号.aspx（?UserId= 指定会员，代码为模型的 Html），
-    /// type 2 为会员中心的 Garvanex/aspx/User/模型编号.aspx（登录的会员自己的资料，代码为模型的 UserHtml）。
+    /// 生成会员模型的资料页：type 1 为后台的 admin/user/User_模型编号.aspx（?UserId= 指定会员，代码为模型的 Html），
+    /// type 2 为会员中心的 user/User_模型编号.aspx（登录的会员自己的资料，代码为模型的 UserHtml）。
     /// 代码中的 {D_F_字段名} 换成该字段的输入框；模型不由人工维护代码（IsHtml 为否）或代码为空时，每个字段一行。
-    /// 页面的代码写在它旁边（.aspx.cs），由 ASP.NET 在第一次访问时编译，每次生成用新的类名
+    /// 页面的代码写到 Garvanex/aspx/Admin_模型编号.aspx.cs、Garvanex/aspx/User/模型编号.aspx.cs，由 ASP.NET 在第一次访问时编译（Src），每次生成用新的类名
     /// </summary>
     public class CreateUserRegAspx
     {
@@ -156,7 +156,7 @@ namespace D.Garvanex
             cs.AppendLine("}");
 
             StringBuilder aspx = new StringBuilder();
-            aspx.AppendLine("<%@ Page Language=\"C#\" AutoEventWireup=\"true\" ValidateRequest=\"false\" Src=\"" + (user ? "" : "Admin_") + modelId + ".aspx.cs\" Inherits=\"" + className + "\" %>");
+            aspx.AppendLine("<%@ Page Language=\"C#\" AutoEventWireup=\"true\" ValidateRequest=\"false\" Src=\"" + (user ? "../" : "../../") + "Garvanex/aspx/" + name + ".aspx.cs\" Inherits=\"" + className + "\" %>");
             aspx.AppendLine("<!DOCTYPE html>");
             aspx.AppendLine("<html>");
             aspx.AppendLine("<head runat=\"server\">");
@@ -174,7 +174,7 @@ namespace D.Garvanex
             aspx.AppendLine("</body>");
             aspx.AppendLine("</html>");
             UserTemplate.Write("Garvanex/aspx/" + name + ".aspx.cs", cs.ToString());
-            UserTemplate.Write("Garvanex/aspx/" + name + ".aspx", aspx.ToString());
+            UserTemplate.Write(user ? "user/User_" + modelId + ".aspx" : Function.GetAdminFolder() + "/user/User_" + modelId + ".aspx", aspx.ToString());
         }
     }
 }

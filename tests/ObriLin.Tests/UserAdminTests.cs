@@ -97,10 +97,10 @@ public class UserAdminTests
 
         var m = MemberTests.Member("school1");
         var userId = Site.Db("SELECT UserId FROM D_User WHERE UserName='school1'");
-        var saved = b.PostBack(b.Get($"Garvanex/aspx/Admin_{id}.aspx?UserId={userId}"), "Button1", new() { ["ObriLin_SchoolName"] = "第一中学" });
+        var saved = b.PostBack(b.Get($"admin/user/User_{id}.aspx?UserId={userId}"), "Button1", new() { ["ObriLin_SchoolName"] = "第一中学" });
         Assert.Contains("成功修改资料", saved.Html);
         Assert.Equal("第一中学", Site.Db($"SELECT SchoolName FROM D_User_School WHERE UserId={userId}"));
-        var own = m.Get($"Garvanex/aspx/User/{id}.aspx");
+        var own = m.Get($"user/User_{id}.aspx");
         Assert.Contains("value=\"第一中学\"", own.Html);
         Assert.Contains("成功修改资料", m.PostBack(own, "Button1", new() { ["ObriLin_SchoolName"] = "第二中学" }).Html);
         Assert.Equal("第二中学", Site.Db($"SELECT SchoolName FROM D_User_School WHERE UserId={userId}"));
