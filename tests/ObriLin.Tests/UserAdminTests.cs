@@ -94,6 +94,8 @@ public class UserAdminTests
             Assert.Contains("成功更新并生成注册模型界面", done.Html);
         }
         Assert.Contains("{D_F_SchoolName}", Site.Db($"SELECT UserHtml FROM D_UserModel WHERE ModelId={id}").ToString());
+        Assert.Contains("成功更新注册模型界面", b.PostBack(b.Get($"admin/user/RegHtml.aspx?ModelId={id}&Type=2"), "Button5", new() { ["txtHtml"] = "学校：{D_F_SchoolName}" }).Html);
+        Assert.Equal("学校：{D_F_SchoolName}", Site.Db($"SELECT ExpandHtml FROM D_UserModel WHERE ModelId={id}"));
 
         var m = MemberTests.Member("school1");
         var userId = Site.Db("SELECT UserId FROM D_User WHERE UserName='school1'");
