@@ -36,4 +36,140 @@ public class UserAdminTests
         Assert.DoesNotContain("停水通知", list.Html);
         Assert.Contains("放假通知", list.Html);
     }
+
+    static Page SaveUserModel(Browser b, string query, string name, string table) =>
+        b.PostBack(b.Get("admin/user/SetUserModel.aspx" + query), "Button1", new() { ["txtModelName"] = name, ["txtTableName"] = table, ["txtModelDesc"] = name + "的资料" });
+
+    [Fact]
+    public void UserModelsAreAddedEditedAndDeletedWithTheirTables()
+    {
+        var b = AdminTests.Admin();
+        Assert.Contains("成功添加注册模型", SaveUserModel(b, "", "企业会员", "Company").Html);
+        Assert.Contains("成功添加注册模型", SaveUserModel(b, "", "商家会员", "Shop").Html);
+        Assert.True(ModelTests.HasTable("D_User_Company") && ModelTests.HasTable("D_User_Shop"));
+        // its fields through the field pages
+        var field = b.PostBack(b.Get("admin/field/SetField.aspx?TableName=D_User_Company"), "ObriLin_Submit", new() { ["Alias"] = "公司名称", ["Name"] = "CompanyName", ["FieldData"] = "Text" });
+        Assert.Contains("成功添加字段", field.Html);
+        Assert.Contains("公司名称", b.Get("admin/field/FieldList.aspx?TableName=D_User_Company").Html);
+        var list = b.Get("admin/user/UserModelList.aspx");
+        Assert.Contains("D_User_Company", list.Html);
+        Assert.Contains("D_User_Shop", list.Html);
+        Assert.Contains("注册会员", list.Html);   // the group the registrations go into
+
+        var id = Site.Db("SELECT ModelId FROM D_UserModel WHERE TableName='D_User_Shop'");
+        Assert.Contains("成功修改注册模型", SaveUserModel(b, "?ModelId=" + id, "商户会员", "Shop").Html);
+        Assert.Equal("商户会员", Site.Db("SELECT ModelName FROM D_UserModel WHERE ModelId=" + id));
+        Assert.Contains("商户会员", b.Get("admin/user/SetUserModel.aspx?ModelId=" + id).Html);
+
+        list = b.Get("admin/user/UserModelList.aspx");
+        list = b.PostBack(list, eventTarget: ModelTests.RowButton(list, "D_User_Company", "lnkDelete"));
+        Assert.DoesNotContain("D_User_Company", list.Html);
+        Assert.False(ModelTests.HasTable("D_User_Company"));
+        Assert.Equal(0, Convert.ToInt32(Site.Db("SELECT COUNT(*) FROM D_Field WHERE TableName='D_User_Company'")));
+        Assert.True(ModelTests.HasTable("D_User_Shop"));
+    }
+
+    [Fact]
+    public void AUserModelNeedsANameAndANewTable()
+    {
+        var b = AdminTests.Admin();
+        Assert.Contains("请输入注册模型名称", SaveUserModel(b, "", "", "Nameless").Html);
+        Assert.Contains("该表名已经存在", SaveUserModel(b, "", "个人会员二", "Person").Html);
+        Assert.Equal(1, Convert.ToInt32(Site.Db("SELECT COUNT(*) FROM D_UserModel WHERE TableName='D_User_Person'")));
+    }
+
+    [Fact]
+    public void AUserModelsDataPagesAreGeneratedForTheAdminAndTheMember()
+    {
+        var b = AdminTests.Admin();
+        SaveUserModel(b, "", "学校会员", "School");
+        var id = Site.Db("SELECT ModelId FROM D_UserModel WHERE TableName='D_User_School'");
+        b.PostBack(b.Get("admin/field/SetField.aspx?TableName=D_User_School"), "ObriLin_Submit", new() { ["Alias"] = "学校名称", ["Name"] = "SchoolName", ["FieldData"] = "Text" });
+        Site.Db($"UPDATE D_UserModel SET IsHtml=1 WHERE ModelId={id}");
+        Assert.Contains("学校会员", b.Get("admin/user/RegWebList.aspx").Html);
+        // the admin's and the member centre's input code, saved and generated
+        foreach (var type in new[] { "1", "3" })
+        {
+            var done = b.PostBack(b.Get($"admin/user/RegHtml.aspx?ModelId={id}&Type={type}"), "Button8", new() { ["txtHtml"] = "<tr><td>学校</td><td>{D_F_SchoolName}</td></tr>" });
+            Assert.Contains("成功更新并生成注册模型界面", done.Html);
+        }
+        Assert.Contains("{D_F_SchoolName}", Site.Db($"SELECT UserHtml FROM D_UserModel WHERE ModelId={id}").ToString());
+        Assert.Contains("成功更新注册模型界面", b.PostBack(b.Get($"admin/user/RegHtml.aspx?ModelId={id}&Type=2"), "Button5", new() { ["txtHtml"] = "学校：{D_F_SchoolName}" }).Html);
+        Assert.Equal("学校：{D_F_SchoolName}", Site.Db($"SELECT ExpandHtml FROM D_UserModel WHERE ModelId={id}"));
+
+        var m = MemberTests.Member("school1");
+        var userId = Site.Db("SELECT UserId FROM D_User WHERE UserName='school1'");
+        var saved = b.PostBack(b.Get($"admin/user/User_{id}.aspx?UserId={userId}"), "Button1", new() { ["ObriLin_SchoolName"] = "第一中学" });
+        Assert.Contains("成功修改资料", saved.Html);
+        Assert.Equal("第一中学", Site.Db($"SELECT SchoolName FROM D_User_School WHERE UserId={userId}"));
+        var own = m.Get($"user/User_{id}.aspx");
+        Assert.Contains("value=\"第一中学\"", own.Html);
+        Assert.Contains("成功修改资料", m.PostBack(own, "Button1", new() { ["ObriLin_SchoolName"] = "第二中学" }).Html);
+        Assert.Equal("第二中学", Site.Db($"SELECT SchoolName FROM D_User_School WHERE UserId={userId}"));
+    }
+
+    [Fact]
+    public void RegistrationAndLoginPagesAreWrittenFromATemplate()
+    {
+        var b = AdminTests.Admin();
+        var template = Path.Combine(Site.Root, "src", "template", "default", "userreg_test.html");
+        File.WriteAllText(template, "<html><head><title>注册</title></head><body><form action=\"/user/reg.aspx\">注册新会员</form></body></html>");
+        try
+        {
+            Assert.Contains("成功生成用户注册界面", b.PostBack(b.Get("admin/user/userregweb.aspx"), "Button1", new() { ["txtTemplate"] = "userreg_test.html" }).Html);
+            Assert.Contains("成功生成用户登录界面", b.PostBack(b.Get("admin/user/userloginweb.aspx"), "Button1", new() { ["txtTemplate"] = "userreg_test.html" }).Html);
+        }
+        finally { File.Delete(template); }
+        Assert.Contains("注册新会员", b.Get("html/user/reg.html").Html);
+        Assert.Contains("注册新会员", b.Get("html/user/login.html").Html);
+        Assert.Contains("请选择注册模板", b.PostBack(b.Get("admin/user/userregweb.aspx"), "Button1", new() { ["txtTemplate"] = "" }).Html);
+        // the registration's ajax check of a name
+        MemberTests.Member("taken1");
+        Assert.Contains("该帐号已经被注册", b.Get("admin/user/Reg.ashx?UserName=taken1").Html);
+        Assert.Contains("该用户名可以使用", b.Get("admin/user/Reg.ashx?UserName=free1").Html);
+    }
+
+    static Page SaveUserIframe(Browser b, string query, string name, string template = "usertop_test.html") =>
+        b.PostBack(b.Get("admin/user/setuseriframe.aspx" + query), "Button1", new() { ["txtName"] = name, ["txtTemplate"] = template, ["txtHtml"] = "<b>" + name + "顶部</b>", ["txtLeft"] = "Left.aspx", ["txtRight"] = "Welcome.aspx" });
+
+    [Fact]
+    public void MemberCentreMenusAreSetAndGenerated()
+    {
+        var b = AdminTests.Admin();
+        var template = Path.Combine(Site.Root, "src", "template", "default", "usertop_test.html");
+        File.WriteAllText(template, "<html><head><title>会员中心</title></head><body></body></html>");
+        object blue, left;
+        Page list;
+        try
+        {
+            Assert.Contains("成功添加用户导航", SaveUserIframe(b, "", "蓝色导航").Html);
+            Assert.Contains("成功添加用户导航", SaveUserIframe(b, "", "绿色导航").Html);
+            blue = Site.Db("SELECT Id FROM D_UserIframe WHERE Name=N'蓝色导航'");
+            Assert.Contains("成功修改用户导航", SaveUserIframe(b, "?Id=" + blue, "深蓝导航").Html);
+            Assert.Contains("深蓝导航", b.Get("admin/user/setuseriframe.aspx?Id=" + blue).Html);
+            // a left link under it (no page adds one), its left column and the top with its link
+            Site.Db($"INSERT INTO D_UserIframe (Name,CssName,ParentId,Template,Html,LeftUrl,RightUrl,Aspxcs) VALUES (N'我的资料','',{blue},'usertop_test.html',N'&lt;a href=&quot;../Welcome.aspx&quot;&gt;欢迎页&lt;/a&gt;','iframe/left_0.aspx','Welcome.aspx',0)");
+            left = Site.Db($"SELECT Id FROM D_UserIframe WHERE ParentId={blue}");
+            var lefts = b.Get($"admin/user/useriframeleftlist.aspx?ParentId={blue}");
+            Assert.Contains("[深蓝导航]左侧链接列表", lefts.Html);
+            Assert.Contains("成功生成Aspx", b.PostBack(lefts, eventTarget: ModelTests.RowButton(lefts, "我的资料", "lnkCreate")).Html);
+            list = b.Get("admin/user/useriframelist.aspx");
+            Assert.Contains("绿色导航", list.Html);
+            Assert.Contains("成功生成Aspx", b.PostBack(list, eventTarget: ModelTests.RowButton(list, "深蓝导航", "lnkCreate")).Html);
+        }
+        finally { File.Delete(template); }
+
+        var m = MemberTests.Member("iframe1");
+        var top = m.Get($"user/iframe/top_{blue}.aspx");
+        Assert.Contains("<b>深蓝导航顶部</b>", top.Html);
+        Assert.Contains("我的资料</a>", top.Html);
+        Assert.Contains("欢迎页", m.Get($"user/iframe/left_{left}.aspx").Html);
+        Assert.DoesNotContain("深蓝导航顶部", new Browser().Get($"user/iframe/top_{blue}.aspx").Html);   // members only
+
+        list = b.Get("admin/user/useriframelist.aspx");
+        list = b.PostBack(list, eventTarget: ModelTests.RowButton(list, "绿色导航", "lnkDelete"));
+        Assert.DoesNotContain("绿色导航", list.Html);
+        Assert.Contains("深蓝导航", list.Html);
+        Assert.Contains("请选择模板", SaveUserIframe(b, "", "无模板导航", "").Html);
+    }
 }
