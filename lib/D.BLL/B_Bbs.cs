@@ -77,5 +77,26 @@ namespace D.BLL
             }
             HttpContext.Current.Response.Redirect(string.IsNullOrEmpty(q["next"]) ? Param.ApplicationRootPath + "/" : q["next"]);
         }
+
+        /// <summary>
+        /// 在论坛改同一会员的密码（新旧密码都为 MD5），返回论坛的回答；没有整合论坛时不做什么
+        /// </summary>
+        public string ChangePassword(string userName, string oldPassWord, string newPassWord)
+        {
+            if (!new B_Site().GetModel().IsBbsLogin)
+                return string.Empty;
+            SortedDictionary<string, string> parms = new SortedDictionary<string, string>(StringComparer.Ordinal)
+            {
+                { "method", "users.changePassword" }, { "api_key", Config("ApiKey") }, { "call_id", DateTime.Now.Ticks.ToString() },
+                { "user_name", userName }, { "original_password", oldPassWord }, { "new_password", newPassWord }, { "password_format", "md5" }
+            };
+            parms["sig"] = Sig(parms);
+            using (WebClient client = new WebClient())
+            {
+                client.Encoding = Encoding.UTF8;
+                client.Headers[HttpRequestHeader.ContentType] = "application/x-www-form-urlencoded";
+                return client.UploadString(Config("Url"), string.Join("&", parms.Select(p => p.Key + "=" + HttpUtility.UrlEncode(p.Value))));
+            }
+        }
     }
 }

@@ -173,5 +173,31 @@ namespace D.BLL
             }
             return table;
         }
+
+        /// <summary>
+        /// 导出会员用的表：dt 中每个会员（列 UserId）的用户名、昵称、电子邮件、积分、注册时间，加上会员模型表 tableName 中导出的字段（同 ExcelTable）
+        /// </summary>
+        public DataTable UserExcelTable(DataTable dt, string tableName)
+        {
+            B_User bllUser = new B_User();
+            DataTable all = new DataTable();
+            foreach (DataRow row in dt.Rows)
+            {
+                DataRow info = bllUser.GetUserAllInfo(Convert.ToInt32(row["UserId"]));
+                if (info != null)
+                    all.Merge(info.Table, false, MissingSchemaAction.Add);
+            }
+            DataTable table = ExcelTable(all, tableName);
+            string[,] user = { { "UserName", "用户名" }, { "NickName", "昵称" }, { "Email", "电子邮件" }, { "Integral", "积分" }, { "RegTime", "注册时间" } };
+            for (int c = user.GetLength(0) - 1; c >= 0; c--)
+            {
+                if (table.Columns.Contains(user[c, 1]))
+                    continue;
+                table.Columns.Add(user[c, 1], typeof(string)).SetOrdinal(0);
+                for (int r = 0; r < all.Rows.Count; r++)
+                    table.Rows[r][0] = Convert.ToString(all.Rows[r][user[c, 0]]);
+            }
+            return table;
+        }
     }
 }

@@ -295,5 +295,61 @@ namespace D.BLL
         {
             SqlHelper.ExecuteNonQuery(CommandType.Text, "UPDATE [D_User] SET [UserFace]=@UserFace WHERE [UserId]=@UserId", new SqlParameter("@UserFace", userFace ?? ""), new SqlParameter("@UserId", userId));
         }
+
+        /// <summary>
+        /// 删除会员，连同他在会员模型表（D_User_*）中的资料
+        /// </summary>
+        public bool Delete(int userId)
+        {
+            M_User model = dal.GetModel(userId);
+            if (model == null)
+                return false;
+            M_UserModel userModel = new B_UserModel().GetModel(model.ModelId);
+            if (userModel != null && userModel.TableName.Length > 0)
+                SqlHelper.ExecuteNonQuery(CommandType.Text, "DELETE FROM [" + userModel.TableName.Replace("]", "]]") + "] WHERE [UserId]=@UserId", new SqlParameter("@UserId", userId));
+            return dal.Delete(userId);
+        }
+
+        /// <summary>
+        /// 后台修改会员资料（密码、答案为 MD5）；oldPassWord、userName 为修改前的密码和用户名，不符时不改
+        /// </summary>
+        public bool Update(string passWord, string question, string answer, string nickName, string email, string mobile, int userGroupId, int userId, string oldPassWord, string userName)
+        {
+            return SqlHelper.ExecuteNonQuery(CommandType.Text, "UPDATE [D_User] SET [PassWord]=@PassWord,[Question]=@Question,[Answer]=@Answer,[NickName]=@NickName,[Email]=@Email,[Mobile]=@Mobile,[UserGroupId]=@UserGroupId WHERE [UserId]=@UserId AND [UserName]=@UserName AND [PassWord]=@Old",
+                new SqlParameter("@PassWord", passWord ?? ""), new SqlParameter("@Question", question ?? ""), new SqlParameter("@Answer", answer ?? ""), new SqlParameter("@NickName", nickName ?? ""),
+                new SqlParameter("@Email", email ?? ""), new SqlParameter("@Mobile", mobile ?? ""), new SqlParameter("@UserGroupId", userGroupId), new SqlParameter("@UserId", userId),
+                new SqlParameter("@UserName", userName ?? ""), new SqlParameter("@Old", oldPassWord ?? "")) > 0;
+        }
+
+        /// <summary>
+        /// 会员的全部资料：D_User 的一行，加上他在会员模型表中的字段（同名的以模型表的为准）；会员不存在时为 null
+        /// </summary>
+        public DataRow GetUserAllInfo(int userId)
+        {
+            DataTable dt = dal.GetTable("[UserId]=@UserId", null, new SqlParameter("@UserId", userId));
+            if (dt.Rows.Count == 0)
+                return null;
+            M_UserModel userModel = new B_UserModel().GetModel(Convert.ToInt32(dt.Rows[0]["ModelId"]));
+            if (userModel != null && userModel.TableName.Length > 0)
+            {
+                DataTable info = SqlHelper.ExecuteTable(CommandType.Text, "SELECT * FROM [" + userModel.TableName.Replace("]", "]]") + "] WHERE [UserId]=@UserId", new SqlParameter("@UserId", userId));
+                foreach (DataColumn col in info.Columns)
+                {
+                    if (!dt.Columns.Contains(col.ColumnName))
+                        dt.Columns.Add(col.ColumnName, col.DataType);
+                    if (info.Rows.Count > 0 && col.ColumnName != "UserId")
+                        dt.Rows[0][col.ColumnName] = info.Rows[0][col];
+                }
+            }
+            return dt.Rows[0];
+        }
+
+        /// <summary>
+        /// 使用模型表 tableName 的会员模型的全部会员（D_User 的行），新注册的在前
+        /// </summary>
+        public DataTable GetAllUser(string tableName)
+        {
+            return SqlHelper.ExecuteTable(CommandType.Text, "SELECT u.* FROM [D_User] u INNER JOIN [D_UserModel] m ON u.[ModelId]=m.[ModelId] WHERE m.[TableName]=@TableName ORDER BY u.[UserId] DESC", new SqlParameter("@TableName", tableName ?? ""));
+        }
     }
 }

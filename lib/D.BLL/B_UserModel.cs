@@ -73,5 +73,13 @@ namespace D.BLL
             }
             return html;
         }
+
+        /// <summary>
+        /// 会员列表中可按其查询的字段（IsListSearch）：列 Name、Alias...
+        /// </summary>
+        public DataTable GetListSearch(int modelId)
+        {
+            return SqlHelper.ExecuteTable(CommandType.Text, "SELECT f.* FROM [D_Field] f INNER JOIN [D_UserModel] m ON f.[TableName]=m.[TableName] WHERE m.[ModelId]=@ModelId AND f.[IsListSearch]=1 ORDER BY f.[OrderId],f.[FieldId]", new SqlParameter("@ModelId", modelId));
+        }
     }
 }

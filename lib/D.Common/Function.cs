@@ -433,5 +433,13 @@ namespace D.Common
         {
             return Encrypt(str, 0);
         }
+
+        /// <summary>
+        /// 是否为非零的正整数
+        /// </summary>
+        public static bool CheckNumberNotZero(string str)
+        {
+            return CheckNumber(str) && str.TrimStart('0').Length > 0;
+        }
     }
 }

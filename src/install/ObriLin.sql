@@ -642,3 +642,16 @@ INSERT INTO [D_IframeUrl] ([Id],[Name],[Url]) VALUES (1300,N'投票限制方案'
 INSERT INTO [D_IframeUrl] ([Id],[Name],[Url]) VALUES (1301,N'添加投票限制方案',N'other/SetVoteLimit.aspx')
 SET IDENTITY_INSERT [D_IframeUrl] OFF
 GO
+-- 会员管理（useradmin 模块 1、2、6）：会员、会员组与等级、充值卡
+SET IDENTITY_INSERT [D_Iframe] ON
+INSERT INTO [D_Iframe] ([Id],[Name],[ParentId],[OrderId],[Images],[IsLink],[Url],[UrlId],[LinkText],[Fa]) VALUES (1202,N'会员管理',1200,2,N'images/folder.gif',1,N'user/UserList.aspx?ModelId=1',1202,N'会员管理',N'')
+INSERT INTO [D_Iframe] ([Id],[Name],[ParentId],[OrderId],[Images],[IsLink],[Url],[UrlId],[LinkText],[Fa]) VALUES (1203,N'会员扩展资料',1200,3,N'images/folder.gif',1,N'user/UserInfoList.aspx?ModelId=1',1203,N'会员扩展资料',N'')
+INSERT INTO [D_Iframe] ([Id],[Name],[ParentId],[OrderId],[Images],[IsLink],[Url],[UrlId],[LinkText],[Fa]) VALUES (1204,N'会员账户明细',1200,4,N'images/folder.gif',1,N'user/UserAccountList.aspx',1204,N'会员账户明细',N'')
+SET IDENTITY_INSERT [D_Iframe] OFF
+GO
+SET IDENTITY_INSERT [D_IframeUrl] ON
+INSERT INTO [D_IframeUrl] ([Id],[Name],[Url]) VALUES (1202,N'会员管理',N'user/UserList.aspx?ModelId=1')
+INSERT INTO [D_IframeUrl] ([Id],[Name],[Url]) VALUES (1203,N'会员扩展资料',N'user/UserInfoList.aspx?ModelId=1')
+INSERT INTO [D_IframeUrl] ([Id],[Name],[Url]) VALUES (1204,N'会员账户明细',N'user/UserAccountList.aspx')
+SET IDENTITY_INSERT [D_IframeUrl] OFF
+GO

@@ -36,4 +36,45 @@ public class UserAdminTests
         Assert.DoesNotContain("停水通知", list.Html);
         Assert.Contains("放假通知", list.Html);
     }
+
+    /// <summary>The post-back target of a row's link button, by the row's text and the button's ID.</summary>
+    static string RowButton(Page list, string rowText, string button) =>
+        Regex.Match(list.Html, Regex.Escape(rowText) + ".*?__doPostBack\\(&#39;([^&]*" + button + ")&#39;", RegexOptions.Singleline).Groups[1].Value;
+
+    [Fact]
+    public void MembersAreEditedSignedInAsLockedExportedAndDeleted()
+    {
+        MemberTests.Member("ua_ann");
+        MemberTests.Member("ua_bob");
+        var id = Site.Db("SELECT UserId FROM D_User WHERE UserName='ua_ann'").ToString();
+        var b = AdminTests.Admin();
+        var list = b.Get("admin/user/UserList.aspx?ModelId=1&field=UserName&keyword=ua_");
+        Assert.Contains("ua_ann", list.Html);
+        Assert.Contains("ua_bob", list.Html);
+
+        var edit = b.PostBack(b.Get("admin/user/SetUser.aspx?ModelId=1&UserId=" + id), "Button1", new() { ["txtNickName"] = "Ann", ["txtPassWord"] = "newpass1" });
+        Assert.Contains("成功修改用户资料", edit.Html);
+        Assert.Equal("Ann", Site.Db("SELECT NickName FROM D_User WHERE UserId=" + id));
+        Assert.Equal(Convert.ToHexString(System.Security.Cryptography.MD5.HashData("newpass1"u8.ToArray())).ToLower(), Site.Db("SELECT PassWord FROM D_User WHERE UserId=" + id));
+
+        Site.Db("UPDATE D_Field SET IsList=1 WHERE TableName='D_User_Person' AND Name='RealName'");
+        Assert.Contains("成功修改资料", b.PostBack(b.Get("admin/user/User_1.aspx?UserId=" + id), "Button1", new() { ["ObriLin_RealName"] = "Ann Smith" }).Html);
+        Assert.Contains("Ann Smith", b.Get("admin/user/UserInfoList.aspx?ModelId=1").Html);
+        Assert.Contains("注册赠送", b.Get("admin/user/UserAccountList.aspx?UserId=" + id).Html);
+
+        Assert.EndsWith("user/main.aspx", b.Get("admin/user/moniuser.aspx?UserId=" + id).Url);
+        Assert.Contains("<b>Ann</b>", b.Get("user/Welcome.aspx").Html);
+
+        list = b.PostBack(list, eventTarget: RowButton(list, "ua_ann", "lnkLock"));
+        Assert.Equal(true, Site.Db("SELECT IsLock FROM D_User WHERE UserId=" + id));
+        Assert.DoesNotContain("<b>Ann</b>", b.Get("user/Welcome.aspx").Html);
+
+        var export = b.PostBack(b.Get("admin/user/UserList.aspx?ModelId=1"), "Button4");
+        var file = Regex.Match(export.Html, "/common/excel/\\d+\\.xls").Value;
+        Assert.Contains("Ann Smith", System.Text.Encoding.Latin1.GetString(File.ReadAllBytes(Path.Combine(Site.Root, "src" + file))));
+
+        list = b.PostBack(list, eventTarget: RowButton(list, "ua_bob", "lnkDelete"));
+        Assert.DoesNotContain("ua_bob", list.Html);
+        Assert.Equal(0L, Convert.ToInt64(Site.Db("SELECT COUNT(*) FROM D_User_Person p LEFT JOIN D_User u ON u.UserId=p.UserId WHERE u.UserId IS NULL")));
+    }
 }

@@ -1,0 +1,9 @@
+public partial class admin_user_UserAccountList
+{
+    protected global::System.Web.UI.HtmlControls.HtmlLink CssName;
+    protected global::System.Web.UI.WebControls.Literal LitPoint;
+    protected global::System.Web.UI.WebControls.Literal LitPoint2;
+    protected global::System.Web.UI.WebControls.Image P_Go;
+    protected global::System.Web.UI.WebControls.Repeater RepUserAccountList;
+    protected global::Wuqi.Webdiyer.AspNetPager Pager;
+}
