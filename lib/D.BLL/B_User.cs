@@ -351,5 +351,13 @@ namespace D.BLL
         {
             return SqlHelper.ExecuteTable(CommandType.Text, "SELECT u.* FROM [D_User] u INNER JOIN [D_UserModel] m ON u.[ModelId]=m.[ModelId] WHERE m.[TableName]=@TableName ORDER BY u.[UserId] DESC", new SqlParameter("@TableName", tableName ?? ""));
         }
+
+        /// <summary>
+        /// 会员组中的会员数
+        /// </summary>
+        public int GetUserGroupNum(int userGroupId)
+        {
+            return dal.Count("[UserGroupId]=@UserGroupId", new SqlParameter("@UserGroupId", userGroupId));
+        }
     }
 }

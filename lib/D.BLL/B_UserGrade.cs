@@ -59,5 +59,38 @@ namespace D.BLL
             top["Integral"] = integral + 1;
             return top;
         }
+
+        private D.IDAL.ITable<D.Model.M_UserGrade> dal = new D.SQLDAL.Table<D.Model.M_UserGrade>("D_UserGrade", "Id");
+
+        /// <summary>
+        /// 全部积分等级
+        /// </summary>
+        public DataTable GetAll()
+        {
+            return dal.GetTable(null, "[Id] ASC");
+        }
+
+        public D.Model.M_UserGrade GetModel(int id)
+        {
+            return dal.GetModel(id);
+        }
+
+        public int Add(D.Model.M_UserGrade model)
+        {
+            return dal.Add(model);
+        }
+
+        public bool Update(D.Model.M_UserGrade model)
+        {
+            return dal.Update(model);
+        }
+
+        /// <summary>
+        /// 删除积分等级（系统内置的不删）
+        /// </summary>
+        public bool Delete(int id)
+        {
+            return dal.Delete("[Id]=@Id AND [IsSystem]=0", new SqlParameter("@Id", id)) > 0;
+        }
     }
 }

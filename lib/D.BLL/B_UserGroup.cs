@@ -52,5 +52,19 @@ namespace D.BLL
                     return true;
             return false;
         }
+
+        /// <summary>
+        /// 删除会员组：组中的会员转到该组所属会员模型的默认组（模型的 UserGroupId）
+        /// </summary>
+        public void Delete(int userGroupId)
+        {
+            M_UserGroup group = GetModel(userGroupId);
+            if (group == null)
+                return;
+            M_UserModel userModel = new B_UserModel().GetModel(group.ModelId);
+            if (userModel != null && userModel.UserGroupId != userGroupId)
+                SqlHelper.ExecuteNonQuery(CommandType.Text, "UPDATE [D_User] SET [UserGroupId]=@To WHERE [UserGroupId]=@Id", new System.Data.SqlClient.SqlParameter("@To", userModel.UserGroupId), new System.Data.SqlClient.SqlParameter("@Id", userGroupId));
+            new Table<M_UserGroup>("D_UserGroup", "UserGroupId").Delete(userGroupId);
+        }
     }
 }

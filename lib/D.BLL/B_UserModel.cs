@@ -81,5 +81,13 @@ namespace D.BLL
         {
             return SqlHelper.ExecuteTable(CommandType.Text, "SELECT f.* FROM [D_Field] f INNER JOIN [D_UserModel] m ON f.[TableName]=m.[TableName] WHERE m.[ModelId]=@ModelId AND f.[IsListSearch]=1 ORDER BY f.[OrderId],f.[FieldId]", new SqlParameter("@ModelId", modelId));
         }
+
+        /// <summary>
+        /// 设置会员模型的默认会员组（注册到的组）
+        /// </summary>
+        public void SetUserGroup(int modelId, int userGroupId)
+        {
+            SqlHelper.ExecuteNonQuery(CommandType.Text, "UPDATE [D_UserModel] SET [UserGroupId]=@UserGroupId WHERE [ModelId]=@ModelId", new SqlParameter("@UserGroupId", userGroupId), new SqlParameter("@ModelId", modelId));
+        }
     }
 }

@@ -647,11 +647,16 @@ SET IDENTITY_INSERT [D_Iframe] ON
 INSERT INTO [D_Iframe] ([Id],[Name],[ParentId],[OrderId],[Images],[IsLink],[Url],[UrlId],[LinkText],[Fa]) VALUES (1202,N'会员管理',1200,2,N'images/folder.gif',1,N'user/UserList.aspx?ModelId=1',1202,N'会员管理',N'')
 INSERT INTO [D_Iframe] ([Id],[Name],[ParentId],[OrderId],[Images],[IsLink],[Url],[UrlId],[LinkText],[Fa]) VALUES (1203,N'会员扩展资料',1200,3,N'images/folder.gif',1,N'user/UserInfoList.aspx?ModelId=1',1203,N'会员扩展资料',N'')
 INSERT INTO [D_Iframe] ([Id],[Name],[ParentId],[OrderId],[Images],[IsLink],[Url],[UrlId],[LinkText],[Fa]) VALUES (1204,N'会员账户明细',1200,4,N'images/folder.gif',1,N'user/UserAccountList.aspx',1204,N'会员账户明细',N'')
+INSERT INTO [D_Iframe] ([Id],[Name],[ParentId],[OrderId],[Images],[IsLink],[Url],[UrlId],[LinkText],[Fa]) VALUES (1205,N'会员组',1200,5,N'images/folder.gif',1,N'user/UserGroupList.aspx',1205,N'会员组',N'')
+INSERT INTO [D_Iframe] ([Id],[Name],[ParentId],[OrderId],[Images],[IsLink],[Url],[UrlId],[LinkText],[Name2],[Url2],[UrlId2],[LinkText2],[IsLink2],[Fa]) VALUES (1206,N'积分等级',1200,6,N'images/folder.gif',1,N'user/GradeList.aspx',1206,N'积分等级',N'添加',N'user/SetGrade.aspx',1207,N'添加积分等级',1,N'')
 SET IDENTITY_INSERT [D_Iframe] OFF
 GO
 SET IDENTITY_INSERT [D_IframeUrl] ON
 INSERT INTO [D_IframeUrl] ([Id],[Name],[Url]) VALUES (1202,N'会员管理',N'user/UserList.aspx?ModelId=1')
 INSERT INTO [D_IframeUrl] ([Id],[Name],[Url]) VALUES (1203,N'会员扩展资料',N'user/UserInfoList.aspx?ModelId=1')
 INSERT INTO [D_IframeUrl] ([Id],[Name],[Url]) VALUES (1204,N'会员账户明细',N'user/UserAccountList.aspx')
+INSERT INTO [D_IframeUrl] ([Id],[Name],[Url]) VALUES (1205,N'会员组',N'user/UserGroupList.aspx')
+INSERT INTO [D_IframeUrl] ([Id],[Name],[Url]) VALUES (1206,N'积分等级',N'user/GradeList.aspx')
+INSERT INTO [D_IframeUrl] ([Id],[Name],[Url]) VALUES (1207,N'添加积分等级',N'user/SetGrade.aspx')
 SET IDENTITY_INSERT [D_IframeUrl] OFF
 GO

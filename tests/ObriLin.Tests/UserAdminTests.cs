@@ -77,4 +77,42 @@ public class UserAdminTests
         Assert.DoesNotContain("ua_bob", list.Html);
         Assert.Equal(0L, Convert.ToInt64(Site.Db("SELECT COUNT(*) FROM D_User_Person p LEFT JOIN D_User u ON u.UserId=p.UserId WHERE u.UserId IS NULL")));
     }
+
+    [Fact]
+    public void GroupsAreSetAsDefaultAndDeletedAndGradesGoByPoints()
+    {
+        var member = MemberTests.Member("ua_cat");
+        Site.Db("INSERT INTO D_UserGroup (GroupName,ModelId,GroupPower,InsertPower) VALUES ('ua_vip',1,'Status=1,UserGrade=1','')");
+        var vip = Site.Db("SELECT UserGroupId FROM D_UserGroup WHERE GroupName='ua_vip'").ToString();
+        Site.Db("UPDATE D_User SET UserGroupId=" + vip + " WHERE UserName='ua_cat'");
+        var b = AdminTests.Admin();
+        var list = b.Get("admin/user/UserGroupList.aspx");
+        Assert.Contains("已设置为默认组", list.Html);   // the default group: no delete
+        list = b.PostBack(list, eventTarget: RowButton(list, "ua_vip", "LinkButton1"));
+        Assert.Equal(vip, Site.Db("SELECT UserGroupId FROM D_UserModel WHERE ModelId=1").ToString());
+        list = b.PostBack(list, eventTarget: RowButton(list, "注册会员", "LinkButton1"));
+        list = b.PostBack(list, eventTarget: RowButton(list, "ua_vip", "lnkDelete"));
+        Assert.DoesNotContain("ua_vip", list.Html);
+        Assert.Equal("1", Site.Db("SELECT UserGroupId FROM D_User WHERE UserName='ua_cat'").ToString());   // its members go to the default group
+
+        var grade = b.Get("admin/user/SetGrade.aspx");
+        grade = b.PostBack(grade, "Button1", new() { ["txtName"] = "铜牌", ["txtImage"] = "t.gif", ["txtIntegral"] = "0" });
+        grade = b.PostBack(grade, "Button1", new() { ["txtName"] = "银牌", ["txtImage"] = "y.gif", ["txtIntegral"] = "50" });
+        grade = b.PostBack(grade, eventTarget: "GridView1", eventArgument: "Edit$1");
+        grade = b.PostBack(grade, eventTarget: Regex.Match(grade.Html, "__doPostBack\\(&#39;([^&]*)&#39;,&#39;&#39;\\)\">Update").Groups[1].Value,
+            fields: new() { [Regex.Match(grade.Html, "name=\"([^\"]*txt_Name)\"").Groups[1].Value] = "金牌" });
+        Assert.Contains("成功添加用户积分等级", b.PostBack(grade, "Button2", new() { ["txtGradeName"] = "ua_grades" }).Html);
+        var id = Site.Db("SELECT Id FROM D_UserGrade WHERE Name='ua_grades'").ToString();
+        Assert.Equal("铜牌|t.gif|1|0,金牌|y.gif|2|50", Site.Db("SELECT Grade FROM D_UserGrade WHERE Id=" + id));
+        Assert.Contains("value=\"铜牌|t.gif|1|0,金牌|y.gif|2|50\"", b.Get("admin/user/SetGrade.aspx?Id=" + id).Html);
+        Site.Db("UPDATE D_UserGroup SET GroupPower='Status=1,UserGrade=" + id + "' WHERE UserGroupId=1");
+        Site.Db("UPDATE D_User SET Integral=60 WHERE UserName='ua_cat'");
+        try { Assert.Contains("金牌", member.Get("user/Welcome.aspx").Html); }
+        finally { Site.Db("UPDATE D_UserGroup SET GroupPower='Status=1,RegIntegral=10,RegPoint=0,RegExpire=3650,Invite=0,Point=0,UserGrade=1,UserIframe=0,Rebate=90' WHERE UserGroupId=1"); }
+
+        list = b.Get("admin/user/GradeList.aspx");
+        Assert.DoesNotContain("__doPostBack", Regex.Match(list.Html, "新手\\|1.gif.*?</tr>", RegexOptions.Singleline).Value);   // the system grade can't be deleted
+        list = b.PostBack(list, eventTarget: RowButton(list, "ua_grades", "lnkDelete"));
+        Assert.DoesNotContain("ua_grades", list.Html);
+    }
 }
