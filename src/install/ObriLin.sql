@@ -660,3 +660,15 @@ INSERT INTO [D_IframeUrl] ([Id],[Name],[Url]) VALUES (1206,N'积分等级',N'use
 INSERT INTO [D_IframeUrl] ([Id],[Name],[Url]) VALUES (1207,N'添加积分等级',N'user/SetGrade.aspx')
 SET IDENTITY_INSERT [D_IframeUrl] OFF
 GO
+-- 会员充值卡（会员管理的充值卡页；会员在会员中心使用）
+CREATE TABLE [D_Card] ([Id] int IDENTITY(1,1) NOT NULL PRIMARY KEY, [Number] nvarchar(255) NULL, [PassWord] nvarchar(255) NULL, [ParValue] money NOT NULL DEFAULT (0), [Point] int NOT NULL DEFAULT (0), [Money] int NOT NULL DEFAULT (0), [Expire] int NOT NULL DEFAULT (0), [ExpireTime] datetime NULL, [UserId] int NOT NULL DEFAULT (0), [State] int NOT NULL DEFAULT (0))
+GO
+SET IDENTITY_INSERT [D_Iframe] ON
+INSERT INTO [D_Iframe] ([Id],[Name],[ParentId],[OrderId],[Images],[IsLink],[Url],[UrlId],[LinkText],[Name2],[Url2],[UrlId2],[LinkText2],[IsLink2],[Fa]) VALUES (1208,N'充值卡',1200,7,N'images/folder.gif',1,N'user/CardList.aspx',1208,N'充值卡',N'添加',N'user/SetCard.aspx',1209,N'创建充值卡',1,N'')
+SET IDENTITY_INSERT [D_Iframe] OFF
+GO
+SET IDENTITY_INSERT [D_IframeUrl] ON
+INSERT INTO [D_IframeUrl] ([Id],[Name],[Url]) VALUES (1208,N'充值卡',N'user/CardList.aspx')
+INSERT INTO [D_IframeUrl] ([Id],[Name],[Url]) VALUES (1209,N'创建充值卡',N'user/SetCard.aspx')
+SET IDENTITY_INSERT [D_IframeUrl] OFF
+GO

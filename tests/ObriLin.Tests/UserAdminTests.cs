@@ -115,4 +115,28 @@ public class UserAdminTests
         list = b.PostBack(list, eventTarget: RowButton(list, "ua_grades", "lnkDelete"));
         Assert.DoesNotContain("ua_grades", list.Html);
     }
+
+    [Fact]
+    public void CardsAreMadeInABatchEditedAndDeleted()
+    {
+        var b = AdminTests.Admin();
+        var done = b.PostBack(b.Get("admin/user/SetCard.aspx"), "Button1", new() { ["txtCardNum"] = "3", ["txtNumber"] = "UA", ["txtPassWord"] = "P", ["txtParValue"] = "100", ["txtPoint"] = "50", ["txtMoney"] = "100", ["txtExpire"] = "30" });
+        Assert.Contains("成功创建充值卡", done.Html);
+        Assert.Equal(3L, Convert.ToInt64(Site.Db("SELECT COUNT(DISTINCT PassWord) FROM D_Card WHERE Number LIKE 'UA%' AND PassWord LIKE 'P%' AND Point=50 AND State=0")));
+        var list = b.Get("admin/user/CardList.aspx?keyword=UA");
+        Assert.Equal(3, Regex.Matches(list.Html, ">UA\\d{12}<").Count);
+        Assert.Contains("未使用", list.Html);
+
+        var id = Site.Db("SELECT MIN(Id) FROM D_Card WHERE Number LIKE 'UA%'").ToString();
+        var number = Site.Db("SELECT Number FROM D_Card WHERE Id=" + id).ToString();
+        Assert.Contains("成功修改充值卡", b.PostBack(b.Get("admin/user/EditCard.aspx?Id=" + id), "Button1", new() { ["txtPassWord"] = "secret9", ["txtPoint"] = "80" }).Html);
+        Assert.Equal(1L, Convert.ToInt64(Site.Db("SELECT COUNT(*) FROM D_Card WHERE Id=" + id + " AND PassWord='secret9' AND Point=80 AND ParValue=100 AND Number='" + number + "'")));
+
+        Assert.Contains("没有选中任何记录", b.PostBack(list, "Button2").Html);
+        list = b.PostBack(list, eventTarget: RowButton(list, number, "lnkDelete"));
+        Assert.Equal(2, Regex.Matches(list.Html, ">UA\\d{12}<").Count);
+        var check = Regex.Match(list.Html, "name=\"([^\"]*CheckBox1)\"").Groups[1].Value;
+        Assert.Contains("成功删除选中记录", b.PostBack(list, "Button2", new() { [check] = "on" }).Html);
+        Assert.Equal(1L, Convert.ToInt64(Site.Db("SELECT COUNT(*) FROM D_Card WHERE Number LIKE 'UA%'")));
+    }
 }
