@@ -642,13 +642,14 @@ INSERT INTO [D_IframeUrl] ([Id],[Name],[Url]) VALUES (1300,N'投票限制方案'
 INSERT INTO [D_IframeUrl] ([Id],[Name],[Url]) VALUES (1301,N'添加投票限制方案',N'other/SetVoteLimit.aspx')
 SET IDENTITY_INSERT [D_IframeUrl] OFF
 GO
--- 会员管理（useradmin 模块 1、2、6）：会员、会员组与等级、充值卡
+-- 会员管理（useradmin 模块 1、2、6）：会员、会员组与等级、充值卡（D_Card 在下面）
 SET IDENTITY_INSERT [D_Iframe] ON
 INSERT INTO [D_Iframe] ([Id],[Name],[ParentId],[OrderId],[Images],[IsLink],[Url],[UrlId],[LinkText],[Fa]) VALUES (1202,N'会员管理',1200,2,N'images/folder.gif',1,N'user/UserList.aspx?ModelId=1',1202,N'会员管理',N'')
 INSERT INTO [D_Iframe] ([Id],[Name],[ParentId],[OrderId],[Images],[IsLink],[Url],[UrlId],[LinkText],[Fa]) VALUES (1203,N'会员扩展资料',1200,3,N'images/folder.gif',1,N'user/UserInfoList.aspx?ModelId=1',1203,N'会员扩展资料',N'')
 INSERT INTO [D_Iframe] ([Id],[Name],[ParentId],[OrderId],[Images],[IsLink],[Url],[UrlId],[LinkText],[Fa]) VALUES (1204,N'会员账户明细',1200,4,N'images/folder.gif',1,N'user/UserAccountList.aspx',1204,N'会员账户明细',N'')
 INSERT INTO [D_Iframe] ([Id],[Name],[ParentId],[OrderId],[Images],[IsLink],[Url],[UrlId],[LinkText],[Fa]) VALUES (1205,N'会员组',1200,5,N'images/folder.gif',1,N'user/UserGroupList.aspx',1205,N'会员组',N'')
 INSERT INTO [D_Iframe] ([Id],[Name],[ParentId],[OrderId],[Images],[IsLink],[Url],[UrlId],[LinkText],[Name2],[Url2],[UrlId2],[LinkText2],[IsLink2],[Fa]) VALUES (1206,N'积分等级',1200,6,N'images/folder.gif',1,N'user/GradeList.aspx',1206,N'积分等级',N'添加',N'user/SetGrade.aspx',1207,N'添加积分等级',1,N'')
+INSERT INTO [D_Iframe] ([Id],[Name],[ParentId],[OrderId],[Images],[IsLink],[Url],[UrlId],[LinkText],[Name2],[Url2],[UrlId2],[LinkText2],[IsLink2],[Fa]) VALUES (1208,N'充值卡',1200,7,N'images/folder.gif',1,N'user/CardList.aspx',1208,N'充值卡',N'添加',N'user/SetCard.aspx',1209,N'创建充值卡',1,N'')
 SET IDENTITY_INSERT [D_Iframe] OFF
 GO
 SET IDENTITY_INSERT [D_IframeUrl] ON
@@ -658,17 +659,10 @@ INSERT INTO [D_IframeUrl] ([Id],[Name],[Url]) VALUES (1204,N'会员账户明细'
 INSERT INTO [D_IframeUrl] ([Id],[Name],[Url]) VALUES (1205,N'会员组',N'user/UserGroupList.aspx')
 INSERT INTO [D_IframeUrl] ([Id],[Name],[Url]) VALUES (1206,N'积分等级',N'user/GradeList.aspx')
 INSERT INTO [D_IframeUrl] ([Id],[Name],[Url]) VALUES (1207,N'添加积分等级',N'user/SetGrade.aspx')
+INSERT INTO [D_IframeUrl] ([Id],[Name],[Url]) VALUES (1208,N'充值卡',N'user/CardList.aspx')
+INSERT INTO [D_IframeUrl] ([Id],[Name],[Url]) VALUES (1209,N'创建充值卡',N'user/SetCard.aspx')
 SET IDENTITY_INSERT [D_IframeUrl] OFF
 GO
 -- 会员充值卡（会员管理的充值卡页；会员在会员中心使用）
 CREATE TABLE [D_Card] ([Id] int IDENTITY(1,1) NOT NULL PRIMARY KEY, [Number] nvarchar(255) NULL, [PassWord] nvarchar(255) NULL, [ParValue] money NOT NULL DEFAULT (0), [Point] int NOT NULL DEFAULT (0), [Money] int NOT NULL DEFAULT (0), [Expire] int NOT NULL DEFAULT (0), [ExpireTime] datetime NULL, [UserId] int NOT NULL DEFAULT (0), [State] int NOT NULL DEFAULT (0))
-GO
-SET IDENTITY_INSERT [D_Iframe] ON
-INSERT INTO [D_Iframe] ([Id],[Name],[ParentId],[OrderId],[Images],[IsLink],[Url],[UrlId],[LinkText],[Name2],[Url2],[UrlId2],[LinkText2],[IsLink2],[Fa]) VALUES (1208,N'充值卡',1200,7,N'images/folder.gif',1,N'user/CardList.aspx',1208,N'充值卡',N'添加',N'user/SetCard.aspx',1209,N'创建充值卡',1,N'')
-SET IDENTITY_INSERT [D_Iframe] OFF
-GO
-SET IDENTITY_INSERT [D_IframeUrl] ON
-INSERT INTO [D_IframeUrl] ([Id],[Name],[Url]) VALUES (1208,N'充值卡',N'user/CardList.aspx')
-INSERT INTO [D_IframeUrl] ([Id],[Name],[Url]) VALUES (1209,N'创建充值卡',N'user/SetCard.aspx')
-SET IDENTITY_INSERT [D_IframeUrl] OFF
 GO
