@@ -3,7 +3,7 @@ using Xunit;
 
 namespace ObriLin.Tests;
 
-/// <summary>Member administration in admin/user: notices to members.</summary>
+/// <summary>Member administration in admin/user: notices, members, groups and grades, recharge cards.</summary>
 [Collection("Site")]
 public class UserAdminTests
 {
