@@ -111,5 +111,21 @@ namespace D.BLL
         {
             SqlHelper.ExecuteNonQuery(CommandType.Text, "UPDATE [D_UserModel] SET [ExpandHtml]=@Html WHERE [ModelId]=@Id", new SqlParameter("@Html", html ?? ""), new SqlParameter("@Id", modelId));
         }
+
+        /// <summary>
+        /// 会员列表中可按其查询的字段（IsListSearch）：列 Name、Alias...
+        /// </summary>
+        public DataTable GetListSearch(int modelId)
+        {
+            return SqlHelper.ExecuteTable(CommandType.Text, "SELECT f.* FROM [D_Field] f INNER JOIN [D_UserModel] m ON f.[TableName]=m.[TableName] WHERE m.[ModelId]=@ModelId AND f.[IsListSearch]=1 ORDER BY f.[OrderId],f.[FieldId]", new SqlParameter("@ModelId", modelId));
+        }
+
+        /// <summary>
+        /// 设置会员模型的默认会员组（注册到的组）
+        /// </summary>
+        public void SetUserGroup(int modelId, int userGroupId)
+        {
+            SqlHelper.ExecuteNonQuery(CommandType.Text, "UPDATE [D_UserModel] SET [UserGroupId]=@UserGroupId WHERE [ModelId]=@ModelId", new SqlParameter("@UserGroupId", userGroupId), new SqlParameter("@ModelId", modelId));
+        }
     }
 }

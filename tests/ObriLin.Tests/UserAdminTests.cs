@@ -3,7 +3,7 @@ using Xunit;
 
 namespace ObriLin.Tests;
 
-/// <summary>Member administration in admin/user: notices to members.</summary>
+/// <summary>Member administration in admin/user: notices, members, groups and grades, recharge cards.</summary>
 [Collection("Site")]
 public class UserAdminTests
 {
@@ -171,5 +171,106 @@ public class UserAdminTests
         Assert.DoesNotContain("绿色导航", list.Html);
         Assert.Contains("深蓝导航", list.Html);
         Assert.Contains("请选择模板", SaveUserIframe(b, "", "无模板导航", "").Html);
+    /// <summary>The post-back target of a row's link button, by the row's text and the button's ID.</summary>
+    static string RowButton(Page list, string rowText, string button) =>
+        Regex.Match(list.Html, Regex.Escape(rowText) + ".*?__doPostBack\\(&#39;([^&]*" + button + ")&#39;", RegexOptions.Singleline).Groups[1].Value;
+
+    [Fact]
+    public void MembersAreEditedSignedInAsLockedExportedAndDeleted()
+    {
+        MemberTests.Member("ua_ann");
+        MemberTests.Member("ua_bob");
+        var id = Site.Db("SELECT UserId FROM D_User WHERE UserName='ua_ann'").ToString();
+        var b = AdminTests.Admin();
+        var list = b.Get("admin/user/UserList.aspx?ModelId=1&field=UserName&keyword=ua_");
+        Assert.Contains("ua_ann", list.Html);
+        Assert.Contains("ua_bob", list.Html);
+
+        var edit = b.PostBack(b.Get("admin/user/SetUser.aspx?ModelId=1&UserId=" + id), "Button1", new() { ["txtNickName"] = "Ann", ["txtPassWord"] = "newpass1" });
+        Assert.Contains("成功修改用户资料", edit.Html);
+        Assert.Equal("Ann", Site.Db("SELECT NickName FROM D_User WHERE UserId=" + id));
+        Assert.Equal(Convert.ToHexString(System.Security.Cryptography.MD5.HashData("newpass1"u8.ToArray())).ToLower(), Site.Db("SELECT PassWord FROM D_User WHERE UserId=" + id));
+
+        Site.Db("UPDATE D_Field SET IsList=1 WHERE TableName='D_User_Person' AND Name='RealName'");
+        Assert.Contains("成功修改资料", b.PostBack(b.Get("admin/user/User_1.aspx?UserId=" + id), "Button1", new() { ["ObriLin_RealName"] = "Ann Smith" }).Html);
+        Assert.Contains("Ann Smith", b.Get("admin/user/UserInfoList.aspx?ModelId=1").Html);
+        Assert.Contains("注册赠送", b.Get("admin/user/UserAccountList.aspx?UserId=" + id).Html);
+
+        Assert.EndsWith("user/main.aspx", b.Get("admin/user/moniuser.aspx?UserId=" + id).Url);
+        Assert.Contains("<b>Ann</b>", b.Get("user/Welcome.aspx").Html);
+
+        list = b.PostBack(list, eventTarget: RowButton(list, "ua_ann", "lnkLock"));
+        Assert.Equal(true, Site.Db("SELECT IsLock FROM D_User WHERE UserId=" + id));
+        Assert.DoesNotContain("<b>Ann</b>", b.Get("user/Welcome.aspx").Html);
+
+        var export = b.PostBack(b.Get("admin/user/UserList.aspx?ModelId=1"), "Button4");
+        var file = Regex.Match(export.Html, "/common/excel/\\d+\\.xls").Value;
+        Assert.Contains("Ann Smith", System.Text.Encoding.Latin1.GetString(File.ReadAllBytes(Path.Combine(Site.Root, "src" + file))));
+
+        list = b.PostBack(list, eventTarget: RowButton(list, "ua_bob", "lnkDelete"));
+        Assert.DoesNotContain("ua_bob", list.Html);
+        Assert.Equal(0L, Convert.ToInt64(Site.Db("SELECT COUNT(*) FROM D_User_Person p LEFT JOIN D_User u ON u.UserId=p.UserId WHERE u.UserId IS NULL")));
+    }
+
+    [Fact]
+    public void GroupsAreSetAsDefaultAndDeletedAndGradesGoByPoints()
+    {
+        var member = MemberTests.Member("ua_cat");
+        Site.Db("INSERT INTO D_UserGroup (GroupName,ModelId,GroupPower,InsertPower) VALUES ('ua_vip',1,'Status=1,UserGrade=1','')");
+        var vip = Site.Db("SELECT UserGroupId FROM D_UserGroup WHERE GroupName='ua_vip'").ToString();
+        Site.Db("UPDATE D_User SET UserGroupId=" + vip + " WHERE UserName='ua_cat'");
+        var b = AdminTests.Admin();
+        var list = b.Get("admin/user/UserGroupList.aspx");
+        Assert.Contains("已设置为默认组", list.Html);   // the default group: no delete
+        list = b.PostBack(list, eventTarget: RowButton(list, "ua_vip", "LinkButton1"));
+        Assert.Equal(vip, Site.Db("SELECT UserGroupId FROM D_UserModel WHERE ModelId=1").ToString());
+        list = b.PostBack(list, eventTarget: RowButton(list, "注册会员", "LinkButton1"));
+        list = b.PostBack(list, eventTarget: RowButton(list, "ua_vip", "lnkDelete"));
+        Assert.DoesNotContain("ua_vip", list.Html);
+        Assert.Equal("1", Site.Db("SELECT UserGroupId FROM D_User WHERE UserName='ua_cat'").ToString());   // its members go to the default group
+
+        var grade = b.Get("admin/user/SetGrade.aspx");
+        grade = b.PostBack(grade, "Button1", new() { ["txtName"] = "铜牌", ["txtImage"] = "t.gif", ["txtIntegral"] = "0" });
+        grade = b.PostBack(grade, "Button1", new() { ["txtName"] = "银牌", ["txtImage"] = "y.gif", ["txtIntegral"] = "50" });
+        grade = b.PostBack(grade, eventTarget: "GridView1", eventArgument: "Edit$1");
+        grade = b.PostBack(grade, eventTarget: Regex.Match(grade.Html, "__doPostBack\\(&#39;([^&]*)&#39;,&#39;&#39;\\)\">Update").Groups[1].Value,
+            fields: new() { [Regex.Match(grade.Html, "name=\"([^\"]*txt_Name)\"").Groups[1].Value] = "金牌" });
+        Assert.Contains("成功添加用户积分等级", b.PostBack(grade, "Button2", new() { ["txtGradeName"] = "ua_grades" }).Html);
+        var id = Site.Db("SELECT Id FROM D_UserGrade WHERE Name='ua_grades'").ToString();
+        Assert.Equal("铜牌|t.gif|1|0,金牌|y.gif|2|50", Site.Db("SELECT Grade FROM D_UserGrade WHERE Id=" + id));
+        Assert.Contains("value=\"铜牌|t.gif|1|0,金牌|y.gif|2|50\"", b.Get("admin/user/SetGrade.aspx?Id=" + id).Html);
+        Site.Db("UPDATE D_UserGroup SET GroupPower='Status=1,UserGrade=" + id + "' WHERE UserGroupId=1");
+        Site.Db("UPDATE D_User SET Integral=60 WHERE UserName='ua_cat'");
+        try { Assert.Contains("金牌", member.Get("user/Welcome.aspx").Html); }
+        finally { Site.Db("UPDATE D_UserGroup SET GroupPower='Status=1,RegIntegral=10,RegPoint=0,RegExpire=3650,Invite=0,Point=0,UserGrade=1,UserIframe=0,Rebate=90' WHERE UserGroupId=1"); }
+
+        list = b.Get("admin/user/GradeList.aspx");
+        Assert.DoesNotContain("__doPostBack", Regex.Match(list.Html, "新手\\|1.gif.*?</tr>", RegexOptions.Singleline).Value);   // the system grade can't be deleted
+        list = b.PostBack(list, eventTarget: RowButton(list, "ua_grades", "lnkDelete"));
+        Assert.DoesNotContain("ua_grades", list.Html);
+    }
+
+    [Fact]
+    public void CardsAreMadeInABatchEditedAndDeleted()
+    {
+        var b = AdminTests.Admin();
+        var done = b.PostBack(b.Get("admin/user/SetCard.aspx"), "Button1", new() { ["txtCardNum"] = "3", ["txtNumber"] = "UA", ["txtPassWord"] = "P", ["txtParValue"] = "100", ["txtPoint"] = "50", ["txtMoney"] = "100", ["txtExpire"] = "30" });
+        Assert.Contains("成功创建充值卡", done.Html);
+        Assert.Equal(3L, Convert.ToInt64(Site.Db("SELECT COUNT(DISTINCT PassWord) FROM D_Card WHERE Number LIKE 'UA%' AND PassWord LIKE 'P%' AND Point=50 AND State=0")));
+        var list = b.Get("admin/user/CardList.aspx?keyword=UA");
+        Assert.Equal(3, Regex.Matches(list.Html, ">UA\\d{12}<").Count);
+        Assert.Contains("未使用", list.Html);
+
+        var id = Site.Db("SELECT MIN(Id) FROM D_Card WHERE Number LIKE 'UA%'").ToString();
+        var number = Site.Db("SELECT Number FROM D_Card WHERE Id=" + id).ToString();
+        Assert.Contains("成功修改充值卡", b.PostBack(b.Get("admin/user/EditCard.aspx?Id=" + id), "Button1", new() { ["txtPassWord"] = "secret9", ["txtPoint"] = "80" }).Html);
+        Assert.Equal(1L, Convert.ToInt64(Site.Db("SELECT COUNT(*) FROM D_Card WHERE Id=" + id + " AND PassWord='secret9' AND Point=80 AND ParValue=100 AND Number='" + number + "'")));
+
+        Assert.Contains("没有选中任何记录", b.PostBack(list, "Button2").Html);
+        list = b.PostBack(list, eventTarget: RowButton(list, number, "lnkDelete"));
+        Assert.Equal(2, Regex.Matches(list.Html, ">UA\\d{12}<").Count);
+        var check = Regex.Match(list.Html, "name=\"([^\"]*CheckBox1)\"").Groups[1].Value;
+        Assert.Contains("成功删除选中记录", b.PostBack(list, "Button2", new() { [check] = "on" }).Html);
+        Assert.Equal(1L, Convert.ToInt64(Site.Db("SELECT COUNT(*) FROM D_Card WHERE Number LIKE 'UA%'")));
     }
 }
