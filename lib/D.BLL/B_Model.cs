@@ -20,12 +20,23 @@ namespace D.BLL
         }
 
         /// <summary>
-        /// 修改一条记录的一个字段（类型名为 SQL Server 的类型，如 ntext、int）
+        /// 修改一条记录的一个字段（类型名为 SQL Server 的类型，如 ntext、int，或 OleDb 的类型名 Boolean、Integer、VarChar）
         /// </summary>
         public int UpdateOneFieldValue(string tableName, string fieldName, string value, string fieldType, string keyName, string keyValue, string keyType)
         {
-            string sql = "UPDATE " + Quote(tableName) + " SET " + Quote(fieldName) + "=CAST(@Value AS " + fieldType + ") WHERE " + Quote(keyName) + "=CAST(@Key AS " + keyType + ")";
+            string sql = "UPDATE " + Quote(tableName) + " SET " + Quote(fieldName) + "=CAST(@Value AS " + CastType(fieldType) + ") WHERE " + Quote(keyName) + "=CAST(@Key AS " + CastType(keyType) + ")";
             return SqlHelper.ExecuteNonQuery(CommandType.Text, sql, new SqlParameter("@Value", value ?? string.Empty), new SqlParameter("@Key", keyValue));
+        }
+
+        private static string CastType(string type)
+        {
+            switch (type.ToLower())
+            {
+                case "boolean": return "bit";
+                case "integer": return "int";
+                case "varchar": return "nvarchar(max)";
+                default: return type;
+            }
         }
 
         /// <summary>
