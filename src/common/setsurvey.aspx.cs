@@ -315,7 +315,7 @@ public partial class common_setsurvey : System.Web.UI.Page
 
             //执行添加
             Id = bllModel.AddInfoModel("D_Survey_U_" + modelSurvey.EnName, dtAdd);
-            bllVoteLimit.AddVoteLog(UserId, "D_Survey_U_" + modelSurvey.EnName, Id, modelSurvey.EnName, Function.GetIp());
+            bllVoteLimit.AddVoteLog(UserId, "D_Survey_U_" + modelSurvey.EnName, modelSurvey.Id, modelSurvey.EnName, Function.GetIp());
             //投票成功
             string SkipLang = modelSurvey.SkipLang;
             string SkipUrl = Regex.Replace(modelSurvey.SkipUrl, "{Id}", Id.ToString(), RegexOptions.IgnoreCase);

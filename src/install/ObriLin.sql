@@ -642,3 +642,18 @@ INSERT INTO [D_IframeUrl] ([Id],[Name],[Url]) VALUES (1300,N'投票限制方案'
 INSERT INTO [D_IframeUrl] ([Id],[Name],[Url]) VALUES (1301,N'添加投票限制方案',N'other/SetVoteLimit.aspx')
 SET IDENTITY_INSERT [D_IframeUrl] OFF
 GO
+CREATE TABLE [D_Survey] ([Id] int IDENTITY(1,1) NOT NULL PRIMARY KEY, [Name] nvarchar(255) NULL, [EnName] nvarchar(255) NULL, [UserId] int NOT NULL DEFAULT (0), [UserName] nvarchar(255) NULL, [AdminId] int NOT NULL DEFAULT (0), [VoteLimitId] int NOT NULL DEFAULT (0), [AdminTemplate] nvarchar(255) NULL, [HtmlTemplate] nvarchar(255) NULL, [Skip] int NOT NULL DEFAULT (1), [SkipLang] nvarchar(255) NULL, [SkipUrl] nvarchar(255) NULL, [Integral] int NOT NULL DEFAULT (0), [IsValidate] bit NOT NULL DEFAULT (0), [IsUnlockTime] bit NOT NULL DEFAULT (0), [StartTime] datetime NULL, [EndTime] datetime NULL, [IsStatus] bit NOT NULL DEFAULT (1), [AddTime] datetime NULL, [UpdateTime] datetime NULL)
+GO
+CREATE TABLE [D_Survey_Item] ([Id] int IDENTITY(1,1) NOT NULL PRIMARY KEY, [SurveyId] int NOT NULL DEFAULT (0), [Title] nvarchar(255) NULL, [Class] nvarchar(255) NULL DEFAULT (N'radio'), [ClassName] nvarchar(255) NULL, [Other] int NOT NULL DEFAULT (0), [BitText] nvarchar(255) NULL, [OrderId] int NOT NULL DEFAULT (0), [AddTime] datetime NULL, [UpdateTime] datetime NULL)
+GO
+CREATE TABLE [D_Survey_ItemTitle] ([Id] int IDENTITY(1,1) NOT NULL PRIMARY KEY, [SurveyId] int NOT NULL DEFAULT (0), [ItemId] int NOT NULL DEFAULT (0), [Title] nvarchar(255) NULL, [Style] nvarchar(255) NULL, [OrderId] int NOT NULL DEFAULT (0), [AddTime] datetime NULL, [UpdateTime] datetime NULL)
+GO
+SET IDENTITY_INSERT [D_Iframe] ON
+INSERT INTO [D_Iframe] ([Id],[Name],[ParentId],[OrderId],[Images],[IsLink],[Url],[UrlId],[LinkText],[Name2],[Url2],[UrlId2],[LinkText2],[IsLink2],[Fa]) VALUES (1310,N'问卷调查',700,21,N'images/folder.gif',1,N'survey/surveylist.aspx',1310,N'问卷调查',N'添加',N'survey/setsurvey.aspx',1311,N'添加问卷调查',1,N'')
+SET IDENTITY_INSERT [D_Iframe] OFF
+GO
+SET IDENTITY_INSERT [D_IframeUrl] ON
+INSERT INTO [D_IframeUrl] ([Id],[Name],[Url]) VALUES (1310,N'问卷调查',N'survey/surveylist.aspx')
+INSERT INTO [D_IframeUrl] ([Id],[Name],[Url]) VALUES (1311,N'添加问卷调查',N'survey/setsurvey.aspx')
+SET IDENTITY_INSERT [D_IframeUrl] OFF
+GO

@@ -43,7 +43,7 @@ public partial class admin_survey_set_abc : System.Web.UI.Page
         DataRow dr = null;
         
         dr = dt.NewRow();
-        dr[0] = "UseId";
+        dr[0] = "UserId";
         dr[1] = "0";
         dr[2] = "int";
         dt.Rows.Add(dr);

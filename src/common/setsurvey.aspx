@@ -1,0 +1,1 @@
+<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="setsurvey.aspx.cs" Inherits="common_setsurvey" %>
