@@ -97,7 +97,7 @@ namespace D.BLL.Survey
                 sb.Append("</dd></dl>\r\n");
             }
             if (model.IsValidate)
-                sb.Append("<p>验证码：<input type=\"text\" name=\"" + Prefix + "VerCode\" size=\"6\" /> <img src=\"" + root + "/common/code.aspx\" alt=\"\" onclick=\"this.src='" + root + "/common/code.aspx?'+Math.random()\" /></p>\r\n");
+                sb.Append("<p>验证码：<input type=\"text\" name=\"" + Prefix + "VerCode\" size=\"6\" /> <img src=\"" + root + "/Inc_VerifyCode.aspx\" alt=\"\" onclick=\"this.src='" + root + "/Inc_VerifyCode.aspx?'+Math.random()\" /></p>\r\n");
             sb.Append("<p><input type=\"submit\" value=\"提交\" /></p>\r\n</div>\r\n</form>");
             return sb.ToString();
         }
