@@ -13,7 +13,7 @@ using D.Model;
 
 public partial class ask_Default : System.Web.UI.Page
 {
-    private B_Site bllSite = new B_Site();
+    private D.BLL.Ask.B_Site bllSite = new D.BLL.Ask.B_Site();
     private D.Model.Ask.M_Site modelSite = new D.Model.Ask.M_Site();
     private B_Create bllCreate = new B_Create();
 

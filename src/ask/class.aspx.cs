@@ -15,11 +15,11 @@ public partial class ask_class : System.Web.UI.Page
 {
     private int p = 1;
     private int Id;
-    private B_Class bllClass = new B_Class();
+    private D.BLL.Ask.B_Class bllClass = new D.BLL.Ask.B_Class();
     private D.Model.Ask.M_Class modelClass = new D.Model.Ask.M_Class();
     private B_Create bllCreate = new B_Create();
     private D.Model.Ask.M_Site modelSite = new D.Model.Ask.M_Site();
-    private B_Site bllSite = new B_Site();
+    private D.BLL.Ask.B_Site bllSite = new D.BLL.Ask.B_Site();
 
     private int i;
     protected void Page_Load(object sender, EventArgs e)

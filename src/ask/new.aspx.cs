@@ -14,7 +14,7 @@ using D.Model;
 public partial class ask_new : System.Web.UI.Page
 {
     private B_Create bllCreate = new B_Create();
-    private B_Site bllSite = new B_Site();
+    private D.BLL.Ask.B_Site bllSite = new D.BLL.Ask.B_Site();
     private D.Model.Ask.M_Site modelSite = new D.Model.Ask.M_Site();
 
     protected void Page_Load(object sender, EventArgs e)

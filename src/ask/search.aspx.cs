@@ -20,7 +20,7 @@ public partial class ask_search : System.Web.UI.Page
     private Pager page = new Pager();
     private B_Create bllCreate = new B_Create();
     private B_Answer bllAnswer = new B_Answer();
-    private B_Site bllSite = new B_Site();
+    private D.BLL.Ask.B_Site bllSite = new D.BLL.Ask.B_Site();
     private D.Model.Ask.M_Site modelSite = new D.Model.Ask.M_Site();
 
     protected void Page_Load(object sender, EventArgs e)

@@ -14,11 +14,11 @@ using D.Model;
 public partial class ask_show : System.Web.UI.Page
 {
     private int Id;
-    private B_Class bllClass = new B_Class();
+    private D.BLL.Ask.B_Class bllClass = new D.BLL.Ask.B_Class();
     private D.Model.Ask.M_Class modelClass = new D.Model.Ask.M_Class();
     private B_Create bllCreate = new B_Create();
     private D.Model.Ask.M_Site modelSite = new D.Model.Ask.M_Site();
-    private B_Site bllSite = new B_Site();
+    private D.BLL.Ask.B_Site bllSite = new D.BLL.Ask.B_Site();
     private B_Question bllQuestion = new B_Question();
     private D.Model.Ask.M_Question modelQuestion = new D.Model.Ask.M_Question();
     private B_Info bllInfo = new B_Info();

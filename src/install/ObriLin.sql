@@ -642,3 +642,29 @@ INSERT INTO [D_IframeUrl] ([Id],[Name],[Url]) VALUES (1300,N'投票限制方案'
 INSERT INTO [D_IframeUrl] ([Id],[Name],[Url]) VALUES (1301,N'添加投票限制方案',N'other/SetVoteLimit.aspx')
 SET IDENTITY_INSERT [D_IframeUrl] OFF
 GO
+-- 问答：设置（一条）、问答列表与分类的默认样式、菜单
+CREATE TABLE [D_Ask_Site] ([SiteId] int IDENTITY(1,1) NOT NULL PRIMARY KEY, [Name] nvarchar(255) NULL DEFAULT (N'问答'), [Folder] nvarchar(255) NULL DEFAULT (N'ask'), [Skin] nvarchar(255) NULL DEFAULT (N'default'), [HomePage] nvarchar(255) NULL DEFAULT (N'ask/index.html'), [ClassPage] nvarchar(255) NULL DEFAULT (N'ask/class.html'), [InfoPage] nvarchar(255) NULL DEFAULT (N'ask/show.html'), [SearchPage] nvarchar(255) NULL DEFAULT (N'ask/search.html'), [NewTemplate] nvarchar(255) NULL DEFAULT (N'ask/new.html'), [Reward] int NOT NULL DEFAULT (3), [GuestQuestion] bit NOT NULL DEFAULT (0), [UrlType] int NOT NULL DEFAULT (0), [GuestAnswer] bit NOT NULL DEFAULT (0), [QuestAuditing] int NOT NULL DEFAULT (0), [AnswerAuditing] int NOT NULL DEFAULT (0), [AnswerMoney] int NOT NULL DEFAULT (0), [AnswerPoint] int NOT NULL DEFAULT (0), [AnswerIntegral] int NOT NULL DEFAULT (0), [JustifyLeft] bit NOT NULL DEFAULT (1), [JustifyCenter] bit NOT NULL DEFAULT (1), [JustifyRight] bit NOT NULL DEFAULT (1), [JustifyFull] bit NOT NULL DEFAULT (1), [Bold] bit NOT NULL DEFAULT (1), [Italic] bit NOT NULL DEFAULT (1), [Underline] bit NOT NULL DEFAULT (1), [StrikeThrough] bit NOT NULL DEFAULT (1), [SubScript] bit NOT NULL DEFAULT (1), [SuperScript] bit NOT NULL DEFAULT (1), [InsertOrderedList] bit NOT NULL DEFAULT (1), [InsertUnorderedList] bit NOT NULL DEFAULT (1), [Outdent] bit NOT NULL DEFAULT (1), [Indent] bit NOT NULL DEFAULT (1), [Undo] bit NOT NULL DEFAULT (1), [Redo] bit NOT NULL DEFAULT (1), [Cut] bit NOT NULL DEFAULT (1), [Delete] bit NOT NULL DEFAULT (1), [Link] bit NOT NULL DEFAULT (1), [Image] bit NOT NULL DEFAULT (1), [QuestionHtmlOne] ntext NULL, [QuestionHtmlTwo] ntext NULL, [RightHtml] ntext NULL, [AnswerHtml] ntext NULL, [AnswerUrlType] int NOT NULL DEFAULT (0), [ShowAnswerOrder] int NOT NULL DEFAULT (0), [SearchResultHtml] ntext NULL, [CssName] nvarchar(255) NULL DEFAULT (N'pager'), [PageId] int NOT NULL DEFAULT (0))
+GO
+INSERT INTO [D_Ask_Site] ([Name]) VALUES (N'问答')
+GO
+SET IDENTITY_INSERT [D_Style] ON
+INSERT INTO [D_Style] ([StyleId],[Name],[TableName],[UseType],[Html],[AddTime],[UpdateTime]) VALUES (1402,N'问答列表',N'D_Ask_Question',-9,N'<div><a href="{D_F_InfoUrl}">{D_F_Title}</a> {D_F_Reward} {D_F_StatusName} {D_F_AddTime#FormatTime(yyyy-MM-dd)}</div>',GETDATE(),GETDATE())
+INSERT INTO [D_Style] ([StyleId],[Name],[TableName],[UseType],[Html],[AddTime],[UpdateTime]) VALUES (1403,N'问答分类',N'D_Ask_Question',-9,N'<a href="{D_F_ClassUrl}">{D_F_CnName}</a> ',GETDATE(),GETDATE())
+SET IDENTITY_INSERT [D_Style] OFF
+GO
+SET IDENTITY_INSERT [D_Iframe] ON
+INSERT INTO [D_Iframe] ([Id],[Name],[ParentId],[OrderId],[Images],[IsLink],[Url],[UrlId],[LinkText],[Fa]) VALUES (1402,N'问答设置',1400,2,N'images/folder.gif',1,N'ask/site.aspx',1402,N'问答设置',N'')
+INSERT INTO [D_Iframe] ([Id],[Name],[ParentId],[OrderId],[Images],[IsLink],[Url],[UrlId],[LinkText],[Fa]) VALUES (1403,N'问答分类',1400,3,N'images/folder.gif',1,N'ask/classlist.aspx',1403,N'问答分类',N'')
+INSERT INTO [D_Iframe] ([Id],[Name],[ParentId],[OrderId],[Images],[IsLink],[Url],[UrlId],[LinkText],[Fa]) VALUES (1404,N'添加分类',1400,4,N'images/folder.gif',1,N'ask/setclass.aspx',1404,N'添加分类',N'')
+INSERT INTO [D_Iframe] ([Id],[Name],[ParentId],[OrderId],[Images],[IsLink],[Url],[UrlId],[LinkText],[Fa]) VALUES (1405,N'批量添加分类',1400,5,N'images/folder.gif',1,N'ask/BatchClass.aspx',1405,N'批量添加分类',N'')
+INSERT INTO [D_Iframe] ([Id],[Name],[ParentId],[OrderId],[Images],[IsLink],[Url],[UrlId],[LinkText],[Fa]) VALUES (1406,N'生成问答查询文件',1400,6,N'images/folder.gif',1,N'ask/createsearch.aspx',1406,N'生成问答查询文件',N'')
+SET IDENTITY_INSERT [D_Iframe] OFF
+GO
+SET IDENTITY_INSERT [D_IframeUrl] ON
+INSERT INTO [D_IframeUrl] ([Id],[Name],[Url]) VALUES (1402,N'问答设置',N'ask/site.aspx')
+INSERT INTO [D_IframeUrl] ([Id],[Name],[Url]) VALUES (1403,N'问答分类',N'ask/classlist.aspx')
+INSERT INTO [D_IframeUrl] ([Id],[Name],[Url]) VALUES (1404,N'添加分类',N'ask/setclass.aspx')
+INSERT INTO [D_IframeUrl] ([Id],[Name],[Url]) VALUES (1405,N'批量添加分类',N'ask/BatchClass.aspx')
+INSERT INTO [D_IframeUrl] ([Id],[Name],[Url]) VALUES (1406,N'生成问答查询文件',N'ask/createsearch.aspx')
+SET IDENTITY_INSERT [D_IframeUrl] OFF
+GO

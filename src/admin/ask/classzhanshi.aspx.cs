@@ -20,7 +20,7 @@ public partial class admin_ask_classzhanshi : System.Web.UI.Page
 
     B_Common bllCommon = new B_Common();
 
-    B_Class bllAskClass = new B_Class();
+    D.BLL.Ask.B_Class bllAskClass = new D.BLL.Ask.B_Class();
     protected int ModelId;
 
     protected void Page_Load(object sender, EventArgs e)

@@ -11,8 +11,8 @@ using D.Model.Ask;
 public partial class admin_ask_setclass : System.Web.UI.Page
 {
     B_Admin bllAdmin = new B_Admin();
-    B_Class bllClass = new B_Class();
-    M_Class modelClass = new M_Class();
+    D.BLL.Ask.B_Class bllClass = new D.BLL.Ask.B_Class();
+    D.Model.Ask.M_Class modelClass = new D.Model.Ask.M_Class();
 
     private int ClassId;
     private int ParentId;

@@ -12,8 +12,8 @@ public partial class admin_ask_site : System.Web.UI.Page
     B_SiteUser bllSiteUser = new B_SiteUser();
     M_SiteUser modelSiteUser = new M_SiteUser();
 
-    B_Site bllSite = new B_Site();
-    M_Site modelSite = new M_Site();
+    D.BLL.Ask.B_Site bllSite = new D.BLL.Ask.B_Site();
+    D.Model.Ask.M_Site modelSite = new D.Model.Ask.M_Site();
 
     protected void Page_Load(object sender, EventArgs e)
     {
