@@ -9,10 +9,10 @@
 <body>
 <form id="form1" runat="server">
 <table>
-<tr><td>分类</td><td><asp:RadioButtonList ID="UltimateColumnType" runat="server" RepeatDirection="Horizontal"><asp:ListItem Value="2" Selected="True">全部分类</asp:ListItem><asp:ListItem Value="0">指定分类</asp:ListItem><asp:ListItem Value="1">当前分类</asp:ListItem></asp:RadioButtonList></td></tr>
+<tr><td>分类</td><td><asp:RadioButtonList ID="UltimateColumnType" runat="server" RepeatDirection="Horizontal"><asp:ListItem Value="2" Selected="True">全部分类</asp:ListItem><asp:ListItem Value="1">当前分类</asp:ListItem></asp:RadioButtonList></td></tr>
 <tr><td>含下级分类</td><td><asp:CheckBox ID="UltimateIsChildColumn" runat="server" /></td></tr>
 <tr><td>含上级分类</td><td><asp:CheckBox ID="IsParentColumn" runat="server" /></td></tr>
-<tr><td>指定分类编号</td><td><asp:TextBox ID="txtUltimateColumn" runat="server" /></td></tr>
+<tr><td>每行列数</td><td><asp:TextBox ID="txtUltimateColumn" runat="server" Text="1" /></td></tr>
 <tr><td>问题条数（0 不限）</td><td><asp:TextBox ID="txtUltimateInfoNum" runat="server" Text="0" /></td></tr>
 <tr><td>排版</td><td><asp:RadioButtonList ID="UltimateLayout" runat="server" RepeatDirection="Horizontal"><asp:ListItem Value="table" Selected="True">表格</asp:ListItem><asp:ListItem Value="div">DIV</asp:ListItem><asp:ListItem Value="none">无</asp:ListItem></asp:RadioButtonList></td></tr>
 <tr><td>方向</td><td><asp:RadioButtonList ID="RadDirectionList_2" runat="server" RepeatDirection="Horizontal"><asp:ListItem Value="H" Selected="True">横向</asp:ListItem><asp:ListItem Value="V">纵向</asp:ListItem></asp:RadioButtonList></td></tr>
