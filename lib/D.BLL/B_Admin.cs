@@ -209,5 +209,26 @@ namespace D.BLL
             if (!B_PowerGroup.HasPower(group, powers, powerName))
                 Function.AdminMsg(0, "<li>您所在的管理员组没有此项操作权限</li><li><a href='javascript:window.history.back()'>返回上一页</a></li>");
         }
+    
+
+        /// <summary>
+        /// 分页的管理员（OA 职员）：Tables[0] 为第 p 页（每页 pageSize 条，按 AdminId），Tables[1] 的第一格为总条数；where 为空或 "where ..."
+        /// </summary>
+        public DataSet GetList(int p, int pageSize, string where)
+        {
+            DataSet ds = new DataSet();
+            int skip = (p < 1 ? 0 : p - 1) * pageSize;
+            ds.Tables.Add(D.Conn.SqlHelper.ExecuteTable(CommandType.Text, "SELECT * FROM [D_Admin] " + where + " ORDER BY [AdminId] OFFSET " + skip + " ROWS FETCH NEXT " + pageSize + " ROWS ONLY"));
+            ds.Tables.Add(D.Conn.SqlHelper.ExecuteTable(CommandType.Text, "SELECT COUNT(*) FROM [D_Admin] " + where));
+            return ds;
+        }
+
+        /// <summary>
+        /// 部门 departmentId 的管理员（OA 职员）
+        /// </summary>
+        public DataTable GetListForDepartment(int departmentId)
+        {
+            return dal.GetTable("[DepartmentId]=@DepartmentId", "[AdminId] ASC", new SqlParameter("@DepartmentId", departmentId));
+        }
     }
 }

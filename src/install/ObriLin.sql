@@ -683,3 +683,41 @@ GO
 -- 会员充值卡（会员管理的充值卡页；会员在会员中心使用）
 CREATE TABLE [D_Card] ([Id] int IDENTITY(1,1) NOT NULL PRIMARY KEY, [Number] nvarchar(255) NULL, [PassWord] nvarchar(255) NULL, [ParValue] money NOT NULL DEFAULT (0), [Point] int NOT NULL DEFAULT (0), [Money] int NOT NULL DEFAULT (0), [Expire] int NOT NULL DEFAULT (0), [ExpireTime] datetime NULL, [UserId] int NOT NULL DEFAULT (0), [State] int NOT NULL DEFAULT (0))
 GO
+-- 办公 OA（oa 模块 1-3）：部门与岗位、职员（管理员帐号）、内部邮件
+SET IDENTITY_INSERT [D_Iframe] ON
+INSERT INTO [D_Iframe] ([Id],[Name],[ParentId],[OrderId],[ShowType],[Fa]) VALUES (1800,N'办公OA',11,7,1,N'fa-briefcase')
+INSERT INTO [D_Iframe] ([Id],[Name],[ParentId],[OrderId],[Images],[IsLink],[Url],[UrlId],[LinkText],[Name2],[Url2],[UrlId2],[LinkText2],[IsLink2],[Fa]) VALUES (1801,N'部门管理',1800,1,N'images/folder.gif',1,N'oa/departmentList.aspx',1801,N'部门管理',N'添加',N'oa/setdepartment.aspx',1802,N'添加部门',1,N'')
+INSERT INTO [D_Iframe] ([Id],[Name],[ParentId],[OrderId],[Images],[IsLink],[Url],[UrlId],[LinkText],[Name2],[Url2],[UrlId2],[LinkText2],[IsLink2],[Fa]) VALUES (1803,N'岗位管理',1800,2,N'images/folder.gif',1,N'oa/postlist.aspx',1803,N'岗位管理',N'添加',N'oa/setPost.aspx',1804,N'添加岗位',1,N'')
+INSERT INTO [D_Iframe] ([Id],[Name],[ParentId],[OrderId],[Images],[IsLink],[Url],[UrlId],[LinkText],[Fa]) VALUES (1805,N'职员列表',1800,3,N'images/folder.gif',1,N'oa/user/AdminList.aspx',1805,N'职员列表',N'')
+INSERT INTO [D_Iframe] ([Id],[Name],[ParentId],[OrderId],[Images],[IsLink],[Url],[UrlId],[LinkText],[Fa]) VALUES (1806,N'通讯录',1800,4,N'images/folder.gif',1,N'oa/user/telList.aspx',1806,N'通讯录',N'')
+INSERT INTO [D_Iframe] ([Id],[Name],[ParentId],[OrderId],[Images],[IsLink],[Url],[UrlId],[LinkText],[Fa]) VALUES (1807,N'职员学历',1800,5,N'images/folder.gif',1,N'oa/user/EducationList.aspx',1807,N'职员学历',N'')
+INSERT INTO [D_Iframe] ([Id],[Name],[ParentId],[OrderId],[Images],[IsLink],[Url],[UrlId],[LinkText],[Fa]) VALUES (1808,N'职员职称',1800,6,N'images/folder.gif',1,N'oa/user/PositionalList.aspx',1808,N'职员职称',N'')
+INSERT INTO [D_Iframe] ([Id],[Name],[ParentId],[OrderId],[Images],[IsLink],[Url],[UrlId],[LinkText],[Name2],[Url2],[UrlId2],[LinkText2],[IsLink2],[Fa]) VALUES (1809,N'收件箱',1800,7,N'images/folder.gif',1,N'oa/email/receive.aspx',1809,N'收件箱',N'撰写',N'oa/email/setmail.aspx',1810,N'撰写邮件',1,N'')
+INSERT INTO [D_Iframe] ([Id],[Name],[ParentId],[OrderId],[Images],[IsLink],[Url],[UrlId],[LinkText],[Fa]) VALUES (1811,N'发件箱',1800,8,N'images/folder.gif',1,N'oa/email/send.aspx',1811,N'发件箱',N'')
+INSERT INTO [D_Iframe] ([Id],[Name],[ParentId],[OrderId],[Images],[IsLink],[Url],[UrlId],[LinkText],[Fa]) VALUES (1812,N'草稿箱',1800,9,N'images/folder.gif',1,N'oa/email/draft.aspx',1812,N'草稿箱',N'')
+INSERT INTO [D_Iframe] ([Id],[Name],[ParentId],[OrderId],[Images],[IsLink],[Url],[UrlId],[LinkText],[Fa]) VALUES (1813,N'回收站',1800,10,N'images/folder.gif',1,N'oa/email/recycle.aspx',1813,N'回收站',N'')
+SET IDENTITY_INSERT [D_Iframe] OFF
+GO
+SET IDENTITY_INSERT [D_IframeUrl] ON
+INSERT INTO [D_IframeUrl] ([Id],[Name],[Url]) VALUES (1801,N'部门管理',N'oa/departmentList.aspx')
+INSERT INTO [D_IframeUrl] ([Id],[Name],[Url]) VALUES (1802,N'添加部门',N'oa/setdepartment.aspx')
+INSERT INTO [D_IframeUrl] ([Id],[Name],[Url]) VALUES (1803,N'岗位管理',N'oa/postlist.aspx')
+INSERT INTO [D_IframeUrl] ([Id],[Name],[Url]) VALUES (1804,N'添加岗位',N'oa/setPost.aspx')
+INSERT INTO [D_IframeUrl] ([Id],[Name],[Url]) VALUES (1805,N'职员列表',N'oa/user/AdminList.aspx')
+INSERT INTO [D_IframeUrl] ([Id],[Name],[Url]) VALUES (1806,N'通讯录',N'oa/user/telList.aspx')
+INSERT INTO [D_IframeUrl] ([Id],[Name],[Url]) VALUES (1807,N'职员学历',N'oa/user/EducationList.aspx')
+INSERT INTO [D_IframeUrl] ([Id],[Name],[Url]) VALUES (1808,N'职员职称',N'oa/user/PositionalList.aspx')
+INSERT INTO [D_IframeUrl] ([Id],[Name],[Url]) VALUES (1809,N'收件箱',N'oa/email/receive.aspx')
+INSERT INTO [D_IframeUrl] ([Id],[Name],[Url]) VALUES (1810,N'撰写邮件',N'oa/email/setmail.aspx')
+INSERT INTO [D_IframeUrl] ([Id],[Name],[Url]) VALUES (1811,N'发件箱',N'oa/email/send.aspx')
+INSERT INTO [D_IframeUrl] ([Id],[Name],[Url]) VALUES (1812,N'草稿箱',N'oa/email/draft.aspx')
+INSERT INTO [D_IframeUrl] ([Id],[Name],[Url]) VALUES (1813,N'回收站',N'oa/email/recycle.aspx')
+SET IDENTITY_INSERT [D_IframeUrl] OFF
+GO
+-- 办公 OA 的部门、岗位、内部邮件
+CREATE TABLE [D_OA_Department] ([Id] int IDENTITY(1,1) NOT NULL PRIMARY KEY, [Name] nvarchar(255) NULL, [Number] nvarchar(255) NULL, [Manager] nvarchar(255) NULL, [Duty] ntext NULL, [ParentId] int NOT NULL DEFAULT (0), [OrderId] int NOT NULL DEFAULT (0), [AddTime] datetime NULL, [UpdateTime] datetime NULL)
+GO
+CREATE TABLE [D_OA_Post] ([Id] int IDENTITY(1,1) NOT NULL PRIMARY KEY, [Name] nvarchar(255) NULL, [ParentId] int NOT NULL DEFAULT (0), [OrderId] int NOT NULL DEFAULT (0), [AddTime] datetime NULL, [UpdateTime] datetime NULL)
+GO
+CREATE TABLE [D_OA_Email] ([Id] int IDENTITY(1,1) NOT NULL PRIMARY KEY, [Title] nvarchar(255) NULL, [Content] ntext NULL, [SendId] int NOT NULL DEFAULT (0), [SendName] nvarchar(255) NULL, [SendTime] datetime NULL, [ReceiveId] int NOT NULL DEFAULT (0), [ReceiveDepartment] ntext NULL, [ReceiveDepartmentId] ntext NULL, [ReceiveUser] ntext NULL, [ReceiveUserId] ntext NULL, [SendFile] ntext NULL, [IsRead] bit NOT NULL DEFAULT (0), [TypeId] int NOT NULL DEFAULT (0))
+GO

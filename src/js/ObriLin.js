@@ -119,3 +119,8 @@ function LoadPlayList(modelId, ids) {
 }
 // 会员页面的脚本用 $.md5 把密码换成 MD5（jQuery 与 blueimp-md5 由 npm 装到 js/）
 if (window.jQuery && window.md5) jQuery.md5 = function (s) { return md5(s); };
+
+// lhgdialog 的 loadinndlg()（打开对话框的页面）和 cancel()（关闭对话框）：在 WinOpenLhgDialog 打开的窗口中为本窗口
+// （其 ObriLin_$ 到打开它的页面中找控件）和关闭本窗口
+function loadinndlg() { return window; }
+function cancel() { window.close(); }

@@ -38,7 +38,7 @@ public class AdminTests
     static string Field(Page page, string list, string value) =>
         Regex.Match(page.Html, "name=\"(" + Regex.Escape(list) + "\\$\\d+)\"[^>]*value=\"" + value + "\"").Groups[1].Value;
 
-    static Page NewGroup(Browser b, string name, params string[] powers)
+    internal static Page NewGroup(Browser b, string name, params string[] powers)
     {
         var page = b.Get("admin/user/PowerGroup.aspx");
         var fields = new Dictionary<string, string> { ["txtGroupName"] = name };
@@ -46,7 +46,7 @@ public class AdminTests
         return b.PostBack(page, "Button1", fields);
     }
 
-    static string NewAdmin(Browser b, string user, string password, string groupName)
+    internal static string NewAdmin(Browser b, string user, string password, string groupName)
     {
         var page = b.Get("admin/user/SetAdmin.aspx");
         var group = Regex.Match(page.Html, "<option value=\"(\\d+)\">" + groupName + "<").Groups[1].Value;

@@ -11,6 +11,8 @@ using D.OA.Model;
 using D.BLL;
 using D.Model;
 using D.Common;
+using B_Email = D.OA.BLL.B_Email; // D.BLL.B_Email 是邮件地址簿
+using M_Email = D.OA.Model.M_Email;
 
 public partial class admin_oa_email_readmail : System.Web.UI.Page
 {

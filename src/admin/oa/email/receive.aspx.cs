@@ -12,6 +12,8 @@ using D.Model;
 using Wuqi.Webdiyer;
 using D.OA.BLL;
 using D.OA.Model;
+using B_Email = D.OA.BLL.B_Email; // D.BLL.B_Email 是邮件地址簿
+using M_Email = D.OA.Model.M_Email;
 
 public partial class admin_oa_email_receive : System.Web.UI.Page
 {

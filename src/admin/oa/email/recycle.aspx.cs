@@ -13,6 +13,8 @@ using D.OA.BLL;
 using D.OA.Model;
 using System.Web.SessionState;
 using Wuqi.Webdiyer;
+using B_Email = D.OA.BLL.B_Email; // D.BLL.B_Email 是邮件地址簿
+using M_Email = D.OA.Model.M_Email;
 
 public partial class admin_oa_email_recycle : System.Web.UI.Page, IRequiresSessionState
 {

@@ -13,6 +13,8 @@ using D.Model;
 using D.OA.BLL;
 using D.OA.Model;
 using System.Web.SessionState;
+using B_Email = D.OA.BLL.B_Email; // D.BLL.B_Email 是邮件地址簿
+using M_Email = D.OA.Model.M_Email;
 
 public partial class admin_oa_email_setmail : System.Web.UI.Page, IRequiresSessionState
 {
@@ -126,7 +128,7 @@ public partial class admin_oa_email_setmail : System.Web.UI.Page, IRequiresSessi
                     bllEmail.Update(modelEmail);
                 }
             }
-            else
+            else if (ClassId == 1)
             {
                 modelEmail.TypeId =2;
                 modelEmail.Id = Id;

@@ -99,13 +99,13 @@ public partial class admin_oa_user_EducationList : System.Web.UI.Page
         switch (DropTitle.SelectedValue)
         {
             case "DepartmentId":
-                Response.Redirect("AdminList.aspx?fileName=" + DropTitle.SelectedValue + "&keyword=" + DropDepartment.SelectedValue);
+                Response.Redirect("EducationList.aspx?fileName=" + DropTitle.SelectedValue + "&keyword=" + DropDepartment.SelectedValue);
                 break;
             case "PostId":
-                Response.Redirect("AdminList.aspx?fileName=" + DropTitle.SelectedValue + "&keyword=" + DropPost.SelectedValue);
+                Response.Redirect("EducationList.aspx?fileName=" + DropTitle.SelectedValue + "&keyword=" + DropPost.SelectedValue);
                 break;
             default:
-                Response.Redirect("AdminList.aspx?fileName=" + DropTitle.SelectedValue + "&keyword=" + Function.UrlEncode(txtKeyword.Text.Trim()));
+                Response.Redirect("EducationList.aspx?fileName=" + DropTitle.SelectedValue + "&keyword=" + Function.UrlEncode(txtKeyword.Text.Trim()));
                 break;
         }
     }

@@ -99,13 +99,13 @@ public partial class admin_oa_user_PositionalList : System.Web.UI.Page
         switch (DropTitle.SelectedValue)
         {
             case "DepartmentId":
-                Response.Redirect("AdminList.aspx?fileName=" + DropTitle.SelectedValue + "&keyword=" + DropDepartment.SelectedValue);
+                Response.Redirect("PositionalList.aspx?fileName=" + DropTitle.SelectedValue + "&keyword=" + DropDepartment.SelectedValue);
                 break;
             case "PostId":
-                Response.Redirect("AdminList.aspx?fileName=" + DropTitle.SelectedValue + "&keyword=" + DropPost.SelectedValue);
+                Response.Redirect("PositionalList.aspx?fileName=" + DropTitle.SelectedValue + "&keyword=" + DropPost.SelectedValue);
                 break;
             default:
-                Response.Redirect("AdminList.aspx?fileName=" + DropTitle.SelectedValue + "&keyword=" + Function.UrlEncode(txtKeyword.Text.Trim()));
+                Response.Redirect("PositionalList.aspx?fileName=" + DropTitle.SelectedValue + "&keyword=" + Function.UrlEncode(txtKeyword.Text.Trim()));
                 break;
         }
     }

@@ -1,0 +1,5 @@
+public partial class admin_oa_common_SelectDepartment
+{
+    protected global::System.Web.UI.HtmlControls.HtmlLink CssName;
+    protected global::NineRays.WebControls.FlyTreeView DepartmentTree;
+}
