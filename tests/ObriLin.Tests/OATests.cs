@@ -83,9 +83,9 @@ public class OATests
     }
 
     [Fact]
-    public void MailWithAttachmentIsSentReadRepliedAndRecycled()
+    public void MailWithAttachmentIsSentReadRepliedAndRecycledAndADraftSentToADepartment()
     {
-        Staff();
+        var (_, child, _) = Staff();
         var a = AdminTests.Admin();
         AdminTests.NewGroup(a, "邮件组");
         AdminTests.NewAdmin(a, "oa_li", "oa_li1", "邮件组");
@@ -121,6 +121,12 @@ public class OATests
         Assert.Contains("周会", recycle.Html);
         Assert.DoesNotContain("周会", a.PostBack(recycle, "Button2", new() { ["RepEmail$ctl00$CheckBox1"] = "on" }).Html);
         Assert.Equal(0, Id($"SELECT COUNT(*) FROM D_OA_Email WHERE SendId={me} AND TypeId=4"));
+
+        Assert.Contains("成功保存到草稿箱", a.PostBack(a.Get("admin/oa/email/setmail.aspx"), "Butdraft", new() { ["txtTitle"] = "周报", ["txtDepartment"] = "研发部", ["txtDepartment_Id"] = child.ToString() }).Html);
+        var drafts = a.Get("admin/oa/email/draft.aspx");
+        Assert.Contains("成功发送邮件", a.PostBack(drafts, eventTarget: ModelTests.RowButton(drafts, "周报", "lnkSend")).Html);
+        Assert.Contains("周报", a.Get("admin/oa/email/receive.aspx").Html);   // the admin is 研发部's
+        Assert.Contains("周报", a.Get("admin/oa/email/send.aspx").Html);
     }
 
     [Fact]
