@@ -59,5 +59,22 @@ namespace D.BLL
                 rng.GetBytes(bytes);
             return prefix + index.ToString("D4") + (BitConverter.ToUInt64(bytes, 0) % 100000000).ToString("D8");
         }
+
+        /// <summary>
+        /// 卡号和密码都对上的充值卡，没有时为 null
+        /// </summary>
+        public M_Card GetModel(string number, string passWord)
+        {
+            return dal.GetModel("[Number]=@Number AND [PassWord]=@PassWord", new SqlParameter("@Number", number ?? ""), new SqlParameter("@PassWord", passWord ?? ""));
+        }
+
+        /// <summary>
+        /// 记下充值卡 id 由会员 userId 在 time 使用（state 1 已使用）
+        /// </summary>
+        public void UsrCard(int id, int userId, int state, DateTime time)
+        {
+            SqlHelper.ExecuteNonQuery(CommandType.Text, "UPDATE [D_Card] SET [UserId]=@UserId,[State]=@State,[UseTime]=@UseTime WHERE [Id]=@Id",
+                new SqlParameter("@UserId", userId), new SqlParameter("@State", state), new SqlParameter("@UseTime", time), new SqlParameter("@Id", id));
+        }
     }
 }

@@ -359,5 +359,14 @@ namespace D.BLL
         {
             return dal.Count("[UserGroupId]=@UserGroupId", new SqlParameter("@UserGroupId", userGroupId));
         }
+
+        /// <summary>
+        /// 设置会员的积分、点数、资金和有效期（兑换、充值后的新值）
+        /// </summary>
+        public void SetAccount(int integral, decimal point, decimal money, DateTime expire, int userId)
+        {
+            SqlHelper.ExecuteNonQuery(CommandType.Text, "UPDATE [D_User] SET [Integral]=@Integral,[Point]=@Point,[Money]=@Money,[Expire]=@Expire WHERE [UserId]=@UserId",
+                new SqlParameter("@Integral", integral), new SqlParameter("@Point", point), new SqlParameter("@Money", money), new SqlParameter("@Expire", expire), new SqlParameter("@UserId", userId));
+        }
     }
 }

@@ -683,3 +683,44 @@ GO
 -- 会员充值卡（会员管理的充值卡页；会员在会员中心使用）
 CREATE TABLE [D_Card] ([Id] int IDENTITY(1,1) NOT NULL PRIMARY KEY, [Number] nvarchar(255) NULL, [PassWord] nvarchar(255) NULL, [ParValue] money NOT NULL DEFAULT (0), [Point] int NOT NULL DEFAULT (0), [Money] int NOT NULL DEFAULT (0), [Expire] int NOT NULL DEFAULT (0), [ExpireTime] datetime NULL, [UserId] int NOT NULL DEFAULT (0), [State] int NOT NULL DEFAULT (0))
 GO
+-- 会员扩展（userextra 模块 5-8）：充值卡的使用时间、会员空间与空间模板和页面、在线客服参数、客服人员、机器人问答
+ALTER TABLE [D_Card] ADD [UseTime] datetime NULL
+GO
+CREATE TABLE [D_UserSpace] ([Id] int IDENTITY(1,1) NOT NULL PRIMARY KEY, [UserId] int NOT NULL DEFAULT (0), [Title] nvarchar(255) NULL, [TemplateId] int NOT NULL DEFAULT (0), [IsShow] int NOT NULL DEFAULT (1), [Code] ntext NULL, [Domain] nvarchar(255) NULL, [AddTime] datetime NULL)
+GO
+CREATE TABLE [D_UserSpace_Template] ([Id] int IDENTITY(1,1) NOT NULL PRIMARY KEY, [Name] nvarchar(255) NULL, [Image] nvarchar(255) NULL, [Folder] nvarchar(255) NULL, [UserGroup] nvarchar(255) NULL DEFAULT (N','), [IsShow] bit NOT NULL DEFAULT (1), [AddTime] datetime NULL, [UpdateTime] datetime NULL)
+GO
+CREATE TABLE [D_UserSpace_Page] ([Id] int IDENTITY(1,1) NOT NULL PRIMARY KEY, [Name] nvarchar(255) NULL, [EnName] nvarchar(255) NULL, [Template] nvarchar(255) NULL, [IsShow] bit NOT NULL DEFAULT (1), [PageType] int NOT NULL DEFAULT (0), [ModelId] int NOT NULL DEFAULT (0), [AddTime] datetime NULL, [UpdateTime] datetime NULL)
+GO
+CREATE TABLE [D_SiteKF] ([Id] int IDENTITY(1,1) NOT NULL PRIMARY KEY, [IsOnline] bit NOT NULL DEFAULT (1), [IsMessage] int NOT NULL DEFAULT (1), [ClearMessage] bit NOT NULL DEFAULT (0), [RobotName] nvarchar(255) NULL DEFAULT (N'小琳'), [RobotWelcome] nvarchar(255) NULL DEFAULT (N'您好，请问有什么可以帮您？'), [RobotNotLanguage] nvarchar(255) NULL DEFAULT (N'对不起，我还不明白您的问题。'), [WordCount] int NOT NULL DEFAULT (200), [UrlTemplate] nvarchar(255) NULL DEFAULT (N'kf/url.html'), [RobotTemplate] nvarchar(255) NULL DEFAULT (N'kf/robot.html'), [PeopleTemplate] nvarchar(255) NULL DEFAULT (N'kf/people.html'), [Width] nvarchar(255) NULL DEFAULT (N'500'), [Height] nvarchar(255) NULL DEFAULT (N'400'), [Folder] nvarchar(255) NULL DEFAULT (N'kf'))
+GO
+CREATE TABLE [D_KF_User] ([UserId] int IDENTITY(1,1) NOT NULL PRIMARY KEY, [UserName] nvarchar(255) NULL, [PassWord] nvarchar(255) NULL, [Name] nvarchar(255) NULL, [Number] nvarchar(255) NULL, [TrueName] nvarchar(255) NULL, [Tel] nvarchar(255) NULL, [Email] nvarchar(255) NULL, [Address] nvarchar(255) NULL, [Welcome] nvarchar(255) NULL, [Content] ntext NULL, [IsOnline] bit NOT NULL DEFAULT (0), [AddTime] datetime NULL, [UpdateTime] datetime NULL)
+GO
+CREATE TABLE [D_KF_Robot] ([Id] int IDENTITY(1,1) NOT NULL PRIMARY KEY, [Title] nvarchar(255) NULL, [Content] ntext NULL, [Click] int NOT NULL DEFAULT (0), [AddTime] datetime NULL, [UpdateTime] datetime NULL)
+GO
+INSERT INTO [D_SiteKF] ([RobotName]) VALUES (N'小琳')
+GO
+SET IDENTITY_INSERT [D_Iframe] ON
+INSERT INTO [D_Iframe] ([Id],[Name],[ParentId],[OrderId],[ShowType],[Fa]) VALUES (1720,N'会员空间',8,2,1,N'fa-home')
+INSERT INTO [D_Iframe] ([Id],[Name],[ParentId],[OrderId],[Images],[IsLink],[Url],[UrlId],[LinkText],[Name2],[Url2],[UrlId2],[LinkText2],[IsLink2],[Fa]) VALUES (1721,N'空间模板',1720,1,N'images/folder.gif',1,N'userspace/templatelist.aspx',1721,N'空间模板',N'添加',N'userspace/settemplate.aspx',1722,N'添加空间模板',1,N'')
+INSERT INTO [D_Iframe] ([Id],[Name],[ParentId],[OrderId],[Images],[IsLink],[Url],[UrlId],[LinkText],[Name2],[Url2],[UrlId2],[LinkText2],[IsLink2],[Fa]) VALUES (1723,N'空间页面',1720,2,N'images/folder.gif',1,N'userspace/pagelist.aspx',1723,N'空间页面',N'添加',N'userspace/setpage.aspx',1724,N'添加空间页面',1,N'')
+INSERT INTO [D_Iframe] ([Id],[Name],[ParentId],[OrderId],[ShowType],[Fa]) VALUES (1730,N'在线客服',11,7,1,N'fa-comments')
+INSERT INTO [D_Iframe] ([Id],[Name],[ParentId],[OrderId],[Images],[IsLink],[Url],[UrlId],[LinkText],[Fa]) VALUES (1731,N'客服参数',1730,1,N'images/folder.gif',1,N'kf/sitekf.aspx',1731,N'客服参数',N'')
+INSERT INTO [D_Iframe] ([Id],[Name],[ParentId],[OrderId],[Images],[IsLink],[Url],[UrlId],[LinkText],[Name2],[Url2],[UrlId2],[LinkText2],[IsLink2],[Fa]) VALUES (1732,N'客服人员',1730,2,N'images/folder.gif',1,N'kf/userlist.aspx',1732,N'客服人员',N'添加',N'kf/setuser.aspx',1733,N'添加客服人员',1,N'')
+INSERT INTO [D_Iframe] ([Id],[Name],[ParentId],[OrderId],[Images],[IsLink],[Url],[UrlId],[LinkText],[Name2],[Url2],[UrlId2],[LinkText2],[IsLink2],[Fa]) VALUES (1734,N'机器人问答',1730,3,N'images/folder.gif',1,N'kf/robotlist.aspx',1734,N'机器人问答',N'添加',N'kf/setrobot.aspx',1735,N'添加机器人问答',1,N'')
+INSERT INTO [D_Iframe] ([Id],[Name],[ParentId],[OrderId],[Images],[IsLink],[Url],[UrlId],[LinkText],[Fa]) VALUES (1736,N'生成机器人',1730,4,N'images/folder.gif',1,N'kf/createrobot.aspx',1736,N'生成机器人',N'')
+SET IDENTITY_INSERT [D_Iframe] OFF
+GO
+SET IDENTITY_INSERT [D_IframeUrl] ON
+INSERT INTO [D_IframeUrl] ([Id],[Name],[Url]) VALUES (1721,N'空间模板',N'userspace/templatelist.aspx')
+INSERT INTO [D_IframeUrl] ([Id],[Name],[Url]) VALUES (1722,N'添加空间模板',N'userspace/settemplate.aspx')
+INSERT INTO [D_IframeUrl] ([Id],[Name],[Url]) VALUES (1723,N'空间页面',N'userspace/pagelist.aspx')
+INSERT INTO [D_IframeUrl] ([Id],[Name],[Url]) VALUES (1724,N'添加空间页面',N'userspace/setpage.aspx')
+INSERT INTO [D_IframeUrl] ([Id],[Name],[Url]) VALUES (1731,N'客服参数',N'kf/sitekf.aspx')
+INSERT INTO [D_IframeUrl] ([Id],[Name],[Url]) VALUES (1732,N'客服人员',N'kf/userlist.aspx')
+INSERT INTO [D_IframeUrl] ([Id],[Name],[Url]) VALUES (1733,N'添加客服人员',N'kf/setuser.aspx')
+INSERT INTO [D_IframeUrl] ([Id],[Name],[Url]) VALUES (1734,N'机器人问答',N'kf/robotlist.aspx')
+INSERT INTO [D_IframeUrl] ([Id],[Name],[Url]) VALUES (1735,N'添加机器人问答',N'kf/setrobot.aspx')
+INSERT INTO [D_IframeUrl] ([Id],[Name],[Url]) VALUES (1736,N'生成机器人',N'kf/createrobot.aspx')
+SET IDENTITY_INSERT [D_IframeUrl] OFF
+GO
