@@ -700,6 +700,8 @@ CREATE TABLE [D_KF_Robot] ([Id] int IDENTITY(1,1) NOT NULL PRIMARY KEY, [Title] 
 GO
 INSERT INTO [D_SiteKF] ([RobotName]) VALUES (N'小琳')
 GO
+UPDATE [D_SiteUser] SET [EmailBackPassContent]=N'<p>{UserName}，您好：</p><p>请打开下面的链接设置 {SiteName} 的新密码（三天内有效）：</p><p><a href="{Url}">{Url}</a></p>'
+GO
 SET IDENTITY_INSERT [D_Iframe] ON
 INSERT INTO [D_Iframe] ([Id],[Name],[ParentId],[OrderId],[ShowType],[Fa]) VALUES (1720,N'会员空间',8,2,1,N'fa-home')
 INSERT INTO [D_Iframe] ([Id],[Name],[ParentId],[OrderId],[Images],[IsLink],[Url],[UrlId],[LinkText],[Name2],[Url2],[UrlId2],[LinkText2],[IsLink2],[Fa]) VALUES (1721,N'空间模板',1720,1,N'images/folder.gif',1,N'userspace/templatelist.aspx',1721,N'空间模板',N'添加',N'userspace/settemplate.aspx',1722,N'添加空间模板',1,N'')

@@ -26,7 +26,7 @@ public class MemberTests
         });
 
     /// <summary>Posts a page's form with the code of a fresh verify code image, again while the page says the code was wrong.</summary>
-    static Page PostWithCode(Browser b, string url, string button, Dictionary<string, string> fields)
+    public static Page PostWithCode(Browser b, string url, string button, Dictionary<string, string> fields)
     {
         for (int i = 0; i < 30; i++)
         {
