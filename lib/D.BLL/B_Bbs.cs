@@ -98,5 +98,23 @@ namespace D.BLL
                 return client.UploadString(Config("Url"), string.Join("&", parms.Select(p => p.Key + "=" + HttpUtility.UrlEncode(p.Value))));
             }
         }
+
+        /// <summary>
+        /// 调用论坛的 REST 方法 method（参数 parms，加上 api_key、call_id 和签名），返回论坛的回答（XML）
+        /// </summary>
+        public string Call(string method, IDictionary<string, string> parms)
+        {
+            SortedDictionary<string, string> all = new SortedDictionary<string, string>(parms, StringComparer.Ordinal);
+            all["method"] = method;
+            all["api_key"] = Config("ApiKey");
+            all["call_id"] = DateTime.Now.Ticks.ToString();
+            all["sig"] = Sig(all);
+            using (WebClient client = new WebClient())
+            {
+                client.Encoding = Encoding.UTF8;
+                client.Headers[HttpRequestHeader.ContentType] = "application/x-www-form-urlencoded";
+                return client.UploadString(Config("Url"), string.Join("&", all.Select(p => p.Key + "=" + HttpUtility.UrlEncode(p.Value))));
+            }
+        }
     }
 }

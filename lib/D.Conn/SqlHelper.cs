@@ -1,3 +1,4 @@
+using System;
 using System.Data;
 using System.Data.SqlClient;
 
@@ -70,6 +71,14 @@ namespace D.Conn
                 new SqlDataAdapter(Command(conn, type, sql, parms)).Fill(table);
                 return table;
             }
+        }
+
+        /// <summary>
+        /// 执行插入语句，返回新行的标识值
+        /// </summary>
+        public static int ExecuteReturnId(CommandType type, string sql, string connStr, params SqlParameter[] parms)
+        {
+            return Convert.ToInt32(ExecuteScalar(type, sql + ";SELECT SCOPE_IDENTITY()", connStr, parms));
         }
     }
 }
