@@ -44,5 +44,27 @@ namespace D.BLL
                 sb.Append("<tr><td>" + HttpUtility.HtmlEncode(idArr[i]) + "</td><td>" + HttpUtility.HtmlEncode(i < contentArr.Length ? contentArr[i] : "") + "</td></tr>");
             return sb.Append("</table>").ToString();
         }
+
+        private D.IDAL.ITable<D.Model.M_Specifications> dal = new D.SQLDAL.Table<D.Model.M_Specifications>("D_Specifications", "Id");
+
+        public D.Model.M_Specifications GetModel(int id)
+        {
+            return dal.GetModel(id);
+        }
+
+        public int Add(D.Model.M_Specifications model)
+        {
+            return dal.Add(model);
+        }
+
+        public bool Update(D.Model.M_Specifications model)
+        {
+            return dal.Update(model);
+        }
+
+        public bool Delete(int id)
+        {
+            return dal.Delete(id);
+        }
     }
 }

@@ -295,5 +295,14 @@ namespace D.BLL
         {
             SqlHelper.ExecuteNonQuery(CommandType.Text, "UPDATE [D_User] SET [UserFace]=@UserFace WHERE [UserId]=@UserId", new SqlParameter("@UserFace", userFace ?? ""), new SqlParameter("@UserId", userId));
         }
+
+        /// <summary>
+        /// 会员的资金（Money）加 money（负数为扣除），商城余额支付、在线充值用
+        /// </summary>
+        public void AddMoney(decimal money, int userId)
+        {
+            SqlHelper.ExecuteNonQuery(CommandType.Text, "UPDATE [D_User] SET [Money]=[Money]+@Money WHERE [UserId]=@UserId",
+                new SqlParameter("@Money", money), new SqlParameter("@UserId", userId));
+        }
     }
 }

@@ -433,5 +433,24 @@ namespace D.Common
         {
             return Encrypt(str, 0);
         }
+
+        public static void AdminMsg(MessageModel model, string msg)
+        {
+            AdminMsg((int)model, msg);
+        }
+
+        public static void AdminMsg(Msg.Type type, string msg)
+        {
+            AdminMsg((int)type, msg);
+        }
+
+        /// <summary>
+        /// 是否为正确的金额（大于 0，最多两位小数）
+        /// </summary>
+        public static bool CheckPrice(string price)
+        {
+            decimal value;
+            return System.Text.RegularExpressions.Regex.IsMatch(price ?? "", @"^\d+(\.\d{1,2})?$") && decimal.TryParse(price, out value) && value > 0;
+        }
     }
 }

@@ -39,6 +39,7 @@
         <asp:ListItem Value="Article" Selected="True">文章</asp:ListItem>
         <asp:ListItem Value="Soft" Selected="True">下载</asp:ListItem>
         <asp:ListItem Value="Photo" Selected="True">图片</asp:ListItem>
+        <asp:ListItem Value="shop">商城</asp:ListItem>
     </asp:CheckBoxList></td></tr>
     <tr><td colspan="2">
         <asp:ImageButton ID="ImageButton4" runat="server" ImageUrl="images/back.gif" AlternateText="上一步" OnClick="ImageButton4_Click" />

@@ -642,3 +642,51 @@ INSERT INTO [D_IframeUrl] ([Id],[Name],[Url]) VALUES (1300,N'投票限制方案'
 INSERT INTO [D_IframeUrl] ([Id],[Name],[Url]) VALUES (1301,N'添加投票限制方案',N'other/SetVoteLimit.aspx')
 SET IDENTITY_INSERT [D_IframeUrl] OFF
 GO
+-- 商城：付款方式、支付平台、银行、送货方式、配送信息、商品规格、订单、资金记录、收货地址
+CREATE TABLE [D_ShopPaymentType] ([Id] int IDENTITY(1,1) NOT NULL PRIMARY KEY, [Name] nvarchar(255) NULL, [ClassId] int NOT NULL DEFAULT (1), [Content] ntext NULL, [IsDefault] bit NOT NULL DEFAULT (0), [IsDisabled] bit NOT NULL DEFAULT (1), [AddTime] datetime NULL, [UpdateTime] datetime NULL)
+GO
+CREATE TABLE [D_ShopPayPlatform] ([Id] int IDENTITY(1,1) NOT NULL PRIMARY KEY, [Name] nvarchar(255) NULL, [PlatformName] nvarchar(255) NULL, [PlatformId] nvarchar(50) NULL, [AccountsId] nvarchar(255) NULL, [md5] nvarchar(255) NULL, [CommissionCharge] decimal(18,2) NOT NULL DEFAULT (0), [IsDefault] bit NOT NULL DEFAULT (0), [IsDisabled] bit NOT NULL DEFAULT (1), [AddTime] datetime NULL, [UpdateTime] datetime NULL)
+GO
+CREATE TABLE [D_ShopBank] ([Id] int IDENTITY(1,1) NOT NULL PRIMARY KEY, [BankName] nvarchar(255) NULL, [BankAddress] nvarchar(255) NULL, [CardNumber] nvarchar(255) NULL, [UserName] nvarchar(255) NULL, [BankImage] nvarchar(255) NULL, [Content] ntext NULL, [IsDefault] bit NOT NULL DEFAULT (0), [IsDisabled] bit NOT NULL DEFAULT (1), [AddTime] datetime NULL, [UpdateTime] datetime NULL)
+GO
+CREATE TABLE [D_ShopDeliverType] ([Id] int IDENTITY(1,1) NOT NULL PRIMARY KEY, [Name] nvarchar(255) NULL, [Code] nvarchar(50) NULL, [ChargeType] int NOT NULL DEFAULT (1), [Price] ntext NULL, [Insured] ntext NULL, [IsOffers] bit NOT NULL DEFAULT (0), [Offers] ntext NULL, [AreaValue] ntext NULL, [Content] ntext NULL, [IsDefault] bit NOT NULL DEFAULT (0), [IsDisabled] bit NOT NULL DEFAULT (1), [AddTime] datetime NULL, [UpdateTime] datetime NULL)
+GO
+CREATE TABLE [D_ShopDistributionAddress] ([Id] int IDENTITY(1,1) NOT NULL PRIMARY KEY, [UserId] int NOT NULL DEFAULT (0), [UserName] nvarchar(255) NULL, [AreaValue] nvarchar(500) NULL, [Consignee] nvarchar(255) NULL, [Email] nvarchar(255) NULL, [Address] nvarchar(500) NULL, [Zipcode] nvarchar(50) NULL, [Tel] nvarchar(50) NULL, [GoodTime] nvarchar(255) NULL, [DeliverTypeId] int NOT NULL DEFAULT (0), [PaymentTypeId] int NOT NULL DEFAULT (0), [PayPlatformId] int NOT NULL DEFAULT (0), [AddTime] datetime NULL, [UpdateTime] datetime NULL)
+GO
+CREATE TABLE [D_Specifications] ([Id] int IDENTITY(1,1) NOT NULL PRIMARY KEY, [Name] nvarchar(255) NULL, [ShowType] int NOT NULL DEFAULT (1), [Content] ntext NULL, [OrderId] int NOT NULL DEFAULT (0), [AddTime] datetime NULL, [UpdateTime] datetime NULL)
+GO
+CREATE TABLE [D_ShopOrders] ([OrderId] int IDENTITY(1,1) NOT NULL PRIMARY KEY, [OrderNum] nvarchar(50) NULL, [UserId] int NOT NULL DEFAULT (0), [UserName] nvarchar(255) NULL, [AreaValue] nvarchar(500) NULL, [Consignee] nvarchar(255) NULL, [Address] nvarchar(500) NULL, [Tel] nvarchar(50) NULL, [Email] nvarchar(255) NULL, [Zipcode] nvarchar(50) NULL, [DeliverTime] nvarchar(255) NULL, [DeliverTypeId] int NOT NULL DEFAULT (0), [PaymentTypeId] int NOT NULL DEFAULT (0), [PayPlatformId] int NOT NULL DEFAULT (0), [OutTreatment] nvarchar(255) NULL, [TatalMoney] decimal(18,2) NOT NULL DEFAULT (0), [TatalPrice] decimal(18,2) NOT NULL DEFAULT (0), [DeliverPrice] decimal(18,2) NOT NULL DEFAULT (0), [DeliverOffersPrice] decimal(18,2) NOT NULL DEFAULT (0), [DeliverInsuredPrice] decimal(18,2) NOT NULL DEFAULT (0), [OnlinePayPrice] decimal(18,2) NOT NULL DEFAULT (0), [Content] ntext NULL, [Status] int NOT NULL DEFAULT (0), [PaymentStatus] int NOT NULL DEFAULT (0), [DeliverStatus] int NOT NULL DEFAULT (0), [DeliverNumber] nvarchar(255) NULL, [AddTime] datetime NULL)
+GO
+CREATE TABLE [D_ShopOrderItem] ([Id] int IDENTITY(1,1) NOT NULL PRIMARY KEY, [OrderId] int NOT NULL DEFAULT (0), [ModelId] int NOT NULL DEFAULT (0), [ColId] int NOT NULL DEFAULT (0), [InfoId] int NOT NULL DEFAULT (0), [Name] nvarchar(255) NULL, [Picture] nvarchar(255) NULL, [Unit] nvarchar(50) NULL, [Weight] nvarchar(50) NULL, [MarketPrice] decimal(18,2) NOT NULL DEFAULT (0), [RealPrice] decimal(18,2) NOT NULL DEFAULT (0), [Number] int NOT NULL DEFAULT (0), [Subtotal] decimal(18,2) NOT NULL DEFAULT (0))
+GO
+CREATE TABLE [D_ShopAccounts] ([Id] int IDENTITY(1,1) NOT NULL PRIMARY KEY, [UserId] int NOT NULL DEFAULT (0), [UserName] nvarchar(255) NULL, [OrderNum] nvarchar(50) NULL, [OrderType] int NOT NULL DEFAULT (1), [PayType] int NOT NULL DEFAULT (1), [PayPlatform] nvarchar(255) NULL, [PayBank] nvarchar(255) NULL, [MoneyType] nvarchar(50) NULL, [Price] decimal(18,2) NOT NULL DEFAULT (0), [PayStatus] int NOT NULL DEFAULT (0), [Content] nvarchar(500) NULL, [AddTime] datetime NULL)
+GO
+CREATE TABLE [D_ShopAddress] ([Id] int IDENTITY(1,1) NOT NULL PRIMARY KEY, [UserId] int NOT NULL DEFAULT (0), [Name] nvarchar(255) NULL, [Tel] nvarchar(50) NULL, [Email] nvarchar(255) NULL, [Province] int NOT NULL DEFAULT (0), [City] int NOT NULL DEFAULT (0), [Area] int NOT NULL DEFAULT (0), [Address] nvarchar(500) NULL, [IsDefault] bit NOT NULL DEFAULT (0), [AddTime] datetime NULL, [UpdateTime] datetime NULL)
+GO
+SET IDENTITY_INSERT [D_Iframe] ON
+INSERT INTO [D_Iframe] ([Id],[Name],[ParentId],[OrderId],[ShowType],[Fa]) VALUES (1500,N'商城设置',10,1,1,N'fa-cog')
+INSERT INTO [D_Iframe] ([Id],[Name],[ParentId],[OrderId],[ShowType],[Fa]) VALUES (1510,N'订单管理',10,2,1,N'fa-list')
+INSERT INTO [D_Iframe] ([Id],[Name],[ParentId],[OrderId],[Images],[IsLink],[Url],[UrlId],[LinkText],[Name2],[Url2],[UrlId2],[LinkText2],[IsLink2],[Fa]) VALUES (1501,N'付款方式',1500,1,N'images/folder.gif',1,N'shop/PaymentTypeList.aspx',1500,N'付款方式',N'添加',N'shop/SetPaymentType.aspx',1501,N'添加付款方式',1,N'')
+INSERT INTO [D_Iframe] ([Id],[Name],[ParentId],[OrderId],[Images],[IsLink],[Url],[UrlId],[LinkText],[Name2],[Url2],[UrlId2],[LinkText2],[IsLink2],[Fa]) VALUES (1502,N'支付平台',1500,2,N'images/folder.gif',1,N'shop/PayPlatformList.aspx',1502,N'支付平台',N'添加',N'shop/SetPayPlatform.aspx',1503,N'添加支付平台',1,N'')
+INSERT INTO [D_Iframe] ([Id],[Name],[ParentId],[OrderId],[Images],[IsLink],[Url],[UrlId],[LinkText],[Name2],[Url2],[UrlId2],[LinkText2],[IsLink2],[Fa]) VALUES (1503,N'银行帐户',1500,3,N'images/folder.gif',1,N'shop/BankList.aspx',1504,N'银行帐户',N'添加',N'shop/SetBank.aspx',1505,N'添加银行帐户',1,N'')
+INSERT INTO [D_Iframe] ([Id],[Name],[ParentId],[OrderId],[Images],[IsLink],[Url],[UrlId],[LinkText],[Name2],[Url2],[UrlId2],[LinkText2],[IsLink2],[Fa]) VALUES (1504,N'送货方式',1500,4,N'images/folder.gif',1,N'shop/DeliverTypeList.aspx',1506,N'送货方式',N'添加',N'shop/SetDeliverType.aspx',1507,N'添加送货方式',1,N'')
+INSERT INTO [D_Iframe] ([Id],[Name],[ParentId],[OrderId],[Images],[IsLink],[Url],[UrlId],[LinkText],[Name2],[Url2],[UrlId2],[LinkText2],[IsLink2],[Fa]) VALUES (1505,N'商品规格',1500,5,N'images/folder.gif',1,N'shop/specificationslist.aspx',1508,N'商品规格',N'添加',N'shop/setspecifications.aspx',1509,N'添加商品规格',1,N'')
+INSERT INTO [D_Iframe] ([Id],[Name],[ParentId],[OrderId],[Images],[IsLink],[Url],[UrlId],[LinkText],[Fa]) VALUES (1506,N'配送信息',1500,6,N'images/page.gif',1,N'shop/ShopDistributionAddress.aspx',1510,N'配送信息',N'')
+INSERT INTO [D_Iframe] ([Id],[Name],[ParentId],[OrderId],[Images],[IsLink],[Url],[UrlId],[LinkText],[Fa]) VALUES (1511,N'订单列表',1510,1,N'images/page.gif',1,N'shop/OrdersList.aspx',1511,N'订单列表',N'')
+SET IDENTITY_INSERT [D_Iframe] OFF
+GO
+SET IDENTITY_INSERT [D_IframeUrl] ON
+INSERT INTO [D_IframeUrl] ([Id],[Name],[Url]) VALUES (1500,N'付款方式',N'shop/PaymentTypeList.aspx')
+INSERT INTO [D_IframeUrl] ([Id],[Name],[Url]) VALUES (1501,N'添加付款方式',N'shop/SetPaymentType.aspx')
+INSERT INTO [D_IframeUrl] ([Id],[Name],[Url]) VALUES (1502,N'支付平台',N'shop/PayPlatformList.aspx')
+INSERT INTO [D_IframeUrl] ([Id],[Name],[Url]) VALUES (1503,N'添加支付平台',N'shop/SetPayPlatform.aspx')
+INSERT INTO [D_IframeUrl] ([Id],[Name],[Url]) VALUES (1504,N'银行帐户',N'shop/BankList.aspx')
+INSERT INTO [D_IframeUrl] ([Id],[Name],[Url]) VALUES (1505,N'添加银行帐户',N'shop/SetBank.aspx')
+INSERT INTO [D_IframeUrl] ([Id],[Name],[Url]) VALUES (1506,N'送货方式',N'shop/DeliverTypeList.aspx')
+INSERT INTO [D_IframeUrl] ([Id],[Name],[Url]) VALUES (1507,N'添加送货方式',N'shop/SetDeliverType.aspx')
+INSERT INTO [D_IframeUrl] ([Id],[Name],[Url]) VALUES (1508,N'商品规格',N'shop/specificationslist.aspx')
+INSERT INTO [D_IframeUrl] ([Id],[Name],[Url]) VALUES (1509,N'添加商品规格',N'shop/setspecifications.aspx')
+INSERT INTO [D_IframeUrl] ([Id],[Name],[Url]) VALUES (1510,N'配送信息',N'shop/ShopDistributionAddress.aspx')
+INSERT INTO [D_IframeUrl] ([Id],[Name],[Url]) VALUES (1511,N'订单列表',N'shop/OrdersList.aspx')
+SET IDENTITY_INSERT [D_IframeUrl] OFF
+GO

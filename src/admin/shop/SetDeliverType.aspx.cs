@@ -10,6 +10,7 @@ using System.Xml.Linq;
 using D.BLL;
 using D.Model;
 using D.Shop.BLL;
+using B_Common = D.Shop.BLL.B_Common;
 using D.Shop.Model;
 using D.Common;
 using System.Text;

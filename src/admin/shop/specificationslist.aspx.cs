@@ -14,7 +14,7 @@ public partial class admin_shop_specificationslist : System.Web.UI.Page
     B_Admin bllAdmin = new B_Admin();
     Pager page = new Pager();
     protected int P = 1;
-    B_UserLog bllUserLog = new B_UserLog();
+    B_Specifications bllUserLog = new B_Specifications();
 
     protected void Page_Load(object sender, EventArgs e)
     {

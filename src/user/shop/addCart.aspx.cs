@@ -8,6 +8,7 @@ using System.Web.UI.WebControls;
 using System.Web.UI.WebControls.WebParts;
 
 using D.Shop.BLL;
+using B_Common = D.Shop.BLL.B_Common;
 using D.Shop.Model;
 using D.BLL;
 using D.Model;

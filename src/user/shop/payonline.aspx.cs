@@ -9,6 +9,7 @@ using D.Common;
 using D.BLL;
 using D.Shop.BLL;
 using D.Shop.Model;
+using D.Model;
 using System.Web.SessionState;
 
 public partial class user_shop_payonline : System.Web.UI.Page,IRequiresSessionState

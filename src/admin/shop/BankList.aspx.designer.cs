@@ -1,0 +1,9 @@
+namespace D.WebSite
+{
+    public partial class admin_shop_BankList
+    {
+        protected global::System.Web.UI.HtmlControls.HtmlLink CssName;
+        protected global::System.Web.UI.WebControls.Image P_Go;
+        protected global::System.Web.UI.WebControls.Repeater RepShopBank;
+    }
+}

@@ -1,0 +1,23 @@
+<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="PayPlatformList.aspx.cs" Inherits="admin_shop_PayPlatformList" %>
+<!DOCTYPE html>
+<html>
+<head runat="server">
+<title></title>
+<link id="CssName" runat="server" rel="stylesheet" type="text/css" />
+<script type="text/javascript" src="../../js/ObriLin.js"></script>
+</head>
+<body>
+<form id="form1" runat="server">
+<asp:Image ID="P_Go" runat="server" /> 支付平台 &gt;&gt; <a href="SetPayPlatform.aspx">添加</a>
+<table>
+<asp:Repeater ID="RepPayPlatform" runat="server" OnItemCommand="RepPayPlatform_ItemCommand" OnItemDataBound="RepPayPlatform_ItemDataBound">
+<HeaderTemplate><tr><th>编号</th><th>名称</th><th>平台</th><th>商户编号</th><th>手续费%</th><th>默认</th><th>操作</th></tr></HeaderTemplate>
+<ItemTemplate><tr><td><%# Eval("Id") %></td><td><%# Eval("Name") %></td><td><%# Eval("PlatformName") %></td><td><%# Eval("AccountsId") %></td><td><%# Eval("CommissionCharge") %></td><td><%# (bool)Eval("IsDefault") ? "是" : "" %></td><td><a href="SetPayPlatform.aspx?Id=<%# Eval("Id") %>">修改</a>
+<asp:LinkButton ID="Default" runat="server" CommandName="Default" CommandArgument='<%# Eval("Id") %>'>设为默认</asp:LinkButton>
+<asp:LinkButton ID="Disabled" runat="server" CommandName="Disabled" CommandArgument='<%# Eval("Id") %>' />
+<asp:LinkButton ID="LinkButton2" runat="server" CommandName="Del" CommandArgument='<%# Eval("Id") %>' OnClientClick="return confirm('确定删除吗？')">删除</asp:LinkButton></td></tr></ItemTemplate>
+</asp:Repeater>
+</table>
+</form>
+</body>
+</html>

@@ -1,0 +1,25 @@
+<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="SetBank.aspx.cs" Inherits="admin_shop_SetBank" %>
+<!DOCTYPE html>
+<html>
+<head runat="server">
+<title></title>
+<link id="CssName" runat="server" rel="stylesheet" type="text/css" />
+<script type="text/javascript" src="../../js/ObriLin.js"></script>
+</head>
+<body>
+<form id="form1" runat="server">
+<asp:Image ID="P_Go" runat="server" /> <a href="BankList.aspx">银行帐户</a> &gt;&gt; 设置银行帐户
+<table>
+<tr><td>银行名称：</td><td><asp:TextBox ID="txtBankName" runat="server" /></td></tr>
+<tr><td>开户行：</td><td><asp:TextBox ID="txtBankAddress" runat="server" /></td></tr>
+<tr><td>帐号：</td><td><asp:TextBox ID="txtCardNumber" runat="server" /></td></tr>
+<tr><td>户名：</td><td><asp:TextBox ID="txtUserName" runat="server" /></td></tr>
+<tr><td>银行图标：</td><td><asp:TextBox ID="txtBankImage" runat="server" /></td></tr>
+<tr><td>说明：</td><td><asp:TextBox ID="txtContent" runat="server" TextMode="MultiLine" /></td></tr>
+<tr><td>默认：</td><td><asp:RadioButtonList ID="IsDefault" runat="server" RepeatDirection="Horizontal"><asp:ListItem Value="True">是</asp:ListItem><asp:ListItem Value="False" Selected="True">否</asp:ListItem></asp:RadioButtonList></td></tr>
+<tr><td>状态：</td><td><asp:RadioButtonList ID="IsDisabled" runat="server" RepeatDirection="Horizontal"><asp:ListItem Value="True" Selected="True">启用</asp:ListItem><asp:ListItem Value="False">禁用</asp:ListItem></asp:RadioButtonList></td></tr>
+<tr><td></td><td><asp:Button ID="Button1" runat="server" Text="保存" OnClick="Button1_Click" /></td></tr>
+</table>
+</form>
+</body>
+</html>

@@ -1,0 +1,4 @@
+public partial class user_m_address
+{
+    protected global::System.Web.UI.WebControls.Repeater RepAddress;
+}

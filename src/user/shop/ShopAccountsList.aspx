@@ -1,0 +1,19 @@
+<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="ShopAccountsList.aspx.cs" Inherits="user_shop_ShopAccountsList" %>
+<%@ Register Assembly="AspNetPager" Namespace="Wuqi.Webdiyer" TagPrefix="webdiyer" %>
+<!DOCTYPE html>
+<html>
+<head runat="server">
+<title></title>
+<link id="CssName" runat="server" rel="stylesheet" type="text/css" />
+<script type="text/javascript" src="../../js/ObriLin.js"></script>
+</head>
+<body>
+<form id="form1" runat="server">
+<table>
+<tr><td>P_Go</td><td><asp:Image ID="P_Go" runat="server" /></td></tr>
+<tr><td>RepShopAccount</td><td><asp:Repeater ID="RepShopAccount" runat="server"><ItemTemplate></ItemTemplate></asp:Repeater></td></tr>
+<tr><td>Pager</td><td><webdiyer:AspNetPager ID="Pager" runat="server" /></td></tr>
+</table>
+</form>
+</body>
+</html>
