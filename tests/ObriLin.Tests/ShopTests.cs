@@ -38,4 +38,41 @@ public class ShopTests
         Assert.Contains("EMS", b.Get("admin/shop/DeliverTypeList.aspx").Html);
         Site.Db("DELETE FROM D_ShopPaymentType; DELETE FROM D_ShopPayPlatform; DELETE FROM D_ShopDeliverType");
     }
+    /// <summary>The shop model (install/model/shop.sql, ticked at install) and a product in it; returns "ModelId", "Id".</summary>
+    static (string Model, string Id) Product(string name, string price)
+    {
+        if (Convert.ToInt32(Site.Db("SELECT COUNT(*) FROM D_InfoModel WHERE TableName='D_Shop_shop1'")) == 0)
+            Site.Db(File.ReadAllText(Path.Combine(Site.Root, "src", "install", "model", "shop.sql")));
+        var model = Site.Db("SELECT ModelId FROM D_InfoModel WHERE TableName='D_Shop_shop1'").ToString();
+        var id = Site.Db($"INSERT INTO D_Shop_shop1 (Name,Unit,Weight,Picture,MarketPrice,RetailPrice,RealPrice,Kucun) VALUES (N'{name}',N'件','1','','{price}','{price}','1,0,',10); SELECT SCOPE_IDENTITY()").ToString();
+        return (model, id);
+    }
+
+    static string AddToCart(Browser b, (string Model, string Id) p, int number) =>
+        b.Send(new HttpRequestMessage(HttpMethod.Post, "user/shop/addCart.aspx") { Content = new FormUrlEncodedContent(new Dictionary<string, string> { ["ModelId"] = p.Model, ["ColId"] = "0", ["Id"] = p.Id, ["Number"] = number.ToString() }) });
+
+    [Fact]
+    public void TwoProductsGoIntoTheCart()
+    {
+        var b = new Browser();
+        var pen = Product("钢笔", "12.50");
+        var ink = Product("墨水", "3");
+        Assert.Equal("1$成功放入购物车$1", AddToCart(b, pen, 1));
+        Assert.Equal("1$成功放入购物车$2", AddToCart(b, ink, 2));
+        AddToCart(b, pen, 1);                                                      // the same product again adds to its number
+        Assert.Contains("document.write(\"2\")", b.Get("user/shop/shopnum.aspx").Html);
+        Assert.Contains("document.write(\"4\")", b.Get("user/shop/shopnum2.aspx").Html);
+        var cart = b.Get("user/shop/shoppingcart.aspx");
+        Assert.Contains("钢笔", cart.Html);
+        Assert.Contains("墨水", cart.Html);
+        Assert.Contains("￥31.00", cart.Html);                                     // 2 x 12.50 + 2 x 3
+        var number = Regex.Match(cart.Html, "name=\"([^\"]*txtNumber)\"").Groups[1].Value;
+        cart = b.PostBack(cart, "shopCart1$ImageButton3", new() { [number] = "3" });  // the first line's number
+        Assert.Contains("￥43.50", cart.Html);
+        cart = b.PostBack(cart, eventTarget: LinkButton(cart, "删除"));
+        Assert.DoesNotContain("墨水", cart.Html);
+        Assert.Equal("0$商品不存在$1", AddToCart(b, (pen.Model, "999999"), 1));
+        cart = b.PostBack(cart, "shopCart1$ImageButton1");
+        Assert.DoesNotContain("钢笔", cart.Html);
+    }
 }
