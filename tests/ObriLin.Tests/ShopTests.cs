@@ -75,4 +75,40 @@ public class ShopTests
         cart = b.PostBack(cart, "shopCart1$ImageButton1");
         Assert.DoesNotContain("钢笔", cart.Html);
     }
+    const string PayKey = "paykey";
+
+    /// <summary>A member's order: two products checked out to an address with the default delivery and online payment; returns the member's browser and the order number.</summary>
+    static (Browser, string) CheckOut(string member)
+    {
+        if (Convert.ToInt32(Site.Db("SELECT COUNT(*) FROM D_ShopPayPlatform WHERE PlatformId='alipay' AND IsDefault=1")) == 0)
+            Site.Db($"INSERT INTO D_ShopPayPlatform (Name,PlatformName,PlatformId,AccountsId,md5,CommissionCharge,IsDefault,IsDisabled) VALUES (N'支付宝',N'支付宝','alipay','2088','{PayKey}|seller@obrilin.test',0,1,1)");
+        var b = MemberTests.Member(member);
+        AddToCart(b, Product("台灯", "88"), 1);
+        AddToCart(b, Product("灯泡", "6"), 2);
+        const string uc = "shoppingCheckOut1$";
+        var page = b.Get("user/shop/ShoppingCheckOut.aspx");
+        Assert.Contains("台灯", page.Html);
+        page = b.PostBack(page, eventTarget: uc + "DropProvince", fields: new() { [uc + "DropProvince"] = "3" });
+        page = b.PostBack(page, eventTarget: uc + "DropCity", fields: new() { [uc + "DropCity"] = "5" });
+        var done = b.PostBack(page, uc + "Button2", new() { [uc + "DropArea"] = "7", [uc + "txtConsignee"] = "张三", [uc + "txtAddress"] = "天河路1号", [uc + "txtTel"] = "020-1234", [uc + "txtZipcode"] = "510000", [uc + "txtEmail"] = "zs@obrilin.test" });
+        var orderNum = Regex.Match(done.Url, "OrderNum=(\\w+)").Groups[1].Value;
+        Assert.Contains(orderNum, done.Html);
+        return (b, orderNum);
+    }
+
+    [Fact]
+    public void TheCartIsCheckedOutIntoAnOrder()
+    {
+        var (b, orderNum) = CheckOut("shopbuyer1");
+        Assert.Equal("张三", Site.Db($"SELECT Consignee FROM D_ShopOrders WHERE OrderNum='{orderNum}'"));
+        Assert.Equal(90m, Convert.ToDecimal(Site.Db($"SELECT TatalPrice FROM D_ShopOrders WHERE OrderNum='{orderNum}'")));     // (88 + 2 x 6) at the member group's 90%
+        Assert.Equal(100m, Convert.ToDecimal(Site.Db($"SELECT TatalMoney FROM D_ShopOrders WHERE OrderNum='{orderNum}'")));    // and the default delivery's 10
+        Assert.Equal(2, Convert.ToInt32(Site.Db($"SELECT COUNT(*) FROM D_ShopOrderItem i JOIN D_ShopOrders o ON o.OrderId=i.OrderId WHERE o.OrderNum='{orderNum}'")));
+        Assert.Contains("document.write(\"0\")", b.Get("user/shop/shopnum.aspx").Html);        // the cart is emptied
+
+        var orders = Convert.ToInt32(Site.Db("SELECT COUNT(*) FROM D_ShopOrders"));
+        var empty = new Browser().Get("user/shop/ShoppingCheckOut.aspx");                    // an empty cart is sent back to the home page
+        Assert.DoesNotContain("ShoppingCheckOut", empty.Url);
+        Assert.Equal(orders, Convert.ToInt32(Site.Db("SELECT COUNT(*) FROM D_ShopOrders")));
+    }
 }
