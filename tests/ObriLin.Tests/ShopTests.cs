@@ -111,4 +111,32 @@ public class ShopTests
         Assert.DoesNotContain("ShoppingCheckOut", empty.Url);
         Assert.Equal(orders, Convert.ToInt32(Site.Db("SELECT COUNT(*) FROM D_ShopOrders")));
     }
+    [Fact]
+    public void AnOrderIsConfirmedShippedTrackedAndListed()
+    {
+        var (member, orderNum) = CheckOut("shopbuyer2");
+        var orderId = Site.Db($"SELECT OrderId FROM D_ShopOrders WHERE OrderNum='{orderNum}'").ToString();
+        var b = AdminTests.Admin();
+        Assert.Contains(orderNum, b.Get("admin/shop/OrdersList.aspx").Html);
+        var show = b.Get("admin/shop/ShowOrders.aspx?OrderId=" + orderId);
+        Assert.Contains("张三", show.Html);
+        Assert.Contains("成功设置【确认订单】", b.PostBack(show, "QueRenOrder").Html);
+        var ship = b.Get("admin/shop/DeliverNumber.aspx?OrderId=" + orderId);
+        Assert.Contains("成功设置【配送中】", b.PostBack(ship, "Button1", new() { ["txtDeliverNumber"] = "SF1001" }).Html);
+        Assert.Equal("SF1001", Site.Db($"SELECT DeliverNumber FROM D_ShopOrders WHERE OrderId={orderId}"));
+
+        var code = Site.Db($"SELECT d.Code FROM D_ShopDeliverType d JOIN D_ShopOrders o ON o.DeliverTypeId=d.Id WHERE o.OrderId={orderId}").ToString();
+        Directory.CreateDirectory(Path.Combine(Site.Root, ".data", "kuaidi"));
+        File.WriteAllText(Path.Combine(Site.Root, ".data", "kuaidi", code + "_SF1001.txt"), "2026-12-01 10:00|已揽收\n2026-12-02 08:00|广州转运中心\n");
+        Assert.Contains("广州转运中心", b.Get("admin/shop/OrderKuaiDi.aspx?OrderId=" + orderId).Html);
+
+        var mine = member.Get("user/shop/OrdersList.aspx");
+        Assert.Contains(orderNum, mine.Html);
+        Assert.Contains("已发货", mine.Html);
+        Assert.Contains("SF1001", member.Get("user/shop/ShowOrders.aspx?OrderNum=" + orderNum).Html);
+
+        var list = b.Get("admin/shop/OrdersList.aspx");
+        b.PostBack(list, eventTarget: LinkButton(list, "删除"));
+        Assert.Equal(0, Convert.ToInt32(Site.Db($"SELECT COUNT(*) FROM D_ShopOrderItem WHERE OrderId={orderId}")));
+    }
 }

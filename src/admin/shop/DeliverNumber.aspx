@@ -8,11 +8,12 @@
 </head>
 <body>
 <form id="form1" runat="server">
+<asp:Image ID="P_Go" runat="server" /> <a href="OrdersList.aspx">订单列表</a> &gt;&gt; 配送
 <table>
-<tr><td>LitOrderNum</td><td><asp:Literal ID="LitOrderNum" runat="server" /></td></tr>
-<tr><td>P_Go</td><td><asp:Image ID="P_Go" runat="server" /></td></tr>
-<tr><td>dropDeliver</td><td><asp:DropDownList ID="dropDeliver" runat="server"></asp:DropDownList></td></tr>
-<tr><td>txtDeliverNumber</td><td><asp:TextBox ID="txtDeliverNumber" runat="server" /></td></tr>
+<tr><td>订单号：</td><td><asp:Literal ID="LitOrderNum" runat="server" /></td></tr>
+<tr><td>送货方式：</td><td><asp:DropDownList ID="dropDeliver" runat="server" /></td></tr>
+<tr><td>货运单号：</td><td><asp:TextBox ID="txtDeliverNumber" runat="server" /></td></tr>
+<tr><td></td><td><asp:Button ID="Button1" runat="server" Text="保存" OnClick="Button1_Click" /></td></tr>
 </table>
 </form>
 </body>

@@ -8,13 +8,13 @@
 </head>
 <body>
 <form id="form1" runat="server">
+<asp:Image ID="P_Go" runat="server" /> <a href="OrdersList.aspx">订单列表</a> &gt;&gt; 快递跟踪
 <table>
-<tr><td>LitDeliverName</td><td><asp:Literal ID="LitDeliverName" runat="server" /></td></tr>
-<tr><td>LitDeliverNumber</td><td><asp:Literal ID="LitDeliverNumber" runat="server" /></td></tr>
-<tr><td>LitKuaiDi</td><td><asp:Literal ID="LitKuaiDi" runat="server" /></td></tr>
-<tr><td>LitOrderNum</td><td><asp:Literal ID="LitOrderNum" runat="server" /></td></tr>
-<tr><td>P_Go</td><td><asp:Image ID="P_Go" runat="server" /></td></tr>
+<tr><td>订单号：</td><td><asp:Literal ID="LitOrderNum" runat="server" /></td></tr>
+<tr><td>送货方式：</td><td><asp:Literal ID="LitDeliverName" runat="server" /></td></tr>
+<tr><td>货运单号：</td><td><asp:Literal ID="LitDeliverNumber" runat="server" /></td></tr>
 </table>
+<asp:Literal ID="LitKuaiDi" runat="server" />
 </form>
 </body>
 </html>

@@ -8,36 +8,28 @@
 </head>
 <body>
 <form id="form1" runat="server">
+<asp:Image ID="P_Go" runat="server" /> <a href="OrdersList.aspx">订单列表</a> &gt;&gt; 订单信息
 <table>
-<tr><td>CannelOrder</td><td><asp:Panel ID="CannelOrder" runat="server" OnClick="CannelOrder_Click" /></td></tr>
-<tr><td>LitAddTime</td><td><asp:Literal ID="LitAddTime" runat="server" /></td></tr>
-<tr><td>LitAddress</td><td><asp:Literal ID="LitAddress" runat="server" /></td></tr>
-<tr><td>LitAreaValue</td><td><asp:Literal ID="LitAreaValue" runat="server" /></td></tr>
-<tr><td>LitContent</td><td><asp:Literal ID="LitContent" runat="server" /></td></tr>
-<tr><td>LitDeliverStatus</td><td><asp:Literal ID="LitDeliverStatus" runat="server" /></td></tr>
-<tr><td>LitDeliverType</td><td><asp:Literal ID="LitDeliverType" runat="server" /></td></tr>
-<tr><td>LitEmail</td><td><asp:Literal ID="LitEmail" runat="server" /></td></tr>
-<tr><td>LitGoodTime</td><td><asp:Literal ID="LitGoodTime" runat="server" /></td></tr>
-<tr><td>LitOrderNum</td><td><asp:Literal ID="LitOrderNum" runat="server" /></td></tr>
-<tr><td>LitOutTreatment</td><td><asp:Literal ID="LitOutTreatment" runat="server" /></td></tr>
-<tr><td>LitPaymentStatus</td><td><asp:Literal ID="LitPaymentStatus" runat="server" /></td></tr>
-<tr><td>LitPaymentType</td><td><asp:Literal ID="LitPaymentType" runat="server" /></td></tr>
-<tr><td>LitStatus</td><td><asp:Literal ID="LitStatus" runat="server" /></td></tr>
-<tr><td>LitTel</td><td><asp:Literal ID="LitTel" runat="server" /></td></tr>
-<tr><td>LitTotalMoney</td><td><asp:Literal ID="LitTotalMoney" runat="server" /></td></tr>
-<tr><td>LitTotalPrice</td><td><asp:Literal ID="LitTotalPrice" runat="server" /></td></tr>
-<tr><td>LitUser</td><td><asp:Literal ID="LitUser" runat="server" /></td></tr>
-<tr><td>LitZipCode</td><td><asp:Literal ID="LitZipCode" runat="server" /></td></tr>
-<tr><td>OrderChuKu</td><td><asp:Panel ID="OrderChuKu" runat="server" OnClick="OrderChuKu_Click" /></td></tr>
-<tr><td>OrderKuaiDi</td><td><asp:Panel ID="OrderKuaiDi" runat="server" OnClick="OrderKuaiDi_Click" /></td></tr>
-<tr><td>OrderPeiSong</td><td><asp:Panel ID="OrderPeiSong" runat="server" OnClick="OrderPeiSong_Click" /></td></tr>
-<tr><td>OrderTuiKuan</td><td><asp:Panel ID="OrderTuiKuan" runat="server" OnClick="OrderTuiKuan_Click" /></td></tr>
-<tr><td>P_Go</td><td><asp:Image ID="P_Go" runat="server" /></td></tr>
-<tr><td>QueRenOrder</td><td><asp:Panel ID="QueRenOrder" runat="server" OnClick="QueRenOrder_Click" /></td></tr>
-<tr><td>QueRenShouHuo</td><td><asp:Panel ID="QueRenShouHuo" runat="server" OnClick="QueRenShouHuo_Click" /></td></tr>
-<tr><td>RepCart</td><td><asp:Repeater ID="RepCart" runat="server" OnItemDataBound="RepCart_ItemDataBound"><ItemTemplate></ItemTemplate></asp:Repeater></td></tr>
-<tr><td>YiJinFuKuan</td><td><asp:Panel ID="YiJinFuKuan" runat="server" OnClick="YiJinFuKuan_Click" /></td></tr>
+<tr><td>订单号：</td><td><asp:Literal ID="LitOrderNum" runat="server" /></td><td>下单时间：</td><td><asp:Literal ID="LitAddTime" runat="server" /></td></tr>
+<tr><td>订单状态：</td><td><asp:Literal ID="LitStatus" runat="server" /></td><td>付款状态：</td><td><asp:Literal ID="LitPaymentStatus" runat="server" /></td></tr>
+<tr><td>配送状态：</td><td><asp:Literal ID="LitDeliverStatus" runat="server" /></td><td>地区：</td><td><asp:Literal ID="LitAreaValue" runat="server" /></td></tr>
+<tr><td>收货人：</td><td><asp:Literal ID="LitUser" runat="server" /></td><td>电子邮件：</td><td><asp:Literal ID="LitEmail" runat="server" /></td></tr>
+<tr><td>地址：</td><td><asp:Literal ID="LitAddress" runat="server" /></td><td>邮编：</td><td><asp:Literal ID="LitZipCode" runat="server" /></td></tr>
+<tr><td>电话：</td><td><asp:Literal ID="LitTel" runat="server" /></td><td>送货时间：</td><td><asp:Literal ID="LitGoodTime" runat="server" /></td></tr>
+<tr><td>付款方式：</td><td><asp:Literal ID="LitPaymentType" runat="server" /></td><td>送货方式：</td><td><asp:Literal ID="LitDeliverType" runat="server" /></td></tr>
+<tr><td>缺货处理：</td><td><asp:Literal ID="LitOutTreatment" runat="server" /></td><td>附言：</td><td><asp:Literal ID="LitContent" runat="server" /></td></tr>
 </table>
+<asp:Repeater ID="RepCart" runat="server" OnItemDataBound="RepCart_ItemDataBound">
+<HeaderTemplate><table><tr><asp:Literal ID="lit_head" runat="server" /><td><b>商品名称</b></td><td><b>单位</b></td><asp:Literal ID="LitHeadWeight" runat="server" /><td><b>市场价</b></td><asp:Literal ID="LitHeadJieSuan" runat="server" /><td><b>数量</b></td><td><b>小计</b></td></tr></HeaderTemplate>
+<ItemTemplate><tr><asp:Literal ID="lit_item" runat="server" /><td><%# Eval("Name") %></td><td><%# Eval("Unit") %></td><asp:Literal ID="LitItemWeight" runat="server" /><td>￥<%# Eval("MarketPrice") %></td><asp:Literal ID="LitItemJieSuan" runat="server" /><td><%# Eval("Number") %></td><td><asp:Literal ID="LitItemXiaoJi" runat="server" /></td></tr></ItemTemplate>
+<FooterTemplate></table></FooterTemplate>
+</asp:Repeater>
+<p><asp:Literal ID="LitTotalPrice" runat="server" /></p>
+<p><asp:Literal ID="LitTotalMoney" runat="server" /></p>
+<p><asp:Button ID="QueRenOrder" runat="server" Text="确认订单" OnClick="QueRenOrder_Click" /> <asp:Button ID="CannelOrder" runat="server" Text="取消订单" OnClick="CannelOrder_Click" />
+<asp:Button ID="YiJinFuKuan" runat="server" Text="已经付款" OnClick="YiJinFuKuan_Click" /> <asp:Button ID="OrderTuiKuan" runat="server" Text="订单退款" OnClick="OrderTuiKuan_Click" />
+<asp:Button ID="OrderChuKu" runat="server" Text="正在出库" OnClick="OrderChuKu_Click" /> <asp:Button ID="OrderPeiSong" runat="server" Text="配送（填写货运单号）" OnClick="OrderPeiSong_Click" />
+<asp:Button ID="QueRenShouHuo" runat="server" Text="确认收货" OnClick="QueRenShouHuo_Click" /> <asp:Button ID="OrderKuaiDi" runat="server" Text="快递跟踪" OnClick="OrderKuaiDi_Click" /></p>
 </form>
 </body>
 </html>

@@ -1,6 +1,6 @@
 public partial class admin_shop_ShowOrders
 {
-    protected global::System.Web.UI.WebControls.Panel CannelOrder;
+    protected global::System.Web.UI.WebControls.Button CannelOrder;
     protected global::System.Web.UI.HtmlControls.HtmlLink CssName;
     protected global::System.Web.UI.WebControls.Literal LitAddTime;
     protected global::System.Web.UI.WebControls.Literal LitAddress;
@@ -20,13 +20,13 @@ public partial class admin_shop_ShowOrders
     protected global::System.Web.UI.WebControls.Literal LitTotalPrice;
     protected global::System.Web.UI.WebControls.Literal LitUser;
     protected global::System.Web.UI.WebControls.Literal LitZipCode;
-    protected global::System.Web.UI.WebControls.Panel OrderChuKu;
-    protected global::System.Web.UI.WebControls.Panel OrderKuaiDi;
-    protected global::System.Web.UI.WebControls.Panel OrderPeiSong;
-    protected global::System.Web.UI.WebControls.Panel OrderTuiKuan;
+    protected global::System.Web.UI.WebControls.Button OrderChuKu;
+    protected global::System.Web.UI.WebControls.Button OrderKuaiDi;
+    protected global::System.Web.UI.WebControls.Button OrderPeiSong;
+    protected global::System.Web.UI.WebControls.Button OrderTuiKuan;
     protected global::System.Web.UI.WebControls.Image P_Go;
-    protected global::System.Web.UI.WebControls.Panel QueRenOrder;
-    protected global::System.Web.UI.WebControls.Panel QueRenShouHuo;
+    protected global::System.Web.UI.WebControls.Button QueRenOrder;
+    protected global::System.Web.UI.WebControls.Button QueRenShouHuo;
     protected global::System.Web.UI.WebControls.Repeater RepCart;
-    protected global::System.Web.UI.WebControls.Panel YiJinFuKuan;
+    protected global::System.Web.UI.WebControls.Button YiJinFuKuan;
 }

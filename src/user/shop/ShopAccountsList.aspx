@@ -1,5 +1,4 @@
 <%@ Page Language="C#" AutoEventWireup="true" CodeBehind="ShopAccountsList.aspx.cs" Inherits="user_shop_ShopAccountsList" %>
-<%@ Register Assembly="AspNetPager" Namespace="Wuqi.Webdiyer" TagPrefix="webdiyer" %>
 <!DOCTYPE html>
 <html>
 <head runat="server">
@@ -9,11 +8,14 @@
 </head>
 <body>
 <form id="form1" runat="server">
+<asp:Image ID="P_Go" runat="server" /> 资金明细
 <table>
-<tr><td>P_Go</td><td><asp:Image ID="P_Go" runat="server" /></td></tr>
-<tr><td>RepShopAccount</td><td><asp:Repeater ID="RepShopAccount" runat="server"><ItemTemplate></ItemTemplate></asp:Repeater></td></tr>
-<tr><td>Pager</td><td><webdiyer:AspNetPager ID="Pager" runat="server" /></td></tr>
+<asp:Repeater ID="RepShopAccount" runat="server">
+<HeaderTemplate><tr><th>单号</th><th>金额</th><th>支付平台</th><th>说明</th><th>状态</th><th>时间</th></tr></HeaderTemplate>
+<ItemTemplate><tr><td><%# Eval("OrderNum") %></td><td>￥<%# Eval("Price") %></td><td><%# Eval("PayPlatform") %></td><td><%# Eval("Content") %></td><td><%# PayStatus(Eval("PayStatus").ToString()) %></td><td><%# Eval("AddTime") %></td></tr></ItemTemplate>
+</asp:Repeater>
 </table>
+<webdiyer:AspNetPager ID="Pager" runat="server" PageSize="20" UrlPaging="true" UrlPageIndexName="p" />
 </form>
 </body>
 </html>
