@@ -139,4 +139,27 @@ public class ShopTests
         b.PostBack(list, eventTarget: LinkButton(list, "删除"));
         Assert.Equal(0, Convert.ToInt32(Site.Db($"SELECT COUNT(*) FROM D_ShopOrderItem WHERE OrderId={orderId}")));
     }
+    [Fact]
+    public void AnOrderIsPaidOnlyWhenThePlatformSaysSoWithTheRightSignature()
+    {
+        var (b, orderNum) = CheckOut("shopbuyer3");
+        var done = b.Get("user/shop/ShoppingDone.aspx?OrderNum=" + orderNum);
+        var form = Regex.Match(done.Html, "<form id=\"payform\" action=\"([^\"]*)\"(.*?)</form>", RegexOptions.Singleline);
+        var fields = Regex.Matches(form.Groups[2].Value, "name=\"([^\"]*)\" value=\"([^\"]*)\"").ToDictionary(m => m.Groups[1].Value, m => System.Net.WebUtility.HtmlDecode(m.Groups[2].Value));
+        var gateway = b.Send(new HttpRequestMessage(HttpMethod.Post, form.Groups[1].Value) { Content = new FormUrlEncodedContent(fields) });
+        Assert.Contains("未付款", gateway);                                                // the platform answers unpaid
+        string PaymentStatus() => Site.Db($"SELECT PaymentStatus FROM D_ShopOrders WHERE OrderNum='{orderNum}'").ToString();
+        Assert.Equal("0", PaymentStatus());
+
+        using var platform = new HttpClient { BaseAddress = new Uri("http://127.0.0.1:8094/") };
+        Assert.Equal("unpaid", platform.GetStringAsync("status?out_trade_no=" + orderNum).Result);
+        var forged = platform.GetStringAsync($"pay?out_trade_no={orderNum}&key=wrongkey").Result;   // signed with another key
+        Assert.Contains("订单支付失败", b.Get(forged).Html);
+        Assert.Equal("0", PaymentStatus());
+
+        var back = platform.GetStringAsync($"pay?out_trade_no={orderNum}&key={PayKey}").Result;     // the test tells the platform the order is paid
+        Assert.Contains("订单支付成功", b.Get(back).Html);
+        Assert.Equal("1", PaymentStatus());
+        Assert.Contains(orderNum, b.Get("user/shop/ShopAccountsList.aspx").Html);
+    }
 }
