@@ -672,6 +672,9 @@ INSERT INTO [D_Iframe] ([Id],[Name],[ParentId],[OrderId],[Images],[IsLink],[Url]
 INSERT INTO [D_Iframe] ([Id],[Name],[ParentId],[OrderId],[Images],[IsLink],[Url],[UrlId],[LinkText],[Name2],[Url2],[UrlId2],[LinkText2],[IsLink2],[Fa]) VALUES (1504,N'送货方式',1500,4,N'images/folder.gif',1,N'shop/DeliverTypeList.aspx',1506,N'送货方式',N'添加',N'shop/SetDeliverType.aspx',1507,N'添加送货方式',1,N'')
 INSERT INTO [D_Iframe] ([Id],[Name],[ParentId],[OrderId],[Images],[IsLink],[Url],[UrlId],[LinkText],[Name2],[Url2],[UrlId2],[LinkText2],[IsLink2],[Fa]) VALUES (1505,N'商品规格',1500,5,N'images/folder.gif',1,N'shop/specificationslist.aspx',1508,N'商品规格',N'添加',N'shop/setspecifications.aspx',1509,N'添加商品规格',1,N'')
 INSERT INTO [D_Iframe] ([Id],[Name],[ParentId],[OrderId],[Images],[IsLink],[Url],[UrlId],[LinkText],[Fa]) VALUES (1506,N'配送信息',1500,6,N'images/page.gif',1,N'shop/ShopDistributionAddress.aspx',1510,N'配送信息',N'')
+INSERT INTO [D_Iframe] ([Id],[Name],[ParentId],[OrderId],[Images],[IsLink],[Url],[UrlId],[LinkText],[Fa]) VALUES (1520,N'生成购物车页',1500,7,N'images/page.gif',1,N'shop/CreateShopCart.aspx',1512,N'生成购物车页',N'')
+INSERT INTO [D_Iframe] ([Id],[Name],[ParentId],[OrderId],[Images],[IsLink],[Url],[UrlId],[LinkText],[Fa]) VALUES (1521,N'生成结算页',1500,8,N'images/page.gif',1,N'shop/CreateCheckOut.aspx',1513,N'生成结算页',N'')
+INSERT INTO [D_Iframe] ([Id],[Name],[ParentId],[OrderId],[Images],[IsLink],[Url],[UrlId],[LinkText],[Fa]) VALUES (1522,N'生成完成页',1500,9,N'images/page.gif',1,N'shop/CreateDone.aspx',1514,N'生成完成页',N'')
 INSERT INTO [D_Iframe] ([Id],[Name],[ParentId],[OrderId],[Images],[IsLink],[Url],[UrlId],[LinkText],[Fa]) VALUES (1511,N'订单列表',1510,1,N'images/page.gif',1,N'shop/OrdersList.aspx',1511,N'订单列表',N'')
 SET IDENTITY_INSERT [D_Iframe] OFF
 GO
@@ -688,5 +691,8 @@ INSERT INTO [D_IframeUrl] ([Id],[Name],[Url]) VALUES (1508,N'商品规格',N'sho
 INSERT INTO [D_IframeUrl] ([Id],[Name],[Url]) VALUES (1509,N'添加商品规格',N'shop/setspecifications.aspx')
 INSERT INTO [D_IframeUrl] ([Id],[Name],[Url]) VALUES (1510,N'配送信息',N'shop/ShopDistributionAddress.aspx')
 INSERT INTO [D_IframeUrl] ([Id],[Name],[Url]) VALUES (1511,N'订单列表',N'shop/OrdersList.aspx')
+INSERT INTO [D_IframeUrl] ([Id],[Name],[Url]) VALUES (1512,N'生成购物车页',N'shop/CreateShopCart.aspx')
+INSERT INTO [D_IframeUrl] ([Id],[Name],[Url]) VALUES (1513,N'生成结算页',N'shop/CreateCheckOut.aspx')
+INSERT INTO [D_IframeUrl] ([Id],[Name],[Url]) VALUES (1514,N'生成完成页',N'shop/CreateDone.aspx')
 SET IDENTITY_INSERT [D_IframeUrl] OFF
 GO

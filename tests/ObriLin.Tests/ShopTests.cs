@@ -106,6 +106,9 @@ public class ShopTests
         Assert.Equal(2, Convert.ToInt32(Site.Db($"SELECT COUNT(*) FROM D_ShopOrderItem i JOIN D_ShopOrders o ON o.OrderId=i.OrderId WHERE o.OrderNum='{orderNum}'")));
         Assert.Contains("document.write(\"0\")", b.Get("user/shop/shopnum.aspx").Html);        // the cart is emptied
 
+        Assert.Contains("成功生成购物车页", AdminTests.Admin().Get("admin/shop/CreateShopCart.aspx").Html);   // the generated cart page
+        Assert.Contains("user/shop/shoppingcart.aspx", File.ReadAllText(Path.Combine(Site.Root, "src", "html", "shop", "cart.html")));
+
         var orders = Convert.ToInt32(Site.Db("SELECT COUNT(*) FROM D_ShopOrders"));
         var empty = new Browser().Get("user/shop/ShoppingCheckOut.aspx");                    // an empty cart is sent back to the home page
         Assert.DoesNotContain("ShoppingCheckOut", empty.Url);
@@ -136,7 +139,7 @@ public class ShopTests
         Assert.Contains("SF1001", member.Get("user/shop/ShowOrders.aspx?OrderNum=" + orderNum).Html);
 
         var list = b.Get("admin/shop/OrdersList.aspx");
-        b.PostBack(list, eventTarget: LinkButton(list, "删除"));
+        b.PostBack(list, eventTarget: Regex.Match(list.Html, "__doPostBack\\(&#39;([^&]*LinkDelete)&#39;").Groups[1].Value);   // the newest order is the first
         Assert.Equal(0, Convert.ToInt32(Site.Db($"SELECT COUNT(*) FROM D_ShopOrderItem WHERE OrderId={orderId}")));
     }
     [Fact]

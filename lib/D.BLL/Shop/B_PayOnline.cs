@@ -51,7 +51,8 @@ namespace D.Shop.BLL
                 sb.Append("<input type=\"hidden\" name=\"" + p.Key + "\" value=\"" + HttpUtility.HtmlAttributeEncode(p.Value) + "\" />");
             sb.Append("<input type=\"hidden\" name=\"sign\" value=\"" + AlipayClass.AlipayNotify.Sign(para, platform.md5.Split('|')[0]) + "\" />");
             sb.Append("<input type=\"hidden\" name=\"sign_type\" value=\"MD5\" />");
-            return sb.Append("<input type=\"submit\" value=\"到" + HttpUtility.HtmlEncode(platform.Name) + "付款\" /></form>").ToString();
+            // 放在页面的表单中时（内层 form 标签被浏览器忽略），按钮的 formaction 仍把这些字段提交到网关
+            return sb.Append("<input type=\"submit\" formaction=\"" + Gateway(platform.PlatformId) + "\" formmethod=\"post\" value=\"到" + HttpUtility.HtmlEncode(platform.Name) + "付款\" /></form>").ToString();
         }
 
         /// <summary>

@@ -1,5 +1,6 @@
 using System.Data;
 using System.Data.SqlClient;
+using D.Conn;
 using D.IDAL;
 using D.SQLDAL;
 using D.Shop.Model;
@@ -34,6 +35,16 @@ namespace D.Shop.BLL
         public DataTable GetList(int userId)
         {
             return dal.GetTable("[UserId]=@UserId", "[IsDefault] DESC,[Id] DESC", new SqlParameter("@UserId", userId));
+        }
+
+        /// <summary>
+        /// 把会员 userId 的地址 id 设为默认（手机版收货地址页的脚本调用）
+        /// </summary>
+        [AjaxPro.AjaxMethod]
+        public void SetDefault(int userId, int id)
+        {
+            SqlHelper.ExecuteNonQuery(CommandType.Text, "UPDATE [D_ShopAddress] SET [IsDefault]=CASE WHEN [Id]=@Id THEN 1 ELSE 0 END WHERE [UserId]=@UserId",
+                new SqlParameter("@Id", id), new SqlParameter("@UserId", userId));
         }
     }
 }

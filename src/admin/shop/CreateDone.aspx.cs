@@ -8,6 +8,7 @@ using System.Web.UI.HtmlControls;
 using D.Common;
 using D.BLL;
 using D.Shop.BLL;
+using B_Create = D.Shop.BLL.B_Create;
 
 public partial class admin_shop_CreateDone : System.Web.UI.Page
 {

@@ -8,14 +8,14 @@
 </head>
 <body>
 <form id="form1" runat="server">
+<asp:Image ID="P_Go" runat="server" /> 在线支付
 <table>
-<tr><td>LitOrderNum</td><td><asp:Literal ID="LitOrderNum" runat="server" /></td></tr>
-<tr><td>LitOrderType</td><td><asp:Literal ID="LitOrderType" runat="server" /></td></tr>
-<tr><td>LitPayOnline</td><td><asp:Literal ID="LitPayOnline" runat="server" /></td></tr>
-<tr><td>LitTatalMoney</td><td><asp:Literal ID="LitTatalMoney" runat="server" /></td></tr>
-<tr><td>P_Go</td><td><asp:Image ID="P_Go" runat="server" /></td></tr>
-<tr><td>RadioPayPlatform</td><td><asp:RadioButtonList ID="RadioPayPlatform" runat="server" RepeatDirection="Horizontal" OnSelectedIndexChanged="RadioPayPlatform_SelectedIndexChanged" AutoPostBack="true"></asp:RadioButtonList></td></tr>
+<tr><td>订单类型：</td><td><asp:Literal ID="LitOrderType" runat="server" /></td></tr>
+<tr><td>订单号：</td><td><asp:Literal ID="LitOrderNum" runat="server" /></td></tr>
+<tr><td>金额：</td><td><asp:Literal ID="LitTatalMoney" runat="server" /></td></tr>
+<tr><td>支付平台：</td><td><asp:RadioButtonList ID="RadioPayPlatform" runat="server" AutoPostBack="true" OnSelectedIndexChanged="RadioPayPlatform_SelectedIndexChanged" /></td></tr>
 </table>
+<asp:Literal ID="LitPayOnline" runat="server" />
 </form>
 </body>
 </html>

@@ -8,12 +8,10 @@
 </head>
 <body>
 <form id="form1" runat="server">
-<table>
-<tr><td>LitResult</td><td><asp:Literal ID="LitResult" runat="server" /></td></tr>
-<tr><td>LitOrderNum</td><td><asp:Literal ID="LitOrderNum" runat="server" /></td></tr>
-<tr><td>LitMoney</td><td><asp:Literal ID="LitMoney" runat="server" /></td></tr>
-<tr><td>LitInfo</td><td><asp:Literal ID="LitInfo" runat="server" /></td></tr>
-</table>
+<h3><asp:Literal ID="LitResult" runat="server" /></h3>
+<p><asp:Literal ID="LitOrderNum" runat="server" /></p>
+<p><asp:Literal ID="LitMoney" runat="server" /></p>
+<p><asp:Literal ID="LitInfo" runat="server" /></p>
 </form>
 </body>
 </html>

@@ -8,10 +8,11 @@
 </head>
 <body>
 <form id="form1" runat="server">
+<asp:Image ID="P_Go" runat="server" /> 在线充值
 <table>
-<tr><td>P_Go</td><td><asp:Image ID="P_Go" runat="server" /></td></tr>
-<tr><td>RadioPayPlatform</td><td><asp:RadioButtonList ID="RadioPayPlatform" runat="server" RepeatDirection="Horizontal"></asp:RadioButtonList></td></tr>
-<tr><td>txtMoney</td><td><asp:TextBox ID="txtMoney" runat="server" /></td></tr>
+<tr><td>充值金额：</td><td><asp:TextBox ID="txtMoney" runat="server" /></td></tr>
+<tr><td>支付平台：</td><td><asp:RadioButtonList ID="RadioPayPlatform" runat="server" /></td></tr>
+<tr><td></td><td><asp:Button ID="Button1" runat="server" Text="下一步" OnClick="Button1_Click" /></td></tr>
 </table>
 </form>
 </body>

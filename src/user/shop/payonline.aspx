@@ -8,15 +8,15 @@
 </head>
 <body>
 <form id="form1" runat="server">
+<asp:Image ID="P_Go" runat="server" /> 在线充值
 <table>
-<tr><td>LitCommissionCharge</td><td><asp:Literal ID="LitCommissionCharge" runat="server" /></td></tr>
-<tr><td>LitMoney</td><td><asp:Literal ID="LitMoney" runat="server" /></td></tr>
-<tr><td>LitOrderId</td><td><asp:Literal ID="LitOrderId" runat="server" /></td></tr>
-<tr><td>LitPayOnline</td><td><asp:Literal ID="LitPayOnline" runat="server" /></td></tr>
-<tr><td>LitTrueMoney</td><td><asp:Literal ID="LitTrueMoney" runat="server" /></td></tr>
-<tr><td>Litplatform</td><td><asp:Literal ID="Litplatform" runat="server" /></td></tr>
-<tr><td>P_Go</td><td><asp:Image ID="P_Go" runat="server" /></td></tr>
+<tr><td>支付平台：</td><td><asp:Literal ID="Litplatform" runat="server" /></td></tr>
+<tr><td>订单号：</td><td><asp:Literal ID="LitOrderId" runat="server" /></td></tr>
+<tr><td>充值金额：</td><td><asp:Literal ID="LitMoney" runat="server" /></td></tr>
+<tr><td>手续费：</td><td><asp:Literal ID="LitCommissionCharge" runat="server" /></td></tr>
+<tr><td>实付金额：</td><td><asp:Literal ID="LitTrueMoney" runat="server" /></td></tr>
 </table>
+<asp:Literal ID="LitPayOnline" runat="server" />
 </form>
 </body>
 </html>

@@ -13,6 +13,7 @@ using System.Drawing;
 using System.Text;
 using System.Web.SessionState;
 using D.Shop.BLL;
+using B_Create = D.BLL.B_Create;
 using D.Shop.Model;
 using D.Model;
 

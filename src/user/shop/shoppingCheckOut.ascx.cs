@@ -12,6 +12,7 @@ using D.Model;
 using System.IO;
 using System.Text;
 using D.Shop.BLL;
+using B_Create = D.BLL.B_Create;
 using B_Common = D.Shop.BLL.B_Common;
 using D.Shop.Model;
 
