@@ -1,12 +1,15 @@
 #!/usr/bin/env python3
-# Stand-in for the online payment platform (Alipay's gateway; no payment platform is reachable from this machine).
-# POST /alipay/gateway.do takes the form the shop's payment page posts (out_trade_no, total_fee, return_url, notify_url,
+# Stand-in for the online payment platform (Alipay's gateway, for its direct payment /alipay/ and its escrow trade /alipaydanbao/;
+# no payment platform is reachable from this machine).
+# POST /<platform>/gateway.do takes the form the shop's payment page posts (out_trade_no, total_fee, return_url, notify_url,
 # extra_common_param, sign...) and keeps it as FOLDER/<out_trade_no>.json, unpaid; it answers a page saying the order is unpaid.
-# GET /alipay/gateway.do?service=notify_verify&notify_id=... answers "true" only for a notify_id this stand-in issued.
+# GET /<platform>/gateway.do?service=notify_verify&notify_id=... answers "true" only for a notify_id this stand-in issued.
 # GET /status?out_trade_no=... answers "unpaid" or "paid".
 # Only a test's own call marks an order paid: GET /pay?out_trade_no=...&key=... (key: the merchant's MD5 key, which the
 # real platform knows) signs the result as Alipay does (MD5 of the sorted "name=value&..." followed by the key), posts it to
-# the notify_url and answers the return_url with the same parameters (where the platform sends the buyer's browser back).
+# the notify_url and answers the return_url with the same parameters (where the platform sends the buyer's browser back):
+# trade_status TRADE_SUCCESS, or WAIT_SELLER_SEND_GOODS for an escrow trade (create_partner_trade_by_buyer), and the order's
+# total_fee, price, extra_common_param and body echoed.
 # Usage: pay.py PORT FOLDER   (start.sh starts it on 127.0.0.1:8094, folder .data/pay/; web.config PayGateway points at it)
 import hashlib, http.server, json, os, sys, urllib.parse, urllib.request, uuid
 
@@ -33,7 +36,7 @@ class Pay(http.server.BaseHTTPRequestHandler):
         body = self.rfile.read(int(self.headers.get("Content-Length", 0))).decode()
         p = {k: v[0] for k, v in urllib.parse.parse_qs(body, keep_blank_values=True).items()}
         no = p.get("out_trade_no", "")
-        if not self.path.startswith("/alipay/gateway.do") or not no:
+        if not self.path.endswith("/gateway.do") or not no:
             return self.answer("bad request", 400)
         with open(path(no), "w") as f:
             json.dump({"order": p, "status": "unpaid"}, f)
@@ -42,7 +45,7 @@ class Pay(http.server.BaseHTTPRequestHandler):
     def do_GET(self):
         url = urllib.parse.urlparse(self.path)
         q = {k: v[0] for k, v in urllib.parse.parse_qs(url.query, keep_blank_values=True).items()}
-        if url.path == "/alipay/gateway.do" and q.get("service") == "notify_verify":
+        if url.path.endswith("/gateway.do") and q.get("service") == "notify_verify":
             ids = [json.load(open(os.path.join(FOLDER, f))).get("notify_id") for f in os.listdir(FOLDER)]
             return self.answer("true" if q.get("notify_id") and q.get("notify_id") in ids else "false")
         if not os.path.exists(path(q.get("out_trade_no", ""))):
@@ -57,9 +60,13 @@ class Pay(http.server.BaseHTTPRequestHandler):
         rec["status"], rec["notify_id"] = "paid", uuid.uuid4().hex
         with open(path(q["out_trade_no"]), "w") as f:
             json.dump(rec, f)
-        r = {"is_success": "T", "out_trade_no": o["out_trade_no"], "trade_no": "2026" + uuid.uuid4().hex[:12], "total_fee": o.get("total_fee", ""),
-             "subject": o.get("subject", ""), "buyer_email": "buyer@pay.test", "trade_status": "TRADE_SUCCESS",
-             "notify_id": rec["notify_id"], "extra_common_param": o.get("extra_common_param", ""), "sign_type": "MD5"}
+        escrow = o.get("service") == "create_partner_trade_by_buyer"
+        r = {"is_success": "T", "out_trade_no": o["out_trade_no"], "trade_no": "2026" + uuid.uuid4().hex[:12], "subject": o.get("subject", ""),
+             "buyer_email": "buyer@pay.test", "trade_status": "WAIT_SELLER_SEND_GOODS" if escrow else "TRADE_SUCCESS",
+             "notify_id": rec["notify_id"], "sign_type": "MD5"}
+        for k in ("total_fee", "price", "extra_common_param", "body"):
+            if k in o:
+                r[k] = o[k]
         r["sign"] = sign(r, q.get("key", ""))
         try:
             urllib.request.urlopen(o["notify_url"], urllib.parse.urlencode(r).encode(), timeout=30).read()

@@ -146,15 +146,19 @@ public class ShopTests
         b.PostBack(list, eventTarget: Regex.Match(list.Html, "__doPostBack\\(&#39;([^&]*LinkDelete)&#39;").Groups[1].Value);   // the newest order is the first
         Assert.Equal(0, Convert.ToInt32(Site.Db($"SELECT COUNT(*) FROM D_ShopOrderItem WHERE OrderId={orderId}")));
     }
+    /// <summary>Posts the payment form on the page to the platform, as the buyer's browser does; returns the platform's answer.</summary>
+    static string PostPayForm(Browser b, Page page)
+    {
+        var form = Regex.Match(page.Html, "<form id=\"payform\" action=\"([^\"]*)\"(.*?)</form>", RegexOptions.Singleline);
+        var fields = Regex.Matches(form.Groups[2].Value, "name=\"([^\"]*)\" value=\"([^\"]*)\"").ToDictionary(m => m.Groups[1].Value, m => System.Net.WebUtility.HtmlDecode(m.Groups[2].Value));
+        return b.Send(new HttpRequestMessage(HttpMethod.Post, form.Groups[1].Value) { Content = new FormUrlEncodedContent(fields) });
+    }
+
     [Fact]
     public void AnOrderIsPaidOnlyWhenThePlatformSaysSoWithTheRightSignature()
     {
         var (b, orderNum) = CheckOut("shopbuyer3");
-        var done = b.Get("user/shop/ShoppingDone.aspx?OrderNum=" + orderNum);
-        var form = Regex.Match(done.Html, "<form id=\"payform\" action=\"([^\"]*)\"(.*?)</form>", RegexOptions.Singleline);
-        var fields = Regex.Matches(form.Groups[2].Value, "name=\"([^\"]*)\" value=\"([^\"]*)\"").ToDictionary(m => m.Groups[1].Value, m => System.Net.WebUtility.HtmlDecode(m.Groups[2].Value));
-        var gateway = b.Send(new HttpRequestMessage(HttpMethod.Post, form.Groups[1].Value) { Content = new FormUrlEncodedContent(fields) });
-        Assert.Contains("未付款", gateway);                                                // the platform answers unpaid
+        Assert.Contains("未付款", PostPayForm(b, b.Get("user/shop/ShoppingDone.aspx?OrderNum=" + orderNum)));   // the platform answers unpaid
         string PaymentStatus() => Site.Db($"SELECT PaymentStatus FROM D_ShopOrders WHERE OrderNum='{orderNum}'").ToString();
         Assert.Equal("0", PaymentStatus());
 
@@ -168,5 +172,18 @@ public class ShopTests
         Assert.Contains("订单支付成功", b.Get(back).Html);
         Assert.Equal("1", PaymentStatus());
         Assert.Contains(orderNum, b.Get("user/shop/ShopAccountsList.aspx").Html);
+    }
+    [Fact]
+    public void AnOrderIsPaidThroughTheEscrowTrade()
+    {
+        var (b, orderNum) = CheckOut("shopbuyer4");
+        var escrow = Site.Db("INSERT INTO D_ShopPayPlatform (Name,PlatformName,PlatformId,AccountsId,md5,CommissionCharge,IsDefault,IsDisabled) VALUES (N'担保交易',N'支付宝担保交易','alipaydanbao','seller@obrilin.test','2088|escrowkey',0,0,1); SELECT SCOPE_IDENTITY()").ToString();
+        var page = b.Get($"user/shop/PayPlatform.aspx?OrderNum={orderNum}&OrderType=1");
+        page = b.PostBack(page, eventTarget: "RadioPayPlatform", fields: new() { ["RadioPayPlatform"] = escrow });
+        Assert.Contains("未付款", PostPayForm(b, page));
+        using var platform = new HttpClient { BaseAddress = new Uri("http://127.0.0.1:8094/") };
+        Assert.Contains("订单支付成功", b.Get(platform.GetStringAsync($"pay?out_trade_no={orderNum}&key=escrowkey").Result).Html);
+        Assert.Equal("1", Site.Db($"SELECT PaymentStatus FROM D_ShopOrders WHERE OrderNum='{orderNum}'").ToString());
+        Site.Db("DELETE FROM D_ShopPayPlatform WHERE Id=" + escrow);
     }
 }

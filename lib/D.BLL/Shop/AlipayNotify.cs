@@ -16,15 +16,23 @@ namespace AlipayClass
         public AlipayNotify(SortedDictionary<string, string> para, string notifyId, string key, string sellerEmail, string inputCharset, string signType, string transport)
         {
             Mysign = Sign(para, key);
-            string url = D.Shop.BLL.B_PayOnline.Gateway("alipay") + "?service=notify_verify&seller_email=" + System.Web.HttpUtility.UrlEncode(sellerEmail) + "&notify_id=" + System.Web.HttpUtility.UrlEncode(notifyId ?? "");
+            ResponseTxt = VerifyNotifyId("alipay", "seller_email=" + System.Web.HttpUtility.UrlEncode(sellerEmail), notifyId);
+        }
+
+        /// <summary>
+        /// 向平台 platformId 的网关核对 notify_id（who 为商户的参数），回答 "true" 或 "false"
+        /// </summary>
+        public static string VerifyNotifyId(string platformId, string who, string notifyId)
+        {
+            string url = D.Shop.BLL.B_PayOnline.Gateway(platformId) + "?service=notify_verify&" + who + "&notify_id=" + System.Web.HttpUtility.UrlEncode(notifyId ?? "");
             try
             {
                 using (WebClient client = new WebClient { Encoding = Encoding.UTF8 })
-                    ResponseTxt = client.DownloadString(url).Trim();
+                    return client.DownloadString(url).Trim();
             }
             catch (WebException)
             {
-                ResponseTxt = "false";
+                return "false";
             }
         }
 
@@ -40,6 +48,39 @@ namespace AlipayClass
                 if (name != "sign" && name != "sign_type" && !string.IsNullOrEmpty(para[name]))
                     sb.Append(sb.Length > 0 ? "&" : "").Append(name + "=" + para[name]);
             return new D.Shop.BLL.B_PayOnline().GetMD5(sb + key, "utf-8").ToLower();
+        }
+    }
+}
+
+namespace Com.Alipay
+{
+    /// <summary>
+    /// 支付宝担保交易的通知验证：签名（同 AlipayClass.AlipayNotify.Sign，密钥 _key）和网关对 notify_id 的核对（合作者身份 _partner）；
+    /// 未设置时用担保交易平台（PlatformId alipaydanbao，md5 为 "合作者身份|密钥"）的设置
+    /// </summary>
+    public class Notify
+    {
+        public string _partner = string.Empty;
+        public string _key = string.Empty;
+        public string _input_charset = "utf-8";
+        public string _sign_type = "MD5";
+
+        public Notify()
+        {
+            foreach (System.Data.DataRow row in new D.Shop.BLL.B_ShopPayPlatform().GetIsDisabled().Rows)
+                if (row["PlatformId"].ToString() == "alipaydanbao")
+                {
+                    string[] md5 = (row["md5"] + "|").Split('|');
+                    _partner = md5[0];
+                    _key = md5[1];
+                    break;
+                }
+        }
+
+        public bool Verify(SortedDictionary<string, string> para, string notifyId, string sign)
+        {
+            return sign == AlipayClass.AlipayNotify.Sign(para, _key)
+                && AlipayClass.AlipayNotify.VerifyNotifyId("alipaydanbao", "partner=" + System.Web.HttpUtility.UrlEncode(_partner), notifyId) == "true";
         }
     }
 }

@@ -11,7 +11,8 @@ namespace D.Shop.BLL
 {
     /// <summary>
     /// 在线支付：转到支付平台的表单。平台的网关地址在 web.config 的 PayGateway（这里是 stubs/Pay 的替身）下的 平台代码/gateway.do。
-    /// 支付宝（PlatformId alipay）：md5 为 "密钥|卖家帐号"，AccountsId 为合作者身份；附加参数 extra_common_param 为 "会员|平台|订单类型|金额"
+    /// 支付宝即时到账（PlatformId alipay）：md5 为 "密钥|卖家帐号"，AccountsId 为合作者身份；附加参数 extra_common_param 为 "会员|平台|订单类型|金额"。
+    /// 支付宝担保交易（PlatformId alipaydanbao）见下
     /// </summary>
     public class B_PayOnline
     {
@@ -31,25 +32,48 @@ namespace D.Shop.BLL
             M_ShopPayPlatform platform = new B_ShopPayPlatform().GetModel(platformId);
             if (platform == null)
                 return "支付平台不存在";
-            if (platform.PlatformId != "alipay")
+            bool danBao = platform.PlatformId == "alipaydanbao";
+            if (platform.PlatformId != "alipay" && !danBao)
                 return "暂不支持" + HttpUtility.HtmlEncode(platform.PlatformName) + "的在线支付";
+            string[] md5 = (platform.md5 + "|").Split('|');
             string site = HttpContext.Current.Request.Url.GetLeftPart(UriPartial.Authority) + Param.ApplicationRootPath;
             SortedDictionary<string, string> para = new SortedDictionary<string, string>(StringComparer.Ordinal);
-            para["service"] = "create_direct_pay_by_user";
-            para["partner"] = platform.AccountsId;
-            para["seller_email"] = platform.md5.Split('|').Length > 1 ? platform.md5.Split('|')[1] : "";
             para["_input_charset"] = "utf-8";
             para["payment_type"] = "1";
             para["out_trade_no"] = orderNum;
             para["subject"] = "订单 " + orderNum;
-            para["total_fee"] = price;
-            para["return_url"] = site + "/user/shop/Receivealipay.aspx";
-            para["notify_url"] = site + "/user/shop/ReceivealipayNotify.aspx";
-            para["extra_common_param"] = userId + "|" + platformId + "|" + orderType + "|" + money;
+            string key;
+            if (danBao)
+            {
+                // 担保交易：md5 为 "合作者身份|密钥"（ReceiveAlipayDanBao 这样读），AccountsId 为卖家帐号；附加参数 body 为 "会员_平台_订单类型"
+                para["service"] = "create_partner_trade_by_buyer";
+                para["partner"] = md5[0];
+                para["seller_email"] = platform.AccountsId;
+                para["price"] = price;
+                para["quantity"] = "1";
+                para["logistics_fee"] = "0";
+                para["logistics_type"] = "EXPRESS";
+                para["logistics_payment"] = "SELLER_PAY";
+                para["body"] = userId + "_" + platformId + "_" + orderType;
+                para["return_url"] = site + "/user/shop/ReceiveAlipayDanBao.aspx";
+                para["notify_url"] = site + "/user/shop/ReceiveAlipayDanBaoNotify.aspx";
+                key = md5[1];
+            }
+            else
+            {
+                para["service"] = "create_direct_pay_by_user";
+                para["partner"] = platform.AccountsId;
+                para["seller_email"] = md5[1];
+                para["total_fee"] = price;
+                para["return_url"] = site + "/user/shop/Receivealipay.aspx";
+                para["notify_url"] = site + "/user/shop/ReceivealipayNotify.aspx";
+                para["extra_common_param"] = userId + "|" + platformId + "|" + orderType + "|" + money;
+                key = md5[0];
+            }
             StringBuilder sb = new StringBuilder("<form id=\"payform\" action=\"" + Gateway(platform.PlatformId) + "\" method=\"post\">");
             foreach (KeyValuePair<string, string> p in para)
                 sb.Append("<input type=\"hidden\" name=\"" + p.Key + "\" value=\"" + HttpUtility.HtmlAttributeEncode(p.Value) + "\" />");
-            sb.Append("<input type=\"hidden\" name=\"sign\" value=\"" + AlipayClass.AlipayNotify.Sign(para, platform.md5.Split('|')[0]) + "\" />");
+            sb.Append("<input type=\"hidden\" name=\"sign\" value=\"" + AlipayClass.AlipayNotify.Sign(para, key) + "\" />");
             sb.Append("<input type=\"hidden\" name=\"sign_type\" value=\"MD5\" />");
             // 放在页面的表单中时（内层 form 标签被浏览器忽略），按钮的 formaction 仍把这些字段提交到网关
             return sb.Append("<input type=\"submit\" formaction=\"" + Gateway(platform.PlatformId) + "\" formmethod=\"post\" value=\"到" + HttpUtility.HtmlEncode(platform.Name) + "付款\" /></form>").ToString();

@@ -1,0 +1,16 @@
+<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="ReceiveAlipayDanBao.aspx.cs" Inherits="user_shop_ReceiveAlipayDanBao" %>
+<!DOCTYPE html>
+<html>
+<head runat="server">
+<title></title>
+</head>
+<body>
+<div id="CssName" runat="server"></div>
+<form id="form1" runat="server">
+<h3><asp:Literal ID="LitResult" runat="server" /></h3>
+<p><asp:Literal ID="LitOrderNum" runat="server" /></p>
+<p><asp:Literal ID="LitMoney" runat="server" Visible="false" /></p>
+<p><asp:Literal ID="LitInfo" runat="server" /></p>
+</form>
+</body>
+</html>

@@ -1,0 +1,1 @@
+<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="ReceiveAlipayDanBaoNotify.aspx.cs" Inherits="user_shop_ReceiveAlipayDanBaoNotify" %>
