@@ -12,6 +12,8 @@ using D.Model;
 using System.IO;
 using System.Text;
 using D.Shop.BLL;
+using B_Create = D.BLL.B_Create;
+using B_Common = D.Shop.BLL.B_Common;
 using D.Shop.Model;
 
 public partial class user_shop_shoppingCheckOut : System.Web.UI.UserControl

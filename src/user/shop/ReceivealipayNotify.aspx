@@ -1,0 +1,1 @@
+<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="ReceivealipayNotify.aspx.cs" Inherits="user_shop_ReceivealipayNotify" %>
