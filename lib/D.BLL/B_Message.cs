@@ -20,7 +20,9 @@ namespace D.BLL
         }
 
         /// <summary>
-        /// 改变短消息的状态：Read 已读，ReceiveDel 收件人删除，SendDel 发件人删除
+        /// 改变短消息的状态：Read 已读，ReceiveDel 收件人删除，SendDel 发件人删除（到回收站，1），
+        /// ReceiveRecycleDel、SendRecycleDel 从回收站删除（2），DraftToSend 草稿发出，
+        /// SendReceiveDel 管理员删到回收站（两方都为 1），Revert 从回收站还原
         /// </summary>
         public void MoveMessage(int id, string action)
         {
@@ -33,7 +35,27 @@ namespace D.BLL
                 model.ReceiveDel = 1;
             else if (action == "SendDel")
                 model.SendDel = 1;
+            else if (action == "ReceiveRecycleDel")
+                model.ReceiveDel = 2;
+            else if (action == "SendRecycleDel")
+                model.SendDel = 2;
+            else if (action == "DraftToSend")
+                model.IsDraft = false;
+            else if (action == "SendReceiveDel")
+                model.SendDel = model.ReceiveDel = 1;
+            else if (action == "Revert")
+                model.SendDel = model.ReceiveDel = 0;
             dal.Update(model);
+        }
+
+        public int Add(M_Message model)
+        {
+            return dal.Add(model);
+        }
+
+        public bool Delete(int id)
+        {
+            return dal.Delete(id);
         }
     }
 }

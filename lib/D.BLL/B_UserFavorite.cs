@@ -1,6 +1,9 @@
 using System.Data;
 using System.Data.SqlClient;
 using D.Conn;
+using D.IDAL;
+using D.Model;
+using D.SQLDAL;
 
 namespace D.BLL
 {
@@ -9,12 +12,27 @@ namespace D.BLL
     /// </summary>
     public class B_UserFavorite
     {
+        private ITable<M_UserFavorite> dal = new Table<M_UserFavorite>("D_UserFavorite", "Id");
+
         /// <summary>
         /// 删除一条收藏
         /// </summary>
         public void Delete(int id)
         {
             SqlHelper.ExecuteNonQuery(CommandType.Text, "DELETE FROM [D_UserFavorite] WHERE [Id]=@Id", new SqlParameter("@Id", id));
+        }
+
+        public int Add(M_UserFavorite model)
+        {
+            return dal.Add(model);
+        }
+
+        /// <summary>
+        /// 会员的全部收藏
+        /// </summary>
+        public DataTable GetAll(int userId)
+        {
+            return dal.GetTable("[UserId]=@UserId", "[Id] DESC", new SqlParameter("@UserId", userId));
         }
     }
 }

@@ -441,5 +441,15 @@ namespace D.Common
         {
             return CheckNumber(str) && str.TrimStart('0').Length > 0;
         }
+
+        /// <summary>
+        /// 去掉会员提交的 HTML 中的脚本：script、iframe、object 等标签，on 开头的事件属性和 javascript: 地址
+        /// </summary>
+        public static string FilterHTML(string str)
+        {
+            str = System.Text.RegularExpressions.Regex.Replace(str ?? string.Empty, @"<(script|iframe|frame|object|embed|style)[\s\S]*?(</\1\s*>|$)", "", System.Text.RegularExpressions.RegexOptions.IgnoreCase);
+            str = System.Text.RegularExpressions.Regex.Replace(str, @"\son\w+\s*=\s*(""[^""]*""|'[^']*'|[^\s>]+)", "", System.Text.RegularExpressions.RegexOptions.IgnoreCase);
+            return System.Text.RegularExpressions.Regex.Replace(str, @"javascript\s*:", "", System.Text.RegularExpressions.RegexOptions.IgnoreCase);
+        }
     }
 }

@@ -34,22 +34,27 @@ namespace D.Common
         public DataTable GetWhereTable(string where)
         {
             DataTable dt = new DataTable();
-            foreach (string col in new[] { "Logic", "FieldName", "DataType", "Operator", "Value" })
+            foreach (string col in new[] { "Logic", "FieldName", "DataType", "Operator", "Value", "Before", "After" })
                 dt.Columns.Add(col, typeof(string));
             string logic = "and";
-            foreach (string part in Regex.Split(where ?? "", "(@and;|@or;)"))
+            // 条件也可用逗号连接（并且）；括号分组写成 "({条件@and;条件@or});({条件@})"，组末的 @or、@and 连接下一组
+            where = Regex.Replace(where ?? "", @",(?=\w+\[\w+\]\()", "@and;");
+            where = Regex.Replace(where.Replace("({", "\u0001"), @"@(and|or)?\}\);?", m => "\u0002" + (m.Groups[1].Length > 0 ? "@" + m.Groups[1].Value + ";" : ""));
+            foreach (string item in Regex.Split(where, "(@and;|@or;)"))
             {
-                if (part == "@and;" || part == "@or;")
+                if (item == "@and;" || item == "@or;")
                 {
-                    logic = part.Substring(1, part.Length - 2);
+                    logic = item.Substring(1, item.Length - 2);
                     continue;
                 }
+                string part = item.Trim(), before = part.StartsWith("\u0001") ? "(" : "", after = part.EndsWith("\u0002") ? ")" : "";
+                part = part.Trim('\u0001', '\u0002');
                 Match m = Item.Match(part);
                 if (part.Trim().Length == 0)
                     continue;
                 if (!m.Success)
                     throw new ArgumentException("筛选条件格式错误：" + part);
-                dt.Rows.Add(logic, m.Groups[1].Value, m.Groups[2].Value.ToLower(), m.Groups[3].Value.ToLower(), m.Groups[4].Value);
+                dt.Rows.Add(logic, m.Groups[1].Value, m.Groups[2].Value.ToLower(), m.Groups[3].Value.ToLower(), m.Groups[4].Value, before, after);
             }
             return dt;
         }
@@ -63,25 +68,30 @@ namespace D.Common
                 string name = "@w" + parms.Count;
                 if (sb.Length > 0)
                     sb.Append(row["Logic"].ToString() == "or" ? " OR " : " AND ");
+                bool grouped = whereTable.Columns.Contains("Before");
+                if (grouped)
+                    sb.Append(row["Before"]);
                 switch (op)
                 {
                     case "like":
                         sb.Append(field + " LIKE " + name);
                         parms.Add(new SqlParameter(name, "%" + value + "%"));
-                        continue;
+                        break;
                     case "in":
                         List<string> ids = new List<string>();
                         foreach (string s in value.Split(new[] { ',', '<', '>', '|' }, StringSplitOptions.RemoveEmptyEntries))
                             ids.Add(int.Parse(s.Trim()).ToString());
                         sb.Append(ids.Count == 0 ? "1=0" : field + " IN (" + string.Join(",", ids.ToArray()) + ")");
-                        continue;
+                        break;
                     case "=": case "<>": case ">": case "<": case ">=": case "<=":
+                        sb.Append(field + " " + op + " " + name);
+                        parms.Add(new SqlParameter(name, Value(row["DataType"].ToString(), value)));
                         break;
                     default:
                         throw new ArgumentException("筛选条件的比较不支持：" + op);
                 }
-                sb.Append(field + " " + op + " " + name);
-                parms.Add(new SqlParameter(name, Value(row["DataType"].ToString(), value)));
+                if (grouped)
+                    sb.Append(row["After"]);
             }
             if (strWhere.Length > 0)
                 sb.Append(sb.Length > 0 ? " AND (" + strWhere + ")" : "(" + strWhere + ")");

@@ -21,5 +21,10 @@ namespace D.Model
         public int ReceiveDel { get; set; }
         public string DeleteUser { get; set; } = "";
         public DateTime AddTime { get; set; } = DateTime.Now;
+        /// <summary>
+        /// 发给会员组的（UserGroupId）；ReadUser 为读过的会员
+        /// </summary>
+        public string ReadUser { get; set; } = "";
+        public int UserGroupId { get; set; }
     }
 }

@@ -683,3 +683,33 @@ GO
 -- 会员充值卡（会员管理的充值卡页；会员在会员中心使用）
 CREATE TABLE [D_Card] ([Id] int IDENTITY(1,1) NOT NULL PRIMARY KEY, [Number] nvarchar(255) NULL, [PassWord] nvarchar(255) NULL, [ParValue] money NOT NULL DEFAULT (0), [Point] int NOT NULL DEFAULT (0), [Money] int NOT NULL DEFAULT (0), [Expire] int NOT NULL DEFAULT (0), [ExpireTime] datetime NULL, [UserId] int NOT NULL DEFAULT (0), [State] int NOT NULL DEFAULT (0))
 GO
+-- 会员的其他功能（userextra 模块 1-4）：短消息、好友、在线聊天、收藏、举报
+ALTER TABLE [D_Message] ADD [ReadUser] ntext NULL
+GO
+ALTER TABLE [D_Message] ADD [UserGroupId] int NOT NULL DEFAULT (0)
+GO
+ALTER TABLE [D_UserFriendGroup] ALTER COLUMN [GroupName] ntext NULL
+GO
+ALTER TABLE [D_UserFavorite] ADD [UpdatTime] datetime NULL
+GO
+ALTER TABLE [D_Report] ADD [UserId] int NOT NULL DEFAULT (0)
+GO
+CREATE TABLE [D_SiteChat] ([Id] int IDENTITY(1,1) NOT NULL PRIMARY KEY, [Name] nvarchar(255) NULL, [Freshen] int NOT NULL DEFAULT (1))
+GO
+INSERT INTO [D_SiteChat] ([Name],[Freshen]) VALUES (N'会员在线聊天',1)
+GO
+UPDATE [D_UserGroup] SET [GroupPower]=N'Status=1,RegIntegral=10,RegPoint=0,RegExpire=3650,Invite=0,Point=0,UserGrade=1,UserIframe=0,Rebate=90,Collection=0' WHERE [UserGroupId]=1
+GO
+CREATE TABLE [D_UserOnline] ([Id] int IDENTITY(1,1) NOT NULL PRIMARY KEY, [UserId] int NOT NULL DEFAULT (0), [UserName] nvarchar(50) NULL, [LastTime] datetime NULL)
+GO
+SET IDENTITY_INSERT [D_Iframe] ON
+INSERT INTO [D_Iframe] ([Id],[Name],[ParentId],[OrderId],[Images],[IsLink],[Url],[UrlId],[LinkText],[Name2],[Url2],[UrlId2],[LinkText2],[IsLink2],[Fa]) VALUES (1700,N'站内短信',1200,20,N'images/folder.gif',1,N'message/MessageList.aspx',1700,N'站内短信',N'发送',N'message/SetMessage.aspx',1701,N'发送短信',1,N'')
+INSERT INTO [D_Iframe] ([Id],[Name],[ParentId],[OrderId],[Images],[IsLink],[Url],[UrlId],[LinkText],[Name2],[Url2],[UrlId2],[LinkText2],[IsLink2],[Fa]) VALUES (1701,N'短信回收站',1200,21,N'images/folder.gif',1,N'message/Recycle.aspx',1702,N'短信回收站',N'',N'',0,N'',0,N'')
+SET IDENTITY_INSERT [D_Iframe] OFF
+GO
+SET IDENTITY_INSERT [D_IframeUrl] ON
+INSERT INTO [D_IframeUrl] ([Id],[Name],[Url]) VALUES (1700,N'站内短信',N'message/MessageList.aspx')
+INSERT INTO [D_IframeUrl] ([Id],[Name],[Url]) VALUES (1701,N'发送短信',N'message/SetMessage.aspx')
+INSERT INTO [D_IframeUrl] ([Id],[Name],[Url]) VALUES (1702,N'短信回收站',N'message/Recycle.aspx')
+SET IDENTITY_INSERT [D_IframeUrl] OFF
+GO

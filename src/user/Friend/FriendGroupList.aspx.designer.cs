@@ -1,0 +1,6 @@
+public partial class user_Friend_FriendGroupList
+{
+    protected global::System.Web.UI.HtmlControls.HtmlLink CssName;
+    protected global::System.Web.UI.WebControls.Image P_Go;
+    protected global::System.Web.UI.WebControls.Repeater RepFriendGroup;
+}

@@ -1,0 +1,6 @@
+public partial class user_other_NotandumMaturity
+{
+    protected global::System.Web.UI.HtmlControls.HtmlLink CssName;
+    protected global::System.Web.UI.WebControls.Image P_Go;
+    protected global::System.Web.UI.WebControls.Repeater RepNotandumMaturity;
+}

@@ -1,0 +1,9 @@
+public partial class user_other_ShowNotice
+{
+    protected global::System.Web.UI.HtmlControls.HtmlLink CssName;
+    protected global::System.Web.UI.WebControls.Image P_Go;
+    protected global::System.Web.UI.WebControls.Literal LitTitle;
+    protected global::System.Web.UI.WebControls.Literal LitAddUser;
+    protected global::System.Web.UI.WebControls.Literal LitAddTime;
+    protected global::System.Web.UI.WebControls.Literal LitContent;
+}
