@@ -156,6 +156,7 @@ public class UserExtraTests
         var report = b.Get("user/other/Report.aspx?url=/Info.aspx%3FId%3D7");
         Assert.Contains("非常感谢您举报错误信息", b.PostBack(report, "Button1", new() { ["txtContent"] = "Typo in title" }).Html);
         Assert.Equal("uxo_ann", Site.Db("SELECT UserName FROM D_Report WHERE Content='Typo in title' AND Url='/Info.aspx?Id=7'"));
+        Site.Db($"DELETE FROM D_Report; DELETE FROM D_Notice WHERE Id={notice}");   // other tests count the reports and notices
     }
 
     [Fact]
