@@ -213,5 +213,21 @@ namespace D.BLL
         {
             return dal.GetTable("[TableName]=@TableName AND [IsOrder]=1", "[OrderId] ASC,[FieldId] ASC", new SqlParameter("@TableName", tableName));
         }
+
+        /// <summary>
+        /// 表 tableName 中的顶踩（dig）字段，按排序
+        /// </summary>
+        public DataTable GetUseDig(string tableName)
+        {
+            return dal.GetTable("[TableName]=@TableName AND [FieldData]='dig'", "[OrderId] ASC,[FieldId] ASC", new SqlParameter("@TableName", tableName));
+        }
+
+        /// <summary>
+        /// 表 tableName 中设为在会员的信息列表中显示（IsUserList）的字段，按排序
+        /// </summary>
+        public DataTable GetIsUserList(string tableName)
+        {
+            return dal.GetTable("[TableName]=@TableName AND [IsUserList]=1", "[OrderId] ASC,[FieldId] ASC", new SqlParameter("@TableName", tableName));
+        }
     }
 }

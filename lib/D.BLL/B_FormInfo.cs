@@ -55,5 +55,13 @@ namespace D.BLL
         {
             return dal.Count("[TableName]=@TableName", new SqlParameter("@TableName", tableName)) > 0;
         }
+
+        /// <summary>
+        /// 表 tableName 的内容页设置，没有时为 null
+        /// </summary>
+        public M_FormInfo GetModel(string tableName)
+        {
+            return dal.GetModel("[TableName]=@TableName", new SqlParameter("@TableName", tableName));
+        }
     }
 }

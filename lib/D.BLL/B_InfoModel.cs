@@ -317,5 +317,29 @@ namespace D.BLL
             }
             return "{\"code\":\"100\",\"msg\":\"成功\"}";
         }
+
+        /// <summary>
+        /// 会员 userId 在表 tableName 中投稿的条数
+        /// </summary>
+        public int GetUserInfoModelNum(int userId, string tableName)
+        {
+            return Convert.ToInt32(SqlHelper.ExecuteScalar(CommandType.Text, "SELECT COUNT(*) FROM [" + tableName.Replace("]", "]]") + "] WHERE [UserId]=@UserId", new SqlParameter("@UserId", userId)));
+        }
+
+        /// <summary>
+        /// 会员 userId 投稿前：模型设置的投稿奖励为负（扣积分、点券）而会员的积分或点券不够扣时，提示并结束（type 为操作类型）
+        /// </summary>
+        public void ExistsIntegralAndPoint(string tableName, int userId, int type)
+        {
+            M_InfoModel model = GetModel(tableName);
+            DataTable user = SqlHelper.ExecuteTable(CommandType.Text, "SELECT [UserGroupId],[Integral],[Point] FROM [D_User] WHERE [UserId]=@UserId", new SqlParameter("@UserId", userId));
+            if (user.Rows.Count == 0)
+                return;
+            int group = Convert.ToInt32(user.Rows[0]["UserGroupId"]);
+            if (Convert.ToInt32(user.Rows[0]["Integral"]) + GetHuoDeJiangLi(GetSplitInfo("Integral", 0, model.Charge), group) < 0)
+                Function.UserMsg(0, "<li>你的积分不足，不能发布信息</li><li><a href='javascript:window.history.back()'>返回上一页</a></li>");
+            if (Convert.ToInt32(user.Rows[0]["Point"]) + GetHuoDeJiangLi(GetSplitInfo("Point", 0, model.Charge), group) < 0)
+                Function.UserMsg(0, "<li>你的点券不足，不能发布信息</li><li><a href='javascript:window.history.back()'>返回上一页</a></li>");
+        }
     }
 }

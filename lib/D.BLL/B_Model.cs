@@ -321,5 +321,31 @@ namespace D.BLL
                 UpdateInfoModel(tableName, dt, keyName);
             }
         }
+
+        /// <summary>
+        /// 表 tableName 中除信息 id（为空或 0 时为新信息）外，是否已有字段 fieldName 为 value 的信息（字段要求唯一时）
+        /// </summary>
+        public bool ExistsField(string tableName, string fieldName, string value, string id)
+        {
+            int infoId;
+            int.TryParse(id, out infoId);
+            return Convert.ToInt32(SqlHelper.ExecuteScalar(CommandType.Text, "SELECT COUNT(*) FROM " + Quote(tableName) + " WHERE " + Quote(fieldName) + "=@Value AND [Id]<>@Id",
+                new SqlParameter("@Value", value ?? ""), new SqlParameter("@Id", infoId))) > 0;
+        }
+
+        /// <summary>
+        /// 随机数字段的值：start 到 end 之间、表 tableName 中除信息 id 外字段 fieldName 还没有用过的一个随机数；都用过时为空
+        /// </summary>
+        public string GetRandomFieldRest(string tableName, string fieldName, string id, int start, int end)
+        {
+            Random random = new Random();
+            for (int i = 0; i <= end - start; i++)
+            {
+                string value = random.Next(start, end + 1).ToString();
+                if (!ExistsField(tableName, fieldName, value, id))
+                    return value;
+            }
+            return string.Empty;
+        }
     }
 }

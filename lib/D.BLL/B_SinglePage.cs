@@ -4,6 +4,7 @@ using System.Data.SqlClient;
 using System.IO;
 using System.Text;
 using System.Text.RegularExpressions;
+using System.Web;
 using D.Common;
 using D.IDAL;
 using D.Model;
@@ -132,11 +133,22 @@ namespace D.BLL
             string template = mobile ? model.MobileTemplate : model.Template;
             if (model.Id == 0 || model.IsOutUrl || template.Length == 0)
                 return;
+            string html = Render(model, template);
+            string file = Path.Combine(Param.SiteRootPath, GetFile(mobile, model));
+            Directory.CreateDirectory(Path.GetDirectoryName(file));
+            File.WriteAllText(file, html, new UTF8Encoding(true));
+        }
+
+        /// <summary>
+        /// 单页 model 用模板 template 的 html：模板中 {D_F_字段名} 为单页的字段，再经标签引擎解析。模板不存在时抛出异常
+        /// </summary>
+        private string Render(M_SinglePage model, string template)
+        {
             M_Site site = new B_Site().GetModel();
             string templateFile = Path.Combine(Param.SiteRootPath, site.TemplateFolder.Trim('/'), new B_TemplateProgram().GetUseFolderName(), template.TrimStart('/'));
             if (!File.Exists(templateFile))
                 throw new Exception("模板文件 " + template + " 不存在");
-            DataRow row = dal.GetTable("[Id]=@Id", null, new SqlParameter("@Id", id)).Rows[0];
+            DataRow row = dal.GetTable("[Id]=@Id", null, new SqlParameter("@Id", model.Id)).Rows[0];
             string content = Function.HtmlDecode(new B_ModelPicPath().ModelPicPath2Path(model.Content, "info"));
             string html = Regex.Replace(File.ReadAllText(templateFile), "{D_F_(\\w+)}", m =>
             {
@@ -144,10 +156,25 @@ namespace D.BLL
                     return content;
                 return row.Table.Columns.Contains(m.Groups[1].Value) ? row[m.Groups[1].Value].ToString() : m.Value;
             }, RegexOptions.IgnoreCase);
-            html = new B_Create().GetTemplateContent(html);
-            string file = Path.Combine(Param.SiteRootPath, GetFile(mobile, model));
-            Directory.CreateDirectory(Path.GetDirectoryName(file));
-            File.WriteAllText(file, html, new UTF8Encoding(true));
+            return new B_Create().GetTemplateContent(html);
+        }
+
+        /// <summary>
+        /// 动态显示的单页 id（SinglePage.aspx）：用单页的模板，没有时用 singlepage.html；没有该单页或模板时为提示
+        /// </summary>
+        public string GetCreateSinglePage(int id)
+        {
+            M_SinglePage model = GetModel(id);
+            if (model.Id == 0)
+                return "单页不存在或已删除";
+            try
+            {
+                return Render(model, model.Template.Length > 0 ? model.Template : "singlepage.html");
+            }
+            catch (Exception ex)
+            {
+                return HttpUtility.HtmlEncode(ex.Message);
+            }
         }
     }
 }

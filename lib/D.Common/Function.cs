@@ -433,5 +433,13 @@ namespace D.Common
         {
             return Encrypt(str, 0);
         }
+
+        /// <summary>
+        /// 去掉 html 标签，只留文字
+        /// </summary>
+        public static string FilterHTML(string str)
+        {
+            return System.Text.RegularExpressions.Regex.Replace(str ?? string.Empty, "<[^>]*>", string.Empty);
+        }
     }
 }

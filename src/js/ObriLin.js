@@ -119,3 +119,14 @@ function LoadPlayList(modelId, ids) {
 }
 // 会员页面的脚本用 $.md5 把密码换成 MD5（jQuery 与 blueimp-md5 由 npm 装到 js/）
 if (window.jQuery && window.md5) jQuery.md5 = function (s) { return md5(s); };
+// 顶踩（common/Dig.aspx、DigGroup.aspx）：投一票，loading 为 1 时更新页面上的票数，否则刷新页面；不能投时提示原因
+function ShowDig(span, loading, r) {
+    if (!/^\d+$/.test(r.value || '')) { alert(r.value || (r.error && r.error.Message)); return; }
+    if (loading == '1' && span) span.innerHTML = r.value; else location.reload();
+}
+function SetDig(modelId, id, fieldName, loading, path) {
+    D.BLL.B_Dig.SetDig(modelId, id, fieldName, function (r) { ShowDig(ObriLin_$('ObriLin_Dig_' + modelId + '_' + id + '_' + fieldName), loading, r); });
+}
+function SetGroupDig(modelId, id, fieldName, groupName, loading, path) {
+    D.BLL.B_Dig.SetGroupDig(modelId, id, fieldName, groupName, function (r) { ShowDig(ObriLin_$('ObriLin_DigGroup_' + modelId + '_' + id + '_' + fieldName), loading, r); });
+}

@@ -9,8 +9,8 @@ public class FrontendTests
 {
     public FrontendTests() => Site.EnsureInstalled();
 
-    /// <summary>An Article column (model 1) with the given power settings and n items titled "{name} 1".."{name} n".</summary>
-    static int NewColumn(string name, int items, string charge = "ReadColumn=0,ReadInfo=1,ConsumePoint=0,IPLimit=0")
+    /// <summary>An Article column (model 1) with the given power settings (Auditing as the admin column page writes it) and n items titled "{name} 1".."{name} n".</summary>
+    static int NewColumn(string name, int items, string charge = "Auditing=0,ReadColumn=0,ReadInfo=1,ConsumePoint=0,IPLimit=0")
     {
         var col = Convert.ToInt32(Site.Db($"INSERT INTO D_Column (ModelId,CnName,EnName,Charge,AddTime) VALUES (1,N'{name}','{name}','{charge}',GETDATE()); SELECT SCOPE_IDENTITY()"));
         for (int i = 1; i <= items; i++)
@@ -56,13 +56,13 @@ public class FrontendTests
     [Fact]
     public void GuestIsRefusedAMembersColumnItsItemsAndPaidDownloads()
     {
-        var col = NewColumn("fe2", 1, "ReadColumn=1,ReadInfo=1,ConsumePoint=0,IPLimit=0");
+        var col = NewColumn("fe2", 1, "Auditing=0,ReadColumn=1,ReadInfo=1,ConsumePoint=0,IPLimit=0");
         var b = new Browser();
         Assert.Contains("该栏目只对会员开放", b.Get($"Column.aspx?ModelId=1&ColId={col}").Html);
         Assert.Contains("该栏目只对会员开放", b.Get($"Info.aspx?ModelId=1&ColId={col}&Id={ItemId("fe2 1")}").Html);
 
         // a column with the IP limit on, and the visitor's address on a black list
-        var limited = NewColumn("fe2c", 0, "ReadColumn=0,ReadInfo=1,ConsumePoint=0,IPLimit=1");
+        var limited = NewColumn("fe2c", 0, "Auditing=0,ReadColumn=0,ReadInfo=1,ConsumePoint=0,IPLimit=1");
         Assert.Contains("fe2c", b.Get($"Column.aspx?ModelId=1&ColId={limited}").Html);
         var black = Site.Db("INSERT INTO D_InfoIpClass (Name,Type) VALUES (N'黑名单',1); SELECT SCOPE_IDENTITY()");
         Site.Db($"INSERT INTO D_InfoIpLimit (ClassId,Ip) VALUES ({black},'127.0.*.*')");
@@ -74,7 +74,7 @@ public class FrontendTests
         var id = ItemId("fe2b 1");
         Site.Db($"UPDATE D_U_Article SET ImageText='/template/default/model.html' WHERE Id={id}");
         Assert.Contains("UltimateList", b.Get($"Down.aspx?ModelId=1&ColId={open}&Id={id}&fieldname=ImageText").Html);
-        Site.Db($"UPDATE D_Column SET Charge='ReadColumn=0,ReadInfo=1,ConsumePoint=0,FileConsumePoint=5,IPLimit=0' WHERE ColId={open}");
+        Site.Db($"UPDATE D_Column SET Charge='Auditing=0,ReadColumn=0,ReadInfo=1,ConsumePoint=0,FileConsumePoint=5,IPLimit=0' WHERE ColId={open}");
         Assert.Contains("下载该内容要扣 5 点", b.Get($"Down.aspx?ModelId=1&ColId={open}&Id={id}&fieldname=ImageText").Html);
     }
 
@@ -208,5 +208,65 @@ public class FrontendTests
         Assert.Contains("<Ref href=\"/upload/fesong/a.mp3\" />", b.Get($"common/song.aspx?ModelId={model}&Id=1").Html);
         Assert.Contains("<Ref href=\"http://example.com/b.mp3\" />", b.Get($"common/song.aspx?ModelId={model}&Id=2").Html);
         Assert.Equal(1, Convert.ToInt32(Site.Db("SELECT Click FROM D_U_fesong WHERE Id=1")));
+    }
+
+    [Fact]
+    public void SinglePageAndFormInfoAreShownAndTheFormInfoGenerated()
+    {
+        var b = new Browser();
+        var single = Site.Db("INSERT INTO D_SinglePage (Title,EnName,Content,AddTime) VALUES (N'关于我们','fe_about',N'<p>单页的内容</p>',GETDATE()); SELECT SCOPE_IDENTITY()");
+        var page = b.Get($"SinglePage.aspx?Id={single}").Html;
+        Assert.Contains("<h1>关于我们</h1>", page);
+        Assert.Contains("<div><p>单页的内容</p></div>", page);
+        Assert.Contains("单页不存在或已删除", b.Get("SinglePage.aspx?Id=99999").Html);
+
+        Site.Db("CREATE TABLE D_F_fe (Id int IDENTITY(1,1) NOT NULL PRIMARY KEY, Title nvarchar(255) NULL, Content ntext NULL, Click int NOT NULL DEFAULT (0), AddTime datetime NULL)");
+        var id = Site.Db("INSERT INTO D_F_fe (Title,Content,AddTime) VALUES (N'一条留言',N'留言的内容',GETDATE()); SELECT SCOPE_IDENTITY()");
+        var form = Site.Db("INSERT INTO D_FormInfo (Name,TableName,Folder,InfoSaveDir,ExpandName,IsCreateHtml) VALUES (N'留言','D_F_fe','feform',1,'html',0); SELECT SCOPE_IDENTITY()");
+        var shown = b.Get($"FormInfo.aspx?FormInfoId={form}&Id={id}").Html;
+        Assert.Contains("<div>一条留言</div>", shown);
+        Assert.Contains("<div>留言的内容</div>", shown);
+        Assert.Equal(1, Convert.ToInt32(Site.Db($"SELECT Click FROM D_F_fe WHERE Id={id}")));
+
+        var admin = AdminTests.Admin();
+        var create = admin.Get("admin/create/CreateFormInfo.aspx");
+        Assert.Contains("生成结束", admin.PostBack(create, "Button4", new() { ["RadTableInfo"] = "D_F_fe", ["txtStartID"] = "1", ["txtEndID"] = "100" }).Html);
+        Assert.Contains("<div>一条留言</div>", File.ReadAllText(Path.Combine(Site.Root, "src", "html", "feform", id + ".html")));
+        Site.Db($"UPDATE D_FormInfo SET IsCreateHtml=1 WHERE Id={form}");
+        Assert.Contains("<div>一条留言</div>", b.Get($"FormInfo.aspx?FormInfoId={form}&Id={id}").Html);   // sent to the generated file
+    }
+
+    [Fact]
+    public void ADiggIsCountedAndASecondInsideTheVoteLimitRefused()
+    {
+        Site.Db("CREATE TABLE D_U_fedig (Id int IDENTITY(1,1) NOT NULL PRIMARY KEY, Title nvarchar(255) NULL, Ding int NOT NULL DEFAULT (0))");
+        var model = Site.Db("INSERT INTO D_InfoModel (ModelName,ModelEnName,TableName,Charge) VALUES (N'顶踩','fedig','D_U_fedig','IPLimit=0'); SELECT SCOPE_IDENTITY()");
+        var id = Site.Db("INSERT INTO D_U_fedig (Title) VALUES (N'可顶的'); SELECT SCOPE_IDENTITY()");
+        var limit = Site.Db("INSERT INTO D_VoteLimit (Name,IsGuest,Type,GroupIdStr,AddTime) VALUES (N'顶一个IP一次',1,2,',',GETDATE()); SELECT SCOPE_IDENTITY()");
+        var content = $"VoteLimitId={limit},Dig={Uri.EscapeDataString("<a onclick=\"{SetDig}\">顶</a>{DigNum}")},Dig2={Uri.EscapeDataString("已顶{DigNum}")},Loading=1,DigNum=1,IsVoteGroup=0,VoteGroupName=";
+        Site.Db($"INSERT INTO D_Field (TableName,Name,Alias,FieldData,DataType,Content) VALUES ('D_U_fedig','Ding',N'顶','dig','int','{content}')");
+        var b = new Browser();
+        Assert.Contains($"SetDig('{model}','{id}','Ding','1',", b.Get($"common/Dig.aspx?ModelId={model}&Id={id}&fieldName=Ding").Html);
+        string Dig() => b.Send(new HttpRequestMessage(HttpMethod.Post, "ajaxpro/D.BLL.B_Dig,D.BLL.ashx") { Headers = { { "X-AjaxPro-Method", "SetDig" } },
+            Content = new StringContent($"{{\"modelId\":{model},\"id\":{id},\"fieldName\":\"Ding\"}}") });
+        Assert.Contains("\"value\":\"1\"", Dig());
+        Assert.Contains("你已经投过票了", Dig());
+        Assert.Equal(1, Convert.ToInt32(Site.Db($"SELECT Ding FROM D_U_fedig WHERE Id={id}")));
+        Assert.Contains("已顶1", b.Get($"common/Dig.aspx?ModelId={model}&Id={id}&fieldName=Ding").Html);
+    }
+
+    [Fact]
+    public void AMovieIsPlayedThroughTheModelsMovieTemplate()
+    {
+        Site.Db("CREATE TABLE D_U_femovie (Id int IDENTITY(1,1) NOT NULL PRIMARY KEY, Title nvarchar(255) NULL, Video ntext NULL, Video_Click int NOT NULL DEFAULT (0), AddTime datetime NULL)");
+        var model = Site.Db("INSERT INTO D_InfoModel (ModelName,ModelEnName,TableName,UploadPath,Charge) VALUES (N'影视','femovie','D_U_femovie','femovie','IPLimit=0'); SELECT SCOPE_IDENTITY()");
+        Site.Db("INSERT INTO D_Field (TableName,Name,Alias,FieldData,DataType,Content) VALUES ('D_U_femovie','Video',N'视频','movie','ntext','Columns=1$Width=320$Height=240$')");
+        var id = Site.Db("INSERT INTO D_U_femovie (Title,Video,AddTime) VALUES (N'一部电影',N'第一集|a.mp4,第二集|http://example.com/b.mp4',GETDATE()); SELECT SCOPE_IDENTITY()");
+        var b = new Browser();
+        var page = b.Get($"PlayMovie.aspx?ModelId={model}&Id={id}&fieldname=Video&Index=1").Html;
+        Assert.Contains("<h1>一部电影</h1>", page);
+        Assert.Contains("<video src=\"http://example.com/b.mp4\" width=\"320\" height=\"240\"", page);
+        Assert.Contains("<video src=\"/upload/femovie/a.mp4\"", b.Get($"PlayMovie.aspx?ModelId={model}&Id={id}&fieldname=Video").Html);
+        Assert.Equal(2, Convert.ToInt32(Site.Db($"SELECT Video_Click FROM D_U_femovie WHERE Id={id}")));
     }
 }

@@ -262,4 +262,34 @@ public class MemberTests
             Site.Db("UPDATE D_UserGroup SET InsertPower='' WHERE UserGroupId=1");
         }
     }
+
+    [Fact]
+    public void AMemberAddsAnArticleToAColumnItsGroupMayInsertIntoAndGetsItsPoints()
+    {
+        var open = Site.Db("INSERT INTO D_Column (ModelId,CnName,EnName,Charge,UserAddData,AddTime) VALUES (1,N'投稿栏目','mcopen','Auditing=0,ReadColumn=0,ReadInfo=1,ConsumePoint=0,IPLimit=0','1=1|1|1',GETDATE()); SELECT SCOPE_IDENTITY()");
+        var closed = Site.Db("INSERT INTO D_Column (ModelId,CnName,EnName,Charge,UserAddData,AddTime) VALUES (1,N'不可投稿','mcclosed','Auditing=0,ReadColumn=0,ReadInfo=1,ConsumePoint=0,IPLimit=0','1=1|0|0',GETDATE()); SELECT SCOPE_IDENTITY()");
+        var charge = Site.Db("SELECT Charge FROM D_InfoModel WHERE ModelId=1");
+        Site.Db("UPDATE D_UserGroup SET InsertPower='11=1|1|1|1' WHERE UserGroupId=1");
+        Site.Db($"UPDATE D_InfoModel SET Charge='{charge},Integral=1_5' WHERE ModelId=1");
+        try
+        {
+            var b = Member("items_art");
+            var before = Convert.ToInt32(Site.Db("SELECT Integral FROM D_User WHERE UserName='items_art'"));
+            Assert.Contains("你所在的用户组无录入权限", b.Get($"user/info/Set_Article_11.aspx?ColId={closed}").Html);
+            var form = b.Get($"user/info/Set_Article_11.aspx?ColId={open}");
+            Assert.Contains("唯一性不能为空", b.PostBack(form, "Button1", new() { ["ObriLin_Title"] = "Member article" }).Html);
+            Assert.Contains("成功添加信息", b.PostBack(form, "Button1", new() { ["ObriLin_Title"] = "Member article", ["ObriLin_weiyixing"] = "ma-1", ["ObriLin_Content"] = "<p>member text</p>" }).Html);
+            var id = Site.Db("SELECT Id FROM D_U_Article WHERE Title='Member article' AND UserName='items_art'");
+            Assert.Equal(before + 5, Convert.ToInt32(Site.Db("SELECT Integral FROM D_User WHERE UserName='items_art'")));
+            Assert.Contains(">Member article</td>", b.Get("user/info/InfoList.aspx?ModelId=1").Html);
+            Assert.DoesNotContain("Member article", Member("items_art2").Get("user/info/InfoList.aspx?ModelId=1").Html);
+            Assert.Contains("<h1>Member article</h1>", b.Get($"user/browse/Info.aspx?ModelId=1&Id={id}").Html);
+            Assert.Contains("Member article", b.Get("user/m/article.aspx").Html);
+        }
+        finally
+        {
+            Site.Db("UPDATE D_UserGroup SET InsertPower='' WHERE UserGroupId=1");
+            Site.Db($"UPDATE D_InfoModel SET Charge='{charge}' WHERE ModelId=1");
+        }
+    }
 }

@@ -1,0 +1,1 @@
+<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="FormInfo.aspx.cs" Inherits="FormInfo" %>

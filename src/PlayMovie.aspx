@@ -1,0 +1,1 @@
+<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="PlayMovie.aspx.cs" Inherits="PlayMovie" %>
