@@ -8,8 +8,8 @@
 <script type="text/javascript">
 function Sel(value, text) {
     var o = window.opener || window.parent;
-    o.document.getElementById('<%= ControlId %>').value = text;
-    var id = o.document.getElementById('<%= ControlId %>_Id');
+    o.document.getElementById('<%= HttpUtility.JavaScriptStringEncode(ControlId) %>').value = text;
+    var id = o.document.getElementById('<%= HttpUtility.JavaScriptStringEncode(ControlId) %>_Id');
     if (id) id.value = value;
     if (window.opener) window.close();
 }
