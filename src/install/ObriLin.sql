@@ -884,5 +884,10 @@ SET IDENTITY_INSERT [D_IframeUrl] ON
 INSERT INTO [D_IframeUrl] ([Id],[Name],[Url]) VALUES (1700,N'站内短信',N'message/MessageList.aspx')
 INSERT INTO [D_IframeUrl] ([Id],[Name],[Url]) VALUES (1701,N'发送短信',N'message/SetMessage.aspx')
 INSERT INTO [D_IframeUrl] ([Id],[Name],[Url]) VALUES (1702,N'短信回收站',N'message/Recycle.aspx')
+INSERT INTO [D_Iframe] ([Id],[Name],[ParentId],[OrderId],[Images],[IsLink],[Url],[UrlId],[LinkText],[Fa]) VALUES (910,N'生成表单内容页',900,8,N'images/folder.gif',1,N'create/CreateFormInfo.aspx',910,N'生成表单内容页',N'')
+SET IDENTITY_INSERT [D_Iframe] OFF
+GO
+SET IDENTITY_INSERT [D_IframeUrl] ON
+INSERT INTO [D_IframeUrl] ([Id],[Name],[Url]) VALUES (910,N'生成表单内容页',N'create/CreateFormInfo.aspx')
 SET IDENTITY_INSERT [D_IframeUrl] OFF
 GO

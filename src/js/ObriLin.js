@@ -124,3 +124,14 @@ if (window.jQuery && window.md5) jQuery.md5 = function (s) { return md5(s); };
 // （其 ObriLin_$ 到打开它的页面中找控件）和关闭本窗口
 function loadinndlg() { return window; }
 function cancel() { window.close(); }
+// 顶踩（common/Dig.aspx、DigGroup.aspx）：投一票，loading 为 1 时更新页面上的票数，否则刷新页面；不能投时提示原因
+function ShowDig(span, loading, r) {
+    if (!/^\d+$/.test(r.value || '')) { alert(r.value || (r.error && r.error.Message)); return; }
+    if (loading == '1' && span) span.innerHTML = r.value; else location.reload();
+}
+function SetDig(modelId, id, fieldName, loading, path) {
+    D.BLL.B_Dig.SetDig(modelId, id, fieldName, function (r) { ShowDig(ObriLin_$('ObriLin_Dig_' + modelId + '_' + id + '_' + fieldName), loading, r); });
+}
+function SetGroupDig(modelId, id, fieldName, groupName, loading, path) {
+    D.BLL.B_Dig.SetGroupDig(modelId, id, fieldName, groupName, function (r) { ShowDig(ObriLin_$('ObriLin_DigGroup_' + modelId + '_' + id + '_' + fieldName), loading, r); });
+}
