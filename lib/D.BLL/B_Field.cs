@@ -180,14 +180,7 @@ namespace D.BLL
         /// </summary>
         public void CreateTableField(int modelId)
         {
-            string tableName = new B_InfoModel().GetModel(modelId).TableName;
-            B_Model bllModel = new B_Model();
-            B_Field_Create bllFieldCreate = new B_Field_Create();
-            foreach (DataRow row in GetList(tableName).Rows)
-            {
-                bllModel.CreateTableField(tableName, row["Name"].ToString(), row["DataType"].ToString());
-                bllFieldCreate.CreateField(tableName, row["Name"].ToString(), row["FieldData"].ToString(), row["Content"].ToString());
-            }
+            CreateTableField(new B_InfoModel().GetModel(modelId).TableName);
         }
 
         /// <summary>
@@ -212,6 +205,36 @@ namespace D.BLL
         public DataTable GetOrderList(string tableName)
         {
             return dal.GetTable("[TableName]=@TableName AND [IsOrder]=1", "[OrderId] ASC,[FieldId] ASC", new SqlParameter("@TableName", tableName));
+        }
+
+        /// <summary>
+        /// 在会员中心信息列表中显示的字段（IsUserList），按排序
+        /// </summary>
+        public DataTable GetIsUserList(string tableName)
+        {
+            return dal.GetTable("[TableName]=@TableName AND [IsUserList]=1", "[OrderId] ASC,[FieldId] ASC", new SqlParameter("@TableName", tableName));
+        }
+
+        /// <summary>
+        /// 按表（如表单表 D_F_*）的字段记录建出还没有的列
+        /// </summary>
+        public void CreateTableField(string tableName)
+        {
+            B_Model bllModel = new B_Model();
+            B_Field_Create bllFieldCreate = new B_Field_Create();
+            foreach (DataRow row in GetList(tableName).Rows)
+            {
+                bllModel.CreateTableField(tableName, row["Name"].ToString(), row["DataType"].ToString());
+                bllFieldCreate.CreateField(tableName, row["Name"].ToString(), row["FieldData"].ToString(), row["Content"].ToString());
+            }
+        }
+
+        /// <summary>
+        /// 删除表的全部字段记录（删除表单时）
+        /// </summary>
+        public void Delete(string tableName)
+        {
+            dal.Delete("[TableName]=@TableName", new SqlParameter("@TableName", tableName ?? ""));
         }
     }
 }

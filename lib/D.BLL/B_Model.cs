@@ -321,5 +321,29 @@ namespace D.BLL
                 UpdateInfoModel(tableName, dt, keyName);
             }
         }
+
+        /// <summary>
+        /// 表中字段 fieldName 是否已有值 value（不算编号为 id 的这条）
+        /// </summary>
+        public bool ExistsField(string tableName, string fieldName, string value, string id)
+        {
+            return Convert.ToInt32(SqlHelper.ExecuteScalar(CommandType.Text, "SELECT COUNT(*) FROM " + Quote(tableName) + " WHERE " + Quote(fieldName) + "=@Value AND [Id]<>@Id",
+                new SqlParameter("@Value", value ?? string.Empty), new SqlParameter("@Id", int.Parse(id)))) > 0;
+        }
+
+        /// <summary>
+        /// 取 min 到 max 之间、表中字段 fieldName 还没用过的随机数（不算编号为 id 的这条）；都用过时返回空
+        /// </summary>
+        public string GetRandomFieldRest(string tableName, string fieldName, string id, int min, int max)
+        {
+            Random random = new Random();
+            for (int i = 0; i <= max - min; i++)
+            {
+                string value = random.Next(min, max + 1).ToString();
+                if (!ExistsField(tableName, fieldName, value, id))
+                    return value;
+            }
+            return string.Empty;
+        }
     }
 }

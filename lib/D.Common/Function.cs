@@ -433,5 +433,29 @@ namespace D.Common
         {
             return Encrypt(str, 0);
         }
+
+        /// <summary>
+        /// 去掉 HTML 标记，只留文字
+        /// </summary>
+        public static string FilterHTML(string str)
+        {
+            return string.IsNullOrEmpty(str) ? string.Empty : System.Text.RegularExpressions.Regex.Replace(str, "<[^>]*>", string.Empty);
+        }
+
+        /// <summary>
+        /// 是否已有值为 value 的 Cookie name（如表单“只能提交一次”记下的提交）
+        /// </summary>
+        public static bool ReadCookies(string name, string value)
+        {
+            return ReadCookies(name, null, null) == value;
+        }
+
+        /// <summary>
+        /// 写一年有效的 Cookie
+        /// </summary>
+        public static void SaveCookies(string name, string value)
+        {
+            SaveCookies(name, value, "years", 1);
+        }
     }
 }

@@ -642,3 +642,33 @@ INSERT INTO [D_IframeUrl] ([Id],[Name],[Url]) VALUES (1300,N'投票限制方案'
 INSERT INTO [D_IframeUrl] ([Id],[Name],[Url]) VALUES (1301,N'添加投票限制方案',N'other/SetVoteLimit.aspx')
 SET IDENTITY_INSERT [D_IframeUrl] OFF
 GO
+-- 自定义表单模块：表单的设置（上传、说明、时间限制、会员组、提交一次、积分、验证码、模板、提交后跳转）
+ALTER TABLE [D_Form] ADD [UploadPath] nvarchar(255) NULL
+ALTER TABLE [D_Form] ADD [UploadSize] int NOT NULL DEFAULT (0)
+ALTER TABLE [D_Form] ADD [FormDesc] ntext NULL
+ALTER TABLE [D_Form] ADD [IsUnlockTime] bit NOT NULL DEFAULT (0)
+ALTER TABLE [D_Form] ADD [StartTime] datetime NULL
+ALTER TABLE [D_Form] ADD [EndTime] datetime NULL
+ALTER TABLE [D_Form] ADD [GroupIdStr] nvarchar(255) NULL
+ALTER TABLE [D_Form] ADD [IsSubmitNum] bit NOT NULL DEFAULT (0)
+ALTER TABLE [D_Form] ADD [Integral] int NOT NULL DEFAULT (0)
+ALTER TABLE [D_Form] ADD [IsValidate] bit NOT NULL DEFAULT (0)
+ALTER TABLE [D_Form] ADD [AdminTemplate] nvarchar(255) NULL
+ALTER TABLE [D_Form] ADD [UserTemplate] nvarchar(255) NULL
+ALTER TABLE [D_Form] ADD [HtmlTemplate] nvarchar(255) NULL
+ALTER TABLE [D_Form] ADD [Skip] ntext NULL
+ALTER TABLE [D_Form] ADD [UpdateTime] datetime NULL
+GO
+-- 自定义表单的后台菜单（模型管理 >> 表单管理）
+SET IDENTITY_INSERT [D_Iframe] ON
+INSERT INTO [D_Iframe] ([Id],[Name],[ParentId],[OrderId],[ShowType],[Fa]) VALUES (1302,N'表单管理',6,2,1,N'fa-list-alt')
+INSERT INTO [D_Iframe] ([Id],[Name],[ParentId],[OrderId],[Images],[IsLink],[Url],[UrlId],[LinkText],[Name2],[Url2],[UrlId2],[LinkText2],[IsLink2],[Fa]) VALUES (1303,N'自定义表单',1302,1,N'images/folder.gif',1,N'form/FormList.aspx',1302,N'自定义表单',N'添加',N'form/SetForm.aspx',1303,N'添加表单',1,N'')
+INSERT INTO [D_Iframe] ([Id],[Name],[ParentId],[OrderId],[Images],[IsLink],[Url],[UrlId],[LinkText],[Fa]) VALUES (1304,N'表单录入界面',1302,2,N'images/folder.gif',1,N'form/FormWebList.aspx',1304,N'表单录入界面',N'')
+SET IDENTITY_INSERT [D_Iframe] OFF
+GO
+SET IDENTITY_INSERT [D_IframeUrl] ON
+INSERT INTO [D_IframeUrl] ([Id],[Name],[Url]) VALUES (1302,N'自定义表单',N'form/FormList.aspx')
+INSERT INTO [D_IframeUrl] ([Id],[Name],[Url]) VALUES (1303,N'添加表单',N'form/SetForm.aspx')
+INSERT INTO [D_IframeUrl] ([Id],[Name],[Url]) VALUES (1304,N'表单录入界面',N'form/FormWebList.aspx')
+SET IDENTITY_INSERT [D_IframeUrl] OFF
+GO

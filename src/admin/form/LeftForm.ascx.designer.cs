@@ -1,0 +1,4 @@
+public partial class admin_form_LeftForm
+{
+    protected global::System.Web.UI.WebControls.TreeView TreeForm;
+}

@@ -1,0 +1,1 @@
+<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="GetAjaxForm.aspx.cs" Inherits="common_GetAjaxForm" %>
