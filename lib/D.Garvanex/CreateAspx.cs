@@ -41,14 +41,7 @@ namespace D.Garvanex
             DataTable fields = bllField.GetList(model.TableName);
             M_Aspxcs custom = web.Aspxcs == 1 ? new B_Aspxcs().GetModel(1, web.Id) : null;
             if (user)
-            {
-                // 会员的信息记下会员编号和用户名
-                B_Model bllModel = new B_Model();
-                if (!bllModel.Exists(model.TableName, "UserId"))
-                    bllModel.CreateTableField(model.TableName, "UserId", "int");
-                if (!bllModel.Exists(model.TableName, "UserName"))
-                    bllModel.CreateTableField(model.TableName, "UserName", "nvarchar");
-            }
+                AddUserFields(model.TableName);
             string code = custom != null && custom.Code.Trim().Length > 0 ? custom.Code : Code(className, name, model, fields, web.Html ?? "", user ? web.Id : 0);
             Match own = Regex.Match(code, @"class\s+(\w+)");
             if (own.Success)
@@ -60,6 +53,18 @@ namespace D.Garvanex
             Directory.CreateDirectory(pageFolder);
             File.WriteAllText(Path.Combine(codeFolder, name + ".aspx.cs"), code, new UTF8Encoding(true));
             File.WriteAllText(Path.Combine(pageFolder, name + ".aspx"), markup, new UTF8Encoding(true));
+        }
+
+        /// <summary>
+        /// 会员的信息记下会员编号和用户名：表中没有这两列时加上
+        /// </summary>
+        internal static void AddUserFields(string tableName)
+        {
+            B_Model bllModel = new B_Model();
+            if (!bllModel.Exists(tableName, "UserId"))
+                bllModel.CreateTableField(tableName, "UserId", "int");
+            if (!bllModel.Exists(tableName, "UserName"))
+                bllModel.CreateTableField(tableName, "UserName", "nvarchar");
         }
 
         /// <summary>
@@ -130,7 +135,7 @@ namespace D.Garvanex
             }
         }
 
-        private static string Str(string s)
+        internal static string Str(string s)
         {
             return "\"" + s.Replace("\\", "\\\\").Replace("\"", "\\\"").Replace("\r", "\\r").Replace("\n", "\\n") + "\"";
         }
@@ -139,40 +144,48 @@ namespace D.Garvanex
         {
             foreach (DataRow field in fields.Rows)
             {
-                string f = field["Name"].ToString(), id = B_FieldStyle.Prefix + f, control;
-                if (!OnPage(field, html))
-                {
-                    control = string.Empty;
-                }
-                else
-                {
-                    switch (Kind(field))
-                    {
-                        case "multiple":
-                            control = "<asp:TextBox ID=\"" + id + "\" runat=\"server\" TextMode=\"MultiLine\" Rows=\"8\" Columns=\"80\" />";
-                            break;
-                        case "bit":
-                            control = "<asp:CheckBox ID=\"" + id + "\" runat=\"server\" />";
-                            break;
-                        case "radio":
-                            control = "<asp:DropDownList ID=\"" + id + "\" runat=\"server\"></asp:DropDownList>";
-                            break;
-                        default:
-                            control = "<asp:TextBox ID=\"" + id + "\" runat=\"server\" />";
-                            break;
-                    }
-                    if (field["Description"].ToString().Length > 0)
-                        control += " " + field["Description"];
-                }
-                html = Regex.Replace(html, Regex.Escape("{D_F_" + f + "}"), control.Replace("$", "$$"), RegexOptions.IgnoreCase);
+                string control = OnPage(field, html) ? FieldControl(Kind(field), field) : string.Empty;
+                html = Regex.Replace(html, Regex.Escape("{D_F_" + field["Name"] + "}"), control.Replace("$", "$$"), RegexOptions.IgnoreCase);
             }
             html = Regex.Replace(html, @"\{D_F_\w+\}", "");
+            return Page("../../Garvanex/aspx/" + area + "/" + name + ".aspx.cs", className, model.ModelName, html, true);
+        }
+
+        /// <summary>
+        /// 字段的控件（kind：multiple 多行文本框、bit 复选框、radio 下拉列表，其余单行文本框），后面跟着字段说明
+        /// </summary>
+        internal static string FieldControl(string kind, DataRow field)
+        {
+            string id = B_FieldStyle.Prefix + field["Name"], control;
+            switch (kind)
+            {
+                case "multiple":
+                    control = "<asp:TextBox ID=\"" + id + "\" runat=\"server\" TextMode=\"MultiLine\" Rows=\"8\" Columns=\"80\" />";
+                    break;
+                case "bit":
+                    control = "<asp:CheckBox ID=\"" + id + "\" runat=\"server\" />";
+                    break;
+                case "radio":
+                    control = "<asp:DropDownList ID=\"" + id + "\" runat=\"server\"></asp:DropDownList>";
+                    break;
+                default:
+                    control = "<asp:TextBox ID=\"" + id + "\" runat=\"server\" />";
+                    break;
+            }
+            return field["Description"].ToString().Length > 0 ? control + " " + field["Description"] : control;
+        }
+
+        /// <summary>
+        /// 生成的页面：代码在 src（由 ASP.NET 按 Src 编译），html 为表格中的行，button 为 false 时没有保存按钮（如查看页）
+        /// </summary>
+        internal static string Page(string src, string className, string title, string html, bool button)
+        {
             StringBuilder sb = new StringBuilder();
-            sb.AppendLine("<%@ Page Language=\"C#\" AutoEventWireup=\"true\" ValidateRequest=\"false\" Src=\"../../Garvanex/aspx/" + area + "/" + name + ".aspx.cs\" Inherits=\"" + className + "\" %>");
+            sb.AppendLine("<%@ Page Language=\"C#\" AutoEventWireup=\"true\" ValidateRequest=\"false\" Src=\"" + src + "\" Inherits=\"" + className + "\" %>");
             sb.AppendLine("<!DOCTYPE html>");
             sb.AppendLine("<html>");
             sb.AppendLine("<head id=\"Head1\" runat=\"server\">");
-            sb.AppendLine("<title>" + model.ModelName + "</title>");
+            sb.AppendLine("<title>" + title + "</title>");
             sb.AppendLine("<link id=\"CssName\" runat=\"server\" rel=\"stylesheet\" type=\"text/css\" />");
             sb.AppendLine("<script type=\"text/javascript\" src=\"../../js/ObriLin.js\"></script>");
             sb.AppendLine("</head>");
@@ -183,7 +196,8 @@ namespace D.Garvanex
             sb.AppendLine("<table>");
             sb.AppendLine(html.Trim());
             sb.AppendLine("</table>");
-            sb.AppendLine("<asp:Button ID=\"Button1\" runat=\"server\" Text=\"保存\" OnClick=\"Button1_Click\" />");
+            if (button)
+                sb.AppendLine("<asp:Button ID=\"Button1\" runat=\"server\" Text=\"保存\" OnClick=\"Button1_Click\" />");
             sb.AppendLine("</form>");
             sb.AppendLine("</body>");
             sb.AppendLine("</html>");

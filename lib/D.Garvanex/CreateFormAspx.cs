@@ -31,25 +31,24 @@ namespace D.Garvanex
             string stamp = DateTime.Now.ToString("yyyyMMddHHmmssfff");
             string className = "Garvanex_aspx_Form_" + area + "_" + name + "_" + stamp;
             DataTable fields = bllField.GetList(form.TableName);
+            // 会员提交的信息记下会员编号和用户名，会员中心按它列出自己的信息
             if (user)
-            {
-                // 会员提交的信息记下会员编号和用户名，会员中心按它列出自己的信息
-                B_Model bllModel = new B_Model();
-                if (!bllModel.Exists(form.TableName, "UserId"))
-                    bllModel.CreateTableField(form.TableName, "UserId", "int");
-                if (!bllModel.Exists(form.TableName, "UserName"))
-                    bllModel.CreateTableField(form.TableName, "UserName", "nvarchar");
-            }
+                CreateAspx.AddUserFields(form.TableName);
             string html = user ? form.UserHtml : form.AdminHtml;
             string codeFolder = Path.Combine(Param.SiteRootPath, "Garvanex", "aspx", "Form", area);
             string pageFolder = Path.Combine(Param.SiteRootPath, user ? "user" : Function.GetAdminFolder(), "form");
             Directory.CreateDirectory(codeFolder);
             Directory.CreateDirectory(pageFolder);
             File.WriteAllText(Path.Combine(codeFolder, name + ".aspx.cs"), Code(className, form, user), new UTF8Encoding(true));
-            File.WriteAllText(Path.Combine(pageFolder, name + ".aspx"), Markup(className, name, form, Controls(fields, html ?? ""), area, true), new UTF8Encoding(true));
+            File.WriteAllText(Path.Combine(pageFolder, name + ".aspx"), CreateAspx.Page(Src(area, name), className, form.Name, Controls(fields, html ?? ""), true), new UTF8Encoding(true));
             string showClass = "Garvanex_aspx_Form_" + area + "_" + name + "_show_" + stamp;
             File.WriteAllText(Path.Combine(codeFolder, name + "_show.aspx.cs"), ShowCode(showClass, form, user), new UTF8Encoding(true));
-            File.WriteAllText(Path.Combine(pageFolder, name + "_show.aspx"), Markup(showClass, name + "_show", form, "<tr><td><asp:Literal ID=\"LitShow\" runat=\"server\" /></td></tr>", area, false), new UTF8Encoding(true));
+            File.WriteAllText(Path.Combine(pageFolder, name + "_show.aspx"), CreateAspx.Page(Src(area, name + "_show"), showClass, form.Name, "<tr><td><asp:Literal ID=\"LitShow\" runat=\"server\" /></td></tr>", false), new UTF8Encoding(true));
+        }
+
+        private static string Src(string area, string name)
+        {
+            return "../../Garvanex/aspx/Form/" + area + "/" + name + ".aspx.cs";
         }
 
         /// <summary>
@@ -59,54 +58,11 @@ namespace D.Garvanex
         {
             foreach (DataRow field in fields.Rows)
             {
-                string f = field["Name"].ToString(), id = B_FieldStyle.Prefix + f, control;
-                switch (field["FieldData"].ToString().ToLower())
-                {
-                    case "multiple":
-                        control = "<asp:TextBox ID=\"" + id + "\" runat=\"server\" TextMode=\"MultiLine\" Rows=\"8\" Columns=\"80\" />";
-                        break;
-                    case "bit":
-                        control = "<asp:CheckBox ID=\"" + id + "\" runat=\"server\" />";
-                        break;
-                    default:
-                        control = "<asp:TextBox ID=\"" + id + "\" runat=\"server\" />";
-                        break;
-                }
-                if (field["Description"].ToString().Length > 0)
-                    control += " " + field["Description"];
-                html = Regex.Replace(html, Regex.Escape("{D_F_" + f + "}"), control.Replace("$", "$$"), RegexOptions.IgnoreCase);
+                string kind = field["FieldData"].ToString().ToLower();
+                string control = CreateAspx.FieldControl(kind == "multiple" || kind == "bit" ? kind : "text", field);
+                html = Regex.Replace(html, Regex.Escape("{D_F_" + field["Name"] + "}"), control.Replace("$", "$$"), RegexOptions.IgnoreCase);
             }
             return Regex.Replace(html, @"\{D_F_\w+\}", "");
-        }
-
-        private static string Markup(string className, string name, M_Form form, string html, string area, bool edit)
-        {
-            StringBuilder sb = new StringBuilder();
-            sb.AppendLine("<%@ Page Language=\"C#\" AutoEventWireup=\"true\" ValidateRequest=\"false\" Src=\"../../Garvanex/aspx/Form/" + area + "/" + name + ".aspx.cs\" Inherits=\"" + className + "\" %>");
-            sb.AppendLine("<!DOCTYPE html>");
-            sb.AppendLine("<html>");
-            sb.AppendLine("<head id=\"Head1\" runat=\"server\">");
-            sb.AppendLine("<title>" + form.Name + "</title>");
-            sb.AppendLine("<link id=\"CssName\" runat=\"server\" rel=\"stylesheet\" type=\"text/css\" />");
-            sb.AppendLine("<script type=\"text/javascript\" src=\"../../js/ObriLin.js\"></script>");
-            sb.AppendLine("</head>");
-            sb.AppendLine("<body>");
-            sb.AppendLine("<form id=\"form1\" runat=\"server\">");
-            sb.AppendLine("<asp:Image ID=\"P_Go\" runat=\"server\" /> <asp:Literal ID=\"LitModelName\" runat=\"server\" /> &gt;&gt; <asp:Literal ID=\"LitSetName\" runat=\"server\" />");
-            sb.AppendLine("<table>");
-            sb.AppendLine(html.Trim());
-            sb.AppendLine("</table>");
-            if (edit)
-                sb.AppendLine("<asp:Button ID=\"Button1\" runat=\"server\" Text=\"保存\" OnClick=\"Button1_Click\" />");
-            sb.AppendLine("</form>");
-            sb.AppendLine("</body>");
-            sb.AppendLine("</html>");
-            return sb.ToString();
-        }
-
-        private static string Str(string s)
-        {
-            return "\"" + s.Replace("\\", "\\\\").Replace("\"", "\\\"").Replace("\r", "\\r").Replace("\n", "\\n") + "\"";
         }
 
         /// <summary>
@@ -126,7 +82,7 @@ namespace D.Garvanex
             sb.AppendLine("\tprotected Image P_Go;");
             sb.AppendLine("\tprotected Literal LitModelName;");
             sb.AppendLine("\tprotected Literal LitSetName;");
-            sb.AppendLine("\tprivate const string TableName = " + Str(form.TableName) + ";");
+            sb.AppendLine("\tprivate const string TableName = " + CreateAspx.Str(form.TableName) + ";");
             sb.AppendLine("\tprivate D.Model.M_Form modelForm;");
             sb.AppendLine("\tprivate D.Model.M_User modelUser;");
             sb.AppendLine("\tprivate D.Model.M_Admin modelAdmin;");
