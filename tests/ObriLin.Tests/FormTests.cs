@@ -55,6 +55,12 @@ public class FormTests
         Assert.Contains("第一期", b.Get($"admin/form/Set_{id}_show.aspx?Id={entry}").Html);
         Assert.Contains("成功导出Excel", b.PostBack(list, "Button4").Html);
         Assert.Contains("{D_F_Title}", b.Get($"admin/form/FormWeb.aspx?FormId={id}&TypeId=1").Html);
+        Assert.Contains($"{{D_Form_{id}}}", b.Get($"admin/form/Html.aspx?FormId={id}").Html);
+        Assert.Contains("name=\"ObriLin_Title\"", b.Get($"admin/form/FormBrowse.aspx?FormId={id}").Html);
+        var webs = b.Get("admin/form/FormWebList.aspx");
+        var create = Regex.Match(webs.Html, "报名表<.*?__doPostBack\\((?:'|&#39;)([^'&]*LinkUser)", RegexOptions.Singleline).Groups[1].Value;
+        Assert.Contains("成功生成Aspx", b.PostBack(webs, eventTarget: create).Html);
+        Assert.Contains("LogicForm", b.Get("common/LogicForm.aspx").Url);
 
         // copy: a new form with the same fields and table columns
         Assert.Contains("window.parent.location.reload", b.PostBack(b.Get($"admin/form/CopyForm.aspx?FormId={id}"), "Button1", new() { ["txtModelName"] = "报名表二", ["txtTableName2"] = "Apply2" }).Html);
