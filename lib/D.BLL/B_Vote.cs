@@ -57,5 +57,20 @@ namespace D.BLL
             string html = styleId == 0 ? "<div class=\"ObriLin_Vote\"><b>{Name}</b><div>{Content}</div><ul>{Items}</ul>{Submit}</div>" : new B_Style().GetModel(styleId).Html;
             return html.Replace("{Name}", HttpUtility.HtmlEncode(model.Name)).Replace("{Content}", model.Content).Replace("{Items}", items.ToString()).Replace("{Submit}", submit);
         }
+
+        public int Add(M_Vote model)
+        {
+            return dal.Add(model);
+        }
+
+        public bool Update(M_Vote model)
+        {
+            return dal.Update(model);
+        }
+
+        public bool Delete(int id)
+        {
+            return dal.Delete(id);
+        }
     }
 }

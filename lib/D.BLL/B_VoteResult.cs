@@ -1,6 +1,9 @@
 using System.Data;
 using System.Data.SqlClient;
 using D.Conn;
+using D.IDAL;
+using D.Model;
+using D.SQLDAL;
 
 namespace D.BLL
 {
@@ -23,6 +26,31 @@ namespace D.BLL
         public void AddNumber(int id)
         {
             SqlHelper.ExecuteNonQuery(CommandType.Text, "UPDATE [D_VoteResult] SET [Number]=[Number]+1 WHERE [Id]=@Id", new SqlParameter("@Id", id));
+        }
+
+        private ITable<M_VoteResult> dal = new Table<M_VoteResult>("D_VoteResult", "Id");
+
+        public int Add(M_VoteResult model)
+        {
+            return dal.Add(model);
+        }
+
+        public bool Update(M_VoteResult model)
+        {
+            return dal.Update(model);
+        }
+
+        public bool Delete(int id)
+        {
+            return dal.Delete(id);
+        }
+
+        /// <summary>
+        /// 删除一个投票的全部投票项
+        /// </summary>
+        public void DeleteList(int itemId)
+        {
+            dal.Delete("[ItemId]=@ItemId", new SqlParameter("@ItemId", itemId));
         }
     }
 }

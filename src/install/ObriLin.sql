@@ -664,11 +664,16 @@ SET IDENTITY_INSERT [D_Iframe] ON
 INSERT INTO [D_Iframe] ([Id],[Name],[ParentId],[OrderId],[ShowType],[Fa]) VALUES (1302,N'表单管理',6,2,1,N'fa-list-alt')
 INSERT INTO [D_Iframe] ([Id],[Name],[ParentId],[OrderId],[Images],[IsLink],[Url],[UrlId],[LinkText],[Name2],[Url2],[UrlId2],[LinkText2],[IsLink2],[Fa]) VALUES (1303,N'自定义表单',1302,1,N'images/folder.gif',1,N'form/FormList.aspx',1302,N'自定义表单',N'添加',N'form/SetForm.aspx',1303,N'添加表单',1,N'')
 INSERT INTO [D_Iframe] ([Id],[Name],[ParentId],[OrderId],[Images],[IsLink],[Url],[UrlId],[LinkText],[Fa]) VALUES (1304,N'表单录入界面',1302,2,N'images/folder.gif',1,N'form/FormWebList.aspx',1304,N'表单录入界面',N'')
+INSERT INTO [D_Iframe] ([Id],[Name],[ParentId],[OrderId],[Images],[IsLink],[Url],[UrlId],[LinkText],[Name2],[Url2],[UrlId2],[LinkText2],[IsLink2],[Fa]) VALUES (1305,N'投票管理',1302,3,N'images/folder.gif',1,N'form/votelist.aspx',1305,N'投票管理',N'添加',N'form/setvote.aspx',1306,N'添加投票',1,N'')
+INSERT INTO [D_Iframe] ([Id],[Name],[ParentId],[OrderId],[Images],[IsLink],[Url],[UrlId],[LinkText],[Fa]) VALUES (1306,N'投票样式',1302,4,N'images/folder.gif',1,N'form/votestyle.aspx',1307,N'投票样式',N'')
 SET IDENTITY_INSERT [D_Iframe] OFF
 GO
 SET IDENTITY_INSERT [D_IframeUrl] ON
 INSERT INTO [D_IframeUrl] ([Id],[Name],[Url]) VALUES (1302,N'自定义表单',N'form/FormList.aspx')
 INSERT INTO [D_IframeUrl] ([Id],[Name],[Url]) VALUES (1303,N'添加表单',N'form/SetForm.aspx')
 INSERT INTO [D_IframeUrl] ([Id],[Name],[Url]) VALUES (1304,N'表单录入界面',N'form/FormWebList.aspx')
+INSERT INTO [D_IframeUrl] ([Id],[Name],[Url]) VALUES (1305,N'投票管理',N'form/votelist.aspx')
+INSERT INTO [D_IframeUrl] ([Id],[Name],[Url]) VALUES (1306,N'添加投票',N'form/setvote.aspx')
+INSERT INTO [D_IframeUrl] ([Id],[Name],[Url]) VALUES (1307,N'投票样式',N'form/votestyle.aspx')
 SET IDENTITY_INSERT [D_IframeUrl] OFF
 GO

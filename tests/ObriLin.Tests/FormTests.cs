@@ -110,4 +110,31 @@ public class FormTests
         Assert.Contains("目前已经过期", Submit(new Browser(), id, new() { ["ObriLin_Title"] = "迟到的报名" }));
         Assert.Equal(0, Convert.ToInt32(Site.Db("SELECT COUNT(*) FROM D_F_Closed")));
     }
+
+    [Fact]
+    public void AVoteWithTwoOptionsAndAStyleIsAddedShownAndDeleted()
+    {
+        var b = AdminTests.Admin();
+        var style = b.Get("admin/form/votestyle.aspx");
+        Assert.Contains("请输入样式名称", b.PostBack(style, "Button5", new() { ["txtName"] = "", ["txtHtml"] = "x" }).Html);
+        Assert.Contains("成功添加样式", b.PostBack(style, "Button5", new() { ["txtName"] = "方框投票", ["txtHtml"] = "<div class=\"box\">{Name}<ul>{Items}</ul>{Submit}</div>" }).Html);
+        var styleId = Site.Db("SELECT StyleId FROM D_Style WHERE Name=N'方框投票' AND UseType=-8");
+
+        var page = b.Get("admin/form/setvote.aspx");
+        page = b.PostBack(page, "Button1", new() { ["txtTitle"] = "苹果" });
+        page = b.PostBack(page, "Button1", new() { ["txtTitle"] = "香蕉" });
+        Assert.Contains("成功添加投票", b.PostBack(page, "Button2", new() { ["txtName"] = "最爱的水果" }).Html);
+        var id = Site.Db("SELECT Id FROM D_Vote WHERE Name=N'最爱的水果'");
+        Assert.Equal(2, Convert.ToInt32(Site.Db($"SELECT COUNT(*) FROM D_VoteResult WHERE ItemId={id}")));
+        var form = new Browser().Get($"common/voteform.aspx?ItemId={id}&StyleId={styleId}").Html;
+        Assert.Contains("class=\"box\"", form);
+        Assert.Contains("香蕉", form);
+        Assert.Contains("苹果", b.Get($"admin/form/setvote.aspx?Id={id}").Html);
+
+        var list = b.Get("admin/form/votelist.aspx");
+        Assert.Contains("最爱的水果", list.Html);
+        var del = Regex.Match(list.Html, "最爱的水果<.*?__doPostBack\\((?:'|&#39;)([^'&]*LinkDelete)", RegexOptions.Singleline).Groups[1].Value;
+        Assert.DoesNotContain("最爱的水果", b.PostBack(list, eventTarget: del).Html);
+        Assert.Equal(0, Convert.ToInt32(Site.Db($"SELECT COUNT(*) FROM D_VoteResult WHERE ItemId={id}")));
+    }
 }
