@@ -76,11 +76,11 @@ namespace D.BLL
         }
 
         /// <summary>
-        /// 按编号取表单，没有时返回空模型
+        /// 按编号取表单，没有时返回 null（信息列表、提交页据此提示表单不存在）
         /// </summary>
         public M_Form GetModel(int formId)
         {
-            return dal.GetModel(formId) ?? new M_Form();
+            return dal.GetModel(formId);
         }
 
         /// <summary>
@@ -102,7 +102,7 @@ namespace D.BLL
         public string GetFormHtml(int formId)
         {
             M_Form form = GetModel(formId);
-            if (form.FormId == 0)
+            if (form == null)
                 return string.Empty;
             DataTable fields = new B_Field().GetList(form.TableName);
             string html = form.HtmlHtml ?? "";

@@ -22,7 +22,7 @@ namespace D.Garvanex
         public void Start(int formId, int type)
         {
             M_Form form = bllForm.GetModel(formId);
-            if (form.FormId == 0)
+            if (form == null)
                 return;
             bool user = type == 2;
             string area = user ? "User" : "Admin";
