@@ -121,7 +121,7 @@ namespace D.BLL
             sb.Append("<input type=\"hidden\" name=\"FilePicPath\" value=\"" + form.UploadPath + "|" + form.UploadSize + "\" />\r\n");
             sb.Append("<table>\r\n" + html.Trim() + "\r\n");
             if (form.IsValidate)
-                sb.Append("<tr><td class=\"bqleft\">验证码：</td><td class=\"bqright\"><input type=\"text\" name=\"" + B_FieldStyle.Prefix + "VerCode\" size=\"6\" /> <img src=\"" + root + "/Common/code.aspx\" alt=\"验证码\" /></td></tr>\r\n");
+                sb.Append("<tr><td class=\"bqleft\">验证码：</td><td class=\"bqright\"><input type=\"text\" name=\"" + B_FieldStyle.Prefix + "VerCode\" size=\"6\" /> <img src=\"" + root + "/Inc_VerifyCode.aspx\" alt=\"验证码\" /></td></tr>\r\n");
             sb.Append("</table>\r\n<input type=\"submit\" value=\"提交\" />\r\n</form>");
             return sb.ToString();
         }
