@@ -208,7 +208,7 @@ namespace D.Garvanex
         }
 
         /// <summary>
-        /// 查看页：按字段列出一条信息
+        /// 查看页：按字段列出一条信息 
         /// </summary>
         private string ShowCode(string className, M_Form form, bool user)
         {
@@ -218,7 +218,7 @@ namespace D.Garvanex
             sb.AppendLine("\t\t\t\treturn;");
             sb.AppendLine("\t\t\tSystem.Text.StringBuilder sb = new System.Text.StringBuilder(\"<table>\");");
             sb.AppendLine("\t\t\tforeach (DataRow field in dtField.Rows)");
-            sb.AppendLine("\t\t\t\tsb.Append(\"<tr><td class=\\\"bqleft\\\">\" + field[\"Alias\"] + \"：</td><td class=\\\"bqright\\\">\" + Function.HtmlDecode(RowInfo[field[\"Name\"].ToString()].ToString()) + \"</td></tr>\");");
+            sb.AppendLine("\t\t\t\tsb.Append(\"<tr><td class=\\\"bqleft\\\">\" + field[\"Alias\"] + \"：</td><td class=\\\"bqright\\\">\" + RowInfo[field[\"Name\"].ToString()] + \"</td></tr>\");");
             sb.AppendLine("\t\t\tLitShow.Text = sb.Append(\"</table>\").ToString();");
             sb.AppendLine("\t\t}");
             sb.AppendLine("\t}");
