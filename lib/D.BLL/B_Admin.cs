@@ -110,7 +110,7 @@ namespace D.BLL
 
             new B_AdminLog().Add(model.AdminId, model.UserName, "login", "登录成功");
             string folder = Param.ApplicationRootPath + "/" + Function.GetAdminFolder();
-            HttpContext.Current.Response.Redirect(type == "exam" ? folder + "/exam/Default.aspx" : folder + "/Default.aspx");
+            HttpContext.Current.Response.Redirect(type == "exam" ? folder + "/exam.aspx" : folder + "/Default.aspx");
         }
 
         /// <summary>
@@ -208,6 +208,21 @@ namespace D.BLL
         {
             if (!B_PowerGroup.HasPower(group, powers, powerName))
                 Function.AdminMsg(0, "<li>您所在的管理员组没有此项操作权限</li><li><a href='javascript:window.history.back()'>返回上一页</a></li>");
+        }
+
+        /// <summary>
+        /// 检查登录和权限：type 为 exam 时查考试系统权限（ExamPower，未登录转到考试后台登录页），否则同 CheckIsLogin(powerName)
+        /// </summary>
+        public void CheckIsLogin(string powerName, string type)
+        {
+            if (type != "exam")
+            {
+                CheckIsLogin(powerName);
+                return;
+            }
+            CheckExamIsLogin();
+            if (!B_PowerGroup.HasPower(GetLoginGroup(), g => g.ExamPower, powerName))
+                Function.AdminExamMsg(0, "<li>您所在的管理员组没有此项操作权限</li><li><a href='javascript:window.history.back()'>返回上一页</a></li>");
         }
     }
 }

@@ -229,5 +229,16 @@ namespace D.BLL
             D.Model.M_InfoIpClass model = new B_InfoIpClass().GetModel(id);
             return model == null ? "不限制" : model.Name;
         }
+
+        /// <summary>
+        /// 选择题选项的编号：letter 0 为 A、B、C…，1 为 a、b、c…，2 为 1、2、3…
+        /// </summary>
+        public string[] GetOption(int letter)
+        {
+            string[] options = new string[26];
+            for (int i = 0; i < options.Length; i++)
+                options[i] = letter == 2 ? (i + 1).ToString() : ((char)((letter == 1 ? 'a' : 'A') + i)).ToString();
+            return options;
+        }
     }
 }

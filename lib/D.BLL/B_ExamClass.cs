@@ -1,11 +1,14 @@
 using System.Data;
 using System.Data.SqlClient;
 using D.Conn;
+using D.IDAL;
+using D.Model;
+using D.SQLDAL;
 
 namespace D.BLL
 {
     /// <summary>
-    /// 试卷分类（D_ExamClass）：标签页面只用到分类树，其余成员由考试模块补上
+    /// 试卷分类（D_ExamClass）：分类树、增改和子分类
     /// </summary>
     public class B_ExamClass
     {
@@ -29,6 +32,62 @@ namespace D.BLL
                 if ((int)row["Id"] != parentId)
                     AddTree(tree, (int)row["Id"], prefix + "│ ");
             }
+        }
+
+        private ITable<M_ExamClass> dal = new Table<M_ExamClass>("D_ExamClass", "Id");
+
+        public int Add(M_ExamClass model)
+        {
+            return dal.Add(model);
+        }
+
+        public bool Update(M_ExamClass model)
+        {
+            return dal.Update(model);
+        }
+
+        public M_ExamClass GetModel(int id)
+        {
+            return dal.GetModel(id);
+        }
+
+        /// <summary>
+        /// 英文名（目录名）是否已有
+        /// </summary>
+        public bool Exists(string enName)
+        {
+            return dal.Count("[EnName]=@EnName", new SqlParameter("@EnName", enName ?? "")) > 0;
+        }
+
+        /// <summary>
+        /// 全部分类
+        /// </summary>
+        public DataTable GetAll()
+        {
+            return dal.GetTable("1=1", "[OrderId],[Id]");
+        }
+
+        /// <summary>
+        /// parentId 的子分类
+        /// </summary>
+        public DataTable GetList(int parentId)
+        {
+            return dal.GetTable("[ParentId]=@ParentId", "[OrderId],[Id]", new SqlParameter("@ParentId", parentId));
+        }
+
+        /// <summary>
+        /// 从顶层到 id 的各级分类编号（逗号分开），isSelf 为 false 时不含 id 自己
+        /// </summary>
+        public string GetParentColId(int id, bool isSelf)
+        {
+            string path = isSelf ? id.ToString() : "";
+            M_ExamClass model = GetModel(id);
+            while (model != null && model.ParentId != 0 && model.ParentId != model.Id)
+            {
+                path = model.ParentId + (path.Length > 0 ? "," + path : "");
+                model = GetModel(model.ParentId);
+            }
+            return path;
         }
     }
 }

@@ -433,5 +433,41 @@ namespace D.Common
         {
             return Encrypt(str, 0);
         }
+
+        /// <summary>
+        /// 考试系统后台的提示信息（admin/exam/msg.aspx）
+        /// </summary>
+        public static void AdminExamMsg(int flag, string msg)
+        {
+            Context.Session["AdminMsg"] = UrlEncode(msg);
+            Context.Response.Redirect(Param.ApplicationRootPath + "/" + GetAdminFolder() + "/exam/msg.aspx?Flag=" + flag);
+        }
+
+        /// <summary>
+        /// 考试系统后台的提示信息，endResponse 为 false 时不中止当前请求
+        /// </summary>
+        public static void AdminExamMsg(int flag, string msg, bool endResponse)
+        {
+            Context.Session["AdminMsg"] = UrlEncode(msg);
+            Context.Response.Redirect(Param.ApplicationRootPath + "/" + GetAdminFolder() + "/exam/msg.aspx?Flag=" + flag, endResponse);
+        }
+
+        /// <summary>
+        /// 是否为整数（可带负号）
+        /// </summary>
+        public static bool CheckInteger(string str)
+        {
+            return System.Text.RegularExpressions.Regex.IsMatch(str ?? "", @"^-?\d+$");
+        }
+
+        /// <summary>
+        /// 删除名为 name 的 Cookie
+        /// </summary>
+        public static void ClearCookies(string name)
+        {
+            HttpCookie cookie = new HttpCookie(name);
+            cookie.Expires = DateTime.Now.AddDays(-1);
+            Context.Response.Cookies.Add(cookie);
+        }
     }
 }

@@ -642,3 +642,38 @@ INSERT INTO [D_IframeUrl] ([Id],[Name],[Url]) VALUES (1300,N'投票限制方案'
 INSERT INTO [D_IframeUrl] ([Id],[Name],[Url]) VALUES (1301,N'添加投票限制方案',N'other/SetVoteLimit.aspx')
 SET IDENTITY_INSERT [D_IframeUrl] OFF
 GO
+-- 考试系统：试卷分类的其余字段、考试设置、试题、试卷、试卷题型、考试结果
+ALTER TABLE [D_ExamClass] ADD [EnName] nvarchar(255) NULL
+GO
+ALTER TABLE [D_ExamClass] ADD [Image] nvarchar(255) NULL
+GO
+ALTER TABLE [D_ExamClass] ADD [KeyWords] nvarchar(255) NULL
+GO
+ALTER TABLE [D_ExamClass] ADD [Description] ntext NULL
+GO
+ALTER TABLE [D_ExamClass] ADD [Template] nvarchar(255) NULL
+GO
+ALTER TABLE [D_ExamClass] ADD [MobileTemplate] nvarchar(255) NULL
+GO
+ALTER TABLE [D_ExamClass] ADD [IsCreate] bit NOT NULL DEFAULT (0)
+GO
+ALTER TABLE [D_ExamClass] ADD [SaveDir] int NOT NULL DEFAULT (0)
+GO
+ALTER TABLE [D_ExamClass] ADD [ExpandName] nvarchar(50) NULL
+GO
+ALTER TABLE [D_ExamClass] ADD [AddTime] datetime NULL
+GO
+ALTER TABLE [D_ExamClass] ADD [UpdateTime] datetime NULL
+GO
+CREATE TABLE [D_SiteExam] ([Id] int IDENTITY(1,1) NOT NULL PRIMARY KEY, [Name] nvarchar(255) NULL, [Template] nvarchar(255) NULL, [IsCreatePage] bit NOT NULL DEFAULT (0), [ExpandName] nvarchar(50) NULL, [Folder] nvarchar(255) NULL, [KeyWords] nvarchar(255) NULL, [Description] ntext NULL, [Integral] int NOT NULL DEFAULT (0), [Point] int NOT NULL DEFAULT (0), [ShowIntegral] bit NOT NULL DEFAULT (0), [ShowPoint] bit NOT NULL DEFAULT (0), [AnswerTitle] ntext NULL, [TransitionPage] bit NOT NULL DEFAULT (0), [TransitionExpandName] nvarchar(50) NULL, [TransitionTemplate] nvarchar(255) NULL, [MobileTemplate] nvarchar(255) NULL, [MobileTransitionTemplate] nvarchar(255) NULL)
+GO
+INSERT INTO [D_SiteExam] ([Name],[Template],[IsCreatePage],[ExpandName],[Folder],[KeyWords],[Description],[Integral],[Point],[ShowIntegral],[ShowPoint],[AnswerTitle],[TransitionPage],[TransitionExpandName],[TransitionTemplate],[MobileTemplate],[MobileTransitionTemplate]) VALUES (N'在线考试系统',N'exam/index.html',0,N'html',N'exam',N'',N'',0,0,1,1,N'',0,N'html',N'exam/transition.html',N'exam/index.html',N'exam/transition.html')
+GO
+CREATE TABLE [D_Exam_Theme] ([Id] int IDENTITY(1,1) NOT NULL PRIMARY KEY, [ClassId] int NOT NULL DEFAULT (0), [ClassName] nvarchar(255) NULL, [Question] ntext NULL, [TypeValue] nvarchar(50) NULL, [SelectType] int NOT NULL DEFAULT (0), [SelectLetter] int NOT NULL DEFAULT (0), [ShowRows] int NOT NULL DEFAULT (0), [Kaodian] ntext NULL, [Parse] ntext NULL, [Content] ntext NULL, [Answer] ntext NULL, [Soft] ntext NULL, [IsAlone] int NOT NULL DEFAULT (0), [Difficult] int NOT NULL DEFAULT (0), [Status] int NOT NULL DEFAULT (0), [UserId] int NOT NULL DEFAULT (0), [AddTime] datetime NULL, [UpdateTime] datetime NULL)
+GO
+CREATE TABLE [D_Exam_Paper] ([ItemId] int IDENTITY(1,1) NOT NULL PRIMARY KEY, [Name] nvarchar(255) NULL, [Number] nvarchar(255) NULL, [ColId] int NOT NULL DEFAULT (0), [ColName] nvarchar(255) NULL, [SaveDir] int NOT NULL DEFAULT (0), [FileName] int NOT NULL DEFAULT (0), [TimeLimit] int NOT NULL DEFAULT (0), [TotalFraction] int NOT NULL DEFAULT (0), [HeGeFraction] int NOT NULL DEFAULT (0), [Type] int NOT NULL DEFAULT (0), [StartTime] datetime NULL, [EndTime] datetime NULL, [AdvanceTime] int NOT NULL DEFAULT (0), [BelateTime] int NOT NULL DEFAULT (0), [DelayTime] int NOT NULL DEFAULT (0), [Power] int NOT NULL DEFAULT (2), [UserGroup] ntext NULL, [PowerUser] ntext NULL, [PowerUserId] ntext NULL, [AnswerNum] int NOT NULL DEFAULT (0), [Template] nvarchar(255) NULL, [TransitionTemplate] nvarchar(255) NULL, [MobileTemplate] nvarchar(255) NULL, [MobileTransitionTemplate] nvarchar(255) NULL, [IsCreateTransition] bit NOT NULL DEFAULT (0), [IsThemeSave] bit NOT NULL DEFAULT (0), [Integral] int NOT NULL DEFAULT (0), [Point] decimal(18,2) NOT NULL DEFAULT (0), [RandomTime] int NOT NULL DEFAULT (0), [Image] nvarchar(255) NULL, [KeyWords] nvarchar(255) NULL, [Description] ntext NULL, [Click] int NOT NULL DEFAULT (0), [IsStart] int NOT NULL DEFAULT (0), [AddTime] datetime NULL, [UpdateTime] datetime NULL)
+GO
+CREATE TABLE [D_Exam_PaperItem] ([Id] int IDENTITY(1,1) NOT NULL PRIMARY KEY, [ItemId] int NOT NULL DEFAULT (0), [Title] nvarchar(255) NULL, [ThemeType] int NOT NULL DEFAULT (1), [ThemeValue] decimal(18,2) NOT NULL DEFAULT (0), [LessValue] decimal(18,2) NOT NULL DEFAULT (0), [ThemeSource] int NOT NULL DEFAULT (1), [HandTheme] ntext NULL, [AutoTheme] ntext NULL, [KongNum] int NOT NULL DEFAULT (0), [OrderId] int NOT NULL DEFAULT (0), [AddTime] datetime NULL, [UpdateTime] datetime NULL)
+GO
+CREATE TABLE [D_Exam_Result] ([Id] int IDENTITY(1,1) NOT NULL PRIMARY KEY, [UserId] int NOT NULL DEFAULT (0), [UserName] nvarchar(255) NULL, [ItemId] int NOT NULL DEFAULT (0), [ItemName] nvarchar(255) NULL, [Number] nvarchar(255) NULL, [Theme] ntext NULL, [Result] ntext NULL, [ThemeScore] ntext NULL, [Subtotal] ntext NULL, [TotalScore] decimal(18,2) NOT NULL DEFAULT (0), [Status] int NOT NULL DEFAULT (0), [AddTime] datetime NULL, [UpdateTime] datetime NULL)
+GO

@@ -15,6 +15,6 @@ public partial class admin_exam_logout : System.Web.UI.Page
     protected void Page_Load(object sender, EventArgs e)
     {
         bllAdmin.ClearCookie();
-        Response.Redirect("../exam_login.aspx");
+        Response.Redirect("../exam/login.aspx");
     }
 }

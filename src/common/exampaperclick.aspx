@@ -1,0 +1,1 @@
+<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="exampaperclick.aspx.cs" Inherits="common_exampaperclick" %>
