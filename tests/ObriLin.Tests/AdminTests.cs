@@ -13,11 +13,11 @@ public class AdminTests
     internal static string Ocr(byte[] png) => Regex.Replace(Site.ReadImage(png, "tesseract", "{0} stdout --psm 7"), "[^A-Za-z0-9]", "");
 
     /// <summary>Signs in at admin/login.aspx, taking a fresh code image while the page says the code was misread.</summary>
-    public static Page SignIn(Browser b, string user = Site.AdminName, string password = Site.AdminPassWord, string certCode = null)
+    public static Page SignIn(Browser b, string user = Site.AdminName, string password = Site.AdminPassWord, string certCode = null, string url = "admin/login.aspx")
     {
         for (int i = 0; i < 30; i++)
         {
-            var login = b.Get("admin/login.aspx");
+            var login = b.Get(url);
             var code = Ocr(b.GetBytes("Inc_VerifyCode.aspx"));
             if (code.Length != 4) continue;
             var fields = new Dictionary<string, string> { ["txtUserName"] = user, ["txtPassWord"] = password, ["txtVerCode"] = code };
@@ -38,7 +38,7 @@ public class AdminTests
     static string Field(Page page, string list, string value) =>
         Regex.Match(page.Html, "name=\"(" + Regex.Escape(list) + "\\$\\d+)\"[^>]*value=\"" + value + "\"").Groups[1].Value;
 
-    static Page NewGroup(Browser b, string name, params string[] powers)
+    internal static Page NewGroup(Browser b, string name, params string[] powers)
     {
         var page = b.Get("admin/user/PowerGroup.aspx");
         var fields = new Dictionary<string, string> { ["txtGroupName"] = name };
@@ -46,7 +46,7 @@ public class AdminTests
         return b.PostBack(page, "Button1", fields);
     }
 
-    static string NewAdmin(Browser b, string user, string password, string groupName)
+    internal static string NewAdmin(Browser b, string user, string password, string groupName)
     {
         var page = b.Get("admin/user/SetAdmin.aspx");
         var group = Regex.Match(page.Html, "<option value=\"(\\d+)\">" + groupName + "<").Groups[1].Value;
