@@ -32,15 +32,16 @@ public class ExamTests
 
     /// <summary>A paper of the three questions (single 40, multiple 30 or 10 for fewer, fill-in 30), put in directly under Id <paramref name="id"/>
     /// with <paramref name="set"/> applied, and its page generated from the paper list.</summary>
-    static (int single, int multi, int blank) Paper(Browser admin, int id, string set = "")
+    static (int paper, int single, int multi, int blank) Paper(Browser admin, string set = "")
     {
         var t = Themes();
+        int id = Id("SELECT ISNULL(MAX(ItemId), 100) + 1 FROM D_Exam_Paper");   // far from 4, the shipped generated paper
         Site.Db($"SET IDENTITY_INSERT [D_Exam_Paper] ON; INSERT INTO D_Exam_Paper (ItemId, Name, Number, TimeLimit, TotalFraction, Power, IsStart) VALUES ({id}, N'试卷{id}', 'P{id}', 60, 100, 2, 1); SET IDENTITY_INSERT [D_Exam_Paper] OFF;" +
                 $"INSERT INTO D_Exam_PaperItem (ItemId, Title, ThemeType, ThemeValue, HandTheme, OrderId) VALUES ({id}, N'单选题', 1, 40, '{t.single}', 1);" +
                 $"INSERT INTO D_Exam_PaperItem (ItemId, Title, ThemeType, ThemeValue, LessValue, HandTheme, OrderId) VALUES ({id}, N'多选题', 3, 30, 10, '{t.multi}', 2);" +
                 $"INSERT INTO D_Exam_PaperItem (ItemId, Title, ThemeType, ThemeValue, HandTheme, OrderId) VALUES ({id}, N'填空题', 4, 30, '{t.blank}', 3)" + (set.Length > 0 ? $"; UPDATE D_Exam_Paper SET {set} WHERE ItemId={id}" : ""));
         Generate(admin, id);
-        return (Id($"SELECT Id FROM D_Exam_PaperItem WHERE ItemId={id} AND OrderId=1"), Id($"SELECT Id FROM D_Exam_PaperItem WHERE ItemId={id} AND OrderId=2"), Id($"SELECT Id FROM D_Exam_PaperItem WHERE ItemId={id} AND OrderId=3"));
+        return (id, Id($"SELECT Id FROM D_Exam_PaperItem WHERE ItemId={id} AND OrderId=1"), Id($"SELECT Id FROM D_Exam_PaperItem WHERE ItemId={id} AND OrderId=2"), Id($"SELECT Id FROM D_Exam_PaperItem WHERE ItemId={id} AND OrderId=3"));
     }
 
     /// <summary>"生成" on the paper's row of the paper list.</summary>
@@ -52,10 +53,10 @@ public class ExamTests
     }
 
     /// <summary>The member answers the paper's page: single, multiple (the boxes ticked), fill-in.</summary>
-    static Page Answer(Browser member, int paper, (int single, int multi, int blank) items, string single, int[] multi, string blank)
+    static Page Answer(Browser member, (int paper, int single, int multi, int blank) items, string single, int[] multi, string blank)
     {
         var t = Themes();
-        var page = member.Get($"Garvanex/aspx/exam/{paper}.aspx");
+        var page = member.Get($"Garvanex/aspx/exam/{items.paper}.aspx");
         var fields = new Dictionary<string, string> { [$"ObriLin_Exam_{items.single}_{t.single}"] = single, [$"ObriLin_Exam_{items.blank}_{t.blank}_1"] = blank };
         foreach (var i in multi) fields[$"ObriLin_Exam_{items.multi}_{t.multi}${i}"] = "ABC"[i].ToString();
         return member.PostBack(page, "ObriLin_Submit", fields);
@@ -88,41 +89,119 @@ public class ExamTests
     [Fact]
     public void MemberTakesAPaperAndIsMarked()
     {
-        var items = Paper(ExamAdmin(), 101, "AnswerNum=1, Integral=2");
+        var items = Paper(ExamAdmin(), "AnswerNum=1, Integral=2");
         var member = MemberTests.Member("examtaker");
         int user = Id("SELECT UserId FROM D_User WHERE UserName='examtaker'");
         Site.Db($"UPDATE D_User SET Integral=5 WHERE UserId={user}");
-        Assert.Contains("成功提交试卷，得分：100", Answer(member, 101, items, "B", new[] { 0, 2 }, "北京").Html);
-        Assert.Equal(100m, Convert.ToDecimal(Site.Db($"SELECT TotalScore FROM D_Exam_Result WHERE ItemId=101 AND UserId={user} AND Status=1")));
+        Assert.Contains("成功提交试卷，得分：100", Answer(member, items, "B", new[] { 0, 2 }, "北京").Html);
+        Assert.Equal(100m, Convert.ToDecimal(Site.Db($"SELECT TotalScore FROM D_Exam_Result WHERE ItemId={items.paper} AND UserId={user} AND Status=1")));
         Assert.Equal(3, Id($"SELECT Integral FROM D_User WHERE UserId={user}"));   // the paper charges 2 points
-        Assert.Contains("不能再参加该考试", member.Get("Garvanex/aspx/exam/101.aspx").Html);   // one submission allowed
+        Assert.Contains("不能再参加该考试", member.Get($"Garvanex/aspx/exam/{items.paper}.aspx").Html);   // one submission allowed
     }
 
     [Fact]
     public void AWrongAnswerScoresNothing()
     {
-        var items = Paper(ExamAdmin(), 102);
+        var items = Paper(ExamAdmin());
         var member = MemberTests.Member("examwrong");
-        Assert.Contains("得分：10<", Answer(member, 102, items, "A", new[] { 0 }, "上海").Html);   // wrong single 0, fewer choices 10, wrong blank 0
-        Assert.Equal($"{items.single}=0;{items.multi}=10;{items.blank}=0", Site.Db("SELECT Subtotal FROM D_Exam_Result WHERE ItemId=102 AND Status=1"));
+        Assert.Contains("得分：10<", Answer(member, items, "A", new[] { 0 }, "上海").Html);   // wrong single 0, fewer choices 10, wrong blank 0
+        Assert.Equal($"{items.single}=0;{items.multi}=10;{items.blank}=0", Site.Db($"SELECT Subtotal FROM D_Exam_Result WHERE ItemId={items.paper} AND Status=1"));
     }
 
     [Fact]
     public void AMemberWithoutThePapersPowerIsRefused()
     {
-        Paper(ExamAdmin(), 103, "Power=3, UserGroup='999'");
-        Assert.Contains("您没有参加该考试的权限", MemberTests.Member("examnopower").Get("Garvanex/aspx/exam/103.aspx").Html);
+        var items = Paper(ExamAdmin(), "Power=3, UserGroup='999'");
+        Assert.Contains("您没有参加该考试的权限", MemberTests.Member("examnopower").Get($"Garvanex/aspx/exam/{items.paper}.aspx").Html);
     }
 
     [Fact]
     public void ALateSubmissionIsRefused()
     {
-        var items = Paper(ExamAdmin(), 104, "TimeLimit=1");
+        var items = Paper(ExamAdmin(), "TimeLimit=1");
         var member = MemberTests.Member("examlate");
         var t = Themes();
-        var page = member.Get("Garvanex/aspx/exam/104.aspx");
-        Site.Db("UPDATE D_Exam_Result SET AddTime='2020-01-01' WHERE ItemId=104 AND Status=0");   // opened long ago
+        var page = member.Get($"Garvanex/aspx/exam/{items.paper}.aspx");
+        Site.Db($"UPDATE D_Exam_Result SET AddTime='2020-01-01' WHERE ItemId={items.paper} AND Status=0");   // opened long ago
         Assert.Contains("已超过考试时间", member.PostBack(page, "ObriLin_Submit", new() { [$"ObriLin_Exam_{items.single}_{t.single}"] = "B" }).Html);
-        Assert.Equal(0, Id("SELECT COUNT(*) FROM D_Exam_Result WHERE ItemId=104 AND Status=1"));
+        Assert.Equal(0, Id($"SELECT COUNT(*) FROM D_Exam_Result WHERE ItemId={items.paper} AND Status=1"));
+    }
+
+    [Fact]
+    public void SettingsAndClasses()
+    {
+        var b = ExamAdmin();
+        var site = b.Get("admin/exam/site.aspx");
+        Assert.Contains("成功设置考试参数", b.PostBack(site, "Button1", new() { ["txtName"] = "校内考试", ["txtIntegral"] = "3" }).Html);
+        Assert.Equal("校内考试", Site.Db("SELECT Name FROM D_SiteExam"));
+        Assert.Contains("成功添分类", b.PostBack(b.Get("admin/exam/ExamClass.aspx"), "Button1", new() { ["txtName"] = "数学" }).Html);
+        Assert.Contains("成功添分类", b.PostBack(b.Get("admin/exam/ExamClass.aspx"), "Button1", new() { ["txtName"] = "语文" }).Html);
+        var list = b.Get("admin/exam/examclasslist.aspx");
+        Assert.True(list.Has("数学") && list.Has("语文"));
+        Assert.DoesNotContain("语文", b.PostBack(list, eventTarget: Regex.Matches(list.Html, "__doPostBack\\(&#39;([^&]*LinkDelete)&#39;").Last().Groups[1].Value).Html);
+        Assert.Contains("请输入试题分类名称", b.PostBack(b.Get("admin/exam/ExamClass.aspx"), "Button1", new() { ["txtName"] = "" }).Html);
+        Assert.Contains("成功添加分类", b.PostBack(b.Get("admin/exam/setclass.aspx"), "ObriLin_Submit", new() { ["txtCnName"] = "期末试卷", ["txtEnName"] = "qimo" }).Html);
+        Assert.Equal("qimo", Site.Db("SELECT EnName FROM D_ExamClass WHERE CnName=N'期末试卷'"));
+    }
+
+    [Fact]
+    public void QuestionsOfEachTypeAreAddedEditedAndDeleted()
+    {
+        var b = ExamAdmin();
+        var options = new Dictionary<string, string> { ["RepRadio$ctl00$txtItemValue"] = "红", ["RepRadio$ctl01$txtItemValue"] = "绿", ["RepRadio$ctl02$txtItemValue"] = "蓝", ["RepRadio$ctl03$txtItemValue"] = "黑" };
+        Assert.Contains("成功添加试题", b.PostBack(b.Get("admin/exam/settheme.aspx"), "ObriLin_Submit", new(options) { ["txtQuestion"] = "页面单选", ["RadioAnswer"] = "B" }).Html);
+        var multi = b.PostBack(b.Get("admin/exam/settheme.aspx"), fields: new() { ["RadSelectType"] = "2" }, eventTarget: "RadSelectType");
+        Assert.Contains("成功添加试题", b.PostBack(multi, "ObriLin_Submit", new(options) { ["txtQuestion"] = "页面多选", ["CheckAnswer$0"] = "A", ["CheckAnswer$2"] = "C" }).Html);
+        Assert.Contains("成功添加试题", b.PostBack(b.Get("admin/exam/settheme.aspx"), "ObriLin_Submit", new() { ["txtQuestion"] = "页面判断", ["RadQuestionType"] = "bool", ["RadBoolAnswer"] = "0" }).Html);
+        Assert.Equal("B|A,C|0", $"{Site.Db("SELECT Answer FROM D_Exam_Theme WHERE Question=N'页面单选'")}|{Site.Db("SELECT Answer FROM D_Exam_Theme WHERE Question=N'页面多选'")}|{Site.Db("SELECT Answer FROM D_Exam_Theme WHERE Question=N'页面判断'")}");
+        Assert.Equal("红☂绿☂蓝☂黑", Site.Db("SELECT Content FROM D_Exam_Theme WHERE Question=N'页面单选'"));
+
+        int id = Id("SELECT Id FROM D_Exam_Theme WHERE Question=N'页面判断'");
+        Assert.Contains("成功修改试题", b.PostBack(b.Get("admin/exam/settheme.aspx?Id=" + id), "ObriLin_Submit", new() { ["txtQuestion"] = "页面判断二", ["RadBoolAnswer"] = "1" }).Html);
+        Assert.Equal("1", Site.Db($"SELECT Answer FROM D_Exam_Theme WHERE Id={id}"));
+        var list = b.Get("admin/exam/themelist.aspx");
+        Assert.True(list.Has("页面单选") && list.Has("页面多选") && list.Has("页面判断二"));
+        Assert.DoesNotContain("页面判断二", b.PostBack(list, eventTarget: Target(list, "LinkDelete")).Html);   // newest first
+        Assert.Contains("请输入题目名称", b.PostBack(b.Get("admin/exam/settheme.aspx"), "ObriLin_Submit", new() { ["txtQuestion"] = "" }).Html);
+    }
+
+    [Fact]
+    public void APaperWithItemsIsGenerated()
+    {
+        var b = ExamAdmin();
+        var t = Themes();
+        Assert.Contains("成功添加试卷", b.PostBack(b.Get("admin/exam/SetExamPaper.aspx"), "Button3", new() { ["txtName"] = "页面试卷", ["txtTotalFraction"] = "70" }).Html);
+        int paper = Id("SELECT ItemId FROM D_Exam_Paper WHERE Name=N'页面试卷'");
+        var item = b.Get("admin/exam/setexampapertheme.aspx?ItemId=" + paper);
+        Assert.Contains("成功添加试卷题型", b.PostBack(item, "Button1", new() { ["txtTitle"] = "单选", ["RadThemeType"] = "1", ["txtThemeValue"] = "40", ["txtThemeId"] = t.single.ToString() }).Html);
+        Assert.Contains("成功添加试卷题型", b.PostBack(item, "Button1", new() { ["txtTitle"] = "填空", ["RadThemeType"] = "4", ["txtThemeValue"] = "30", ["txtThemeId"] = t.blank.ToString() }).Html);
+        var items = b.Get("admin/exam/exampaperitemlist.aspx?ItemId=" + paper);
+        Assert.Matches(">40(\\.0+)?<", items.Html);
+        Assert.Matches(">30(\\.0+)?<", items.Html);
+        var edit = b.Get("admin/exam/SetExamPaper.aspx?ItemId=" + paper);
+        Assert.Contains("试卷各题总分数：70", edit.Html);
+        Assert.Contains("成功修改试卷", b.PostBack(edit, "Button3", new() { ["RadIsStart"] = "1" }).Html);
+        Assert.Equal(1, Id($"SELECT IsStart FROM D_Exam_Paper WHERE ItemId={paper}"));
+        Generate(b, paper);
+        var page = MemberTests.Member("exampaperpage").Get($"Garvanex/aspx/exam/{paper}.aspx");
+        Assert.True(page.Has("规则单选") && page.Has("首都是") && page.Has("交卷"));
+        Assert.Contains("请输入试卷名称", b.PostBack(b.Get("admin/exam/SetExamPaper.aspx"), "Button3", new() { ["txtName"] = "" }).Html);
+    }
+
+    [Fact]
+    public void ResultsShowTheMarkedPaper()
+    {
+        var items = Paper(ExamAdmin());
+        var member = MemberTests.Member("examresult");
+        Answer(member, items, "B", new[] { 0 }, "北京");
+        int result = Id($"SELECT Id FROM D_Exam_Result WHERE ItemId={items.paper} AND Status=1");
+        var admin = ExamAdmin();
+        var list = admin.Get($"admin/exam/resultlist.aspx?Id={items.paper}");
+        Assert.True(list.Has("examresult") && list.Has(">80<"));
+        var shown = admin.Get("admin/exam/showresult.aspx?Id=" + result);
+        Assert.True(shown.Has("总分：80") && shown.Has("考生答案：A,C".Replace("A,C", "A")) && shown.Has("正确答案：A,C") && shown.Has("得分：10"));
+        Assert.Contains("showresult.aspx?Id=" + result, member.Get("user/exam/resultlist.aspx").Html);
+        Assert.Contains("考生答案：北京", member.Get("user/exam/showresult.aspx?Id=" + result).Html);
+        Assert.Contains("权限读取错误", MemberTests.Member("examother").Get("user/exam/showresult.aspx?Id=" + result).Html);
     }
 }
