@@ -116,7 +116,7 @@ public partial class common_examform : System.Web.UI.Page
             if (Theme.ToString().EndsWith(";")) Theme.Remove(Theme.Length - 1, 1);
             if (ResultValue.ToString().EndsWith(";")) ResultValue.Remove(ResultValue.Length - 1, 1);
 
-            modelResult.Theme = Function.DesDecrypt(Theme.ToString());
+            modelResult.Theme = (Theme.ToString());
             modelResult.Result = Function.DesEncrypt(ResultValue.ToString());
 
             string ThemeScore = bllExamPaper.GetThemeScore(ResultValue.ToString());

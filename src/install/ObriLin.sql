@@ -677,3 +677,11 @@ CREATE TABLE [D_Exam_PaperItem] ([Id] int IDENTITY(1,1) NOT NULL PRIMARY KEY, [I
 GO
 CREATE TABLE [D_Exam_Result] ([Id] int IDENTITY(1,1) NOT NULL PRIMARY KEY, [UserId] int NOT NULL DEFAULT (0), [UserName] nvarchar(255) NULL, [ItemId] int NOT NULL DEFAULT (0), [ItemName] nvarchar(255) NULL, [Number] nvarchar(255) NULL, [Theme] ntext NULL, [Result] ntext NULL, [ThemeScore] ntext NULL, [Subtotal] ntext NULL, [TotalScore] decimal(18,2) NOT NULL DEFAULT (0), [Status] int NOT NULL DEFAULT (0), [AddTime] datetime NULL, [UpdateTime] datetime NULL)
 GO
+SET IDENTITY_INSERT [D_Iframe] ON
+INSERT INTO [D_Iframe] ([Id],[Name],[ParentId],[OrderId],[Images],[IsLink],[Url],[UrlId],[LinkText],[Name2],[Url2],[UrlId2],[LinkText2],[IsLink2],[Fa]) VALUES (1600,N'考试系统',700,30,N'images/folder.gif',1,N'exam.aspx',1600,N'考试系统后台',N'',N'',0,N'',0,N'')
+SET IDENTITY_INSERT [D_Iframe] OFF
+GO
+SET IDENTITY_INSERT [D_IframeUrl] ON
+INSERT INTO [D_IframeUrl] ([Id],[Name],[Url]) VALUES (1600,N'考试系统后台',N'exam.aspx')
+SET IDENTITY_INSERT [D_IframeUrl] OFF
+GO

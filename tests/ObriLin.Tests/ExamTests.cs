@@ -204,4 +204,21 @@ public class ExamTests
         Assert.Contains("考生答案：北京", member.Get("user/exam/showresult.aspx?Id=" + result).Html);
         Assert.Contains("权限读取错误", MemberTests.Member("examother").Get("user/exam/showresult.aspx?Id=" + result).Html);
     }
+
+    [Fact]
+    public void ThePapersHtmlFormIsMarkedByExamForm()
+    {
+        var items = Paper(ExamAdmin());
+        var t = Themes();
+        var html = ExamAdmin().Get($"admin/exam/html.aspx?ItemId={items.paper}").Html;
+        Assert.Contains($"common/examform.aspx?ItemId={items.paper}", html);
+        Assert.Contains($"name=&quot;ObriLin_Exam_{items.blank}_{t.blank}_1&quot;", html);
+        var member = MemberTests.Member("examform");
+        var form = new FormUrlEncodedContent(new[] { KeyValuePair.Create($"ObriLin_Exam_{items.single}_{t.single}", "B"), KeyValuePair.Create($"ObriLin_Exam_{items.multi}_{t.multi}", "A"),
+            KeyValuePair.Create($"ObriLin_Exam_{items.multi}_{t.multi}", "C"), KeyValuePair.Create($"ObriLin_Exam_{items.blank}_{t.blank}_1", "北京") });
+        var request = new HttpRequestMessage(HttpMethod.Post, $"common/examform.aspx?ItemId={items.paper}") { Content = form };
+        request.Headers.Referrer = new Uri("http://127.0.0.1:8080/");
+        Assert.Contains("成功提交成绩", member.Send(request));
+        Assert.Equal(100m, Convert.ToDecimal(Site.Db($"SELECT TotalScore FROM D_Exam_Result WHERE ItemId={items.paper} AND Status=1")));
+    }
 }

@@ -14,7 +14,7 @@
 <asp:Repeater ID="RepExampaper" runat="server" OnItemCommand="RepExampaper_ItemCommand"><ItemTemplate>
 <tr><td><asp:CheckBox ID="CheckBox1" runat="server" /></td><td><asp:Literal ID="LitId" runat="server" Text='<%# Eval("ItemId") %>' /></td>
 <td><a href="<%# GetUrl(Eval("ItemId").ToString()) %>" target="_blank"><%# Eval("Name") %></a></td>
-<td><a href="SetExamPaper.aspx?ItemId=<%# Eval("ItemId") %>">修改</a> <a href="exampaperitemlist.aspx?ItemId=<%# Eval("ItemId") %>">题型</a> <a href="resultlist.aspx?Id=<%# Eval("ItemId") %>">成绩</a>
+<td><a href="SetExamPaper.aspx?ItemId=<%# Eval("ItemId") %>">修改</a> <a href="exampaperitemlist.aspx?ItemId=<%# Eval("ItemId") %>">题型</a> <a href="resultlist.aspx?Id=<%# Eval("ItemId") %>">成绩</a> <a href="html.aspx?ItemId=<%# Eval("ItemId") %>">表单</a>
 <asp:LinkButton ID="LinkCreate" runat="server" CommandName="create" CommandArgument='<%# Eval("ItemId") %>'>生成</asp:LinkButton>
 <asp:LinkButton ID="LinkDelete" runat="server" CommandName="delete" CommandArgument='<%# Eval("ItemId") %>' OnClientClick="return confirm('确定删除？');">删除</asp:LinkButton></td></tr>
 </ItemTemplate></asp:Repeater>

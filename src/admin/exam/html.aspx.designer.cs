@@ -1,0 +1,5 @@
+public partial class admin_exam_html
+{
+    protected global::System.Web.UI.HtmlControls.HtmlLink CssName;
+    protected global::System.Web.UI.WebControls.TextBox txtHtml;
+}

@@ -1,0 +1,1 @@
+<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="examform.aspx.cs" Inherits="common_examform" ValidateRequest="false" %>
