@@ -20,17 +20,17 @@ public class ExamTests
 
     static int Id(string sql) => Convert.ToInt32(Site.Db(sql));
 
-    /// <summary>Three questions put in directly: a single choice (answer B), a multiple choice (A,C), a fill-in (北京).</summary>
+    /// <summary>Three questions put in directly: a single choice (answer B), an indefinite multiple choice (A,C; fewer right ones score 10), a fill-in (北京).</summary>
     static (int single, int multi, int blank) Themes()
     {
         if (Id("SELECT COUNT(*) FROM D_Exam_Theme WHERE Question=N'规则单选'") == 0)
             Site.Db("INSERT INTO D_Exam_Theme (Question, TypeValue, SelectType, Content, Answer, Status) VALUES (N'规则单选', 'select', 1, N'一☂二☂三', 'B', 1);" +
-                    "INSERT INTO D_Exam_Theme (Question, TypeValue, SelectType, Content, Answer, Status) VALUES (N'规则多选', 'select', 2, N'甲☂乙☂丙', 'A,C', 1);" +
+                    "INSERT INTO D_Exam_Theme (Question, TypeValue, SelectType, Content, Answer, Status) VALUES (N'规则多选', 'select', 3, N'甲☂乙☂丙', 'A,C', 1);" +
                     "INSERT INTO D_Exam_Theme (Question, TypeValue, Answer, Status) VALUES (N'首都是{input_1}', 'input', N'北京', 1)");
         return (Id("SELECT Id FROM D_Exam_Theme WHERE Question=N'规则单选'"), Id("SELECT Id FROM D_Exam_Theme WHERE Question=N'规则多选'"), Id("SELECT Id FROM D_Exam_Theme WHERE Question=N'首都是{input_1}'"));
     }
 
-    /// <summary>A paper of the three questions (single 40, multiple 30 or 10 for fewer, fill-in 30), put in directly under Id <paramref name="id"/>
+    /// <summary>A paper of the three questions (single 40, indefinite 30 or 10 for fewer, fill-in 30), put in directly under Id <paramref name="id"/>
     /// with <paramref name="set"/> applied, and its page generated from the paper list.</summary>
     static (int paper, int single, int multi, int blank) Paper(Browser admin, string set = "")
     {
@@ -38,7 +38,7 @@ public class ExamTests
         int id = Id("SELECT ISNULL(MAX(ItemId), 100) + 1 FROM D_Exam_Paper");   // far from 4, the shipped generated paper
         Site.Db($"SET IDENTITY_INSERT [D_Exam_Paper] ON; INSERT INTO D_Exam_Paper (ItemId, Name, Number, TimeLimit, TotalFraction, Power, IsStart) VALUES ({id}, N'试卷{id}', 'P{id}', 60, 100, 2, 1); SET IDENTITY_INSERT [D_Exam_Paper] OFF;" +
                 $"INSERT INTO D_Exam_PaperItem (ItemId, Title, ThemeType, ThemeValue, HandTheme, OrderId) VALUES ({id}, N'单选题', 1, 40, '{t.single}', 1);" +
-                $"INSERT INTO D_Exam_PaperItem (ItemId, Title, ThemeType, ThemeValue, LessValue, HandTheme, OrderId) VALUES ({id}, N'多选题', 3, 30, 10, '{t.multi}', 2);" +
+                $"INSERT INTO D_Exam_PaperItem (ItemId, Title, ThemeType, ThemeValue, LessValue, HandTheme, OrderId) VALUES ({id}, N'不定项', 3, 30, 10, '{t.multi}', 2);" +
                 $"INSERT INTO D_Exam_PaperItem (ItemId, Title, ThemeType, ThemeValue, HandTheme, OrderId) VALUES ({id}, N'填空题', 4, 30, '{t.blank}', 3)" + (set.Length > 0 ? $"; UPDATE D_Exam_Paper SET {set} WHERE ItemId={id}" : ""));
         Generate(admin, id);
         return (id, Id($"SELECT Id FROM D_Exam_PaperItem WHERE ItemId={id} AND OrderId=1"), Id($"SELECT Id FROM D_Exam_PaperItem WHERE ItemId={id} AND OrderId=2"), Id($"SELECT Id FROM D_Exam_PaperItem WHERE ItemId={id} AND OrderId=3"));

@@ -142,7 +142,7 @@ namespace D.Exam.BLL
 
         /// <summary>
         /// 评分：result 为 "题型@试题=答案&amp;...;..."，返回 "题型@试题=得分&amp;...;..."。
-        /// 单选、判断答对得题型分值；多选全对得分值，少选（无错选）得 LessValue；填空每空答对得分值；问答题为 0（人工评分）
+        /// 单选、判断答对得题型分值；多选全对得分值，不定项少选（无错选）得 LessValue；填空每空答对得分值；问答题为 0（人工评分）
         /// </summary>
         public string GetThemeScore(string result)
         {
@@ -178,7 +178,7 @@ namespace D.Exam.BLL
                     List<string> given = new List<string>(answer.Split(new[] { ',' }, StringSplitOptions.RemoveEmptyEntries));
                     if (given.Count == 0 || !given.TrueForAll(right.Contains))
                         return 0;
-                    return given.Count == right.Count ? item.ThemeValue : item.LessValue;
+                    return given.Count == right.Count ? item.ThemeValue : theme.SelectType == 3 ? item.LessValue : 0;
                 case "bool":
                     return answer == theme.Answer ? item.ThemeValue : 0;
                 case "input":

@@ -3,7 +3,7 @@ using System;
 namespace D.Exam.Model
 {
     /// <summary>
-    /// 试卷题型（D_Exam_PaperItem）：ThemeType 1 单选，2 判断，3 多选（少选得 LessValue），4 填空（ThemeValue 为每空分值），5 问答（人工评分）；
+    /// 试卷题型（D_Exam_PaperItem）：ThemeType 1 单选，2 多选，3 不定项（少选得 LessValue），4 填空（ThemeValue 为每空分值），5 判断，6、7、8 问答（单行、多行、编辑器，人工评分）；
     /// ThemeValue 每题分值；HandTheme 手工选的试题编号（逗号分开）
     /// </summary>
     public class M_PaperItem

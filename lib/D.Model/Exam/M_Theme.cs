@@ -3,7 +3,7 @@ using System;
 namespace D.Exam.Model
 {
     /// <summary>
-    /// 试题（D_Exam_Theme）：TypeValue 为 select（SelectType 1 单选，2 多选）、bool（判断）、input（填空，题目中 {input_n}）、
+    /// 试题（D_Exam_Theme）：TypeValue 为 select（SelectType 1 单选，2 多选，3 不定项）、bool（判断）、input（填空，题目中 {input_n}）、
     /// char/nvarchar/ntext（问答）；选择题的选项在 Content 中以 ☂ 分开，答案为字母（多选逗号分开）
     /// </summary>
     public class M_Theme

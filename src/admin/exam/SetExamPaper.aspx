@@ -13,7 +13,7 @@
 <tr><td>试卷名称：</td><td><asp:TextBox ID="txtName" runat="server" /></td></tr>
 <tr><td>试卷编号：</td><td><asp:TextBox ID="txtNumber" runat="server" /></td></tr>
 <tr><td>图片：</td><td><asp:TextBox ID="txtImage" runat="server" /><asp:TextBox ID="FilePicPath" runat="server" Text="exam|1024" style="display:none" /></td></tr>
-<tr><td>所属分类：</td><td><asp:TextBox ID="txtColumnName" runat="server" /><asp:TextBox ID="txtColumnId" runat="server" Text="0" /></td></tr>
+<tr><td>所属分类：</td><td><asp:TextBox ID="txtColumnName" runat="server" /><asp:TextBox ID="txtColumnId" runat="server" Text="0" /><a href="javascript:" onclick="window.open('selectClass.aspx?ControlId1=txtColumnName&amp;ControlId2=txtColumnId')">选择分类</a></td></tr>
 <tr><td>生成目录：</td><td><asp:DropDownList ID="DropSaveDir" runat="server"><asp:ListItem Value="0">分类目录/</asp:ListItem><asp:ListItem Value="1">分类目录/年月/</asp:ListItem><asp:ListItem Value="2">分类目录/年月日/</asp:ListItem></asp:DropDownList></td></tr>
 <tr><td>文件名：</td><td><asp:DropDownList ID="DropFileName" runat="server"><asp:ListItem Value="0">试卷编号</asp:ListItem><asp:ListItem Value="1">时间</asp:ListItem></asp:DropDownList></td></tr>
 <tr><td>考试时长（分钟）：</td><td><asp:TextBox ID="txtTimeLimit" runat="server" Text="60" /></td></tr>
@@ -25,7 +25,7 @@
 <tr><td>延时交卷（分钟）：</td><td><asp:TextBox ID="txtDelayTime" runat="server" Text="0" /></td></tr>
 <tr><td>考试权限：</td><td><asp:RadioButton ID="RadPower1" runat="server" GroupName="Power" Checked="true" Text="所有会员" />
     <asp:RadioButton ID="RadPower2" runat="server" GroupName="Power" Text="指定会员组" /><asp:CheckBoxList ID="CheckUserGroup" runat="server" RepeatDirection="Horizontal" />
-    <asp:RadioButton ID="RadPower3" runat="server" GroupName="Power" Text="指定会员" /><asp:TextBox ID="txtPowerUser" runat="server" /><asp:TextBox ID="txtPowerUserId" runat="server" /></td></tr>
+    <asp:RadioButton ID="RadPower3" runat="server" GroupName="Power" Text="指定会员" /><asp:TextBox ID="txtPowerUser" runat="server" /><asp:TextBox ID="txtPowerUserId" runat="server" /><a href="javascript:" onclick="window.open('selectuser.aspx')">选择会员</a></td></tr>
 <tr><td>可交卷次数（0 不限）：</td><td><asp:TextBox ID="txtAnswerNum" runat="server" Text="0" /></td></tr>
 <tr><td>试卷模板：</td><td><asp:TextBox ID="txtTemplate" runat="server" /></td></tr>
 <tr><td>过渡页模板：</td><td><asp:TextBox ID="txtTransitionTemplate" runat="server" /></td></tr>

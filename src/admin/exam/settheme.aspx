@@ -11,14 +11,14 @@
 <asp:Literal ID="LitJs" runat="server" />
 <asp:Image ID="P_Go" runat="server" /> 试题
 <table>
-<tr><td>分类：</td><td><asp:TextBox ID="txtClassName" runat="server" /><asp:TextBox ID="txtClassId" runat="server" Text="0" /></td></tr>
+<tr><td>分类：</td><td><asp:TextBox ID="txtClassName" runat="server" /><asp:TextBox ID="txtClassId" runat="server" Text="0" /><a href="javascript:" onclick="window.open('selectexamClass.aspx?ControlId1=txtClassName&amp;ControlId2=txtClassId')">选择分类</a></td></tr>
 <tr><td>题目：</td><td><asp:TextBox ID="txtQuestion" runat="server" TextMode="MultiLine" /></td></tr>
 <tr><td>类型：</td><td><asp:RadioButtonList ID="RadQuestionType" runat="server" RepeatDirection="Horizontal" AutoPostBack="true" OnSelectedIndexChanged="RadQuestionType_SelectedIndexChanged">
     <asp:ListItem Value="select" Selected="True">选择题</asp:ListItem><asp:ListItem Value="bool">判断题</asp:ListItem><asp:ListItem Value="input">填空题</asp:ListItem>
     <asp:ListItem Value="char">问答题（单行）</asp:ListItem><asp:ListItem Value="nvarchar">问答题（多行）</asp:ListItem><asp:ListItem Value="ntext">问答题（编辑器）</asp:ListItem></asp:RadioButtonList></td></tr>
 <tr><td>答案：</td><td>
 <div id="Divselect" runat="server">
-    <asp:RadioButtonList ID="RadSelectType" runat="server" RepeatDirection="Horizontal" AutoPostBack="true" OnSelectedIndexChanged="RadioButtonList2_SelectedIndexChanged"><asp:ListItem Value="1" Selected="True">单选</asp:ListItem><asp:ListItem Value="2">多选</asp:ListItem></asp:RadioButtonList>
+    <asp:RadioButtonList ID="RadSelectType" runat="server" RepeatDirection="Horizontal" AutoPostBack="true" OnSelectedIndexChanged="RadioButtonList2_SelectedIndexChanged"><asp:ListItem Value="1" Selected="True">单选</asp:ListItem><asp:ListItem Value="2">多选</asp:ListItem><asp:ListItem Value="3">不定项</asp:ListItem></asp:RadioButtonList>
     <asp:RadioButtonList ID="RadLetter" runat="server" RepeatDirection="Horizontal" AutoPostBack="true" OnSelectedIndexChanged="RadLetter_SelectedIndexChanged"><asp:ListItem Value="0" Selected="True">A B C</asp:ListItem><asp:ListItem Value="1">a b c</asp:ListItem><asp:ListItem Value="2">1 2 3</asp:ListItem></asp:RadioButtonList>
     <table>
     <asp:Repeater ID="RepRadio" runat="server" OnItemDataBound="RepRadio_ItemDataBound" OnItemCommand="RepRadio_ItemCommand"><ItemTemplate>

@@ -1,0 +1,4 @@
+public partial class admin_exam_ObriLin
+{
+    protected global::System.Web.UI.HtmlControls.HtmlLink CssName;
+}
