@@ -31,10 +31,10 @@ public partial class exam_Default : System.Web.UI.Page
 
         if (modelSiteExam.IsCreatePage)
         {
-            string DefaultFilePath = Param.ApplicationRootPath + "/exam/index" + modelSiteExam.ExpandName;
+            string DefaultFilePath = Param.ApplicationRootPath + "/exam/index." + modelSiteExam.ExpandName;
             if (Function.IsMobile())
             {
-                DefaultFilePath = Param.ApplicationRootPath + "/m/exam/index" + modelSiteExam.ExpandName;
+                DefaultFilePath = Param.ApplicationRootPath + "/m/exam/index." + modelSiteExam.ExpandName;
             }
 
             string DefaultPath = Server.MapPath(DefaultFilePath);

@@ -221,4 +221,35 @@ public class ExamTests
         Assert.Contains("成功提交成绩", member.Send(request));
         Assert.Equal(100m, Convert.ToDecimal(Site.Db($"SELECT TotalScore FROM D_Exam_Result WHERE ItemId={items.paper} AND Status=1")));
     }
+
+    [Fact]
+    public void TheExamPagesShowTheirTemplatesAndAreGenerated()
+    {
+        var items = Paper(ExamAdmin(), "TransitionTemplate=''");
+        Site.Db("INSERT INTO D_ExamClass (ParentId, CnName, EnName, ExpandName) VALUES (0, N'模拟考', 'moni', 'html')");
+        int cls = Id("SELECT Id FROM D_ExamClass WHERE EnName='moni'");
+        var visitor = new Browser();
+        Assert.Contains("在线考试", visitor.Get("exam/Default.aspx").Html);
+        Assert.Contains("试卷分类", visitor.Get($"exam/Class.aspx?Id={cls}").Html);
+        var transition = visitor.Get($"exam/transitionpage.aspx?ItemId={items.paper}").Html;
+        Assert.True(transition.Contains($"试卷{items.paper}") && transition.Contains($"Garvanex/aspx/exam/{items.paper}.aspx"));
+
+        Site.Db("UPDATE D_SiteExam SET IsCreatePage=1");
+        try
+        {
+            var admin = new Browser();
+            AdminTests.SignIn(admin);
+            var create = admin.Get("admin/create/CreateExam.aspx");
+            admin.PostBack(create, "Button3");
+            admin.PostBack(create, "Button1", new() { ["ColumnList"] = cls.ToString() });
+            Assert.True(File.Exists(Path.Combine(Site.Root, "src", "exam", "index.html")) && File.Exists(Path.Combine(Site.Root, "src", "exam", "moni", "index.html")));
+            Assert.EndsWith("exam/index.html", visitor.Get("exam/Default.aspx").Url);
+        }
+        finally
+        {
+            Site.Db("UPDATE D_SiteExam SET IsCreatePage=0");
+            File.Delete(Path.Combine(Site.Root, "src", "exam", "index.html"));
+            Directory.Delete(Path.Combine(Site.Root, "src", "exam", "moni"), true);
+        }
+    }
 }

@@ -6,6 +6,7 @@ using System.Text;
 using System.Text.RegularExpressions;
 using System.Web;
 using D.Common;
+using D.Conn;
 using D.Exam.Model;
 
 namespace D.Exam.BLL
@@ -123,6 +124,8 @@ namespace D.Exam.BLL
             Directory.CreateDirectory(Path.GetDirectoryName(path));
             File.WriteAllText(path + ".cs", cs.ToString(), new UTF8Encoding(true));
             File.WriteAllText(path, aspx.ToString(), new UTF8Encoding(true));
+            if (paper.IsCreateTransition)
+                CreateTransitionPage(paper, false, true);
         }
 
         private static string Escape(string str)
@@ -194,6 +197,36 @@ namespace D.Exam.BLL
                         return kv.Substring(themeId.Length + 1);
             }
             return "0";
+        }
+
+        /// <summary>
+        /// 试卷的过渡页（开考前的说明页）：试卷的过渡页模板（没有时考试设置的，再没有时 exam/transition.html），
+        /// 其中 {ExamName}、{ExamUrl}、{TimeLimit}、{TotalFraction} 换成试卷的名称、试卷页面地址、时长和总分；isCreate 时写成静态页
+        /// </summary>
+        public string CreateTransitionPage(M_ExamPaper paper, bool isMobile, bool isCreate)
+        {
+            D.Model.M_SiteExam site = new D.BLL.B_SiteExam().GetModel();
+            string template = isMobile ? FirstNotEmpty(paper.MobileTransitionTemplate, site.MobileTransitionTemplate) : "";
+            if (template.Length == 0)
+                template = FirstNotEmpty(paper.TransitionTemplate, site.TransitionTemplate, "exam/transition.html");
+            D.BLL.B_Create bllCreate = new D.BLL.B_Create();
+            string html = bllCreate.RenderExam(template, paper.ItemId, null)
+                .Replace("{ExamName}", HttpUtility.HtmlEncode(paper.Name)).Replace("{ExamUrl}", Param.ApplicationRootPath + "/Garvanex/aspx/exam/" + paper.ItemId + ".aspx")
+                .Replace("{TimeLimit}", paper.TimeLimit.ToString()).Replace("{TotalFraction}", paper.TotalFraction.ToString());
+            if (isCreate)
+            {
+                string file = D.BLL.B_Create.MapExamUrl(bllCreate.GetExamTransitionUrl(new B_ExamPaper().GetPaperRow(paper.ItemId), isMobile));
+                Directory.CreateDirectory(Path.GetDirectoryName(file));
+                File.WriteAllText(file, html, new UTF8Encoding(false));
+            }
+            return html;
+        }
+
+        private static string FirstNotEmpty(params string[] values)
+        {
+            foreach (string v in values)
+                if (!string.IsNullOrEmpty(v)) return v;
+            return string.Empty;
         }
     }
 }
