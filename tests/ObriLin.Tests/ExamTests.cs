@@ -252,4 +252,14 @@ public class ExamTests
             Directory.Delete(Path.Combine(Site.Root, "src", "exam", "moni"), true);
         }
     }
+
+    [Fact]
+    public void AMemberAddsAQuestionForReview()
+    {
+        var member = MemberTests.Member("examauthor");
+        var options = new Dictionary<string, string> { ["RepRadio$ctl00$txtItemValue"] = "春", ["RepRadio$ctl01$txtItemValue"] = "夏", ["RepRadio$ctl02$txtItemValue"] = "秋", ["RepRadio$ctl03$txtItemValue"] = "冬" };
+        Assert.Contains("成功添加试题", member.PostBack(member.Get("user/exam/settheme.aspx"), "ObriLin_Submit", new(options) { ["txtQuestion"] = "会员单选", ["RadioAnswer"] = "C" }).Html);
+        Assert.Equal(0, Id("SELECT Status FROM D_Exam_Theme WHERE Question=N'会员单选'"));
+        Assert.Contains("会员单选", member.Get("user/exam/themelist.aspx").Html);
+    }
 }

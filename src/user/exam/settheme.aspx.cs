@@ -6,7 +6,7 @@ using System.Web.UI;
 using System.Web.UI.WebControls;
 using System.Web.UI.WebControls.WebParts;
 using System.Web.UI.HtmlControls;
-using D;
+using D.Model;
 using D.Common;
 using D.BLL;
 using D.Exam.Model;
@@ -14,7 +14,7 @@ using D.Exam.BLL;
 
 public partial class user_exam_settheme : System.Web.UI.Page
 {
-    D.Exam.BLL.B_Common bllExamCommon = new D.Exam.BLL.B_Common();
+    D.BLL.B_Common bllExamCommon = new D.BLL.B_Common();
 
     B_Theme bllTheme = new B_Theme();
     M_Theme modelTheme = new M_Theme();

@@ -1,0 +1,12 @@
+public partial class user_exam_themelist
+{
+    protected global::System.Web.UI.HtmlControls.HtmlLink CssName;
+    protected global::System.Web.UI.WebControls.Image P_Go;
+    protected global::System.Web.UI.WebControls.DropDownList DropClass;
+    protected global::System.Web.UI.WebControls.DropDownList DropThemeType;
+    protected global::System.Web.UI.WebControls.TextBox txtName;
+    protected global::System.Web.UI.WebControls.Button Button1;
+    protected global::System.Web.UI.WebControls.Repeater RepTheme;
+    protected global::System.Web.UI.WebControls.Button Button3;
+    protected global::Wuqi.Webdiyer.AspNetPager Pager;
+}
