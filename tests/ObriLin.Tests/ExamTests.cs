@@ -230,7 +230,8 @@ public class ExamTests
         int cls = Id("SELECT Id FROM D_ExamClass WHERE EnName='moni'");
         var visitor = new Browser();
         Assert.Contains("在线考试", visitor.Get("exam/Default.aspx").Html);
-        Assert.Contains("试卷分类", visitor.Get($"exam/Class.aspx?Id={cls}").Html);
+        var classPage = visitor.Get($"exam/Class.aspx?Id={cls}").Html;   // the class's name and the position through the exam labels
+        Assert.True(classPage.Contains("试卷分类：模拟考") && classPage.Contains($"exam/Class.aspx?Id={cls}\">模拟考</a>"));
         var transition = visitor.Get($"exam/transitionpage.aspx?ItemId={items.paper}").Html;
         Assert.True(transition.Contains($"试卷{items.paper}") && transition.Contains($"Garvanex/aspx/exam/{items.paper}.aspx"));
 
