@@ -685,3 +685,7 @@ SET IDENTITY_INSERT [D_IframeUrl] ON
 INSERT INTO [D_IframeUrl] ([Id],[Name],[Url]) VALUES (1600,N'考试系统后台',N'exam.aspx')
 SET IDENTITY_INSERT [D_IframeUrl] OFF
 GO
+SET IDENTITY_INSERT [D_Style] ON
+INSERT INTO [D_Style] ([StyleId],[Name],[TableName],[Html],[UseType],[AddTime],[UpdateTime]) VALUES (1600,N'试卷列表',N'D_Exam_Paper',N'<div><a href="{D_F_ExamUrl}">{D_F_Name}</a></div>',-4,GETDATE(),GETDATE())
+SET IDENTITY_INSERT [D_Style] OFF
+GO

@@ -225,13 +225,13 @@ public class ExamTests
     [Fact]
     public void TheExamPagesShowTheirTemplatesAndAreGenerated()
     {
-        var items = Paper(ExamAdmin(), "TransitionTemplate=''");
         Site.Db("INSERT INTO D_ExamClass (ParentId, CnName, EnName, ExpandName) VALUES (0, N'模拟考', 'moni', 'html')");
         int cls = Id("SELECT Id FROM D_ExamClass WHERE EnName='moni'");
+        var items = Paper(ExamAdmin(), $"ColId={cls}");
         var visitor = new Browser();
-        Assert.Contains("在线考试", visitor.Get("exam/Default.aspx").Html);
+        Assert.Contains($"exam/{items.paper}.aspx\">试卷{items.paper}</a>", visitor.Get("exam/Default.aspx").Html);   // the exam list label
         var classPage = visitor.Get($"exam/Class.aspx?Id={cls}").Html;   // the class's name and the position through the exam labels
-        Assert.True(classPage.Contains("试卷分类：模拟考") && classPage.Contains($"exam/Class.aspx?Id={cls}\">模拟考</a>"));
+        Assert.True(classPage.Contains("试卷分类：模拟考") && classPage.Contains($"exam/Class.aspx?Id={cls}\">模拟考</a>") && classPage.Contains($"试卷{items.paper}</a>"));
         var transition = visitor.Get($"exam/transitionpage.aspx?ItemId={items.paper}").Html;
         Assert.True(transition.Contains($"试卷{items.paper}") && transition.Contains($"Garvanex/aspx/exam/{items.paper}.aspx"));
 
