@@ -185,12 +185,15 @@ namespace D.BLL
         }
 
         /// <summary>
-        /// 考试系统后台：未登录时转到它的登录页
+        /// 考试系统后台：未登录时转到它的登录页；所在管理员组没有任何考试系统权限（ExamPower）时不能进入
         /// </summary>
         public void CheckExamIsLogin()
         {
             if (GetLoginModel() == null)
                 HttpContext.Current.Response.Redirect(Param.ApplicationRootPath + "/" + Function.GetAdminFolder() + "/exam/login.aspx");
+            M_PowerGroup group = GetLoginGroup();
+            if (group == null || (!group.IsSystem && (group.ExamPower ?? "").Trim(',', ' ').Length == 0))
+                Function.AdminExamMsg(0, "<li>您所在的管理员组没有考试系统的权限</li><li><a href='" + Param.ApplicationRootPath + "/" + Function.GetAdminFolder() + "/exam/logout.aspx' target='_top'>退出登录</a></li>");
         }
 
         /// <summary>

@@ -83,6 +83,9 @@ public class ExamTests
         AdminTests.NewAdmin(admin, "noexam", "noexam1", "无考试权限组");
         var b = new Browser();
         AdminTests.SignIn(b, "noexam", "noexam1", url: "admin/exam/login.aspx");
+        Assert.Contains("没有考试系统的权限", b.Get("admin/exam.aspx").Html);
+        Site.Db("UPDATE D_PowerGroup SET ExamPower='ExamSite' WHERE GroupName=N'无考试权限组'");   // one exam power: the settings only
+        Assert.Contains("保存设置", b.Get("admin/exam/site.aspx").Html);
         Assert.Contains("没有此项操作权限", b.Get("admin/exam/settheme.aspx").Html);
     }
 
