@@ -110,7 +110,7 @@ namespace D.BLL
 
             new B_AdminLog().Add(model.AdminId, model.UserName, "login", "登录成功");
             string folder = Param.ApplicationRootPath + "/" + Function.GetAdminFolder();
-            HttpContext.Current.Response.Redirect(type == "exam" ? folder + "/exam/Default.aspx" : folder + "/Default.aspx");
+            HttpContext.Current.Response.Redirect(type == "exam" ? folder + "/exam.aspx" : folder + "/Default.aspx");
         }
 
         /// <summary>
@@ -185,12 +185,15 @@ namespace D.BLL
         }
 
         /// <summary>
-        /// 考试系统后台：未登录时转到它的登录页
+        /// 考试系统后台：未登录时转到它的登录页；所在管理员组没有任何考试系统权限（ExamPower）时不能进入
         /// </summary>
         public void CheckExamIsLogin()
         {
             if (GetLoginModel() == null)
                 HttpContext.Current.Response.Redirect(Param.ApplicationRootPath + "/" + Function.GetAdminFolder() + "/exam/login.aspx");
+            M_PowerGroup group = GetLoginGroup();
+            if (group == null || (!group.IsSystem && (group.ExamPower ?? "").Trim(',', ' ').Length == 0))
+                Function.AdminExamMsg(0, "<li>您所在的管理员组没有考试系统的权限</li><li><a href='" + Param.ApplicationRootPath + "/" + Function.GetAdminFolder() + "/exam/logout.aspx' target='_top'>退出登录</a></li>");
         }
 
         /// <summary>
@@ -229,6 +232,22 @@ namespace D.BLL
         public DataTable GetListForDepartment(int departmentId)
         {
             return dal.GetTable("[DepartmentId]=@DepartmentId", "[AdminId] ASC", new SqlParameter("@DepartmentId", departmentId));
+        }
+
+
+        /// <summary>
+        /// 检查登录和权限：type 为 exam 时查考试系统权限（ExamPower，未登录转到考试后台登录页），否则同 CheckIsLogin(powerName)
+        /// </summary>
+        public void CheckIsLogin(string powerName, string type)
+        {
+            if (type != "exam")
+            {
+                CheckIsLogin(powerName);
+                return;
+            }
+            CheckExamIsLogin();
+            if (!B_PowerGroup.HasPower(GetLoginGroup(), g => g.ExamPower, powerName))
+                Function.AdminExamMsg(0, "<li>您所在的管理员组没有此项操作权限</li><li><a href='javascript:window.history.back()'>返回上一页</a></li>");
         }
     }
 }
