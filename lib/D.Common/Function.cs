@@ -441,5 +441,22 @@ namespace D.Common
         {
             return CheckNumber(str) && str.TrimStart('0').Length > 0;
         }
+
+        /// <summary>
+        /// 提示信息的图标（办公流程页面用的名称）
+        /// </summary>
+        public enum alertType
+        {
+            红色叉 = 0,
+            绿色对 = 1
+        }
+
+        /// <summary>
+        /// 后台提示信息（按 alertType 图标）
+        /// </summary>
+        public static void AdminMsg(alertType type, string msg)
+        {
+            AdminMsg((int)type, msg);
+        }
     }
 }

@@ -683,3 +683,39 @@ GO
 -- 会员充值卡（会员管理的充值卡页；会员在会员中心使用）
 CREATE TABLE [D_Card] ([Id] int IDENTITY(1,1) NOT NULL PRIMARY KEY, [Number] nvarchar(255) NULL, [PassWord] nvarchar(255) NULL, [ParValue] money NOT NULL DEFAULT (0), [Point] int NOT NULL DEFAULT (0), [Money] int NOT NULL DEFAULT (0), [Expire] int NOT NULL DEFAULT (0), [ExpireTime] datetime NULL, [UserId] int NOT NULL DEFAULT (0), [State] int NOT NULL DEFAULT (0))
 GO
+-- 办公 OA（oa 模块 4-6）：文件夹与文件、流程与节点、办理中的工作与日志
+CREATE TABLE [D_OA_Folder] ([Id] int IDENTITY(1,1) NOT NULL PRIMARY KEY, [Name] nvarchar(255) NULL, [Number] nvarchar(255) NULL, [Content] ntext NULL, [TypeId] int NOT NULL DEFAULT (1), [AdminId] int NOT NULL DEFAULT (0), [TrueName] nvarchar(255) NULL, [DepartmentId] int NOT NULL DEFAULT (0), [ParentId] int NOT NULL DEFAULT (0), [AddTime] datetime NULL)
+GO
+CREATE TABLE [D_OA_File] ([Id] int IDENTITY(1,1) NOT NULL PRIMARY KEY, [fileName] nvarchar(255) NULL, [filePath] nvarchar(255) NULL, [fileSize] nvarchar(50) NULL, [fileNumber] nvarchar(255) NULL, [IsPersonal] bit NOT NULL DEFAULT (0), [IsDepartment] bit NOT NULL DEFAULT (0), [PerFolderId] int NOT NULL DEFAULT (0), [DepFolderId] int NOT NULL DEFAULT (0), [AdminId] int NOT NULL DEFAULT (0), [TrueName] nvarchar(255) NULL, [DepartmentId] int NOT NULL DEFAULT (0), [Content] ntext NULL, [AddTime] datetime NULL)
+GO
+CREATE TABLE [D_OA_Flow] ([FlowId] int IDENTITY(1,1) NOT NULL PRIMARY KEY, [Name] nvarchar(255) NULL, [ModelId] int NOT NULL DEFAULT (0), [InsertWebId] int NOT NULL DEFAULT (0), [IsWorkUser] int NOT NULL DEFAULT (0), [Content] ntext NULL, [AddTime] datetime NULL, [UpdateTime] datetime NULL)
+GO
+CREATE TABLE [D_OA_FlowNode] ([NodeId] int IDENTITY(1,1) NOT NULL PRIMARY KEY, [FlowId] int NOT NULL DEFAULT (0), [Name] nvarchar(255) NULL, [NodeType] int NOT NULL DEFAULT (3), [AuditingMode] int NOT NULL DEFAULT (1), [UserPowerId] ntext NULL, [UserPower] ntext NULL, [OrderId] int NOT NULL DEFAULT (0), [Content] ntext NULL, [AddTime] datetime NULL, [UpdateTime] datetime NULL)
+GO
+CREATE TABLE [D_OA_WorkFlow] ([Id] int IDENTITY(1,1) NOT NULL PRIMARY KEY, [FlowId] int NOT NULL DEFAULT (0), [InfoId] int NOT NULL DEFAULT (0), [Name] nvarchar(255) NULL, [NodeId] int NOT NULL DEFAULT (0), [NodeName] nvarchar(255) NULL, [UserPowerId] ntext NULL, [Status] int NOT NULL DEFAULT (0), [AdminId] int NOT NULL DEFAULT (0), [ApplyUser] nvarchar(255) NULL, [ApplyTime] datetime NULL)
+GO
+CREATE TABLE [D_OA_WorkFlowLog] ([Id] int IDENTITY(1,1) NOT NULL PRIMARY KEY, [FlowId] int NOT NULL DEFAULT (0), [InfoId] int NOT NULL DEFAULT (0), [NodeId] int NOT NULL DEFAULT (0), [NodeName] nvarchar(255) NULL, [Content] ntext NULL, [TypeId] int NOT NULL DEFAULT (1), [TypeValue] nvarchar(50) NULL, [AdminId] int NOT NULL DEFAULT (0), [TrueName] nvarchar(255) NULL, [AddTime] datetime NULL)
+GO
+SET IDENTITY_INSERT [D_Iframe] ON
+INSERT INTO [D_Iframe] ([Id],[Name],[ParentId],[OrderId],[ShowType],[Fa]) VALUES (1820,N'办公流程',11,9,1,N'fa-sitemap')
+INSERT INTO [D_Iframe] ([Id],[Name],[ParentId],[OrderId],[Images],[IsLink],[Url],[UrlId],[LinkText],[Fa]) VALUES (1821,N'新建工作',1820,1,N'images/folder.gif',1,N'oa/flow/workflow.aspx',1821,N'新建工作',N'')
+INSERT INTO [D_Iframe] ([Id],[Name],[ParentId],[OrderId],[Images],[IsLink],[Url],[UrlId],[LinkText],[Fa]) VALUES (1822,N'待办工作',1820,2,N'images/folder.gif',1,N'oa/flow/nowworkflow.aspx',1822,N'待办工作',N'')
+INSERT INTO [D_Iframe] ([Id],[Name],[ParentId],[OrderId],[Images],[IsLink],[Url],[UrlId],[LinkText],[Fa]) VALUES (1823,N'我的工作',1820,3,N'images/folder.gif',1,N'oa/flow/myworkflow.aspx',1823,N'我的工作',N'')
+INSERT INTO [D_Iframe] ([Id],[Name],[ParentId],[OrderId],[Images],[IsLink],[Url],[UrlId],[LinkText],[Fa]) VALUES (1824,N'流程信息',1820,4,N'images/folder.gif',1,N'oa/ShowInfo.aspx',1824,N'流程信息',N'')
+INSERT INTO [D_Iframe] ([Id],[Name],[ParentId],[OrderId],[Images],[IsLink],[Url],[UrlId],[LinkText],[Name2],[Url2],[UrlId2],[LinkText2],[IsLink2],[Fa]) VALUES (1825,N'流程管理',1820,5,N'images/folder.gif',1,N'oa/flow/flowlist.aspx',1825,N'流程管理',N'添加',N'oa/flow/setflow.aspx',1826,N'创建流程',1,N'')
+INSERT INTO [D_Iframe] ([Id],[Name],[ParentId],[OrderId],[Images],[IsLink],[Url],[UrlId],[LinkText],[Name2],[Url2],[UrlId2],[LinkText2],[IsLink2],[Fa]) VALUES (1827,N'个人文件',1820,6,N'images/folder.gif',1,N'oa/file/personal.aspx',1827,N'个人文件',N'上传',N'oa/file/setfile.aspx',1829,N'上传文件',1,N'')
+INSERT INTO [D_Iframe] ([Id],[Name],[ParentId],[OrderId],[Images],[IsLink],[Url],[UrlId],[LinkText],[Fa]) VALUES (1828,N'部门文件',1820,7,N'images/folder.gif',1,N'oa/file/department.aspx',1828,N'部门文件',N'')
+SET IDENTITY_INSERT [D_Iframe] OFF
+GO
+SET IDENTITY_INSERT [D_IframeUrl] ON
+INSERT INTO [D_IframeUrl] ([Id],[Name],[Url]) VALUES (1821,N'新建工作',N'oa/flow/workflow.aspx')
+INSERT INTO [D_IframeUrl] ([Id],[Name],[Url]) VALUES (1822,N'待办工作',N'oa/flow/nowworkflow.aspx')
+INSERT INTO [D_IframeUrl] ([Id],[Name],[Url]) VALUES (1823,N'我的工作',N'oa/flow/myworkflow.aspx')
+INSERT INTO [D_IframeUrl] ([Id],[Name],[Url]) VALUES (1824,N'流程信息',N'oa/ShowInfo.aspx')
+INSERT INTO [D_IframeUrl] ([Id],[Name],[Url]) VALUES (1825,N'流程管理',N'oa/flow/flowlist.aspx')
+INSERT INTO [D_IframeUrl] ([Id],[Name],[Url]) VALUES (1826,N'创建流程',N'oa/flow/setflow.aspx')
+INSERT INTO [D_IframeUrl] ([Id],[Name],[Url]) VALUES (1827,N'个人文件',N'oa/file/personal.aspx')
+INSERT INTO [D_IframeUrl] ([Id],[Name],[Url]) VALUES (1828,N'部门文件',N'oa/file/department.aspx')
+INSERT INTO [D_IframeUrl] ([Id],[Name],[Url]) VALUES (1829,N'上传文件',N'oa/file/setfile.aspx')
+SET IDENTITY_INSERT [D_IframeUrl] OFF
+GO

@@ -12,7 +12,7 @@ namespace D.UI
     {
         D.BLL.B_Admin bllAdmin = new D.BLL.B_Admin();
         D.Model.M_Admin modelAdmin = new D.Model.M_Admin();
-        Pager page = new Pager();
+        Common.Pager page = new Common.Pager();
 
         protected int P = 1;
         protected int ParentId = 0;

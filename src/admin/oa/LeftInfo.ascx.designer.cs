@@ -1,0 +1,4 @@
+public partial class admin_oa_LeftInfo
+{
+    protected global::System.Web.UI.WebControls.Repeater RepInfoModel;
+}
