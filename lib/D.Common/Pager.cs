@@ -34,7 +34,7 @@ namespace D.Common
         public DataTable GetWhereTable(string where)
         {
             DataTable dt = new DataTable();
-            foreach (string col in new[] { "Logic", "FieldName", "DataType", "Operator", "Value" })
+            foreach (string col in new[] { "Logic", "FieldName", "DataType", "Operator", "Value", "Group" })
                 dt.Columns.Add(col, typeof(string));
             string logic = "and";
             foreach (string part in Regex.Split(where ?? "", "(@and;|@or;)"))
@@ -44,12 +44,16 @@ namespace D.Common
                     logic = part.Substring(1, part.Length - 2);
                     continue;
                 }
-                Match m = Item.Match(part);
-                if (part.Trim().Length == 0)
+                // "({" 开始、"})" 结束一组括起来的条件
+                string item = part.Trim(), group = "";
+                if (item.StartsWith("({")) { item = item.Substring(2); group = "("; }
+                if (item.EndsWith("})")) { item = item.Substring(0, item.Length - 2); group += ")"; }
+                Match m = Item.Match(item);
+                if (item.Length == 0)
                     continue;
                 if (!m.Success)
                     throw new ArgumentException("筛选条件格式错误：" + part);
-                dt.Rows.Add(logic, m.Groups[1].Value, m.Groups[2].Value.ToLower(), m.Groups[3].Value.ToLower(), m.Groups[4].Value);
+                dt.Rows.Add(logic, m.Groups[1].Value, m.Groups[2].Value.ToLower(), m.Groups[3].Value.ToLower(), m.Groups[4].Value, group);
             }
             return dt;
         }
@@ -63,25 +67,30 @@ namespace D.Common
                 string name = "@w" + parms.Count;
                 if (sb.Length > 0)
                     sb.Append(row["Logic"].ToString() == "or" ? " OR " : " AND ");
+                string group = whereTable.Columns.Contains("Group") ? row["Group"].ToString() : "";
+                if (group.StartsWith("("))
+                    sb.Append("(");
                 switch (op)
                 {
                     case "like":
                         sb.Append(field + " LIKE " + name);
                         parms.Add(new SqlParameter(name, "%" + value + "%"));
-                        continue;
+                        break;
                     case "in":
                         List<string> ids = new List<string>();
                         foreach (string s in value.Split(new[] { ',', '<', '>', '|' }, StringSplitOptions.RemoveEmptyEntries))
                             ids.Add(int.Parse(s.Trim()).ToString());
                         sb.Append(ids.Count == 0 ? "1=0" : field + " IN (" + string.Join(",", ids.ToArray()) + ")");
-                        continue;
+                        break;
                     case "=": case "<>": case ">": case "<": case ">=": case "<=":
+                        sb.Append(field + " " + op + " " + name);
+                        parms.Add(new SqlParameter(name, Value(row["DataType"].ToString(), value)));
                         break;
                     default:
                         throw new ArgumentException("筛选条件的比较不支持：" + op);
                 }
-                sb.Append(field + " " + op + " " + name);
-                parms.Add(new SqlParameter(name, Value(row["DataType"].ToString(), value)));
+                if (group.EndsWith(")"))
+                    sb.Append(")");
             }
             if (strWhere.Length > 0)
                 sb.Append(sb.Length > 0 ? " AND (" + strWhere + ")" : "(" + strWhere + ")");

@@ -46,7 +46,7 @@ public class AdminTests
         return b.PostBack(page, "Button1", fields);
     }
 
-    static string NewAdmin(Browser b, string user, string password, string groupName)
+    internal static string NewAdmin(Browser b, string user, string password, string groupName)
     {
         var page = b.Get("admin/user/SetAdmin.aspx");
         var group = Regex.Match(page.Html, "<option value=\"(\\d+)\">" + groupName + "<").Groups[1].Value;

@@ -171,6 +171,8 @@ public class UserAdminTests
         Assert.DoesNotContain("绿色导航", list.Html);
         Assert.Contains("深蓝导航", list.Html);
         Assert.Contains("请选择模板", SaveUserIframe(b, "", "无模板导航", "").Html);
+    }
+
     /// <summary>The post-back target of a row's link button, by the row's text and the button's ID.</summary>
     static string RowButton(Page list, string rowText, string button) =>
         Regex.Match(list.Html, Regex.Escape(rowText) + ".*?__doPostBack\\(&#39;([^&]*" + button + ")&#39;", RegexOptions.Singleline).Groups[1].Value;

@@ -1,0 +1,157 @@
+using System.Text.RegularExpressions;
+using Xunit;
+
+namespace ObriLin.Tests;
+
+/// <summary>OA jobs 4-6: personal and department files in folders (admin/oa/file), flows and their nodes (admin/oa/flow),
+/// documents of a flow model worked through a flow by the nodes' handlers, sent back, finished and published.</summary>
+[Collection("Site")]
+public class OAFlowTests
+{
+    public OAFlowTests() => Site.EnsureInstalled();
+
+    static int Id(string sql) => Convert.ToInt32(Site.Db(sql));
+
+    /// <summary>The shipped flow model liuchengmoxing (form admin/oa/Set_liuchengmoxing.aspx): its model row, table, fields and input page row.</summary>
+    static int FlowModel()
+    {
+        if (Id("SELECT COUNT(*) FROM D_InfoModel WHERE TableName='D_Flow_liuchengmoxing'") == 0)
+        {
+            Site.Db("INSERT INTO D_InfoModel (ModelName,ModelEnName,TableName,ModelType,UploadPath,AddTime,UpdateTime) VALUES (N'流程模型','liuchengmoxing','D_Flow_liuchengmoxing',4,'liucheng',GETDATE(),GETDATE())");
+            Site.Db("CREATE TABLE D_Flow_liuchengmoxing (Id int IDENTITY(1,1) NOT NULL PRIMARY KEY, InsertWeb nvarchar(255) NULL, AddTime datetime NULL, UpdateTime datetime NULL, Click int NOT NULL DEFAULT (0), biaoti nvarchar(255) NULL, neirong ntext NULL, AdminId int NOT NULL DEFAULT (0), AdminName nvarchar(255) NULL)");
+            Site.Db("INSERT INTO D_Field (TableName,Name,Alias,FieldData,DataType,IsList,OrderId) VALUES ('D_Flow_liuchengmoxing','biaoti',N'标题','Text','nvarchar',1,1)");
+            Site.Db("INSERT INTO D_Field (TableName,Name,Alias,FieldData,DataType,OrderId) VALUES ('D_Flow_liuchengmoxing','neirong',N'内容','Multiple','ntext',2)");
+            Site.Db("INSERT INTO D_InsertWeb (Name,ModelName,TableName,IsSystem,AddTime) VALUES (N'添加信息',N'流程模型','D_Flow_liuchengmoxing',1,GETDATE())");
+        }
+        return Id("SELECT ModelId FROM D_InfoModel WHERE TableName='D_Flow_liuchengmoxing'");
+    }
+
+    /// <summary>A second admin (super admin group) signed in in its own browser.</summary>
+    static Browser Second(Browser admin, out int adminId)
+    {
+        if (Id("SELECT COUNT(*) FROM D_Admin WHERE UserName='oa2'") == 0)
+            AdminTests.NewAdmin(admin, "oa2", "oa2pass", "超级管理员");
+        adminId = Id("SELECT AdminId FROM D_Admin WHERE UserName='oa2'");
+        var b = new Browser();
+        AdminTests.SignIn(b, "oa2", "oa2pass");
+        return b;
+    }
+
+    /// <summary>Makes a flow of the flow model through setflow, and a handling node per handler through setflownode; returns FlowId.</summary>
+    static int NewFlow(Browser b, string name, params int[] handlers)
+    {
+        int model = FlowModel();
+        var form = b.PostBack(b.Get("admin/oa/flow/setflow.aspx"), fields: new() { ["DropModel"] = model.ToString() }, eventTarget: "DropModel");
+        var web = Regex.Match(form.Html, "<option value=\"(\\d+)\">添加信息<").Groups[1].Value;
+        Assert.Contains("成功创建流程", b.PostBack(form, "Button1", new() { ["txtName"] = name, ["DropInsertWeb"] = web }).Html);
+        int flowId = Id($"SELECT MAX(FlowId) FROM D_OA_Flow WHERE Name=N'{name}'");
+        for (int i = 0; i < handlers.Length; i++)
+        {
+            var node = b.Get($"admin/oa/flow/setflownode.aspx?FlowId={flowId}");
+            Assert.Contains("成功添加节点信息", b.PostBack(node, "Button1", new() { ["txtName"] = "步骤" + (i + 1), ["txtOrderId"] = (i + 1).ToString(), ["txtUserPower"] = "经办人", ["txtUserPower_Id"] = handlers[i].ToString() }).Html);
+        }
+        return flowId;
+    }
+
+    /// <summary>The applicant enters a document of the flow model into the flow; returns its Id.</summary>
+    static int Apply(Browser b, int flowId, string title)
+    {
+        var form = b.Get($"admin/oa/Set_liuchengmoxing.aspx?FlowId={flowId}");
+        Assert.Contains("成功添加信息", b.PostBack(form, "Button1", new() { ["ObriLin_biaoti"] = title, ["ObriLin_neirong"] = "正文" }).Html);
+        return Id($"SELECT Id FROM D_Flow_liuchengmoxing WHERE biaoti=N'{title}'");
+    }
+
+    static Page Work(Browser b, int flowId, int infoId, string type, string note) =>
+        b.PostBack(b.Get($"admin/oa/flow/workdoing.aspx?FlowId={flowId}&InfoId={infoId}"), "Button1", new() { ["RadioType"] = type, ["txtContent"] = note });
+
+    [Fact]
+    public void FoldersAndFilesAreUploadedListedDownloadedAndDeleted()
+    {
+        var b = AdminTests.Admin();
+        Assert.Contains("window.parent.location.reload()", b.PostBack(b.Get("admin/oa/file/setfolder.aspx?TypeId=1&ParentId=0"), "Button1", new() { ["txtName"] = "合同" }).Html);
+        Assert.Contains("window.parent.location.reload()", b.PostBack(b.Get("admin/oa/file/setfolder.aspx?TypeId=2&ParentId=0"), "Button1", new() { ["txtName"] = "部门制度" }).Html);
+        int folder = Id("SELECT Id FROM D_OA_Folder WHERE Name=N'合同'");
+        Assert.Contains("合同", b.Get("admin/oa/file/personal.aspx").Html);
+        Assert.Contains("部门制度", b.Get("admin/oa/file/department.aspx").Html);
+
+        var data = System.Text.Encoding.UTF8.GetBytes("OA file body");
+        var setfile = b.Get("admin/oa/file/setfile.aspx");
+        Assert.Contains($"<option value=\"{folder}\">", setfile.Html);
+        Assert.Contains("成功添加文件", UploadTests.Post(b, setfile, new() { ["IsPersonal"] = "on", ["DropPersonal"] = folder.ToString(), ["txtfileNumber"] = "HT-1", ["Button1"] = "保存" }, ("File1", "plan.txt", data)));
+        int file = Id("SELECT Id FROM D_OA_File WHERE fileName='plan'");
+        var inFolder = b.Get($"admin/oa/file/personal.aspx?ParentId={folder}");
+        Assert.Contains("合同", inFolder.Html);
+        Assert.Contains("HT-1", inFolder.Html);
+        Assert.Equal(data, b.GetBytes($"admin/oa/file/down.aspx?Id={file}"));
+        var path = Path.Combine(Site.Root, "src", "upload", "oa", Site.Db($"SELECT filePath FROM D_OA_File WHERE Id={file}").ToString());
+        Assert.True(File.Exists(path));
+
+        // an empty upload is refused with the page's message; another admin may not download a personal file
+        Assert.Contains("请选择上传文件", UploadTests.Post(b, b.Get("admin/oa/file/setfile.aspx"), new() { ["IsPersonal"] = "on", ["Button1"] = "保存" }));
+        Assert.Contains("您无权下载此文件", Second(b, out _).Get($"admin/oa/file/down.aspx?Id={file}").Html);
+
+        // deleting the folder deletes the file in it
+        var list = b.Get("admin/oa/file/personal.aspx");
+        b.PostBack(list, eventTarget: ModelTests.RowButton(list, "合同", "lnkDelete"));
+        Assert.Equal(0, Id($"SELECT COUNT(*) FROM D_OA_Folder WHERE Id={folder}"));
+        Assert.Equal(0, Id($"SELECT COUNT(*) FROM D_OA_File WHERE Id={file}"));
+        Assert.False(File.Exists(path));
+    }
+
+    [Fact]
+    public void TwoNodeFlowIsWorkedToItsEndByTwoAdminsAndCopied()
+    {
+        var b = AdminTests.Admin();
+        var b2 = Second(b, out int second);
+        int first = Id($"SELECT AdminId FROM D_Admin WHERE UserName='{Site.AdminName}'");
+        int flowId = NewFlow(b, "采购流程", first, second);
+        var nodes = b.Get($"admin/oa/flow/flownodelist.aspx?FlowId={flowId}").Html;
+        Assert.Matches("开始.*步骤1.*步骤2.*结束", Regex.Replace(nodes, "\\s+", " "));
+        Assert.Contains("流程步骤必须为数字", b.PostBack(b.Get($"admin/oa/flow/setflownode.aspx?FlowId={flowId}"), "Button1", new() { ["txtName"] = "x", ["txtOrderId"] = "a" }).Html);
+        Assert.Contains("set_liuchengmoxing.aspx?FlowId=" + flowId, b.Get("admin/oa/flow/workflow.aspx").Html);
+
+        int info = Apply(b, flowId, "采购电脑");
+        Assert.Contains("采购流程", b.Get("admin/oa/flow/nowworkflow.aspx").Html);
+        Assert.DoesNotContain("采购流程", b2.Get("admin/oa/flow/nowworkflow.aspx").Html);
+        // a handler not on the current node is refused
+        Assert.Contains("您不是该工作当前步骤的经办人", Work(b2, flowId, info, "1", "抢先").Html);
+
+        Assert.Contains("成功办理该信息", Work(b, flowId, info, "1", "部门同意").Html);
+        Assert.Contains("步骤2", b2.Get("admin/oa/flow/nowworkflow.aspx").Html);
+        Assert.Contains("成功办理该信息", Work(b2, flowId, info, "1", "领导同意").Html);
+        Assert.Equal(9999, Id($"SELECT Status FROM D_Flow_liuchengmoxing WHERE Id={info}"));
+        Assert.Contains("已办结", b.Get("admin/oa/flow/myworkflow.aspx").Html);
+        var show = b.Get($"admin/oa/flow/showworkflow.aspx?FlowId={flowId}&InfoId={info}").Html;
+        Assert.Matches("部门同意.*领导同意", Regex.Replace(show, "\\s+", " "));
+        Assert.Contains("采购电脑", b.Get($"admin/oa/ShowInfoList.aspx?ModelId={FlowModel()}").Html);
+        Assert.Contains("采购电脑", b.Get($"admin/oa/flow/showworkflow2.aspx?FlowId={flowId}&InfoId={info}").Html);
+
+        // copy the flow with its nodes
+        var list = b.Get("admin/oa/flow/flowlist.aspx");
+        b.PostBack(list, eventTarget: ModelTests.RowButton(list, "采购流程", "lnkCopy"));
+        int copy = Id("SELECT FlowId FROM D_OA_Flow WHERE Name=N'采购流程(复制)'");
+        Assert.Equal(4, Id($"SELECT COUNT(*) FROM D_OA_FlowNode WHERE FlowId={copy}"));
+    }
+
+    [Fact]
+    public void DocumentSentBackReturnsToItsSender()
+    {
+        var b = AdminTests.Admin();
+        var b2 = Second(b, out int second);
+        int flowId = NewFlow(b, "请假流程", second);
+        int info = Apply(b, flowId, "请假三天");
+
+        Assert.Contains("成功办理该信息", Work(b2, flowId, info, "2", "缺少证明").Html);
+        Assert.Equal(-1, Id($"SELECT Status FROM D_Flow_liuchengmoxing WHERE Id={info}"));
+        Assert.DoesNotContain("请假流程", b2.Get("admin/oa/flow/nowworkflow.aspx").Html);
+        Assert.Contains("已退回", b.Get("admin/oa/flow/myworkflow.aspx").Html);
+        Assert.Contains("缺少证明", b.Get($"admin/oa/flow/showworkflow.aspx?FlowId={flowId}&InfoId={info}").Html);
+        var mine = b.Get($"admin/oa/infoList.aspx?ModelId={FlowModel()}").Html;
+        Assert.Contains($"set_liuchengmoxing.aspx?FlowId={flowId}&Id={info}", mine);
+
+        // the sender edits it and it goes to the node's handler again
+        var edit = b.Get($"admin/oa/set_liuchengmoxing.aspx?FlowId={flowId}&Id={info}");
+        Assert.Contains("成功修改信息", b.PostBack(edit, "Button1", new() { ["ObriLin_neirong"] = "附证明" }).Html);
+        Assert.Contains("请假流程", b2.Get("admin/oa/flow/nowworkflow.aspx").Html);
+    }
+}
