@@ -55,7 +55,8 @@ namespace D.Garvanex
                 className = own.Groups[1].Value;
             string markup = Markup(className, name, model, fields, web.Html ?? "", area);
             string codeFolder = Path.Combine(Param.SiteRootPath, "Garvanex", "aspx", area);
-            string pageFolder = Path.Combine(Param.SiteRootPath, user ? "user" : Function.GetAdminFolder(), "info");
+            // 流程模型（ModelType 4）的录入页在后台的 oa 下（办公流程“新建工作”链接到那里）
+            string pageFolder = Path.Combine(Param.SiteRootPath, user ? "user" : Function.GetAdminFolder(), !user && model.ModelType == 4 ? "oa" : "info");
             Directory.CreateDirectory(codeFolder);
             Directory.CreateDirectory(pageFolder);
             File.WriteAllText(Path.Combine(codeFolder, name + ".aspx.cs"), code, new UTF8Encoding(true));
@@ -288,7 +289,10 @@ namespace D.Garvanex
                 rows.AppendLine("\t\trow = p_dt.NewRow(); row[0] = \"UserId\"; row[1] = modelUser.UserId; row[2] = \"Integer\"; p_dt.Rows.Add(row);");
                 rows.AppendLine("\t\trow = p_dt.NewRow(); row[0] = \"UserName\"; row[1] = modelUser.UserName; row[2] = \"VarChar\"; p_dt.Rows.Add(row);");
             }
-            string list = "info/infolist.aspx?ModelId=\" + modelInfoModel.ModelId + \"";
+            // 流程模型：录入页带 FlowId，新信息进入该流程，修改后重新送审（D.OA.BLL.B_WorkFlow）
+            bool flow = userWebId == 0 && model.ModelType == 4;
+            string folder = flow ? "oa/" : "info/";
+            string list = folder + "infolist.aspx?ModelId=\" + modelInfoModel.ModelId + \"";
             StringBuilder sb = new StringBuilder();
             sb.AppendLine("using System;");
             sb.AppendLine("using System.Data;");
@@ -378,13 +382,17 @@ namespace D.Garvanex
             sb.AppendLine("\t\tif (Id == 0)");
             sb.AppendLine("\t\t{");
             sb.AppendLine("\t\t\tId = bllModel.AddInfoModel(" + table + ", p_dt);");
-            sb.AppendLine("\t\t\tD.Common.Function.AdminMsg(1, \"<li>成功添加信息</li><li><a href='" + list + "'>返回信息列表</a> <a href='info/" + name + ".aspx?Id=\" + Id + \"'>修改信息</a> <a href='info/" + name + ".aspx'>继续添加信息</a></li>\");");
+            if (flow)
+                sb.AppendLine("\t\t\tnew D.OA.BLL.B_WorkFlow().Add(D.Common.Function.StrToInt(Request.QueryString[\"FlowId\"], 0), Id);");
+            sb.AppendLine("\t\t\tD.Common.Function.AdminMsg(1, \"<li>成功添加信息</li><li><a href='" + list + "'>返回信息列表</a> <a href='" + folder + name + ".aspx?Id=\" + Id + \"'>修改信息</a> <a href='" + folder + name + ".aspx'>继续添加信息</a></li>\");");
             sb.AppendLine("\t\t}");
             sb.AppendLine("\t\telse");
             sb.AppendLine("\t\t{");
             sb.AppendLine("\t\t\trow = p_dt.NewRow(); row[0] = \"Id\"; row[1] = Id; row[2] = \"Integer\"; p_dt.Rows.Add(row);");
             sb.AppendLine("\t\t\tbllModel.UpdateInfoModel(" + table + ", p_dt, \"Id\");");
-            sb.AppendLine("\t\t\tD.Common.Function.AdminMsg(1, \"<li>成功修改信息</li><li><a href='" + list + "'>返回信息列表</a> <a href='info/" + name + ".aspx?Id=\" + Id + \"'>修改信息</a> <a href='info/" + name + ".aspx'>继续添加信息</a></li>\");");
+            if (flow)
+                sb.AppendLine("\t\t\tnew D.OA.BLL.B_WorkFlow().Update(D.Common.Function.StrToInt(Request.QueryString[\"FlowId\"], 0), Id);");
+            sb.AppendLine("\t\t\tD.Common.Function.AdminMsg(1, \"<li>成功修改信息</li><li><a href='" + list + "'>返回信息列表</a> <a href='" + folder + name + ".aspx?Id=\" + Id + \"'>修改信息</a> <a href='" + folder + name + ".aspx'>继续添加信息</a></li>\");");
             sb.AppendLine("\t\t}");
             sb.AppendLine("\t}");
             sb.AppendLine();

@@ -9,7 +9,7 @@ public class ModelTests
 {
     public ModelTests() => Site.EnsureInstalled();
 
-    static Page AddModel(Browser b, string name, string enName, Dictionary<string, string> more = null)
+    internal static Page AddModel(Browser b, string name, string enName, Dictionary<string, string> more = null)
     {
         var fields = new Dictionary<string, string> { ["txtModelName"] = name, ["txtModelEnName"] = enName, ["txtTableName"] = enName, ["txtUploadPath"] = enName };
         foreach (var f in more ?? new()) fields[f.Key] = f.Value;
@@ -79,7 +79,7 @@ public class ModelTests
     internal static string RowButton(Page list, string text, string button) =>
         Regex.Match(list.Html, Regex.Escape(text) + "<.*?__doPostBack\\((?:'|&#39;)([^'&]*" + button + ")", RegexOptions.Singleline).Groups[1].Value;
 
-    static Page SaveField(Browser b, string table, Dictionary<string, string> fields, int fieldId = 0) =>
+    internal static Page SaveField(Browser b, string table, Dictionary<string, string> fields, int fieldId = 0) =>
         b.PostBack(b.Get($"admin/field/SetField.aspx?TableName={table}" + (fieldId > 0 ? $"&FieldId={fieldId}" : "")), "ObriLin_Submit", fields);
 
     static int FieldId(string table, string name) => Convert.ToInt32(Site.Db($"SELECT FieldId FROM D_Field WHERE TableName='{table}' AND Name='{name}'"));

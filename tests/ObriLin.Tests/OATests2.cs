@@ -12,18 +12,15 @@ public class OAFlowTests
 
     static int Id(string sql) => Convert.ToInt32(Site.Db(sql));
 
-    /// <summary>The shipped flow model liuchengmoxing (form admin/oa/Set_liuchengmoxing.aspx): its model row, table, fields and input page row.</summary>
-    static int FlowModel()
+    /// <summary>A flow model (ModelType 4, table D_Flow_gongwen) with a listed title field, made on the model pages; its input page is admin/oa/Set_gongwen.aspx.</summary>
+    static int FlowModel(Browser b)
     {
-        if (Id("SELECT COUNT(*) FROM D_InfoModel WHERE TableName='D_Flow_liuchengmoxing'") == 0)
+        if (Id("SELECT COUNT(*) FROM D_InfoModel WHERE TableName='D_Flow_gongwen'") == 0)
         {
-            Site.Db("INSERT INTO D_InfoModel (ModelName,ModelEnName,TableName,ModelType,UploadPath,AddTime,UpdateTime) VALUES (N'流程模型','liuchengmoxing','D_Flow_liuchengmoxing',4,'liucheng',GETDATE(),GETDATE())");
-            Site.Db("CREATE TABLE D_Flow_liuchengmoxing (Id int IDENTITY(1,1) NOT NULL PRIMARY KEY, InsertWeb nvarchar(255) NULL, AddTime datetime NULL, UpdateTime datetime NULL, Click int NOT NULL DEFAULT (0), biaoti nvarchar(255) NULL, neirong ntext NULL, AdminId int NOT NULL DEFAULT (0), AdminName nvarchar(255) NULL)");
-            Site.Db("INSERT INTO D_Field (TableName,Name,Alias,FieldData,DataType,IsList,OrderId) VALUES ('D_Flow_liuchengmoxing','biaoti',N'标题','Text','nvarchar',1,1)");
-            Site.Db("INSERT INTO D_Field (TableName,Name,Alias,FieldData,DataType,OrderId) VALUES ('D_Flow_liuchengmoxing','neirong',N'内容','Multiple','ntext',2)");
-            Site.Db("INSERT INTO D_InsertWeb (Name,ModelName,TableName,IsSystem,AddTime) VALUES (N'添加信息',N'流程模型','D_Flow_liuchengmoxing',1,GETDATE())");
+            Assert.Contains("成功添加内容模型", ModelTests.AddModel(b, "公文", "gongwen", new() { ["RadModelType"] = "4" }).Html);
+            Assert.Contains("成功添加字段", ModelTests.SaveField(b, "D_Flow_gongwen", new() { ["Alias"] = "标题", ["Name"] = "biaoti", ["FieldData"] = "Text", ["IsList"] = "on" }).Html);
         }
-        return Id("SELECT ModelId FROM D_InfoModel WHERE TableName='D_Flow_liuchengmoxing'");
+        return Id("SELECT ModelId FROM D_InfoModel WHERE TableName='D_Flow_gongwen'");
     }
 
     /// <summary>A second admin (super admin group) signed in in its own browser.</summary>
@@ -40,7 +37,7 @@ public class OAFlowTests
     /// <summary>Makes a flow of the flow model through setflow, and a handling node per handler through setflownode; returns FlowId.</summary>
     static int NewFlow(Browser b, string name, params int[] handlers)
     {
-        int model = FlowModel();
+        int model = FlowModel(b);
         var form = b.PostBack(b.Get("admin/oa/flow/setflow.aspx"), fields: new() { ["DropModel"] = model.ToString() }, eventTarget: "DropModel");
         var web = Regex.Match(form.Html, "<option value=\"(\\d+)\">添加信息<").Groups[1].Value;
         Assert.Contains("成功创建流程", b.PostBack(form, "Button1", new() { ["txtName"] = name, ["DropInsertWeb"] = web }).Html);
@@ -56,9 +53,9 @@ public class OAFlowTests
     /// <summary>The applicant enters a document of the flow model into the flow; returns its Id.</summary>
     static int Apply(Browser b, int flowId, string title)
     {
-        var form = b.Get($"admin/oa/Set_liuchengmoxing.aspx?FlowId={flowId}");
-        Assert.Contains("成功添加信息", b.PostBack(form, "Button1", new() { ["ObriLin_biaoti"] = title, ["ObriLin_neirong"] = "正文" }).Html);
-        return Id($"SELECT Id FROM D_Flow_liuchengmoxing WHERE biaoti=N'{title}'");
+        var form = b.Get($"admin/oa/Set_gongwen.aspx?FlowId={flowId}");
+        Assert.Contains("成功添加信息", b.PostBack(form, "Button1", new() { ["ObriLin_biaoti"] = title }).Html);
+        return Id($"SELECT Id FROM D_Flow_gongwen WHERE biaoti=N'{title}'");
     }
 
     static Page Work(Browser b, int flowId, int infoId, string type, string note) =>
@@ -108,7 +105,7 @@ public class OAFlowTests
         var nodes = b.Get($"admin/oa/flow/flownodelist.aspx?FlowId={flowId}").Html;
         Assert.Matches("开始.*步骤1.*步骤2.*结束", Regex.Replace(nodes, "\\s+", " "));
         Assert.Contains("流程步骤必须为数字", b.PostBack(b.Get($"admin/oa/flow/setflownode.aspx?FlowId={flowId}"), "Button1", new() { ["txtName"] = "x", ["txtOrderId"] = "a" }).Html);
-        Assert.Contains("set_liuchengmoxing.aspx?FlowId=" + flowId, b.Get("admin/oa/flow/workflow.aspx").Html);
+        Assert.Contains("set_gongwen.aspx?FlowId=" + flowId, b.Get("admin/oa/flow/workflow.aspx").Html);
 
         int info = Apply(b, flowId, "采购电脑");
         Assert.Contains("采购流程", b.Get("admin/oa/flow/nowworkflow.aspx").Html);
@@ -119,11 +116,11 @@ public class OAFlowTests
         Assert.Contains("成功办理该信息", Work(b, flowId, info, "1", "部门同意").Html);
         Assert.Contains("步骤2", b2.Get("admin/oa/flow/nowworkflow.aspx").Html);
         Assert.Contains("成功办理该信息", Work(b2, flowId, info, "1", "领导同意").Html);
-        Assert.Equal(9999, Id($"SELECT Status FROM D_Flow_liuchengmoxing WHERE Id={info}"));
+        Assert.Equal(9999, Id($"SELECT Status FROM D_Flow_gongwen WHERE Id={info}"));
         Assert.Contains("已办结", b.Get("admin/oa/flow/myworkflow.aspx").Html);
         var show = b.Get($"admin/oa/flow/showworkflow.aspx?FlowId={flowId}&InfoId={info}").Html;
         Assert.Matches("部门同意.*领导同意", Regex.Replace(show, "\\s+", " "));
-        Assert.Contains("采购电脑", b.Get($"admin/oa/ShowInfoList.aspx?ModelId={FlowModel()}").Html);
+        Assert.Contains("采购电脑", b.Get($"admin/oa/ShowInfoList.aspx?ModelId={FlowModel(b)}").Html);
         Assert.Contains("采购电脑", b.Get($"admin/oa/flow/showworkflow2.aspx?FlowId={flowId}&InfoId={info}").Html);
 
         // copy the flow with its nodes
@@ -142,16 +139,16 @@ public class OAFlowTests
         int info = Apply(b, flowId, "请假三天");
 
         Assert.Contains("成功办理该信息", Work(b2, flowId, info, "2", "缺少证明").Html);
-        Assert.Equal(-1, Id($"SELECT Status FROM D_Flow_liuchengmoxing WHERE Id={info}"));
+        Assert.Equal(-1, Id($"SELECT Status FROM D_Flow_gongwen WHERE Id={info}"));
         Assert.DoesNotContain("请假流程", b2.Get("admin/oa/flow/nowworkflow.aspx").Html);
         Assert.Contains("已退回", b.Get("admin/oa/flow/myworkflow.aspx").Html);
         Assert.Contains("缺少证明", b.Get($"admin/oa/flow/showworkflow.aspx?FlowId={flowId}&InfoId={info}").Html);
-        var mine = b.Get($"admin/oa/infoList.aspx?ModelId={FlowModel()}").Html;
-        Assert.Contains($"set_liuchengmoxing.aspx?FlowId={flowId}&Id={info}", mine);
+        var mine = b.Get($"admin/oa/infoList.aspx?ModelId={FlowModel(b)}").Html;
+        Assert.Contains($"set_gongwen.aspx?FlowId={flowId}&Id={info}", mine);
 
         // the sender edits it and it goes to the node's handler again
-        var edit = b.Get($"admin/oa/set_liuchengmoxing.aspx?FlowId={flowId}&Id={info}");
-        Assert.Contains("成功修改信息", b.PostBack(edit, "Button1", new() { ["ObriLin_neirong"] = "附证明" }).Html);
+        var edit = b.Get($"admin/oa/set_gongwen.aspx?FlowId={flowId}&Id={info}");
+        Assert.Contains("成功修改信息", b.PostBack(edit, "Button1", new() { ["ObriLin_biaoti"] = "请假三天(附证明)" }).Html);
         Assert.Contains("请假流程", b2.Get("admin/oa/flow/nowworkflow.aspx").Html);
     }
 }
