@@ -9,7 +9,7 @@ public class ModelTests
 {
     public ModelTests() => Site.EnsureInstalled();
 
-    static Page AddModel(Browser b, string name, string enName, Dictionary<string, string> more = null)
+    internal static Page AddModel(Browser b, string name, string enName, Dictionary<string, string> more = null)
     {
         var fields = new Dictionary<string, string> { ["txtModelName"] = name, ["txtModelEnName"] = enName, ["txtTableName"] = enName, ["txtUploadPath"] = enName };
         foreach (var f in more ?? new()) fields[f.Key] = f.Value;
