@@ -89,5 +89,21 @@ namespace D.Common
         {
             System.IO.File.WriteAllText(VerFile, ver);
         }
+
+        /// <summary>
+        /// 会员是否用另一个数据库（D.Conn.config 的 OpenUserDatabase 为 True）
+        /// </summary>
+        public static bool OpenUserDatabase
+        {
+            get { return ConnConfig.Get("OpenUserDatabase") == "True"; }
+        }
+
+        /// <summary>
+        /// 会员数据库的连接（D.Conn.config 的 UserDatabase）
+        /// </summary>
+        public static string GetUserDatabase()
+        {
+            return ConnConfig.Get("UserDatabase");
+        }
     }
 }

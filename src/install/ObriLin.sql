@@ -886,3 +886,23 @@ INSERT INTO [D_IframeUrl] ([Id],[Name],[Url]) VALUES (1701,N'发送短信',N'mes
 INSERT INTO [D_IframeUrl] ([Id],[Name],[Url]) VALUES (1702,N'短信回收站',N'message/Recycle.aspx')
 SET IDENTITY_INSERT [D_IframeUrl] OFF
 GO
+-- 短信（weixin 模块 4）：每个短信平台的设置一行
+CREATE TABLE [D_SMS] ([Id] int IDENTITY(1,1) NOT NULL PRIMARY KEY, [Name] nvarchar(50) NULL, [UserName] nvarchar(255) NULL, [PassWord] nvarchar(255) NULL, [UserKey] nvarchar(255) NULL)
+GO
+SET IDENTITY_INSERT [D_Iframe] ON
+INSERT INTO [D_Iframe] ([Id],[Name],[ParentId],[OrderId],[ShowType],[Fa]) VALUES (1920,N'手机短信',11,8,1,N'fa-mobile')
+INSERT INTO [D_Iframe] ([Id],[Name],[ParentId],[OrderId],[Images],[IsLink],[Url],[UrlId],[LinkText],[Name2],[Url2],[UrlId2],[LinkText2],[IsLink2],[Fa]) VALUES (1921,N'发送短信',1920,1,N'images/folder.gif',1,N'sms/send.aspx',1920,N'发送短信',N'',N'',0,N'',0,N'')
+INSERT INTO [D_Iframe] ([Id],[Name],[ParentId],[OrderId],[Images],[IsLink],[Url],[UrlId],[LinkText],[Name2],[Url2],[UrlId2],[LinkText2],[IsLink2],[Fa]) VALUES (1922,N'短信宝设置',1920,2,N'images/folder.gif',1,N'sms/smsbao/setconfig.aspx',1921,N'短信宝设置',N'',N'',0,N'',0,N'')
+INSERT INTO [D_Iframe] ([Id],[Name],[ParentId],[OrderId],[Images],[IsLink],[Url],[UrlId],[LinkText],[Name2],[Url2],[UrlId2],[LinkText2],[IsLink2],[Fa]) VALUES (1923,N'一信通设置',1920,3,N'images/folder.gif',1,N'sms/1xinxicn/setconfig.aspx',1922,N'一信通设置',N'',N'',0,N'',0,N'')
+INSERT INTO [D_Iframe] ([Id],[Name],[ParentId],[OrderId],[Images],[IsLink],[Url],[UrlId],[LinkText],[Name2],[Url2],[UrlId2],[LinkText2],[IsLink2],[Fa]) VALUES (1924,N'企信三通设置',1920,4,N'images/folder.gif',1,N'sms/qixinsantong/setconfig.aspx',1923,N'企信三通设置',N'',N'',0,N'',0,N'')
+INSERT INTO [D_Iframe] ([Id],[Name],[ParentId],[OrderId],[Images],[IsLink],[Url],[UrlId],[LinkText],[Name2],[Url2],[UrlId2],[LinkText2],[IsLink2],[Fa]) VALUES (1925,N'阿里云短信设置',1920,5,N'images/folder.gif',1,N'sms/aliyun/setconfig.aspx',1924,N'阿里云短信设置',N'',N'',0,N'',0,N'')
+SET IDENTITY_INSERT [D_Iframe] OFF
+GO
+SET IDENTITY_INSERT [D_IframeUrl] ON
+INSERT INTO [D_IframeUrl] ([Id],[Name],[Url]) VALUES (1920,N'发送短信',N'sms/send.aspx')
+INSERT INTO [D_IframeUrl] ([Id],[Name],[Url]) VALUES (1921,N'短信宝设置',N'sms/smsbao/setconfig.aspx')
+INSERT INTO [D_IframeUrl] ([Id],[Name],[Url]) VALUES (1922,N'一信通设置',N'sms/1xinxicn/setconfig.aspx')
+INSERT INTO [D_IframeUrl] ([Id],[Name],[Url]) VALUES (1923,N'企信三通设置',N'sms/qixinsantong/setconfig.aspx')
+INSERT INTO [D_IframeUrl] ([Id],[Name],[Url]) VALUES (1924,N'阿里云短信设置',N'sms/aliyun/setconfig.aspx')
+SET IDENTITY_INSERT [D_IframeUrl] OFF
+GO
