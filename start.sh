@@ -5,7 +5,7 @@ set -e
 ROOT=$(cd "$(dirname "$0")" && pwd)
 RUN=$ROOT/.run
 stop() {
-    for p in nginx mono sql smtp bbs pay kuaidi; do
+    for p in nginx mono sql smtp bbs pay kuaidi weixin; do
         if [ -f "$RUN/$p.pid" ]; then kill "$(cat "$RUN/$p.pid")" 2>/dev/null || true; rm -f "$RUN/$p.pid"; fi
     done
     sleep 1
@@ -27,6 +27,8 @@ python3 "$ROOT/stubs/Pay/pay.py" 8094 "$ROOT/.data/pay" > "$RUN/pay.log" 2>&1 &
 echo $! > "$RUN/pay.pid"
 python3 "$ROOT/stubs/KuaiDi/kuaidi.py" 8095 "$ROOT/.data/kuaidi" > "$RUN/kuaidi.log" 2>&1 &
 echo $! > "$RUN/kuaidi.pid"
+python3 "$ROOT/stubs/WeiXin/weixin.py" 8097 "$ROOT/.data/weixin" > "$RUN/weixin.log" 2>&1 &
+echo $! > "$RUN/weixin.pid"
 MONO_IOMAP=all fastcgi-mono-server4 /socket=tcp:127.0.0.1:9000 /applications=/:"$ROOT/src" > "$RUN/mono.log" 2>&1 &
 echo $! > "$RUN/mono.pid"
 nginx -p "$ROOT/" -c host/nginx.conf

@@ -132,6 +132,18 @@ namespace D.BLL
             string template = mobile ? model.MobileTemplate : model.Template;
             if (model.Id == 0 || model.IsOutUrl || template.Length == 0)
                 return;
+            string html = GetHtml(model, template);
+            string file = Path.Combine(Param.SiteRootPath, GetFile(mobile, model));
+            Directory.CreateDirectory(Path.GetDirectoryName(file));
+            File.WriteAllText(file, html, new UTF8Encoding(true));
+        }
+
+        /// <summary>
+        /// 单页 model 用模板 template 的 html。模板不存在时抛出异常
+        /// </summary>
+        private string GetHtml(M_SinglePage model, string template)
+        {
+            int id = model.Id;
             M_Site site = new B_Site().GetModel();
             string templateFile = Path.Combine(Param.SiteRootPath, site.TemplateFolder.Trim('/'), new B_TemplateProgram().GetUseFolderName(), template.TrimStart('/'));
             if (!File.Exists(templateFile))
@@ -144,10 +156,20 @@ namespace D.BLL
                     return content;
                 return row.Table.Columns.Contains(m.Groups[1].Value) ? row[m.Groups[1].Value].ToString() : m.Value;
             }, RegexOptions.IgnoreCase);
-            html = new B_Create().GetTemplateContent(html);
-            string file = Path.Combine(Param.SiteRootPath, GetFile(mobile, model));
-            Directory.CreateDirectory(Path.GetDirectoryName(file));
-            File.WriteAllText(file, html, new UTF8Encoding(true));
+            return new B_Create().GetTemplateContent(html);
+        }
+
+        /// <summary>
+        /// 动态显示单页 id（SinglePage.aspx、weixin/page.aspx）：单页模板（没有时 singlepage.html）的 html；外部链接的单页转到其地址，没有该单页时为提示
+        /// </summary>
+        public string GetCreateSinglePage(int id)
+        {
+            M_SinglePage model = GetModel(id);
+            if (model.Id == 0)
+                return "该单页不存在或已被删除";
+            if (model.IsOutUrl)
+                System.Web.HttpContext.Current.Response.Redirect(model.OutUrl, true);
+            return GetHtml(model, model.Template.Length > 0 ? model.Template : "singlepage.html");
         }
     }
 }

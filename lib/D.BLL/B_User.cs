@@ -377,5 +377,30 @@ namespace D.BLL
             SqlHelper.ExecuteNonQuery(CommandType.Text, "UPDATE [D_User] SET [Money]=[Money]+@Money WHERE [UserId]=@UserId",
                 new SqlParameter("@Money", money), new SqlParameter("@UserId", userId));
         }
+
+        /// <summary>
+        /// OpenId（第三方登录的 OpenLogin）绑定的会员，没有时为 null
+        /// </summary>
+        public M_User GetModelByOpenLogin(string openLogin)
+        {
+            return string.IsNullOrEmpty(openLogin) ? null : dal.GetModel("[OpenLogin]=@OpenLogin", new SqlParameter("@OpenLogin", openLogin));
+        }
+
+        /// <summary>
+        /// 会员的各级上级（推广人 ParentId，上级的上级……）的 Id，逗号分隔，近的在前；withSelf 时会员自己在最前；没有时为 "0"
+        /// </summary>
+        public string GetParentUserId(int userId, bool withSelf)
+        {
+            System.Collections.Generic.List<string> ids = new System.Collections.Generic.List<string>();
+            if (withSelf)
+                ids.Add(userId.ToString());
+            M_User user = GetModel(userId);
+            while (user != null && user.ParentId > 0 && !ids.Contains(user.ParentId.ToString()) && user.ParentId != userId)
+            {
+                ids.Add(user.ParentId.ToString());
+                user = GetModel(user.ParentId);
+            }
+            return ids.Count == 0 ? "0" : string.Join(",", ids);
+        }
     }
 }

@@ -104,5 +104,25 @@ namespace D.Shop.BLL
             }
             return "未发货";
         }
+
+        /// <summary>
+        /// 微信提醒消息：模板 template（Encode 过的，微信参数中）中的 {OrderNum} {UserName} {TatalPrice} {TatalMoney} 换成订单的，
+        /// {Bili} 换成提成比例 bili（%），{TiCheng} 换成商品金额的提成，{Time} 换成 time
+        /// </summary>
+        public string GetWeiXinTiXingText(int orderId, int bili, string template, string time)
+        {
+            M_ShopOrders order = GetModel(orderId) ?? new M_ShopOrders();
+            return D.Common.Function.Decode(template ?? "").Replace("{OrderNum}", order.OrderNum).Replace("{UserName}", order.UserName)
+                .Replace("{TatalPrice}", order.TatalPrice.ToString()).Replace("{TatalMoney}", order.TatalMoney.ToString())
+                .Replace("{Bili}", bili.ToString()).Replace("{TiCheng}", (order.TatalPrice * bili / 100).ToString()).Replace("{Time}", time);
+        }
+
+        /// <summary>
+        /// 订单的提成已发给各级上级（FanXian 为 1）
+        /// </summary>
+        public void UpdateFanXian(int orderId)
+        {
+            SqlHelper.ExecuteNonQuery(CommandType.Text, "UPDATE [D_ShopOrders] SET [FanXian]=1 WHERE [OrderId]=@OrderId", new SqlParameter("@OrderId", orderId));
+        }
     }
 }

@@ -34,5 +34,6 @@ namespace D.Shop.Model
         public int DeliverStatus { get; set; }
         public string DeliverNumber { get; set; } = "";
         public DateTime AddTime { get; set; }
+        public int FanXian { get; set; }
     }
 }

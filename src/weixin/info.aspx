@@ -1,0 +1,1 @@
+<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="info.aspx.cs" Inherits="weixin_info" %>

@@ -1,0 +1,1 @@
+<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="model.aspx.cs" Inherits="weixin_model" %>

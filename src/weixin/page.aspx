@@ -1,0 +1,1 @@
+<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="page.aspx.cs" Inherits="weixin_page" %>
