@@ -62,6 +62,10 @@ public class WeiXinTests
         Assert.Contains("<h1>微信文章</h1>", item.Html);
         Assert.Contains("微信文章", b.Get($"weixin/column.aspx?ModelId=1&ColId={col}").Html);
         Assert.Contains("<body class=\"weixin\">", b.Get("weixin/default.aspx").Html);
+        Assert.Contains("<body class=\"weixin\">", b.Get("weixin/model.aspx?ModelId=1").Html);
+        var page = Site.Db("INSERT INTO D_SinglePage (Title,Content,Template,AddTime,UpdateTime) VALUES (N'关于微信',N'单页正文','singlepage.html',GETDATE(),GETDATE()); SELECT SCOPE_IDENTITY()");
+        Assert.Contains("单页正文", b.Get($"weixin/page.aspx?Id={page}").Html);
+        Assert.Contains("单页正文", b.Get($"SinglePage.aspx?Id={page}").Html);   // the same page outside WeChat
         Assert.Contains("访问的内容不存在或已经被删除", b.Get($"weixin/info.aspx?ModelId=1&ColId={col}&Id=99999").Html);
     }
 
@@ -69,7 +73,7 @@ public class WeiXinTests
     public void FirstSignInRegistersTheMemberAndTheSecondFindsHim()
     {
         WeChatUser("wxalice").Get("user/weixin.aspx");
-        Assert.Equal(1, Convert.ToInt32(Site.Db("SELECT COUNT(*) FROM D_User WHERE UserName='wxalice' AND OpenLogin<>''")));
+        Assert.Equal(1, Convert.ToInt32(Site.Db("SELECT COUNT(*) FROM D_User u JOIN D_User_Person p ON p.UserId=u.UserId WHERE u.UserName='wxalice' AND u.OpenLogin<>''")));
         var b = WeChatUser("wxalice");
         var home = b.Get("user/weixin.aspx?getreurl=" + Uri.EscapeDataString("/user/Welcome.aspx"));
         Assert.DoesNotContain("login.aspx", home.Url);

@@ -201,7 +201,7 @@ namespace D.OAuth.WeiXin
 
         /// <summary>
         /// 微信用户对应的会员：OpenId 已绑定的会员，没有时在微信参数的会员模型中注册一个（用户名为昵称，已被用时加 OpenId 的末 6 位；
-        /// 随机密码；上级为 parentId），返回会员 Id
+        /// 随机密码；上级为 parentId；会员模型表中的一行、好友分组，同注册页），返回会员 Id
         /// </summary>
         public int AddUser(User u, int parentId)
         {
@@ -226,7 +226,18 @@ namespace D.OAuth.WeiXin
                 OpenLogin = u.openid,
                 UserFace = u.headimgurl
             };
-            return bllUser.Add(user);
+            int userId = bllUser.Add(user);
+            if (!string.IsNullOrEmpty(userModel.TableName))
+            {
+                System.Data.DataTable fields = new System.Data.DataTable();
+                fields.Columns.Add("FieldName");
+                fields.Columns.Add("FieldValue");
+                fields.Columns.Add("FieldData");
+                fields.Rows.Add("UserId", userId.ToString(), "Integer");
+                new B_Model().AddInfoModel(userModel.TableName, fields);
+            }
+            new B_UserFriend().AddFriendGroup(userId);
+            return userId;
         }
     }
 }
