@@ -48,6 +48,10 @@
 <dt onclick="ObriLin_Toggle('left_1820')">办公流程</dt>
 <dd id="left_1820"><table><tr><td><img src="/admin/iframe/images/folder.gif" alt="" /> <a href="/admin/oa/flow/workflow.aspx" target="InfoFrame" onclick="history_add('新建工作', this.href)">新建工作</a></td></tr><tr><td><img src="/admin/iframe/images/folder.gif" alt="" /> <a href="/admin/oa/flow/nowworkflow.aspx" target="InfoFrame" onclick="history_add('待办工作', this.href)">待办工作</a></td></tr><tr><td><img src="/admin/iframe/images/folder.gif" alt="" /> <a href="/admin/oa/flow/myworkflow.aspx" target="InfoFrame" onclick="history_add('我的工作', this.href)">我的工作</a></td></tr><tr><td><img src="/admin/iframe/images/folder.gif" alt="" /> <a href="/admin/oa/ShowInfo.aspx" target="InfoFrame" onclick="history_add('流程信息', this.href)">流程信息</a></td></tr><tr><td><img src="/admin/iframe/images/folder.gif" alt="" /> <a href="/admin/oa/flow/flowlist.aspx" target="InfoFrame" onclick="history_add('流程管理', this.href)">流程管理</a> | <a href="/admin/oa/flow/setflow.aspx" target="InfoFrame" onclick="history_add('创建流程', this.href)">添加</a></td></tr><tr><td><img src="/admin/iframe/images/folder.gif" alt="" /> <a href="/admin/oa/file/personal.aspx" target="InfoFrame" onclick="history_add('个人文件', this.href)">个人文件</a> | <a href="/admin/oa/file/setfile.aspx" target="InfoFrame" onclick="history_add('上传文件', this.href)">上传</a></td></tr><tr><td><img src="/admin/iframe/images/folder.gif" alt="" /> <a href="/admin/oa/file/department.aspx" target="InfoFrame" onclick="history_add('部门文件', this.href)">部门文件</a></td></tr></table></dd>
 </dl>
+<dl>
+<dt onclick="ObriLin_Toggle('left_1900')">微信管理</dt>
+<dd id="left_1900"><table><tr><td><img src="/admin/iframe/images/page.gif" alt="" /> <a href="/admin/weixin/site.aspx" target="InfoFrame" onclick="history_add('微信参数', this.href)">微信参数</a></td></tr><tr><td><img src="/admin/iframe/images/page.gif" alt="" /> <a href="/admin/weixin/createmenu.aspx" target="InfoFrame" onclick="history_add('微信菜单', this.href)">微信菜单</a></td></tr></table></dd>
+</dl>
 </form>
 </body>
 </html>
