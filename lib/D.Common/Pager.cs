@@ -39,7 +39,7 @@ namespace D.Common
             string logic = "and";
             // 条件也可用逗号连接（并且）；括号分组写成 "({条件@and;条件@or});({条件@})"，组末的 @or、@and 连接下一组
             where = Regex.Replace(where ?? "", @",(?=\w+\[\w+\]\()", "@and;");
-            where = Regex.Replace(where.Replace("({", "\u0001"), @"(?:@(and|or))?\}\);?", m => "\u0002" + (m.Groups[1].Length > 0 ? "@" + m.Groups[1].Value + ";" : ""));
+            where = Regex.Replace(where.Replace("({", "\u0001"), @"(?:@(and|or)?)?\}\);?", m => "\u0002" + (m.Groups[1].Length > 0 ? "@" + m.Groups[1].Value + ";" : ""));
             foreach (string item in Regex.Split(where, "(@and;|@or;)"))
             {
                 if (item == "@and;" || item == "@or;")
