@@ -70,6 +70,11 @@ public class ExamTests
         Assert.Contains("您是第[", b.Get("admin/exam/top.aspx").Html);
         Assert.Contains("themelist.aspx", b.Get("admin/exam/left.aspx").Html);
         Assert.Contains("在线考试系统", b.Get("admin/exam/info.aspx").Html);   // the maker's version check finds no server
+        // a member's account, from the exam back office
+        MemberTests.Member("exam_ann");
+        var id = Site.Db("SELECT UserId FROM D_User WHERE UserName='exam_ann'");
+        Assert.Contains("成功修改用户资料", b.PostBack(b.Get($"admin/exam/SetUser.aspx?ModelId=1&UserId={id}"), "Button1", new() { ["txtNickName"] = "考生安" }).Html);
+        Assert.Equal("考生安", Site.Db($"SELECT NickName FROM D_User WHERE UserId={id}"));
         Assert.EndsWith("admin/exam/login.aspx", b.Get("admin/exam/logout.aspx").Url);
         Assert.EndsWith("admin/exam/login.aspx", b.Get("admin/exam/info.aspx").Url);
     }
