@@ -16,9 +16,6 @@ public class ContentTests
     static Page AddArticle(Browser b, string title) =>
         b.PostBack(b.Get("admin/info/Set_Article.aspx"), "Button1", new() { ["ObriLin_Title"] = title, ["ObriLin_Content"] = "<p>" + title + "的内容</p>" });
 
-    static string RowButton(Page list, string text, string button) =>
-        Regex.Match(list.Html, Regex.Escape(text) + "<.*?__doPostBack\\((?:'|&#39;)([^'&]*" + button + ")", RegexOptions.Singleline).Groups[1].Value;
-
     [Fact]
     public void WelcomePageShowsTheAdminAndCountsWithoutTheMakersServer()
     {
@@ -47,18 +44,18 @@ public class ContentTests
         Assert.Equal("第一篇（改）", Site.Db($"SELECT Title FROM D_U_Article WHERE Id={id}"));
 
         list = b.Get($"admin/info/InfoList.aspx?ModelId={ArticleModel}");
-        list = b.PostBack(list, eventTarget: RowButton(list, "第一篇（改）", "LinkDelete"));
+        list = b.PostBack(list, eventTarget: ModelTests.RowButton(list, "第一篇（改）", "LinkDelete"));
         Assert.DoesNotContain("第一篇（改）", list.Html);
         var bin = b.Get($"admin/info/Recyclebin.aspx?ModelId={ArticleModel}");
         Assert.Contains("第一篇（改）", bin.Html);
-        bin = b.PostBack(bin, eventTarget: RowButton(bin, "第一篇（改）", "LinkRcycle"));
+        bin = b.PostBack(bin, eventTarget: ModelTests.RowButton(bin, "第一篇（改）", "LinkRcycle"));
         Assert.DoesNotContain("第一篇（改）", bin.Html);
         Assert.Contains("第一篇（改）", b.Get($"admin/info/InfoList.aspx?ModelId={ArticleModel}").Html);
 
         list = b.Get($"admin/info/InfoList.aspx?ModelId={ArticleModel}");
-        b.PostBack(list, eventTarget: RowButton(list, "第一篇（改）", "LinkDelete"));
+        b.PostBack(list, eventTarget: ModelTests.RowButton(list, "第一篇（改）", "LinkDelete"));
         bin = b.Get($"admin/info/Recyclebin.aspx?ModelId={ArticleModel}");
-        b.PostBack(bin, eventTarget: RowButton(bin, "第一篇（改）", "LinkDelete"));
+        b.PostBack(bin, eventTarget: ModelTests.RowButton(bin, "第一篇（改）", "LinkDelete"));
         Assert.Equal(0, Convert.ToInt32(Site.Db($"SELECT COUNT(*) FROM D_U_Article WHERE Id={id}")));
     }
 
@@ -113,9 +110,9 @@ public class ContentTests
 
         var list = b.Get($"admin/info/SinglePageList.aspx?ParentId={cls}");
         Assert.Contains("公司简介", list.Html);
-        list = b.PostBack(list, eventTarget: RowButton(list, "公司简介", "LinkCopy"));
+        list = b.PostBack(list, eventTarget: ModelTests.RowButton(list, "公司简介", "LinkCopy"));
         Assert.Equal(2, Regex.Matches(list.Html, "公司简介").Count);
-        list = b.PostBack(list, eventTarget: RowButton(list, "公司简介", "LinkDelete"));
+        list = b.PostBack(list, eventTarget: ModelTests.RowButton(list, "公司简介", "LinkDelete"));
         Assert.Single(Regex.Matches(list.Html, "公司简介"));
     }
 
@@ -131,14 +128,14 @@ public class ContentTests
         var list = b.Get("admin/info/CommentList.aspx?TypeId=2");
         Assert.Contains("评论一", list.Html);
         Assert.Contains("有评论的文章", list.Html);
-        list = b.PostBack(list, eventTarget: RowButton(list, "评论一", "lnkAuditing"));
+        list = b.PostBack(list, eventTarget: ModelTests.RowButton(list, "评论一", "lnkAuditing"));
         Assert.DoesNotContain("评论一", list.Html);
         Assert.Contains("评论一", b.Get("admin/info/CommentList.aspx?TypeId=1").Html);
         list = b.Get("admin/info/CommentList.aspx");
-        b.PostBack(list, eventTarget: RowButton(list, "评论二", "lnkCommend"));
+        b.PostBack(list, eventTarget: ModelTests.RowButton(list, "评论二", "lnkCommend"));
         Assert.Equal(true, Site.Db("SELECT IsCommend FROM D_Comment WHERE Content=N'评论二'"));
         list = b.Get("admin/info/CommentList.aspx");
-        Assert.DoesNotContain("评论二", b.PostBack(list, eventTarget: RowButton(list, "评论二", "lnkDelete")).Html);
+        Assert.DoesNotContain("评论二", b.PostBack(list, eventTarget: ModelTests.RowButton(list, "评论二", "lnkDelete")).Html);
     }
 
     [Fact]
@@ -168,7 +165,7 @@ public class ContentTests
         Assert.Contains("成功修改表单内容页", b.PostBack(b.Get($"admin/info/FormInfo.aspx?Id={id}"), "Button2", new() { ["txtName"] = "留言详情" }).Html);
         var list = b.Get("admin/info/FormInfoList.aspx");
         Assert.Contains("留言详情", list.Html);
-        Assert.DoesNotContain("留言详情", b.PostBack(list, eventTarget: RowButton(list, "留言详情", "LinkDelete")).Html);
+        Assert.DoesNotContain("留言详情", b.PostBack(list, eventTarget: ModelTests.RowButton(list, "留言详情", "LinkDelete")).Html);
     }
 
     [Fact]
@@ -206,7 +203,7 @@ public class ContentTests
         var b = AdminTests.Admin();
         AddArticle(b, "推送文章");
         var models = b.Get("admin/model/InfoModelList.aspx");
-        Assert.Contains("成功生成ashx文件", b.PostBack(models, eventTarget: RowButton(models, "D_U_Article", "lnkAshx")).Html);
+        Assert.Contains("成功生成ashx文件", b.PostBack(models, eventTarget: ModelTests.RowButton(models, "D_U_Article", "lnkAshx")).Html);
         var send = b.Get($"admin/info/sendjsontoserver.aspx?ModelId={ArticleModel}&InfoId={ArticleId("推送文章")}");
         // this same site receives it and stores a copy
         Assert.Contains("成功发送【1】条数据", b.PostBack(send, "Button1", new() { ["txturl"] = "http://127.0.0.1:8080" }).Html);

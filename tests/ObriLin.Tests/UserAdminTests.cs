@@ -173,10 +173,6 @@ public class UserAdminTests
         Assert.Contains("请选择模板", SaveUserIframe(b, "", "无模板导航", "").Html);
     }
 
-    /// <summary>The post-back target of a row's link button, by the row's text and the button's ID.</summary>
-    static string RowButton(Page list, string rowText, string button) =>
-        Regex.Match(list.Html, Regex.Escape(rowText) + ".*?__doPostBack\\(&#39;([^&]*" + button + ")&#39;", RegexOptions.Singleline).Groups[1].Value;
-
     [Fact]
     public void MembersAreEditedSignedInAsLockedExportedAndDeleted()
     {
@@ -201,7 +197,7 @@ public class UserAdminTests
         Assert.EndsWith("user/main.aspx", b.Get("admin/user/moniuser.aspx?UserId=" + id).Url);
         Assert.Contains("<b>Ann</b>", b.Get("user/Welcome.aspx").Html);
 
-        list = b.PostBack(list, eventTarget: RowButton(list, "ua_ann", "lnkLock"));
+        list = b.PostBack(list, eventTarget: ModelTests.RowButton(list, "ua_ann", "lnkLock"));
         Assert.Equal(true, Site.Db("SELECT IsLock FROM D_User WHERE UserId=" + id));
         Assert.DoesNotContain("<b>Ann</b>", b.Get("user/Welcome.aspx").Html);
 
@@ -209,7 +205,7 @@ public class UserAdminTests
         var file = Regex.Match(export.Html, "/common/excel/\\d+\\.xls").Value;
         Assert.Contains("Ann Smith", System.Text.Encoding.Latin1.GetString(File.ReadAllBytes(Path.Combine(Site.Root, "src" + file))));
 
-        list = b.PostBack(list, eventTarget: RowButton(list, "ua_bob", "lnkDelete"));
+        list = b.PostBack(list, eventTarget: ModelTests.RowButton(list, "ua_bob", "lnkDelete"));
         Assert.DoesNotContain("ua_bob", list.Html);
         Assert.Equal(0L, Convert.ToInt64(Site.Db("SELECT COUNT(*) FROM D_User_Person p LEFT JOIN D_User u ON u.UserId=p.UserId WHERE u.UserId IS NULL")));
     }
@@ -224,10 +220,10 @@ public class UserAdminTests
         var b = AdminTests.Admin();
         var list = b.Get("admin/user/UserGroupList.aspx");
         Assert.Contains("已设置为默认组", list.Html);   // the default group: no delete
-        list = b.PostBack(list, eventTarget: RowButton(list, "ua_vip", "LinkButton1"));
+        list = b.PostBack(list, eventTarget: ModelTests.RowButton(list, "ua_vip", "LinkButton1"));
         Assert.Equal(vip, Site.Db("SELECT UserGroupId FROM D_UserModel WHERE ModelId=1").ToString());
-        list = b.PostBack(list, eventTarget: RowButton(list, "注册会员", "LinkButton1"));
-        list = b.PostBack(list, eventTarget: RowButton(list, "ua_vip", "lnkDelete"));
+        list = b.PostBack(list, eventTarget: ModelTests.RowButton(list, "注册会员", "LinkButton1"));
+        list = b.PostBack(list, eventTarget: ModelTests.RowButton(list, "ua_vip", "lnkDelete"));
         Assert.DoesNotContain("ua_vip", list.Html);
         Assert.Equal("1", Site.Db("SELECT UserGroupId FROM D_User WHERE UserName='ua_cat'").ToString());   // its members go to the default group
 
@@ -248,7 +244,7 @@ public class UserAdminTests
 
         list = b.Get("admin/user/GradeList.aspx");
         Assert.DoesNotContain("__doPostBack", Regex.Match(list.Html, "新手\\|1.gif.*?</tr>", RegexOptions.Singleline).Value);   // the system grade can't be deleted
-        list = b.PostBack(list, eventTarget: RowButton(list, "ua_grades", "lnkDelete"));
+        list = b.PostBack(list, eventTarget: ModelTests.RowButton(list, "ua_grades", "lnkDelete"));
         Assert.DoesNotContain("ua_grades", list.Html);
     }
 
@@ -269,7 +265,7 @@ public class UserAdminTests
         Assert.Equal(1L, Convert.ToInt64(Site.Db("SELECT COUNT(*) FROM D_Card WHERE Id=" + id + " AND PassWord='secret9' AND Point=80 AND ParValue=100 AND Number='" + number + "'")));
 
         Assert.Contains("没有选中任何记录", b.PostBack(list, "Button2").Html);
-        list = b.PostBack(list, eventTarget: RowButton(list, number, "lnkDelete"));
+        list = b.PostBack(list, eventTarget: ModelTests.RowButton(list, number, "lnkDelete"));
         Assert.Equal(2, Regex.Matches(list.Html, ">UA\\d{12}<").Count);
         var check = Regex.Match(list.Html, "name=\"([^\"]*CheckBox1)\"").Groups[1].Value;
         Assert.Contains("成功删除选中记录", b.PostBack(list, "Button2", new() { [check] = "on" }).Html);

@@ -37,7 +37,6 @@ public partial class admin_Collection_SetCollection2
     protected global::System.Web.UI.WebControls.TextBox txtHtml;
     protected global::System.Web.UI.WebControls.Button Button3;
     protected global::System.Web.UI.WebControls.Button Button4;
-    protected global::System.Web.UI.UpdatePanel UpdatePanel1;
     protected global::System.Web.UI.WebControls.Literal LitMsg;
     protected global::System.Web.UI.HtmlControls.HtmlForm form1;
 }

@@ -5,7 +5,6 @@ public partial class admin_collection_CollectionHistoryList
     protected global::System.Web.UI.ScriptManager ScriptManager1;
     protected global::System.Web.UI.WebControls.Repeater RepCollectionHistory;
     protected global::Wuqi.Webdiyer.AspNetPager Pager;
-    protected global::System.Web.UI.UpdatePanel UpdatePanel1;
     protected global::System.Web.UI.WebControls.Button Button1;
     protected global::System.Web.UI.WebControls.Button Button2;
     protected global::System.Web.UI.WebControls.Button Button3;
