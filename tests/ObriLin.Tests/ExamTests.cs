@@ -150,6 +150,12 @@ public class ExamTests
         Assert.Contains("请输入试题分类名称", b.PostBack(b.Get("admin/exam/ExamClass.aspx"), "Button1", new() { ["txtName"] = "" }).Html);
         Assert.Contains("成功添加分类", b.PostBack(b.Get("admin/exam/setclass.aspx"), "ObriLin_Submit", new() { ["txtCnName"] = "期末试卷", ["txtEnName"] = "qimo" }).Html);
         Assert.Equal("qimo", Site.Db("SELECT EnName FROM D_ExamClass WHERE CnName=N'期末试卷'"));
+        var pick = b.Get("admin/exam/SelectColumn.aspx?ControlId=txtWhere");
+        var path = Regex.Match(pick.Html, "value=\"([0-9_]+)\" /> <label[^>]*>期末试卷<").Groups[1].Value;
+        pick = b.PostBack(pick, "Button1", new() { ["ColTree$c"] = path });
+        var qimo = Site.Db("SELECT Id FROM D_ExamClass WHERE CnName=N'期末试卷'");
+        Assert.Contains("ObriLin_$(\"txtWhere\").value = \"ColId[int](=)" + qimo + "\"", b.PostBack(pick, "Button2").Html);
+        Assert.Contains("\"ColId[int](in)\\u003c" + qimo + "\\u003e\"", b.PostBack(pick, "Button2", new() { ["Repeater1$ctl00$RadioButtonList1"] = "1" }).Html);
     }
 
     [Fact]
