@@ -85,8 +85,10 @@ namespace D.BLL.Ask
             dal.Add(model);
             new B_Question().UpdateReply(questionId, DateTime.Now, 0, 1, 1);
             if (user != null)
-                SqlHelper.ExecuteNonQuery(CommandType.Text, "UPDATE [D_User] SET [Money]=[Money]+@Money,[Point]=[Point]+@Point,[Integral]=[Integral]+@Integral WHERE [UserId]=@UserId",
-                    new SqlParameter("@Money", site.AnswerMoney), new SqlParameter("@Point", site.AnswerPoint), new SqlParameter("@Integral", site.AnswerIntegral), new SqlParameter("@UserId", user.UserId));
+            {
+                new B_User().AddMoney(site.AnswerMoney, user.UserId);
+                new B_User().AddIntegral(site.AnswerIntegral, site.AnswerPoint, user.UserId);
+            }
             return string.Empty;
         }
     }

@@ -94,9 +94,10 @@ namespace D.BLL.Ask
         /// </summary>
         public static void AddReward(int reward, int userId, int amount)
         {
-            string field = reward == 1 ? "Money" : reward == 2 ? "Point" : "Integral";
-            SqlHelper.ExecuteNonQuery(CommandType.Text, "UPDATE [D_User] SET [" + field + "]=[" + field + "]+@Amount WHERE [UserId]=@UserId",
-                new SqlParameter("@Amount", amount), new SqlParameter("@UserId", userId));
+            if (reward == 1)
+                new B_User().AddMoney(amount, userId);
+            else
+                new B_User().AddIntegral(reward == 2 ? 0 : amount, reward == 2 ? amount : 0, userId);
         }
     }
 }
