@@ -1,6 +1,5 @@
 using System.Data;
 using System.Data.SqlClient;
-using D.Conn;
 using D.IDAL;
 using D.Model;
 using D.SQLDAL;
@@ -12,6 +11,8 @@ namespace D.BLL
     /// </summary>
     public class B_ExamClass
     {
+        private ITable<M_ExamClass> dal = new Table<M_ExamClass>("D_ExamClass", "Id");
+
         /// <summary>
         /// 从 parentId 起的分类树（列 Id、CnName，CnName 按层级缩进）
         /// </summary>
@@ -26,15 +27,13 @@ namespace D.BLL
 
         private void AddTree(DataTable tree, int parentId, string prefix)
         {
-            foreach (DataRow row in SqlHelper.ExecuteTable(CommandType.Text, "SELECT [Id],[CnName] FROM [D_ExamClass] WHERE [ParentId]=@ParentId ORDER BY [OrderId],[Id]", new SqlParameter("@ParentId", parentId)).Rows)
+            foreach (DataRow row in GetList(parentId).Rows)
             {
                 tree.Rows.Add(row["Id"], prefix + row["CnName"]);
                 if ((int)row["Id"] != parentId)
                     AddTree(tree, (int)row["Id"], prefix + "│ ");
             }
         }
-
-        private ITable<M_ExamClass> dal = new Table<M_ExamClass>("D_ExamClass", "Id");
 
         public int Add(M_ExamClass model)
         {
