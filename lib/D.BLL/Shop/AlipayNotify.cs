@@ -47,7 +47,7 @@ namespace AlipayClass
             foreach (string name in names)
                 if (name != "sign" && name != "sign_type" && !string.IsNullOrEmpty(para[name]))
                     sb.Append(sb.Length > 0 ? "&" : "").Append(name + "=" + para[name]);
-            return new D.Shop.BLL.B_PayOnline().GetMD5(sb + key, "utf-8").ToLower();
+            return D.Common.Function.Encrypt(sb + key, 1);
         }
     }
 }

@@ -3,7 +3,7 @@ using System;
 namespace D.Shop.Model
 {
     /// <summary>
-    /// 订单（D_ShopOrders）：Status 0 未确认 1 已确认 2 已取消 3 已完成；PaymentStatus 0 未付款 1 已付款；DeliverStatus 0 未发货 1 已发货 2 已签收
+    /// 订单（D_ShopOrders）：Status -1 已取消 0 未确认 1 已确认 2 已完成；PaymentStatus -1 已退款 0 未付款 1 已付款；DeliverStatus 0 未发货 1 正在出库 2 已发货 3 已收货
     /// </summary>
     public class M_ShopOrders
     {
