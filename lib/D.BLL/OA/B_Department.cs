@@ -53,19 +53,22 @@ namespace D.OA.BLL
         {
             DataTable all = dal.GetTable(null, "[OrderId],[Id]");
             DataTable tree = all.Clone();
-            AddTree(all, tree, parentId, "");
+            AddTree(all, tree, parentId, "", "│ ");
             return tree;
         }
 
-        private static void AddTree(DataTable all, DataTable tree, int parentId, string prefix)
+        /// <summary>
+        /// 把 all（已排好序）中 parentId 下的各级行依次加到 tree，Name 前加 prefix 和 "├ "，每深一级 prefix 加 indent（部门树、文件夹树共用）
+        /// </summary>
+        internal static void AddTree(DataTable all, DataTable tree, int parentId, string prefix, string indent)
         {
-            foreach (DataRow row in all.Select("ParentId=" + parentId, "OrderId,Id"))
+            foreach (DataRow row in all.Select("ParentId=" + parentId))
             {
                 if (tree.Select("Id=" + row["Id"]).Length > 0)
                     continue;
                 tree.ImportRow(row);
                 tree.Rows[tree.Rows.Count - 1]["Name"] = prefix + "├ " + row["Name"];
-                AddTree(all, tree, (int)row["Id"], prefix + "│ ");
+                AddTree(all, tree, (int)row["Id"], prefix + indent, indent);
             }
         }
     }

@@ -79,18 +79,8 @@ namespace D.OA.BLL
         {
             DataTable all = dal.GetTable("[TypeId]=" + typeId + " AND " + owner + "=@Id", "[Id]", new SqlParameter("@Id", ownerId));
             DataTable dt = all.Clone();
-            AddChildren(all, dt, parentId, "");
+            B_Department.AddTree(all, dt, parentId, "", "　");
             return dt;
-        }
-
-        private static void AddChildren(DataTable all, DataTable dt, int parentId, string prefix)
-        {
-            foreach (DataRow dr in all.Select("ParentId=" + parentId))
-            {
-                DataRow row = dt.Rows.Add(dr.ItemArray);
-                row["Name"] = prefix + "├ " + dr["Name"];
-                AddChildren(all, dt, (int)dr["Id"], prefix + "　");
-            }
         }
 
         /// <summary>
