@@ -5,7 +5,7 @@ namespace D.Exam.Model
     /// <summary>
     /// 试卷（D_Exam_Paper）：Type 1 为定时考试（StartTime 至 EndTime，提前 AdvanceTime 分钟发卷，开考 BelateTime 分钟后禁考，
     /// 结束后 DelayTime 分钟内仍可交卷）；TimeLimit 考试时长（分钟）；Power 2 所有会员，3 UserGroup 中的会员组，4 PowerUserId 中的会员；
-    /// AnswerNum 每人可交卷次数（0 不限）；Integral、Point 考试扣（负数）或加的积分、点数
+    /// AnswerNum 每人可交卷次数（0 不限）；Integral、Point 开考时扣的积分、点数（负数为奖励，见 B_ExamPaper.CheckKouFei）
     /// </summary>
     public class M_ExamPaper
     {
