@@ -36,18 +36,10 @@ namespace D.BLL
         {
             if (!new B_Site().GetModel().IsBbsLogin)
                 return string.Empty;
-            SortedDictionary<string, string> parms = new SortedDictionary<string, string>(StringComparer.Ordinal)
+            return Call("users.register", new Dictionary<string, string>
             {
-                { "method", "users.register" }, { "api_key", Config("ApiKey") }, { "call_id", DateTime.Now.Ticks.ToString() },
                 { "user_name", userName }, { "password", passWord }, { "password_format", isMd5 ? "md5" : "" }, { "email", email }
-            };
-            parms["sig"] = Sig(parms);
-            using (WebClient client = new WebClient())
-            {
-                client.Encoding = Encoding.UTF8;
-                client.Headers[HttpRequestHeader.ContentType] = "application/x-www-form-urlencoded";
-                return client.UploadString(Config("Url"), string.Join("&", parms.Select(p => p.Key + "=" + HttpUtility.UrlEncode(p.Value))));
-            }
+            });
         }
 
         /// <summary>
@@ -85,18 +77,10 @@ namespace D.BLL
         {
             if (!new B_Site().GetModel().IsBbsLogin)
                 return string.Empty;
-            SortedDictionary<string, string> parms = new SortedDictionary<string, string>(StringComparer.Ordinal)
+            return Call("users.changePassword", new Dictionary<string, string>
             {
-                { "method", "users.changePassword" }, { "api_key", Config("ApiKey") }, { "call_id", DateTime.Now.Ticks.ToString() },
                 { "user_name", userName }, { "original_password", oldPassWord }, { "new_password", newPassWord }, { "password_format", "md5" }
-            };
-            parms["sig"] = Sig(parms);
-            using (WebClient client = new WebClient())
-            {
-                client.Encoding = Encoding.UTF8;
-                client.Headers[HttpRequestHeader.ContentType] = "application/x-www-form-urlencoded";
-                return client.UploadString(Config("Url"), string.Join("&", parms.Select(p => p.Key + "=" + HttpUtility.UrlEncode(p.Value))));
-            }
+            });
         }
 
         /// <summary>

@@ -1,6 +1,5 @@
 using System.Data;
 using System.Data.SqlClient;
-using D.Conn;
 using D.IDAL;
 using D.Model;
 using D.SQLDAL;
@@ -19,7 +18,7 @@ namespace D.BLL
         /// </summary>
         public void Delete(int id)
         {
-            SqlHelper.ExecuteNonQuery(CommandType.Text, "DELETE FROM [D_UserFavorite] WHERE [Id]=@Id", new SqlParameter("@Id", id));
+            dal.Delete(id);
         }
 
         public int Add(M_UserFavorite model)
