@@ -61,9 +61,9 @@ namespace D.OAuth
             B_UserGroup bllGroup = new B_UserGroup();
             M_UserGroup group = bllGroup.GetModel(userModel.UserGroupId);
             B_User bllUser = new B_User();
-            string name = string.IsNullOrEmpty(userName) ? "user" : userName;
+            string baseName = string.IsNullOrEmpty(userName) ? "user" : userName, name = baseName;
             for (int i = 1; bllUser.Exists(name); i++)
-                name = userName + i;
+                name = baseName + i;
             M_User user = new M_User
             {
                 UserName = name,
@@ -79,14 +79,25 @@ namespace D.OAuth
                 UserFace = "1.gif"
             };
             user.UserId = bllUser.Add(user);
-            DataTable table = new DataTable();
-            table.Columns.Add("FieldName");
-            table.Columns.Add("FieldValue");
-            table.Columns.Add("FieldData");
-            table.Rows.Add("UserId", user.UserId.ToString(), "Integer");
-            new B_Model().AddInfoModel(userModel.TableName, table);
-            new B_UserFriend().AddFriendGroup(user.UserId);
+            AddUserInfo(userModel.TableName, user.UserId);
             return user;
+        }
+
+        /// <summary>
+        /// 新会员在会员模型表 tableName 中的一行（只有 UserId）和默认的好友分组，同注册页
+        /// </summary>
+        internal static void AddUserInfo(string tableName, int userId)
+        {
+            if (!string.IsNullOrEmpty(tableName))
+            {
+                DataTable table = new DataTable();
+                table.Columns.Add("FieldName");
+                table.Columns.Add("FieldValue");
+                table.Columns.Add("FieldData");
+                table.Rows.Add("UserId", userId.ToString(), "Integer");
+                new B_Model().AddInfoModel(tableName, table);
+            }
+            new B_UserFriend().AddFriendGroup(userId);
         }
     }
 }

@@ -227,16 +227,7 @@ namespace D.OAuth.WeiXin
                 UserFace = u.headimgurl
             };
             int userId = bllUser.Add(user);
-            if (!string.IsNullOrEmpty(userModel.TableName))
-            {
-                System.Data.DataTable fields = new System.Data.DataTable();
-                fields.Columns.Add("FieldName");
-                fields.Columns.Add("FieldValue");
-                fields.Columns.Add("FieldData");
-                fields.Rows.Add("UserId", userId.ToString(), "Integer");
-                new B_Model().AddInfoModel(userModel.TableName, fields);
-            }
-            new B_UserFriend().AddFriendGroup(userId);
+            Common.AddUserInfo(userModel.TableName, userId);
             return userId;
         }
     }
