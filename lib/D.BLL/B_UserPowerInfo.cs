@@ -1,8 +1,6 @@
 using System;
 using System.Data;
-using System.Data.SqlClient;
 using System.Text.RegularExpressions;
-using System.Web;
 using D.Common;
 using D.Conn;
 using D.IDAL;
@@ -56,32 +54,6 @@ namespace D.BLL
         }
 
         /// <summary>
-        /// 当前登录会员（会员 Cookie ObriLinUser 中的编号、用户名和密码与 D_User 相符）的会员组编号，未登录为 -1
-        /// </summary>
-        private static int LoginGroupId()
-        {
-            HttpCookie cookie = HttpContext.Current == null ? null : HttpContext.Current.Request.Cookies["ObriLinUser"];
-            if (cookie == null)
-                return -1;
-            try
-            {
-                DataTable dt = SqlHelper.ExecuteTable(CommandType.Text, "SELECT [UserGroupId] FROM [D_User] WHERE [UserId]=@UserId AND [UserName]=@UserName AND [PassWord]=@PassWord",
-                    new SqlParameter("@UserId", int.Parse(cookie.Values["UserId"] ?? "0")),
-                    new SqlParameter("@UserName", Function.UrlDecode(Function.DesDecrypt(cookie.Values["UserName"]))),
-                    new SqlParameter("@PassWord", Function.DesDecrypt(cookie.Values["PassWord"])));
-                return dt.Rows.Count == 0 ? -1 : Convert.ToInt32(dt.Rows[0]["GroupId"]);
-            }
-            catch (FormatException)
-            {
-                return -1;
-            }
-            catch (System.Security.Cryptography.CryptographicException)
-            {
-                return -1;
-            }
-        }
-
-        /// <summary>
         /// 信息 row 按信息权限 id 对当前访问者显示的内容：未登录时 NoLoginShow；PowerType 为 2 且会员组不在 UserGroup 中时 NoPowerShow；
         /// 否则 PowerShow。其中 {D_F_字段名} 换成信息的字段值；decode 为 true 时内容按 html 输出（保存时编码过）
         /// </summary>
@@ -90,7 +62,8 @@ namespace D.BLL
             M_UserPowerInfo model = GetModel(id);
             if (model == null)
                 return string.Empty;
-            int groupId = LoginGroupId();
+            M_User user = new B_User().GetLoginModel();
+            int groupId = user == null ? -1 : user.UserGroupId;
             string html = groupId < 0 ? model.NoLoginShow : model.PowerType == 2 && model.UserGroup.IndexOf("|" + groupId + "|") == -1 ? model.NoPowerShow : model.PowerShow;
             if (decode)
                 html = Function.Decode(html);
