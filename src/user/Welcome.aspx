@@ -20,7 +20,7 @@
 <h3>站内公告</h3>
 <ul><asp:Repeater ID="RepNotice" runat="server"><ItemTemplate><li><%# Eval("Title") %> <%# Eval("AddTime") %></li></ItemTemplate></asp:Repeater></ul>
 <h3>收件箱</h3>
-<ul><asp:Repeater ID="RepMessage" runat="server"><ItemTemplate><li><a href="m_readmessage.aspx?Id=<%# Eval("Id") %>"><%# Eval("Title") %></a> <%# Eval("Sender") %> <%# Eval("AddTime") %></li></ItemTemplate></asp:Repeater></ul>
+<ul><asp:Repeater ID="RepMessage" runat="server"><ItemTemplate><li><a href="message/ReadMessage.aspx?Id=<%# Eval("Id") %>"><%# Eval("Title") %></a> <%# Eval("Sender") %> <%# Eval("AddTime") %></li></ItemTemplate></asp:Repeater></ul>
 <h3>好友</h3>
 <ul><asp:Repeater ID="RepFriend" runat="server"><ItemTemplate><li><%# Eval("FriendName") %></li></ItemTemplate></asp:Repeater></ul>
 <h3>备忘录</h3>
