@@ -13,7 +13,7 @@
 用户名 <input type="text" id="txtUserName" />
 密码 <input type="password" id="txtPassWord" />
 <span id="DivCode" runat="server">验证码 <input type="text" id="txtCode" size="4" /> <asp:Image ID="imgVerify" runat="server" onclick="this.src=this.src.split('?')[0]+'?'+Math.random()" /></span>
-<input type="button" id="Button2" value="登录" onclick="if(!window.jQuery)UserLogin();" />
+<input type="button" id="Button2" value="登录" />
 <input type="button" id="ButReg" runat="server" value="注册" />
 <span id="LoginMsg"></span>
 </div>
