@@ -5,7 +5,7 @@
 <title></title>
 </head>
 <body>
-<div id="CssName" runat="server"></div>
+<link id="CssName" runat="server" rel="stylesheet" type="text/css" />
 <form id="form1" runat="server">
 <h3><asp:Literal ID="LitResult" runat="server" /></h3>
 <p><asp:Literal ID="LitOrderNum" runat="server" /></p>
