@@ -20,14 +20,6 @@
 <div id="AjaxLogin2" runat="server" style="display:none">
 您已登录 <a href="../user/Main.aspx" target="_top">会员中心</a> <a href="../user/Logout.aspx" target="_top">退出</a>
 </div>
-<script type="text/javascript">
-function UserLogin() {
-    D.BLL.B_User.AjaxLogin(ObriLin_$('txtUserName').value, ObriLin_$('txtPassWord').value, ObriLin_$('txtCode').value, function (r) {
-        if (r.value == '') { ObriLin_$('AjaxLogin').style.display = 'none'; ObriLin_$('AjaxLogin2').style.display = ''; }
-        else ObriLin_$('LoginMsg').innerHTML = r.value;
-    });
-}
-</script>
 <asp:Literal ID="LitMd5Pwd" runat="server" />
 </form>
 </body>

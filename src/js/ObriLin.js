@@ -135,3 +135,10 @@ function SetDig(modelId, id, fieldName, loading, path) {
 function SetGroupDig(modelId, id, fieldName, groupName, loading, path) {
     D.BLL.B_Dig.SetGroupDig(modelId, id, fieldName, groupName, function (r) { ShowDig(ObriLin_$('ObriLin_DigGroup_' + modelId + '_' + id + '_' + fieldName), loading, r); });
 }
+// 登录框（common/Login/V.aspx、Login_H.aspx）：AjaxPro 登录，成功后显示已登录的链接，否则显示原因
+function UserLogin() {
+    D.BLL.B_User.AjaxLogin(ObriLin_$('txtUserName').value, ObriLin_$('txtPassWord').value, ObriLin_$('txtCode').value, function (r) {
+        if (r.value == '') { ObriLin_$('AjaxLogin').style.display = 'none'; ObriLin_$('AjaxLogin2').style.display = ''; }
+        else ObriLin_$('LoginMsg').innerHTML = r.value;
+    });
+}
