@@ -215,7 +215,7 @@ namespace D.Exam.BLL
                 .Replace("{TimeLimit}", paper.TimeLimit.ToString()).Replace("{TotalFraction}", paper.TotalFraction.ToString());
             if (isCreate)
             {
-                string file = D.BLL.B_Create.MapExamUrl(bllCreate.GetExamTransitionUrl(new B_ExamPaper().GetPaperRow(paper.ItemId), isMobile));
+                string file = D.BLL.B_Create.MapUrl(bllCreate.GetExamTransitionUrl(new B_ExamPaper().GetPaperRow(paper.ItemId), isMobile));
                 Directory.CreateDirectory(Path.GetDirectoryName(file));
                 File.WriteAllText(file, html, new UTF8Encoding(false));
             }
