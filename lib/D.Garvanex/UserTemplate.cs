@@ -15,11 +15,8 @@ namespace D.Garvanex
         /// </summary>
         public static string Render(string name)
         {
-            string path = Path.Combine(Param.SiteRootPath, new B_Site().GetModel().TemplateFolder.Trim('/', '\\'), new B_TemplateProgram().GetUseFolderName(), (name ?? "").Replace('\\', '/').TrimStart('/'));
-            if (!File.Exists(path))
-                return "模板文件不存在：" + System.Web.HttpUtility.HtmlEncode(name);
             B_Create bllCreate = new B_Create();
-            return bllCreate.GetTemplateSystemJS(bllCreate.GetTemplateContent(File.ReadAllText(path)));
+            return bllCreate.GetTemplateSystemJS(bllCreate.GetTemplateContent(bllCreate.ReadTemplate(name)));
         }
 
         /// <summary>
