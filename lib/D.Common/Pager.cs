@@ -68,9 +68,7 @@ namespace D.Common
                 string name = "@w" + parms.Count;
                 if (sb.Length > 0)
                     sb.Append(row["Logic"].ToString() == "or" ? " OR " : " AND ");
-                bool grouped = whereTable.Columns.Contains("Before");
-                if (grouped)
-                    sb.Append(row["Before"]);
+                sb.Append(row["Before"]);
                 switch (op)
                 {
                     case "like":
@@ -90,8 +88,7 @@ namespace D.Common
                     default:
                         throw new ArgumentException("筛选条件的比较不支持：" + op);
                 }
-                if (grouped)
-                    sb.Append(row["After"]);
+                sb.Append(row["After"]);
             }
             if (strWhere.Length > 0)
                 sb.Append(sb.Length > 0 ? " AND (" + strWhere + ")" : "(" + strWhere + ")");
