@@ -29,8 +29,7 @@ namespace D.Common
         /// </summary>
         public static void UserMsg(int flag, string msg)
         {
-            Context.Session["UserMsg"] = UrlEncode(msg);
-            Context.Response.Redirect(Param.ApplicationRootPath + "/user/Msg.aspx?Flag=" + flag);
+            UserMsg(flag, msg, true);
         }
 
         /// <summary>
@@ -490,8 +489,7 @@ namespace D.Common
         /// </summary>
         public static void AdminExamMsg(int flag, string msg)
         {
-            Context.Session["AdminMsg"] = UrlEncode(msg);
-            Context.Response.Redirect(Param.ApplicationRootPath + "/" + GetAdminFolder() + "/exam/msg.aspx?Flag=" + flag);
+            AdminExamMsg(flag, msg, true);
         }
 
         /// <summary>
