@@ -206,27 +206,17 @@ namespace D.Exam.BLL
         public string CreateTransitionPage(M_ExamPaper paper, bool isMobile, bool isCreate)
         {
             D.Model.M_SiteExam site = new D.BLL.B_SiteExam().GetModel();
-            string template = isMobile ? FirstNotEmpty(paper.MobileTransitionTemplate, site.MobileTransitionTemplate) : "";
+            string template = isMobile ? D.BLL.B_Create.FirstNotEmpty(paper.MobileTransitionTemplate, site.MobileTransitionTemplate) : "";
             if (template.Length == 0)
-                template = FirstNotEmpty(paper.TransitionTemplate, site.TransitionTemplate, "exam/transition.html");
+                template = D.BLL.B_Create.FirstNotEmpty(paper.TransitionTemplate, site.TransitionTemplate, "exam/transition.html");
             D.BLL.B_Create bllCreate = new D.BLL.B_Create();
+            DataRow row = new B_ExamPaper().GetPaperRow(paper.ItemId);
             string html = bllCreate.RenderExam(template, paper.ItemId, null)
-                .Replace("{ExamName}", HttpUtility.HtmlEncode(paper.Name)).Replace("{ExamUrl}", Param.ApplicationRootPath + "/Garvanex/aspx/exam/" + paper.ItemId + ".aspx")
+                .Replace("{ExamName}", HttpUtility.HtmlEncode(paper.Name)).Replace("{ExamUrl}", bllCreate.GetExamUrl(row, isMobile))
                 .Replace("{TimeLimit}", paper.TimeLimit.ToString()).Replace("{TotalFraction}", paper.TotalFraction.ToString());
             if (isCreate)
-            {
-                string file = D.BLL.B_Create.MapUrl(bllCreate.GetExamTransitionUrl(new B_ExamPaper().GetPaperRow(paper.ItemId), isMobile));
-                Directory.CreateDirectory(Path.GetDirectoryName(file));
-                File.WriteAllText(file, html, new UTF8Encoding(false));
-            }
+                D.BLL.B_Create.WriteHtml(D.BLL.B_Create.MapUrl(bllCreate.GetExamTransitionUrl(row, isMobile)), html);
             return html;
-        }
-
-        private static string FirstNotEmpty(params string[] values)
-        {
-            foreach (string v in values)
-                if (!string.IsNullOrEmpty(v)) return v;
-            return string.Empty;
         }
     }
 }
