@@ -9,7 +9,8 @@ public class AskTests
 {
     public AskTests() => Site.EnsureInstalled();
 
-    static string Target(Page page, string name, bool last = false) =>
+    /// <summary>The postback target of the first (or last) link button whose id ends in name.</summary>
+    internal static string Target(Page page, string name, bool last = false) =>
         (last ? Regex.Matches(page.Html, "__doPostBack\\(&#39;([^&]*" + name + ")&#39;").Last() : Regex.Match(page.Html, "__doPostBack\\(&#39;([^&]*" + name + ")&#39;")).Groups[1].Value;
 
     [Fact]

@@ -215,8 +215,8 @@ public class ContentTests
     {
         var b = AdminTests.Admin();
         // a model with the audit field: its items wait until the list's audit button gives them the admin's level
-        b.PostBack(b.Get("admin/model/SetInfoModel.aspx"), "ObriLin_Submit", new() { ["txtModelName"] = "稿件", ["txtModelEnName"] = "Draft", ["txtTableName"] = "Draft", ["txtUploadPath"] = "Draft", ["FieldData$18"] = "Auditing" });
-        b.PostBack(b.Get("admin/field/SetField.aspx?TableName=D_U_Draft"), "ObriLin_Submit", new() { ["Alias"] = "标题", ["Name"] = "Title", ["FieldData"] = "Text" });
+        ModelTests.AddModel(b, "稿件", "Draft", new() { ["FieldData$18"] = "Auditing" });
+        ModelTests.SaveField(b, "D_U_Draft", new() { ["Alias"] = "标题", ["Name"] = "Title", ["FieldData"] = "Text" });
         Assert.Contains("成功添加信息", b.PostBack(b.Get("admin/info/Set_Draft.aspx"), "Button1", new() { ["ObriLin_Title"] = "待审稿件" }).Html);
         Assert.Equal(0, Site.Db("SELECT Auditing FROM D_U_Draft WHERE Title=N'待审稿件'"));
         var list = b.Get("admin/info/InfoList.aspx?ModelId=" + Site.Db("SELECT ModelId FROM D_InfoModel WHERE ModelEnName='Draft'"));

@@ -16,32 +16,28 @@ public class ExamTests
         return b;
     }
 
-    static string Target(Page page, string name) => Regex.Match(page.Html, "__doPostBack\\(&#39;([^&]*" + name + ")&#39;").Groups[1].Value;
-
-    static int Id(string sql) => Convert.ToInt32(Site.Db(sql));
-
     /// <summary>Three questions put in directly: a single choice (answer B), an indefinite multiple choice (A,C; fewer right ones score 10), a fill-in (北京).</summary>
     static (int single, int multi, int blank) Themes()
     {
-        if (Id("SELECT COUNT(*) FROM D_Exam_Theme WHERE Question=N'规则单选'") == 0)
+        if (Site.Id("SELECT COUNT(*) FROM D_Exam_Theme WHERE Question=N'规则单选'") == 0)
             Site.Db("INSERT INTO D_Exam_Theme (Question, TypeValue, SelectType, Content, Answer, Status) VALUES (N'规则单选', 'select', 1, N'一☂二☂三', 'B', 1);" +
                     "INSERT INTO D_Exam_Theme (Question, TypeValue, SelectType, Content, Answer, Status) VALUES (N'规则多选', 'select', 3, N'甲☂乙☂丙', 'A,C', 1);" +
                     "INSERT INTO D_Exam_Theme (Question, TypeValue, Answer, Status) VALUES (N'首都是{input_1}', 'input', N'北京', 1)");
-        return (Id("SELECT Id FROM D_Exam_Theme WHERE Question=N'规则单选'"), Id("SELECT Id FROM D_Exam_Theme WHERE Question=N'规则多选'"), Id("SELECT Id FROM D_Exam_Theme WHERE Question=N'首都是{input_1}'"));
+        return (Site.Id("SELECT Id FROM D_Exam_Theme WHERE Question=N'规则单选'"), Site.Id("SELECT Id FROM D_Exam_Theme WHERE Question=N'规则多选'"), Site.Id("SELECT Id FROM D_Exam_Theme WHERE Question=N'首都是{input_1}'"));
     }
 
-    /// <summary>A paper of the three questions (single 40, indefinite 30 or 10 for fewer, fill-in 30), put in directly under Id <paramref name="id"/>
+    /// <summary>A paper of the three questions (single 40, indefinite 30 or 10 for fewer, fill-in 30), put in directly under a new ItemId
     /// with <paramref name="set"/> applied, and its page generated from the paper list.</summary>
     static (int paper, int single, int multi, int blank) Paper(Browser admin, string set = "")
     {
         var t = Themes();
-        int id = Id("SELECT ISNULL(MAX(ItemId), 100) + 1 FROM D_Exam_Paper");   // far from 4, the shipped generated paper
+        int id = Site.Id("SELECT ISNULL(MAX(ItemId), 100) + 1 FROM D_Exam_Paper");   // far from 4, the shipped generated paper
         Site.Db($"SET IDENTITY_INSERT [D_Exam_Paper] ON; INSERT INTO D_Exam_Paper (ItemId, Name, Number, TimeLimit, TotalFraction, Power, IsStart) VALUES ({id}, N'试卷{id}', 'P{id}', 60, 100, 2, 1); SET IDENTITY_INSERT [D_Exam_Paper] OFF;" +
                 $"INSERT INTO D_Exam_PaperItem (ItemId, Title, ThemeType, ThemeValue, HandTheme, OrderId) VALUES ({id}, N'单选题', 1, 40, '{t.single}', 1);" +
                 $"INSERT INTO D_Exam_PaperItem (ItemId, Title, ThemeType, ThemeValue, LessValue, HandTheme, OrderId) VALUES ({id}, N'不定项', 3, 30, 10, '{t.multi}', 2);" +
                 $"INSERT INTO D_Exam_PaperItem (ItemId, Title, ThemeType, ThemeValue, HandTheme, OrderId) VALUES ({id}, N'填空题', 4, 30, '{t.blank}', 3)" + (set.Length > 0 ? $"; UPDATE D_Exam_Paper SET {set} WHERE ItemId={id}" : ""));
         Generate(admin, id);
-        return (id, Id($"SELECT Id FROM D_Exam_PaperItem WHERE ItemId={id} AND OrderId=1"), Id($"SELECT Id FROM D_Exam_PaperItem WHERE ItemId={id} AND OrderId=2"), Id($"SELECT Id FROM D_Exam_PaperItem WHERE ItemId={id} AND OrderId=3"));
+        return (id, Site.Id($"SELECT Id FROM D_Exam_PaperItem WHERE ItemId={id} AND OrderId=1"), Site.Id($"SELECT Id FROM D_Exam_PaperItem WHERE ItemId={id} AND OrderId=2"), Site.Id($"SELECT Id FROM D_Exam_PaperItem WHERE ItemId={id} AND OrderId=3"));
     }
 
     /// <summary>"生成" on the paper's row of the paper list.</summary>
@@ -99,11 +95,11 @@ public class ExamTests
     {
         var items = Paper(ExamAdmin(), "AnswerNum=1, Integral=2");
         var member = MemberTests.Member("examtaker");
-        int user = Id("SELECT UserId FROM D_User WHERE UserName='examtaker'");
+        int user = Site.Id("SELECT UserId FROM D_User WHERE UserName='examtaker'");
         Site.Db($"UPDATE D_User SET Integral=5 WHERE UserId={user}");
         Assert.Contains("成功提交试卷，得分：100", Answer(member, items, "B", new[] { 0, 2 }, "北京").Html);
         Assert.Equal(100m, Convert.ToDecimal(Site.Db($"SELECT TotalScore FROM D_Exam_Result WHERE ItemId={items.paper} AND UserId={user} AND Status=1")));
-        Assert.Equal(3, Id($"SELECT Integral FROM D_User WHERE UserId={user}"));   // the paper charges 2 points
+        Assert.Equal(3, Site.Id($"SELECT Integral FROM D_User WHERE UserId={user}"));   // the paper charges 2 points
         Assert.Contains("不能再参加该考试", member.Get($"Garvanex/aspx/exam/{items.paper}.aspx").Html);   // one submission allowed
     }
 
@@ -132,7 +128,7 @@ public class ExamTests
         var page = member.Get($"Garvanex/aspx/exam/{items.paper}.aspx");
         Site.Db($"UPDATE D_Exam_Result SET AddTime='2020-01-01' WHERE ItemId={items.paper} AND Status=0");   // opened long ago
         Assert.Contains("已超过考试时间", member.PostBack(page, "ObriLin_Submit", new() { [$"ObriLin_Exam_{items.single}_{t.single}"] = "B" }).Html);
-        Assert.Equal(0, Id($"SELECT COUNT(*) FROM D_Exam_Result WHERE ItemId={items.paper} AND Status=1"));
+        Assert.Equal(0, Site.Id($"SELECT COUNT(*) FROM D_Exam_Result WHERE ItemId={items.paper} AND Status=1"));
     }
 
     [Fact]
@@ -146,7 +142,7 @@ public class ExamTests
         Assert.Contains("成功添分类", b.PostBack(b.Get("admin/exam/ExamClass.aspx"), "Button1", new() { ["txtName"] = "语文" }).Html);
         var list = b.Get("admin/exam/examclasslist.aspx");
         Assert.True(list.Has("数学") && list.Has("语文"));
-        Assert.DoesNotContain("语文", b.PostBack(list, eventTarget: Regex.Matches(list.Html, "__doPostBack\\(&#39;([^&]*LinkDelete)&#39;").Last().Groups[1].Value).Html);
+        Assert.DoesNotContain("语文", b.PostBack(list, eventTarget: AskTests.Target(list, "LinkDelete", true)).Html);
         Assert.Contains("请输入试题分类名称", b.PostBack(b.Get("admin/exam/ExamClass.aspx"), "Button1", new() { ["txtName"] = "" }).Html);
         Assert.Contains("成功添加分类", b.PostBack(b.Get("admin/exam/setclass.aspx"), "ObriLin_Submit", new() { ["txtCnName"] = "期末试卷", ["txtEnName"] = "qimo" }).Html);
         Assert.Equal("qimo", Site.Db("SELECT EnName FROM D_ExamClass WHERE CnName=N'期末试卷'"));
@@ -170,12 +166,12 @@ public class ExamTests
         Assert.Equal("B|A,C|0", $"{Site.Db("SELECT Answer FROM D_Exam_Theme WHERE Question=N'页面单选'")}|{Site.Db("SELECT Answer FROM D_Exam_Theme WHERE Question=N'页面多选'")}|{Site.Db("SELECT Answer FROM D_Exam_Theme WHERE Question=N'页面判断'")}");
         Assert.Equal("红☂绿☂蓝☂黑", Site.Db("SELECT Content FROM D_Exam_Theme WHERE Question=N'页面单选'"));
 
-        int id = Id("SELECT Id FROM D_Exam_Theme WHERE Question=N'页面判断'");
+        int id = Site.Id("SELECT Id FROM D_Exam_Theme WHERE Question=N'页面判断'");
         Assert.Contains("成功修改试题", b.PostBack(b.Get("admin/exam/settheme.aspx?Id=" + id), "ObriLin_Submit", new() { ["txtQuestion"] = "页面判断二", ["RadBoolAnswer"] = "1" }).Html);
         Assert.Equal("1", Site.Db($"SELECT Answer FROM D_Exam_Theme WHERE Id={id}"));
         var list = b.Get("admin/exam/themelist.aspx");
         Assert.True(list.Has("页面单选") && list.Has("页面多选") && list.Has("页面判断二"));
-        Assert.DoesNotContain("页面判断二", b.PostBack(list, eventTarget: Target(list, "LinkDelete")).Html);   // newest first
+        Assert.DoesNotContain("页面判断二", b.PostBack(list, eventTarget: AskTests.Target(list, "LinkDelete")).Html);   // newest first
         Assert.Contains("请输入题目名称", b.PostBack(b.Get("admin/exam/settheme.aspx"), "ObriLin_Submit", new() { ["txtQuestion"] = "" }).Html);
     }
 
@@ -185,7 +181,7 @@ public class ExamTests
         var b = ExamAdmin();
         var t = Themes();
         Assert.Contains("成功添加试卷", b.PostBack(b.Get("admin/exam/SetExamPaper.aspx"), "Button3", new() { ["txtName"] = "页面试卷", ["txtTotalFraction"] = "70" }).Html);
-        int paper = Id("SELECT ItemId FROM D_Exam_Paper WHERE Name=N'页面试卷'");
+        int paper = Site.Id("SELECT ItemId FROM D_Exam_Paper WHERE Name=N'页面试卷'");
         var item = b.Get("admin/exam/setexampapertheme.aspx?ItemId=" + paper);
         Assert.Contains("成功添加试卷题型", b.PostBack(item, "Button1", new() { ["txtTitle"] = "单选", ["RadThemeType"] = "1", ["txtThemeValue"] = "40", ["txtThemeId"] = t.single.ToString() }).Html);
         Assert.Contains("成功添加试卷题型", b.PostBack(item, "Button1", new() { ["txtTitle"] = "填空", ["RadThemeType"] = "4", ["txtThemeValue"] = "30", ["txtThemeId"] = t.blank.ToString() }).Html);
@@ -195,7 +191,7 @@ public class ExamTests
         var edit = b.Get("admin/exam/SetExamPaper.aspx?ItemId=" + paper);
         Assert.Contains("试卷各题总分数：70", edit.Html);
         Assert.Contains("成功修改试卷", b.PostBack(edit, "Button3", new() { ["RadIsStart"] = "1" }).Html);
-        Assert.Equal(1, Id($"SELECT IsStart FROM D_Exam_Paper WHERE ItemId={paper}"));
+        Assert.Equal(1, Site.Id($"SELECT IsStart FROM D_Exam_Paper WHERE ItemId={paper}"));
         Generate(b, paper);
         var page = MemberTests.Member("exampaperpage").Get($"Garvanex/aspx/exam/{paper}.aspx");
         Assert.True(page.Has("规则单选") && page.Has("首都是") && page.Has("交卷"));
@@ -208,12 +204,12 @@ public class ExamTests
         var items = Paper(ExamAdmin());
         var member = MemberTests.Member("examresult");
         Answer(member, items, "B", new[] { 0 }, "北京");
-        int result = Id($"SELECT Id FROM D_Exam_Result WHERE ItemId={items.paper} AND Status=1");
+        int result = Site.Id($"SELECT Id FROM D_Exam_Result WHERE ItemId={items.paper} AND Status=1");
         var admin = ExamAdmin();
         var list = admin.Get($"admin/exam/resultlist.aspx?Id={items.paper}");
         Assert.True(list.Has("examresult") && list.Has(">80<"));
         var shown = admin.Get("admin/exam/showresult.aspx?Id=" + result);
-        Assert.True(shown.Has("总分：80") && shown.Has("考生答案：A,C".Replace("A,C", "A")) && shown.Has("正确答案：A,C") && shown.Has("得分：10"));
+        Assert.True(shown.Has("总分：80") && shown.Has("考生答案：A") && shown.Has("正确答案：A,C") && shown.Has("得分：10"));
         Assert.Contains("showresult.aspx?Id=" + result, member.Get("user/exam/resultlist.aspx").Html);
         Assert.Contains("考生答案：北京", member.Get("user/exam/showresult.aspx?Id=" + result).Html);
         Assert.Contains("权限读取错误", MemberTests.Member("examother").Get("user/exam/showresult.aspx?Id=" + result).Html);
@@ -240,7 +236,7 @@ public class ExamTests
     public void TheExamPagesShowTheirTemplatesAndAreGenerated()
     {
         Site.Db("INSERT INTO D_ExamClass (ParentId, CnName, EnName, ExpandName) VALUES (0, N'模拟考', 'moni', 'html')");
-        int cls = Id("SELECT Id FROM D_ExamClass WHERE EnName='moni'");
+        int cls = Site.Id("SELECT Id FROM D_ExamClass WHERE EnName='moni'");
         var items = Paper(ExamAdmin(), $"ColId={cls}");
         var visitor = new Browser();
         Assert.Contains($"exam/{items.paper}.aspx\">试卷{items.paper}</a>", visitor.Get("exam/Default.aspx").Html);   // the exam list label
@@ -274,7 +270,7 @@ public class ExamTests
         var member = MemberTests.Member("examauthor");
         var options = new Dictionary<string, string> { ["RepRadio$ctl00$txtItemValue"] = "春", ["RepRadio$ctl01$txtItemValue"] = "夏", ["RepRadio$ctl02$txtItemValue"] = "秋", ["RepRadio$ctl03$txtItemValue"] = "冬" };
         Assert.Contains("成功添加试题", member.PostBack(member.Get("user/exam/settheme.aspx"), "ObriLin_Submit", new(options) { ["txtQuestion"] = "会员单选", ["RadioAnswer"] = "C" }).Html);
-        Assert.Equal(0, Id("SELECT Status FROM D_Exam_Theme WHERE Question=N'会员单选'"));
+        Assert.Equal(0, Site.Id("SELECT Status FROM D_Exam_Theme WHERE Question=N'会员单选'"));
         Assert.Contains("会员单选", member.Get("user/exam/themelist.aspx").Html);
     }
 }

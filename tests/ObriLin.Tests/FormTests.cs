@@ -1,5 +1,4 @@
 using System.Net.Http;
-using System.Text.RegularExpressions;
 using Xunit;
 
 namespace ObriLin.Tests;
@@ -64,7 +63,7 @@ public class FormTests
         Assert.Contains($"{{D_Form_{id}}}", b.Get($"admin/form/Html.aspx?FormId={id}").Html);
         Assert.Contains("name=\"ObriLin_Title\"", b.Get($"admin/form/FormBrowse.aspx?FormId={id}").Html);
         var webs = b.Get("admin/form/FormWebList.aspx");
-        var create = Regex.Match(webs.Html, "报名表<.*?__doPostBack\\((?:'|&#39;)([^'&]*LinkUser)", RegexOptions.Singleline).Groups[1].Value;
+        var create = ModelTests.RowButton(webs, "报名表", "LinkUser");
         Assert.Contains("成功生成Aspx", b.PostBack(webs, eventTarget: create).Html);
         Assert.Contains("LogicForm", b.Get("common/LogicForm.aspx").Url);
 
@@ -75,7 +74,7 @@ public class FormTests
 
         // delete: the form, its fields and its table go
         list = b.Get("admin/form/FormList.aspx");
-        var del = Regex.Match(list.Html, "报名表二<.*?__doPostBack\\((?:'|&#39;)([^'&]*LinkDelete)", RegexOptions.Singleline).Groups[1].Value;
+        var del = ModelTests.RowButton(list, "报名表二", "LinkDelete");
         Assert.DoesNotContain("报名表二", b.PostBack(list, eventTarget: del).Html);
         Assert.Equal(0, Convert.ToInt32(Site.Db("SELECT COUNT(*) FROM D_Field WHERE TableName='D_F_Apply2'")));
         Assert.Equal(0, Convert.ToInt32(Site.Db("SELECT COUNT(*) FROM sysobjects WHERE name='D_F_Apply2'")));
@@ -139,7 +138,7 @@ public class FormTests
 
         var list = b.Get("admin/form/votelist.aspx");
         Assert.Contains("最爱的水果", list.Html);
-        var del = Regex.Match(list.Html, "最爱的水果<.*?__doPostBack\\((?:'|&#39;)([^'&]*LinkDelete)", RegexOptions.Singleline).Groups[1].Value;
+        var del = ModelTests.RowButton(list, "最爱的水果", "LinkDelete");
         Assert.DoesNotContain("最爱的水果", b.PostBack(list, eventTarget: del).Html);
         Assert.Equal(0, Convert.ToInt32(Site.Db($"SELECT COUNT(*) FROM D_VoteResult WHERE ItemId={id}")));
     }

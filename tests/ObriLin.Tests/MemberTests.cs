@@ -16,7 +16,7 @@ public class MemberTests
     }
 
     /// <summary>The MD5 the sign-in and register pages' script puts in the password box.</summary>
-    static string Md5(string s) => Convert.ToHexString(MD5.HashData(Encoding.UTF8.GetBytes(s))).ToLower();
+    internal static string Md5(string s) => Convert.ToHexString(MD5.HashData(Encoding.UTF8.GetBytes(s))).ToLower();
 
     public static Page Register(Browser b, string name, string password = "secret1", string password2 = null, string email = null, Dictionary<string, string> extra = null) =>
         b.PostBack(b.Get("user/reg.aspx?ModelId=1"), "RegImgageButton", new(extra ?? new())

@@ -9,15 +9,13 @@ public class OATests
 {
     public OATests() => Site.EnsureInstalled();
 
-    static int Id(string sql) => Convert.ToInt32(Site.Db(sql));
-
     /// <summary>Departments 总部 > 研发部 and the post 工程师 in the database; the admin is 研发部's 工程师. Returns (parent, child, post).</summary>
     static (int, int, int) Staff()
     {
         Site.Db("DELETE FROM D_OA_Department; DELETE FROM D_OA_Post; DELETE FROM D_OA_Email; SELECT 1");
-        int parent = Id("INSERT INTO D_OA_Department (Name,ParentId,OrderId) VALUES (N'总部',0,0); SELECT SCOPE_IDENTITY()");
-        int child = Id($"INSERT INTO D_OA_Department (Name,ParentId,OrderId) VALUES (N'研发部',{parent},0); SELECT SCOPE_IDENTITY()");
-        int post = Id("INSERT INTO D_OA_Post (Name,OrderId) VALUES (N'工程师',0); SELECT SCOPE_IDENTITY()");
+        int parent = Site.Id("INSERT INTO D_OA_Department (Name,ParentId,OrderId) VALUES (N'总部',0,0); SELECT SCOPE_IDENTITY()");
+        int child = Site.Id($"INSERT INTO D_OA_Department (Name,ParentId,OrderId) VALUES (N'研发部',{parent},0); SELECT SCOPE_IDENTITY()");
+        int post = Site.Id("INSERT INTO D_OA_Post (Name,OrderId) VALUES (N'工程师',0); SELECT SCOPE_IDENTITY()");
         Site.Db($"UPDATE D_Admin SET TrueName=N'张工',DepartmentId={child},Department=N'研发部',PostId={post},Post=N'工程师',WorkTel='020-5550001',Education=N'硕士',Positional=N'高级工程师' WHERE UserName='{Site.AdminName}'; SELECT 1");
         return (parent, child, post);
     }
@@ -28,16 +26,16 @@ public class OATests
         Site.Db("DELETE FROM D_OA_Department; DELETE FROM D_OA_Post; SELECT 1");
         var b = AdminTests.Admin();
         Assert.Contains("成功添加部门", b.PostBack(b.Get("admin/oa/setdepartment.aspx"), "Button1", new() { ["txtName"] = "总部", ["txtOrderId"] = "1" }).Html);
-        int parent = Id("SELECT Id FROM D_OA_Department WHERE Name=N'总部'");
+        int parent = Site.Id("SELECT Id FROM D_OA_Department WHERE Name=N'总部'");
         b.PostBack(b.Get("admin/oa/setdepartment.aspx"), "Button1", new() { ["txtName"] = "研发", ["txtOrderId"] = "1", ["DropParentId"] = parent.ToString() });
-        int child = Id("SELECT Id FROM D_OA_Department WHERE Name=N'研发'");
+        int child = Site.Id("SELECT Id FROM D_OA_Department WHERE Name=N'研发'");
         var edit = b.Get($"admin/oa/setdepartment.aspx?Id={child}");
         Assert.Contains("成功修改部门", b.PostBack(edit, "Button1", new() { ["txtName"] = "研发部", ["txtManager"] = "张工" }).Html);
         var list = b.Get("admin/oa/departmentList.aspx");
         Assert.Matches("├ 总部.*│ ├ 研发部.*张工", list.Html.Replace("\n", " "));
 
         Assert.Contains("成功添加岗位", b.PostBack(b.Get("admin/oa/setPost.aspx"), "Button1", new() { ["txtName"] = "工程", ["txtOrderId"] = "0" }).Html);
-        int post = Id("SELECT Id FROM D_OA_Post WHERE Name=N'工程'");
+        int post = Site.Id("SELECT Id FROM D_OA_Post WHERE Name=N'工程'");
         b.PostBack(b.Get($"admin/oa/setPost.aspx?Id={post}"), "Button1", new() { ["txtName"] = "工程师" });
         var posts = b.Get("admin/oa/postlist.aspx");
         Assert.Contains("工程师", posts.Html);
@@ -45,14 +43,14 @@ public class OATests
 
         // deleting a department deletes its sub-departments
         b.PostBack(list, eventTarget: ModelTests.RowButton(list, "总部", "lnkDel"));
-        Assert.Equal(0, Id("SELECT COUNT(*) FROM D_OA_Department"));
+        Assert.Equal(0, Site.Id("SELECT COUNT(*) FROM D_OA_Department"));
     }
 
     [Fact]
     public void PickersHandBackTheCheckedDepartmentAndStaff()
     {
         var (_, child, _) = Staff();
-        int admin = Id($"SELECT AdminId FROM D_Admin WHERE UserName='{Site.AdminName}'");
+        int admin = Site.Id($"SELECT AdminId FROM D_Admin WHERE UserName='{Site.AdminName}'");
         var b = AdminTests.Admin();
         var page = b.PostBack(b.Get("admin/oa/common/SelectDepartment.aspx?ControlId=txtDepartment"), eventTarget: "DepartmentTree", eventArgument: "p0");
         page = b.PostBack(page, eventTarget: "DepartmentTree", eventArgument: "p0_0");
@@ -89,7 +87,7 @@ public class OATests
         var a = AdminTests.Admin();
         AdminTests.NewGroup(a, "邮件组");
         AdminTests.NewAdmin(a, "oa_li", "oa_li1", "邮件组");
-        int me = Id($"SELECT AdminId FROM D_Admin WHERE UserName='{Site.AdminName}'"), li = Id("SELECT AdminId FROM D_Admin WHERE UserName='oa_li'");
+        int me = Site.Id($"SELECT AdminId FROM D_Admin WHERE UserName='{Site.AdminName}'"), li = Site.Id("SELECT AdminId FROM D_Admin WHERE UserName='oa_li'");
 
         var upload = a.Get("admin/common/UploadFile.aspx?ControlId=txtFile");
         var done = UploadTests.Post(a, upload, new() { ["FilePicPath"] = "oa|0", ["Button1"] = "上传" }, ("File1", "plan.txt", "the plan"u8.ToArray()));
@@ -102,7 +100,7 @@ public class OATests
         var b = new Browser();
         AdminTests.SignIn(b, "oa_li", "oa_li1");
         Assert.Contains("未读", b.Get("admin/oa/email/receive.aspx").Html);
-        int mail = Id($"SELECT Id FROM D_OA_Email WHERE ReceiveId={li} AND TypeId=1");
+        int mail = Site.Id($"SELECT Id FROM D_OA_Email WHERE ReceiveId={li} AND TypeId=1");
         var read = b.Get($"admin/oa/email/readmail.aspx?Id={mail}");
         Assert.Contains("<b>三点</b>", read.Html);
         Assert.Contains($"/upload/oa/{path}\">plan.txt</a>", read.Html);
@@ -113,14 +111,14 @@ public class OATests
         Assert.Equal(me.ToString(), reply.Fields["txtUser_Id"]);
         Assert.Contains("成功发送邮件", b.PostBack(reply, "Button1").Html);
         Assert.Contains("回复：周会", a.Get("admin/oa/email/receive.aspx").Html);
-        Assert.Equal(1, Id($"SELECT COUNT(*) FROM D_OA_Email WHERE Id={mail} AND TypeId=1"));   // the received mail stays
+        Assert.Equal(1, Site.Id($"SELECT COUNT(*) FROM D_OA_Email WHERE Id={mail} AND TypeId=1"));   // the received mail stays
 
         var outbox = a.Get("admin/oa/email/send.aspx");
         a.PostBack(outbox, eventTarget: ModelTests.RowButton(outbox, "周会", "lnkDel"));
         var recycle = a.Get("admin/oa/email/recycle.aspx");
         Assert.Contains("周会", recycle.Html);
         Assert.DoesNotContain("周会", a.PostBack(recycle, "Button2", new() { ["RepEmail$ctl00$CheckBox1"] = "on" }).Html);
-        Assert.Equal(0, Id($"SELECT COUNT(*) FROM D_OA_Email WHERE SendId={me} AND TypeId=4"));
+        Assert.Equal(0, Site.Id($"SELECT COUNT(*) FROM D_OA_Email WHERE SendId={me} AND TypeId=4"));
 
         Assert.Contains("成功保存到草稿箱", a.PostBack(a.Get("admin/oa/email/setmail.aspx"), "Butdraft", new() { ["txtTitle"] = "周报", ["txtDepartment"] = "研发部", ["txtDepartment_Id"] = child.ToString() }).Html);
         var drafts = a.Get("admin/oa/email/draft.aspx");
@@ -143,7 +141,7 @@ public class OATests
         AdminTests.SignIn(other, "oa_no", "oa_no1");
         Assert.Contains("没有此项操作权限", other.Get("admin/oa/departmentList.aspx").Html);
         Assert.Contains("没有此项操作权限", other.Get("admin/oa/user/telList.aspx").Html);
-        int mail = Id("INSERT INTO D_OA_Email (Title,SendId,ReceiveId,TypeId) VALUES (N'私信',1,1,1); SELECT SCOPE_IDENTITY()");
+        int mail = Site.Id("INSERT INTO D_OA_Email (Title,SendId,ReceiveId,TypeId) VALUES (N'私信',1,1,1); SELECT SCOPE_IDENTITY()");
         Assert.Contains("无权查看", other.Get($"admin/oa/email/readmail.aspx?Id={mail}").Html);   // neither its sender nor its receiver
     }
 }

@@ -10,25 +10,23 @@ public class OAFlowTests
 {
     public OAFlowTests() => Site.EnsureInstalled();
 
-    static int Id(string sql) => Convert.ToInt32(Site.Db(sql));
-
     /// <summary>A flow model (ModelType 4, table D_Flow_gongwen) with a listed title field, made on the model pages; its input page is admin/oa/Set_gongwen.aspx.</summary>
     static int FlowModel(Browser b)
     {
-        if (Id("SELECT COUNT(*) FROM D_InfoModel WHERE TableName='D_Flow_gongwen'") == 0)
+        if (Site.Id("SELECT COUNT(*) FROM D_InfoModel WHERE TableName='D_Flow_gongwen'") == 0)
         {
             Assert.Contains("成功添加内容模型", ModelTests.AddModel(b, "公文", "gongwen", new() { ["RadModelType"] = "4" }).Html);
             Assert.Contains("成功添加字段", ModelTests.SaveField(b, "D_Flow_gongwen", new() { ["Alias"] = "标题", ["Name"] = "biaoti", ["FieldData"] = "Text", ["IsList"] = "on" }).Html);
         }
-        return Id("SELECT ModelId FROM D_InfoModel WHERE TableName='D_Flow_gongwen'");
+        return Site.Id("SELECT ModelId FROM D_InfoModel WHERE TableName='D_Flow_gongwen'");
     }
 
     /// <summary>A second admin (super admin group) signed in in its own browser.</summary>
     static Browser Second(Browser admin, out int adminId)
     {
-        if (Id("SELECT COUNT(*) FROM D_Admin WHERE UserName='oa2'") == 0)
+        if (Site.Id("SELECT COUNT(*) FROM D_Admin WHERE UserName='oa2'") == 0)
             AdminTests.NewAdmin(admin, "oa2", "oa2pass", "超级管理员");
-        adminId = Id("SELECT AdminId FROM D_Admin WHERE UserName='oa2'");
+        adminId = Site.Id("SELECT AdminId FROM D_Admin WHERE UserName='oa2'");
         var b = new Browser();
         AdminTests.SignIn(b, "oa2", "oa2pass");
         return b;
@@ -41,7 +39,7 @@ public class OAFlowTests
         var form = b.PostBack(b.Get("admin/oa/flow/setflow.aspx"), fields: new() { ["DropModel"] = model.ToString() }, eventTarget: "DropModel");
         var web = Regex.Match(form.Html, "<option value=\"(\\d+)\">添加信息<").Groups[1].Value;
         Assert.Contains("成功创建流程", b.PostBack(form, "Button1", new() { ["txtName"] = name, ["DropInsertWeb"] = web }).Html);
-        int flowId = Id($"SELECT MAX(FlowId) FROM D_OA_Flow WHERE Name=N'{name}'");
+        int flowId = Site.Id($"SELECT MAX(FlowId) FROM D_OA_Flow WHERE Name=N'{name}'");
         for (int i = 0; i < handlers.Length; i++)
         {
             var node = b.Get($"admin/oa/flow/setflownode.aspx?FlowId={flowId}");
@@ -55,7 +53,7 @@ public class OAFlowTests
     {
         var form = b.Get($"admin/oa/Set_gongwen.aspx?FlowId={flowId}");
         Assert.Contains("成功添加信息", b.PostBack(form, "Button1", new() { ["ObriLin_biaoti"] = title }).Html);
-        return Id($"SELECT Id FROM D_Flow_gongwen WHERE biaoti=N'{title}'");
+        return Site.Id($"SELECT Id FROM D_Flow_gongwen WHERE biaoti=N'{title}'");
     }
 
     static Page Work(Browser b, int flowId, int infoId, string type, string note) =>
@@ -67,7 +65,7 @@ public class OAFlowTests
         var b = AdminTests.Admin();
         Assert.Contains("window.parent.location.reload()", b.PostBack(b.Get("admin/oa/file/setfolder.aspx?TypeId=1&ParentId=0"), "Button1", new() { ["txtName"] = "合同" }).Html);
         Assert.Contains("window.parent.location.reload()", b.PostBack(b.Get("admin/oa/file/setfolder.aspx?TypeId=2&ParentId=0"), "Button1", new() { ["txtName"] = "部门制度" }).Html);
-        int folder = Id("SELECT Id FROM D_OA_Folder WHERE Name=N'合同'");
+        int folder = Site.Id("SELECT Id FROM D_OA_Folder WHERE Name=N'合同'");
         Assert.Contains("合同", b.Get("admin/oa/file/personal.aspx").Html);
         Assert.Contains("部门制度", b.Get("admin/oa/file/department.aspx").Html);
 
@@ -75,7 +73,7 @@ public class OAFlowTests
         var setfile = b.Get("admin/oa/file/setfile.aspx");
         Assert.Contains($"<option value=\"{folder}\">", setfile.Html);
         Assert.Contains("成功添加文件", UploadTests.Post(b, setfile, new() { ["IsPersonal"] = "on", ["DropPersonal"] = folder.ToString(), ["txtfileNumber"] = "HT-1", ["Button1"] = "保存" }, ("File1", "plan.txt", data)));
-        int file = Id("SELECT Id FROM D_OA_File WHERE fileName='plan'");
+        int file = Site.Id("SELECT Id FROM D_OA_File WHERE fileName='plan'");
         var inFolder = b.Get($"admin/oa/file/personal.aspx?ParentId={folder}");
         Assert.Contains("合同", inFolder.Html);
         Assert.Contains("HT-1", inFolder.Html);
@@ -90,8 +88,8 @@ public class OAFlowTests
         // deleting the folder deletes the file in it
         var list = b.Get("admin/oa/file/personal.aspx");
         b.PostBack(list, eventTarget: ModelTests.RowButton(list, "合同", "lnkDelete"));
-        Assert.Equal(0, Id($"SELECT COUNT(*) FROM D_OA_Folder WHERE Id={folder}"));
-        Assert.Equal(0, Id($"SELECT COUNT(*) FROM D_OA_File WHERE Id={file}"));
+        Assert.Equal(0, Site.Id($"SELECT COUNT(*) FROM D_OA_Folder WHERE Id={folder}"));
+        Assert.Equal(0, Site.Id($"SELECT COUNT(*) FROM D_OA_File WHERE Id={file}"));
         Assert.False(File.Exists(path));
     }
 
@@ -100,7 +98,7 @@ public class OAFlowTests
     {
         var b = AdminTests.Admin();
         var b2 = Second(b, out int second);
-        int first = Id($"SELECT AdminId FROM D_Admin WHERE UserName='{Site.AdminName}'");
+        int first = Site.Id($"SELECT AdminId FROM D_Admin WHERE UserName='{Site.AdminName}'");
         int flowId = NewFlow(b, "采购流程", first, second);
         var nodes = b.Get($"admin/oa/flow/flownodelist.aspx?FlowId={flowId}").Html;
         Assert.Matches("开始.*步骤1.*步骤2.*结束", Regex.Replace(nodes, "\\s+", " "));
@@ -116,7 +114,7 @@ public class OAFlowTests
         Assert.Contains("成功办理该信息", Work(b, flowId, info, "1", "部门同意").Html);
         Assert.Contains("步骤2", b2.Get("admin/oa/flow/nowworkflow.aspx").Html);
         Assert.Contains("成功办理该信息", Work(b2, flowId, info, "1", "领导同意").Html);
-        Assert.Equal(9999, Id($"SELECT Status FROM D_Flow_gongwen WHERE Id={info}"));
+        Assert.Equal(9999, Site.Id($"SELECT Status FROM D_Flow_gongwen WHERE Id={info}"));
         Assert.Contains("已办结", b.Get("admin/oa/flow/myworkflow.aspx").Html);
         var show = b.Get($"admin/oa/flow/showworkflow.aspx?FlowId={flowId}&InfoId={info}").Html;
         Assert.Matches("部门同意.*领导同意", Regex.Replace(show, "\\s+", " "));
@@ -126,8 +124,8 @@ public class OAFlowTests
         // copy the flow with its nodes
         var list = b.Get("admin/oa/flow/flowlist.aspx");
         b.PostBack(list, eventTarget: ModelTests.RowButton(list, "采购流程", "lnkCopy"));
-        int copy = Id("SELECT FlowId FROM D_OA_Flow WHERE Name=N'采购流程(复制)'");
-        Assert.Equal(4, Id($"SELECT COUNT(*) FROM D_OA_FlowNode WHERE FlowId={copy}"));
+        int copy = Site.Id("SELECT FlowId FROM D_OA_Flow WHERE Name=N'采购流程(复制)'");
+        Assert.Equal(4, Site.Id($"SELECT COUNT(*) FROM D_OA_FlowNode WHERE FlowId={copy}"));
     }
 
     [Fact]
@@ -139,7 +137,7 @@ public class OAFlowTests
         int info = Apply(b, flowId, "请假三天");
 
         Assert.Contains("成功办理该信息", Work(b2, flowId, info, "2", "缺少证明").Html);
-        Assert.Equal(-1, Id($"SELECT Status FROM D_Flow_gongwen WHERE Id={info}"));
+        Assert.Equal(-1, Site.Id($"SELECT Status FROM D_Flow_gongwen WHERE Id={info}"));
         Assert.DoesNotContain("请假流程", b2.Get("admin/oa/flow/nowworkflow.aspx").Html);
         Assert.Contains("已退回", b.Get("admin/oa/flow/myworkflow.aspx").Html);
         Assert.Contains("缺少证明", b.Get($"admin/oa/flow/showworkflow.aspx?FlowId={flowId}&InfoId={info}").Html);

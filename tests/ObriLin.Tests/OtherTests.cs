@@ -10,7 +10,7 @@ public class OtherTests
     public OtherTests() => Site.EnsureInstalled();
 
     /// <summary>The postback target of the button named id in the list row that holds text.</summary>
-    static string RowButton(Page page, string text, string id = "lnkDel") =>
+    internal static string RowButton(Page page, string text, string id = "lnkDel") =>
         Regex.Match(page.Html, "<tr[^>]*>(?:(?!</tr>).)*" + Regex.Escape(text) + "(?:(?!</tr>).)*__doPostBack\\(&#39;([^&]*" + id + ")&#39;", RegexOptions.Singleline).Groups[1].Value;
 
     static Page Delete(Browser b, string listUrl, string text)
@@ -18,8 +18,6 @@ public class OtherTests
         var list = b.Get(listUrl);
         return b.PostBack(list, eventTarget: RowButton(list, text));
     }
-
-    static int Id(string sql) => Convert.ToInt32(Site.Db(sql));
 
     [Fact]
     public void DictionaryTreeIsAddedEditedImportedExportedAndDeleted()
@@ -30,7 +28,7 @@ public class OtherTests
         Assert.Contains("other/URLRewriting.aspx", b.Get("admin/iframe/iframeLeft.aspx?ParentId=11").Html);   // the menu
         Assert.Contains("Text值不能够为空", b.PostBack(page, "Button1", new() { ["txtText"] = "" }).Html);
         page = b.PostBack(page, "Button1", new() { ["txtText"] = "湖南", ["txtValue"] = "hn", ["txtOrderId"] = "9" });
-        var hunan = Id("SELECT Id FROM D_Dictionary WHERE Text=N'湖南' AND Value='hn' AND OrderId=9 AND ParentId=0");
+        var hunan = Site.Id("SELECT Id FROM D_Dictionary WHERE Text=N'湖南' AND Value='hn' AND OrderId=9 AND ParentId=0");
 
         page = b.Get($"admin/other/DictionaryList.aspx?ParentId={hunan}");
         Assert.Contains($">湖南</a>", page.Html);
@@ -43,15 +41,15 @@ public class OtherTests
         var box = Regex.Match(edit.Html, "name=\"([^\"]*TextBox1)\"").Groups[1].Value;
         var update = Regex.Match(edit.Html, "__doPostBack\\(&#39;([^&]*)&#39;,&#39;&#39;\\)\">更新").Groups[1].Value;
         b.PostBack(edit, eventTarget: update, fields: new() { [box] = "长沙市", [box.Replace("TextBox1", "TextBox3")] = "5" });
-        Assert.Equal(5, Id($"SELECT OrderId FROM D_Dictionary WHERE ParentId={hunan} AND Text=N'长沙市'"));
+        Assert.Equal(5, Site.Id($"SELECT OrderId FROM D_Dictionary WHERE ParentId={hunan} AND Text=N'长沙市'"));
 
         // import a list with indented children, then export the branch to Excel
         page = b.Get($"admin/other/DictionaryList.aspx?ParentId={hunan}");
         Assert.Contains("成功导入数据字典", b.PostBack(page, "Button5", new() { ["txtImportName"] = "湘西", ["txtDicTemplate"] = "吉首|js\n  乾州\n凤凰" }).Html);
-        var xiangxi = Id($"SELECT Id FROM D_Dictionary WHERE ParentId={hunan} AND Text=N'湘西'");
-        var jishou = Id($"SELECT Id FROM D_Dictionary WHERE ParentId={xiangxi} AND Text=N'吉首' AND Value='js'");
-        Assert.Equal(1, Id($"SELECT COUNT(*) FROM D_Dictionary WHERE ParentId={jishou} AND Text=N'乾州'"));
-        Assert.Equal(1, Id($"SELECT COUNT(*) FROM D_Dictionary WHERE ParentId={xiangxi} AND Text=N'凤凰'"));
+        var xiangxi = Site.Id($"SELECT Id FROM D_Dictionary WHERE ParentId={hunan} AND Text=N'湘西'");
+        var jishou = Site.Id($"SELECT Id FROM D_Dictionary WHERE ParentId={xiangxi} AND Text=N'吉首' AND Value='js'");
+        Assert.Equal(1, Site.Id($"SELECT COUNT(*) FROM D_Dictionary WHERE ParentId={jishou} AND Text=N'乾州'"));
+        Assert.Equal(1, Site.Id($"SELECT COUNT(*) FROM D_Dictionary WHERE ParentId={xiangxi} AND Text=N'凤凰'"));
 
         page = b.Get($"admin/other/DictionaryList.aspx?ParentId={hunan}");
         var done = b.PostBack(page, eventTarget: RowButton(page, "湘西", "lnkExport"));
@@ -64,8 +62,8 @@ public class OtherTests
         page = b.Get($"admin/other/DictionaryList.aspx?ParentId={hunan}");
         var row = Regex.Matches(page.Html, "<tr[^>]*>.*?</tr>", RegexOptions.Singleline).Skip(1).Select(m => m.Value).ToList().FindIndex(r => r.Contains("湘西"));
         b.PostBack(page, eventTarget: "GridView1", eventArgument: "Delete$" + row);
-        Assert.Equal(0, Id($"SELECT COUNT(*) FROM D_Dictionary WHERE Id IN ({xiangxi},{jishou}) OR ParentId={jishou}"));
-        Assert.Equal(2, Id($"SELECT COUNT(*) FROM D_Dictionary WHERE ParentId={hunan}"));
+        Assert.Equal(0, Site.Id($"SELECT COUNT(*) FROM D_Dictionary WHERE Id IN ({xiangxi},{jishou}) OR ParentId={jishou}"));
+        Assert.Equal(2, Site.Id($"SELECT COUNT(*) FROM D_Dictionary WHERE ParentId={hunan}"));
     }
 
     [Fact]
@@ -77,13 +75,13 @@ public class OtherTests
         Assert.Contains("优先级别必须为数字", b.PostBack(page, "Button1", new() { ["txtSourceWord"] = "坏话", ["txtTargetWord"] = "**", ["txtPriority"] = "x" }).Html);
         Assert.Contains("成功添加字符过滤", b.PostBack(page, "Button1", new() { ["txtSourceWord"] = "坏话", ["txtTargetWord"] = "**", ["txtPriority"] = "3" }).Html);
         Assert.Contains("成功添加多个字符过滤", b.PostBack(page, "Button1", new() { ["RadioButtonList1"] = "2", ["TextBox1"] = "脏字,粗话\r\n骂人", ["txtTargetWord"] = "##" }).Html);
-        Assert.Equal(3, Id("SELECT COUNT(*) FROM D_FilterWord WHERE TargetWord='##' AND SourceWord IN (N'脏字',N'粗话',N'骂人')"));
+        Assert.Equal(3, Site.Id("SELECT COUNT(*) FROM D_FilterWord WHERE TargetWord='##' AND SourceWord IN (N'脏字',N'粗话',N'骂人')"));
 
-        var id = Id("SELECT Id FROM D_FilterWord WHERE SourceWord=N'坏话' AND Priority=3 AND IsEnabled=1");
+        var id = Site.Id("SELECT Id FROM D_FilterWord WHERE SourceWord=N'坏话' AND Priority=3 AND IsEnabled=1");
         page = b.Get($"admin/other/SetFilterWord.aspx?Id={id}");
         Assert.Equal("坏话", page.Fields["txtSourceWord"]);
         Assert.Contains("成功修改字符过滤", b.PostBack(page, "Button1", new() { ["txtTargetWord"] = "[删]", ["IsEnabled"] = "False" }).Html);
-        Assert.Equal(1, Id($"SELECT COUNT(*) FROM D_FilterWord WHERE Id={id} AND TargetWord=N'[删]' AND IsEnabled=0"));
+        Assert.Equal(1, Site.Id($"SELECT COUNT(*) FROM D_FilterWord WHERE Id={id} AND TargetWord=N'[删]' AND IsEnabled=0"));
 
         var list = b.Get("admin/other/FilterWordList.aspx?keyword=" + Uri.EscapeDataString("话"));
         Assert.Contains("坏话", list.Html);
@@ -95,7 +93,7 @@ public class OtherTests
         Assert.Contains("请输入链接地址", b.PostBack(page, "Button1", new() { ["txtSourceWord"] = "ObriLin", ["txtURL"] = "" }).Html);
         Assert.Contains("替换次数必须为数字", b.PostBack(page, "Button1", new() { ["txtSourceWord"] = "ObriLin", ["txtURL"] = "http://obrilin/", ["txtReplaceNum"] = "y" }).Html);
         Assert.Contains("成功添加站内连接", b.PostBack(page, "Button1", new() { ["txtSourceWord"] = "ObriLin", ["txtTitle"] = "官网", ["txtURL"] = "http://obrilin/", ["txtReplaceNum"] = "2", ["OpenType"] = "_self" }).Html);
-        id = Id("SELECT Id FROM D_InsideLink WHERE SourceWord='ObriLin' AND ReplaceNum=2 AND OpenType='_self' AND IsEnabled=1");
+        id = Site.Id("SELECT Id FROM D_InsideLink WHERE SourceWord='ObriLin' AND ReplaceNum=2 AND OpenType='_self' AND IsEnabled=1");
         page = b.Get($"admin/other/SetInsideLink.aspx?Id={id}");
         Assert.Equal("_self", page.Fields["OpenType"]);
         Assert.Contains("成功修改站内连接", b.PostBack(page, "Button1", new() { ["txtURL"] = "http://obrilin/cms/" }).Html);
@@ -112,7 +110,7 @@ public class OtherTests
         foreach (var tag in new[] { "春节", "元宵", "端午" })
             Assert.Contains("成功添加关键字", b.PostBack(page, "Button1", new() { ["txtName"] = tag, ["txtHits"] = "4" }).Html);
         Assert.Contains("关键字已经存在", b.PostBack(page, "Button1", new() { ["txtName"] = "春节" }).Html);
-        var id = Id("SELECT TagId FROM D_Tag WHERE Name=N'春节' AND Hits=4");
+        var id = Site.Id("SELECT TagId FROM D_Tag WHERE Name=N'春节' AND Hits=4");
         page = b.Get($"admin/other/SetTag.aspx?TagId={id}");
         Assert.Contains("成功修改关键字", b.PostBack(page, "Button1", new() { ["txtName"] = "新春", ["txtHits"] = "9" }).Html);
         Assert.Equal("新春", Site.Db($"SELECT Name FROM D_Tag WHERE TagId={id} AND Hits=9"));
@@ -122,18 +120,18 @@ public class OtherTests
         foreach (var tag in new[] { "元宵", "端午" })
             boxes[Regex.Match(list.Html, "name=\"([^\"]*CheckBox1)\"(?:(?!</tr>).)*" + tag, RegexOptions.Singleline).Groups[1].Value] = "on";
         Assert.Contains("成功删除选中内容", b.PostBack(list, "Button1", boxes).Html);
-        Assert.Equal(0, Id("SELECT COUNT(*) FROM D_Tag WHERE Name IN (N'元宵',N'端午')"));
+        Assert.Equal(0, Site.Id("SELECT COUNT(*) FROM D_Tag WHERE Name IN (N'元宵',N'端午')"));
         Assert.Contains("新春", b.Get("admin/other/TagList.aspx?key=" + Uri.EscapeDataString("新")).Html);
 
         page = b.Get("admin/other/SetLink.aspx");
         Assert.Contains("网址不能为空", b.PostBack(page, "Button1", new() { ["txtSiteName"] = "友站", ["txtUrl"] = "" }).Html);
         Assert.Contains("成功添加友情链接", b.PostBack(page, "Button1", new() { ["txtSiteName"] = "友站", ["txtUrl"] = "http://friend/", ["RadLinktype"] = "2", ["RadStatus"] = "1" }).Html);
-        id = Id("SELECT Id FROM D_Link WHERE SiteName=N'友站' AND Linktype=2");
+        id = Site.Id("SELECT Id FROM D_Link WHERE SiteName=N'友站' AND Linktype=2");
         Assert.Contains("提交申请", b.Get("admin/other/LinkList.aspx").Html);
         page = b.Get($"admin/other/SetLink.aspx?Id={id}");
         Assert.Equal("2", page.Fields["RadLinktype"]);
         b.PostBack(page, "Button1", new() { ["RadStatus"] = "3", ["IsRecommend"] = "True" });
-        Assert.Equal(1, Id($"SELECT COUNT(*) FROM D_Link WHERE Id={id} AND Status=3 AND IsRecommend=1"));
+        Assert.Equal(1, Site.Id($"SELECT COUNT(*) FROM D_Link WHERE Id={id} AND Status=3 AND IsRecommend=1"));
 
         // a visitor's application: refused while the site takes none, and without the verify code
         Page Apply(Dictionary<string, string> form) => new Browser().PostBack(new Page { Url = Browser.Site, Html = "<form action=\"common/LinkForm.aspx\">" }, fields: form);
@@ -148,7 +146,7 @@ public class OtherTests
 
         page = b.Get("admin/other/SetRegex.aspx");
         Assert.Contains("成功添加正则表达式", b.PostBack(page, "Button1", new() { ["txtName"] = "邮编", ["txtValue"] = "^[0-9]{6}$" }).Html);
-        id = Id("SELECT RegexId FROM D_Regex WHERE Name=N'邮编'");
+        id = Site.Id("SELECT RegexId FROM D_Regex WHERE Name=N'邮编'");
         page = b.Get($"admin/other/SetRegex.aspx?RegexId={id}");
         Assert.Equal("^[0-9]{6}$", page.Fields["txtValue"]);
         Assert.Contains("成功更新正则表达式", b.PostBack(page, "Button1", new() { ["txtValue"] = "^\\d{6}$" }).Html);
@@ -163,7 +161,7 @@ public class OtherTests
         var page = b.Get("admin/other/SetInfoIpClass.aspx");
         Assert.Contains("成功添加分类", b.PostBack(page, "Button1", new() { ["txtName"] = "外网访客", ["DropClassId"] = "1" }).Html);
         Assert.Contains("成功添加分类", b.PostBack(page, "Button1", new() { ["txtName"] = "内网", ["DropClassId"] = "2", ["txtOrderId"] = "1" }).Html);
-        var cls = Id("SELECT Id FROM D_InfoIpClass WHERE Name=N'外网访客' AND Type=1");
+        var cls = Site.Id("SELECT Id FROM D_InfoIpClass WHERE Name=N'外网访客' AND Type=1");
         page = b.Get($"admin/other/SetInfoIpClass.aspx?Id={cls}");
         Assert.Contains("成功修改分类", b.PostBack(page, "Button1", new() { ["txtName"] = "可疑访客" }).Html);
         var classes = b.Get("admin/other/InfoIpClassList.aspx");
@@ -173,7 +171,7 @@ public class OtherTests
         page = b.Get("admin/other/SetInfoIpLimit.aspx");
         Assert.Contains($"<option value=\"{cls}\">可疑访客</option>", page.Html);
         Assert.Contains("成功添加Ip限制规则", b.PostBack(page, "Button1", new() { ["DropClassId"] = cls.ToString(), ["txtIp"] = "10.1.2.3\r\n192.168.9.*" }).Html);
-        var rule = Id($"SELECT Id FROM D_InfoIpLimit WHERE ClassId={cls} AND Ip LIKE '10.1.2.3,192.168.9.*'");
+        var rule = Site.Id($"SELECT Id FROM D_InfoIpLimit WHERE ClassId={cls} AND Ip LIKE '10.1.2.3,192.168.9.*'");
         Assert.Contains("可疑访客</td><td>10.1.2.3,192.168.9.*", b.Get("admin/other/InfoIpLimitList.aspx").Html);
         page = b.Get($"admin/other/SetInfoIpLimit.aspx?Id={rule}");
         Assert.Equal("10.1.2.3\r\n192.168.9.*", Regex.Match(page.Html, "<textarea[^>]*>\\s*(.*?)</textarea>", RegexOptions.Singleline).Groups[1].Value.Replace("\r\n", "\n").Replace("\n", "\r\n"));
@@ -191,7 +189,7 @@ public class OtherTests
         var soon = DateTime.Now.AddDays(2).ToString("yyyy-MM-dd");
         Assert.Contains("添加成功", b.PostBack(page, "Button1", new() { ["txtTitle"] = "续费域名", ["txtContent"] = "域名到期前续费", ["txtDate"] = soon, ["txtDay"] = "3" }).Html);
         Assert.Contains("添加成功", b.PostBack(page, "Button1", new() { ["txtTitle"] = "年终总结", ["txtContent"] = "写总结", ["txtDate"] = DateTime.Now.AddDays(30).ToString("yyyy-MM-dd"), ["txtDay"] = "3" }).Html);
-        var id = Id("SELECT Id FROM D_Notandum WHERE Title=N'续费域名' AND AdminId>0 AND IsRead=0");
+        var id = Site.Id("SELECT Id FROM D_Notandum WHERE Title=N'续费域名' AND AdminId>0 AND IsRead=0");
 
         var due = b.Get("admin/other/NotandumMaturity.aspx");
         Assert.Contains("续费域名", due.Html);
@@ -199,12 +197,12 @@ public class OtherTests
         Assert.Contains("年终总结", b.Get("admin/other/NotandumList.aspx").Html);
 
         Assert.Contains("域名到期前续费", b.Get($"admin/other/ShowNotandum.aspx?Id={id}").Html);
-        Assert.Equal(1, Id($"SELECT COUNT(*) FROM D_Notandum WHERE Id={id} AND IsRead=1"));
+        Assert.Equal(1, Site.Id($"SELECT COUNT(*) FROM D_Notandum WHERE Id={id} AND IsRead=1"));
         page = b.Get($"admin/other/SetNotandum.aspx?Id={id}");
         Assert.Equal(soon, page.Fields["txtDate"]);
         Assert.Contains("修改成功", b.PostBack(page, "Button1", new() { ["txtTitle"] = "续费域名和空间" }).Html);
         Assert.DoesNotContain("续费域名和空间", Delete(b, "admin/other/NotandumMaturity.aspx", "续费域名和空间").Html);
-        Assert.Equal(0, Id($"SELECT COUNT(*) FROM D_Notandum WHERE Id={id}"));
+        Assert.Equal(0, Site.Id($"SELECT COUNT(*) FROM D_Notandum WHERE Id={id}"));
     }
 
     [Fact]
@@ -225,7 +223,7 @@ public class OtherTests
             Assert.Contains("~/regex/list\\.aspx", File.ReadAllText(file));
 
             Assert.Contains("手机号码", b.Get("regex/list.aspx").Html);
-            var id = Id("SELECT RegexId FROM D_Regex WHERE Name=N'网址'");
+            var id = Site.Id("SELECT RegexId FROM D_Regex WHERE Name=N'网址'");
             Assert.Equal("网址", b.Get($"regex/{id}.aspx").Fields["txtName"]);
         }
         finally { File.WriteAllText(file, original); }
@@ -244,13 +242,13 @@ public class OtherTests
             ["txtPrevPageShow"] = "", ["txtPrevPageHidden"] = "", ["txtPageNumShow"] = "<a href=\"{PageUrl}\">·{PageNum}</a>", ["txtPageNumHidden"] = "<b>·{PageNum}</b>",
             ["txtNextPageShow"] = "<a href=\"{PageUrl}\">[下]</a>", ["txtNextPageHidden"] = "[下]", ["txtLastPageShow"] = "", ["txtLastPageHidden"] = "",
             ["txtTatalPage"] = "共{PageCount}页", ["txtTatalCount"] = "", ["txtPageSize"] = "", ["txtHtml"] = "<p>{FirstPage}{PageNum}{NextPage}{TatalPage}</p>" }).Html);
-        var pager = Id("SELECT Id FROM D_Pager WHERE Name=N'圆点分页'");
+        var pager = Site.Id("SELECT Id FROM D_Pager WHERE Name=N'圆点分页'");
         page = b.Get($"admin/other/setpager.aspx?Id={pager}");
         Assert.Equal("[下]", page.Fields["txtNextPageHidden"]);
         Assert.Contains("成功修改信息", b.PostBack(page, "Button1", new() { ["txtTatalPage"] = "共{PageCount}页{Count}条" }).Html);
         Assert.Contains("圆点分页", b.Get("admin/other/pagerlist.aspx").Html);
 
-        var col = Id("INSERT INTO D_Column (ModelId,CnName,EnName,Charge,AddTime) VALUES (1,N'lp',N'lp','ReadColumn=0,ReadInfo=0,ConsumePoint=0,IPLimit=0',GETDATE()); SELECT SCOPE_IDENTITY()");
+        var col = Site.Id("INSERT INTO D_Column (ModelId,CnName,EnName,Charge,AddTime) VALUES (1,N'lp',N'lp','ReadColumn=0,ReadInfo=0,ConsumePoint=0,IPLimit=0',GETDATE()); SELECT SCOPE_IDENTITY()");
         Site.Db($"DELETE FROM D_U_Article WHERE Col_Id={col}");   // items another test left under a column number used again
         for (int i = 1; i <= 3; i++) Site.Db($"INSERT INTO D_U_Article (Col_Id,Title,Content,AddTime) VALUES ({col},N'lp {i}',N'x',GETDATE())");
         var template = Path.Combine(Site.Root, "src", "template", $"{Site.Db("SELECT FolderName FROM D_TemplateProgram WHERE IsUse=1")}", "likepage_test.html");
@@ -260,7 +258,7 @@ public class OtherTests
             page = b.Get("admin/other/setlikepage.aspx");
             Assert.Contains("请输入名称", b.PostBack(page, "Button2", new() { ["txtName"] = "", ["DropModel"] = "1", ["txtColId"] = "0", ["txtTemplate"] = "x.html" }).Html);
             Assert.Contains("成功添加信息", b.PostBack(page, "Button2", new() { ["txtName"] = "两条一页", ["DropModel"] = "1", ["txtColId"] = col.ToString(), ["txtTemplate"] = "likepage_test.html" }).Html);
-            var like = Id("SELECT Id FROM D_LikePage WHERE Name=N'两条一页'");
+            var like = Site.Id("SELECT Id FROM D_LikePage WHERE Name=N'两条一页'");
             var html = new Browser().Get($"LikePage.aspx?Id={like}").Html;
             Assert.Contains(">lp 3</a>", html);
             Assert.DoesNotContain(">lp 1</a>", html);
@@ -284,14 +282,14 @@ public class OtherTests
         Assert.Contains("成功添加计划任务", b.PostBack(page, "Button1", new() { ["txtName"] = "改名任务", ["RadPlanType"] = "20", ["txtSql"] = "UPDATE D_PlanAssignment SET Name=N'已执行的任务' WHERE Name=N'改名任务'",
             ["RadExecPlan"] = "4", ["txtStartTime"] = DateTime.Now.AddMinutes(-1).ToString("yyyy-MM-dd HH:mm") }).Html);
         Assert.Contains("成功添加计划任务", b.PostBack(page, "Button1", new() { ["txtName"] = "首页任务", ["RadPlanType"] = "1", ["RadExecPlan"] = "1", ["txtStartTime"] = DateTime.Now.AddDays(1).ToString("yyyy-MM-dd HH:mm") }).Html);
-        var id = Id("SELECT Id FROM D_PlanAssignment WHERE Name=N'首页任务' AND PlanType=1 AND ExecPlan=1 AND Content='1,0'");
+        var id = Site.Id("SELECT Id FROM D_PlanAssignment WHERE Name=N'首页任务' AND PlanType=1 AND ExecPlan=1 AND Content='1,0'");
         page = b.Get($"admin/other/SetPlanAssignment.aspx?Id={id}");
         Assert.Equal("1", page.Fields["RadPlanType"]);
         Assert.Contains("成功修改计划任务", b.PostBack(page, "Button1", new() { ["radCreateMobile1"] = "0", ["txtName"] = "生成首页任务" }).Html);
 
         var log = b.Get("admin/other/PlanAssignmentLog.aspx");
         b.PostBack(log, "Button1");   // runs what is due: the one-off task, not tomorrow's
-        Assert.Equal(1, Id("SELECT COUNT(*) FROM D_PlanAssignment WHERE Name=N'已执行的任务'"));
+        Assert.Equal(1, Site.Id("SELECT COUNT(*) FROM D_PlanAssignment WHERE Name=N'已执行的任务'"));
         Assert.Contains("已执行的任务", b.Get("admin/other/PlanAssignmentList.aspx").Html);
 
         var index = Path.Combine(Site.Root, "src", "html", "index.html");
@@ -315,9 +313,9 @@ public class OtherTests
         Assert.False(page.Fields.ContainsKey(row + "CheckIndexPage"));
         Assert.Equal("3", page.Fields[row + "txtSinglePageId"]);
 
-        var col = Id("INSERT INTO D_Column (ModelId,CnName,EnName,IsCreateInfo,AddTime) VALUES (1,N'一键',N'yijian',1,GETDATE()); SELECT SCOPE_IDENTITY()");
+        var col = Site.Id("INSERT INTO D_Column (ModelId,CnName,EnName,IsCreateInfo,AddTime) VALUES (1,N'一键',N'yijian',1,GETDATE()); SELECT SCOPE_IDENTITY()");
         Site.Db($"INSERT INTO D_U_Article (Col_Id,Title,Content,AddTime) VALUES ({col},N'一键生成的内容',N'x',GETDATE())");
-        var newest = Id("SELECT MAX(Id) FROM D_U_Article");
+        var newest = Site.Id("SELECT MAX(Id) FROM D_U_Article");
         Site.Db("INSERT INTO D_SinglePage (Title,EnName,FilePath,FileName,ExpandName,Template,MobileTemplate,Content,OutUrl,Keywords,Description,Image,Memo,AddTime) VALUES (N'一键单页','','html/single','yjdy','','singlepage.html','',N'<p>一键单页的内容</p>','','','','','',GETDATE())");
         page = b.Get("admin/other/setcreatetatal.aspx");
         row = Row(page, "RepModelInfo", "txtModelId", 1);

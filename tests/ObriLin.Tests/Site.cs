@@ -82,6 +82,9 @@ public class Site : IDisposable
     public static object Db(string sql) =>
         Scalar(System.Text.RegularExpressions.Regex.Match(File.ReadAllText(Path.Combine(Root, "src", "D.Conn.config")), "Database=(\\w+)").Groups[1].Value, sql);
 
+    /// <summary>A query's single number (a count, an id) on the installed site's database.</summary>
+    public static int Id(string sql) => Convert.ToInt32(Db(sql));
+
     public static object Scalar(string database, string sql)
     {
         using var conn = new SqlConnection($"Server=127.0.0.1;Database={database};User Id=sa;Password=sa;Pooling=false");

@@ -1,4 +1,3 @@
-using System.Text.RegularExpressions;
 using Xunit;
 
 namespace ObriLin.Tests;
@@ -27,7 +26,7 @@ public class SurveyTests
         Assert.Contains("按IP", list.Html);
         Assert.Contains("会员二", list.Html);
 
-        var del = Regex.Match(list.Html, "会员二(?:(?!</tr>).)*__doPostBack\\(&#39;([^&]*lnkDel)&#39;", RegexOptions.Singleline).Groups[1].Value;
+        var del = OtherTests.RowButton(list, "会员二");
         Assert.DoesNotContain("会员二", b.PostBack(list, eventTarget: del).Html);
         Assert.Equal(0L, Convert.ToInt64(Site.Db("SELECT COUNT(*) FROM D_VoteLimit WHERE Name=N'会员二'")));
     }
@@ -91,7 +90,7 @@ public class SurveyTests
         Assert.Contains("会再来吗", items);
 
         var list = b.Get("admin/survey/surveylist.aspx");
-        var create = Regex.Match(list.Html, "服务满意度(?:(?!</tr>).)*__doPostBack\\(&#39;([^&]*lnkCreate)&#39;", RegexOptions.Singleline).Groups[1].Value;
+        var create = OtherTests.RowButton(list, "服务满意度", "lnkCreate");
         Assert.Contains("成功生成问卷调查", b.PostBack(list, eventTarget: create).Html);
         var html = File.ReadAllText(Path.Combine(Site.Root, "src/html/survey/manyi.html"));
         Assert.Contains("common/setsurvey.aspx?Id=" + survey, b.Get($"admin/survey/html.aspx?Id={survey}").Fields["txtHtml"]);
@@ -112,7 +111,7 @@ public class SurveyTests
         Assert.Contains("<td>很好</td><td>1</td><td>50%</td>", result);
         Assert.Contains("<td>是</td><td>2</td><td>100%</td>", result);
 
-        var del = Regex.Match(answers.Html, "快一点(?:(?!</tr>).)*__doPostBack\\(&#39;([^&]*lnkDel)&#39;", RegexOptions.Singleline).Groups[1].Value;
+        var del = OtherTests.RowButton(answers, "快一点");
         Assert.DoesNotContain("快一点", b.PostBack(answers, eventTarget: del).Html);
     }
 

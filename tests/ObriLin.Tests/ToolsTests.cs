@@ -50,18 +50,16 @@ public class ToolsTests
         Assert.Contains("Jet database engine", b.PostBack(b.Get("admin/other/CompressDatabase.aspx"), "Button1").Html);
     }
 
-    static int Id(string sql) => Convert.ToInt32(Site.Db(sql));
-
     [Fact]
     public void TwoAdsAreShownInTheirZone()
     {
         var b = admin.Value;
         Assert.Contains("成功添加数据", b.PostBack(b.Get("admin/ad/adClass.aspx"), "Button1", new() { ["txtName"] = "首页广告" }).Html);
-        var cls = Id("SELECT Id FROM D_Class WHERE Type='ad' AND Name=N'首页广告'");
+        var cls = Site.Id("SELECT Id FROM D_Class WHERE Type='ad' AND Name=N'首页广告'");
         var zonePage = b.Get("admin/ad/setadzone.aspx");
         Assert.Contains("请输入广告位名称", b.PostBack(zonePage, "Button1", new() { ["txtName"] = "" }).Html);
         b.PostBack(zonePage, "Button1", new() { ["txtName"] = "顶部横幅", ["Class"] = cls.ToString(), ["RadioShowType"] = "2" });
-        var zone = Id("SELECT Id FROM D_AdZone WHERE Name=N'顶部横幅'");
+        var zone = Site.Id("SELECT Id FROM D_AdZone WHERE Name=N'顶部横幅'");
         Assert.Contains("顶部横幅", b.Get($"admin/ad/adzonelist.aspx?ParentId={cls}").Html);
         Assert.Equal("2", b.Get($"admin/ad/setadzone.aspx?Id={zone}").Fields["RadioShowType"]);
         Assert.Equal("首页广告", b.Get($"admin/ad/adClass.aspx?Id={cls}").Fields["txtName"]);
@@ -77,8 +75,8 @@ public class ToolsTests
         Assert.True(js.IndexOf("欢迎光临") < js.IndexOf("/upload/banner.gif"), js);   // 权重优先: the text ad's weight is higher
         // a page's {$D id="AdZone"/} tag (SystemCommon's) loads the zone's JS
         b.PostBack(b.Get("admin/label/SetLabel.aspx"), "Button5", new() { ["txtName"] = "顶部广告位", ["txtTypeId"] = "2", ["txtHtml"] = $"{{$D id=\"AdZone\" Value=\"{zone}\"/}}" });
-        Assert.Contains($"src=\"/common/adZone.aspx?Id={zone}\"", b.Get($"admin/label/BrowseLabel.aspx?Id={Id("SELECT LabelId FROM D_Label WHERE Name=N'{D_L_顶部广告位}'")}").Html);
-        var text = Id("SELECT Id FROM D_Ad WHERE Name=N'文字广告'");
+        Assert.Contains($"src=\"/common/adZone.aspx?Id={zone}\"", b.Get($"admin/label/BrowseLabel.aspx?Id={Site.Id("SELECT LabelId FROM D_Label WHERE Name=N'{D_L_顶部广告位}'")}").Html);
+        var text = Site.Id("SELECT Id FROM D_Ad WHERE Name=N'文字广告'");
         b.PostBack(b.Get($"admin/ad/setad.aspx?ParentId={zone}&Id={text}"), "Button1", new() { ["RadioAuditing"] = "1" });
         Assert.DoesNotContain("欢迎光临", new Browser().Get($"common/picZone.aspx?Id={zone}").Html);   // waiting for audit
 
@@ -96,7 +94,7 @@ public class ToolsTests
         Assert.Contains("var PurposeImages = [\"/a.gif\",\"/b.gif\"];", js);
         Assert.Contains("document.write(\"\\u003cdiv id=\\\"dl\\\"\\u003e\\u003c/div\\u003e\");", js);
         Assert.Contains("对联", b.Get("admin/ad/purposeList.aspx").Html);
-        Assert.Equal("/html/purpose-test.js", b.Get($"admin/ad/setpurpose.aspx?Id={Id("SELECT Id FROM D_Purpose WHERE Name=N'对联'")}").Fields["txtPage"]);
+        Assert.Equal("/html/purpose-test.js", b.Get($"admin/ad/setpurpose.aspx?Id={Site.Id("SELECT Id FROM D_Purpose WHERE Name=N'对联'")}").Fields["txtPage"]);
     }
 
     static string[] Mails(string to) => Directory.GetFiles(Path.Combine(Site.Root, ".data/mail")).Select(File.ReadAllText).Where(m => m.Contains("X-Rcpt-To: <" + to + ">")).ToArray();
@@ -106,13 +104,13 @@ public class ToolsTests
     {
         var b = admin.Value;
         Assert.Contains("成功添加邮件地址", b.PostBack(b.Get("admin/other/setmail.aspx"), "Button1", new() { ["txtsmtp"] = "127.0.0.1:2525", ["txtemail"] = "sender@obrilin.test", ["txtpassword"] = "pw" }).Html);
-        var id = Id("SELECT Id FROM D_Mail WHERE email='sender@obrilin.test'");
+        var id = Site.Id("SELECT Id FROM D_Mail WHERE email='sender@obrilin.test'");
         Assert.Equal("pw", b.Get($"admin/other/setmail.aspx?Id={id}").Fields["txtpassword"]);
 
         var done = b.PostBack(b.Get("admin/other/SendMail.aspx"), "Button1", new() { ["txtToMail"] = "one@obrilin.test", ["txtSubject"] = "Hello one", ["txtBody"] = "<p>body one</p>", ["SaveEamilAddress"] = "on" });
         Assert.Contains("成功发送邮件到：one@obrilin.test", done.Html);
         Assert.Contains("Subject: Hello one", Assert.Single(Mails("one@obrilin.test")));
-        Assert.Equal(1, Id("SELECT COUNT(*) FROM D_Email WHERE Email='one@obrilin.test'"));
+        Assert.Equal(1, Site.Id("SELECT COUNT(*) FROM D_Email WHERE Email='one@obrilin.test'"));
         Assert.Contains("成功发送邮件2封，发送失败邮件：0封", b.PostBack(b.Get("admin/other/sendmailMore.aspx"), "Button1", new() { ["txtToMail"] = "two@obrilin.test\r\nthree@obrilin.test", ["txtSubject"] = "Hi" }).Html);
         Assert.Single(Mails("three@obrilin.test"));
 
@@ -121,7 +119,7 @@ public class ToolsTests
         Assert.Empty(Mails("four@obrilin.test"));
         var list = b.Get("admin/other/emaillist.aspx");
         b.PostBack(list, eventTarget: Regex.Match(list.Html, "__doPostBack\\(&#39;([^&]*lnkDel)&#39;").Groups[1].Value);
-        Assert.Equal(0, Id("SELECT COUNT(*) FROM D_Mail"));
+        Assert.Equal(0, Site.Id("SELECT COUNT(*) FROM D_Mail"));
     }
 
     [Fact]
@@ -130,7 +128,7 @@ public class ToolsTests
         var b = admin.Value;
         foreach (var city in new[] { "北京", "上海" })
             Assert.Contains("成功添加信息", b.PostBack(b.Get("admin/other/Setweather.aspx"), "Button1", new() { ["txtName"] = city, ["txtHtml"] = $"<b>{city} 晴</b>" }).Html);
-        var id = Id("SELECT Id FROM D_Weather WHERE Name=N'上海'");
+        var id = Site.Id("SELECT Id FROM D_Weather WHERE Name=N'上海'");
         b.PostBack(b.Get($"admin/other/Setweather.aspx?Id={id}"), "Button1", new() { ["txtHtml"] = "<b>上海 小雨</b>" });
         Assert.Contains("北京", b.Get("admin/other/weatherlist.aspx").Html);
 
@@ -162,17 +160,17 @@ public class ToolsTests
         var file = Regex.Match(b.PostBack(log, "Button1").Html, "/common/excel/(\\d+)\\.txt").Groups[1].Value;
         Assert.Contains("/Default.aspx\t", File.ReadAllText(Path.Combine(Site.Root, "src/common/excel", file + ".txt")));
         Assert.Contains("成功清空日志", b.PostBack(log, "Button4").Html);
-        Assert.Equal(0, Id("SELECT COUNT(*) FROM D_PageLogger"));
+        Assert.Equal(0, Site.Id("SELECT COUNT(*) FROM D_PageLogger"));
         Site.Db("UPDATE D_Site SET HttpModulePageLog=1");   // the site setting turns the page log on
         try { new Browser().Get("Default.aspx?log=1"); }
         finally { Site.Db("UPDATE D_Site SET HttpModulePageLog=0"); }
-        Assert.Equal(1, Id("SELECT COUNT(*) FROM D_PageLogger WHERE Url LIKE '%Default.aspx?log=1'"));
+        Assert.Equal(1, Site.Id("SELECT COUNT(*) FROM D_PageLogger WHERE Url LIKE '%Default.aspx?log=1'"));
 
         Site.Db("INSERT INTO D_Report (UserName, Title, AddTime) VALUES ('member1', N'违规内容', GETDATE())");
         var reports = b.Get("manage/other/Report.aspx");
         Assert.Contains("违规内容", reports.Html);
         b.PostBack(reports, eventTarget: Regex.Match(reports.Html, "__doPostBack\\(&#39;([^&]*lnkDel)&#39;").Groups[1].Value);
-        Assert.Equal(0, Id("SELECT COUNT(*) FROM D_Report"));
+        Assert.Equal(0, Site.Id("SELECT COUNT(*) FROM D_Report"));
 
         Assert.Contains("map.centerAndZoom(\"北京\", 11)", new Browser().Get("house/map.aspx").Html);
         var png = new Browser().GetBytes("Common/code.aspx");

@@ -48,7 +48,7 @@ public class UserAdminTests
         Assert.Contains("成功添加注册模型", SaveUserModel(b, "", "商家会员", "Shop").Html);
         Assert.True(ModelTests.HasTable("D_User_Company") && ModelTests.HasTable("D_User_Shop"));
         // its fields through the field pages
-        var field = b.PostBack(b.Get("admin/field/SetField.aspx?TableName=D_User_Company"), "ObriLin_Submit", new() { ["Alias"] = "公司名称", ["Name"] = "CompanyName", ["FieldData"] = "Text" });
+        var field = ModelTests.SaveField(b, "D_User_Company", new() { ["Alias"] = "公司名称", ["Name"] = "CompanyName", ["FieldData"] = "Text" });
         Assert.Contains("成功添加字段", field.Html);
         Assert.Contains("公司名称", b.Get("admin/field/FieldList.aspx?TableName=D_User_Company").Html);
         var list = b.Get("admin/user/UserModelList.aspx");
@@ -84,7 +84,7 @@ public class UserAdminTests
         var b = AdminTests.Admin();
         SaveUserModel(b, "", "学校会员", "School");
         var id = Site.Db("SELECT ModelId FROM D_UserModel WHERE TableName='D_User_School'");
-        b.PostBack(b.Get("admin/field/SetField.aspx?TableName=D_User_School"), "ObriLin_Submit", new() { ["Alias"] = "学校名称", ["Name"] = "SchoolName", ["FieldData"] = "Text" });
+        ModelTests.SaveField(b, "D_User_School", new() { ["Alias"] = "学校名称", ["Name"] = "SchoolName", ["FieldData"] = "Text" });
         Site.Db($"UPDATE D_UserModel SET IsHtml=1 WHERE ModelId={id}");
         Assert.Contains("学校会员", b.Get("admin/user/RegWebList.aspx").Html);
         // the admin's and the member centre's input code, saved and generated
@@ -187,7 +187,7 @@ public class UserAdminTests
         var edit = b.PostBack(b.Get("admin/user/SetUser.aspx?ModelId=1&UserId=" + id), "Button1", new() { ["txtNickName"] = "Ann", ["txtPassWord"] = "newpass1" });
         Assert.Contains("成功修改用户资料", edit.Html);
         Assert.Equal("Ann", Site.Db("SELECT NickName FROM D_User WHERE UserId=" + id));
-        Assert.Equal(Convert.ToHexString(System.Security.Cryptography.MD5.HashData("newpass1"u8.ToArray())).ToLower(), Site.Db("SELECT PassWord FROM D_User WHERE UserId=" + id));
+        Assert.Equal(MemberTests.Md5("newpass1"), Site.Db("SELECT PassWord FROM D_User WHERE UserId=" + id));
 
         Site.Db("UPDATE D_Field SET IsList=1 WHERE TableName='D_User_Person' AND Name='RealName'");
         Assert.Contains("成功修改资料", b.PostBack(b.Get("admin/user/User_1.aspx?UserId=" + id), "Button1", new() { ["ObriLin_RealName"] = "Ann Smith" }).Html);

@@ -17,8 +17,6 @@ public class UserExtraTests
     static Page Tick(Browser b, Page list, string text, string button) =>
         b.PostBack(list, button, new() { [Regex.Match(list.Html, "name=\"([^\"]*CheckBox1)\"(?:(?!CheckBox1).)*?" + Regex.Escape(text), RegexOptions.Singleline).Groups[1].Value] = "on" });
 
-    static int Id(string sql) => Convert.ToInt32(Site.Db(sql));
-
     static Page Write(Browser b, string to, string title, string button = "Button1") =>
         b.PostBack(b.Get("user/message/Write.aspx"), button, new() { ["txtUserName"] = to, ["txtTitle"] = title, ["txtContent"] = title + " body" });
 
@@ -28,7 +26,7 @@ public class UserExtraTests
         var ann = MemberTests.Member("uxm_ann");
         var bob = MemberTests.Member("uxm_bob");
         Assert.Contains("成功发送给： [uxm_bob]", Write(ann, "uxm_bob", "Lunch today").Html);
-        var id = Id("SELECT Id FROM D_Message WHERE Title='Lunch today' AND Sender='uxm_ann'");
+        var id = Site.Id("SELECT Id FROM D_Message WHERE Title='Lunch today' AND Sender='uxm_ann'");
         Assert.Contains("<b>Lunch today</b>", bob.Get("user/message/Inbox.aspx").Html);   // unread
         Assert.Contains("Lunch today body", bob.Get($"user/message/ReadMessage.aspx?Id={id}").Html);
         Assert.Equal(true, Site.Db($"SELECT IsRead FROM D_Message WHERE Id={id}"));
@@ -45,9 +43,9 @@ public class UserExtraTests
         Assert.DoesNotContain("Lunch today", bob.Get("user/message/Inbox.aspx").Html);
         Assert.Contains("成功删除选中短信", Tick(bob, bob.Get("user/message/Recycle.aspx"), "Lunch today", "Button1").Html);
         Assert.DoesNotContain("Lunch today", bob.Get("user/message/Recycle.aspx").Html);
-        Assert.Equal(1, Id($"SELECT COUNT(*) FROM D_Message WHERE Id={id}"));
+        Assert.Equal(1, Site.Id($"SELECT COUNT(*) FROM D_Message WHERE Id={id}"));
         Tick(ann, ann.Get("user/message/Outbox.aspx"), "Lunch today", "Button1");
-        Assert.Equal(0, Id($"SELECT COUNT(*) FROM D_Message WHERE Id={id}"));
+        Assert.Equal(0, Site.Id($"SELECT COUNT(*) FROM D_Message WHERE Id={id}"));
     }
 
     [Fact]
@@ -66,7 +64,7 @@ public class UserExtraTests
         Assert.Contains("成功还原选中内容", Tick(admin, admin.Get("admin/message/Recycle.aspx"), "Site news", "Button2").Html);
         Assert.Contains("Site news", admin.Get("admin/message/MessageList.aspx").Html);
         Tick(admin, admin.Get("admin/message/MessageList.aspx"), "Site news", "Button1");
-        Assert.Equal(0, Id("SELECT COUNT(*) FROM D_Message WHERE Title='Site news'"));
+        Assert.Equal(0, Site.Id("SELECT COUNT(*) FROM D_Message WHERE Title='Site news'"));
     }
 
     [Fact]
@@ -90,16 +88,13 @@ public class UserExtraTests
         Assert.Contains("uxf_cat</td><td>校友", b.Get("user/Friend/FriendList.aspx").Html);
         Assert.Contains("uxf_cat", b.Get("user/message/Write.aspx").Html);   // friends to pick as receivers
 
-        list = b.PostBack(list, eventTarget: Row(list, "uxf_bob", "lnkDelete"));
+        list = b.PostBack(list, eventTarget: OtherTests.RowButton(list, "uxf_bob", "lnkDelete"));
         Assert.DoesNotContain("uxf_bob", list.Html);
         var groups = b.Get("user/Friend/FriendGroupList.aspx");
-        groups = b.PostBack(groups, eventTarget: Row(groups, "校友", "lnkDelete"));
+        groups = b.PostBack(groups, eventTarget: OtherTests.RowButton(groups, "校友", "lnkDelete"));
         Assert.DoesNotContain("校友", groups.Html);
         Assert.Contains("uxf_cat</td><td>我的好友", b.Get("user/Friend/FriendList.aspx").Html);   // moved to the default group
     }
-
-    static string Row(Page page, string text, string id) =>
-        Regex.Match(page.Html, "<tr[^>]*>(?:(?!</tr>).)*" + Regex.Escape(text) + "(?:(?!</tr>).)*__doPostBack\\(&#39;([^&]*" + id + ")&#39;", RegexOptions.Singleline).Groups[1].Value;
 
     static string Ajax(Browser b, string method, string json) =>
         b.Send(new HttpRequestMessage(HttpMethod.Post, "ajaxpro/D.Chat.BLL.B_Chat,D.BLL.ashx") { Headers = { { "X-AjaxPro-Method", method } }, Content = new StringContent(json) });
@@ -112,7 +107,7 @@ public class UserExtraTests
     {
         var ann = MemberTests.Member("uxc_ann");
         var bob = MemberTests.Member("uxc_bob");
-        int annId = Id("SELECT UserId FROM D_User WHERE UserName='uxc_ann'"), bobId = Id("SELECT UserId FROM D_User WHERE UserName='uxc_bob'");
+        int annId = Site.Id("SELECT UserId FROM D_User WHERE UserName='uxc_ann'"), bobId = Site.Id("SELECT UserId FROM D_User WHERE UserName='uxc_bob'");
         Assert.Contains("uxc_annnick", ann.Get("user/chat/Default.aspx").Html);
         UserList(bob, bobId, 0);
         Assert.Contains($"OpenChat({bobId},", UserList(ann, annId, 0));   // online
@@ -125,7 +120,7 @@ public class UserExtraTests
         bob.PostBack(page, "Logout");
         Assert.DoesNotContain("Hi", Ajax(ann, "GetChat", "{\"lastId\":0}"));
         Assert.DoesNotContain("OpenChat", UserList(ann, annId, 1));
-        Assert.Equal(0, Id($"SELECT COUNT(*) FROM D_UserOnline WHERE UserId={bobId}"));
+        Assert.Equal(0, Site.Id($"SELECT COUNT(*) FROM D_UserOnline WHERE UserId={bobId}"));
     }
 
     [Fact]
@@ -136,20 +131,20 @@ public class UserExtraTests
         Assert.Contains("成功收藏信息", b.PostBack(fav, "Button1").Html);
         var list = b.Get("user/other/UserFavoriteList.aspx");
         Assert.Contains("Nice item", list.Html);
-        Assert.DoesNotContain("Nice item", b.PostBack(list, eventTarget: Row(list, "Nice item", "lnkDel")).Html);
+        Assert.DoesNotContain("Nice item", b.PostBack(list, eventTarget: OtherTests.RowButton(list, "Nice item", "lnkDel")).Html);
 
         var set = b.Get("user/other/SetNotandum.aspx");
         Assert.Contains("请输入主题", b.PostBack(set, "Button1", new() { ["txtTitle"] = "", ["txtContent"] = "", ["txtDate"] = "" }).Html);
         var today = DateTime.Now.ToString("yyyy-MM-dd");
         Assert.Contains("添加成功", b.PostBack(set, "Button1", new() { ["txtTitle"] = "Pay rent", ["txtContent"] = "Before noon", ["txtDate"] = today, ["txtDay"] = "1" }).Html);
-        var id = Id("SELECT Id FROM D_Notandum WHERE Title='Pay rent' AND IsRead=0");
+        var id = Site.Id("SELECT Id FROM D_Notandum WHERE Title='Pay rent' AND IsRead=0");
         Assert.Contains("Pay rent", b.Get("user/other/NotandumMaturity.aspx").Html);
         Assert.Contains("Pay rent", b.Get("user/other/NotandumList.aspx").Html);
         Assert.Contains("Before noon", b.Get($"user/other/ShowNotandum.aspx?Id={id}").Html);
         Assert.Equal(true, Site.Db($"SELECT IsRead FROM D_Notandum WHERE Id={id}"));
         Assert.Contains("权限读取错误", MemberTests.Member("uxo_bob").Get($"user/other/ShowNotandum.aspx?Id={id}").Html);
 
-        var notice = Id("INSERT INTO D_Notice (Title,Content,AddUser,State,AddTime) VALUES ('Maintenance','Down at night','admin',3,GETDATE()); SELECT SCOPE_IDENTITY()");
+        var notice = Site.Id("INSERT INTO D_Notice (Title,Content,AddUser,State,AddTime) VALUES ('Maintenance','Down at night','admin',3,GETDATE()); SELECT SCOPE_IDENTITY()");
         Assert.Contains("Maintenance", b.Get("user/other/NoticeList.aspx").Html);
         Assert.Contains("Down at night", b.Get($"user/other/ShowNotice.aspx?Id={notice}").Html);
 
@@ -165,7 +160,7 @@ public class UserExtraTests
         var b = MemberTests.Member("uxm_dan");
         var page = Write(b, "uxm_nobody", "Lost letter");
         Assert.Contains("成功发送给：</li>", page.Html);   // the page names no receiver
-        Assert.Equal(0, Id("SELECT COUNT(*) FROM D_Message WHERE Title='Lost letter'"));
+        Assert.Equal(0, Site.Id("SELECT COUNT(*) FROM D_Message WHERE Title='Lost letter'"));
         Assert.Contains("请输入主题", Write(b, "uxm_nobody", "").Html);
     }
 }
