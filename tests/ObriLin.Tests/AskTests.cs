@@ -49,28 +49,6 @@ public class AskTests
     }
 
     [Fact]
-    public void AskerPicksTheBestAnswer()
-    {
-        var asker = new Browser();
-        MemberTests.Register(asker, "askasker");
-        MemberTests.SignIn(asker, "askasker");
-        int me = Convert.ToInt32(Site.Db("SELECT UserId FROM D_User WHERE UserName='askasker'"));
-        Site.Db($"INSERT INTO D_Ask_Question (UserId, Title, Content, ReplyTime) VALUES ({me}, N'我的问题', N'我的内容', '2026-01-01')");
-        Site.Db("INSERT INTO D_Ask_Question (UserId, Title, Content) VALUES (0, N'别人的问题', N'别的')");
-        int q = Convert.ToInt32(Site.Db("SELECT Id FROM D_Ask_Question WHERE Title=N'我的问题'"));
-        int other = Convert.ToInt32(Site.Db("SELECT Id FROM D_Ask_Question WHERE Title=N'别人的问题'"));
-        Site.Db($"INSERT INTO D_Ask_Answer (QuestionId, Content) VALUES ({q}, N'好回答')");
-
-        var list = asker.Get("user/ask/infolist.aspx");
-        Assert.True(list.Has("我的问题") && !list.Has("别人的问题"));
-        var show = asker.Get("user/ask/showquestion.aspx?Id=" + q);
-        Assert.Contains("成功设置满意答案", asker.PostBack(show, eventTarget: Target(show, "LinkBtnStatus")).Html);
-        Assert.Equal(1, Convert.ToInt32(Site.Db($"SELECT Status FROM D_Ask_Question WHERE Id={q}")));
-        Assert.Contains("该回答已设为满意答案", asker.Get("user/ask/showquestion.aspx?Id=" + q).Html);
-        Assert.Contains("权限错误", asker.Get("user/ask/showquestion.aspx?Id=" + other).Html);
-    }
-
-    [Fact]
     public void AdminSetsTheQandAAndItsClasses()
     {
         var b = new Browser();
@@ -132,8 +110,12 @@ public class AskTests
         Assert.True(found.Has("怎么做饭") && !found.Has("电脑开不了机"));
 
         int before = Convert.ToInt32(Site.Db("SELECT Integral FROM D_User WHERE UserName='askmember2'"));
+        // the member centre: the asker's own questions; he picks the best answer, which only he may
+        Assert.True(asker.Get("user/ask/infolist.aspx").Has("电脑开不了机") && !answerer.Get("user/ask/infolist.aspx").Has("电脑开不了机"));
+        Assert.Contains("权限错误", answerer.Get("user/ask/showquestion.aspx?Id=" + q1).Html);
         var mine = asker.Get("user/ask/showquestion.aspx?Id=" + q1);
         Assert.Contains("成功设置满意答案", asker.PostBack(mine, eventTarget: Target(mine, "LinkBtnStatus")).Html);
+        Assert.Contains("该回答已设为满意答案", asker.Get("user/ask/showquestion.aspx?Id=" + q1).Html);
         Assert.Equal(before + 5, Convert.ToInt32(Site.Db("SELECT Integral FROM D_User WHERE UserName='askmember2'")));
         show = guest.Get("ask/show.aspx?Id=" + q1);
         Assert.True(show.Has("已解决") && show.Has("满意答案") && !show.Has("AnswerContent"));
