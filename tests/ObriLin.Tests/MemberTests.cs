@@ -9,11 +9,7 @@ namespace ObriLin.Tests;
 [Collection("Site")]
 public class MemberTests
 {
-    public MemberTests()
-    {
-        Site.EnsureInstalled();
-        Site.Db("UPDATE D_SiteUser SET IsReg=1");   // SiteTests closes registration
-    }
+    public MemberTests() => Site.EnsureInstalled();
 
     /// <summary>The MD5 the sign-in and register pages' script puts in the password box.</summary>
     internal static string Md5(string s) => Convert.ToHexString(MD5.HashData(Encoding.UTF8.GetBytes(s))).ToLower();

@@ -7,11 +7,7 @@ namespace ObriLin.Tests;
 [Collection("Site")]
 public class ShopTests
 {
-    public ShopTests()
-    {
-        Site.EnsureInstalled();
-        Site.Db("UPDATE D_SiteUser SET IsReg=1");   // SiteTests closes registration; the orders are members'
-    }
+    public ShopTests() => Site.EnsureInstalled();
 
     static string LinkButton(Page page, string text) =>
         Regex.Matches(page.Html, "__doPostBack\\(&#39;([^&]*)&#39;[^>]*>" + Regex.Escape(text) + "<").Last().Groups[1].Value;

@@ -50,6 +50,7 @@ public class SiteTests
         var user = b.Get("admin/site/SiteUser.aspx");
         Assert.Equal("金币", user.Fields["txtPointName"]);
         Assert.Equal("False", user.Fields["IsReg"]);
+        Site.Db("UPDATE D_SiteUser SET IsReg=1");   // open again: the other tests register members
 
         var shop = b.Get("admin/site/siteshop.aspx");
         Assert.Contains("使用金币结算", shop.Html);

@@ -7,11 +7,7 @@ namespace ObriLin.Tests;
 [Collection("Site")]
 public class UserExtraTests
 {
-    public UserExtraTests()
-    {
-        Site.EnsureInstalled();
-        Site.Db("UPDATE D_SiteUser SET IsReg=1");
-    }
+    public UserExtraTests() => Site.EnsureInstalled();
 
     /// <summary>The list page posted back with the check box ticked in the row that holds text.</summary>
     static Page Tick(Browser b, Page list, string text, string button) =>

@@ -8,11 +8,7 @@ namespace ObriLin.Tests;
 [Collection("Site")]
 public class UserExtraAccountTests
 {
-    public UserExtraAccountTests()
-    {
-        Site.EnsureInstalled();
-        Site.Db("UPDATE D_SiteUser SET IsReg=1");
-    }
+    public UserExtraAccountTests() => Site.EnsureInstalled();
 
     static object UserValue(string name, string column) => Site.Db($"SELECT {column} FROM D_User WHERE UserName='{name}'");
 
