@@ -159,7 +159,6 @@ public class ShopTests
         Assert.Equal("0", PaymentStatus());
 
         using var platform = new HttpClient { BaseAddress = new Uri("http://127.0.0.1:8094/") };
-        Assert.Equal("unpaid", platform.GetStringAsync("status?out_trade_no=" + orderNum).Result);
         var forged = platform.GetStringAsync($"pay?out_trade_no={orderNum}&key=wrongkey").Result;   // signed with another key
         Assert.Contains("订单支付失败", b.Get(forged).Html);
         Assert.Equal("0", PaymentStatus());

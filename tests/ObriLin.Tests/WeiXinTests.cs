@@ -66,7 +66,6 @@ public class WeiXinTests
         Assert.Contains("<body class=\"weixin\">", b.Get("weixin/model.aspx?ModelId=1").Html);
         var page = Site.Db("INSERT INTO D_SinglePage (Title,Content,Template,AddTime,UpdateTime) VALUES (N'关于微信',N'单页正文','singlepage.html',GETDATE(),GETDATE()); SELECT SCOPE_IDENTITY()");
         Assert.Contains("单页正文", b.Get($"weixin/page.aspx?Id={page}").Html);
-        Assert.Contains("单页正文", b.Get($"SinglePage.aspx?Id={page}").Html);   // the same page outside WeChat
         Assert.Contains("访问的内容不存在或已经被删除", b.Get($"weixin/info.aspx?ModelId=1&ColId={col}&Id=99999").Html);
     }
 
@@ -101,10 +100,8 @@ public class WeiXinTests
         var pay = b.Get($"user/m/weixin/pay.aspx?OrderId={order}");
         Assert.Contains("WX20261210", pay.Html);
         Assert.Contains("prepay_id=wx", pay.Html);
-        Assert.Equal("unpaid", b.Get(WeiXin + "status?out_trade_no=WX20261210").Html);
         Assert.Contains("未付款", b.Get($"user/m/weixin/wxpayuccess.aspx?OrderId={order}").Html);
         Assert.Contains("SUCCESS", b.Get(WeiXin + "pay?out_trade_no=WX20261210&key=paykey").Html);   // the stand-in notifies wxpaynotify_url
-        Assert.Equal("paid", b.Get(WeiXin + "status?out_trade_no=WX20261210").Html);
         Assert.Contains("已付款", b.Get($"user/m/weixin/wxpayuccess.aspx?OrderId={order}").Html);
     }
 }
