@@ -35,6 +35,10 @@ public class MemberTests
         throw new Exception("the verify code could not be read");
     }
 
+    /// <summary>The text of the one mail sent to the address (its Base64 body decoded).</summary>
+    internal static string MailBody(string address) =>
+        Encoding.UTF8.GetString(Convert.FromBase64String(Regex.Split(Assert.Single(ToolsTests.Mails(address)), "\r?\n\r?\n")[1]));
+
     /// <summary>Signs in at user/login.aspx and returns the page it lands on.</summary>
     public static Page SignIn(Browser b, string name, string password = "secret1") =>
         PostWithCode(b, "user/login.aspx", "UserLoginButtonImg", new() { ["txtUserName"] = name, ["txtPassWord"] = Md5(password) });
@@ -92,9 +96,7 @@ public class MemberTests
             Site.Db("UPDATE D_SiteUser SET IsEmailVer=0; UPDATE D_UserGroup SET GroupPower=REPLACE(GroupPower,'Status=0','Status=1') WHERE UserGroupId=1");
         }
         Assert.Contains("账户还未通过认证", SignIn(new Browser(), "reg_mail").Html);
-        var mail = Directory.GetFiles(Path.Combine(Site.Root, ".data/mail")).OrderBy(File.GetLastWriteTime).Select(File.ReadAllText).Last(m => m.Contains("X-Rcpt-To: <reg_mail@obrilin.test>"));
-        var body = Encoding.UTF8.GetString(Convert.FromBase64String(Regex.Split(mail, "\r?\n\r?\n", RegexOptions.None)[1]));
-        var link = Regex.Match(body, "user/RegConfirm\\.aspx\\?[^\"]+").Value;
+        var link = Regex.Match(MailBody("reg_mail@obrilin.test"), "user/RegConfirm\\.aspx\\?[^\"]+").Value;
         Assert.Contains("成功验证", new Browser().Get(link).Html);
         Assert.EndsWith("user/main.aspx", SignIn(new Browser(), "reg_mail").Url, StringComparison.OrdinalIgnoreCase);
     }

@@ -97,7 +97,7 @@ public class ToolsTests
         Assert.Equal("/html/purpose-test.js", b.Get($"admin/ad/setpurpose.aspx?Id={Site.Id("SELECT Id FROM D_Purpose WHERE Name=N'对联'")}").Fields["txtPage"]);
     }
 
-    static string[] Mails(string to) => Directory.GetFiles(Path.Combine(Site.Root, ".data/mail")).Select(File.ReadAllText).Where(m => m.Contains("X-Rcpt-To: <" + to + ">")).ToArray();
+    internal static string[] Mails(string to) => Directory.GetFiles(Path.Combine(Site.Root, ".data/mail")).Select(File.ReadAllText).Where(m => m.Contains("X-Rcpt-To: <" + to + ">")).ToArray();
 
     [Fact]
     public void MailsAreSentThroughTheSendersAccount()

@@ -1,4 +1,3 @@
-using System.Text;
 using System.Text.RegularExpressions;
 using Xunit;
 
@@ -57,9 +56,7 @@ public class UserExtraAccountTests
             Assert.Contains("邮件发送成功", MemberTests.PostWithCode(new Browser(), "user/other/FindPsw.aspx", "Button1", new() { ["txtUserName"] = "ux_forgot" }).Html);
         }
         finally { Site.Db("UPDATE D_SiteUser SET IsRegEmail=0"); }
-        var mail = Directory.GetFiles(Path.Combine(Site.Root, ".data/mail")).OrderBy(File.GetLastWriteTime).Select(File.ReadAllText).Last(m => m.Contains("X-Rcpt-To: <ux_forgot@obrilin.test>"));
-        var body = Encoding.UTF8.GetString(Convert.FromBase64String(Regex.Split(mail, "\r?\n\r?\n")[1]));
-        var link = Regex.Match(body, "user/other/SetPassWord\\.aspx\\?sid=[0-9A-Fa-f]+").Value;
+        var link = Regex.Match(MemberTests.MailBody("ux_forgot@obrilin.test"), "user/other/SetPassWord\\.aspx\\?sid=[0-9A-Fa-f]+").Value;
         Page Reset(string password, string password2) => MemberTests.PostWithCode(new Browser(), link, "Button3",
             new() { ["txtUserName"] = "ux_forgot", ["txtPassWord"] = password, ["txtPassWord2"] = password2 });
 
