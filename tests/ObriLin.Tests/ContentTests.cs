@@ -229,8 +229,7 @@ public class ContentTests
         AddArticle(b, "转移文章");
         int id = ArticleId("转移文章");
         list = b.Get($"admin/info/InfoList.aspx?ModelId={ArticleModel}");
-        row = Regex.Match(list.Html, "name=\"(RepModelList\\$ctl\\d+\\$CheckBox1)\"((?!CheckBox1).)*?转移文章", RegexOptions.Singleline).Groups[1].Value;
-        var batch = b.PostBack(list, "Button6", new() { [row] = "on" });
+        var batch = UserExtraTests.Tick(b, list, "转移文章", "Button6");
         Assert.Contains($"InfoId={id}", batch.Url);
         var field = Site.Db("SELECT FieldId FROM D_Field WHERE TableName='D_U_Article' AND Name='suoshufenlei'").ToString();
         batch = b.PostBack(batch, eventTarget: "CheckModelField$5", fields: new() { ["CheckModelField$5"] = field });

@@ -10,7 +10,7 @@ public class UserExtraTests
     public UserExtraTests() => Site.EnsureInstalled();
 
     /// <summary>The list page posted back with the check box ticked in the row that holds text.</summary>
-    static Page Tick(Browser b, Page list, string text, string button) =>
+    internal static Page Tick(Browser b, Page list, string text, string button) =>
         b.PostBack(list, button, new() { [Regex.Match(list.Html, "name=\"([^\"]*CheckBox1)\"(?:(?!CheckBox1).)*?" + Regex.Escape(text), RegexOptions.Singleline).Groups[1].Value] = "on" });
 
     static Page Write(Browser b, string to, string title, string button = "Button1") =>
