@@ -5,9 +5,9 @@ namespace ObriLin.Tests;
 
 /// <summary>Member extras jobs 5-8: cards and points, password reset and faces, user spaces, the customer-service robot.</summary>
 [Collection("Site")]
-public class UserExtraAccountTests
+public class UserExtraTests2
 {
-    public UserExtraAccountTests() => Site.EnsureInstalled();
+    public UserExtraTests2() => Site.EnsureInstalled();
 
     static object UserValue(string name, string column) => Site.Db($"SELECT {column} FROM D_User WHERE UserName='{name}'");
 
