@@ -12,13 +12,7 @@ public class FormTests
         Site.EnsureInstalled();
         // the generated pages are Set_<FormId>: keep the forms made here off the numbers of the shipped Garvanex/aspx/Form pages
         if (Convert.ToInt32(Site.Db("SELECT COUNT(*) FROM D_Form WHERE FormId>=100")) == 0)
-        {
-            // a fresh site has no generated form pages: drop an earlier run's, which ASP.NET would otherwise batch-compile with the folder
-            foreach (var folder in new[] { "src/admin/form", "src/user/form" })
-                foreach (var page in Directory.GetFiles(Path.Combine(Site.Root, folder), "Set_*.aspx"))
-                    File.Delete(page);
             Site.Db("SET IDENTITY_INSERT [D_Form] ON; INSERT INTO D_Form (FormId,FormName,TableName) VALUES (100,N'',N''); SET IDENTITY_INSERT [D_Form] OFF; DELETE FROM D_Form WHERE FormId=100");
-        }
     }
 
     /// <summary>A form added on SetForm with a required text field and a multi-line field added on the field page.</summary>

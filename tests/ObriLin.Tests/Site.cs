@@ -16,6 +16,13 @@ public class Site : IDisposable
         Run("stop");
         if (Directory.Exists(Path.Combine(Root, ".data"))) Directory.Delete(Path.Combine(Root, ".data"), true);
         File.Delete(Path.Combine(Root, "src", "D.Conn.config"));
+        // a fresh site has no pages generated at run time (git ignores them) and no html folder: drop an earlier run's,
+        // whose stale pages ASP.NET would otherwise batch-compile with their folder
+        var git = Process.Start(new ProcessStartInfo("git", "ls-files -o -i --exclude-standard src") { WorkingDirectory = Root, RedirectStandardOutput = true });
+        foreach (var file in git.StandardOutput.ReadToEnd().Split('\n').Where(f => f.EndsWith(".aspx")))
+            File.Delete(Path.Combine(Root, file));
+        git.WaitForExit();
+        if (Directory.Exists(Path.Combine(Root, "src", "html"))) Directory.Delete(Path.Combine(Root, "src", "html"), true);
         Run("start");
     }
 
