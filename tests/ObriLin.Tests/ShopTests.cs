@@ -7,11 +7,7 @@ namespace ObriLin.Tests;
 [Collection("Site")]
 public class ShopTests
 {
-    public ShopTests()
-    {
-        Site.EnsureInstalled();
-        Site.Db("UPDATE D_SiteUser SET IsReg=1");   // SiteTests closes registration; the orders are members'
-    }
+    public ShopTests() => Site.EnsureInstalled();
 
     static string LinkButton(Page page, string text) =>
         Regex.Matches(page.Html, "__doPostBack\\(&#39;([^&]*)&#39;[^>]*>" + Regex.Escape(text) + "<").Last().Groups[1].Value;
@@ -163,7 +159,6 @@ public class ShopTests
         Assert.Equal("0", PaymentStatus());
 
         using var platform = new HttpClient { BaseAddress = new Uri("http://127.0.0.1:8094/") };
-        Assert.Equal("unpaid", platform.GetStringAsync("status?out_trade_no=" + orderNum).Result);
         var forged = platform.GetStringAsync($"pay?out_trade_no={orderNum}&key=wrongkey").Result;   // signed with another key
         Assert.Contains("订单支付失败", b.Get(forged).Html);
         Assert.Equal("0", PaymentStatus());

@@ -16,6 +16,13 @@ public class Site : IDisposable
         Run("stop");
         if (Directory.Exists(Path.Combine(Root, ".data"))) Directory.Delete(Path.Combine(Root, ".data"), true);
         File.Delete(Path.Combine(Root, "src", "D.Conn.config"));
+        // a fresh site has no pages generated at run time (git ignores them) and no html folder: drop an earlier run's,
+        // whose stale pages ASP.NET would otherwise batch-compile with their folder
+        var git = Process.Start(new ProcessStartInfo("git", "ls-files -o -i --exclude-standard src") { WorkingDirectory = Root, RedirectStandardOutput = true });
+        foreach (var file in git.StandardOutput.ReadToEnd().Split('\n').Where(f => f.EndsWith(".aspx")))
+            File.Delete(Path.Combine(Root, file));
+        git.WaitForExit();
+        if (Directory.Exists(Path.Combine(Root, "src", "html"))) Directory.Delete(Path.Combine(Root, "src", "html"), true);
         Run("start");
     }
 
@@ -81,6 +88,9 @@ public class Site : IDisposable
     /// <summary>A query on the database the installed site uses (the one D.Conn.config names).</summary>
     public static object Db(string sql) =>
         Scalar(System.Text.RegularExpressions.Regex.Match(File.ReadAllText(Path.Combine(Root, "src", "D.Conn.config")), "Database=(\\w+)").Groups[1].Value, sql);
+
+    /// <summary>A query's single number (a count, an id) on the installed site's database.</summary>
+    public static int Id(string sql) => Convert.ToInt32(Db(sql));
 
     public static object Scalar(string database, string sql)
     {
