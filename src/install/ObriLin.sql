@@ -524,13 +524,12 @@ INSERT INTO [D_IframeUrl] ([Id],[Name],[Url]) VALUES (809,N'添加表单内容�
 SET IDENTITY_INSERT [D_IframeUrl] OFF
 GO
 UPDATE [D_Site] SET [SingleInfoTitle]=N'单个内容1|单个内容2|单个内容3|单个内容4|单个内容5|单个内容6|单个内容7|单个内容8|单个内容9|单个内容10|单个内容11|单个内容12|单个内容13|单个内容14|单个内容15|单个内容16|单个内容17|单个内容18|单个内容19|单个内容20|单个内容21|单个内容22|单个内容23|单个内容24|单个内容25|单个内容26|单个内容27|单个内容28|单个内容29|单个内容30|单个内容31|单个内容32|单个内容33|单个内容34|单个内容35|单个内容36|单个内容37|单个内容38|单个内容39|单个内容40|单个内容41|单个内容42|单个内容43|单个内容44|单个内容45|单个内容46|单个内容47|单个内容48|单个内容49|单个内容50|单个内容51|单个内容52|单个内容53|单个内容54|单个内容55|单个内容56|单个内容57|单个内容58|单个内容59|单个内容60'
--- 工具模块：发信邮箱（密码 DES 加密）与邮件地址簿
 -- 会员模块：会员、积分点数记录、好友分组；会员模型注册到的组和注册页扩展信息代码；注册会员组的设置
 CREATE TABLE [D_User] ([UserId] int IDENTITY(1,1) NOT NULL PRIMARY KEY, [UserName] nvarchar(50) NULL, [PassWord] nvarchar(50) NULL, [Question] nvarchar(100) NULL, [Answer] nvarchar(50) NULL, [NickName] nvarchar(50) NULL, [Email] nvarchar(100) NULL, [IsEmail] int NOT NULL DEFAULT (0), [Mobile] nvarchar(50) NULL, [IsMobile] int NOT NULL DEFAULT (0), [ParentId] int NOT NULL DEFAULT (0), [UserGroupId] int NOT NULL DEFAULT (0), [ModelId] int NOT NULL DEFAULT (0), [Integral] int NOT NULL DEFAULT (0), [Point] decimal(18,2) NOT NULL DEFAULT (0), [Money] decimal(18,2) NOT NULL DEFAULT (0), [Expire] datetime NULL, [LoginNum] int NOT NULL DEFAULT (0), [IsLock] bit NOT NULL DEFAULT (0), [LastLoginIP] nvarchar(50) NULL, [LastLoginTime] datetime NULL, [RegTime] datetime NULL, [ErrorNum] int NOT NULL DEFAULT (0), [ErrorTime] datetime NULL, [RegConfirm] nvarchar(50) NULL, [Status] int NOT NULL DEFAULT (0), [OpenLogin] nvarchar(200) NULL, [LoginType] int NOT NULL DEFAULT (0), [Session] nvarchar(200) NULL, [UserFace] nvarchar(200) NULL)
 GO
 CREATE TABLE [D_UserAccount] ([Id] int IDENTITY(1,1) NOT NULL PRIMARY KEY, [UserId] int NOT NULL DEFAULT (0), [UserName] nvarchar(50) NULL, [Integral] int NOT NULL DEFAULT (0), [IntegralSum] int NOT NULL DEFAULT (0), [Point] decimal(18,2) NOT NULL DEFAULT (0), [PointSum] decimal(18,2) NOT NULL DEFAULT (0), [Money] decimal(18,2) NOT NULL DEFAULT (0), [MoneySum] decimal(18,2) NOT NULL DEFAULT (0), [Expire] int NOT NULL DEFAULT (0), [Content] nvarchar(500) NULL, [Type] nvarchar(20) NULL, [AddTime] datetime NULL)
 GO
-CREATE TABLE [D_UserFriendGroup] ([Id] int IDENTITY(1,1) NOT NULL PRIMARY KEY, [UserId] int NOT NULL DEFAULT (0), [GroupName] nvarchar(50) NULL, [AddTime] datetime NULL)
+CREATE TABLE [D_UserFriendGroup] ([Id] int IDENTITY(1,1) NOT NULL PRIMARY KEY, [UserId] int NOT NULL DEFAULT (0), [GroupName] ntext NULL, [AddTime] datetime NULL)
 GO
 ALTER TABLE [D_UserModel] ADD [UserGroupId] int NOT NULL DEFAULT (1)
 GO
@@ -548,11 +547,11 @@ CREATE TABLE [D_UserIframe] ([Id] int IDENTITY(1,1) NOT NULL PRIMARY KEY, [Name]
 GO
 CREATE TABLE [D_UserFriend] ([Id] int IDENTITY(1,1) NOT NULL PRIMARY KEY, [UserId] int NOT NULL DEFAULT (0), [FriendId] int NOT NULL DEFAULT (0), [FriendName] nvarchar(50) NULL, [GroupId] int NOT NULL DEFAULT (0), [AddTime] datetime NULL)
 GO
-CREATE TABLE [D_Message] ([Id] int IDENTITY(1,1) NOT NULL PRIMARY KEY, [SendId] int NOT NULL DEFAULT (0), [Sender] nvarchar(50) NULL, [ReceiveId] int NOT NULL DEFAULT (0), [Receiver] nvarchar(50) NULL, [Title] nvarchar(255) NULL, [Content] ntext NULL, [IsRead] bit NOT NULL DEFAULT (0), [IsAllUser] bit NOT NULL DEFAULT (0), [IsDraft] bit NOT NULL DEFAULT (0), [SendDel] int NOT NULL DEFAULT (0), [ReceiveDel] int NOT NULL DEFAULT (0), [DeleteUser] nvarchar(500) NULL, [AddTime] datetime NULL)
+CREATE TABLE [D_Message] ([Id] int IDENTITY(1,1) NOT NULL PRIMARY KEY, [SendId] int NOT NULL DEFAULT (0), [Sender] nvarchar(50) NULL, [ReceiveId] int NOT NULL DEFAULT (0), [Receiver] nvarchar(50) NULL, [Title] nvarchar(255) NULL, [Content] ntext NULL, [IsRead] bit NOT NULL DEFAULT (0), [IsAllUser] bit NOT NULL DEFAULT (0), [IsDraft] bit NOT NULL DEFAULT (0), [SendDel] int NOT NULL DEFAULT (0), [ReceiveDel] int NOT NULL DEFAULT (0), [DeleteUser] nvarchar(500) NULL, [AddTime] datetime NULL, [ReadUser] ntext NULL, [UserGroupId] int NOT NULL DEFAULT (0))
 GO
-CREATE TABLE [D_Notice] ([Id] int IDENTITY(1,1) NOT NULL PRIMARY KEY, [Title] nvarchar(255) NULL, [Content] ntext NULL, [PicPath] nvarchar(255) NULL, [AddUser] nvarchar(50) NULL, [State] int NOT NULL DEFAULT (3), [Priority] int NOT NULL DEFAULT (0), [AddTime] datetime NULL)
+CREATE TABLE [D_Notice] ([Id] int IDENTITY(1,1) NOT NULL PRIMARY KEY, [Title] nvarchar(255) NULL, [Content] ntext NULL, [PicPath] nvarchar(255) NULL, [AddUser] nvarchar(50) NULL, [State] int NOT NULL DEFAULT (3), [Priority] int NOT NULL DEFAULT (0), [AddTime] datetime NULL, [PicPath2] nvarchar(255) NULL, [UpdateTime] datetime NULL)
 GO
-CREATE TABLE [D_UserFavorite] ([Id] int IDENTITY(1,1) NOT NULL PRIMARY KEY, [UserId] int NOT NULL DEFAULT (0), [ModelId] int NOT NULL DEFAULT (0), [InfoId] int NOT NULL DEFAULT (0), [Title] nvarchar(255) NULL, [Url] nvarchar(500) NULL, [AddTime] datetime NULL)
+CREATE TABLE [D_UserFavorite] ([Id] int IDENTITY(1,1) NOT NULL PRIMARY KEY, [UserId] int NOT NULL DEFAULT (0), [ModelId] int NOT NULL DEFAULT (0), [InfoId] int NOT NULL DEFAULT (0), [Title] nvarchar(255) NULL, [Url] nvarchar(500) NULL, [AddTime] datetime NULL, [UpdatTime] datetime NULL)
 GO
 SET IDENTITY_INSERT [D_Dictionary] ON
 GO
@@ -614,11 +613,7 @@ SET IDENTITY_INSERT [D_IframeUrl] ON
 INSERT INTO [D_IframeUrl] ([Id],[Name],[Url]) VALUES (1400,N'问题管理',N'ask/infolist.aspx')
 SET IDENTITY_INSERT [D_IframeUrl] OFF
 GO
--- 会员管理：公告的第二张图片和更新时间
-ALTER TABLE [D_Notice] ADD [PicPath2] nvarchar(255) NULL
-GO
-ALTER TABLE [D_Notice] ADD [UpdateTime] datetime NULL
-GO
+-- 会员管理的后台菜单
 SET IDENTITY_INSERT [D_Iframe] ON
 INSERT INTO [D_Iframe] ([Id],[Name],[ParentId],[OrderId],[ShowType],[Fa]) VALUES (1200,N'会员管理',8,1,1,N'fa-users')
 INSERT INTO [D_Iframe] ([Id],[Name],[ParentId],[OrderId],[Images],[IsLink],[Url],[UrlId],[LinkText],[Name2],[Url2],[UrlId2],[LinkText2],[IsLink2],[Fa]) VALUES (1201,N'会员公告',1200,1,N'images/folder.gif',1,N'user/NoticeList.aspx',1200,N'会员公告',N'添加',N'user/Notice.aspx',1201,N'添加公告',1,N'')
@@ -681,7 +676,7 @@ INSERT INTO [D_IframeUrl] ([Id],[Name],[Url]) VALUES (1209,N'创建充值卡',N'
 SET IDENTITY_INSERT [D_IframeUrl] OFF
 GO
 -- 会员充值卡（会员管理的充值卡页；会员在会员中心使用）
-CREATE TABLE [D_Card] ([Id] int IDENTITY(1,1) NOT NULL PRIMARY KEY, [Number] nvarchar(255) NULL, [PassWord] nvarchar(255) NULL, [ParValue] money NOT NULL DEFAULT (0), [Point] int NOT NULL DEFAULT (0), [Money] int NOT NULL DEFAULT (0), [Expire] int NOT NULL DEFAULT (0), [ExpireTime] datetime NULL, [UserId] int NOT NULL DEFAULT (0), [State] int NOT NULL DEFAULT (0))
+CREATE TABLE [D_Card] ([Id] int IDENTITY(1,1) NOT NULL PRIMARY KEY, [Number] nvarchar(255) NULL, [PassWord] nvarchar(255) NULL, [ParValue] money NOT NULL DEFAULT (0), [Point] int NOT NULL DEFAULT (0), [Money] int NOT NULL DEFAULT (0), [Expire] int NOT NULL DEFAULT (0), [ExpireTime] datetime NULL, [UserId] int NOT NULL DEFAULT (0), [State] int NOT NULL DEFAULT (0), [UseTime] datetime NULL)
 GO
 CREATE TABLE [D_Survey] ([Id] int IDENTITY(1,1) NOT NULL PRIMARY KEY, [Name] nvarchar(255) NULL, [EnName] nvarchar(255) NULL, [UserId] int NOT NULL DEFAULT (0), [UserName] nvarchar(255) NULL, [AdminId] int NOT NULL DEFAULT (0), [VoteLimitId] int NOT NULL DEFAULT (0), [AdminTemplate] nvarchar(255) NULL, [HtmlTemplate] nvarchar(255) NULL, [Skip] int NOT NULL DEFAULT (1), [SkipLang] nvarchar(255) NULL, [SkipUrl] nvarchar(255) NULL, [Integral] int NOT NULL DEFAULT (0), [IsValidate] bit NOT NULL DEFAULT (0), [IsUnlockTime] bit NOT NULL DEFAULT (0), [StartTime] datetime NULL, [EndTime] datetime NULL, [IsStatus] bit NOT NULL DEFAULT (1), [AddTime] datetime NULL, [UpdateTime] datetime NULL)
 GO
@@ -761,9 +756,7 @@ CREATE TABLE [D_OA_Post] ([Id] int IDENTITY(1,1) NOT NULL PRIMARY KEY, [Name] nv
 GO
 CREATE TABLE [D_OA_Email] ([Id] int IDENTITY(1,1) NOT NULL PRIMARY KEY, [Title] nvarchar(255) NULL, [Content] ntext NULL, [SendId] int NOT NULL DEFAULT (0), [SendName] nvarchar(255) NULL, [SendTime] datetime NULL, [ReceiveId] int NOT NULL DEFAULT (0), [ReceiveDepartment] ntext NULL, [ReceiveDepartmentId] ntext NULL, [ReceiveUser] ntext NULL, [ReceiveUserId] ntext NULL, [SendFile] ntext NULL, [IsRead] bit NOT NULL DEFAULT (0), [TypeId] int NOT NULL DEFAULT (0))
 GO
--- 会员扩展（userextra 模块 5-8）：充值卡的使用时间、会员空间与空间模板和页面、在线客服参数、客服人员、机器人问答
-ALTER TABLE [D_Card] ADD [UseTime] datetime NULL
-GO
+-- 会员扩展（userextra 模块 5-8）：会员空间与空间模板和页面、在线客服参数、客服人员、机器人问答
 CREATE TABLE [D_UserSpace] ([Id] int IDENTITY(1,1) NOT NULL PRIMARY KEY, [UserId] int NOT NULL DEFAULT (0), [Title] nvarchar(255) NULL, [TemplateId] int NOT NULL DEFAULT (0), [IsShow] int NOT NULL DEFAULT (1), [Code] ntext NULL, [Domain] nvarchar(255) NULL, [AddTime] datetime NULL)
 GO
 CREATE TABLE [D_UserSpace_Template] ([Id] int IDENTITY(1,1) NOT NULL PRIMARY KEY, [Name] nvarchar(255) NULL, [Image] nvarchar(255) NULL, [Folder] nvarchar(255) NULL, [UserGroup] nvarchar(255) NULL DEFAULT (N','), [IsShow] bit NOT NULL DEFAULT (1), [AddTime] datetime NULL, [UpdateTime] datetime NULL)
@@ -817,7 +810,7 @@ CREATE TABLE [D_ShopDistributionAddress] ([Id] int IDENTITY(1,1) NOT NULL PRIMAR
 GO
 CREATE TABLE [D_Specifications] ([Id] int IDENTITY(1,1) NOT NULL PRIMARY KEY, [Name] nvarchar(255) NULL, [ShowType] int NOT NULL DEFAULT (1), [Content] ntext NULL, [OrderId] int NOT NULL DEFAULT (0), [AddTime] datetime NULL, [UpdateTime] datetime NULL)
 GO
-CREATE TABLE [D_ShopOrders] ([OrderId] int IDENTITY(1,1) NOT NULL PRIMARY KEY, [OrderNum] nvarchar(50) NULL, [UserId] int NOT NULL DEFAULT (0), [UserName] nvarchar(255) NULL, [AreaValue] nvarchar(500) NULL, [Consignee] nvarchar(255) NULL, [Address] nvarchar(500) NULL, [Tel] nvarchar(50) NULL, [Email] nvarchar(255) NULL, [Zipcode] nvarchar(50) NULL, [DeliverTime] nvarchar(255) NULL, [DeliverTypeId] int NOT NULL DEFAULT (0), [PaymentTypeId] int NOT NULL DEFAULT (0), [PayPlatformId] int NOT NULL DEFAULT (0), [OutTreatment] nvarchar(255) NULL, [TatalMoney] decimal(18,2) NOT NULL DEFAULT (0), [TatalPrice] decimal(18,2) NOT NULL DEFAULT (0), [DeliverPrice] decimal(18,2) NOT NULL DEFAULT (0), [DeliverOffersPrice] decimal(18,2) NOT NULL DEFAULT (0), [DeliverInsuredPrice] decimal(18,2) NOT NULL DEFAULT (0), [OnlinePayPrice] decimal(18,2) NOT NULL DEFAULT (0), [Content] ntext NULL, [Status] int NOT NULL DEFAULT (0), [PaymentStatus] int NOT NULL DEFAULT (0), [DeliverStatus] int NOT NULL DEFAULT (0), [DeliverNumber] nvarchar(255) NULL, [AddTime] datetime NULL)
+CREATE TABLE [D_ShopOrders] ([OrderId] int IDENTITY(1,1) NOT NULL PRIMARY KEY, [OrderNum] nvarchar(50) NULL, [UserId] int NOT NULL DEFAULT (0), [UserName] nvarchar(255) NULL, [AreaValue] nvarchar(500) NULL, [Consignee] nvarchar(255) NULL, [Address] nvarchar(500) NULL, [Tel] nvarchar(50) NULL, [Email] nvarchar(255) NULL, [Zipcode] nvarchar(50) NULL, [DeliverTime] nvarchar(255) NULL, [DeliverTypeId] int NOT NULL DEFAULT (0), [PaymentTypeId] int NOT NULL DEFAULT (0), [PayPlatformId] int NOT NULL DEFAULT (0), [OutTreatment] nvarchar(255) NULL, [TatalMoney] decimal(18,2) NOT NULL DEFAULT (0), [TatalPrice] decimal(18,2) NOT NULL DEFAULT (0), [DeliverPrice] decimal(18,2) NOT NULL DEFAULT (0), [DeliverOffersPrice] decimal(18,2) NOT NULL DEFAULT (0), [DeliverInsuredPrice] decimal(18,2) NOT NULL DEFAULT (0), [OnlinePayPrice] decimal(18,2) NOT NULL DEFAULT (0), [Content] ntext NULL, [Status] int NOT NULL DEFAULT (0), [PaymentStatus] int NOT NULL DEFAULT (0), [DeliverStatus] int NOT NULL DEFAULT (0), [DeliverNumber] nvarchar(255) NULL, [AddTime] datetime NULL, [FanXian] int NOT NULL DEFAULT (0))
 GO
 CREATE TABLE [D_ShopOrderItem] ([Id] int IDENTITY(1,1) NOT NULL PRIMARY KEY, [OrderId] int NOT NULL DEFAULT (0), [ModelId] int NOT NULL DEFAULT (0), [ColId] int NOT NULL DEFAULT (0), [InfoId] int NOT NULL DEFAULT (0), [Name] nvarchar(255) NULL, [Picture] nvarchar(255) NULL, [Unit] nvarchar(50) NULL, [Weight] nvarchar(50) NULL, [MarketPrice] decimal(18,2) NOT NULL DEFAULT (0), [RealPrice] decimal(18,2) NOT NULL DEFAULT (0), [Number] int NOT NULL DEFAULT (0), [Subtotal] decimal(18,2) NOT NULL DEFAULT (0))
 GO
@@ -859,14 +852,6 @@ INSERT INTO [D_IframeUrl] ([Id],[Name],[Url]) VALUES (1514,N'生成完成页',N'
 SET IDENTITY_INSERT [D_IframeUrl] OFF
 GO
 -- 会员的其他功能（userextra 模块 1-4）：短消息、好友、在线聊天、收藏、举报
-ALTER TABLE [D_Message] ADD [ReadUser] ntext NULL
-GO
-ALTER TABLE [D_Message] ADD [UserGroupId] int NOT NULL DEFAULT (0)
-GO
-ALTER TABLE [D_UserFriendGroup] ALTER COLUMN [GroupName] ntext NULL
-GO
-ALTER TABLE [D_UserFavorite] ADD [UpdatTime] datetime NULL
-GO
 ALTER TABLE [D_Report] ADD [UserId] int NOT NULL DEFAULT (0)
 GO
 CREATE TABLE [D_SiteChat] ([Id] int IDENTITY(1,1) NOT NULL PRIMARY KEY, [Name] nvarchar(255) NULL, [Freshen] int NOT NULL DEFAULT (1))
@@ -1049,6 +1034,4 @@ SET IDENTITY_INSERT [D_IframeUrl] ON
 INSERT INTO [D_IframeUrl] ([Id],[Name],[Url]) VALUES (1900,N'微信参数',N'weixin/site.aspx')
 INSERT INTO [D_IframeUrl] ([Id],[Name],[Url]) VALUES (1901,N'微信菜单',N'weixin/createmenu.aspx')
 SET IDENTITY_INSERT [D_IframeUrl] OFF
-GO
-ALTER TABLE [D_ShopOrders] ADD [FanXian] int NOT NULL DEFAULT (0)
 GO
