@@ -1,7 +1,7 @@
 public partial class admin_shop_SetDeliverType
 {
     protected global::System.Web.UI.HtmlControls.HtmlLink CssName;
-    protected global::System.Web.UI.WebControls.Repeater DataList1;
+    protected global::System.Web.UI.WebControls.DataList DataList1;
     protected global::System.Web.UI.HtmlControls.HtmlGenericControl DivBaoJia;
     protected global::System.Web.UI.HtmlControls.HtmlGenericControl DivBaoJia1;
     protected global::System.Web.UI.HtmlControls.HtmlGenericControl DivEDu;
