@@ -7,6 +7,7 @@ using D.Model;
 using D.Common;
 using System.Text;
 using D.BLL.Ask;
+using B_Class = D.BLL.Ask.B_Class; // D.BLL.B_Class 是样式、标签等的分类
 
 public partial class admin_ask_classzhanshi : System.Web.UI.Page
 {
@@ -20,7 +21,7 @@ public partial class admin_ask_classzhanshi : System.Web.UI.Page
 
     B_Common bllCommon = new B_Common();
 
-    D.BLL.Ask.B_Class bllAskClass = new D.BLL.Ask.B_Class();
+    B_Class bllAskClass = new B_Class();
     protected int ModelId;
 
     protected void Page_Load(object sender, EventArgs e)

@@ -7,12 +7,14 @@ using D.Model;
 using D.Common;
 using D.BLL.Ask;
 using D.Model.Ask;
+using B_Class = D.BLL.Ask.B_Class; // D.BLL.B_Class 是样式、标签等的分类
+using M_Class = D.Model.Ask.M_Class;
 
 public partial class admin_ask_setclass : System.Web.UI.Page
 {
     B_Admin bllAdmin = new B_Admin();
-    D.BLL.Ask.B_Class bllClass = new D.BLL.Ask.B_Class();
-    D.Model.Ask.M_Class modelClass = new D.Model.Ask.M_Class();
+    B_Class bllClass = new B_Class();
+    M_Class modelClass = new M_Class();
 
     private int ClassId;
     private int ParentId;

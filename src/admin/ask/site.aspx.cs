@@ -6,14 +6,16 @@ using D.Model;
 using D.Common;
 using D.BLL.Ask;
 using D.Model.Ask;
+using B_Site = D.BLL.Ask.B_Site; // D.BLL.B_Site 是网站设置
+using M_Site = D.Model.Ask.M_Site;
 
 public partial class admin_ask_site : System.Web.UI.Page
 {
     B_SiteUser bllSiteUser = new B_SiteUser();
     M_SiteUser modelSiteUser = new M_SiteUser();
 
-    D.BLL.Ask.B_Site bllSite = new D.BLL.Ask.B_Site();
-    D.Model.Ask.M_Site modelSite = new D.Model.Ask.M_Site();
+    B_Site bllSite = new B_Site();
+    M_Site modelSite = new M_Site();
 
     protected void Page_Load(object sender, EventArgs e)
     {
