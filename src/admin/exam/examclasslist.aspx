@@ -8,10 +8,9 @@
 </head>
 <body>
 <form id="form1" runat="server">
+<asp:Image ID="P_Go" runat="server" /> <a href="examclasslist.aspx">试题分类</a><asp:Literal ID="LitColumn" runat="server" />
 <table>
-<tr><td>LitColumn</td><td><asp:Literal ID="LitColumn" runat="server" /></td></tr>
-<tr><td>P_Go</td><td><asp:Image ID="P_Go" runat="server" /></td></tr>
-<tr><td>RepClass</td><td><asp:Repeater ID="RepClass" runat="server" OnItemCommand="RepClass_ItemCommand" OnItemDataBound="RepClass_OnItemDataBound"><ItemTemplate><div class="<%# RowStyle %>"><%# Eval("Id") %> <a href="examclasslist.aspx?ParentId=<%# Eval("Id") %>"><%# GetName(Eval("Name").ToString()) %></a> <a href="ExamClass.aspx?Id=<%# Eval("Id") %>">修改</a> <asp:LinkButton ID="LinkDelete" runat="server" CommandName="delete" CommandArgument='<%# Eval("Id") %>' OnClientClick="return confirm('确定删除？');">删除</asp:LinkButton></div></ItemTemplate></asp:Repeater></td></tr>
+<tr><td></td><td><asp:Repeater ID="RepClass" runat="server" OnItemCommand="RepClass_ItemCommand" OnItemDataBound="RepClass_OnItemDataBound"><ItemTemplate><div class="<%# RowStyle %>"><%# Eval("Id") %> <a href="examclasslist.aspx?ParentId=<%# Eval("Id") %>"><%# GetName(Eval("Name").ToString()) %></a> <a href="ExamClass.aspx?Id=<%# Eval("Id") %>">修改</a> <asp:LinkButton ID="LinkDelete" runat="server" CommandName="delete" CommandArgument='<%# Eval("Id") %>' OnClientClick="return confirm('确定删除？');">删除</asp:LinkButton></div></ItemTemplate></asp:Repeater></td></tr>
 <tr><td></td><td><a href="ExamClass.aspx">添加试题分类</a></td></tr>
 </table>
 </form>

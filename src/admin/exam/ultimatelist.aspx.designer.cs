@@ -14,13 +14,10 @@ public partial class admin_exam_ultimatelist
     protected global::System.Web.UI.WebControls.TextBox txtDivRepClass2;
     protected global::System.Web.UI.WebControls.Repeater Repeater3;
     protected global::System.Web.UI.WebControls.Repeater Repeater6;
-    protected global::System.Web.UI.WebControls.TextBox txtUltimateStyleName;
     protected global::System.Web.UI.WebControls.TextBox txtUltimateStyleId;
     protected global::System.Web.UI.WebControls.TextBox txtUltimateDateRange;
-    protected global::System.Web.UI.WebControls.TextBox txtOrderName;
     protected global::System.Web.UI.WebControls.TextBox txtOrderId;
     protected global::System.Web.UI.WebControls.TextBox txtLength;
-    protected global::System.Web.UI.WebControls.TextBox txtFormatTimeName;
     protected global::System.Web.UI.WebControls.TextBox txtFormatTimeId;
     protected global::System.Web.UI.WebControls.TextBox txtUltimateRowInsert;
     protected global::System.Web.UI.WebControls.TextBox txtUltimateInsertHtml;
@@ -33,5 +30,4 @@ public partial class admin_exam_ultimatelist
     protected global::System.Web.UI.WebControls.TextBox txtCssName;
     protected global::System.Web.UI.WebControls.DropDownList DropPager;
     protected global::System.Web.UI.WebControls.Button Button5;
-    protected global::System.Web.UI.WebControls.Literal LitMsg;
 }
