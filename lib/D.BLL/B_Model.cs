@@ -20,7 +20,7 @@ namespace D.BLL
         }
 
         /// <summary>
-        /// 修改一条记录的一个字段（类型名为 SQL Server 的类型，如 ntext、int，或 OleDb 的类型名 Boolean、Integer）
+        /// 修改一条记录的一个字段（类型名为 SQL Server 的类型，如 ntext、int，或 OleDb 的类型名 Boolean、Integer、VarChar）
         /// </summary>
         public int UpdateOneFieldValue(string tableName, string fieldName, string value, string fieldType, string keyName, string keyValue, string keyType)
         {
@@ -34,6 +34,7 @@ namespace D.BLL
             {
                 case "boolean": return "bit";
                 case "integer": return "int";
+                case "varchar": return "nvarchar(max)";
                 default: return type;
             }
         }
