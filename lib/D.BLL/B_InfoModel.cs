@@ -341,5 +341,19 @@ namespace D.BLL
             if (Convert.ToInt32(user.Rows[0]["Point"]) + GetHuoDeJiangLi(GetSplitInfo("Point", 0, model.Charge), group) < 0)
                 Function.UserMsg(0, "<li>你的点券不足，不能发布信息</li><li><a href='javascript:window.history.back()'>返回上一页</a></li>");
         }
+
+        /// <summary>
+        /// 列表中“是/否”字段的格子（后台信息、表单、会员资料列表的 setBitField）：表 tableName 中 keyName 为 id 的记录的字段 fieldName 取反，
+        /// 返回新值的显示（Function.GetStyleTrue）；后台管理员未登录时不改，返回空
+        /// </summary>
+        [AjaxPro.AjaxMethod]
+        public string SetBitField(string tableName, string keyName, string id, string fieldName)
+        {
+            if (new B_Admin().GetLoginModel() == null)
+                return string.Empty;
+            string table = B_Model.Quote(tableName), field = B_Model.Quote(fieldName), where = " WHERE " + B_Model.Quote(keyName) + "=@Id";
+            SqlHelper.ExecuteNonQuery(CommandType.Text, "UPDATE " + table + " SET " + field + "=CASE WHEN " + field + "=1 THEN 0 ELSE 1 END" + where, new SqlParameter("@Id", int.Parse(id)));
+            return Function.GetStyleTrue(Convert.ToString(SqlHelper.ExecuteScalar(CommandType.Text, "SELECT " + field + " FROM " + table + where, new SqlParameter("@Id", int.Parse(id)))));
+        }
     }
 }

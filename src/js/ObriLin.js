@@ -142,3 +142,8 @@ function UserLogin() {
         else ObriLin_$('LoginMsg').innerHTML = r.value;
     });
 }
+// 列表中“是/否”字段的格子（admin/info、admin/user 的列表传主键名，admin/form 的以 Id 为主键）：点击取反，显示新值
+function setBitField(tableName, keyName, id, fieldName) {
+    if (fieldName === undefined) { fieldName = id; id = keyName; keyName = 'Id'; }
+    D.BLL.B_InfoModel.SetBitField(tableName, keyName, String(id), fieldName, function (r) { if (r.value) ObriLin_$('bitfield_' + fieldName + '_' + id).innerHTML = r.value; });
+}

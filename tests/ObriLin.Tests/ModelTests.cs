@@ -126,7 +126,7 @@ public class ModelTests
         AddModel(b, "菜谱", "Recipe");
         SaveField(b, "D_U_Recipe", new() { ["Alias"] = "菜名", ["Name"] = "Title", ["IsNotNull"] = "True", ["FieldData"] = "Text" });
         SaveField(b, "D_U_Recipe", new() { ["Alias"] = "做法", ["Name"] = "Steps", ["FieldData"] = "Multiple" });
-        SaveField(b, "D_U_Recipe", new() { ["Alias"] = "推荐", ["Name"] = "Good", ["FieldData"] = "Bit" });
+        SaveField(b, "D_U_Recipe", new() { ["Alias"] = "推荐", ["Name"] = "Good", ["FieldData"] = "Bit", ["IsList"] = "on" });
 
         var page = b.Get("admin/info/Set_Recipe.aspx");
         Assert.Contains("录入信息", page.Html);
@@ -141,6 +141,14 @@ public class ModelTests
         Assert.Equal("<p>慢炖</p>", edit.Fields["ObriLin_Steps"].TrimStart());   // a browser drops the textarea's first line break
         Assert.Contains("成功修改信息", b.PostBack(edit, "Button1", new() { ["ObriLin_Title"] = "东坡肉", ["ObriLin_Good"] = null }).Html);
         Assert.Equal(false, Site.Db($"SELECT Good FROM D_U_Recipe WHERE Id={id} AND Title=N'东坡肉'"));
+
+        // the list's 推荐 cell: setBitField (js/ObriLin.js) flips it through B_InfoModel.SetBitField; a guest's call changes nothing
+        var cell = Regex.Match(b.Get($"admin/info/InfoList.aspx?ModelId={ModelId("Recipe")}").Html, "setBitField\\('(\\w+)','(\\w+)','(\\d+)','(\\w+)'\\)").Groups;
+        string Flip(Browser who) => who.Send(new HttpRequestMessage(HttpMethod.Post, "ajaxpro/D.BLL.B_InfoModel,D.BLL.ashx") { Headers = { { "X-AjaxPro-Method", "SetBitField" } },
+            Content = new StringContent($"{{\"tableName\":\"{cell[1]}\",\"keyName\":\"{cell[2]}\",\"id\":\"{cell[3]}\",\"fieldName\":\"{cell[4]}\"}}") });
+        Assert.DoesNotContain("√", Flip(new Browser()));
+        Assert.Contains("√", Flip(b));
+        Assert.Equal(true, Site.Db($"SELECT Good FROM D_U_Recipe WHERE Id={id}"));
 
         // a second input form with only the name, saved and generated from admin/model/SetInsertWeb
         var set = b.Get("admin/model/SetInsertWeb.aspx");
