@@ -35,6 +35,7 @@ public class ModelTests
         Assert.Contains("D_U_Down", list.Html);
 
         var news = ModelId("News");
+        Assert.Contains($"<h1>{Site.Db("SELECT SiteName FROM D_Site")}</h1>", b.Get($"Model.aspx?ModelId={news}").Html);   // the shipped templates
         var edit = b.Get($"admin/model/SetInfoModel.aspx?ModelId={news}");
         Assert.Equal("新闻", edit.Fields["txtModelName"]);
         Assert.Contains("成功修改内容模型", b.PostBack(edit, "ObriLin_Submit", new() { ["txtModelName"] = "新闻中心", ["FieldData$7"] = null }).Html);
