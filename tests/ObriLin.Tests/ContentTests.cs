@@ -107,6 +107,10 @@ public class ContentTests
         Assert.Contains("成功添加并生成单页", page.Html);
         Assert.Contains("<p>简介内容</p>", File.ReadAllText(Path.Combine(Site.Root, "src", "html", "single", "about.html")));
         Assert.Contains("请输入单页标题", b.PostBack(b.Get("admin/info/SetSinglePage.aspx"), "Button2", new() { ["txtTitle"] = "" }).Html);
+        var edit = b.Get($"admin/info/SetSinglePage.aspx?Id={Site.Id("SELECT Id FROM D_SinglePage WHERE Title=N'公司简介'")}");
+        Assert.Equal("公司简介", edit.Fields["txtTitle"]);
+        Assert.Contains("成功修改并生成单页", b.PostBack(edit, "Button1", new() { ["txtContent"] = "<p>新的简介</p>" }).Html);
+        Assert.Contains("<p>新的简介</p>", File.ReadAllText(Path.Combine(Site.Root, "src", "html", "single", "about.html")));
 
         var list = b.Get($"admin/info/SinglePageList.aspx?ParentId={cls}");
         Assert.Contains("公司简介", list.Html);

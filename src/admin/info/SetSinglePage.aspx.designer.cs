@@ -8,7 +8,7 @@ public partial class admin_info_SetSinglePage
     protected global::System.Web.UI.WebControls.DropDownList ExpandName;
     protected global::System.Web.UI.WebControls.Literal LitContent;
     protected global::System.Web.UI.WebControls.Literal LitJs;
-    protected global::System.Web.UI.HtmlControls.HtmlGenericControl OutUrl;
+    protected global::System.Web.UI.HtmlControls.HtmlTableRow OutUrl;
     protected global::System.Web.UI.WebControls.Image P_Go;
     protected global::System.Web.UI.WebControls.DropDownList SinglePageClass;
     protected global::System.Web.UI.WebControls.TextBox txtClick;
