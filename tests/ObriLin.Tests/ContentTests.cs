@@ -206,12 +206,14 @@ public class ContentTests
     {
         var b = AdminTests.Admin();
         AddArticle(b, "推送文章");
+        AddArticle(b, "推送文章二");
         var models = b.Get("admin/model/InfoModelList.aspx");
         Assert.Contains("成功生成ashx文件", b.PostBack(models, eventTarget: ModelTests.RowButton(models, "D_U_Article", "lnkAshx")).Html);
-        var send = b.Get($"admin/info/sendjsontoserver.aspx?ModelId={ArticleModel}&InfoId={ArticleId("推送文章")}");
-        // this same site receives it and stores a copy
-        Assert.Contains("成功发送【1】条数据", b.PostBack(send, "Button1", new() { ["txturl"] = "http://127.0.0.1:8080" }).Html);
+        var send = b.Get($"admin/info/sendjsontoserver.aspx?ModelId={ArticleModel}&InfoId={ArticleId("推送文章")},{ArticleId("推送文章二")}");
+        // this same site receives both and stores a copy of each
+        Assert.Contains("成功发送【2】条数据", b.PostBack(send, "Button1", new() { ["txturl"] = "http://127.0.0.1:8080" }).Html);
         Assert.Equal(2, Convert.ToInt32(Site.Db("SELECT COUNT(*) FROM D_U_Article WHERE Title=N'推送文章'")));
+        Assert.Equal(2, Convert.ToInt32(Site.Db("SELECT COUNT(*) FROM D_U_Article WHERE Title=N'推送文章二'")));
         Assert.Equal("<p>推送文章的内容</p>", Site.Db("SELECT MAX(Id) FROM D_U_Article WHERE Title=N'推送文章'") is var last ? Site.Db($"SELECT Content FROM D_U_Article WHERE Id={last}") : null);
     }
     [Fact]

@@ -60,6 +60,7 @@ public partial class admin_info_sendjsontoserver : System.Web.UI.Page
     {
         DataTable dt = bllModel.GetTableField(modelInfoModel.TableName);
         string[] InfoIds = txtInfoId.Text.Trim().Split(',');
+        int sendSuccess = 0;
         for (int j = 0; j < InfoIds.Length; j++)
         {
             DataRow drInfo = bllInfo.GetInfo(modelInfoModel.TableName, "id", int.Parse(InfoIds[j]));
@@ -149,7 +150,6 @@ public partial class admin_info_sendjsontoserver : System.Web.UI.Page
 
             string URL = txturl.Text.Trim();
             URL = Regex.Replace(URL, "\r\n", "$", RegexOptions.IgnoreCase);
-            int sendSuccess = 0;
             string strMsg = string.Empty;
             foreach (string f in URL.Split('$'))
             {
@@ -157,8 +157,8 @@ public partial class admin_info_sendjsontoserver : System.Web.UI.Page
                 JObject jresult = (JObject)JsonConvert.DeserializeObject(strMsg);
                 if (jresult["code"].ToString() == "100") sendSuccess++;
             }
-            Function.AdminMsg(1, "<li>成功发送【" + sendSuccess + "】条数据</li><li><a href='javascript:window.history.back()'>返回上一页</a></li>");
         }
+        Function.AdminMsg(1, "<li>成功发送【" + sendSuccess + "】条数据</li><li><a href='javascript:window.history.back()'>返回上一页</a></li>");
     }
 
     private string GetValue(string datatype, string fieldvalue,string maximum)
