@@ -154,7 +154,7 @@ namespace D.BLL
             foreach (DataRow field in new B_Field().GetList(infoModel.TableName).Rows)
             {
                 M_Collection_Field cf = bllCollectionField.GetModel(item.ItemId, (int)field["FieldId"]);
-                if (cf == null || cf.SetValue == 1)
+                if (cf == null || cf.SetValue == 1 || cf.SetValue == 3 && string.IsNullOrEmpty(cf.BeginCode + cf.EndCode))
                     continue;
                 string value = cf.SetValue == 2 ? cf.Value : CutField(html, url, cf);
                 string name = field["Name"].ToString();

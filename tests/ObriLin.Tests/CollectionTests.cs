@@ -89,6 +89,7 @@ public class CollectionTests
         Assert.Equal("甲的内容", Site.Db("SELECT Content FROM D_U_Article WHERE Title=N'采集甲'"));
         Assert.Equal("乙的内容", Site.Db("SELECT Content FROM D_U_Article WHERE Title=N'采集乙'"));
         Assert.Equal("采集来源", Site.Db("SELECT Source FROM D_U_Article WHERE Title=N'采集甲'"));
+        Assert.Contains("采集乙", b.Get($"admin/info/InfoList.aspx?ModelId={ModelId}").Html);   // fields with no rule keep their defaults (IsDelete)
         Assert.Contains("甲的内容", File.ReadAllText(Directory.GetFiles(html, Site.Db("SELECT Id FROM D_U_Article WHERE Title=N'采集甲'") + ".*").Single()));
         var history = b.Get("admin/collection/collectionhistorylist.aspx").Html;
         Assert.Contains(site + "a.html", history);
