@@ -119,6 +119,20 @@ public class UploadTests
     }
 
     [Fact]
+    public void SoftUploaderHandsBackTheFilesItSaved()
+    {
+        var b = AdminTests.Admin();
+        var page = b.Get("admin/common/swfupload/uploadsoft.aspx?ControlId=txtSoft");
+        var cookie = b.Cookies.GetCookies(new Uri(Browser.Site))["ObriLinAdmin"].Value;
+        foreach (var name in new[] { "s1.zip", "s2.zip" })
+            b.Send(new HttpRequestMessage(HttpMethod.Post, "admin/common/swfupload/uploadFile.aspx")
+                { Content = new MultipartFormDataContent { { new StringContent(cookie), "AdminCookies" }, { new ByteArrayContent(System.Text.Encoding.ASCII.GetBytes(name)), "Filedata", name } } });
+        var soft = Value(b.PostBack(page, "Button1").Html, "txtSoft");   // the last file saved
+        Assert.Equal("s2.zip", File.ReadAllText(Path.Combine(Upload, soft)));
+        Assert.Equal("s1.zip", File.ReadAllText(Path.Combine(Upload, soft.Replace("s2", "s1"))));
+    }
+
+    [Fact]
     public void PdfIsUploadedAndConvertedToSwf()
     {
         var b = AdminTests.Admin();

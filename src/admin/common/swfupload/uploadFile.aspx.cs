@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Web;
 using System.Web.Security;
 using System.Web.UI;
@@ -67,6 +68,13 @@ public class admin_common_swfupload_uploadFile : System.Web.UI.Page
                         string newFileName = System.DateTime.Now.Year.ToString() + System.DateTime.Now.Month.ToString() + System.DateTime.Now.Day.ToString() + System.DateTime.Now.Hour.ToString() + System.DateTime.Now.Minute.ToString() + System.DateTime.Now.Second.ToString() + extension;
                         string saveFilename =uploadFile.FileName;
                         uploadFile.SaveAs(string.Format("{0}\\{1}", physicsPath, saveFilename));
+                        List<D.BLL.B_SWF_Thumbnail> files = Session["file_info2"] as List<D.BLL.B_SWF_Thumbnail>;
+                        if (files == null)
+                        {
+                            files = new List<D.BLL.B_SWF_Thumbnail>();
+                            Session["file_info2"] = files;
+                        }
+                        files.Add(new D.BLL.B_SWF_Thumbnail(datePath + "/" + saveFilename, null, uploadFile));
                     }
                 }
             }
