@@ -11,7 +11,7 @@
 <table>
 <tr><td>用户名：</td><td><asp:TextBox ID="txtUserName" runat="server" /></td></tr>
 <tr><td>密　码：</td><td><asp:TextBox ID="txtPassWord" runat="server" TextMode="Password" /></td></tr>
-<tr><td>验证码：</td><td><asp:TextBox ID="txtVerCode" runat="server" MaxLength="4" autocomplete="off" />
+<tr><td>验证码：</td><td><asp:TextBox ID="txtVerCode" runat="server" autocomplete="off" />
     <img id="VerifyCode" src="../Inc_VerifyCode.aspx" alt="看不清？点击换一张" onclick="this.src='../Inc_VerifyCode.aspx?'+Math.random()" /></td></tr>
 <tr id="CerCode" runat="server"><td>认证码：</td><td><asp:TextBox ID="txtCertCode" runat="server" TextMode="Password" /></td></tr>
 <tr><td></td><td><asp:ImageButton ID="ImageButton1" runat="server" AlternateText="登录" OnClick="ImageButton1_Click" /></td></tr>

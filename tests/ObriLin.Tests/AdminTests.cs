@@ -13,13 +13,13 @@ public class AdminTests
     internal static string Ocr(byte[] png) => Regex.Replace(Site.ReadImage(png, "tesseract", "{0} stdout --psm 7"), "[^A-Za-z0-9]", "");
 
     /// <summary>Signs in at admin/login.aspx, taking a fresh code image while the page says the code was misread.</summary>
-    public static Page SignIn(Browser b, string user = Site.AdminName, string password = Site.AdminPassWord, string certCode = null, string url = "admin/login.aspx")
+    public static Page SignIn(Browser b, string user = Site.AdminName, string password = Site.AdminPassWord, string certCode = null, string url = "admin/login.aspx", int codeLength = 4)
     {
         for (int i = 0; i < 30; i++)
         {
             var login = b.Get(url);
             var code = Ocr(b.GetBytes("Inc_VerifyCode.aspx"));
-            if (code.Length != 4) continue;
+            if (code.Length != codeLength) continue;
             var fields = new Dictionary<string, string> { ["txtUserName"] = user, ["txtPassWord"] = password, ["txtVerCode"] = code };
             if (certCode != null) fields["txtCertCode"] = certCode;
             var page = b.PostBack(login, "ImageButton1", fields);

@@ -38,6 +38,9 @@ public class SiteTests
         page = b.Get("admin/site/siteinfo.aspx");
         Assert.Equal("我的网站", page.Fields["txtSiteName"]);
         Assert.Equal(6 * 24 + 16, PngWidth(b.GetBytes("Inc_VerifyCode.aspx")));
+        var admin = new Browser();
+        Assert.Matches("<input(?![^>]*maxlength=\"[1-5]\")[^>]*name=\"txtVerCode\"", admin.Get("admin/login.aspx").Html);   // the box takes the 6 characters
+        Assert.EndsWith("admin/Default.aspx", AdminTests.SignIn(admin, codeLength: 6).Url);
 
         Assert.Contains("成功设置全站参数", b.PostBack(page, "btnSubmit", new() { ["txtVerCodeLength"] = "4", ["txtVerCodeFontSize"] = "18" }).Html);
         Assert.Equal(4 * 22 + 16, PngWidth(b.GetBytes("Inc_VerifyCode.aspx")));
