@@ -98,7 +98,7 @@ public class TemplateTests
 
         var list = b.PostBack(b.Get("admin/template/FolderList.aspx"), "Button1", new() { ["FolderName"] = "css" });
         Assert.True(Directory.Exists(Path.Combine(dir, "css")));
-        Assert.Contains("模板名称不能为空", b.PostBack(list, "Button1", new() { ["FolderName"] = "css" }).Html);   // the page's message for a folder that exists
+        Assert.Contains("目录已经存在", b.PostBack(list, "Button1", new() { ["FolderName"] = "css" }).Html);   // the page's message for a folder that exists
         Assert.Contains("请选择需要上传的文件", Upload(b, "template", "/template/t_files", "", new byte[0], "application/octet-stream").Html);
 
         list = b.Get("admin/template/FolderList.aspx");
