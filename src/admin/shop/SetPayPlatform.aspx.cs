@@ -42,6 +42,7 @@ public partial class admin_shop_SetPayPlatform : System.Web.UI.Page
 
     protected void Button1_Click(object sender, EventArgs e)
     {
+        Exists();
         modelShopPayPlatform.Name = txtName.Text.Trim();
         modelShopPayPlatform.PlatformName = RadioPlatform.SelectedItem.Text;
         modelShopPayPlatform.PlatformId = RadioPlatform.SelectedValue;
