@@ -12,6 +12,7 @@
 <p>密码 <asp:TextBox ID="txtPassWord" runat="server" TextMode="Password" /></p>
 <p>确认密码 <asp:TextBox ID="txtPassWord2" runat="server" TextMode="Password" /></p>
 <p>电子邮件 <asp:TextBox ID="txtEmail" runat="server" /></p>
+<asp:Literal ID="LitExpand" runat="server" />
 <p><asp:Button ID="Button1" runat="server" Text="注册" OnClick="Button1_Click" /></p>
 </form>
 </body>

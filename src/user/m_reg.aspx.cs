@@ -22,6 +22,7 @@ public class user_m_reg : System.Web.UI.Page, IRequiresSessionState
     protected TextBox txtPassWord;
     protected TextBox txtPassWord2;
     protected TextBox txtEmail;
+    protected Literal LitExpand;
     protected Button Button1;
     protected HtmlForm form1;
     D.BLL.B_User bllUser = new D.BLL.B_User();
@@ -106,6 +107,7 @@ public class user_m_reg : System.Web.UI.Page, IRequiresSessionState
         if (!this.IsPostBack)
         {
             this.Title = "用户注册-" + modelSite.SiteName;
+            if (modelSiteUser.IsExpandInfo) LitExpand.Text = bllUserModel.GetExpandHtml(modelUserModel.ModelId);
         }
     }
 

@@ -74,6 +74,28 @@ public class MemberTests
     }
 
     [Fact]
+    public void TwoVisitorsRegisterOnTheMobilePageWithTheModelsFields()
+    {
+        Site.Db("UPDATE D_SiteUser SET IsExpandInfo=1");
+        try
+        {
+            foreach (var name in new[] { "mreg_one", "mreg_two" })
+            {
+                var b = new Browser();
+                var page = b.Get("user/m_reg.aspx?ModelId=1");
+                Assert.Contains("name=\"ObriLin_RealName\"", page.Html);
+                Assert.Contains("成功注册：" + name, b.PostBack(page, "Button1", new()
+                    { ["txtUserName"] = name, ["txtPassWord"] = "secret1", ["txtPassWord2"] = "secret1", ["txtEmail"] = name + "@obrilin.test", ["ObriLin_RealName"] = name + " Real" }).Html);
+                Assert.Equal(name + " Real", Site.Db($"SELECT p.RealName FROM D_User_Person p JOIN D_User u ON u.UserId=p.UserId WHERE u.UserName='{name}'"));
+            }
+        }
+        finally
+        {
+            Site.Db("UPDATE D_SiteUser SET IsExpandInfo=0");
+        }
+    }
+
+    [Fact]
     public void RegisterRefusesATakenNameOrEmailDifferentPasswordsAndAnEmptyName()
     {
         Member("reg_taken");
