@@ -313,4 +313,12 @@ public class MemberTests
             Site.Db($"UPDATE D_InfoModel SET Charge='{charge}' WHERE ModelId=1");
         }
     }
+
+    [Fact]
+    public void AMemberSavesHisDataOnTheMobilePage()
+    {
+        var b = Member("mset_one");
+        Assert.Contains("成功修改资料", b.PostBack(b.Get("user/m/setuser.aspx"), "Button1", new() { ["ObriLin_RealName"] = "Em Obile" }).Html);
+        Assert.Equal("Em Obile", Site.Db("SELECT p.RealName FROM D_User_Person p JOIN D_User u ON u.UserId=p.UserId WHERE u.UserName='mset_one'"));
+    }
 }
