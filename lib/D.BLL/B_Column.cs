@@ -143,7 +143,7 @@ namespace D.BLL
         }
 
         /// <summary>
-        /// 从 parentId 起的栏目树（列 ColId、CnName，CnName 按层级缩进），供下拉列表用
+        /// 从 parentId 起的栏目树（列 ColId、CnName、ParentId、UserAddData，CnName 按层级缩进），供下拉列表用
         /// </summary>
         public DataTable GetColumnTree(int parentId)
         {
@@ -151,6 +151,7 @@ namespace D.BLL
             tree.Columns.Add("ColId", typeof(int));
             tree.Columns.Add("CnName", typeof(string));
             tree.Columns.Add("ParentId", typeof(int));
+            tree.Columns.Add("UserAddData", typeof(string));
             AddTree(tree, parentId, "", new List<int>());
             return tree;
         }
@@ -163,7 +164,7 @@ namespace D.BLL
                 if (seen.Contains(colId))
                     continue;
                 seen.Add(colId);
-                tree.Rows.Add(colId, prefix + "├ " + row["CnName"], parentId);
+                tree.Rows.Add(colId, prefix + "├ " + row["CnName"], parentId, row["UserAddData"]);
                 AddTree(tree, colId, prefix + "│ ", seen);
             }
         }

@@ -315,6 +315,31 @@ public class MemberTests
     }
 
     [Fact]
+    public void AMemberAddsTwoArticlesWhileColumnOneHasSubColumns()
+    {
+        var admin = AdminTests.Admin();
+        if (Site.Id("SELECT COUNT(*) FROM D_Column WHERE ColId=1") == 0)
+            admin.PostBack(admin.Get("admin/column/SetColumn.aspx"), "ObriLin_Submit", new() { ["txtCnName"] = "第一栏目", ["txtEnName"] = "dylm" });
+        var set = admin.Get("admin/column/SetColumn.aspx?ParentId=1");
+        var fields = new Dictionary<string, string> { ["txtCnName"] = "会员子栏目", ["txtEnName"] = "hyzlm" };
+        foreach (Match m in Regex.Matches(set.Html, "name=\"(RepUserGroup\\$ctl\\d+\\$CheckInsert)\"")) fields[m.Groups[1].Value] = "on";
+        Assert.Contains("成功添加栏目", admin.PostBack(set, "ObriLin_Submit", fields).Html);
+        var sub = Site.Db("SELECT ColId FROM D_Column WHERE EnName='hyzlm'").ToString();
+        Site.Db("UPDATE D_UserGroup SET InsertPower='11=1|1|1|1' WHERE UserGroupId=1");
+        try
+        {
+            var b = Member("items_sub");
+            foreach (var n in new[] { "1", "2" })
+                Assert.Contains("成功添加信息", b.PostBack(b.Get("user/info/Set_Article_11.aspx"), "Button1", new() { ["ObriLin_Title"] = "Sub article " + n, ["ObriLin_weiyixing"] = "sub-" + n, ["ObriLin_ceshiziduan"] = sub }).Html);
+            Assert.Equal(2, Site.Id($"SELECT COUNT(*) FROM D_U_Article WHERE UserName='items_sub' AND ceshiziduan_Id={sub}"));
+        }
+        finally
+        {
+            Site.Db("UPDATE D_UserGroup SET InsertPower='' WHERE UserGroupId=1");
+        }
+    }
+
+    [Fact]
     public void AMemberSavesHisDataOnTheMobilePage()
     {
         var b = Member("mset_one");
