@@ -151,6 +151,18 @@ public class UserExtraTests
     }
 
     [Fact]
+    public void AMemberDeletesAMessageOnTheMobilePageAndIsBackInHisInbox()
+    {
+        var eve = MemberTests.Member("uxm_eve");
+        var fay = MemberTests.Member("uxm_fay");
+        Write(eve, "uxm_fay", "Mobile note");
+        var id = Site.Id("SELECT Id FROM D_Message WHERE Title='Mobile note'");
+        var page = fay.PostBack(fay.Get($"user/m_readmessage.aspx?Id={id}"), eventTarget: "LinkButton1");
+        Assert.EndsWith("user/m_message.aspx", page.Url, StringComparison.OrdinalIgnoreCase);
+        Assert.Equal(1, Site.Id($"SELECT ReceiveDel FROM D_Message WHERE Id={id}"));
+    }
+
+    [Fact]
     public void MessageToUnknownMemberSendsNothing()
     {
         var b = MemberTests.Member("uxm_dan");
