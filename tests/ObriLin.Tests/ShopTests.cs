@@ -181,4 +181,19 @@ public class ShopTests
         Assert.Equal("1", Site.Db($"SELECT PaymentStatus FROM D_ShopOrders WHERE OrderNum='{orderNum}'").ToString());
         Site.Db("DELETE FROM D_ShopPayPlatform WHERE Id=" + escrow);
     }
+
+    [Fact]
+    public void TwoMembersEachSeeOnlyTheirOwnAddressesOnTheMobilePage()
+    {
+        var names = new[] { "addr_ann", "addr_bob" };
+        var members = names.Select(MemberTests.Member).ToArray();
+        for (int i = 0; i < 2; i++)
+            members[i].PostBack(members[i].Get("user/m/setaddress.aspx"), "Button1", new() { ["txtName"] = names[i] + " home", ["txtTel"] = "020-1234", ["txtAddress"] = "Road " + i });
+        for (int i = 0; i < 2; i++)
+        {
+            var list = members[i].Get("user/m/address.aspx").Html;
+            Assert.Contains(names[i] + " home", list);
+            Assert.DoesNotContain(names[1 - i] + " home", list);
+        }
+    }
 }

@@ -19,6 +19,7 @@ public partial class user_m_address : System.Web.UI.Page
 
     protected void Page_Load(object sender, EventArgs e)
     {
+        modelUser = bllUser.GetLoginModel();
         if (!Page.IsPostBack)
         {
             AjaxPro.Utility.RegisterTypeForAjax(typeof(B_ShopAddress));
@@ -30,7 +31,7 @@ public partial class user_m_address : System.Web.UI.Page
     /// </summary>
     private void BindAddress()
     {
-        RepAddress.DataSource = bllShopAddress.GetList(1);
+        RepAddress.DataSource = bllShopAddress.GetList(modelUser.UserId);
         RepAddress.DataBind();
     }
     /// <summary>
