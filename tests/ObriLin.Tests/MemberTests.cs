@@ -74,6 +74,28 @@ public class MemberTests
     }
 
     [Fact]
+    public void TwoVisitorsRegisterOnTheMobilePageWithTheModelsFields()
+    {
+        Site.Db("UPDATE D_SiteUser SET IsExpandInfo=1");
+        try
+        {
+            foreach (var name in new[] { "mreg_one", "mreg_two" })
+            {
+                var b = new Browser();
+                var page = b.Get("user/m_reg.aspx?ModelId=1");
+                Assert.Contains("name=\"ObriLin_RealName\"", page.Html);
+                Assert.Contains("成功注册：" + name, b.PostBack(page, "Button1", new()
+                    { ["txtUserName"] = name, ["txtPassWord"] = "secret1", ["txtPassWord2"] = "secret1", ["txtEmail"] = name + "@obrilin.test", ["ObriLin_RealName"] = name + " Real" }).Html);
+                Assert.Equal(name + " Real", Site.Db($"SELECT p.RealName FROM D_User_Person p JOIN D_User u ON u.UserId=p.UserId WHERE u.UserName='{name}'"));
+            }
+        }
+        finally
+        {
+            Site.Db("UPDATE D_SiteUser SET IsExpandInfo=0");
+        }
+    }
+
+    [Fact]
     public void RegisterRefusesATakenNameOrEmailDifferentPasswordsAndAnEmptyName()
     {
         Member("reg_taken");
@@ -290,5 +312,38 @@ public class MemberTests
             Site.Db("UPDATE D_UserGroup SET InsertPower='' WHERE UserGroupId=1");
             Site.Db($"UPDATE D_InfoModel SET Charge='{charge}' WHERE ModelId=1");
         }
+    }
+
+    [Fact]
+    public void AMemberAddsTwoArticlesWhileColumnOneHasSubColumns()
+    {
+        var admin = AdminTests.Admin();
+        if (Site.Id("SELECT COUNT(*) FROM D_Column WHERE ColId=1") == 0)
+            admin.PostBack(admin.Get("admin/column/SetColumn.aspx"), "ObriLin_Submit", new() { ["txtCnName"] = "第一栏目", ["txtEnName"] = "dylm" });
+        var set = admin.Get("admin/column/SetColumn.aspx?ParentId=1");
+        var fields = new Dictionary<string, string> { ["txtCnName"] = "会员子栏目", ["txtEnName"] = "hyzlm" };
+        foreach (Match m in Regex.Matches(set.Html, "name=\"(RepUserGroup\\$ctl\\d+\\$CheckInsert)\"")) fields[m.Groups[1].Value] = "on";
+        Assert.Contains("成功添加栏目", admin.PostBack(set, "ObriLin_Submit", fields).Html);
+        var sub = Site.Db("SELECT ColId FROM D_Column WHERE EnName='hyzlm'").ToString();
+        Site.Db("UPDATE D_UserGroup SET InsertPower='11=1|1|1|1' WHERE UserGroupId=1");
+        try
+        {
+            var b = Member("items_sub");
+            foreach (var n in new[] { "1", "2" })
+                Assert.Contains("成功添加信息", b.PostBack(b.Get("user/info/Set_Article_11.aspx"), "Button1", new() { ["ObriLin_Title"] = "Sub article " + n, ["ObriLin_weiyixing"] = "sub-" + n, ["ObriLin_ceshiziduan"] = sub }).Html);
+            Assert.Equal(2, Site.Id($"SELECT COUNT(*) FROM D_U_Article WHERE UserName='items_sub' AND ceshiziduan_Id={sub}"));
+        }
+        finally
+        {
+            Site.Db("UPDATE D_UserGroup SET InsertPower='' WHERE UserGroupId=1");
+        }
+    }
+
+    [Fact]
+    public void AMemberSavesHisDataOnTheMobilePage()
+    {
+        var b = Member("mset_one");
+        Assert.Contains("成功修改资料", b.PostBack(b.Get("user/m/setuser.aspx"), "Button1", new() { ["ObriLin_RealName"] = "Em Obile" }).Html);
+        Assert.Equal("Em Obile", Site.Db("SELECT p.RealName FROM D_User_Person p JOIN D_User u ON u.UserId=p.UserId WHERE u.UserName='mset_one'"));
     }
 }
