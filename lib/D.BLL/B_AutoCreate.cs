@@ -99,12 +99,12 @@ namespace D.BLL
             if (dr == null)
                 return;
             B_Column bllColumn = new B_Column();
-            M_Column column = bllColumn.GetModel(dr.Table.Columns.Contains("Col_Id") ? Convert.ToInt32(dr["Col_Id"]) : 0);
+            M_Column column = bllColumn.GetModel(dr.Table.Columns.Contains("Col_Id") ? Convert.ToInt32(dr["Col_Id"]) : 0) ?? new M_Column();
             M_Column top = column;
             while (top.ParentId > 0)
-                top = bllColumn.GetModel(top.ParentId);
+                top = bllColumn.GetModel(top.ParentId) ?? new M_Column();
             if (column.ColId > 0 && ColumnPage(model.ModelId, top.EnName))
-                for (M_Column c = column; c.ColId > 0; c = bllColumn.GetModel(c.ParentId))
+                for (M_Column c = column; c != null; c = bllColumn.GetModel(c.ParentId))
                     bllCreate.CreateColumnPage(model.TableName, c.ColId, false);
             if (ModelInfo(model.ModelId) || column.IsCreateInfo || column.ColId > 0 && ColumnInfo(model.ModelId, top.EnName))
                 bllCreate.CreateInfoPage(false, model, column, dr, null);

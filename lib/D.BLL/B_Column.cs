@@ -17,11 +17,11 @@ namespace D.BLL
         private ITable<M_Column> dal = new Table<M_Column>("D_Column", "ColId");
 
         /// <summary>
-        /// 没有该栏目时返回空模型
+        /// 没有该栏目时返回 null
         /// </summary>
         public M_Column GetModel(int colId)
         {
-            return dal.GetModel(colId) ?? new M_Column();
+            return dal.GetModel(colId);
         }
 
         /// <summary>

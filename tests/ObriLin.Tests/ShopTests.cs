@@ -38,12 +38,27 @@ public class ShopTests
         Assert.Contains("EMS", b.Get("admin/shop/DeliverTypeList.aspx").Html);
         Site.Db("DELETE FROM D_ShopPaymentType; DELETE FROM D_ShopPayPlatform; DELETE FROM D_ShopDeliverType");
     }
-    /// <summary>The shop model (install/model/shop.sql, ticked at install) and a product in it; returns "ModelId", "Id".</summary>
-    static (string Model, string Id) Product(string name, string price)
+    static string ShopModel()
     {
         if (Convert.ToInt32(Site.Db("SELECT COUNT(*) FROM D_InfoModel WHERE TableName='D_Shop_shop1'")) == 0)
             Site.Db(File.ReadAllText(Path.Combine(Site.Root, "src", "install", "model", "shop.sql")));
-        var model = Site.Db("SELECT ModelId FROM D_InfoModel WHERE TableName='D_Shop_shop1'").ToString();
+        return Site.Db("SELECT ModelId FROM D_InfoModel WHERE TableName='D_Shop_shop1'").ToString();
+    }
+
+    [Fact]
+    public void AProductAddedInTheBackOfficeOpensOnItsPage()
+    {
+        var model = ShopModel();
+        var b = AdminTests.Admin();
+        Assert.Contains("成功添加信息", b.PostBack(b.Get("admin/info/Set_shop.aspx"), "Button1", new() { ["ObriLin_Name"] = "后台商品", ["ObriLin_Unit"] = "件", ["ObriLin_RetailPrice"] = "9" }).Html);
+        var page = new Browser().Get($"Info.aspx?ModelId={model}&ColId=0&Id={Site.Id("SELECT Id FROM D_Shop_shop1 WHERE Name=N'后台商品'")}");   // a product has no column
+        Assert.Contains(">首页</a>", page.Html);   // the shipped content page, which names no product field
+    }
+
+    /// <summary>The shop model (install/model/shop.sql, ticked at install) and a product in it; returns "ModelId", "Id".</summary>
+    static (string Model, string Id) Product(string name, string price)
+    {
+        var model = ShopModel();
         var id = Site.Db($"INSERT INTO D_Shop_shop1 (Name,Unit,Weight,Picture,MarketPrice,RetailPrice,RealPrice,Kucun) VALUES (N'{name}',N'件','1','','{price}','{price}','1,0,',10); SELECT SCOPE_IDENTITY()").ToString();
         return (model, id);
     }
