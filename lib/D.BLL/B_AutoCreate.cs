@@ -8,8 +8,8 @@ namespace D.BLL
 {
     /// <summary>
     /// 添加、修改信息时自动生成（admin/other/addinfoautocreate.aspx 保存在 config/D.AutoCreate.config）：
-    /// 每个模型一行，ModelId、IndexPage、ModelPage（True/False）、ColumnPage（栏目英文名，逗号分开）、ModelInfo（True/False）、
-    /// ColumnInfo（栏目英文名，逗号分开）、SinglePage（单页编号）
+    /// 每个模型一行，ModelId、IndexPage、ModelPage（True/False）、ColumnPage（栏目字段名，逗号分开）、ModelInfo（True/False）、
+    /// ColumnInfo（栏目字段名，逗号分开）、SinglePage（单页编号）
     /// </summary>
     public class B_AutoCreate
     {
@@ -52,7 +52,7 @@ namespace D.BLL
         }
 
         /// <summary>
-        /// 一级栏目（英文名 colName）下的信息保存后是否生成栏目页
+        /// 栏目字段 colName 选了栏目的信息保存后是否生成栏目页
         /// </summary>
         public bool ColumnPage(int modelId, string colName)
         {
@@ -68,7 +68,7 @@ namespace D.BLL
         }
 
         /// <summary>
-        /// 一级栏目（英文名 colName）下的信息保存后是否生成其内容页
+        /// 栏目字段 colName 选了栏目的信息保存后是否生成其内容页
         /// </summary>
         public bool ColumnInfo(int modelId, string colName)
         {
@@ -100,13 +100,16 @@ namespace D.BLL
                 return;
             B_Column bllColumn = new B_Column();
             M_Column column = bllColumn.GetModel(dr.Table.Columns.Contains("Col_Id") ? Convert.ToInt32(dr["Col_Id"]) : 0) ?? new M_Column();
-            M_Column top = column;
-            while (top.ParentId > 0)
-                top = bllColumn.GetModel(top.ParentId) ?? new M_Column();
-            if (column.ColId > 0 && ColumnPage(model.ModelId, top.EnName))
+            bool columnPage = false, columnInfo = false;
+            foreach (DataRow field in new B_InfoModel().GetModelUseColumnField(model.TableName).Rows)
+            {
+                columnPage |= ColumnPage(model.ModelId, field["Name"].ToString());
+                columnInfo |= ColumnInfo(model.ModelId, field["Name"].ToString());
+            }
+            if (column.ColId > 0 && columnPage)
                 for (M_Column c = column; c != null; c = bllColumn.GetModel(c.ParentId))
                     bllCreate.CreateColumnPage(model.TableName, c.ColId, false);
-            if (ModelInfo(model.ModelId) || column.IsCreateInfo || column.ColId > 0 && ColumnInfo(model.ModelId, top.EnName))
+            if (ModelInfo(model.ModelId) || column.IsCreateInfo || column.ColId > 0 && columnInfo)
                 bllCreate.CreateInfoPage(false, model, column, dr, null);
             B_Create_Rule.CreateSinglePages(SinglePage(model.ModelId), false);
         }

@@ -200,11 +200,23 @@ namespace D.BLL
         }
 
         /// <summary>
-        /// 使用该模型的顶级栏目：列 ColId、Name（英文名）、Alias（中文名）
+        /// 模型的栏目字段（Content 中 Class=1，录入页在字段值的 字段_Id 中存栏目编号）：列 ColId（字段的起始栏目，
+        /// 即 Content 第一项“名称=栏目编号”，0 为全部栏目）、Name（字段名）、Alias（字段别名）
         /// </summary>
         public DataTable GetModelUseColumnField(string tableName)
         {
-            return D.Conn.SqlHelper.ExecuteTable(CommandType.Text, "SELECT c.[ColId],c.[EnName] AS [Name],c.[CnName] AS [Alias] FROM [D_Column] c INNER JOIN [D_InfoModel] m ON c.[ModelId]=m.[ModelId] WHERE m.[TableName]=@TableName AND c.[ParentId]=0 AND c.[IsDel]=0 ORDER BY c.[OrderId],c.[ColId]", new SqlParameter("@TableName", tableName));
+            DataTable dt = new DataTable();
+            dt.Columns.Add("ColId", typeof(int));
+            dt.Columns.Add("Name");
+            dt.Columns.Add("Alias");
+            foreach (DataRow field in new B_Field().GetList(tableName).Rows)
+            {
+                string content = field["Content"].ToString(), start = content.Split(',')[0];
+                int colId;
+                if (GetSplitInfo("Class", 0, content) == "1")
+                    dt.Rows.Add(int.TryParse(start.Substring(start.IndexOf('=') + 1), out colId) ? colId : 0, field["Name"], field["Alias"]);
+            }
+            return dt;
         }
 
         /// <summary>

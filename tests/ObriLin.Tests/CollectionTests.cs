@@ -77,7 +77,7 @@ public class CollectionTests
         Assert.Contains("成功设置内容采集", b.PostBack(content, "Button1", new() { ["RepField$ctl02$SetValue"] = "RadDesignated", ["RepField$ctl02$txtDesignated"] = "采集来源" }).Html);
 
         // "generate HTML": each collected item's page is written where its column says
-        var col = Site.Db("INSERT INTO D_Column (ModelId,CnName,EnName,IsCreateInfo,InfoSaveDir,AddTime) VALUES (1,N'采集栏目','collected',1,1,GETDATE()); SELECT SCOPE_IDENTITY()");
+        var col = ColumnTests.AddColumn("采集栏目", "collected", new() { ["CreateInfoPage"] = "True", ["InfoSaveDir"] = "1" });
         Site.Db($"UPDATE D_Collection_Item SET IsCreate=1, ColId='{col}' WHERE ItemId={id}");
         var html = Path.Combine(Site.Root, "src", "html", "collected");
         if (Directory.Exists(html)) Directory.Delete(html, true);

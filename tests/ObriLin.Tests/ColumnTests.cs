@@ -45,7 +45,15 @@ public class ColumnTests
 
     static int ColId(string enName) => Convert.ToInt32(Site.Db($"SELECT ColId FROM D_Column WHERE EnName='{enName}'"));
 
-    static Page SaveColumn(Browser b, string url, Dictionary<string, string> fields) => b.PostBack(b.Get(url), "ObriLin_Submit", fields);
+    internal static Page SaveColumn(Browser b, string url, Dictionary<string, string> fields) => b.PostBack(b.Get(url), "ObriLin_Submit", fields);
+
+    /// <summary>A column made as a person makes it, through admin/column/SetColumn with the form's other fields as given; its ColId.</summary>
+    internal static int AddColumn(string cnName, string enName, Dictionary<string, string> fields = null)
+    {
+        var form = new Dictionary<string, string>(fields ?? new()) { ["txtCnName"] = cnName, ["txtEnName"] = enName };
+        Assert.Contains("成功添加栏目", SaveColumn(AdminTests.Admin(), "admin/column/SetColumn.aspx", form).Html);
+        return ColId(enName);
+    }
 
     [Fact]
     public void ColumnsAreAddedEditedListedMovedAndRecycled()

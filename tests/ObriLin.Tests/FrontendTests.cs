@@ -9,10 +9,12 @@ public class FrontendTests
 {
     public FrontendTests() => Site.EnsureInstalled();
 
-    /// <summary>An Article column (model 1) with the given power settings (Auditing as the admin column page writes it) and n items titled "{name} 1".."{name} n".</summary>
-    static int NewColumn(string name, int items, string charge = "Auditing=0,ReadColumn=0,ReadInfo=1,ConsumePoint=0,IPLimit=0")
+    /// <summary>A column made through admin/column/SetColumn, its pages not generated unless the given fields say so, and n items titled "{name} 1".."{name} n".</summary>
+    static int NewColumn(string name, int items, Dictionary<string, string> fields = null)
     {
-        var col = Convert.ToInt32(Site.Db($"INSERT INTO D_Column (ModelId,CnName,EnName,Charge,AddTime) VALUES (1,N'{name}','{name}','{charge}',GETDATE()); SELECT SCOPE_IDENTITY()"));
+        var form = new Dictionary<string, string> { ["IsCreate"] = "False", ["CreateInfoPage"] = "False" };
+        foreach (var f in fields ?? new()) form[f.Key] = f.Value;
+        var col = ColumnTests.AddColumn(name, name, form);
         for (int i = 1; i <= items; i++)
             Site.Db($"INSERT INTO D_U_Article (Col_Id,Title,Content,AddTime) VALUES ({col},N'{name} {i}',N'正文{i}',GETDATE())");
         return col;
@@ -56,13 +58,13 @@ public class FrontendTests
     [Fact]
     public void GuestIsRefusedAMembersColumnItsItemsAndPaidDownloads()
     {
-        var col = NewColumn("fe2", 1, "Auditing=0,ReadColumn=1,ReadInfo=1,ConsumePoint=0,IPLimit=0");
+        var col = NewColumn("fe2", 1, new() { ["RadioReadColumn"] = "1" });
         var b = new Browser();
         Assert.Contains("该栏目只对会员开放", b.Get($"Column.aspx?ModelId=1&ColId={col}").Html);
         Assert.Contains("该栏目只对会员开放", b.Get($"Info.aspx?ModelId=1&ColId={col}&Id={ItemId("fe2 1")}").Html);
 
         // a column with the IP limit on, and the visitor's address on a black list
-        var limited = NewColumn("fe2c", 0, "Auditing=0,ReadColumn=0,ReadInfo=1,ConsumePoint=0,IPLimit=1");
+        var limited = NewColumn("fe2c", 0, new() { ["RadioIpLimit"] = "1" });
         Assert.Contains("fe2c", b.Get($"Column.aspx?ModelId=1&ColId={limited}").Html);
         var black = Site.Db("INSERT INTO D_InfoIpClass (Name,Type) VALUES (N'黑名单',1); SELECT SCOPE_IDENTITY()");
         Site.Db($"INSERT INTO D_InfoIpLimit (ClassId,Ip) VALUES ({black},'127.0.*.*')");
@@ -81,8 +83,7 @@ public class FrontendTests
     [Fact]
     public void HomeColumnAndItemsAreGeneratedToTheHtmlFolder()
     {
-        var col = NewColumn("fe3", 12);
-        Site.Db($"UPDATE D_Column SET IsCreateInfo=1, InfoSaveDir=1 WHERE ColId={col}");   // item pages generated, no date folders
+        var col = NewColumn("fe3", 12, new() { ["CreateInfoPage"] = "True", ["InfoSaveDir"] = "1" });   // item pages generated, no date folders
         var html = Path.Combine(Site.Root, "src", "html");
         var b = AdminTests.Admin();
         var index = b.Get("admin/create/CreateIndex.aspx");
@@ -91,7 +92,7 @@ public class FrontendTests
         Assert.Contains(">fe3 12</a>", new Browser().Get("Default.aspx").Html);   // now from html/index.html
         Assert.EndsWith("html/index.html", new Browser().Get("Default.aspx").Url);
 
-        var columns = b.PostBack(b.Get("admin/create/CreateColumn.aspx"), eventTarget: "ListFieldName", fields: new() { ["ListFieldName"] = $"{col},fe3" });
+        var columns = b.Get("admin/create/CreateColumn.aspx");   // the columns the model's column field offers (all)
         var box = Regex.Match(columns.Html, $"name=\"(ColumnList\\$\\d+)\"[^>]*value=\"{col}\"").Groups[1].Value;
         Assert.Contains("生成进度", b.PostBack(columns, "Button1", new() { [box] = col.ToString() }).Html);
         Assert.Contains(">fe3 12</a>", File.ReadAllText(Path.Combine(html, "fe3", "index.html")));
@@ -143,7 +144,7 @@ public class FrontendTests
         var list = Label($"common/GetAjaxLabel.aspx?ModelId=1&ColId={col}", "{$D id=\"InfoList\" ColId=\"1\" StyleId=\"900\" Layout=\"none\"/}");
         Assert.Contains(">fe4 2</a>", list);
         Assert.Contains(">fe4 1</a>", list);
-        Assert.Contains($">fe4</a>", Label("common/GetAjaxColumnNavigationLabel.aspx", "{$D id=\"ColumnNavigation\" StyleId=\"901\" Layout=\"none\"/}"));
+        Assert.Contains($"Column.aspx?ModelId=1&ColId={col}\">fe4</a>", Label("common/GetAjaxColumnNavigationLabel.aspx", "{$D id=\"ColumnNavigation\" StyleId=\"901\" Layout=\"none\"/}"));
     }
 
     static string Post(Browser b, int col, int id, string content) =>

@@ -219,17 +219,18 @@ public class LabelTests
     {
         var b = AdminTests.Admin();
         int model = ArticleModel;
-        int Col(string name) => Convert.ToInt32(Site.Db($"INSERT INTO D_Column (ParentId,ModelId,CnName,EnName,OrderId,AddTime) VALUES (0,{model},N'{name}','n',0,GETDATE()); SELECT SCOPE_IDENTITY()"));
-        var news = Col("导航新闻");
-        Col("导航体育");
+        var news = ColumnTests.AddColumn("导航新闻", "dhxw");
+        ColumnTests.AddColumn("导航体育", "dhty");
 
         // column navigation: the chosen column through a navigation style
         Assert.Contains("成功添加样式", b.PostBack(b.Get("admin/style/SetStyle.aspx?TableName=D_U_Article"), "ObriLin_Submit", new() { ["txtName"] = "栏目链接", ["txtHtml"] = "<a href=\"{D_F_ColUrl}\">{D_F_CnName}</a>", ["RadUsType"] = "2" }).Html);
         var styleId = Site.Db("SELECT StyleId FROM D_Style WHERE Name=N'栏目链接' AND UseType=2").ToString();
         var wizard = b.Get($"admin/label/columnzhanshi.aspx?ModelId={model}");
         Assert.Contains("栏目链接", wizard.Html);
+        Assert.Contains($"value=\"{news}\">├ 导航新闻</option>", wizard.Html);   // the columns the model's column field offers
         var nav = Wizard(b.PostBack(wizard, "Button8", new() { ["txtColNavStyleId"] = styleId, ["RadTransfer"] = "1", ["ColumnList"] = news.ToString(), ["RadNavigationLayout"] = "div", ["txtDivRepP3"] = "" }).Html);
         Assert.Contains("Id=\"ColumnNavigation\"", nav);
+        Assert.Contains($"Column.aspx?ModelId={model}&ColId={news}\">导航新闻</a>", b.Send(new HttpRequestMessage(HttpMethod.Post, "common/GetAjaxColumnNavigationLabel.aspx") { Content = new FormUrlEncodedContent(new Dictionary<string, string> { ["paramStr"] = nav }) }));
 
         // a system label: SQL with a label parameter from the address, its default when there's none
         Site.Db("INSERT INTO D_LabelParam (Name,ParamName,ParamType,ParamSource,Content,ClassId) VALUES (N'sid',N'sid',N'int',1,N'0',0)");

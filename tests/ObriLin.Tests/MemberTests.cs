@@ -264,9 +264,9 @@ public class MemberTests
     [Fact]
     public void AMemberAddsAnArticleToAColumnItsGroupMayInsertIntoAndGetsItsPoints()
     {
-        // OrderId 1: after other tests' columns, as the label wizards list the first top-level column's tree
-        var open = Site.Db("INSERT INTO D_Column (ModelId,CnName,EnName,Charge,UserAddData,OrderId,AddTime) VALUES (1,N'投稿栏目','mcopen','Auditing=0,ReadColumn=0,ReadInfo=1,ConsumePoint=0,IPLimit=0','1=1|1|1',1,GETDATE()); SELECT SCOPE_IDENTITY()");
-        var closed = Site.Db("INSERT INTO D_Column (ModelId,CnName,EnName,Charge,UserAddData,OrderId,AddTime) VALUES (1,N'不可投稿','mcclosed','Auditing=0,ReadColumn=0,ReadInfo=1,ConsumePoint=0,IPLimit=0','1=1|0|0',1,GETDATE()); SELECT SCOPE_IDENTITY()");
+        const string group1 = "RepUserGroup$ctl01$";   // the first member group's list, insert and edit boxes (ctl00 is the header)
+        var open = ColumnTests.AddColumn("投稿栏目", "mcopen", new() { [group1 + "CheckList"] = "on", [group1 + "CheckInsert"] = "on", [group1 + "CheckEdit"] = "on" });
+        var closed = ColumnTests.AddColumn("不可投稿", "mcclosed", new() { [group1 + "CheckList"] = "on" });
         var charge = Site.Db("SELECT Charge FROM D_InfoModel WHERE ModelId=1");
         Site.Db("UPDATE D_UserGroup SET InsertPower='11=1|1|1|1' WHERE UserGroupId=1");
         Site.Db($"UPDATE D_InfoModel SET Charge='{charge},Integral=1_5' WHERE ModelId=1");

@@ -248,7 +248,7 @@ public class OtherTests
         Assert.Contains("成功修改信息", b.PostBack(page, "Button1", new() { ["txtTatalPage"] = "共{PageCount}页{Count}条" }).Html);
         Assert.Contains("圆点分页", b.Get("admin/other/pagerlist.aspx").Html);
 
-        var col = Site.Id("INSERT INTO D_Column (ModelId,CnName,EnName,Charge,AddTime) VALUES (1,N'lp',N'lp','ReadColumn=0,ReadInfo=0,ConsumePoint=0,IPLimit=0',GETDATE()); SELECT SCOPE_IDENTITY()");
+        var col = ColumnTests.AddColumn("lp", "lp");
         Site.Db($"DELETE FROM D_U_Article WHERE Col_Id={col}");   // items another test left under a column number used again
         for (int i = 1; i <= 3; i++) Site.Db($"INSERT INTO D_U_Article (Col_Id,Title,Content,AddTime) VALUES ({col},N'lp {i}',N'x',GETDATE())");
         var template = Path.Combine(Site.Root, "src", "template", $"{Site.Db("SELECT FolderName FROM D_TemplateProgram WHERE IsUse=1")}", "likepage_test.html");
@@ -270,7 +270,7 @@ public class OtherTests
             Assert.Contains("两条一页复制", b.Get("admin/other/likepagelist.aspx").Html);
             Assert.DoesNotContain("两条一页复制", Delete(b, "admin/other/likepagelist.aspx", "两条一页复制").Html);
         }
-        finally { File.Delete(template); Site.Db($"DELETE FROM D_U_Article WHERE Col_Id={col}; DELETE FROM D_Column WHERE ColId={col}"); }   // the label wizards list the model's first column
+        finally { File.Delete(template); Site.Db($"DELETE FROM D_U_Article WHERE Col_Id={col}; DELETE FROM D_Column WHERE ColId={col}"); }
         Assert.DoesNotContain("圆点分页", Delete(b, "admin/other/pagerlist.aspx", "圆点分页").Html);
     }
 
@@ -313,7 +313,7 @@ public class OtherTests
         Assert.False(page.Fields.ContainsKey(row + "CheckIndexPage"));
         Assert.Equal("3", page.Fields[row + "txtSinglePageId"]);
 
-        var col = Site.Id("INSERT INTO D_Column (ModelId,CnName,EnName,IsCreateInfo,AddTime) VALUES (1,N'一键',N'yijian',1,GETDATE()); SELECT SCOPE_IDENTITY()");
+        var col = ColumnTests.AddColumn("一键", "yijian", new() { ["CreateInfoPage"] = "True" });
         Site.Db($"INSERT INTO D_U_Article (Col_Id,Title,Content,AddTime) VALUES ({col},N'一键生成的内容',N'x',GETDATE())");
         var newest = Site.Id("SELECT MAX(Id) FROM D_U_Article");
         Site.Db("INSERT INTO D_SinglePage (Title,EnName,FilePath,FileName,ExpandName,Template,MobileTemplate,Content,OutUrl,Keywords,Description,Image,Memo,AddTime) VALUES (N'一键单页','','html/single','yjdy','','singlepage.html','',N'<p>一键单页的内容</p>','','','','','',GETDATE())");

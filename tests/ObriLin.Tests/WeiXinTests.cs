@@ -53,8 +53,7 @@ public class WeiXinTests
     [Fact]
     public void WeChatPagesShowAnItemToTheSignedInMember()
     {
-        // OrderId 99: LabelTests' column wizard takes the model's first root column to be its own
-        var col = Convert.ToInt32(Site.Db("INSERT INTO D_Column (ModelId,CnName,EnName,OrderId,Charge,AddTime) VALUES (1,N'wxcol','wxcol',99,'Auditing=0,ReadColumn=0,ReadInfo=1,ConsumePoint=0,IPLimit=0',GETDATE()); SELECT SCOPE_IDENTITY()"));
+        var col = ColumnTests.AddColumn("wxcol", "wxcol");
         var id = Site.Db($"INSERT INTO D_U_Article (Col_Id,Title,Content,AddTime) VALUES ({col},N'微信文章',N'微信正文',GETDATE()); SELECT SCOPE_IDENTITY()");
         Site.Db($"UPDATE D_Column SET WeiXinInfoTemplate='weixin/content.html' WHERE ColId={col}");
         var b = WeChatUser("reader");
