@@ -99,7 +99,7 @@ namespace D.BLL
             if (dr == null)
                 return;
             B_Column bllColumn = new B_Column();
-            M_Column column = bllColumn.GetModel(dr.Table.Columns.Contains("Col_Id") ? Convert.ToInt32(dr["Col_Id"]) : 0) ?? new M_Column();
+            M_Column column = bllColumn.GetModel(bllCreate.GetInfoColId(model, dr)) ?? new M_Column();
             bool columnPage = false, columnInfo = false;
             foreach (DataRow field in new B_InfoModel().GetModelUseColumnField(model.TableName).Rows)
             {

@@ -99,8 +99,9 @@ namespace D.BLL
                 string ids = string.Empty;
                 foreach (int colId in ColIds(parts.Length > 1 ? parts[1] : ""))
                     ids += (ids.Length > 0 ? "," : "") + new B_Column().GetChildId(colId, true);
+                M_InfoModel model = new B_InfoModel().GetModel(int.Parse(parts[0]));
                 if (ids.Length > 0)
-                    CreateInfo(new B_InfoModel().GetModel(int.Parse(parts[0])), "[Col_Id] IN (" + ids + ")", parts.Length > 2 ? parts[2] : "", isMobile);
+                    CreateInfo(model, B_Create.ColumnWhere(model, ids.Split(',')), parts.Length > 2 ? parts[2] : "", isMobile);
             }
         }
 

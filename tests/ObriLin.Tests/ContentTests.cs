@@ -72,19 +72,26 @@ public class ContentTests
     }
 
     [Fact]
-    public void SavingAnItemWritesItsStaticPageWhereTheColumnGeneratesPages()
+    public void ItemsSavedInAColumnThatGeneratesPagesAreWrittenLinkedAndListed()
     {
         var b = AdminTests.Admin();
-        Assert.Contains("成功添加栏目", b.PostBack(b.Get("admin/column/SetColumn.aspx"), "ObriLin_Submit", new() { ["txtCnName"] = "静态栏目", ["txtEnName"] = "jtlm", ["CreateInfoPage"] = "True", ["InfoSaveDir"] = "1" }).Html);
-        var col = Site.Db("SELECT ColId FROM D_Column WHERE EnName='jtlm'").ToString();
-        var page = b.PostBack(b.Get("admin/info/Set_Article.aspx"), "Button1", new() { ["ObriLin_Title"] = "静态文章", ["ObriLin_Content"] = "<p>静态内容</p>", ["ObriLin_suoshufenlei"] = "静态栏目", ["ObriLin_suoshufenlei_Id"] = col });
-        Assert.Contains("成功添加信息", page.Html);
-        var file = Path.Combine(Site.Root, "src", "html", "jtlm", ArticleId("静态文章") + ".html");
-        Assert.True(File.Exists(file));
-        var html = File.ReadAllText(file);
-        Assert.Contains("<h1>静态文章</h1>", html);
-        Assert.Contains("<p>静态内容</p>", html);
-        Assert.Contains("静态栏目", html);
+        var col = ColumnTests.AddColumn("静态栏目", "jtlm", new() { ["InfoSaveDir"] = "1" });   // a new column generates its pages (the site's IsHtml)
+        foreach (var title in new[] { "静态文章", "静态文章二" })
+        {
+            var page = b.PostBack(b.Get("admin/info/Set_Article.aspx"), "Button1", new() { ["ObriLin_Title"] = title, ["ObriLin_Content"] = "<p>静态内容</p>", ["ObriLin_suoshufenlei"] = "静态栏目", ["ObriLin_suoshufenlei_Id"] = col.ToString() });
+            Assert.Contains("成功添加信息", page.Html);
+            var html = File.ReadAllText(Path.Combine(Site.Root, "src", "html", "jtlm", ArticleId(title) + ".html"));   // written on save
+            Assert.Contains($"<h1>{title}</h1>", html);
+            Assert.Contains("静态栏目", html);
+        }
+        File.Delete(Path.Combine(Site.Root, "src", "html", "index.html"));
+        var v = new Browser();
+        var link = Regex.Match(v.Get("Default.aspx").Html, "href=\"/([^\"]+)\">静态文章二</a>").Groups[1].Value;
+        var item = v.Get(link.Replace("&amp;", "&"));
+        Assert.EndsWith($"html/jtlm/{ArticleId("静态文章二")}.html", item.Url);   // through the item's column, to its page
+        Assert.Contains("<h1>静态文章二</h1>", item.Html);
+        ColumnTests.SaveColumn(b, $"admin/column/SetColumn.aspx?ColId={col}", new() { ["IsCreate"] = "False" });
+        Assert.Contains(">静态文章二</a>", v.Get($"Column.aspx?ModelId={ArticleModel}&ColId={col}").Html);
     }
 
     [Fact]
