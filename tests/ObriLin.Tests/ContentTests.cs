@@ -90,6 +90,10 @@ public class ContentTests
         var item = v.Get(link.Replace("&amp;", "&"));
         Assert.EndsWith($"html/jtlm/{ArticleId("静态文章二")}.html", item.Url);   // through the item's column, to its page
         Assert.Contains("<h1>静态文章二</h1>", item.Html);
+        var list = v.Get($"Column.aspx?ModelId={ArticleModel}&ColId={col}");   // written now, then shown
+        Assert.EndsWith("html/jtlm/index.html", list.Url);
+        Assert.Contains(">静态文章</a>", list.Html);
+        Assert.Contains(">静态文章二</a>", list.Html);
         ColumnTests.SaveColumn(b, $"admin/column/SetColumn.aspx?ColId={col}", new() { ["IsCreate"] = "False" });
         Assert.Contains(">静态文章二</a>", v.Get($"Column.aspx?ModelId={ArticleModel}&ColId={col}").Html);
     }
