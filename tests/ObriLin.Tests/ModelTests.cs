@@ -206,6 +206,35 @@ public class ModelTests
         Assert.Contains($"<td>admin</td><td>2</td>", Regex.Replace(counted.Html, "\\s+", ""));
     }
     [Fact]
+    public void TheInstalledArticleFormKeepsItsFieldsWhenAFieldIsAddedOrFiltered()
+    {
+        var b = AdminTests.Admin();
+        // Mono serves a rewritten page within a second or so; the generator rewrites the shipped Set_Article page and its code, both go back for the other jobs
+        Page Form(bool generated)
+        {
+            var page = b.Get("admin/info/Set_Article.aspx");
+            for (int i = 0; i < 20 && page.Has("name=\"ObriLin_SubTitle\"") != generated; i++) { Thread.Sleep(250); page = b.Get("admin/info/Set_Article.aspx"); }
+            return page;
+        }
+        var shipped = new[] { "src/admin/info/Set_Article.aspx", "src/Garvanex/aspx/admin/Set_Article.aspx.cs" }.ToDictionary(f => Path.Combine(Site.Root, f), f => File.ReadAllBytes(Path.Combine(Site.Root, f)));
+        try
+        {
+            Assert.Contains("成功添加字段", SaveField(b, "D_U_Article", new() { ["Alias"] = "副标题", ["Name"] = "SubTitle", ["FieldData"] = "Text" }).Html);
+            Assert.Contains("成功修改字段", SaveField(b, "D_U_Article", new() { ["IsFilterWord"] = "True" }, FieldId("D_U_Article", "Content")).Html);
+            var form = Form(true);
+            foreach (var f in new[] { "Title", "suoshufenlei", "Author", "Source", "Multiple", "IsFocus", "Content", "ImageText", "Star", "SubTitle" })
+                Assert.Contains($"name=\"ObriLin_{f}\"", form.Html);
+            foreach (var t in new[] { "甲", "乙" })
+                Assert.Contains("成功添加信息", b.PostBack(form, "Button1", new() { ["ObriLin_Title"] = "表单" + t, ["ObriLin_SubTitle"] = "副" + t }).Html);
+            Assert.Equal(2, Site.Id("SELECT COUNT(*) FROM D_U_Article WHERE SubTitle LIKE N'副%'"));
+        }
+        finally
+        {
+            foreach (var f in shipped) File.WriteAllBytes(f.Key, f.Value);
+            Form(false);
+        }
+    }
+    [Fact]
     public void FieldImageDrawsAFieldAndFieldValuesAreReset()
     {
         var b = AdminTests.Admin();
