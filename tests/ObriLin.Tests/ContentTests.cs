@@ -13,7 +13,7 @@ public class ContentTests
 
     static int ArticleId(string title) => Convert.ToInt32(Site.Db($"SELECT Id FROM D_U_Article WHERE Title=N'{title}'"));
 
-    static Page AddArticle(Browser b, string title) =>
+    internal static Page AddArticle(Browser b, string title) =>
         b.PostBack(b.Get("admin/info/Set_Article.aspx"), "Button1", new() { ["ObriLin_Title"] = title, ["ObriLin_Content"] = "<p>" + title + "的内容</p>" });
 
     [Fact]

@@ -235,6 +235,17 @@ public class ModelTests
         }
     }
     [Fact]
+    public void TheStatisticsOfferTheInstalledModelsAndCountTheirItems()
+    {
+        var b = AdminTests.Admin();
+        var article = ModelId("Article").ToString();
+        Assert.Contains($"value=\"{article}\">文章</option>", b.Get("admin/model/tongjiusersubmit.aspx").Html);
+        int Total() => int.Parse(Regex.Match(Regex.Replace(b.PostBack(b.Get("admin/model/tongjiadminsubmit.aspx"), "Button1", new() { ["DropInfoModel"] = article }).Html, "\\s+", ""), "全站合计</td><td>(\\d+)<").Groups[1].Value);
+        var before = Total();
+        ContentTests.AddArticle(b, "统计文章");
+        Assert.Equal(before + 1, Total());
+    }
+    [Fact]
     public void FieldImageDrawsAFieldAndFieldValuesAreReset()
     {
         var b = AdminTests.Admin();

@@ -47,3 +47,5 @@ ALTER TABLE [D_U_Article] ADD [UploadFile] ntext NULL;
 ALTER TABLE [D_U_Article] ADD [UploadFile_click] int NOT NULL DEFAULT (0);
 ALTER TABLE [D_U_Article] ADD [suijishu] nvarchar(255) NULL;
 UPDATE [D_Field] SET [IsUserList]=1 WHERE [TableName]=N'D_U_Article' AND [Name]=N'Title';
+INSERT INTO [D_Field] ([TableName],[Name],[Alias],[Description],[FieldData],[DataType],[Content],[IsNotNull],[IsList],[IsListSearch],[OrderId],[AddDate]) VALUES (N'D_U_Article',N'AdminId',N'管理员编号',N'',N'Text',N'int',N'TextLength=100px,IsPassWord=text,DefaultValue=0',0,0,0,15,GETDATE());
+INSERT INTO [D_Field] ([TableName],[Name],[Alias],[Description],[FieldData],[DataType],[Content],[IsNotNull],[IsList],[IsListSearch],[OrderId],[AddDate]) VALUES (N'D_U_Article',N'UserId',N'会员编号',N'',N'Text',N'int',N'TextLength=100px,IsPassWord=text,DefaultValue=0',0,0,0,16,GETDATE());
