@@ -129,6 +129,26 @@ public class ColumnTests
     }
 
     [Fact]
+    public void ARadioFieldDrawnFromAChosenColumnListsItsChildren()
+    {
+        var b = AdminTests.Admin();
+        SaveColumn(b, "admin/column/SetColumn.aspx", new() { ["txtCnName"] = "产地", ["txtEnName"] = "chandi" });
+        SaveColumn(b, $"admin/column/SetColumn.aspx?ParentId={ColId("chandi")}", new() { ["txtCnName"] = "江西", ["txtEnName"] = "jiangxi" });
+        ModelTests.AddModel(b, "茶叶", "Tea");
+        // 选择栏目 opens the picker; the column ticked there goes into the boxes its script names
+        var set = b.Get("admin/field/SetField.aspx?TableName=D_U_Tea");
+        var pick = b.Get("admin/field/" + System.Net.WebUtility.HtmlDecode(Regex.Match(set.Html, "'选择栏目','([^']*RadioType[^']*)'").Groups[1].Value));
+        pick = b.PostBack(pick, eventTarget: "ColTree", eventArgument: "p0");
+        var script = b.PostBack(pick, "Button1", new() { ["ColTree$c"] = Regex.Match(pick.Html, "value=\"([\\d_]+)\" /> <label[^>]*>产地<").Groups[1].Value }).Html;
+        var fields = new Dictionary<string, string> { ["Alias"] = "产地", ["Name"] = "Origin", ["FieldData"] = "Radio" };
+        foreach (Match m in Regex.Matches(script, "ObriLin_\\$\\('(\\w+)'\\)\\.value='([^']*)'")) fields[m.Groups[1].Value] = m.Groups[2].Value;
+        Assert.Contains("成功添加字段", b.PostBack(set, "ObriLin_Submit", fields).Html);
+        var form = b.Get("admin/info/Set_Tea.aspx").Html;
+        Assert.Contains(">江西</option>", form);
+        Assert.DoesNotContain(">产地</option>", form);
+    }
+
+    [Fact]
     public void SpecialsAreAddedEditedListedAndDeleted()
     {
         var b = AdminTests.Admin();
