@@ -124,6 +124,39 @@ public class ColumnTests
     }
 
     [Fact]
+    public void AColumnsOwnInputFormHasTheModelsFields()
+    {
+        var b = AdminTests.Admin();
+        var set = b.Get("admin/column/SetColumn.aspx");
+        var web = Regex.Match(set.Html, "name=\"(CheckInsertWeb\\$\\d+)\"[^>]*value=\"(\\d+)\"[^<]*<label[^>]*>录入文章").Groups;
+        SaveColumn(b, "admin/column/SetColumn.aspx", new() { ["txtCnName"] = "专栏", ["txtEnName"] = "zhuanlan", ["RadIsExpandHtml"] = "True", [web[1].Value] = web[2].Value });
+        var list = b.Get("admin/column/ColumnList.aspx");
+        Assert.Contains("成功生成栏目录入界面", b.PostBack(list, eventTarget: ModelTests.RowButton(list, "专栏", "LinkButton1")).Html);
+        var form = b.Get($"admin/info/Set_Article_Column_{ColId("zhuanlan")}.aspx").Html;
+        Assert.All(new[] { "Title", "Author", "Content", "Star" }, f => Assert.Contains($"name=\"ObriLin_{f}\"", form));
+    }
+
+    [Fact]
+    public void ARadioFieldDrawnFromAChosenColumnListsItsChildren()
+    {
+        var b = AdminTests.Admin();
+        SaveColumn(b, "admin/column/SetColumn.aspx", new() { ["txtCnName"] = "产地", ["txtEnName"] = "chandi" });
+        SaveColumn(b, $"admin/column/SetColumn.aspx?ParentId={ColId("chandi")}", new() { ["txtCnName"] = "江西", ["txtEnName"] = "jiangxi" });
+        ModelTests.AddModel(b, "茶叶", "Tea");
+        // 选择栏目 opens the picker; the column ticked there goes into the boxes its script names
+        var set = b.Get("admin/field/SetField.aspx?TableName=D_U_Tea");
+        var pick = b.Get("admin/field/" + System.Net.WebUtility.HtmlDecode(Regex.Match(set.Html, "'选择栏目','([^']*RadioType[^']*)'").Groups[1].Value));
+        pick = b.PostBack(pick, eventTarget: "ColTree", eventArgument: "p0");
+        var script = b.PostBack(pick, "Button1", new() { ["ColTree$c"] = Regex.Match(pick.Html, "value=\"([\\d_]+)\" /> <label[^>]*>产地<").Groups[1].Value }).Html;
+        var fields = new Dictionary<string, string> { ["Alias"] = "产地", ["Name"] = "Origin", ["FieldData"] = "Radio" };
+        foreach (Match m in Regex.Matches(script, "ObriLin_\\$\\('(\\w+)'\\)\\.value='([^']*)'")) fields[m.Groups[1].Value] = m.Groups[2].Value;
+        Assert.Contains("成功添加字段", b.PostBack(set, "ObriLin_Submit", fields).Html);
+        var form = b.Get("admin/info/Set_Tea.aspx").Html;
+        Assert.Contains(">江西</option>", form);
+        Assert.DoesNotContain(">产地</option>", form);
+    }
+
+    [Fact]
     public void SpecialsAreAddedEditedListedAndDeleted()
     {
         var b = AdminTests.Admin();
