@@ -69,6 +69,7 @@ public partial class common_SelectColumn : System.Web.UI.Page
     private void ColTreeBind(FlyTreeNodeCollection nodes)
     {
         modelColumn = bllColumn.GetModel(StartId);
+        if (StartId == 0) modelColumn = new M_Column();   // 0：全部栏目的根（GetModel 对没有的栏目返回 null）
         if (modelColumn != null)
         {
             bllColumn.GetList(StartId, false);
