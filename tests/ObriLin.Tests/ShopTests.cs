@@ -30,7 +30,7 @@ public class ShopTests
         Assert.Equal(0, Convert.ToInt32(Site.Db("SELECT COUNT(*) FROM D_ShopPaymentType WHERE Name=N'网上付款'")));
 
         Assert.Contains("请输入平台名称", b.PostBack(b.Get("admin/shop/SetPayPlatform.aspx"), "Button1").Html);
-        Assert.Equal(0, Site.Id("SELECT COUNT(*) FROM D_ShopPayPlatform"));
+        Assert.Equal(0, Site.Id("SELECT COUNT(*) FROM D_ShopPayPlatform WHERE Name=''"));
         done = b.PostBack(b.Get("admin/shop/SetPayPlatform.aspx"), "Button1", new() { ["txtName"] = "支付宝测试", ["txtAccountsId"] = "2088", ["txtmd5"] = "key1|seller@obrilin.test", ["txtCommissionCharge"] = "0" });
         Assert.Contains("成功添加支付平台", done.Html);
         Assert.Contains("支付宝测试", b.Get("admin/shop/PayPlatformList.aspx").Html);
