@@ -9,15 +9,12 @@ public class ColumnTests
 {
     public ColumnTests() => Site.EnsureInstalled();
 
-    static int NewColumn(string name, int parentId) =>
-        Convert.ToInt32(Site.Db($"INSERT INTO D_Column (ParentId,CnName,EnName,OrderId,AddTime) VALUES ({parentId},N'{name}','c',0,GETDATE()); SELECT SCOPE_IDENTITY()"));
-
     [Fact]
     public void ExpandFieldIsAddedAndShownAgain()
     {
         Site.EnsureInstalled();
-        var parent = NewColumn("新闻中心", 0);
-        var col = NewColumn("国内新闻", parent);
+        var parent = AddColumn("新闻中心", "xwzx");
+        var col = AddColumn("国内新闻", "gnxinwen", parentId: parent);
 
         var b = new Browser();
         var page = b.Get($"admin/column/setexpandfield.aspx?ColId={col}");
@@ -47,11 +44,11 @@ public class ColumnTests
 
     internal static Page SaveColumn(Browser b, string url, Dictionary<string, string> fields) => b.PostBack(b.Get(url), "ObriLin_Submit", fields);
 
-    /// <summary>A column made as a person makes it, through admin/column/SetColumn with the form's other fields as given; its ColId.</summary>
-    internal static int AddColumn(string cnName, string enName, Dictionary<string, string> fields = null)
+    /// <summary>A column made as a person makes it, through admin/column/SetColumn (under parentId) with the form's other fields as given; its ColId.</summary>
+    internal static int AddColumn(string cnName, string enName, Dictionary<string, string> fields = null, int parentId = 0)
     {
         var form = new Dictionary<string, string>(fields ?? new()) { ["txtCnName"] = cnName, ["txtEnName"] = enName };
-        Assert.Contains("成功添加栏目", SaveColumn(AdminTests.Admin(), "admin/column/SetColumn.aspx", form).Html);
+        Assert.Contains("成功添加栏目", SaveColumn(AdminTests.Admin(), $"admin/column/SetColumn.aspx?ParentId={parentId}", form).Html);
         return ColId(enName);
     }
 
@@ -98,8 +95,8 @@ public class ColumnTests
     public void ColumnExpandFieldsAreListedAndInherited()
     {
         var b = AdminTests.Admin();
-        var parent = NewColumn("图书", 0);
-        var child = NewColumn("小说", parent);
+        var parent = AddColumn("图书", "tushu");
+        var child = AddColumn("小说", "xiaoshuo", parentId: parent);
         var field = Convert.ToInt32(Site.Db($"INSERT INTO D_ExpandField (ColId,Alias,FieldData,Content) VALUES ({parent},N'页数','int','TextLength=8'); SELECT SCOPE_IDENTITY()"));
         Assert.Contains("页数", b.Get($"admin/column/ExpandFieldList.aspx?ColId={parent}").Html);
         var pick = b.Get($"admin/column/ParentExpandField.aspx?ColId={child}");
@@ -113,7 +110,7 @@ public class ColumnTests
     public void PickersListColumnsAndDictionary()
     {
         var b = AdminTests.Admin();
-        var col = NewColumn("选择我", 0);
+        var col = AddColumn("选择我", "xuanzewo");
         Assert.Contains("选择我", b.Get("admin/column/SelectColumn.aspx?ControlId=txtCol").Html);
         Assert.Contains(">广东</a>", b.Get("admin/column/SelectDictionary.aspx?ControlId=txtArea&ParentId=1").Html);
         var tree = b.Get("common/SelectDictionary.aspx?ControlId=txtArea&StartId=3&v=5");
@@ -140,8 +137,7 @@ public class ColumnTests
     public void ARadioFieldDrawnFromAChosenColumnListsItsChildren()
     {
         var b = AdminTests.Admin();
-        SaveColumn(b, "admin/column/SetColumn.aspx", new() { ["txtCnName"] = "产地", ["txtEnName"] = "chandi" });
-        SaveColumn(b, $"admin/column/SetColumn.aspx?ParentId={ColId("chandi")}", new() { ["txtCnName"] = "江西", ["txtEnName"] = "jiangxi" });
+        AddColumn("江西", "jiangxi", parentId: AddColumn("产地", "chandi"));
         ModelTests.AddModel(b, "茶叶", "Tea");
         // 选择栏目 opens the picker; the column ticked there goes into the boxes its script names
         var set = b.Get("admin/field/SetField.aspx?TableName=D_U_Tea");

@@ -317,14 +317,9 @@ public class MemberTests
     [Fact]
     public void AMemberAddsTwoArticlesWhileColumnOneHasSubColumns()
     {
-        var admin = AdminTests.Admin();
         if (Site.Id("SELECT COUNT(*) FROM D_Column WHERE ColId=1") == 0)
-            admin.PostBack(admin.Get("admin/column/SetColumn.aspx"), "ObriLin_Submit", new() { ["txtCnName"] = "第一栏目", ["txtEnName"] = "dylm" });
-        var set = admin.Get("admin/column/SetColumn.aspx?ParentId=1");
-        var fields = new Dictionary<string, string> { ["txtCnName"] = "会员子栏目", ["txtEnName"] = "hyzlm" };
-        foreach (Match m in Regex.Matches(set.Html, "name=\"(RepUserGroup\\$ctl\\d+\\$CheckInsert)\"")) fields[m.Groups[1].Value] = "on";
-        Assert.Contains("成功添加栏目", admin.PostBack(set, "ObriLin_Submit", fields).Html);
-        var sub = Site.Db("SELECT ColId FROM D_Column WHERE EnName='hyzlm'").ToString();
+            ColumnTests.AddColumn("第一栏目", "dylm");
+        var sub = ColumnTests.AddColumn("会员子栏目", "hyzlm", new() { ["RepUserGroup$ctl01$CheckInsert"] = "on" }, parentId: 1).ToString();   // the first member group may insert
         Site.Db("UPDATE D_UserGroup SET InsertPower='11=1|1|1|1' WHERE UserGroupId=1");
         try
         {
