@@ -32,7 +32,6 @@ namespace SqlServerStandIn
         Dictionary<string, object> pars = new Dictionary<string, object>(StringComparer.OrdinalIgnoreCase);
         HashSet<string> strPars = new HashSet<string>(StringComparer.OrdinalIgnoreCase);
         Dictionary<string, string> colTypes;
-        HashSet<string> dateCols;
         Translator tr;
         TokenWriter w;
 
@@ -110,6 +109,8 @@ CREATE TEMP VIEW IF NOT EXISTS information_schema_columns AS SELECT tdbname() AS
         {
             w = writer; pars = ps ?? new Dictionary<string, object>(StringComparer.OrdinalIgnoreCase);
             strPars = strPs ?? new HashSet<string>(StringComparer.OrdinalIgnoreCase); colTypes = null;
+            foreach (var n in strPars)   // a date in another form ('12/11/2026 3:40:00', DateTime.ToString()) as date literals are kept
+            { object o; string d; if (pars.TryGetValue(n, out o) && o is string && (d = TSql.NormDate((string)o)) != null) pars[n] = d; }
             if (Trace) Console.Error.WriteLine("[" + Spid + " " + Db + "] " + sql.Trim());
             try { foreach (var s in TSql.Parse(TSql.Lex(sql))) Exec(s); }
             catch (ReturnSignal) { }
@@ -150,8 +151,8 @@ CREATE TEMP VIEW IF NOT EXISTS information_schema_columns AS SELECT tdbname() AS
                     }
                     Run(tr.Dml(t), 0xC1); return;
                 case "WITH": Run(tr.Dml(t), 0xC1); return;
-                case "INSERT": if (!t[1].Is("INTO")) t.Insert(1, new Tok(TK.Word, "INTO")); DateParams(t); Run(tr.Dml(t), 0xC3); return;
-                case "UPDATE": DateParams(t); Run(tr.Dml(t), 0xC5); return;
+                case "INSERT": if (!t[1].Is("INTO")) t.Insert(1, new Tok(TK.Word, "INTO")); Run(tr.Dml(t), 0xC3); return;
+                case "UPDATE": Run(tr.Dml(t), 0xC5); return;
                 case "DELETE": if (!t[1].Is("FROM")) t.Insert(1, new Tok(TK.Word, "FROM")); Run(tr.Dml(t), 0xC4); return;
                 case "CREATE": Create(t); return;
                 case "DROP": Drop(t); return;
@@ -288,39 +289,14 @@ CREATE TEMP VIEW IF NOT EXISTS information_schema_columns AS SELECT tdbname() AS
             if (colTypes == null)
             {
                 colTypes = new Dictionary<string, string>(StringComparer.OrdinalIgnoreCase);
-                dateCols = new HashSet<string>(StringComparer.OrdinalIgnoreCase);
                 foreach (var r in Query("SELECT p.name, p.type FROM main.sqlite_master m JOIN pragma_table_info(m.name) p WHERE m.type = 'table'"))
                 {
                     string ty = ((r[1] as string) ?? "").ToUpperInvariant(), k = ty.Contains("CHAR") || ty.Contains("TEXT") ? "text" : ty == "BIT" ? "bit" : "num";
                     string old; string n = (string)r[0];
-                    if (ty.Contains("DATE")) dateCols.Add(n);
                     colTypes[n] = colTypes.TryGetValue(n, out old) && old != k ? "?" : k;
                 }
             }
             string v; return colTypes.TryGetValue(name, out v) && v != "?" ? v : null;
-        }
-
-        /// <summary>SQL Server converts a text parameter stored into a datetime column (DateTime.ToString()'s '12/11/2026 03:40:00'):
-        /// such a value is kept as dates are, so that date comparisons find it.</summary>
-        void DateParams(List<Tok> t)
-        {
-            var cols = new List<Tok>(); var vals = new List<List<Tok>>();
-            int v = t.FindIndex(k => k.Is("VALUES")), s = t.FindIndex(k => k.Is("SET")), w;
-            if (v > 3 && t[v - 1].IsOp(")") && t[v + 1].IsOp("("))
-            {
-                cols = TSql.Split(t, t.FindIndex(k => k.IsOp("(")) + 1, v - 1).Select(c => c.Count == 1 ? c[0] : null).ToList();
-                vals = TSql.Split(t, v + 2, TSql.Close(t, v + 1));
-            }
-            else if (t[0].U == "UPDATE" && s > 0)
-                foreach (var a in TSql.Split(t, s + 1, (w = t.FindIndex(s, k => k.Is("WHERE"))) > 0 ? w : t.Count))
-                    if (a.Count == 3 && a[1].IsOp("=")) { cols.Add(a[0]); vals.Add(a.GetRange(2, 1)); }
-            for (int i = 0; i < cols.Count && i < vals.Count; i++)
-            {
-                object o; string d;
-                if (cols[i] != null && vals[i].Count == 1 && vals[i][0].K == TK.Var && pars.TryGetValue(vals[i][0].T, out o) && o is string
-                    && ColType(cols[i].T) != "text" && dateCols.Contains(cols[i].T) && (d = TSql.NormDate((string)o)) != null)
-                    pars[vals[i][0].T] = d;
-            }
         }
 
         Tok Global(string name)
