@@ -124,9 +124,8 @@ public class ColumnTests
     public void AColumnsOwnInputFormHasTheModelsFields()
     {
         var b = AdminTests.Admin();
-        var set = b.Get("admin/column/SetColumn.aspx");
-        var web = Regex.Match(set.Html, "name=\"(CheckInsertWeb\\$\\d+)\"[^>]*value=\"(\\d+)\"[^<]*<label[^>]*>录入文章").Groups;
-        SaveColumn(b, "admin/column/SetColumn.aspx", new() { ["txtCnName"] = "专栏", ["txtEnName"] = "zhuanlan", ["RadIsExpandHtml"] = "True", [web[1].Value] = web[2].Value });
+        var web = Regex.Match(b.Get("admin/column/SetColumn.aspx").Html, "name=\"(CheckInsertWeb\\$\\d+)\"[^>]*value=\"(\\d+)\"[^<]*<label[^>]*>录入文章").Groups;
+        AddColumn("专栏", "zhuanlan", new() { ["RadIsExpandHtml"] = "True", [web[1].Value] = web[2].Value });
         var list = b.Get("admin/column/ColumnList.aspx");
         Assert.Contains("成功生成栏目录入界面", b.PostBack(list, eventTarget: ModelTests.RowButton(list, "专栏", "LinkButton1")).Html);
         var form = b.Get($"admin/info/Set_Article_Column_{ColId("zhuanlan")}.aspx").Html;
