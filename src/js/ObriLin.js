@@ -147,3 +147,32 @@ function setBitField(tableName, keyName, id, fieldName) {
     if (fieldName === undefined) { fieldName = id; id = keyName; keyName = 'Id'; }
     D.BLL.B_InfoModel.SetBitField(tableName, keyName, String(id), fieldName, function (r) { if (r.value) ObriLin_$('bitfield_' + fieldName + '_' + id).innerHTML = r.value; });
 }
+// 商品的规格（商品页 shop/content.html）：user/shop/ajaxguige.aspx 列出的规格组合写进 guige 层（没有规格时不写），点一行选中它为 Guige
+function ShowGuige(path, guige, content) {
+    if (!guige) return;
+    var x = new XMLHttpRequest();
+    x.open('GET', path + '/user/shop/ajaxguige.aspx?guige=' + guige + '&guigecontent=' + content, true);
+    x.onreadystatechange = function () {
+        if (x.readyState != 4 || x.status != 200) return;
+        ObriLin_$('guige').innerHTML = x.responseText;
+        var rows = ObriLin_$('guige').getElementsByTagName('tr'), i;
+        for (i = 0; i < rows.length; i++) rows[i].onclick = function () {
+            for (var j = 0; j < rows.length; j++) rows[j].style.background = rows[j] == this ? '#ddd' : '';
+            ObriLin_$('Guige').value = this.cells[0].innerText;
+        };
+    };
+    x.send();
+}
+// 购买按钮（商品页，admin/style/Shop.aspx 写的 addCart(网站根路径, 模型, 栏目, 信息)）：把数量框 Number 的数量和选中的规格 Guige
+// 放入购物车（user/shop/addCart.aspx），显示其回答 "1$提示$购物车中的商品种数"（失败时为 0）
+function addCart(path, modelId, colId, id) {
+    var x = new XMLHttpRequest(), n = ObriLin_$('Number'), g = ObriLin_$('Guige');
+    x.open('POST', path + '/user/shop/addCart.aspx', true);
+    x.setRequestHeader('Content-Type', 'application/x-www-form-urlencoded');
+    x.onreadystatechange = function () {
+        if (x.readyState != 4) return;
+        var r = x.responseText.split('$');
+        alert(r[1] + (r[0] == '1' ? '，购物车中有 ' + r[2] + ' 种商品' : ''));
+    };
+    x.send('ModelId=' + modelId + '&ColId=' + colId + '&Id=' + id + '&Number=' + (n ? n.value : 1) + '&Guige=' + encodeURIComponent(g ? g.value : ''));
+}

@@ -48,13 +48,24 @@ public class ShopTests
     }
 
     [Fact]
-    public void AProductAddedInTheBackOfficeOpensOnItsPage()
+    public void AVisitorPutsAProductFromItsPageIntoTheCart()
     {
         var model = ShopModel();
         var b = AdminTests.Admin();
-        Assert.Contains("成功添加信息", b.PostBack(b.Get("admin/info/Set_shop.aspx"), "Button1", new() { ["ObriLin_Name"] = "后台商品", ["ObriLin_Unit"] = "件", ["ObriLin_RetailPrice"] = "9" }).Html);
-        var page = new Browser().Get($"Info.aspx?ModelId={model}&ColId=0&Id={Site.Id("SELECT Id FROM D_Shop_shop1 WHERE Name=N'后台商品'")}");   // a product has no column
-        Assert.Contains(">首页</a>", page.Html);   // the shipped content page, which names no product field
+        Assert.Contains("成功添加信息", b.PostBack(b.Get("admin/info/Set_shop.aspx"), "Button1", new() { ["ObriLin_Name"] = "后台商品", ["ObriLin_Unit"] = "件", ["ObriLin_MarketPrice"] = "12", ["ObriLin_RetailPrice"] = "9", ["ObriLin_Kucun"] = "5", ["txtSpecificationsId"] = "1…红$1…蓝", ["txtSpecificationsContent"] = "红色款☂蓝色款" }).Html);
+        var visitor = new Browser();
+        var page = visitor.Get($"Info.aspx?ModelId={model}&ColId=0&Id={Site.Id("SELECT Id FROM D_Shop_shop1 WHERE Name=N'后台商品'")}");   // a product has no column
+        Assert.Contains("<h1>后台商品</h1>", page.Html);                 // the shop model's content template, shop/content.html
+        Assert.Contains("市场价：￥12 零售价：￥9 库存：5件", page.Html);
+        var specs = Regex.Match(page.Html, "ShowGuige\\('', '([^']*)', '([^']*)'\\)");   // the page's script lists the specifications
+        var rows = Regex.Matches(visitor.Get($"user/shop/ajaxguige.aspx?guige={specs.Groups[1].Value}&guigecontent={specs.Groups[2].Value}").Html, "<tr><td>([^<]*)</td><td>([^<]*)</td>");
+        Assert.Equal("蓝色款", rows[1].Groups[2].Value);
+        var buy = Regex.Match(page.Html, "addCart\\('', (\\d+), (\\d+), (\\d+)\\)");   // the button's script posts what its arguments, the number box and the picked row give
+        Assert.Equal("1$成功放入购物车$1", visitor.Send(new HttpRequestMessage(HttpMethod.Post, "user/shop/addCart.aspx") { Content = new FormUrlEncodedContent(new Dictionary<string, string> { ["ModelId"] = buy.Groups[1].Value, ["ColId"] = buy.Groups[2].Value, ["Id"] = buy.Groups[3].Value, ["Number"] = "2", ["Guige"] = rows[1].Groups[1].Value }) }));
+        b.Get("admin/shop/CreateShopCart.aspx");                                // the page's cart link, once the back office has generated it
+        var cart = visitor.Get(Regex.Match(page.Html, "href=\"([^\"]*)\">查看购物车").Groups[1].Value);
+        cart = visitor.Get(new Uri(new Uri(cart.Url), Regex.Match(cart.Html, "src=\"([^\"]*shoppingcart.aspx)").Groups[1].Value).ToString());
+        Assert.Contains("后台商品</a> 1…蓝", cart.Html);
     }
 
     /// <summary>The shop model (install/model/shop.sql, ticked at install) and a product in it; returns "ModelId", "Id".</summary>
