@@ -32,6 +32,9 @@ public class FrontendTests
         Assert.Contains($"<h1>{Site.Db("SELECT SiteName FROM D_Site")}</h1>", home.Html);
         Assert.Contains($"Column.aspx?ModelId=1&ColId={col}\">fe1</a>", home.Html);
         Assert.Contains(">fe1 11</a>", home.Html);
+        var phone = b.Send(new HttpRequestMessage(HttpMethod.Get, "Default.aspx") { Headers = { { "User-Agent", "Mozilla/5.0 (iPhone; CPU iPhone OS 17_0 like Mac OS X) Mobile/15E148" } } });
+        Assert.Contains("width=device-width", phone);                       // the site's phone home template, mobile/default.html
+        Assert.Contains(">fe1 11</a>", phone);
 
         var list = b.Get($"Column.aspx?ModelId=1&ColId={col}");
         Assert.Contains(">fe1 11</a>", list.Html);
