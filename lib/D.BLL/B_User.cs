@@ -69,7 +69,7 @@ namespace D.BLL
         public void CheckIsLoginToMobile()
         {
             if (!IsLogin())
-                HttpContext.Current.Response.Redirect(Param.ApplicationRootPath + "/user/m_login.aspx?ReturnUrl=" + HttpUtility.UrlEncode(HttpContext.Current.Request.RawUrl));
+                HttpContext.Current.Response.Redirect(Param.ApplicationRootPath + "/user/m/login.aspx?ReturnUrl=" + HttpUtility.UrlEncode(HttpContext.Current.Request.RawUrl));
         }
 
         /// <summary>

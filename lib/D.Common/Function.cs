@@ -409,12 +409,12 @@ namespace D.Common
         }
 
         /// <summary>
-        /// 手机页面的提示信息：转到 user/m_msg.aspx
+        /// 手机页面的提示信息：转到 user/m/msg.aspx
         /// </summary>
         public static void MobileMsg(int flag, string msg)
         {
             Context.Session["UserMsg"] = UrlEncode(msg);
-            Context.Response.Redirect(Param.ApplicationRootPath + "/user/m_msg.aspx?Flag=" + flag);
+            Context.Response.Redirect(Param.ApplicationRootPath + "/user/m/msg.aspx?Flag=" + flag);
         }
 
         /// <summary>

@@ -1,9 +1,9 @@
-<%@ Page Language="C#" AutoEventWireup="true" ValidateRequest="false" CodeBehind="m_addarticle.aspx.cs" Inherits="user_m_addarticle" %>
+<%@ Page Language="C#" AutoEventWireup="true" ValidateRequest="false" CodeBehind="addarticle.aspx.cs" Inherits="user_m_addarticle" %>
 <!DOCTYPE html>
 <html>
 <head runat="server">
 <title></title>
-<script type="text/javascript" src="../js/ObriLin.js"></script>
+<script type="text/javascript" src="../../js/ObriLin.js"></script>
 </head>
 <body>
 <form id="form1" runat="server" enctype="multipart/form-data">

@@ -1,4 +1,4 @@
-<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="m_message.aspx.cs" Inherits="user_m_message" %>
+<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="message.aspx.cs" Inherits="user_m_message" %>
 <!DOCTYPE html>
 <html>
 <head id="Head1" runat="server">
@@ -7,7 +7,7 @@
 </head>
 <body>
 <form id="form1" runat="server">
-<ul><asp:Repeater ID="RepFavorite" runat="server" OnItemCommand="RepFavorite_ItemCommand"><ItemTemplate><li><a href="m_readmessage.aspx?Id=<%# Eval("Id") %>"><%# Eval("Title") %></a> <%# Eval("Sender") %> <%# Eval("AddTime") %></li></ItemTemplate></asp:Repeater></ul>
+<ul><asp:Repeater ID="RepFavorite" runat="server" OnItemCommand="RepFavorite_ItemCommand"><ItemTemplate><li><a href="readmessage.aspx?Id=<%# Eval("Id") %>"><%# Eval("Title") %></a> <%# Eval("Sender") %> <%# Eval("AddTime") %></li></ItemTemplate></asp:Repeater></ul>
 </form>
 </body>
 </html>

@@ -1,4 +1,4 @@
-<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="m_msg.aspx.cs" Inherits="user_m_msg" %>
+<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="msg.aspx.cs" Inherits="user_m_msg" %>
 <!DOCTYPE html>
 <html>
 <head id="Head1" runat="server">

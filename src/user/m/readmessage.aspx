@@ -1,4 +1,4 @@
-<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="m_readmessage.aspx.cs" Inherits="user_m_readmessage" %>
+<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="readmessage.aspx.cs" Inherits="user_m_readmessage" %>
 <!DOCTYPE html>
 <html>
 <head id="Head1" runat="server">

@@ -55,7 +55,7 @@ public partial class user_m_readmessage : System.Web.UI.Page
     protected void LinkButton1_Click(object sender, EventArgs e)
     {
         bllMessage.MoveMessage(Id, "ReceiveDel");
-        Response.Redirect("m_message.aspx");
+        Response.Redirect("message.aspx");
     }
     private B_User bllUser = new B_User();
     private M_User modelUser = new M_User();

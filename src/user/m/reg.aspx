@@ -1,10 +1,10 @@
-<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="m_reg.aspx.cs" Inherits="user_m_reg" %>
+<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="reg.aspx.cs" Inherits="user_m_reg" %>
 <!DOCTYPE html>
 <html>
 <head runat="server">
 <title></title>
 <meta name="viewport" content="width=device-width, initial-scale=1" />
-<script type="text/javascript" src="../js/ObriLin.js"></script>
+<script type="text/javascript" src="../../js/ObriLin.js"></script>
 </head>
 <body>
 <form id="form1" runat="server">

@@ -1,9 +1,9 @@
-<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="m_setmibao.aspx.cs" Inherits="user_m_setmibao" %>
+<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="setmibao.aspx.cs" Inherits="user_m_setmibao" %>
 <!DOCTYPE html>
 <html>
 <head runat="server">
 <title></title>
-<script type="text/javascript" src="../js/ObriLin.js"></script>
+<script type="text/javascript" src="../../js/ObriLin.js"></script>
 </head>
 <body>
 <form id="form1" runat="server">
