@@ -1,10 +1,10 @@
-<%@ Page Language="C#" AutoEventWireup="true" EnableEventValidation="false" CodeBehind="1.aspx.cs" Inherits="Garvanex_aspx_User_1" %>
+<%@ Page Language="C#" AutoEventWireup="true" EnableEventValidation="false" CodeBehind="../Garvanex/aspx/User/1.aspx.cs" Inherits="Garvanex_aspx_User_1" %>
 <!DOCTYPE html>
 <html>
 <head runat="server">
 <title></title>
 <link id="CssName" runat="server" rel="stylesheet" type="text/css" />
-<script type="text/javascript" src="../../../js/ObriLin.js"></script>
+<script type="text/javascript" src="../js/ObriLin.js"></script>
 </head>
 <body>
 <form id="form1" runat="server">

@@ -4,7 +4,7 @@
 <head runat="server">
 <title></title>
 <link id="CssName" runat="server" rel="stylesheet" type="text/css" />
-<script type="text/javascript" src="../js/ObriLin.js"></script>
+<script type="text/javascript" src="../../js/ObriLin.js"></script>
 </head>
 <body>
 <form id="form1" runat="server">
