@@ -22,7 +22,7 @@
 <asp:ListItem Value="oneyear">一年</asp:ListItem>
 </asp:DropDownList></div>
 <asp:ImageButton ID="UserLoginButtonImg" runat="server" AlternateText="登录" OnClick="UserLoginButtonImg_Click" />
-<a href="reg.aspx?ModelId=1">注册</a>
+<a href="reg.aspx?ModelId=1">注册</a> <a href="other/FindPsw.aspx">忘记密码</a>
 <asp:Literal ID="LitMd5Pwd" runat="server" />
 <div><asp:Literal ID="LitFooter" runat="server" /></div>
 </form>

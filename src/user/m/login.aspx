@@ -13,7 +13,7 @@
 <p>用户名 <asp:TextBox ID="txtUserName" runat="server" /></p>
 <p>密码 <asp:TextBox ID="txtPassWord" runat="server" TextMode="Password" /></p>
 <p><asp:CheckBox ID="checkCookies" runat="server" Text="一个月内自动登录" /></p>
-<p><asp:Button ID="Button1" runat="server" Text="登录" OnClick="Button1_Click" /> <a href="reg.aspx?ModelId=1">注册</a></p>
+<p><asp:Button ID="Button1" runat="server" Text="登录" OnClick="Button1_Click" /> <a href="reg.aspx?ModelId=1">注册</a> <a href="../other/FindPsw.aspx">忘记密码</a></p>
 <asp:Literal ID="LitMd5Pwd" runat="server" />
 </form>
 </body>

@@ -14,6 +14,18 @@
 <tr><td>会员组</td><td><asp:Literal ID="LitUserGroupName" runat="server" /></td></tr>
 <tr><td></td><td><asp:Image ID="UserFace" runat="server" /></td></tr>
 </table>
+<ul>
+<li><a href="setpwd.aspx">修改密码</a></li>
+<li><a href="setnickname.aspx">修改昵称</a></li>
+<li><a href="setmibao.aspx">修改密保</a></li>
+<li><a href="setface.aspx">修改头像</a></li>
+<li><a href="message.aspx">收件箱</a></li>
+<li><a href="addarticle.aspx">发布文章</a></li>
+<li><a href="article.aspx">我的文章</a></li>
+<li><a href="fav.aspx">我的收藏</a></li>
+<li><a href="address.aspx">收货地址</a></li>
+<li><a href="setuser.aspx">修改资料</a></li>
+</ul>
 </form>
 </body>
 </html>
