@@ -18,10 +18,18 @@ public class Browser
     public readonly CookieContainer Cookies = new();
     readonly HttpClient http;
 
-    public Browser()
+    /// <summary>A phone's User-Agent (Function.IsMobile sends it to the phone pages).</summary>
+    public const string Phone = "Mozilla/5.0 (iPhone; CPU iPhone OS 17_0 like Mac OS X) Mobile/15E148";
+
+    public Browser(string userAgent = null)
     {
         http = new HttpClient(new HttpClientHandler { CookieContainer = Cookies, AllowAutoRedirect = true }) { BaseAddress = new Uri(Site), Timeout = TimeSpan.FromMinutes(3) };
+        if (userAgent != null) http.DefaultRequestHeaders.UserAgent.ParseAdd(userAgent);
     }
+
+    /// <summary>Opens the page's link or frame whose address holds the text, as the browser resolves it.</summary>
+    public Page Open(Page page, string part) =>
+        Get(new Uri(new Uri(page.Url), WebUtility.HtmlDecode(Regex.Match(page.Html, "(?:href|src)=[\"'](?!javascript:)([^\"']*" + Regex.Escape(part) + "[^\"']*)").Groups[1].Value)).ToString());
 
     public Page Get(string url) => Read(http.GetAsync(url).Result);
 

@@ -81,8 +81,9 @@ public class MemberTests
         {
             foreach (var name in new[] { "mreg_one", "mreg_two" })
             {
-                var b = new Browser();
-                var page = b.Get("user/m_reg.aspx?ModelId=1");
+                var b = new Browser(Browser.Phone);
+                var page = b.Get("user/reg.aspx?ModelId=1");
+                Assert.Contains("user/m/reg.aspx?ModelId=1", page.Url);
                 Assert.Contains("name=\"ObriLin_RealName\"", page.Html);
                 Assert.Contains("成功注册：" + name, b.PostBack(page, "Button1", new()
                     { ["txtUserName"] = name, ["txtPassWord"] = "secret1", ["txtPassWord2"] = "secret1", ["txtEmail"] = name + "@obrilin.test", ["ObriLin_RealName"] = name + " Real" }).Html);
@@ -158,18 +159,52 @@ public class MemberTests
         Assert.Contains("新手", welcome.Html);
         Assert.Contains("10分", welcome.Html);
 
-        var data = b.Get("Garvanex/aspx/User/1.aspx");
-        var province = Regex.Match(data.Html, "<option value=\"(\\d+)\">广东<").Groups[1].Value;
-        b.PostBack(data, "Button1", new() { ["ObriLin_RealName"] = "Cee Entre", ["ObriLin_Province"] = province, ["ObriLin_City"] = "0", ["ObriLin_Area"] = "0", ["ObriLin_UserFavor$1"] = "2" });
-        Assert.Equal("广东", Site.Db("SELECT p.Province FROM D_User_Person p JOIN D_User u ON u.UserId=p.UserId WHERE u.UserName='centre_one'"));
-        Assert.Contains("value=\"Cee Entre\"", b.Get("Garvanex/aspx/User/1.aspx").Html);
-
         Assert.Contains("成功修改昵称", PostWithCode(b, "user/ResetNickName.aspx", "Button1", new() { ["txtPassWord"] = "secret1", ["txtnewNickName"] = "Centre" }).Html);
         Assert.Equal("Centre", Site.Db("SELECT NickName FROM D_User WHERE UserName='centre_one'"));
         Assert.Contains("成功修改密保问题和答案", PostWithCode(b, "user/ResetQuestion.aspx", "Button1", new() { ["txtPassWord"] = "secret1", ["txtQuestion"] = "Pet?", ["txtAnswer"] = "kitty1" }).Html);
         Assert.Equal("Pet?", Site.Db("SELECT Question FROM D_User WHERE UserName='centre_one'"));
         Assert.Contains("成功修改密码", PostWithCode(b, "user/ResetPas.aspx", "Button1", new() { ["txtOldPassWord"] = Md5("secret1"), ["txtNewPassWord"] = Md5("secret2"), ["txtNewPassWord2"] = Md5("secret2") }).Html);
         Assert.EndsWith("user/main.aspx", SignIn(new Browser(), "centre_one", "secret2").Url, StringComparison.OrdinalIgnoreCase);
+    }
+
+    [Fact]
+    public void AMembersCentreFramesLeadToHisItemsAndHisProfile()
+    {
+        var admin = AdminTests.Admin();   // a member input form of Article, which the group may use
+        admin.PostBack(admin.Get("admin/model/SetInsertWeb.aspx"), "Button5", new() { ["dropModelName"] = "D_U_Article", ["txtName"] = "框架投稿", ["txtAlias"] = "框架投稿", ["IsUse"] = "2", ["txtHtml"] = "<tr><td>标题</td><td>{D_F_Title}</td></tr>" });
+        Site.Db($"UPDATE D_UserGroup SET InsertPower='{Site.Db("SELECT Id FROM D_InsertWeb WHERE Alias=N'框架投稿'")}=1|1|1|1' WHERE UserGroupId=1");
+        try
+        {
+            var b = Member("frames_one");
+            var main = b.Get("user/Main.aspx");
+            Assert.Contains("未读短消息", b.Open(main, "top.aspx").Html);
+            var left = b.Open(main, "left.aspx");
+            Assert.Contains("<td>编号</td><td>标题</td>", b.Open(left, "InfoList.aspx?ModelId=1").Html);   // the model's list fields
+            var data = b.Open(left, "User_1.aspx");
+            var province = Regex.Match(data.Html, "<option value=\"(\\d+)\">广东<").Groups[1].Value;
+            Assert.Contains("成功修改资料", b.PostBack(data, "Button1", new() { ["ObriLin_RealName"] = "Cee Entre", ["ObriLin_Province"] = province, ["ObriLin_City"] = "0", ["ObriLin_Area"] = "0", ["ObriLin_UserFavor$1"] = "2" }).Html);
+            Assert.Equal("广东", Site.Db("SELECT p.Province FROM D_User_Person p JOIN D_User u ON u.UserId=p.UserId WHERE u.UserName='frames_one'"));
+            Assert.Contains("value=\"Cee Entre\"", b.Open(left, "User_1.aspx").Html);
+        }
+        finally
+        {
+            Site.Db("UPDATE D_UserGroup SET InsertPower='' WHERE UserGroupId=1");
+        }
+    }
+
+    [Fact]
+    public void APhoneSignsInThroughTheSignInPageAndReachesTheMobileCentre()
+    {
+        Member("phone_one");
+        var b = new Browser(Browser.Phone);
+        var login = b.Get("user/login.aspx");
+        Assert.Contains("user/m/login.aspx", login.Url);
+        var main = b.PostBack(login, "Button1", new() { ["txtUserName"] = "phone_one", ["txtPassWord"] = Md5("secret1") });
+        Assert.EndsWith("user/m/main.aspx", main.Url);
+        Assert.Contains("phone_onenick", main.Html);
+        var nick = b.Open(main, "setnickname.aspx");
+        Assert.Contains("setnickname.aspx'>返回上一页", b.PostBack(nick, "Button1", new() { ["txtPassWord"] = "secret1", ["txtnewNickName"] = "Phoney" }).Html);
+        Assert.Equal("Phoney", Site.Db("SELECT NickName FROM D_User WHERE UserName='phone_one'"));
     }
 
     [Fact]
@@ -205,9 +240,9 @@ public class MemberTests
         Assert.DoesNotContain("Fav item", b.PostBack(fav, eventTarget: del).Html);
 
         var msg = Site.Db($"INSERT INTO D_Message (SendId,Sender,ReceiveId,Receiver,Title,Content,AddTime) VALUES (0,'admin',{id},'mobile_one','Hello member','Welcome aboard',GETDATE()); SELECT SCOPE_IDENTITY()");
-        Assert.Contains("Welcome aboard", b.Get($"user/m_readmessage.aspx?Id={msg}").Html);
+        Assert.Contains("Welcome aboard", b.Get($"user/m/readmessage.aspx?Id={msg}").Html);
         Assert.Equal(true, Site.Db($"SELECT IsRead FROM D_Message WHERE Id={msg}"));
-        Assert.Contains("读取权限错误", Member("mobile_two").Get($"user/m_readmessage.aspx?Id={msg}").Html);
+        Assert.Contains("读取权限错误", Member("mobile_two").Get($"user/m/readmessage.aspx?Id={msg}").Html);
     }
 
     static string Des(string s)

@@ -157,8 +157,8 @@ public class UserExtraTests
         var fay = MemberTests.Member("uxm_fay");
         Write(eve, "uxm_fay", "Mobile note");
         var id = Site.Id("SELECT Id FROM D_Message WHERE Title='Mobile note'");
-        var page = fay.PostBack(fay.Get($"user/m_readmessage.aspx?Id={id}"), eventTarget: "LinkButton1");
-        Assert.EndsWith("user/m_message.aspx", page.Url, StringComparison.OrdinalIgnoreCase);
+        var page = fay.PostBack(fay.Get($"user/m/readmessage.aspx?Id={id}"), eventTarget: "LinkButton1");
+        Assert.EndsWith("user/m/message.aspx", page.Url, StringComparison.OrdinalIgnoreCase);
         Assert.Equal(1, Site.Id($"SELECT ReceiveDel FROM D_Message WHERE Id={id}"));
     }
 
