@@ -3,7 +3,7 @@ using Xunit;
 
 namespace ObriLin.Tests;
 
-/// <summary>Collection (admin/Collection, admin/collection): items and rules, filters, list data, a run over HTTP and its history.</summary>
+/// <summary>Collection (admin/collection): items and rules, filters, list data, a run over HTTP and its history.</summary>
 [Collection("Site")]
 public class CollectionTests
 {
@@ -57,6 +57,18 @@ public class CollectionTests
     }
 
     static int Count(string title) => Convert.ToInt32(Site.Db($"SELECT COUNT(*) FROM D_U_Article WHERE Title=N'{title}'"));
+
+    [Fact]
+    public void CollectionMenuLinksOpen()
+    {
+        var b = AdminTests.Admin();
+        var tab = Regex.Match(b.Get("admin/iframe/top_1.aspx").Html, "href=\"/([^\"]+)\" target=\"LeftFrame\">扩展功能<").Groups[1].Value;
+        var menu = Regex.Match(b.Get(tab).Html, ">采集管理</dt>(.*?)</dd>", RegexOptions.Singleline).Groups[1].Value;
+        var links = Regex.Matches(menu, "href=\"/([^\"]+)\"").Select(m => m.Groups[1].Value).ToList();
+        Assert.Contains("admin/collection/CollectionList.aspx", links);
+        foreach (var link in links)
+            Assert.True(b.Get(link).Fields.ContainsKey("__VIEWSTATE"), link);   // the page itself, not a 404 or an error
+    }
 
     [Fact]
     public void ItemCollectsTheListsPagesIntoArticlesOnceOnly()
