@@ -63,7 +63,7 @@ namespace D.BLL
         }
 
         /// <summary>
-        /// 选中的栏目各生成其全部分页
+        /// 选中的栏目（含下级栏目）各生成其全部分页
         /// </summary>
         public void CreateColumn(DataRow dr, bool isMobile)
         {
@@ -72,7 +72,8 @@ namespace D.BLL
                 string[] parts = item.Split('=');
                 M_InfoModel model = new B_InfoModel().GetModel(int.Parse(parts[0]));
                 foreach (int colId in ColIds(parts.Length > 1 ? parts[1] : ""))
-                    new B_Create().CreateColumnPage(model.TableName, colId, isMobile);
+                    foreach (string id in new B_Column().GetChildId(colId, true).Split(','))
+                        new B_Create().CreateColumnPage(model.TableName, int.Parse(id), isMobile);
             }
         }
 

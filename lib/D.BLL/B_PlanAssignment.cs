@@ -136,13 +136,14 @@ namespace D.BLL
                     dr["Model"] = content[0];
                     rule.CreateModel(dr, mobile);
                     break;
-                case 3: // 模型编号|1（生成选中的栏目）|栏目编号-栏目编号-,...
+                case 3: // 模型编号|1（生成选中的栏目，含下级栏目）|栏目编号-栏目编号-,...
                     foreach (string item in ids)
                     {
                         string[] p = item.Split('|');
                         if (p.Length > 2 && p[1] == "1")
                             foreach (string colId in p[2].Split(new[] { '-' }, StringSplitOptions.RemoveEmptyEntries))
-                                new B_Create().CreateColumnPage(new B_InfoModel().GetModel(ToInt(p[0])).TableName, ToInt(colId), mobile);
+                                foreach (string id in new B_Column().GetChildId(ToInt(colId), true).Split(','))
+                                    new B_Create().CreateColumnPage(new B_InfoModel().GetModel(ToInt(p[0])).TableName, ToInt(id), mobile);
                     }
                     break;
                 case 4:

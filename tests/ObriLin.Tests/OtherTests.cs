@@ -301,6 +301,29 @@ public class OtherTests
         Assert.DoesNotContain("生成首页任务", Delete(b, "admin/other/PlanAssignmentList.aspx", "生成首页任务").Html);
     }
 
+    /// <summary>The check box of a model's column field in a repeater row (its value the field's start column, 0 for all).</summary>
+    static Match ColumnField(Page page, string row) => Regex.Match(page.Html, "name=\"(" + Regex.Escape(row) + "CheckColumn\\$\\d+)\" value=\"([^\"]+)\"");
+
+    [Fact]
+    public void PlanGeneratesTheColumnPagesOfAModelsColumnField()
+    {
+        var b = AdminTests.Admin();
+        var col = ColumnTests.AddColumn("计划栏目", "jihua");
+        var page = b.Get("admin/other/SetPlanAssignment.aspx");
+        var row = Row(page, "Repeater1", "txtModelId", 1);
+        var field = ColumnField(page, row);   // 文章's 所属分类, from all columns
+        Assert.Contains("成功添加计划任务", b.PostBack(page, "Button1", new() { ["txtName"] = "栏目页任务", ["RadPlanType"] = "3", [row + "RadioCreate"] = "1", [field.Groups[1].Value] = field.Groups[2].Value,
+            ["RadExecPlan"] = "1", ["txtStartTime"] = DateTime.Now.AddDays(1).ToString("yyyy-MM-dd HH:mm") }).Html);
+        try
+        {
+            var list = b.Get("admin/other/PlanAssignmentList.aspx");
+            b.PostBack(list, eventTarget: RowButton(list, "栏目页任务", "lnkPlan"));
+            Assert.Contains("栏目页任务：执行完成", b.Get("admin/other/PlanAssignmentLog.aspx").Fields["txtPlanLog"]);
+            Assert.Contains("计划栏目", File.ReadAllText(Path.Combine(Site.Root, "src", "html", "jihua", "index.html")));
+        }
+        finally { Site.Db($"DELETE FROM D_Column WHERE ColId={col}"); }
+    }
+
     [Fact]
     public void AutoCreateAndOneClickRulesAreSavedAndGenerate()
     {
@@ -320,7 +343,8 @@ public class OtherTests
         page = b.Get("admin/other/setcreatetatal.aspx");
         row = Row(page, "RepModelInfo", "txtModelId", 1);
         var single = Regex.Match(page.Html, "name=\"(CheckSinglePage\\$\\d+)\" value=\"(\\d+)\" /><label[^>]*>一键单页<");
-        Assert.Contains("成功设置一键生成", b.PostBack(page, "Button1", new() { ["RadIndex"] = "True", [row + "txtNum"] = "1", [single.Groups[1].Value] = single.Groups[2].Value }).Html);
+        var column = ColumnField(page, Row(page, "RepColumn", "txtModelId", 1));
+        Assert.Contains("成功设置一键生成", b.PostBack(page, "Button1", new() { ["RadIndex"] = "True", [row + "txtNum"] = "1", [single.Groups[1].Value] = single.Groups[2].Value, [column.Groups[1].Value] = column.Groups[2].Value }).Html);
         Assert.Equal("1", b.Get("admin/other/setcreatetatal.aspx").Fields[row + "txtNum"]);
         var index = Path.Combine(Site.Root, "src", "html", "index.html");
         if (File.Exists(index)) File.Delete(index);
@@ -328,6 +352,7 @@ public class OtherTests
         Assert.True(File.Exists(index));
         Assert.Contains("<p>一键单页的内容</p>", File.ReadAllText(Path.Combine(Site.Root, "src", "html", "single", "yjdy.html")));
         Assert.Contains("一键生成的内容", File.ReadAllText(Directory.GetFiles(Path.Combine(Site.Root, "src", "html", "yijian"), newest + ".*", SearchOption.AllDirectories).Single()));
+        Assert.True(File.Exists(Path.Combine(Site.Root, "src", "html", "yijian", "index.html")));   // the column's page, through 文章's column field
 
         Site.Db("UPDATE D_Site SET ServerThread=1");   // then createtatal hands over to CreateRule.aspx, which runs the rules in a thread
         try
