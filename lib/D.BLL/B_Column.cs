@@ -78,16 +78,11 @@ namespace D.BLL
         }
 
         /// <summary>
-        /// colId 及其全部下级栏目的编号，逗号分开；isSelf 为 false 时不含 colId 本身
+        /// colId 及其全部下级栏目的编号，逗号分开；isSelf 为 false 时不含 colId 本身（含回收站中的，同 GetChildId(colId, isSelf, true)）
         /// </summary>
         public string GetChildId(int colId, bool isSelf)
         {
-            List<string> ids = new List<string>();
-            if (isSelf)
-                ids.Add(colId.ToString());
-            foreach (DataRow row in GetList(colId, true, true).Rows)
-                ids.Add(row["ColId"].ToString());
-            return string.Join(",", ids);
+            return GetChildId(colId, isSelf, true);
         }
 
         /// <summary>
