@@ -32,7 +32,7 @@ public class FrontendTests
         Assert.Contains($"<h1>{Site.Db("SELECT SiteName FROM D_Site")}</h1>", home.Html);
         Assert.Contains($"Column.aspx?ModelId=1&ColId={col}\">fe1</a>", home.Html);
         Assert.Contains(">fe1 11</a>", home.Html);
-        var phone = b.Send(new HttpRequestMessage(HttpMethod.Get, "Default.aspx") { Headers = { { "User-Agent", "Mozilla/5.0 (iPhone; CPU iPhone OS 17_0 like Mac OS X) Mobile/15E148" } } });
+        var phone = new Browser(Browser.Phone).Get("Default.aspx").Html;
         Assert.Contains("width=device-width", phone);                       // the site's phone home template, mobile/default.html
         Assert.Contains(">fe1 11</a>", phone);
 
