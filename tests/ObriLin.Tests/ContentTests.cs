@@ -82,7 +82,7 @@ public class ContentTests
             Assert.Contains("成功添加信息", page.Html);
             var html = File.ReadAllText(Path.Combine(Site.Root, "src", "html", "jtlm", ArticleId(title) + ".html"));   // written on save
             Assert.Contains($"<h1>{title}</h1>", html);
-            Assert.Contains("静态栏目", html);
+            Assert.Contains($"Column.aspx?ModelId={ArticleModel}&ColId={col}\">静态栏目</a> &gt; {title}</div>", html);   // the position: 首页 > its column > its title
         }
         File.Delete(Path.Combine(Site.Root, "src", "html", "index.html"));
         var v = new Browser();

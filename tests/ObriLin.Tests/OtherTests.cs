@@ -301,8 +301,8 @@ public class OtherTests
         Assert.DoesNotContain("生成首页任务", Delete(b, "admin/other/PlanAssignmentList.aspx", "生成首页任务").Html);
     }
 
-    /// <summary>The check box of a model's column field in a repeater row (its value the field's start column, 0 for all).</summary>
-    static Match ColumnField(Page page, string row) => Regex.Match(page.Html, "name=\"(" + Regex.Escape(row) + "CheckColumn\\$\\d+)\" value=\"([^\"]+)\"");
+    /// <summary>The check box of a model's column field in a repeater row (its value the field's start column, 0 for all, or its name).</summary>
+    static Match ColumnField(Page page, string row, string list = "CheckColumn") => Regex.Match(page.Html, "name=\"(" + Regex.Escape(row) + list + "\\$\\d+)\" value=\"([^\"]+)\"");
 
     [Fact]
     public void PlanGeneratesTheColumnPagesOfAModelsColumnField()
@@ -330,14 +330,22 @@ public class OtherTests
         var b = AdminTests.Admin();
         var page = b.Get("admin/other/addinfoautocreate.aspx");
         var row = Row(page, "RepModel", "ModelId", 1);
-        Assert.Contains("成功设置自动生成", b.PostBack(page, "Button1", new() { [row + "CheckModelInfo"] = "on", [row + "txtSinglePageId"] = "3" }).Html);
+        string columnPage = ColumnField(page, row).Groups[1].Value, columnInfo = ColumnField(page, row, "CheckColumnInfo").Groups[1].Value;   // 文章's 所属分类
+        Assert.Contains("成功设置自动生成", b.PostBack(page, "Button1", new() { [row + "CheckModelInfo"] = "on", [row + "txtSinglePageId"] = "3", [columnPage] = "suoshufenlei", [columnInfo] = "suoshufenlei" }).Html);
         page = b.Get("admin/other/addinfoautocreate.aspx");
         Assert.Equal("on", page.Fields.GetValueOrDefault(row + "CheckModelInfo"));
         Assert.False(page.Fields.ContainsKey(row + "CheckIndexPage"));
         Assert.Equal("3", page.Fields[row + "txtSinglePageId"]);
+        Assert.Equal("suoshufenlei", page.Fields.GetValueOrDefault(columnPage));
+        Assert.Equal("suoshufenlei", page.Fields.GetValueOrDefault(columnInfo));
 
         var col = ColumnTests.AddColumn("一键", "yijian", new() { ["CreateInfoPage"] = "True" });
-        Site.Db($"INSERT INTO D_U_Article (Col_Id,Title,Content,AddTime) VALUES ({col},N'一键生成的内容',N'x',GETDATE())");
+        var folder = Path.Combine(Site.Root, "src", "html", "yijian");
+        if (Directory.Exists(folder)) Directory.Delete(folder, true);
+        Assert.Contains("成功添加信息", b.PostBack(b.Get("admin/info/Set_Article.aspx"), "Button1", new() { ["ObriLin_Title"] = "一键生成的内容", ["ObriLin_Content"] = "x", ["ObriLin_suoshufenlei"] = "一键", ["ObriLin_suoshufenlei_Id"] = col.ToString() }).Html);
+        Assert.True(File.Exists(Path.Combine(folder, "index.html")));   // the column's page, written on save by the auto-create setting
+        b.PostBack(page, "Button1", new() { [columnPage] = null, [columnInfo] = null });
+        Directory.Delete(folder, true);
         var newest = Site.Id("SELECT MAX(Id) FROM D_U_Article");
         Site.Db("INSERT INTO D_SinglePage (Title,EnName,FilePath,FileName,ExpandName,Template,MobileTemplate,Content,OutUrl,Keywords,Description,Image,Memo,AddTime) VALUES (N'一键单页','','html/single','yjdy','','singlepage.html','',N'<p>一键单页的内容</p>','','','','','',GETDATE())");
         page = b.Get("admin/other/setcreatetatal.aspx");
@@ -352,15 +360,25 @@ public class OtherTests
         Assert.True(File.Exists(index));
         Assert.Contains("<p>一键单页的内容</p>", File.ReadAllText(Path.Combine(Site.Root, "src", "html", "single", "yjdy.html")));
         Assert.Contains("一键生成的内容", File.ReadAllText(Directory.GetFiles(Path.Combine(Site.Root, "src", "html", "yijian"), newest + ".*", SearchOption.AllDirectories).Single()));
-        Assert.True(File.Exists(Path.Combine(Site.Root, "src", "html", "yijian", "index.html")));   // the column's page, through 文章's column field
+        Assert.True(File.Exists(Path.Combine(folder, "index.html")));   // the column's page, through 文章's column field
+
+        page = b.Get("admin/other/setcreatetatal.aspx");   // only 栏目最新内容页: the newest item of 文章's columns
+        var info = Row(page, "RepColumnInfo", "txtModelId", 1);
+        var columnItems = ColumnField(page, info);
+        Assert.Contains("成功设置一键生成", b.PostBack(page, "Button1", new() { ["RadIndex"] = "False", [row + "txtNum"] = "0", [single.Groups[1].Value] = null, [column.Groups[1].Value] = null, [columnItems.Groups[1].Value] = columnItems.Groups[2].Value, [info + "txtNum"] = "1" }).Html);
+        Directory.Delete(folder, true);
+        Assert.Contains("生成结束", b.Get("admin/create/createtatal.aspx").Html);
+        string Item() => Directory.Exists(folder) ? Directory.GetFiles(folder, newest + ".*", SearchOption.AllDirectories).SingleOrDefault() : null;
+        Assert.Contains("一键生成的内容", File.ReadAllText(Item()));
+        Assert.False(File.Exists(Path.Combine(folder, "index.html")));
 
         Site.Db("UPDATE D_Site SET ServerThread=1");   // then createtatal hands over to CreateRule.aspx, which runs the rules in a thread
         try
         {
-            File.Delete(index);
+            File.Delete(Item());
             Assert.Contains("lblPercent", b.Get("admin/create/createtatal.aspx").Html);
-            for (int i = 0; i < 50 && !File.Exists(index); i++) Thread.Sleep(200);
-            Assert.True(File.Exists(index));
+            for (int i = 0; i < 50 && Item() == null; i++) Thread.Sleep(200);
+            Assert.NotNull(Item());
         }
         finally { Site.Db($"UPDATE D_Site SET ServerThread=0; DELETE FROM D_U_Article WHERE Col_Id={col}; DELETE FROM D_Column WHERE ColId={col}"); }
     }

@@ -157,7 +157,9 @@ public class UserExtraTests
         var fay = MemberTests.Member("uxm_fay");
         Write(eve, "uxm_fay", "Mobile note");
         var id = Site.Id("SELECT Id FROM D_Message WHERE Title='Mobile note'");
-        var page = fay.PostBack(fay.Get($"user/m/readmessage.aspx?Id={id}"), eventTarget: "LinkButton1");
+        var read = fay.Get($"user/m/readmessage.aspx?Id={id}");
+        Assert.Equal("uxm_eve", fay.Open(read, "Write.aspx?UserName=").Fields["txtUserName"]);   // 回复 opens the compose page
+        var page = fay.PostBack(read, eventTarget: "LinkButton1");
         Assert.EndsWith("user/m/message.aspx", page.Url, StringComparison.OrdinalIgnoreCase);
         Assert.Equal(1, Site.Id($"SELECT ReceiveDel FROM D_Message WHERE Id={id}"));
     }

@@ -14,9 +14,9 @@
 <asp:Repeater ID="RepModel" runat="server" OnItemDataBound="RepMode_ItemDataBound">
 <ItemTemplate><tr><td><%# Eval("ModelName") %><asp:HiddenField ID="ModelId" runat="server" Value='<%# Eval("ModelId") %>' /></td>
 <td><asp:CheckBox ID="CheckIndexPage" runat="server" /></td><td><asp:CheckBox ID="CheckModelPage" runat="server" /></td>
-<td><asp:CheckBoxList ID="CheckColumn" runat="server" RepeatDirection="Horizontal" RepeatLayout="Flow" /></td>
+<td><asp:CheckBoxList ID="CheckColumn" runat="server" RepeatDirection="Horizontal" RepeatLayout="Flow" ClientIDMode="AutoID" /></td>
 <td><asp:CheckBox ID="CheckModelInfo" runat="server" /></td>
-<td><asp:CheckBoxList ID="CheckColumnInfo" runat="server" RepeatDirection="Horizontal" RepeatLayout="Flow" /></td>
+<td><asp:CheckBoxList ID="CheckColumnInfo" runat="server" RepeatDirection="Horizontal" RepeatLayout="Flow" ClientIDMode="AutoID" /></td>
 <td><asp:TextBox ID="txtSinglePageId" runat="server" Width="80" /></td></tr></ItemTemplate>
 </asp:Repeater>
 </table>

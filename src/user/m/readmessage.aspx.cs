@@ -32,7 +32,7 @@ public partial class user_m_readmessage : System.Web.UI.Page
                 System.Text.StringBuilder TitleStr = new System.Text.StringBuilder();
                 TitleStr.Append("<span>发送时间：" + modelMessage.AddTime + "</span> <span style=\"padding-left:10px\">" + "发件人：" + modelMessage.Sender + "</span>");
                 if (modelMessage.SendId != 0 && modelMessage.SendId != modelUser.UserId)
-                { TitleStr.Append("<span style=\"padding-left:10px;padding-right:10px\"><a href=\"Write.aspx?UserName=" + Function.UrlEncode(modelMessage.Sender) + "\">回复</a></span>"); }
+                { TitleStr.Append("<span style=\"padding-left:10px;padding-right:10px\"><a href=\"../message/Write.aspx?UserName=" + Function.UrlEncode(modelMessage.Sender) + "\">回复</a></span>"); }
                 else
                 { LinkButton1.Visible = false; }
                 LitInfo.Text = TitleStr.ToString();
