@@ -5,6 +5,7 @@ using System.Data.SqlClient;
 using System.Linq;
 using System.Text;
 using System.Web;
+using System.Web.Caching;
 using D.Common;
 using D.Conn;
 using D.IDAL;
@@ -73,10 +74,17 @@ namespace D.BLL
             if (js != null) return js;
             M_AdZone zone = new B_AdZone().GetModel(zoneId);
             StringBuilder html = new StringBuilder();
+            DateTime now = DateTime.Now;
+            DateTime expire = Cache.NoAbsoluteExpiration;
             if (zone != null && zone.IsEnabled)
             {
-                var ads = dal.GetList("[ParentId]=@ParentId AND [Auditing]=2", "[Id] DESC", new SqlParameter("@ParentId", zoneId))
-                    .Where(a => !a.IsTimeLimit || (a.StartTime <= DateTime.Now && a.EndTime >= DateTime.Now)).ToList();
+                var all = dal.GetList("[ParentId]=@ParentId AND [Auditing]=2", "[Id] DESC", new SqlParameter("@ParentId", zoneId)).ToList();
+                foreach (M_Ad t in all.Where(x => x.IsTimeLimit))
+                {
+                    if (t.StartTime > now && t.StartTime < expire) expire = t.StartTime;
+                    if (t.EndTime > now && t.EndTime < expire) expire = t.EndTime;
+                }
+                var ads = all.Where(a => !a.IsTimeLimit || (a.StartTime <= now && a.EndTime >= now)).ToList();
                 if (zone.ShowType == 1 && ads.Count > 1)
                 {
                     int r = new Random().Next(ads.Sum(a => Math.Max(a.Priority, 1)));
@@ -89,7 +97,7 @@ namespace D.BLL
             }
             js = "document.write(" + HttpUtility.JavaScriptStringEncode(html.ToString(), true) + ");";
             if (zone == null || zone.ShowType != 1)
-                HttpRuntime.Cache.Insert(key, js);
+                HttpRuntime.Cache.Insert(key, js, null, expire, Cache.NoSlidingExpiration);
             return js;
         }
 
