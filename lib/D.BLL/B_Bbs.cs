@@ -30,6 +30,22 @@ namespace D.BLL
         }
 
         /// <summary>
+        /// next 为本站的路径，或本站、论坛主机上的 http(s) 地址
+        /// </summary>
+        private static bool IsAllowedNext(string next)
+        {
+            if (string.IsNullOrEmpty(next))
+                return false;
+            if (next.StartsWith("/") && !next.StartsWith("//") && !next.StartsWith("/\\"))
+                return true;
+            Uri uri, bbs;
+            if (!Uri.TryCreate(next, UriKind.Absolute, out uri) || (uri.Scheme != Uri.UriSchemeHttp && uri.Scheme != Uri.UriSchemeHttps))
+                return false;
+            return string.Equals(uri.Host, HttpContext.Current.Request.Url.Host, StringComparison.OrdinalIgnoreCase)
+                || (Uri.TryCreate(Config("Url"), UriKind.Absolute, out bbs) && string.Equals(uri.Host, bbs.Host, StringComparison.OrdinalIgnoreCase));
+        }
+
+        /// <summary>
         /// 在论坛注册同一会员（isMd5 为密码已是 MD5），返回论坛的回答；没有整合论坛时不做什么
         /// </summary>
         public string Register(string userName, string passWord, string email, bool isMd5)
@@ -67,7 +83,7 @@ namespace D.BLL
                 else if (q["action"] == "logout")
                     bllUser.ClearCookie();
             }
-            HttpContext.Current.Response.Redirect(string.IsNullOrEmpty(q["next"]) ? Param.ApplicationRootPath + "/" : q["next"]);
+            HttpContext.Current.Response.Redirect(!IsAllowedNext(q["next"]) ? Param.ApplicationRootPath + "/" : q["next"]);
         }
 
         /// <summary>
