@@ -132,12 +132,13 @@ namespace D.BLL
             try
             {
                 DataRow dr = readFile().Rows[0];
+                bool mobile = dr["Mobile"].ToString().Equals("True", StringComparison.OrdinalIgnoreCase);
                 Action<string, int, Action> step = (name, percent, create) => { PlayName = name; create(); per = percent; };
-                step("首页", 5, () => CreateIndex(dr, false));
-                step("模型页", 15, () => CreateModel(dr, false));
-                step("栏目页", 35, () => CreateColumn(dr, false));
-                step("模型内容页", 65, () => CreateModelInfo(dr, false));
-                step("栏目内容页", 90, () => CreateColumnInfo(dr, false));
+                step("首页", 5, () => { CreateIndex(dr, false); if (mobile) CreateIndex(dr, true); });
+                step("模型页", 15, () => { CreateModel(dr, false); if (mobile) CreateModel(dr, true); });
+                step("栏目页", 35, () => { CreateColumn(dr, false); if (mobile) CreateColumn(dr, true); });
+                step("模型内容页", 65, () => { CreateModelInfo(dr, false); if (mobile) CreateModelInfo(dr, true); });
+                step("栏目内容页", 90, () => { CreateColumnInfo(dr, false); if (mobile) CreateColumnInfo(dr, true); });
                 step("单页", 100, () => CreateSinglePage(dr));
             }
             finally
