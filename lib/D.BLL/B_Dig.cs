@@ -41,6 +41,8 @@ namespace D.BLL
                 return "内容不存在或已删除";
             int limitId;
             int.TryParse(new B_Common().GetSplitInfo("VoteLimitId", 0, field["Content"].ToString()), out limitId);
+            if (new B_Common().GetSplitInfo("IsVoteGroup", 0, field["Content"].ToString()) == "1")
+                voteName = new B_Common().GetSplitInfo("VoteGroupName", 0, field["Content"].ToString());
             B_VoteLimit bllVoteLimit = new B_VoteLimit();
             string power = bllVoteLimit.GetVotePower(limitId);
             if (power != "cbj")
