@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using System.Net;
+using System.Net.Sockets;
 using System.Text.RegularExpressions;
 using D.Common;
 using D.Model;
@@ -14,6 +15,22 @@ namespace D.BLL
     public class B_ModelPicPath
     {
         public const string Tag = "{@ModelPicPath}";
+
+        private static bool IsInternalHost(Uri uri)
+        {
+            foreach (IPAddress ip in Dns.GetHostAddresses(uri.DnsSafeHost))
+            {
+                IPAddress a = ip.IsIPv4MappedToIPv6 ? ip.MapToIPv4() : ip;
+                if (IPAddress.IsLoopback(a) || a.IsIPv6LinkLocal || a.IsIPv6SiteLocal || IPAddress.Any.Equals(a) || IPAddress.IPv6Any.Equals(a))
+                    return true;
+                byte[] b = a.GetAddressBytes();
+                if (a.AddressFamily == AddressFamily.InterNetwork && (b[0] == 10 || b[0] == 127 || b[0] == 0 || (b[0] == 172 && b[1] >= 16 && b[1] <= 31) || (b[0] == 192 && b[1] == 168) || (b[0] == 169 && b[1] == 254)))
+                    return true;
+                if (a.AddressFamily == AddressFamily.InterNetworkV6 && (b[0] & 0xfe) == 0xfc)
+                    return true;
+            }
+            return false;
+        }
 
         /// <summary>
         /// 上传目录下 path 的网址（path 以 / 开头时为网站下的这个路径，如模型的 /upload/Article/）：网站设置了上传目录的域名时用它，否则为网站下的上传目录
@@ -65,9 +82,14 @@ namespace D.BLL
                     return m.Value;
                 try
                 {
-                    string extension = Path.GetExtension(new Uri(url).AbsolutePath).ToLower();
-                    if (extension.Length == 0)
-                        extension = type == "swf" ? ".swf" : ".jpg";
+                    Uri uri = new Uri(url);
+                    if (IsInternalHost(uri))
+                        return m.Value;
+                    string extension = Path.GetExtension(uri.AbsolutePath).ToLower();
+                    if (type == "swf")
+                        extension = ".swf";
+                    else if (Array.IndexOf(new[] { ".jpg", ".jpeg", ".gif", ".png", ".bmp", ".webp" }, extension) < 0)
+                        extension = ".jpg";
                     string datePath = B_UpLoadPic.DatePath();
                     string physicsPath = Path.Combine((path ?? "").StartsWith("/") ? System.Web.HttpContext.Current.Server.MapPath(Param.ApplicationRootPath + path) : Path.Combine(B_UpLoadPic.UploadRoot(site), (path ?? "").Trim('/')), datePath);
                     Directory.CreateDirectory(physicsPath);
