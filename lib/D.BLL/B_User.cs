@@ -39,8 +39,8 @@ namespace D.BLL
                     if (model != null && (model.IsLock || model.UserName != Function.UrlDecode(Function.DesDecrypt(cookie.Values["UserName"])) || model.PassWord != Function.DesDecrypt(cookie.Values["PassWord"])))
                         model = null;
                 }
-                catch (FormatException) { }
-                catch (System.Security.Cryptography.CryptographicException) { }
+                catch (FormatException) { model = null; }
+                catch (System.Security.Cryptography.CryptographicException) { model = null; }
             }
             context.Items[ContextKey] = model;
             return model;
