@@ -178,7 +178,7 @@ namespace D.Exam.BLL
                     List<string> given = new List<string>(answer.Split(new[] { ',' }, StringSplitOptions.RemoveEmptyEntries));
                     if (given.Count == 0 || !given.TrueForAll(right.Contains))
                         return 0;
-                    return given.Count == right.Count ? item.ThemeValue : theme.SelectType == 3 ? item.LessValue : 0;
+                    return new HashSet<string>(given).Count == new HashSet<string>(right).Count ? item.ThemeValue : theme.SelectType == 3 ? item.LessValue : 0;
                 case "bool":
                     return answer == theme.Answer ? item.ThemeValue : 0;
                 case "input":
