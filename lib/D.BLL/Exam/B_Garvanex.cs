@@ -59,7 +59,7 @@ namespace D.Exam.BLL
                     M_Theme t = bllTheme.GetModel((int)row["Id"]);
                     string control = Prefix + id + "_" + t.Id;
                     ids.Add(t.Id.ToString());
-                    string question = Function.HtmlDecode(t.Question);
+                    string question = Regex.Replace(Function.HtmlDecode(t.Question), @"<(?=%|!--\s*#)|(?<![\w-])runat(?=\s*=)", m => m.Value == "<" ? "&lt;" : "data-" + m.Value, RegexOptions.IgnoreCase);
                     switch (t.TypeValue)
                     {
                         case "select":
