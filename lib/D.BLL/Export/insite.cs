@@ -45,8 +45,11 @@ namespace D.Export
                     int done = 0;
                     foreach (ZipArchiveEntry entry in archive.Entries)
                     {
-                        string target = Path.Combine(root, entry.FullName.Replace('\\', '/'));
-                        if (entry.Name.Length == 0)
+                        string target = Path.GetFullPath(Path.Combine(root, entry.FullName.Replace('\\', '/')));
+                        string baseDir = Path.GetFullPath(root).TrimEnd(Path.DirectorySeparatorChar, Path.AltDirectorySeparatorChar) + Path.DirectorySeparatorChar;
+                        if (!target.StartsWith(baseDir, StringComparison.OrdinalIgnoreCase))
+                            Loadinfo.Insert(0, "--跳过 " + entry.FullName + "\r\n");
+                        else if (entry.Name.Length == 0)
                             Directory.CreateDirectory(target);
                         else if (IsAdminPwd || !File.Exists(target))
                         {
