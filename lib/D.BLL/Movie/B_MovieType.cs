@@ -34,7 +34,7 @@ namespace D.Movie.BLL
             string code = content.Length > 3 ? Function.UrlDecode(content[3]) : "";
             if (code.Trim().Length == 0)
                 code = "<video src=\"{Url}\" width=\"{Width}\" height=\"{Height}\" controls=\"controls\" autoplay=\"autoplay\"></video>";
-            code = code.Replace("{Url}", url).Replace("{Name}", HttpUtility.HtmlEncode(item[0])).Replace("{Width}", width).Replace("{Height}", height);
+            code = code.Replace("{Url}", HttpUtility.HtmlEncode(url)).Replace("{Name}", HttpUtility.HtmlEncode(item[0])).Replace("{Width}", width).Replace("{Height}", height);
             return html.Replace("{D_Play}", code);
         }
     }
