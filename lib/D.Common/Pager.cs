@@ -91,7 +91,7 @@ namespace D.Common
                 sb.Append(row["After"]);
             }
             if (strWhere.Length > 0)
-                sb.Append(sb.Length > 0 ? " AND (" + strWhere + ")" : "(" + strWhere + ")");
+                sb = sb.Length > 0 ? new StringBuilder("(" + sb + ") AND (" + strWhere + ")") : sb.Append("(" + strWhere + ")");
             return sb.Length == 0 ? "" : " WHERE " + sb;
         }
 
