@@ -398,7 +398,7 @@ namespace D.Garvanex
             sb.AppendLine("\t\t\tId = bllModel.AddInfoModel(" + table + ", p_dt);");
             if (flow)
                 sb.AppendLine("\t\t\tnew D.OA.BLL.B_WorkFlow().Add(D.Common.Function.StrToInt(Request.QueryString[\"FlowId\"], 0), Id);");
-            sb.AppendLine("\t\t\tD.Common.Function.AdminMsg(1, \"<li>成功添加信息</li><li><a href='" + list + "'>返回信息列表</a> <a href='" + folder + name + ".aspx?Id=\" + Id + \"'>修改信息</a> <a href='" + folder + name + ".aspx'>继续添加信息</a></li>\");");
+            sb.AppendLine("\t\t\tD.Common.Function.AdminMsg(1, \"<li>成功添加信息</li><li><a href='" + list + "'>返回信息列表</a> <a href='" + folder + name + ".aspx?Id=\" + Id + \"" + (flow ? "&FlowId=\" + D.Common.Function.StrToInt(Request.QueryString[\"FlowId\"], 0) + \"" : "") + "'>修改信息</a> <a href='" + folder + name + ".aspx" + (flow ? "?FlowId=\" + D.Common.Function.StrToInt(Request.QueryString[\"FlowId\"], 0) + \"" : "") + "'>继续添加信息</a></li>\");");
             sb.AppendLine("\t\t}");
             sb.AppendLine("\t\telse");
             sb.AppendLine("\t\t{");
@@ -406,7 +406,7 @@ namespace D.Garvanex
             sb.AppendLine("\t\t\tbllModel.UpdateInfoModel(" + table + ", p_dt, \"Id\");");
             if (flow)
                 sb.AppendLine("\t\t\tnew D.OA.BLL.B_WorkFlow().Update(D.Common.Function.StrToInt(Request.QueryString[\"FlowId\"], 0), Id);");
-            sb.AppendLine("\t\t\tD.Common.Function.AdminMsg(1, \"<li>成功修改信息</li><li><a href='" + list + "'>返回信息列表</a> <a href='" + folder + name + ".aspx?Id=\" + Id + \"'>修改信息</a> <a href='" + folder + name + ".aspx'>继续添加信息</a></li>\");");
+            sb.AppendLine("\t\t\tD.Common.Function.AdminMsg(1, \"<li>成功修改信息</li><li><a href='" + list + "'>返回信息列表</a> <a href='" + folder + name + ".aspx?Id=\" + Id + \"" + (flow ? "&FlowId=\" + D.Common.Function.StrToInt(Request.QueryString[\"FlowId\"], 0) + \"" : "") + "'>修改信息</a> <a href='" + folder + name + ".aspx" + (flow ? "?FlowId=\" + D.Common.Function.StrToInt(Request.QueryString[\"FlowId\"], 0) + \"" : "") + "'>继续添加信息</a></li>\");");
             sb.AppendLine("\t\t}");
             sb.AppendLine("\t}");
             sb.AppendLine();

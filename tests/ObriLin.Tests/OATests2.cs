@@ -52,7 +52,9 @@ public class OATests2
     static int Apply(Browser b, int flowId, string title)
     {
         var form = b.Get($"admin/oa/Set_gongwen.aspx?FlowId={flowId}");
-        Assert.Contains("成功添加信息", b.PostBack(form, "Button1", new() { ["ObriLin_biaoti"] = title }).Html);
+        var done = b.PostBack(form, "Button1", new() { ["ObriLin_biaoti"] = title }).Html;
+        Assert.Contains("成功添加信息", done);
+        Assert.Contains($"Set_gongwen.aspx?FlowId={flowId}'>继续添加信息", done);   // the next one goes into the same flow
         return Site.Id($"SELECT Id FROM D_Flow_gongwen WHERE biaoti=N'{title}'");
     }
 
