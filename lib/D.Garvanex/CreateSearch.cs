@@ -119,8 +119,19 @@ namespace D.Garvanex
             sb.AppendLine("\t\t}");
             sb.AppendLine("\t\tint page;");
             sb.AppendLine("\t\tif (!int.TryParse(Request[\"p\"], out page) || page < 1) page = 1;");
-            sb.AppendLine("\t\tint count = Convert.ToInt32(D.Conn.SqlHelper.ExecuteScalar(CommandType.Text, \"SELECT COUNT(*) FROM [\" + TableName + \"] WHERE \" + where, Copy(parms)));");
-            sb.AppendLine("\t\tDataTable dt = D.Conn.SqlHelper.ExecuteTable(CommandType.Text, \"SELECT * FROM [\" + TableName + \"] WHERE \" + where + \" ORDER BY [Id] DESC OFFSET \" + (page - 1) * PageSize + \" ROWS FETCH NEXT \" + PageSize + \" ROWS ONLY\", Copy(parms));");
+            sb.AppendLine("\t\tint count;");
+            sb.AppendLine("\t\tDataTable dt;");
+            sb.AppendLine("\t\ttry");
+            sb.AppendLine("\t\t{");
+            sb.AppendLine("\t\t\tcount = Convert.ToInt32(D.Conn.SqlHelper.ExecuteScalar(CommandType.Text, \"SELECT COUNT(*) FROM [\" + TableName + \"] WHERE \" + where, Copy(parms)));");
+            sb.AppendLine("\t\t\tdt = D.Conn.SqlHelper.ExecuteTable(CommandType.Text, \"SELECT * FROM [\" + TableName + \"] WHERE \" + where + \" ORDER BY [Id] DESC OFFSET \" + (page - 1) * PageSize + \" ROWS FETCH NEXT \" + PageSize + \" ROWS ONLY\", Copy(parms));");
+            sb.AppendLine("\t\t}");
+            sb.AppendLine("\t\tcatch (SqlException)");
+            sb.AppendLine("\t\t{");
+            sb.AppendLine("\t\t\t// 提交的值转换不成字段的类型时没有结果");
+            sb.AppendLine("\t\t\tcount = 0;");
+            sb.AppendLine("\t\t\tdt = new DataTable();");
+            sb.AppendLine("\t\t}");
             sb.AppendLine("\t\tStringBuilder html = new StringBuilder();");
             if (search.Layout == "DataList")
             {
