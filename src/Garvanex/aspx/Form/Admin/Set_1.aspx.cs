@@ -103,6 +103,11 @@ public partial class Garvanex_aspx_Form_Admin_Set_1 : System.Web.UI.Page
 
     protected void Button1_Click(object sender, EventArgs e)
     {
+        //判断权限
+        if (!bllPowerGroup.GetFormPower(modelForm.FormId, PowerId, Id == 0 ? 1 : 2))
+        {
+            Function.AdminMsg(0, "<li>你所在的管理员组无" + (Id == 0 ? "录入" : "编辑") + "权限</li><li><a href='javascript:window.history.back()'>返回上一页</a></li>");
+        }
         if (modelForm.IsValidate && Session["CheckCode"] == null)
             Function.AdminMsg(0, "<li>你在登陆页面停留的时间过长，验证码已失效</li><li><a href='javascript:history.back()'>返回上一页</a></li>");
 

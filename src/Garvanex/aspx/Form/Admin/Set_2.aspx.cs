@@ -120,6 +120,11 @@ public partial class Garvanex_aspx_Form_Admin_Set_2 : System.Web.UI.Page
 
     protected void Button1_Click(object sender, EventArgs e)
     {
+        //判断权限
+        if (!bllPowerGroup.GetFormPower(modelForm.FormId, PowerId, Id == 0 ? 1 : 2))
+        {
+            D.Common.Function.AdminMsg(0, "<li>你所在的管理员组无" + (Id == 0 ? "录入" : "编辑") + "权限</li><li><a href='javascript:window.history.back()'>返回上一页</a></li>");
+        }
         if (modelForm.IsValidate)
         {
             if (Session["CheckCode"] == null)
@@ -319,7 +324,7 @@ public partial class Garvanex_aspx_Form_Admin_Set_2 : System.Web.UI.Page
         ObriLin_Email.Text = D.Common.Function.Decode(RowInfo["Email"].ToString());
         ObriLin_Content.Text = D.Common.Function.HtmlDecode(bllModelPicPath.ModelPicPath2Path(Regex.Replace(RowInfo["Content"].ToString(), @"{D:PAGE}", "_ueditor_page_break_tag_", RegexOptions.IgnoreCase), DownFilePicPath));
         ObriLin_IsPrivate.SelectedValue = RowInfo["IsPrivate"].ToString();
-        ObriLin_Face.SelectedValue = RowInfo["Face_Id"].ToString();
+        if (ObriLin_Face.Items.FindByValue(RowInfo["Face_Id"].ToString()) != null) { ObriLin_Face.SelectedValue = RowInfo["Face_Id"].ToString(); }
         ObriLin_AdminReply.Text = D.Common.Function.HtmlDecode(bllModelPicPath.ModelPicPath2Path(Regex.Replace(RowInfo["AdminReply"].ToString(), @"{D:PAGE}", "_ueditor_page_break_tag_", RegexOptions.IgnoreCase), DownFilePicPath));
         try { ObriLin_ReplyTime.Text = DateTime.Parse(RowInfo["ReplyTime"].ToString()).ToString("yyyy-MM-dd"); } catch { ObriLin_ReplyTime.Text = RowInfo["ReplyTime"].ToString(); }
     }
