@@ -113,6 +113,14 @@ public partial class Garvanex_aspx_Form_Admin_Set_3 : System.Web.UI.Page
     #region submit
     protected void Button1_Click(object sender, EventArgs e)
     {
+        if (Id == 0 && bllPowerGroup.GetFormPower(modelForm.FormId, PowerId, 1) == false)
+        {
+            D.Common.Function.AdminMsg(0, "<li>你所在的管理员组无录入权限</li><li><a href='javascript:window.history.back()'>返回上一页</a></li>");
+        }
+        if (Id != 0 && bllPowerGroup.GetFormPower(modelForm.FormId, PowerId, 2) == false)
+        {
+            D.Common.Function.AdminMsg(0, "<li>你所在的管理员组无编辑权限</li><li><a href='javascript:window.history.back()'>返回上一页</a></li>");
+        }
         if (modelForm.IsValidate == true && Session["CheckCode"] == null)
         {
             D.Common.Function.AdminMsg(0, "<li>你在登陆页面停留的时间过长，验证码已失效</li><li><a href='javascript:history.back()'>返回上一页</a></li>");
