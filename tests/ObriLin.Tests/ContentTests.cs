@@ -255,5 +255,7 @@ public class ContentTests
         Assert.Contains("成功修改选中记录", b.PostBack(batch, "Button1", new() { [box] = col }).Html);
         Assert.Equal($"|{col}|", Site.Db($"SELECT suoshufenlei_Id FROM D_U_Article WHERE Id={id}"));
         Assert.Equal("转入栏目", Site.Db($"SELECT suoshufenlei FROM D_U_Article WHERE Id={id}"));
+        b.PostBack(b.Get($"admin/info/Set_Article.aspx?Id={id}"), "Button1");   // reopened and saved as it is
+        Assert.Equal($"|{col}|", Site.Db($"SELECT suoshufenlei_Id FROM D_U_Article WHERE Id={id}"));
     }
 }

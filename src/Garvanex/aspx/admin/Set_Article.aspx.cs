@@ -349,11 +349,11 @@ public class Garvanex_aspx_admin_Set_Article : System.Web.UI.Page, System.Web.Se
         ObriLin_Title.Text = D.Common.Function.Decode(RowInfo["Title"].ToString());
         ObriLin_suoshufenlei.Text = RowInfo["suoshufenlei"].ToString();   
         string suoshufenlei_Id = RowInfo["suoshufenlei_Id"].ToString();   
-        if (suoshufenlei_Id.StartsWith(","))
+        if (suoshufenlei_Id.StartsWith("|"))
         {
             suoshufenlei_Id = suoshufenlei_Id.Substring(1, suoshufenlei_Id.Length - 1);
         }
-        if (suoshufenlei_Id.EndsWith(","))
+        if (suoshufenlei_Id.EndsWith("|"))
         {
             suoshufenlei_Id = suoshufenlei_Id.Substring(0, suoshufenlei_Id.Length - 1);
         }
