@@ -77,7 +77,7 @@ public partial class Garvanex_aspx_admin_Set_Photo : System.Web.UI.Page
             PowerId = modelAdmin.PowerId;
         }
 
-        UrlReferrer = D.Common.Function.UrlDecode(Request.QueryString["UrlReferrer"]);
+        UrlReferrer = SafeReferrer(D.Common.Function.UrlDecode(Request.QueryString["UrlReferrer"]));
         if (!string.IsNullOrEmpty(Request.QueryString["Id"]))
         {
             try
@@ -330,12 +330,25 @@ public partial class Garvanex_aspx_admin_Set_Photo : System.Web.UI.Page
             bllModel.UpdateInfoModel("D_U_Photo", dt, "Id");
             bllInfoModel.ContributeHortation("D_U_Photo", 0, Id);
             bllAutoCreate.Create(modelInfoModel, Id);
-            D.Common.Function.AdminMsg(1, "<li>成功修改信息</li><li><a href='" + UrlReferrer + "'>返回信息列表</a> <a href='info/Set_Photo.aspx?Id=" + Id + "&UrlReferrer=" + D.Common.Function.UrlEncode(UrlReferrer) + "'>修改信息</a> <a href='info/Set_Photo.aspx'>继续添加信息</a></li>");
+            D.Common.Function.AdminMsg(1, "<li>成功修改信息</li><li><a href='" + HttpUtility.HtmlAttributeEncode(UrlReferrer) + "'>返回信息列表</a> <a href='info/Set_Photo.aspx?Id=" + Id + "&UrlReferrer=" + D.Common.Function.UrlEncode(UrlReferrer) + "'>修改信息</a> <a href='info/Set_Photo.aspx'>继续添加信息</a></li>");
         }
     }
 
     private void Exists()
     {
+    }
+
+    private static string SafeReferrer(string url)
+    {
+        if (string.IsNullOrEmpty(url)) return url;
+        Uri uri;
+        if (Uri.TryCreate(url, UriKind.Absolute, out uri))
+        {
+            return (uri.Scheme == Uri.UriSchemeHttp || uri.Scheme == Uri.UriSchemeHttps) ? url : null;
+        }
+        int end = url.IndexOfAny(new char[] { '?', '#' });
+        string path = end < 0 ? url : url.Substring(0, end);
+        return path.IndexOf(':') < 0 ? url : null;
     }
 
     private void GetShow()
