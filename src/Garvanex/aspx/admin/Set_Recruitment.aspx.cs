@@ -597,8 +597,24 @@ public partial class Garvanex_aspx_admin_Set_Recruitment : System.Web.UI.Page
             bllModel.UpdateInfoModel("D_U_Recruitment", FieldTable, "Id");
             bllInfoModel.ContributeHortation("D_U_Recruitment", 0, Id);
             bllAutoCreate.Create(modelInfoModel, Id);
-            Function.AdminMsg(1, "<li>成功修改信息</li><li><a href='" + UrlReferrer + "'>返回信息列表</a> <a href='info/Set_Recruitment.aspx?Id=" + Id + "&UrlReferrer=" + Function.UrlEncode(UrlReferrer) + "'>修改信息</a> <a href='info/Set_Recruitment.aspx'>继续添加信息</a></li>");
+            string LocalReferrer = GetLocalReferrer(UrlReferrer);
+            Function.AdminMsg(1, "<li>成功修改信息</li><li><a href='" + HtmlAttr(LocalReferrer) + "'>返回信息列表</a> <a href='info/Set_Recruitment.aspx?Id=" + Id + "&UrlReferrer=" + HtmlAttr(Function.UrlEncode(LocalReferrer)) + "'>修改信息</a> <a href='info/Set_Recruitment.aspx'>继续添加信息</a></li>");
         }
+    }
+
+    private string GetLocalReferrer(string url)
+    {
+        Uri uri;
+        if (string.IsNullOrEmpty(url) || !Uri.TryCreate(Request.Url, url, out uri) || uri.Host != Request.Url.Host || (uri.Scheme != Uri.UriSchemeHttp && uri.Scheme != Uri.UriSchemeHttps))
+        {
+            return "infolist.aspx?ModelId=" + modelInfoModel.ModelId;
+        }
+        return url;
+    }
+
+    private string HtmlAttr(string value)
+    {
+        return HttpUtility.HtmlEncode(value).Replace("'", "&#39;");
     }
 
     //检查
