@@ -411,9 +411,17 @@ public partial class Garvanex_aspx_admin_Set_Soft : System.Web.UI.Page
             bllInfoModel.ContributeHortation("D_U_Soft", 0, Id);
 
             bllAutoCreate.Create(modelInfoModel, Id);
-            Function.AdminMsg(1, "<li>成功修改信息</li><li><a href='" + UrlReferrer + "'>返回信息列表</a> <a href='info/Set_Soft.aspx?Id=" + Id + "&UrlReferrer=" + Function.UrlEncode(UrlReferrer) + "'>修改信息</a> <a href='info/Set_Soft.aspx'>继续添加信息</a></li>");
+            Function.AdminMsg(1, "<li>成功修改信息</li><li><a href='" + SafeReferrer() + "'>返回信息列表</a> <a href='info/Set_Soft.aspx?Id=" + Id + "&UrlReferrer=" + Function.UrlEncode(UrlReferrer) + "'>修改信息</a> <a href='info/Set_Soft.aspx'>继续添加信息</a></li>");
         }
 
+    }
+
+    //返回列表链接:仅限本站地址
+    private string SafeReferrer()
+    {
+        Uri u;
+        if (UrlReferrer == null || !Uri.TryCreate(Request.Url, UrlReferrer, out u) || u.Host != Request.Url.Host || (u.Scheme != Uri.UriSchemeHttp && u.Scheme != Uri.UriSchemeHttps)) return "infolist.aspx?ModelId=" + modelInfoModel.ModelId;
+        return HttpUtility.HtmlAttributeEncode(UrlReferrer);
     }
     #endregion
 
@@ -423,6 +431,8 @@ public partial class Garvanex_aspx_admin_Set_Soft : System.Web.UI.Page
     /// </summary>
     private void Exists()
     {
+        //获取添加/编辑权限
+        if (!bllPowerGroup.GetModelPower(modelInfoModel.ModelId, PowerId, Id == 0 ? 1 : 2)) { Function.AdminMsg(0, "<li>你所在的管理员组无" + (Id == 0 ? "录入" : "编辑") + "权限</li><li><a href='javascript:window.history.back()'>返回上一页</a></li>"); }
     }
     #endregion
 

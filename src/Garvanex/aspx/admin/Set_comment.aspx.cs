@@ -500,6 +500,8 @@ public partial class Garvanex_aspx_admin_Set_comment : System.Web.UI.Page, Syste
     /// </summary>
     private void Exists()
     {
+        //获取添加/编辑权限
+        if (!bllPowerGroup.GetModelPower(modelInfoModel.ModelId, PowerId, Id == 0 ? 1 : 2)) { Function.AdminMsg(0, "<li>你所在的管理员组无" + (Id == 0 ? "录入" : "编辑") + "权限</li><li><a href='javascript:window.history.back()'>返回上一页</a></li>"); }
         if (ObriLin_content.Text.Trim().Length == 0) { Function.AdminMsg(0, "<li>评论内容不能够为空</li><li><a href='javascript:window.history.back()'>返回上一页</a></li>"); }
     }
 

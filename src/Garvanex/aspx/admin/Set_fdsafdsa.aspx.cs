@@ -221,6 +221,11 @@ public partial class Garvanex_aspx_admin_Set_fdsafdsa : System.Web.UI.Page
         int ObriLin_Col_Id2 = 0;
         string ObriLin_Col2 = string.Empty;
         try { ObriLin_Col_Id2 = int.Parse(ObriLin_Col_Id.Text); } catch { }
+        if (Id == 0 ? ObriLin_Col_Id2 != ColId : ObriLin_Col_Id2.ToString() != RowInfo["Col_Id"].ToString())
+        {
+            D.Model.M_Column modelPostColumn = bllColumn.GetModel(ObriLin_Col_Id2);
+            if (modelPostColumn != null && !bllColumn.getColumnAddData(modelPostColumn.AdminAddData, modelAdmin.GroupId, "insert")) { D.Common.Function.AdminMsg(0, "<li>你所在的管理员组无录入权限</li><li><a href='javascript:window.history.back()'>返回上一页</a></li>"); }
+        }
         ObriLin_Col2 = ObriLin_Col.Text;
 
         
@@ -324,6 +329,8 @@ public partial class Garvanex_aspx_admin_Set_fdsafdsa : System.Web.UI.Page
 
     void Exists()
     {
+        //获取添加/编辑权限
+        if (!bllPowerGroup.GetModelPower(modelInfoModel.ModelId, PowerId, Id == 0 ? 1 : 2)) { D.Common.Function.AdminMsg(0, "<li>你所在的管理员组无" + (Id == 0 ? "录入" : "编辑") + "权限</li><li><a href='javascript:window.history.back()'>返回上一页</a></li>"); }
     }
 
     //链接地址：仅允许相对地址或 http/https 地址，并进行属性编码

@@ -246,6 +246,8 @@ public class Garvanex_aspx_admin_Set_fsfsda : System.Web.UI.Page
 
 	private void Exists()
 	{
+		//获取添加/编辑权限
+		if (!bllPowerGroup.GetModelPower(modelInfoModel.ModelId, PowerId, Id == 0 ? 1 : 2)) { D.Common.Function.AdminMsg(0, "<li>你所在的管理员组无" + (Id == 0 ? "录入" : "编辑") + "权限</li><li><a href='javascript:window.history.back()'>返回上一页</a></li>"); }
 	}
 
 	private static string GetReferrerHref(string url)
