@@ -262,6 +262,11 @@ public class Garvanex_aspx_admin_Set_peifangshuju : System.Web.UI.Page
     protected void Button1_Click(object sender, EventArgs e)
     {
         Exists();
+        if (!bllPowerGroup.GetModelPower(modelInfoModel.ModelId, PowerId, Id == 0 ? 1 : 2))
+        {
+            D.Common.Function.AdminMsg(0, "<li>你所在的管理员组无" + (Id == 0 ? "录入" : "编辑") + "权限</li><li><a href='javascript:window.history.back()'>返回上一页</a></li>");
+            return;
+        }
         string InsertWeb = "set_peifangshuju.aspx";
         if (Id != 0)
         {
