@@ -139,6 +139,7 @@ public partial class Garvanex_aspx_admin_Set_shop : System.Web.UI.Page
     protected void Button1_Click(object sender, EventArgs e)
     {
 
+        if (!bllPowerGroup.GetModelPower(modelInfoModel.ModelId, PowerId, Id == 0 ? 1 : 2)) D.Common.Function.AdminMsg(0, "<li>你所在的管理员组无" + (Id == 0 ? "录入" : "编辑") + "权限</li><li><a href='javascript:window.history.back()'>返回上一页</a></li>");
         Exists();
         //获取栏目Url不重写路径
         string InsertWeb = "set_shop.aspx";
@@ -333,8 +334,16 @@ public partial class Garvanex_aspx_admin_Set_shop : System.Web.UI.Page
             bllModel.UpdateInfoModel("D_Shop_shop1", dt1, "Id");
             bllInfoModel.ContributeHortation("D_Shop_shop1", 0, Id);
             bllAutoCreate.Create(modelInfoModel, Id);
-            D.Common.Function.AdminMsg(1, "<li>成功修改信息</li><li><a href='" + UrlReferrer + "'>返回信息列表</a> <a href='info/Set_shop.aspx?Id=" + Id + "&UrlReferrer=" + D.Common.Function.UrlEncode(UrlReferrer) + "'>修改信息</a> <a href='info/Set_shop.aspx'>继续添加信息</a></li>");
+            D.Common.Function.AdminMsg(1, "<li>成功修改信息</li><li><a href='" + SafeReferrer() + "'>返回信息列表</a> <a href='info/Set_shop.aspx?Id=" + Id + "&UrlReferrer=" + D.Common.Function.UrlEncode(UrlReferrer) + "'>修改信息</a> <a href='info/Set_shop.aspx'>继续添加信息</a></li>");
         }
+    }
+
+    //返回列表链接:仅限本站地址
+    private string SafeReferrer()
+    {
+        Uri u;
+        if (UrlReferrer == null || !Uri.TryCreate(Request.Url, UrlReferrer, out u) || u.Host != Request.Url.Host || (u.Scheme != Uri.UriSchemeHttp && u.Scheme != Uri.UriSchemeHttps)) return "infolist.aspx?ModelId=" + modelInfoModel.ModelId;
+        return HttpUtility.HtmlAttributeEncode(UrlReferrer);
     }
 
     //判断录入信息前操作
