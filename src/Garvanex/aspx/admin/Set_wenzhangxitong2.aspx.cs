@@ -124,6 +124,10 @@ namespace ObriLin
                     Function.AdminMsg(0, "<li>你所在的管理员组无录入权限</li><li><a href='javascript:window.history.back()'>返回上一页</a></li>");
                 }
             }
+            if (this.Page.IsPostBack && !bllPowerGroup.GetModelPower(modelInfoModel.ModelId, PowerId, Id == 0 ? 1 : 2))
+            {
+                Function.AdminMsg(0, Id == 0 ? "<li>你所在的管理员组无录入权限</li><li><a href='javascript:window.history.back()'>返回上一页</a></li>" : "<li>你所在的管理员组无编辑权限</li><li><a href='javascript:window.history.back()'>返回上一页</a></li>");
+            }
             if (!this.Page.IsPostBack)
             {
                 Utility.RegisterTypeForAjax(typeof(D.BLL.B_Linkage));
