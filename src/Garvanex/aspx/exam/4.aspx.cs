@@ -265,7 +265,14 @@ public partial class Garvanex_aspx_exam_4 : System.Web.UI.Page
         modelResult.Number = txtNumber.Value;
         modelResult.Status = 1;
 
-        if (bllResult.GetModel(txtNumber.Value) == null)
+        M_Result existResult = bllResult.GetModel(txtNumber.Value);
+        if (existResult != null && existResult.UserId.ToString() != modelUser.UserId.ToString())
+        {
+            Function.UserMsg(0, "<li>提交失败</li><li><a href='" + Param.ApplicationRootPath + "/'>返回首页</a></li>");
+            return;
+        }
+
+        if (existResult == null)
         {
             bllResult.Add(modelResult);
         }
