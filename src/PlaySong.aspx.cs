@@ -20,7 +20,7 @@ public partial class PlaySong : System.Web.UI.Page
             catch { }
         }
         Id = Request.QueryString["Id"].Replace("_", ",");
-        ScriptManager.RegisterClientScriptBlock(this.Page, this.GetType(), "PlayList", "<script>LoadPlayList('" + ModelId + "','" + Id + "')</script>", false);
+        ScriptManager.RegisterClientScriptBlock(this.Page, this.GetType(), "PlayList", "<script>LoadPlayList('" + ModelId + "','" + HttpUtility.JavaScriptStringEncode(Id) + "')</script>", false);
         if (!Page.IsPostBack) Page.Title = "试听音乐——蓝海内容管理系统(ObriLin)音乐播放器";
     }
 }
