@@ -130,7 +130,20 @@ public partial class admin_Collection_SetCollection3 : System.Web.UI.Page
                     else
                     {
                         ((TextBox)e.Item.FindControl("ObriLin_Color")).Visible = true;
-                        ((RadioButton)e.Item.FindControl("RadDefault")).Checked = true;
+                        switch (modelCollectionField.SetValue)
+                        {
+                            case 1:
+                                ((RadioButton)e.Item.FindControl("RadDefault")).Checked = true;
+                                break;
+                            case 2:
+                                ((RadioButton)e.Item.FindControl("RadDesignated")).Checked = true;
+                                ((TextBox)e.Item.FindControl("ObriLin_Color")).Text = modelCollectionField.Value;
+                                break;
+                            case 3:
+                                ((RadioButton)e.Item.FindControl("RadSet")).Checked = true;
+                                ((Button)e.Item.FindControl("ButSet")).Enabled = true;
+                                break;
+                        }
                     }
                     break;
                 case "date":
@@ -726,7 +739,7 @@ public partial class admin_Collection_SetCollection3 : System.Web.UI.Page
                                 else
                                     value = value + bllDictionary.GetModel(int.Parse(Request.Form[name + "ObriLin_2"])).Text + ",";
                             }
-                            value = value + Request.Form[name + "ObriLin_1"] + "=";
+                            value = value + (Request.Form[name + "ObriLin_2"] != "0" ? "" : ",") + Request.Form[name + "ObriLin_1"] + "=";
                             if (Request.Form[name + "ObriLin_1"] != "0")
                             {
                                 if (modelField.Content.Split(',')[5].Split('=')[1] == "1")
