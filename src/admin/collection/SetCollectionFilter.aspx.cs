@@ -101,7 +101,7 @@ public class admin_Collection_SetCollectionFilter : System.Web.UI.Page
         string Replace = txtReplace.Text;
         if (RadType.SelectedValue == "1")
         {
-            txtHtml.Text = txtHtml.Text.Replace(BeginCode, Replace);
+            if (BeginCode.Length > 0) txtHtml.Text = txtHtml.Text.Replace(BeginCode, Replace);
         }
         else
         {
