@@ -254,6 +254,10 @@ public partial class admin_Collection_SetCollectionRule : System.Web.UI.Page
         RadioPageType.SelectedValue = modelCollectionField.PageType.ToString();//代码类型
         txtPageCodeUrlBegin.Text = modelCollectionField.PageCodeUrlBegin;//起始
         txtPageCodeUrlEnd.Text = modelCollectionField.PageCodeUrlEnd;//结束
+        txtDesignatedUrl.Text = modelCollectionField.DesignatedUrl;
+        txtScopeBegin.Text = modelCollectionField.ScopeBegin.ToString();//范围URL
+        txtScopeEnd.Text = modelCollectionField.ScopeEnd.ToString();//范围URL
+        txtUrlList.Text = modelCollectionField.UrlList;//列表URL
         txtPaingBegin.Text = modelCollectionField.PaingBegin;//起始
         txtPaingEnd.Text = modelCollectionField.PaingEnd;//结束
         txtLinkBegin.Text = modelCollectionField.LinkBegin;//起始
