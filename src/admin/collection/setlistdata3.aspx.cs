@@ -159,7 +159,9 @@ public partial class admin_Collection_setlistdata3 : System.Web.UI.Page
                         break;
                     case "3":
                         ((RadioButton)e.Item.FindControl("RadZhiDing")).Checked = true;
-                        ((DropDownList)e.Item.FindControl("dropData")).SelectedValue= bllCollectionListData.getListData(content);
+                        string listData = bllCollectionListData.getListData(content);
+                        if (((DropDownList)e.Item.FindControl("dropData")).Items.FindByValue(listData) != null)
+                            ((DropDownList)e.Item.FindControl("dropData")).SelectedValue = listData;
                         break;
                 }
             }
