@@ -53,15 +53,18 @@ public partial class admin_column_BatchMoveColumn : System.Web.UI.Page
                     MyColId = int.Parse(ListBox1.Items[i].Value);
                     if (ColIdArry.Count > 0)
                     {
+                        bool isChild = false;
                         for (int j = 0; j < ColIdArry.Count; j++)
                         {
                             str = "," + bllColumn.GetChildId(int.Parse(ColIdArry[j].ToString()), true) + ",";
-                            if (str.IndexOf("," + MyColId + ",") == -1)
+                            if (str.IndexOf("," + MyColId + ",") != -1)
                             {
-                                if (ColIdArry.IndexOf(MyColId) == -1)
-                                    ColIdArry.Add(MyColId);
+                                isChild = true;
+                                break;
                             }
                         }
+                        if (!isChild && ColIdArry.IndexOf(MyColId) == -1)
+                            ColIdArry.Add(MyColId);
                     }
                     else
                     {
