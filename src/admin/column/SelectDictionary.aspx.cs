@@ -51,7 +51,7 @@ public partial class admin_column_SelectDictionary : System.Web.UI.Page
                 for (int i = 0; i < path.Length; i++)
                 {
                     modelDictionary = bllDictionary.GetModel(int.Parse(path[i].ToString()));
-                    LitTitle = LitTitle + " >> <a href=\"?ControlId=" + ControlId + "&ParentId=" + modelDictionary.Id + "\">" + modelDictionary.Text + "</a>";
+                    LitTitle = LitTitle + " >> <a href=\"?ControlId=" + HttpUtility.UrlEncode(ControlId) + "&ParentId=" + modelDictionary.Id + "\">" + modelDictionary.Text + "</a>";
                 }
                 LitColumn.Text = LitTitle;
             }
