@@ -38,6 +38,8 @@ public class ColumnTests
         // a radio field: its options and the column count from the extender's box
         Assert.Contains("成功修改扩展字段", b.PostBack(edit, "ObriLin_Submit", new() { ["FieldData"] = "radio", ["RadioType_Name"] = "精装|平装", ["RadioType_Id"] = "1|2", ["RadioType_Default"] = "1", ["RadioType_Columns"] = "3" }).Html);
         Assert.Equal("精装|平装=1|2,DefaultValue=1,Type=radio,Direction=Horizontal,Columns=3,Class=", Site.Db($"SELECT Content FROM D_ExpandField WHERE FieldId={field}"));
+        b.PostBack(b.Get($"admin/column/setexpandfield.aspx?ColId={col}&FieldId={field}"), "ObriLin_Submit");   // reopened and saved as it is
+        Assert.Equal("精装|平装=1|2,DefaultValue=1,Type=radio,Direction=Horizontal,Columns=3,Class=", Site.Db($"SELECT Content FROM D_ExpandField WHERE FieldId={field}"));
     }
 
     static int ColId(string enName) => Convert.ToInt32(Site.Db($"SELECT ColId FROM D_Column WHERE EnName='{enName}'"));

@@ -210,6 +210,15 @@ public class admin_column_SetExpandField : System.Web.UI.Page, System.Web.Sessio
                 case "int":
                     txtInt.Text = modelExpandField.Content.Split(',')[0].Split('=')[1];
                     break;
+                case "radio":
+                    RadioType_Name.Text = modelExpandField.Content.Split(',')[0].Split('=')[0];
+                    RadioType_Id.Text = modelExpandField.Content.Split(',')[0].Split('=')[1];
+                    RadioType_Default.Text = modelExpandField.Content.Split(',')[1].Split('=')[1];
+                    RadioType_Type.SelectedValue = modelExpandField.Content.Split(',')[2].Split('=')[1];
+                    RadioType_Direction.SelectedValue = modelExpandField.Content.Split(',')[3].Split('=')[1];
+                    RadioType_Columns.Text = modelExpandField.Content.Split(',')[4].Split('=')[1];
+                    RadioType_Class.Text = modelExpandField.Content.Split(',')[5].Split('=')[1];
+                    break;
             }
         }
     }
