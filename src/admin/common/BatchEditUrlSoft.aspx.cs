@@ -74,15 +74,16 @@ public partial class admin_common_BatchEditUrlSoft : System.Web.UI.Page
     protected void Button1_Click(object sender, EventArgs e)
     {
 
-        string str = txtName.Text.Trim() + "|" + txtUrl.Text.Trim();
+        string str = HttpUtility.JavaScriptStringEncode(txtName.Text.Trim() + "|" + txtUrl.Text.Trim());
+        string id = HttpUtility.JavaScriptStringEncode(ControlId);
         if (url.Length == 0)
         {
 
-            Response.Write("<script>var lst1=window.parent.ObriLin_$(\"" + ControlId + "\");var length = lst1.options.length;var v = \"" + str + "\";var lst2=window.parent.ObriLin_$(\"" + ControlId + "\");lst2.options[length] = new Option(v,v,true,true);window.parent.ListBoxText(\"" + ControlId + "\");frameElement.api.close();</script>");
+            Response.Write("<script>var lst1=window.parent.ObriLin_$(\"" + id + "\");var length = lst1.options.length;var v = \"" + str + "\";var lst2=window.parent.ObriLin_$(\"" + id + "\");lst2.options[length] = new Option(v,v,true,true);window.parent.ListBoxText(\"" + id + "\");frameElement.api.close();</script>");
 
             return;
         }
-        Response.Write("<script>var lst1=window.parent.ObriLin_$(\"" + ControlId + "\");var v = \"" + str + "\";var lst2=window.parent.ObriLin_$(\"" + ControlId + "\");lst2.options[" + index + "] = new Option(v,v,true,true);window.parent.ListBoxText(\"" + ControlId + "\");frameElement.api.close();</script>");
+        Response.Write("<script>var lst1=window.parent.ObriLin_$(\"" + id + "\");var v = \"" + str + "\";var lst2=window.parent.ObriLin_$(\"" + id + "\");lst2.options[" + index + "] = new Option(v,v,true,true);window.parent.ListBoxText(\"" + id + "\");frameElement.api.close();</script>");
 
     }
 
