@@ -41,8 +41,8 @@ public partial class admin_common_BatchUploadSoft : System.Web.UI.Page
         string filename = txtName.Text.Trim();
         if (filename.Length == 0)
             filename = File1.PostedFile.FileName;
-        Response.Write("<script>var lst1=window.parent.ObriLin_$(\"" + ControlId + "\");var length = lst1.options.length;var len=length+1;var v = \"" + filename + "|" + filepath + "\";var lst2=window.parent.ObriLin_$(\"" + ControlId + "\");lst2.options[length] = new Option(v,v,true,true);</script>");
-        Response.Write("<script>window.parent.ListBoxText(\"" + ControlId + "\");frameElement.api.close();</script>");
+        Response.Write("<script>var lst1=window.parent.ObriLin_$(\"" + HttpUtility.JavaScriptStringEncode(ControlId) + "\");var length = lst1.options.length;var len=length+1;var v = \"" + HttpUtility.JavaScriptStringEncode(filename + "|" + filepath) + "\";var lst2=window.parent.ObriLin_$(\"" + HttpUtility.JavaScriptStringEncode(ControlId) + "\");lst2.options[length] = new Option(v,v,true,true);</script>");
+        Response.Write("<script>window.parent.ListBoxText(\"" + HttpUtility.JavaScriptStringEncode(ControlId) + "\");frameElement.api.close();</script>");
 
     }
 
