@@ -121,13 +121,13 @@ public partial class admin_common_SelectUploadFile : System.Web.UI.Page
             {
                 string path = dr["Name"].ToString();
                 int point = path.LastIndexOf(".");
-                string type = path.Substring(point, path.Length - point).ToLower();
-                switch (filetype.ToLower())
+                string type = point == -1 ? string.Empty : path.Substring(point, path.Length - point).ToLower();
+                switch (point == -1 ? string.Empty : filetype.ToLower())
                 {
                     case "image":
                         if (modelSite.UpLoadPic.ToLower().IndexOf(type) != -1)
                         {
-                            TR.Attributes.Add("ondblclick", "ondb('" + Path.GetFileNameWithoutExtension(dr["Name"].ToString()) + "','" + System.Text.RegularExpressions.Regex.Replace(dr["Path"].ToString(), "/" + upload + "/", "", System.Text.RegularExpressions.RegexOptions.IgnoreCase) + "')");
+                            TR.Attributes.Add("ondblclick", "ondb('" + JsEscape(Path.GetFileNameWithoutExtension(dr["Name"].ToString())) + "','" + JsEscape(System.Text.RegularExpressions.Regex.Replace(dr["Path"].ToString(), "/" + upload + "/", "", System.Text.RegularExpressions.RegexOptions.IgnoreCase)) + "')");
                             TR.Attributes.Add("style", "cursor:pointer;");
                         }
                         break;
@@ -135,13 +135,13 @@ public partial class admin_common_SelectUploadFile : System.Web.UI.Page
                         string alltype = modelSite.UpLoadPic + "|" + modelSite.UpLoadVideo + "|" + modelSite.UpLoadAudio + "|" + modelSite.UpLoadSoft + "|" + modelSite.UpLoadOther;
                         if (alltype.ToLower().IndexOf(type) != -1)
                         {
-                            TR.Attributes.Add("ondblclick", "ondb('" + Path.GetFileNameWithoutExtension(dr["Name"].ToString()) + "','" + System.Text.RegularExpressions.Regex.Replace(dr["Path"].ToString(), "/" + upload + "/", "", System.Text.RegularExpressions.RegexOptions.IgnoreCase) + "')");
+                            TR.Attributes.Add("ondblclick", "ondb('" + JsEscape(Path.GetFileNameWithoutExtension(dr["Name"].ToString())) + "','" + JsEscape(System.Text.RegularExpressions.Regex.Replace(dr["Path"].ToString(), "/" + upload + "/", "", System.Text.RegularExpressions.RegexOptions.IgnoreCase)) + "')");
                             TR.Attributes.Add("style", "cursor:pointer;");
                         }
                         break;
                     default: break;
                 }
-                TR.Cells[1].Attributes.Add("onmousemove", "Move('" + dr["url"].ToString() + "')");
+                TR.Cells[1].Attributes.Add("onmousemove", "Move('" + JsEscape(dr["url"].ToString()) + "')");
                 TR.Cells[1].Attributes.Add("onmouseout", "Out()");
 
             }
@@ -351,6 +351,7 @@ public partial class admin_common_SelectUploadFile : System.Web.UI.Page
                 System.Drawing.Image sizeimage = System.Drawing.Image.FromFile(Server.MapPath(Param.ApplicationRootPath + url));
                 System.Drawing.Size newsize = new System.Drawing.Size();
                 newsize = D.BLL.B_UpLoadPic.NewSize(220, 220, sizeimage.Width, sizeimage.Height);
+                sizeimage.Dispose();
                 sb.AppendLine("<img width=\"" + newsize.Width + "\" height=\"" + newsize.Height + "\" src=\"" + Param.ApplicationRootPath + url + "\" border=\"0\"/>");
             }
             else
@@ -374,14 +375,14 @@ public partial class admin_common_SelectUploadFile : System.Web.UI.Page
 
                 string path = dr["Name"].ToString();
                 int point = path.LastIndexOf(".");
-                string type = path.Substring(point, path.Length - point).ToLower();
-                switch (filetype.ToLower())
+                string type = point == -1 ? string.Empty : path.Substring(point, path.Length - point).ToLower();
+                switch (point == -1 ? string.Empty : filetype.ToLower())
                 {
                     case "image":
                         if (modelSite.UpLoadPic.ToLower().IndexOf(type) != -1)
                         {
                             LinkButton button3 = (LinkButton)e.Item.FindControl("Delete");
-                            button3.OnClientClick = "ondb('" + Path.GetFileNameWithoutExtension(dr["Name"].ToString()) + "','" + System.Text.RegularExpressions.Regex.Replace(dr["Path"].ToString(), "/" + upload + "/", "", System.Text.RegularExpressions.RegexOptions.IgnoreCase) + "')";
+                            button3.OnClientClick = "ondb('" + JsEscape(Path.GetFileNameWithoutExtension(dr["Name"].ToString())) + "','" + JsEscape(System.Text.RegularExpressions.Regex.Replace(dr["Path"].ToString(), "/" + upload + "/", "", System.Text.RegularExpressions.RegexOptions.IgnoreCase)) + "')";
                         }
                         break;
                     case "soft":
@@ -389,7 +390,7 @@ public partial class admin_common_SelectUploadFile : System.Web.UI.Page
                         if (alltype.ToLower().IndexOf(type) != -1)
                         {
                             LinkButton button3 = (LinkButton)e.Item.FindControl("Delete");
-                            button3.OnClientClick = "ondb('" + Path.GetFileNameWithoutExtension(dr["Name"].ToString()) + "','" + System.Text.RegularExpressions.Regex.Replace(dr["Path"].ToString(), "/" + upload + "/", "", System.Text.RegularExpressions.RegexOptions.IgnoreCase) + "')";
+                            button3.OnClientClick = "ondb('" + JsEscape(Path.GetFileNameWithoutExtension(dr["Name"].ToString())) + "','" + JsEscape(System.Text.RegularExpressions.Regex.Replace(dr["Path"].ToString(), "/" + upload + "/", "", System.Text.RegularExpressions.RegexOptions.IgnoreCase)) + "')";
                         }
                         break;
                     default: break;
@@ -409,6 +410,11 @@ public partial class admin_common_SelectUploadFile : System.Web.UI.Page
             }
 
         }
+    }
+
+    private static string JsEscape(string s)
+    {
+        return s.Replace("\\", "\\\\").Replace("'", "\\'");
     }
 
     protected void DataList1_ItemCommand(object source, DataListCommandEventArgs e)
