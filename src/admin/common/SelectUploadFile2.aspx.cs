@@ -141,13 +141,13 @@ public partial class admin_common_SelectUploadFile2 : System.Web.UI.Page
             {
                 string filename = drv["Name"].ToString();
                 int innttt = filename.LastIndexOf(".");
-                string fileExt = filename.Substring(innttt, filename.Length - innttt).ToLower();
-                switch (filetype.ToLower())
+                string fileExt = innttt < 0 ? "" : filename.Substring(innttt, filename.Length - innttt).ToLower();
+                switch (innttt < 0 ? "" : filetype.ToLower())
                 {
                     case "image":
                         if (modelSite.UpLoadPic.ToLower().IndexOf(fileExt) != -1)
                         {
-                            TrCell.Attributes.Add("ondblclick", "ondb('" + System.Text.RegularExpressions.Regex.Replace(drv["Path"].ToString(), "/" + upload + "/", "", RegexOptions.IgnoreCase) + "','" + D.Common.Param.ApplicationRootPath + "/" + D.Common.Function.GetUploadFolder() + drv["Path"].ToString() + "')");
+                            TrCell.Attributes.Add("ondblclick", "ondb('" + JsEscape(System.Text.RegularExpressions.Regex.Replace(drv["Path"].ToString(), "/" + upload + "/", "", RegexOptions.IgnoreCase)) + "','" + JsEscape(D.Common.Param.ApplicationRootPath + "/" + D.Common.Function.GetUploadFolder() + drv["Path"].ToString()) + "')");
 
 
 
@@ -158,7 +158,7 @@ public partial class admin_common_SelectUploadFile2 : System.Web.UI.Page
                         string ntPic = modelSite.UpLoadPic + "|" + modelSite.UpLoadVideo + "|" + modelSite.UpLoadAudio + "|" + modelSite.UpLoadSoft + "|" + modelSite.UpLoadOther;
                         if (ntPic.ToLower().IndexOf(fileExt) != -1)
                         {
-                            TrCell.Attributes.Add("ondblclick", "ondb('" + System.Text.RegularExpressions.Regex.Replace(drv["Path"].ToString(), "/" + upload + "/", "", RegexOptions.IgnoreCase) + "','')");
+                            TrCell.Attributes.Add("ondblclick", "ondb('" + JsEscape(System.Text.RegularExpressions.Regex.Replace(drv["Path"].ToString(), "/" + upload + "/", "", RegexOptions.IgnoreCase)) + "','')");
                             TrCell.Attributes.Add("style", "cursor:pointer;");
                         }
                         break;
@@ -166,7 +166,7 @@ public partial class admin_common_SelectUploadFile2 : System.Web.UI.Page
                         break;
 
                 }
-                TrCell.Cells[1].Attributes.Add("onmousemove", "Move('" + drv["url"].ToString() + "')");
+                TrCell.Cells[1].Attributes.Add("onmousemove", "Move('" + JsEscape(drv["url"].ToString()) + "')");
                 TrCell.Cells[1].Attributes.Add("onmouseout", "Out()");
             }
             if (drv["Type"].ToString() == "1")
@@ -351,9 +351,11 @@ public partial class admin_common_SelectUploadFile2 : System.Web.UI.Page
         {
             if (url.Length > 0)
             {
-                System.Drawing.Image img = System.Drawing.Image.FromFile(Server.MapPath(D.Common.Param.ApplicationRootPath + url));
                 Size imgWH = new Size();
-                imgWH = D.BLL.B_UpLoadPic.NewSize(220, 220, img.Width, img.Height);
+                using (System.Drawing.Image img = System.Drawing.Image.FromFile(Server.MapPath(D.Common.Param.ApplicationRootPath + url)))
+                {
+                    imgWH = D.BLL.B_UpLoadPic.NewSize(220, 220, img.Width, img.Height);
+                }
                 sb.AppendLine("<img width=\"" + imgWH.Width + "\" height=\"" + imgWH.Height + "\" src=\"" + D.Common.Param.ApplicationRootPath + url + "\" border=\"0\"/>");
             }
             else
@@ -382,14 +384,14 @@ public partial class admin_common_SelectUploadFile2 : System.Web.UI.Page
             {
                 string filename = drv["Name"].ToString();
                 int innttt = filename.LastIndexOf(".");
-                string fileExt = filename.Substring(innttt, filename.Length - innttt).ToLower();
-                switch (filetype.ToLower())
+                string fileExt = innttt < 0 ? "" : filename.Substring(innttt, filename.Length - innttt).ToLower();
+                switch (innttt < 0 ? "" : filetype.ToLower())
                 {
                     case "image":
                         if (modelSite.UpLoadPic.ToLower().IndexOf(fileExt) != -1)
                         {
                             LinkButton lb = (LinkButton)e.Item.FindControl("Delete");
-                            lb.OnClientClick = "ondb('" + System.Text.RegularExpressions.Regex.Replace(drv["Path"].ToString(), "/" + upload + "/", "", RegexOptions.IgnoreCase) + "')";
+                            lb.OnClientClick = "ondb('" + JsEscape(System.Text.RegularExpressions.Regex.Replace(drv["Path"].ToString(), "/" + upload + "/", "", RegexOptions.IgnoreCase)) + "')";
                         }
                         break;
                     case "soft":
@@ -397,7 +399,7 @@ public partial class admin_common_SelectUploadFile2 : System.Web.UI.Page
                         if (ntPic.ToLower().IndexOf(fileExt) != -1)
                         {
                             LinkButton lb = (LinkButton)e.Item.FindControl("Delete");
-                            lb.OnClientClick = "ondb('" + System.Text.RegularExpressions.Regex.Replace(drv["Path"].ToString(), "/" + upload + "/", "", RegexOptions.IgnoreCase) + "')";
+                            lb.OnClientClick = "ondb('" + JsEscape(System.Text.RegularExpressions.Regex.Replace(drv["Path"].ToString(), "/" + upload + "/", "", RegexOptions.IgnoreCase)) + "')";
                         }
                         break;
                     default:
@@ -419,6 +421,12 @@ public partial class admin_common_SelectUploadFile2 : System.Web.UI.Page
             }
         }
     }
+
+    private static string JsEscape(string s)
+    {
+        return s.Replace("\\", "\\\\").Replace("'", "\\'");
+    }
+
     protected void DataList1_ItemCommand(object source, DataListCommandEventArgs e)
     {
         string argPath = e.CommandArgument.ToString();
