@@ -99,8 +99,9 @@ public partial class admin_common_Table : System.Web.UI.Page
         //javascript输出代码时，换行符要处理一次，否则出错
         string sTmp = sw.ToString().Replace("\r", "\\r").Replace("\n", "\\n").Replace("\t", "\\t");
         sw.Close();
-        Response.Write("<script>window.opener.ObriLin_$(\"" + Control + "\").focus();if (window.opener.getSelection){var n=window.opener.document.getElementById(\"" + Control + "\").selectionStart;" +
-        "var value=window.opener.document.getElementById(\"" + Control + "\").value;var str = value.substring(0, n);var end=value.substring(n,value.length);window.opener.document.getElementById(\"" + Control + "\").value = str + '" + sTmp + "' + end;}else{" +
+        string jsControl = HttpUtility.JavaScriptStringEncode(Control);
+        Response.Write("<script>window.opener.ObriLin_$(\"" + jsControl + "\").focus();if (window.opener.getSelection){var n=window.opener.document.getElementById(\"" + jsControl + "\").selectionStart;" +
+        "var value=window.opener.document.getElementById(\"" + jsControl + "\").value;var str = value.substring(0, n);var end=value.substring(n,value.length);window.opener.document.getElementById(\"" + jsControl + "\").value = str + '" + sTmp + "' + end;}else{" +
         "window.opener.document.selection.createRange().text = '" + sTmp + "';}window.close();</script>");
     }
 }
