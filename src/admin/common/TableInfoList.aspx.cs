@@ -100,10 +100,10 @@ public partial class admin_common_TableInfoList : System.Web.UI.Page
         {
             DataRow dr = ((DataRowView)e.Item.DataItem).Row;
             System.Text.StringBuilder sb = new System.Text.StringBuilder();
-            sb.Append("<tr class=\"tdMoveTr\" onmouseover=\"this.className='tdMoveTrBg'\" onmouseout=\"this.className='tdMoveTr'\" title=\"双击该行选择\" ondblclick=\"Sel('" + dr[0].ToString().Replace("'", "'").Replace("\"", "\\\"") + "','"+dr[1].ToString()+"')\" style=\"cursor:pointer\">");
+            sb.Append("<tr class=\"tdMoveTr\" onmouseover=\"this.className='tdMoveTrBg'\" onmouseout=\"this.className='tdMoveTr'\" title=\"双击该行选择\" ondblclick=\"Sel('" + HttpUtility.HtmlEncode(HttpUtility.JavaScriptStringEncode(dr[0].ToString())) + "','" + HttpUtility.HtmlEncode(HttpUtility.JavaScriptStringEncode(dr[1].ToString())) + "')\" style=\"cursor:pointer\">");
             for (int i = 0; i < title.Length; i++)
-                sb.Append("<td>" + dr[i].ToString() + "</td>");
-            sb.Append("<td align=\"center\"><a href=\"javascript:\" onclick=\"Sel('" + dr[0].ToString().Replace("'", "'").Replace("\"", "\\\"") + "','" + dr[1].ToString() + "')\">选择</a></td>");
+                sb.Append("<td>" + HttpUtility.HtmlEncode(dr[i].ToString()) + "</td>");
+            sb.Append("<td align=\"center\"><a href=\"javascript:\" onclick=\"Sel('" + HttpUtility.HtmlEncode(HttpUtility.JavaScriptStringEncode(dr[0].ToString())) + "','" + HttpUtility.HtmlEncode(HttpUtility.JavaScriptStringEncode(dr[1].ToString())) + "')\">选择</a></td>");
             sb.Append("</tr>");
             (e.Item.FindControl("lit_item") as Literal).Text = sb.ToString();
         }
