@@ -58,7 +58,7 @@ public class admin_common_UpLoadPic : System.Web.UI.Page, IRequiresSessionState
         {
             try
             {
-                ControlId = Request.QueryString["ControlId"];
+                ControlId = HttpUtility.JavaScriptStringEncode(Request.QueryString["ControlId"]);
             }
             catch { }
         }
