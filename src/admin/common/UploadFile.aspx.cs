@@ -34,6 +34,6 @@ public partial class admin_common_UploadFile : System.Web.UI.Page
         string strFilePath = FilePicPath.Text.Trim();
         string[] strPicListStr = strFilePath.Split('|');
         string strFileName = bllUpLoadFile.GetUpLoadFile(File1, strPicListStr[0],int.Parse(strPicListStr[1]));
-        Response.Write("<script>window.parent.ObriLin_$('" + ControlId + "').value='" + strFileName.Replace("'", "\\'") + "';frameElement.api.close();</script>");
+        Response.Write("<script>window.parent.ObriLin_$('" + HttpUtility.JavaScriptStringEncode(ControlId) + "').value='" + strFileName.Replace("'", "\\'") + "';frameElement.api.close();</script>");
     }
 }
