@@ -47,8 +47,8 @@ public partial class admin_common_div : System.Web.UI.Page
             sb.Append(" style=\"" + txtStyle.Text.Trim() + "\"");
         }
         sb.Append("></div>");
-        Response.Write("<script>window.opener.ObriLin_$(\"" + Control + "\").focus();if (window.opener.getSelection){var n=window.opener.document.getElementById(\"" + Control + "\").selectionStart;" +
-        "var value=window.opener.document.getElementById(\"" + Control + "\").value;var str = value.substring(0, n);var end=value.substring(n,value.length);window.opener.document.getElementById(\"" + Control + "\").value = str + '" + sb.ToString() + "' + end;}else{" +
+        Response.Write("<script>window.opener.ObriLin_$(\"" + HttpUtility.JavaScriptStringEncode(Control) + "\").focus();if (window.opener.getSelection){var n=window.opener.document.getElementById(\"" + HttpUtility.JavaScriptStringEncode(Control) + "\").selectionStart;" +
+        "var value=window.opener.document.getElementById(\"" + HttpUtility.JavaScriptStringEncode(Control) + "\").value;var str = value.substring(0, n);var end=value.substring(n,value.length);window.opener.document.getElementById(\"" + HttpUtility.JavaScriptStringEncode(Control) + "\").value = str + '" + sb.ToString() + "' + end;}else{" +
         "window.opener.document.selection.createRange().text = '" + sb.ToString() + "';}window.close();</script>");
     }
 }
