@@ -39,7 +39,7 @@ public partial class admin_common_pdf2swf : System.Web.UI.Page
         string filepath = bllUpLoadFile.GetUpLoadFile(File1, arrPath[0], int.Parse(arrPath[1]));
 
         string pathurl = bll2swf.pdf2swf(Server.MapPath("/" + Param.ApplicationRootPath), Function.GetUploadFolder(), arrPath[0], filepath);
-        Response.Write("<script>window.parent.ObriLin_$('" + ControlId + "').value='" + pathurl.Replace("'", @"\'") + "';frameElement.api.close();</script>");
+        Response.Write("<script>window.parent.ObriLin_$('" + HttpUtility.JavaScriptStringEncode(ControlId) + "').value='" + pathurl.Replace("'", @"\'") + "';frameElement.api.close();</script>");
 
     }
 
