@@ -55,12 +55,12 @@ public class admin_common_swfupload_default : System.Web.UI.Page
             int location = 0;
             foreach (D.BLL.B_SWF_Thumbnail thumbnail in thumbnails)
             {
-                Response.Write("<script>var lst1=window.parent.ObriLin_$(\"" + ControlId + "\");var length = lst1.options.length;var len=length+1;var v = \"" + System.IO.Path.GetFileNameWithoutExtension(thumbnail.ID) + "|" + thumbnail.ID + "|\";var lst2=window.parent.ObriLin_$(\"" + ControlId + "\");lst2.options[length] = new Option(v,v,true,true);</script>");
+                Response.Write("<script>var lst1=window.parent.ObriLin_$(\"" + HttpUtility.JavaScriptStringEncode(ControlId) + "\");var length = lst1.options.length;var len=length+1;var v = \"" + System.IO.Path.GetFileNameWithoutExtension(thumbnail.ID) + "|" + thumbnail.ID + "|\";var lst2=window.parent.ObriLin_$(\"" + HttpUtility.JavaScriptStringEncode(ControlId) + "\");lst2.options[length] = new Option(v,v,true,true);</script>");
 
                 location++;
             }
 
-            Response.Write("<script>window.parent.ListBoxText(\"" + ControlId + "\");frameElement.api.close();</script>");  
+            Response.Write("<script>window.parent.ListBoxText(\"" + HttpUtility.JavaScriptStringEncode(ControlId) + "\");frameElement.api.close();</script>");  
             Session.Clear();
         }
         else {
