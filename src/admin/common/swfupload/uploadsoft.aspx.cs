@@ -53,7 +53,7 @@ public class admin_common_swfupload_uploadsoft : System.Web.UI.Page
                 location++;
             }
 
-            Response.Write("<script>window.parent.ObriLin_$('" + ControlId + "').value='" + value.Replace("'", "\\'") + "';frameElement.api.close();</script>");
+            Response.Write("<script>window.parent.ObriLin_$('" + HttpUtility.JavaScriptStringEncode(ControlId) + "').value='" + value.Replace("'", "\\'") + "';frameElement.api.close();</script>");
 
             Session.Clear();
         }
