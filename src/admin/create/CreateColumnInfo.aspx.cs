@@ -332,6 +332,10 @@ public class admin_create_CreateColumnInfo : System.Web.UI.Page, System.Web.Sess
 
         if (this.modelSite.ServerThread == 1)
         {
+            if (D.BLL.B_Create.IsExecute)
+            {
+                D.Common.Function.AdminMsg(0, "<li>当前线程正在运行生成任务</li><li><a href='Create/Create.aspx'>查看生成任务</a></li>");
+            }
             B_Create.strColumnId = strColumnId;
             B_Create.strModelId = modelInfoModel.ModelId.ToString();
             B_Create.Tatal = -1;
@@ -496,6 +500,10 @@ public class admin_create_CreateColumnInfo : System.Web.UI.Page, System.Web.Sess
         }
         if (this.modelSite.ServerThread == 1)
         {
+            if (D.BLL.B_Create.IsExecute)
+            {
+                D.Common.Function.AdminMsg(0, "<li>当前线程正在运行生成任务</li><li><a href='Create/Create.aspx'>查看生成任务</a></li>");
+            }
             B_Create.strColumnId = GetColumn();
             B_Create.strModelId = modelInfoModel.ModelId.ToString();
             B_Create.Tatal = -1;
@@ -684,6 +692,10 @@ public class admin_create_CreateColumnInfo : System.Web.UI.Page, System.Web.Sess
         string strColumnId = this.GetColumn();
         if (this.modelSite.ServerThread == 1)
         {
+            if (D.BLL.B_Create.IsExecute)
+            {
+                D.Common.Function.AdminMsg(0, "<li>当前线程正在运行生成任务</li><li><a href='Create/Create.aspx'>查看生成任务</a></li>");
+            }
             B_Create.strColumnId = strColumnId;
             B_Create.strModelId = modelInfoModel.ModelId.ToString();
             B_Create.Tatal = -1;
