@@ -22,6 +22,8 @@ public partial class admin_create_createrule : System.Web.UI.Page
         get { return Context.ApplicationInstance; }
     }
     private Thread threadProgValue;
+    private static Thread runningThread;
+    private static readonly object threadLock = new object();
     private D.BLL.B_Admin bllAdmin = new D.BLL.B_Admin();
     private D.BLL.B_Create_Rule bllCreateRule = new D.BLL.B_Create_Rule();
 
@@ -39,10 +41,17 @@ public partial class admin_create_createrule : System.Web.UI.Page
             {
                 Table2.Style.Value = "margin-top: 40px;display:none";
                 Table3.Style.Value = "margin-top: 40px;display:";
-                B_Create_Rule.startTime = DateTime.Now;
-                threadProgValue = new Thread(new ThreadStart(bllCreateRule.ExecuteCreate));
-                threadProgValue.Priority = ThreadPriority.Normal;     //设置线程为正常优先级别
-                threadProgValue.Start();                              //启动线程
+                lock (threadLock)
+                {
+                    if (runningThread == null || !runningThread.IsAlive)
+                    {
+                        B_Create_Rule.startTime = DateTime.Now;
+                        threadProgValue = new Thread(new ThreadStart(bllCreateRule.ExecuteCreate));
+                        threadProgValue.Priority = ThreadPriority.Normal;     //设置线程为正常优先级别
+                        threadProgValue.Start();                              //启动线程
+                        runningThread = threadProgValue;
+                    }
+                }
             }
             else
             {
