@@ -6,7 +6,7 @@
 <link id="CssName" runat="server" rel="stylesheet" type="text/css" />
 <script type="text/javascript" src="../../js/ObriLin.js"></script>
 <script type="text/javascript">
-function ondb(name, path) { var o = window.opener || window.parent; o.ObriLin_$('<%= ControlId %>').value = path; window.close(); }
+function ondb(name, path) { var o = window.opener || window.parent; o.ObriLin_$('<%= HttpUtility.JavaScriptStringEncode(ControlId) %>').value = path; window.close(); }
 function Move(url) { var p = ObriLin_$('preview'); if (url) { p.src = url; p.style.display = ''; } }
 function Out() { ObriLin_$('preview').style.display = 'none'; }
 </script>

@@ -55,7 +55,7 @@ namespace D.WebSite
                 }
                 catch { }
             }
-            if (!string.IsNullOrEmpty(Request.QueryString["upload"]))
+            if (!string.IsNullOrEmpty(Request.QueryString["upload"]) && Request.QueryString["upload"].IndexOf("..") == -1)
             {
                 try
                 {
@@ -137,13 +137,13 @@ namespace D.WebSite
                     //文件类型分析
                     string name = r["Name"].ToString();
                     int index = name.LastIndexOf(".");
-                    string extname = name.Substring(index, name.Length - index).ToLower();
-                    switch (filetype.ToLower())
+                    string extname = index == -1 ? "" : name.Substring(index, name.Length - index).ToLower();
+                    switch (extname.Length == 0 ? "" : filetype.ToLower())
                     {
                         case "image":
                             if (modelSite.UpLoadPic.ToLower().IndexOf(extname) != -1)
                             {
-                                TrCell.Attributes.Add("ondblclick", "ondb('" + Regex.Replace(r["Path"].ToString(), "/" + upload + "/", "", RegexOptions.IgnoreCase) + "')");
+                                TrCell.Attributes.Add("ondblclick", "ondb('" + JsEscape(Regex.Replace(r["Path"].ToString(), "/" + upload + "/", "", RegexOptions.IgnoreCase)) + "')");
                                 TrCell.Attributes.Add("title", Resources.Lang.Template_Select_ondblclick);
                                 TrCell.Attributes.Add("style", "cursor: hand;");
                             }
@@ -157,14 +157,14 @@ namespace D.WebSite
 
                             if (str.ToLower().IndexOf(extname) != -1)
                             {
-                                TrCell.Attributes.Add("ondblclick", "ondb('" + System.IO.Path.GetFileNameWithoutExtension(r["Name"].ToString()) + "','" + Regex.Replace(r["Path"].ToString(), "/" + upload + "/", "", RegexOptions.IgnoreCase) + "')");
+                                TrCell.Attributes.Add("ondblclick", "ondb('" + JsEscape(System.IO.Path.GetFileNameWithoutExtension(r["Name"].ToString())) + "','" + JsEscape(Regex.Replace(r["Path"].ToString(), "/" + upload + "/", "", RegexOptions.IgnoreCase)) + "')");
                                 TrCell.Attributes.Add("title", Resources.Lang.Template_Select_ondblclick);
                                 TrCell.Attributes.Add("style", "cursor: hand;");
                             }
                             break;
                     }
                     #endregion
-                    TrCell.Cells[1].Attributes.Add("onmousemove", "Move('" + r["url"].ToString() + "')");
+                    TrCell.Cells[1].Attributes.Add("onmousemove", "Move('" + JsEscape(r["url"].ToString()) + "')");
                     TrCell.Cells[1].Attributes.Add("onmouseout", "Out()");
 
                 }
@@ -296,6 +296,11 @@ namespace D.WebSite
         {
             DataBindList(getdirpath(), "");
         }
+
+        private static string JsEscape(string s)
+        {
+            return s.Replace("\\", "\\\\").Replace("'", "\\'");
+        }
         /// <summary>
         /// 浏览
         /// </summary>
@@ -424,13 +429,13 @@ namespace D.WebSite
                     //文件类型分析
                     string name = r["Name"].ToString();
                     int index = name.LastIndexOf(".");
-                    string extname = name.Substring(index, name.Length - index).ToLower();
-                    switch (filetype.ToLower())
+                    string extname = index == -1 ? "" : name.Substring(index, name.Length - index).ToLower();
+                    switch (extname.Length == 0 ? "" : filetype.ToLower())
                     {
                         case "image":
                             if (modelSite.UpLoadPic.ToLower().IndexOf(extname) != -1)
                             {
-                                ((LinkButton)e.Item.FindControl("Delete")).OnClientClick = "ondb('" + Regex.Replace(r["Path"].ToString(), "/" + upload + "/", "", RegexOptions.IgnoreCase) + "')";
+                                ((LinkButton)e.Item.FindControl("Delete")).OnClientClick = "ondb('" + JsEscape(Regex.Replace(r["Path"].ToString(), "/" + upload + "/", "", RegexOptions.IgnoreCase)) + "')";
                             }
 
                             break;
@@ -442,7 +447,7 @@ namespace D.WebSite
                                             modelSite.UpLoadOther;
 
                             if (str.ToLower().IndexOf(extname) != -1)
-                                ((LinkButton)e.Item.FindControl("Delete")).OnClientClick = "ondb('" + Regex.Replace(r["Path"].ToString(), "/" + upload + "/", "", RegexOptions.IgnoreCase) + "')";
+                                ((LinkButton)e.Item.FindControl("Delete")).OnClientClick = "ondb('" + JsEscape(Regex.Replace(r["Path"].ToString(), "/" + upload + "/", "", RegexOptions.IgnoreCase)) + "')";
                             break;
                     }
                     #endregion
