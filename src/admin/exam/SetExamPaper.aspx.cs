@@ -123,6 +123,8 @@ namespace ObriLin.Web.admin.exam
 
         protected void Button3_Click(object sender, EventArgs e)
         {
+            if (ItemId != 0) bllAdmin.CheckIsLogin("ExamEditPaper", "exam");
+            else bllAdmin.CheckIsLogin("ExamAddPaper", "exam");
             Exists();
             modelExampaper.Name = txtName.Text.Trim();
             modelExampaper.Number = txtNumber.Text.Trim();
