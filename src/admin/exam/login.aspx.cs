@@ -37,7 +37,9 @@ using D.Common;
                 "<li>" + Resources.Lang.Login_CS_Error_1 + "</li>" +
                 "<li><a href='javascript:history.back()'>" + Resources.Lang.Common_Back + "</a></li>");
             }
-            if (Session["CheckCode"].ToString()!=Function.Encrypt(txtVerCode.Text.Trim().ToLower(), 0))
+            string checkCode = Session["CheckCode"].ToString();
+            Session.Remove("CheckCode");
+            if (checkCode!=Function.Encrypt(txtVerCode.Text.Trim().ToLower(), 0))
             {
                 Function.AdminExamMsg(0,
                 "<li>" + Resources.Lang.Login_VerCode_Error + "</li>" +
