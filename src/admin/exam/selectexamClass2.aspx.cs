@@ -52,7 +52,7 @@ public partial class admin_exam_selectexamClass2 : System.Web.UI.Page
                 for (int i = 0; i < s.Length; i++)
                 {
                     modelClass = bllClass.GetModel(int.Parse(s[i].ToString()));
-                    C += string.Format(" >> <a href=\"selectexamClass.aspx?ControlId1={0}&ControlId2={1}&ParentId={2}\">{3}</a>", ControlId1, ControlId2, modelClass.Id, modelClass.Name.Split('☂')[0]);
+                    C += string.Format(" >> <a href=\"selectexamClass.aspx?ControlId1={0}&ControlId2={1}&ParentId={2}\">{3}</a>", HttpUtility.UrlEncode(ControlId1), HttpUtility.UrlEncode(ControlId2), modelClass.Id, modelClass.Name.Split('☂')[0]);
                 }
                 LitColumn.Text = C;
             }
