@@ -527,7 +527,7 @@ public partial class admin_exam_settheme : System.Web.UI.Page
         modelTheme.Kaodian = txtKaodian.Text;
         modelTheme.Parse = txtParse.Text;
 
-        modelTheme.AddTime = DateTime.Now;
+        if (Id == 0) modelTheme.AddTime = DateTime.Now;
 
         modelTheme.UpdateTime = DateTime.Now;
 
