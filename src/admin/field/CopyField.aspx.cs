@@ -135,6 +135,6 @@ public class admin_field_CopyField : System.Web.UI.Page, IRequiresSessionState
                 CreateAspx.Start(ItemWebId, 0);
             }
         }
-        D.Common.Function.AdminMsg(1, "<li>成功复制字段到指定模型</li><li><a href='field/fieldlist.aspx?TableName=" + tableName + "'>返回字段列表</a></li>");
+        D.Common.Function.AdminMsg(1, "<li>成功复制字段到指定模型</li><li><a href='field/fieldlist.aspx?TableName=" + HttpUtility.HtmlEncode(HttpUtility.UrlEncode(tableName)) + "'>返回字段列表</a></li>");
     }
 }
