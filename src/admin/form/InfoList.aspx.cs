@@ -195,7 +195,7 @@ public partial class admin_form_InfoList : System.Web.UI.Page
                 switch (dtIsList.Rows[j]["FieldData"].ToString().ToLower())
                 {
                     case "date":
-                        fields.Append("<td>" + DateTime.Parse(dr[dtIsList.Rows[j]["Name"].ToString()].ToString()).ToString(dtIsList.Rows[j]["Content"].ToString().Split(',')[1].Split('=')[1]) + "</td>");
+                        fields.Append("<td>" + (string.IsNullOrEmpty(dr[dtIsList.Rows[j]["Name"].ToString()].ToString()) ? "" : DateTime.Parse(dr[dtIsList.Rows[j]["Name"].ToString()].ToString()).ToString(dtIsList.Rows[j]["Content"].ToString().Split(',')[1].Split('=')[1])) + "</td>");
                         break;
                     case "bit":
                         try
@@ -218,18 +218,18 @@ public partial class admin_form_InfoList : System.Web.UI.Page
                                 }
                                 catch
                                 {
-                                    fields.Append("<td>" + dr["UserId"].ToString() + "</td>");
+                                    fields.Append("<td>" + HttpUtility.HtmlEncode(dr["UserId"].ToString()) + "</td>");
                                 }
                                 break;
                             case "username":
                                 try
                                 {
                                     modelUser = bllUser.GetModel(int.Parse(dr["UserId"].ToString()));
-                                    fields.Append("<td><a href=\"../user/User_" + modelUser.ModelId + ".aspx?UserId=" + modelUser.UserId + "\">" + dr["UserName"].ToString() + "</a></td>");
+                                    fields.Append("<td><a href=\"../user/User_" + modelUser.ModelId + ".aspx?UserId=" + modelUser.UserId + "\">" + HttpUtility.HtmlEncode(dr["UserName"].ToString()) + "</a></td>");
                                 }
                                 catch
                                 {
-                                    fields.Append("<td>" + dr["UserName"].ToString() + "</td>");
+                                    fields.Append("<td>" + HttpUtility.HtmlEncode(dr["UserName"].ToString()) + "</td>");
                                 }
                                 break;
                             default:
@@ -243,7 +243,7 @@ public partial class admin_form_InfoList : System.Web.UI.Page
                     case "erlink":
                         fields.Append("<td>");
                         if (dtIsList.Rows[j]["Content"].ToString().Split(',')[5].Split('=')[1].ToLower() == "true")
-                            fields.Append("<a href=\"InfoList.aspx?FormId=" + FormId + "&" + dtIsList.Rows[j]["Name"].ToString() + "=" + dr[dtIsList.Rows[j]["Name"].ToString() + "_Id"].ToString() + "\">" + dr[dtIsList.Rows[j]["Name"].ToString()].ToString() + "</a>");
+                            fields.Append("<a href=\"InfoList.aspx?FormId=" + FormId + "&" + dtIsList.Rows[j]["Name"].ToString() + "=" + HttpUtility.UrlEncode(dr[dtIsList.Rows[j]["Name"].ToString() + "_Id"].ToString()) + "\">" + HttpUtility.HtmlEncode(dr[dtIsList.Rows[j]["Name"].ToString()].ToString()) + "</a>");
 
                         if (dtIsList.Rows[j]["Content"].ToString().Split(',')[6].Split('=')[1].ToLower() == "true")
                         {
@@ -251,7 +251,7 @@ public partial class admin_form_InfoList : System.Web.UI.Page
                             if (dtIsList.Rows[j]["Content"].ToString().Split(',')[5].Split('=')[1].ToLower() == "true")
                                 fields.Append("-");
 
-                            fields.Append("<a href=\"InfoList.aspx?FormId=" + FormId + "&" + dtIsList.Rows[j]["Content"].ToString().Split(',')[2].Split('=')[1] + "_Id=" + dr[dtIsList.Rows[j]["Content"].ToString().Split(',')[2].Split('=')[1] + "_Id"].ToString() + "\">" + dr[dtIsList.Rows[j]["Content"].ToString().Split(',')[2].Split('=')[1]].ToString() + "</a>");
+                            fields.Append("<a href=\"InfoList.aspx?FormId=" + FormId + "&" + dtIsList.Rows[j]["Content"].ToString().Split(',')[2].Split('=')[1] + "_Id=" + HttpUtility.UrlEncode(dr[dtIsList.Rows[j]["Content"].ToString().Split(',')[2].Split('=')[1] + "_Id"].ToString()) + "\">" + HttpUtility.HtmlEncode(dr[dtIsList.Rows[j]["Content"].ToString().Split(',')[2].Split('=')[1]].ToString()) + "</a>");
 
                         }
                         fields.Append("</td>");
@@ -259,7 +259,7 @@ public partial class admin_form_InfoList : System.Web.UI.Page
                     case "sanlink":
                         fields.Append("<td>");
                         if (dtIsList.Rows[j]["Content"].ToString().Split(',')[7].Split('=')[1].ToLower() == "true")
-                            fields.Append("<a href=\"InfoList.aspx?FormId=" + FormId + "&" + dtIsList.Rows[j]["Name"].ToString() + "=" + dr[dtIsList.Rows[j]["Name"].ToString() + "_Id"].ToString() + "\">" + dr[dtIsList.Rows[j]["Name"].ToString()].ToString() + "</a>");
+                            fields.Append("<a href=\"InfoList.aspx?FormId=" + FormId + "&" + dtIsList.Rows[j]["Name"].ToString() + "=" + HttpUtility.UrlEncode(dr[dtIsList.Rows[j]["Name"].ToString() + "_Id"].ToString()) + "\">" + HttpUtility.HtmlEncode(dr[dtIsList.Rows[j]["Name"].ToString()].ToString()) + "</a>");
 
                         if (dtIsList.Rows[j]["Content"].ToString().Split(',')[8].Split('=')[1].ToLower() == "true")
                         {
@@ -267,7 +267,7 @@ public partial class admin_form_InfoList : System.Web.UI.Page
                             if (dtIsList.Rows[j]["Content"].ToString().Split(',')[7].Split('=')[1].ToLower() == "true")
                                 fields.Append("-");
 
-                            fields.Append("<a href=\"InfoList.aspx?FormId=" + FormId + "&" + dtIsList.Rows[j]["Content"].ToString().Split(',')[2].Split('=')[1] + "_Id=" + dr[dtIsList.Rows[j]["Content"].ToString().Split(',')[2].Split('=')[1] + "_Id"].ToString() + "\">" + dr[dtIsList.Rows[j]["Content"].ToString().Split(',')[2].Split('=')[1]].ToString() + "</a>");
+                            fields.Append("<a href=\"InfoList.aspx?FormId=" + FormId + "&" + dtIsList.Rows[j]["Content"].ToString().Split(',')[2].Split('=')[1] + "_Id=" + HttpUtility.UrlEncode(dr[dtIsList.Rows[j]["Content"].ToString().Split(',')[2].Split('=')[1] + "_Id"].ToString()) + "\">" + HttpUtility.HtmlEncode(dr[dtIsList.Rows[j]["Content"].ToString().Split(',')[2].Split('=')[1]].ToString()) + "</a>");
 
                         }
                         if (dtIsList.Rows[j]["Content"].ToString().Split(',')[9].Split('=')[1].ToLower() == "true")
@@ -276,7 +276,7 @@ public partial class admin_form_InfoList : System.Web.UI.Page
                             if (dtIsList.Rows[j]["Content"].ToString().Split(',')[8].Split('=')[1].ToLower() == "true")
                                 fields.Append("-");
 
-                            fields.Append("<a href=\"InfoList.aspx?FormId=" + FormId + "&" + dtIsList.Rows[j]["Content"].ToString().Split(',')[4].Split('=')[1] + "_Id=" + dr[dtIsList.Rows[j]["Content"].ToString().Split(',')[4].Split('=')[1] + "_Id"].ToString() + "\">" + dr[dtIsList.Rows[j]["Content"].ToString().Split(',')[4].Split('=')[1]].ToString() + "</a>");
+                            fields.Append("<a href=\"InfoList.aspx?FormId=" + FormId + "&" + dtIsList.Rows[j]["Content"].ToString().Split(',')[4].Split('=')[1] + "_Id=" + HttpUtility.UrlEncode(dr[dtIsList.Rows[j]["Content"].ToString().Split(',')[4].Split('=')[1] + "_Id"].ToString()) + "\">" + HttpUtility.HtmlEncode(dr[dtIsList.Rows[j]["Content"].ToString().Split(',')[4].Split('=')[1]].ToString()) + "</a>");
 
                         }
                         fields.Append("</td>");
@@ -385,10 +385,11 @@ public partial class admin_form_InfoList : System.Web.UI.Page
     }
     #endregion
     #region 导出Excel
-    static DataTable dtExcelInfo;
+    DataTable dtExcelInfo;
 
     protected void Button1_Click(object sender, EventArgs e)
     {
+        FormDataBind();
         try
         {
             string fileName = bllExcel.Export(bllExcel.ExcelTable(dtExcelInfo, modelForm.TableName));
