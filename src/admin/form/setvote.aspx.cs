@@ -137,6 +137,12 @@ public partial class admin_form_setvote : System.Web.UI.Page
         OrderId = ((TextBox)GridView1.Rows[e.RowIndex].FindControl("txtOrderId")).Text.ToString().Trim();
         Field1 = ((TextBox)GridView1.Rows[e.RowIndex].FindControl("txtField1")).Text.ToString().Trim();
         Field2 = ((TextBox)GridView1.Rows[e.RowIndex].FindControl("txtField2")).Text.ToString().Trim();
+        int parsed;
+        if (!int.TryParse(Number, out parsed) || !int.TryParse(OrderId, out parsed) || HasSeparator(Title, Style, Field1, Field2))
+        {
+            e.Cancel = true;
+            return;
+        }
         string strWhere = Content;
         string[] strList = strWhere.Split('☂');
         StringBuilder sb = new StringBuilder();
@@ -230,6 +236,9 @@ public partial class admin_form_setvote : System.Web.UI.Page
 
     protected void Button1_Click(object sender, EventArgs e)
     {
+        int parsed;
+        if (!int.TryParse(txtNumber.Text.Trim(), out parsed) || !int.TryParse(txtOrderId.Text.Trim(), out parsed) || HasSeparator(txtTitle.Text, txtStyle.Text, txtField1.Text, txtField2.Text))
+            return;
         string value = "0|" + txtTitle.Text.Trim() + "|" + txtStyle.Text.Trim() + "|" + txtNumber.Text.Trim() + "|" + txtOrderId.Text.Trim() + "|" + txtField1.Text.Trim() + "|" + txtField2.Text.Trim();
         string content = txtContent.Text;
 
@@ -238,6 +247,14 @@ public partial class admin_form_setvote : System.Web.UI.Page
         else
             txtContent.Text = content + "☂" + value;
         VoteBind();
+    }
+
+    private static bool HasSeparator(params string[] values)
+    {
+        foreach (string v in values)
+            if (v.IndexOf('|') >= 0 || v.IndexOf('☂') >= 0)
+                return true;
+        return false;
     }
 
     private void GetShow()
