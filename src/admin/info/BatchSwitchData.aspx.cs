@@ -433,9 +433,9 @@ public partial class admin_info_BatchSwitchData : System.Web.UI.Page
                             {
                                 for (int j = 0; j < tbModel.Rows.Count; j++)
                                     ((DropDownList)e.Item.FindControl("Drop1")).Items.Add(new ListItem(tbModel.Rows[j][0].ToString(), tbModel.Rows[j][1].ToString()));
+                                tbModel.Dispose();
+                                tbModel.Clear();
                             }
-                            tbModel.Dispose();
-                            tbModel.Clear();
                             break;
                         case "3":
                             ((TextBox)e.Item.FindControl("txtText")).Visible = true;
@@ -829,7 +829,7 @@ public partial class admin_info_BatchSwitchData : System.Web.UI.Page
                 }
             }
             bllModel.BatchUpdateInfoModel(modelInfoModel.TableName, dt,"Id", InfoId);
-            D.Common.Function.AdminMsg(1, "<li>成功修改选中记录</li><li><a href='" + UrlReferrer + "'>返回信息列表</a></li>");
+            D.Common.Function.AdminMsg(1, "<li>成功修改选中记录</li><li><a href='" + HttpUtility.HtmlAttributeEncode(UrlReferrer) + "'>返回信息列表</a></li>");
         }
         else
             D.Common.Function.AdminMsg(0, "<li>没有选中需要更新的字段</li><li><a href='javascript:window.history.back()'>返回上一页</a></li>");
