@@ -155,7 +155,7 @@ public class admin_info_BatchUpdateFieldInfo : System.Web.UI.Page
                 bllModel.UpdateInfoModel(modelInfoModel.TableName, dt, "Id");
             }
         }
-        D.Common.Function.AdminMsg(1, "<li>成功替换选中记录</li><li><a href='" + UrlReferrer + "'>返回信息列表</a></li>");
+        D.Common.Function.AdminMsg(1, "<li>成功替换选中记录</li><li><a href='" + HttpUtility.HtmlEncode(UrlReferrer ?? string.Empty).Replace("'", "&#39;") + "'>返回信息列表</a></li>");
     }
     #endregion
 
