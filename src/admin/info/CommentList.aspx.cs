@@ -192,16 +192,16 @@ public partial class admin_info_CommentList : System.Web.UI.Page
                         modelUser = bllUser.GetModel(int.Parse(dr["UserId"].ToString()));
                         if (modelUser != null)
                         {
-                            ((Literal)e.Item.FindControl("LitNickName")).Text = "<a href=\"../user/setuser.aspx?ModelId=" + modelUser.ModelId + "&UserId=" + dr["UserId"].ToString() + "\">" + dr["NickName"].ToString() + "</a>";
+                            ((Literal)e.Item.FindControl("LitNickName")).Text = "<a href=\"../user/setuser.aspx?ModelId=" + modelUser.ModelId + "&UserId=" + dr["UserId"].ToString() + "\">" + HttpUtility.HtmlEncode(dr["NickName"].ToString()) + "</a>";
                         }
                         else
                         {
-                            ((Literal)e.Item.FindControl("LitNickName")).Text = dr["NickName"].ToString();
+                            ((Literal)e.Item.FindControl("LitNickName")).Text = HttpUtility.HtmlEncode(dr["NickName"].ToString());
                         }
                     }
                     else
                     {
-                        ((Literal)e.Item.FindControl("LitNickName")).Text = dr["NickName"].ToString();
+                        ((Literal)e.Item.FindControl("LitNickName")).Text = HttpUtility.HtmlEncode(dr["NickName"].ToString());
                     }
                 }
                 string url=bllCreate.GetInfoUrl(false,modelInfoModel.ModelId,0,int.Parse(dr["InfoId"].ToString()));
