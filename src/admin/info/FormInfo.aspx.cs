@@ -95,6 +95,7 @@ public partial class admin_info_FormInfo : System.Web.UI.Page
         txtTemplate.Text = modelFormInfo.Template;
         txtFolder.Text = modelFormInfo.Folder;
         InfoSaveDir.SelectedValue = modelFormInfo.InfoSaveDir.ToString();
+        FileUsingType.SelectedValue = modelFormInfo.FileUsingType.ToString();
         ExpandName.SelectedValue = modelFormInfo.ExpandName.ToString();
         IsCreateHtml.SelectedValue = modelFormInfo.IsCreateHtml.ToString();
     }
