@@ -12,6 +12,7 @@ using System.Xml.Linq;
 using D.BLL;
 using D.Model;
 using System.Text;
+using System.Text.RegularExpressions;
 using D.Common;
 
 public partial class admin_info_InfoList : System.Web.UI.Page
@@ -49,7 +50,7 @@ public partial class admin_info_InfoList : System.Web.UI.Page
     private D.BLL.B_ExpandField bllExpandField = new D.BLL.B_ExpandField();
     private string Order = string.Empty;
     private DataTable dtIsList = new DataTable();
-    private static DataTable dtExcelInfo;
+    private DataTable dtExcelInfo;
     private int Auditing;
     private D.BLL.B_SiteLucene bllSiteLucene = new D.BLL.B_SiteLucene();
     private D.BLL.B_Dictionary bllDictionary = new B_Dictionary();
@@ -76,7 +77,8 @@ public partial class admin_info_InfoList : System.Web.UI.Page
         {
             try
             {
-                Order = Request.QueryString["Order"];
+                if (Regex.IsMatch(Request.QueryString["Order"], @"^\w+( (asc|desc))?$", RegexOptions.IgnoreCase))
+                    Order = Request.QueryString["Order"];
             }
             catch
             {
@@ -150,7 +152,7 @@ public partial class admin_info_InfoList : System.Web.UI.Page
                 if (paramStr[0].ToLower() == "modelid" || paramStr[0].ToLower() == "p" || paramStr[0].ToLower() == "order")
                     continue;
                 else if (paramStr[0].ToLower() == "id")
-                    sbWhere.Append("Id[int](=)" + paramStr[1].ToString() + "@and;");
+                    sbWhere.Append("Id[int](=)" + int.Parse(paramStr[1].ToString()) + "@and;");
                 else
                 {
                     if (paramStr[0].ToLower() == "col")
@@ -206,7 +208,7 @@ public partial class admin_info_InfoList : System.Web.UI.Page
                         }
 
                     }
-                    else
+                    else if (Regex.IsMatch(paramStr[0], @"^\w+$"))
 
                         if (paramStr[0].EndsWith("_Id"))
                             sbWhere.Append(paramStr[0] + "[int](=)" + D.Common.Function.Filter(paramStr[1].ToString()) + "@and;");
@@ -559,6 +561,7 @@ public partial class admin_info_InfoList : System.Web.UI.Page
     //导出当前记录
     protected void Button4_Click(object sender, EventArgs e)
     {
+        ModelDataBind();
         try
         {
             string num = bllExcel.Export(bllExcel.ExcelTable(dtExcelInfo, modelInfoModel.TableName));
@@ -814,7 +817,7 @@ public partial class admin_info_InfoList : System.Web.UI.Page
         try
         {
             bllInfo.CopyInfo(modelInfoModel.TableName, GetIdStr);
-            D.Common.Function.AdminMsg(1, "<li>成功复制选中记录</li><li><a href='" + Request.Url + "'>返回上一页</a></li>", false);
+            D.Common.Function.AdminMsg(1, "<li>成功复制选中记录</li><li><a href='" + EscapeUrlPart(Request.Url.ToString()) + "'>返回上一页</a></li>", false);
         }
         catch (Exception er)
         {
@@ -833,10 +836,15 @@ public partial class admin_info_InfoList : System.Web.UI.Page
                 if (s.Split('=')[0].ToLower() == "p")
                     urlNoread += "p=1&";
                 else
-                    urlNoread += s + "&";
+                    urlNoread += EscapeUrlPart(s) + "&";
             }
         }
         return urlNoread;
+    }
+
+    private static string EscapeUrlPart(string s)
+    {
+        return s.Replace("\"", "%22").Replace("'", "%27").Replace("<", "%3C").Replace(">", "%3E");
     }
 
     //批量替换属性
