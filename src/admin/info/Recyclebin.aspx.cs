@@ -376,10 +376,11 @@ public class admin_info_Recyclebin : System.Web.UI.Page
         if (strFieldName.ToLower() == "id" && !Function.CheckNumber(txtKeywords.Text.Trim())) D.Common.Function.AdminMsg(0, "<li>按Id查询请输入数字</li><li><a href='javascript:window.history.back()'>返回上一页</a></li>");
         Response.Redirect("Recyclebin.aspx?ModelId=" + ModelId + "&" + strFieldName + "=" + D.Common.Function.UrlEncode(txtKeywords.Text.Trim()));
     }
-    static DataTable dtExcelInfo;
+    DataTable dtExcelInfo;
     //导出Excel当前记录
     protected void Button4_Click(object sender, EventArgs e)
     {
+        ModelDataBind();
         try
         {
             string strExcelPath = bllExcel.Export(dtExcelInfo);
