@@ -103,6 +103,7 @@ public partial class admin_info_sendjsontoserver : System.Web.UI.Page
                                 string[] img = fieldvalue.Split(',');
                                 for (int g = 0; g < img.Length; g++)
                                 {
+                                    if (img[g].Split('|').Length < 2) continue;
                                     if (img[g].Split('|')[1].StartsWith("http://") || img[g].Split('|')[1].StartsWith("https://"))
                                     {
                                         imagefile += img[g] + ",";
@@ -124,6 +125,7 @@ public partial class admin_info_sendjsontoserver : System.Web.UI.Page
                                 string[] soft = fieldvalue.Split(',');
                                 for (int h = 0; h < soft.Length; h++)
                                 {
+                                    if (soft[h].Split('|').Length < 2) continue;
                                     if (soft[h].Split('|')[1].StartsWith("http://") || soft[h].Split('|')[1].StartsWith("https://"))
                                     {
                                         softfile += soft[h] + ",";
@@ -154,8 +156,12 @@ public partial class admin_info_sendjsontoserver : System.Web.UI.Page
             foreach (string f in URL.Split('$'))
             {
                 strMsg = Function.PostJSON(f + "/common/json/" + modelInfoModel.ModelEnName + "_" + modelInfoModel.ModelId + ".ashx", sb.ToString());
-                JObject jresult = (JObject)JsonConvert.DeserializeObject(strMsg);
-                if (jresult["code"].ToString() == "100") sendSuccess++;
+                try
+                {
+                    JObject jresult = (JObject)JsonConvert.DeserializeObject(strMsg);
+                    if (jresult["code"].ToString() == "100") sendSuccess++;
+                }
+                catch { }
             }
         }
         Function.AdminMsg(1, "<li>成功发送【" + sendSuccess + "】条数据</li><li><a href='javascript:window.history.back()'>返回上一页</a></li>");
