@@ -61,10 +61,11 @@ public class admin_label_ExportLabel : System.Web.UI.Page
             case "2":
                 string LabelId = txtLabelId.Text.Trim();
                 string[] LabelIds = LabelId.Split(',');
+                int parsedLabelId;
                 for (int j = 0; j < LabelIds.Length; j++)
                 {
-                    if (LabelIds[j].Length > 0 && styleIdIndex.IndexOf(LabelIds[j]) == -1)
-                        styleIdIndex.Add(LabelIds[j]);
+                    if (int.TryParse(LabelIds[j].Trim(), out parsedLabelId) && styleIdIndex.IndexOf(parsedLabelId.ToString()) == -1)
+                        styleIdIndex.Add(parsedLabelId.ToString());
                 }
                 for (int z = 0; z < styleIdIndex.Count; z++)
                     sb.Append(styleIdIndex[z].ToString() + ",");
