@@ -228,7 +228,7 @@ public partial class admin_label_ImportLabel : System.Web.UI.Page
                     }
                 }
                 
-                for (int i = 0; i < dtStyle.Rows.Count; i++)
+                for (int i = 0; dtStyle != null && i < dtStyle.Rows.Count; i++)
                 {
                     bool _blStyle = false;
 
@@ -237,7 +237,7 @@ public partial class admin_label_ImportLabel : System.Web.UI.Page
                         _blStyle = true;
 
                     modelStyle.Name = dtStyle.Rows[i]["Name"].ToString();
-                    modelStyle.ClassId = int.Parse(dtStyle.Rows[i]["ClassId"].ToString());
+                    modelStyle.ClassId = GetClassId(dtStyle.Rows[i]["ClassId"].ToString(), alClass);
                     modelStyle.Html = dtStyle.Rows[i]["Html"].ToString();
                     modelStyle.AddTime = DateTime.Now;
                     modelStyle.UpdateTime = DateTime.Now;
@@ -261,6 +261,8 @@ public partial class admin_label_ImportLabel : System.Web.UI.Page
                             string styleNews = dtStyle.Rows[i]["StyleId"].ToString() + "=" + StyleId;
                             alStyle.Add(styleNews);
                         }
+                        else
+                            alStyle.Add(dtStyle.Rows[i]["StyleId"].ToString() + "=" + dr["StyleId"].ToString());
                     }
                 }
 
@@ -273,7 +275,7 @@ public partial class admin_label_ImportLabel : System.Web.UI.Page
                         _blLabel = true;
 
                     modelLabel.Name = dtLabel.Rows[i]["Name"].ToString();
-                    modelLabel.ClassId = int.Parse(dtLabel.Rows[i]["ClassId"].ToString());
+                    modelLabel.ClassId = GetClassId(dtLabel.Rows[i]["ClassId"].ToString(), alClass);
                     modelLabel.Html = GetLabelHtml(dtLabel.Rows[i]["Html"].ToString(), alStyle);
                     modelLabel.AddTime = DateTime.Now;
                     modelLabel.UpdateTime = DateTime.Now;
@@ -315,12 +317,13 @@ public partial class admin_label_ImportLabel : System.Web.UI.Page
                 {
                     if (alStyle[j].ToString().Split('=')[0] == strStyleId)
                     {
-                        Html = Regex.Replace(Html, "styleid=\"" + strStyleId + "\"", "StyleId=\"" + alStyle[j].ToString().Split('=')[1] + "\"", RegexOptions.IgnoreCase);
+                        Html = Regex.Replace(Html, "styleid=\"" + strStyleId + "\"", "StyleId=\"\u0001" + alStyle[j].ToString().Split('=')[1] + "\"", RegexOptions.IgnoreCase);
                         break;
                     }
                 }
             }
         }
+        Html = Html.Replace("StyleId=\"\u0001", "StyleId=\"");
         return Html;
     }
     #endregion
