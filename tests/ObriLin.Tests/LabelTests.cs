@@ -237,6 +237,8 @@ public class LabelTests
         var id = Article("系统标签取的文章");
         var sql = Wizard(b.PostBack(b.Get("admin/label/SystemCommon.aspx"), "Button1", new() { ["txtType"] = "sql", ["txtSql"] = "SELECT Title FROM D_U_Article WHERE Id={D_@_sid}", ["txtSqlFieldName"] = "Title", ["txtSqlDefaultValue"] = "无此文章" }).Html);
         Assert.Contains("{$D id=\"Sql\"", sql);
+        var login = b.Get("admin/label/SystemCommon.aspx?Html=" + Uri.EscapeDataString("{$D id=\"Login\" Direction=\"H\" /}"));
+        Assert.Contains("{$D id=\\\"Login\\\"", b.PostBack(login, "Button1").Html);
 
         // a special list: the items whose special field holds the special
         Site.Db("ALTER TABLE D_U_Article ADD Special_Id nvarchar(100) NULL");

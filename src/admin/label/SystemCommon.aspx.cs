@@ -203,6 +203,7 @@ public partial class admin_label_SystemCommon : System.Web.UI.Page
                 jsString = "{$D id=\"Domain\" /}";
                 break;
             case "userlogin":
+            case "login":
                 jsString = "{$D id=\"Login\" Direction=\"" + RadLoginDirection.SelectedValue + "\" /}";
                 break;
             case "pageposition":
@@ -350,7 +351,7 @@ public partial class admin_label_SystemCommon : System.Web.UI.Page
         }
         else
         {
-            jsString = Regex.Replace(html, "{\\$D.*?\\bid=\"(.*?)\".*?/}", jsString, RegexOptions.IgnoreCase).Replace("\r", "\\r").Replace("\n", "\\n".Replace("\t", "\\t"));
+            jsString = HttpUtility.JavaScriptStringEncode(Regex.Replace(html, "{\\$D.*?\\bid=\"(.*?)\".*?/}", jsString, RegexOptions.IgnoreCase));
             Response.Write("<script>window.parent.ObriLin_$(\"txtHtml\").focus();window.parent.ObriLin_$(\"txtHtml\").value = '" + jsString + "';window.parent.ObriLin_$(\"txtTypeId\").value=1;frameElement.api.close();</script>");
         }
     }
