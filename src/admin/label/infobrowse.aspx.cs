@@ -88,7 +88,7 @@ public class admin_label_infobrowse : System.Web.UI.Page
             Response.Write(bllCommon.WinOpenLhgDialog(labelStr, 5));
             return;
         }
-        labelStr = Regex.Replace(html, @"{\$D.*?\bid=""(.*?)"".*?/}", labelStr, RegexOptions.IgnoreCase).Replace("\r", "\\r").Replace("\n", "\\n".Replace("\t", "\\t"));
+        labelStr = Regex.Replace(html, @"{\$D.*?\bid=""(.*?)"".*?/}", labelStr, RegexOptions.IgnoreCase).Replace("\\", "\\\\").Replace("'", "\\'").Replace("\"", "\\\"").Replace("\r", "\\r").Replace("\n", "\\n").Replace("\t", "\\t").Replace("<", "\\x3C").Replace(">", "\\x3E");
         Response.Write("<script>window.parent.ObriLin_$(\"txtHtml\").focus();window.parent.ObriLin_$(\"txtHtml\").value = '" + labelStr + "';window.parent.ObriLin_$(\"txtTypeId\").value=5;frameElement.api.close();</script>");
     }
 
