@@ -176,7 +176,7 @@ public class admin_label_ultimatelist : System.Web.UI.Page
             Response.Write(bllCommon.WinOpenLhgDialog(labelStr,4));
             return;
         }
-        labelStr = Regex.Replace(html, @"{\$D.*?\bid=""(.*?)"".*?/}", labelStr, RegexOptions.IgnoreCase).Replace("\r", "\\r").Replace("\n", "\\n".Replace("\t", "\\t"));
+        labelStr = Regex.Replace(html, @"{\$D.*?\bid=""(.*?)"".*?/}", labelStr, RegexOptions.IgnoreCase).Replace("\\", "\\\\").Replace("'", "\\'").Replace("\r", "\\r").Replace("\n", "\\n").Replace("\t", "\\t").Replace("<", "\\x3C").Replace("\u2028", "\\u2028").Replace("\u2029", "\\u2029");
         Response.Write("<script>window.parent.ObriLin_$(\"txtHtml\").focus();window.parent.ObriLin_$(\"txtHtml\").value = '" + labelStr + "';window.parent.ObriLin_$(\"txtTypeId\").value=4;frameElement.api.close();</script>");
     }
 
