@@ -104,6 +104,9 @@ public partial class admin_label_vslabel : System.Web.UI.Page
         modelVSLabel.Template = txtTemplate.Text.Trim();
         modelVSLabel.IsGarvanex = bool.Parse(IsGarvanex.SelectedValue);
         modelVSLabel.GarvanexHtml = string.Empty;
+        string freeText = txtCssName.Text + NumericText.Text + txtColumn.Text + txtDropText.Text + txtDropValue.Text + txtRadColumn.Text;
+        if (freeText.IndexOfAny(new char[] { ',', '=' }) != -1)
+            D.Common.Function.AdminMsg(0, "<li>参数中不能包含逗号或等号</li><li><a href='javascript:window.history.back()'>返回上一页</a></li>");
         //拼接Value值
         string Value = "CssName=" + txtCssName.Text.Trim()
             + ",Numeric=" + NumericText.Text.Trim()
