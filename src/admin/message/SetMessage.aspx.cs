@@ -92,6 +92,7 @@ public partial class admin_message_SetMessage : System.Web.UI.Page
             {
                 for (int i = 0; i < arrUserName.Length; i++)
                 {
+                    arrUserName[i] = arrUserName[i].Trim();
                     modelUser = bllUser.GetModel(arrUserName[i]);
                     if (modelUser != null)
                     {

@@ -102,6 +102,7 @@ public partial class user_message_Write : System.Web.UI.Page
         string einfo = string.Empty;
         for (int i = 0; i < userNameArray.Length; i++)
         {
+             userNameArray[i] = userNameArray[i].Trim();
              modelUser=bllUser.GetModel(userNameArray[i]);
              if (modelUser != null)
              {
