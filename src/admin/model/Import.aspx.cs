@@ -612,7 +612,7 @@ public partial class admin_model_Import : System.Web.UI.Page
                 D.Common.Function.AdminMsg(0, "<li>请输入模型名称</li><li><a href='javascript:window.history.back()'>返回上一页</a></li>");
             if (txtModelEnName.Text.Trim().Length == 0)
                 D.Common.Function.AdminMsg(0, "<li>请输入模型英文名称</li><li><a href='javascript:window.history.back()'>返回上一页</a></li>");
-            tablename = txtModelName.Text.Trim();
+            tablename = "D_U_" + txtTableName.Text.Trim();
             modelenname = txtModelEnName.Text.Trim();
         }
 
@@ -620,7 +620,7 @@ public partial class admin_model_Import : System.Web.UI.Page
         if (bllModel.Exists(tablename))
             D.Common.Function.AdminMsg(0, "<li>该表名已经存在</li><li><a href='javascript:window.history.back()'>返回上一页</a></li>");
         //判断模型英文名称是否存在 模型中文名称不用判断
-        if (bllInfoModel.Exists(txtModelEnName.Text.Trim()))
+        if (bllInfoModel.Exists(modelenname))
             D.Common.Function.AdminMsg(0, "<li>该模型英文名称已经存在</li><li><a href='javascript:window.history.back()'>返回上一页</a></li>");
     }
 
@@ -754,8 +754,14 @@ public partial class admin_model_Import : System.Web.UI.Page
                     modelColumn.UpdateTime = System.DateTime.Now;
                     modelColumn.Image = dataview[j]["Image"].ToString();
                     modelColumn.Charge = dataview[j]["Charge"].ToString();
-                    modelColumn.ExpandField1 = int.Parse(dataview[j]["ExpandField1"].ToString());
-                    modelColumn.ExpandField2 = int.Parse(dataview[j]["ExpandField2"].ToString());
+                    if (D.Common.Function.CheckNumber(dataview[j]["ExpandField1"].ToString()))
+                        modelColumn.ExpandField1 = int.Parse(dataview[j]["ExpandField1"].ToString());
+                    else
+                        modelColumn.ExpandField1 = 0;
+                    if (D.Common.Function.CheckNumber(dataview[j]["ExpandField2"].ToString()))
+                        modelColumn.ExpandField2 = int.Parse(dataview[j]["ExpandField2"].ToString());
+                    else
+                        modelColumn.ExpandField2 = 0;
                     modelColumn.ExpandField3 = dataview[j]["ExpandField3"].ToString();
                     modelColumn.ExpandField4 = dataview[j]["ExpandField4"].ToString();
                     modelColumn.ExpandField5 = dataview[j]["ExpandField5"].ToString();
