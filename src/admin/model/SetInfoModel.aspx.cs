@@ -476,6 +476,9 @@ public class admin_model_SetInfoModel : System.Web.UI.Page, System.Web.SessionSt
             case "3":
                 Cbx = ShopFieldData;
                 break;
+            case "4":
+                Cbx = FlowFieldData;
+                break;
             case "5":
                 Cbx = MovieFieldData;
                 break;
@@ -1037,6 +1040,9 @@ public class admin_model_SetInfoModel : System.Web.UI.Page, System.Web.SessionSt
                 break;
             case 3:
                 Cbx = ShopFieldData;
+                break;
+            case 4:
+                Cbx = FlowFieldData;
                 break;
             case 5:
                 Cbx = MovieFieldData;
