@@ -135,7 +135,7 @@ public partial class admin_model_tongjiadminsubmit : System.Web.UI.Page
                     }
                     else
                     {
-                        re = GetUserCount(modelInfoModel, int.Parse(dr["AdminId"].ToString()), StartTime.AddMonths(i).ToString("yyyy-MM-dd"), StartTime.AddMonths(i + 1).ToString("yyyy-MM-01"));
+                        re = GetUserCount(modelInfoModel, int.Parse(dr["AdminId"].ToString()), StartTime.AddMonths(i).ToString("yyyy-MM-01"), StartTime.AddMonths(i + 1).ToString("yyyy-MM-01"));
                     }
                     pagecount.Add(i + "_" + re);
                     sb.Append("<td>" + re + "</td>");
@@ -173,7 +173,7 @@ public partial class admin_model_tongjiadminsubmit : System.Web.UI.Page
                     }
                     else
                     {
-                        rs = GetCount(modelInfoModel, StartTime.AddMonths(i).ToString("yyyy-MM-dd"), StartTime.AddMonths(i + 1).ToString("yyyy-MM-01"));
+                        rs = GetCount(modelInfoModel, StartTime.AddMonths(i).ToString("yyyy-MM-01"), StartTime.AddMonths(i + 1).ToString("yyyy-MM-01"));
                     }
                     sb_count.Append("<td>" + rs + "</td>");
                 }
