@@ -129,7 +129,7 @@ public partial class admin_model_tongjiusersubmit : System.Web.UI.Page
                     }
                     else
                     {
-                        iCount = GetUserCount(modelInfoModel, int.Parse(dr["UserId"].ToString()), StartTime.AddMonths(i).ToString("yyyy-MM-dd"), StartTime.AddMonths(i + 1).ToString("yyyy-MM-01"));
+                        iCount = GetUserCount(modelInfoModel, int.Parse(dr["UserId"].ToString()), StartTime.AddMonths(i).ToString("yyyy-MM-01"), StartTime.AddMonths(i + 1).ToString("yyyy-MM-01"));
                     }
                     pagecount.Add(i + "_" + iCount);
                     sb.Append("<td>" + iCount + "</td>");
@@ -165,7 +165,7 @@ public partial class admin_model_tongjiusersubmit : System.Web.UI.Page
                     }
                     else
                     {
-                        iCount = GetCount(modelInfoModel, StartTime.AddMonths(i).ToString("yyyy-MM-dd"), StartTime.AddMonths(i + 1).ToString("yyyy-MM-01"));
+                        iCount = GetCount(modelInfoModel, StartTime.AddMonths(i).ToString("yyyy-MM-01"), StartTime.AddMonths(i + 1).ToString("yyyy-MM-01"));
                     }
                     scount.Append("<td>" + iCount + "</td>");
                 }
