@@ -81,6 +81,13 @@ namespace ObriLin.oa
             }
         }
 
+        private int ParseId(string value)
+        {
+            int id;
+            int.TryParse(value, out id);
+            return id;
+        }
+
         protected void Button3_Click(object sender, EventArgs e)
         {
             string selectedValue = this.DropFieldName.SelectedValue;
@@ -117,15 +124,15 @@ namespace ObriLin.oa
                                 switch (view[0]["FieldData"].ToString().ToLower())
                                 {
                                     case "radio":
-                                        builder.Append(strArray2[0] + "_Id[" + view[0]["DataType"] + "](in)" + this.bllColumn.GetChildId(int.Parse(strArray2[1]), true, false) + "@and;");
+                                        builder.Append(strArray2[0] + "_Id[" + view[0]["DataType"] + "](in)" + this.bllColumn.GetChildId(this.ParseId(strArray2[1]), true, false) + "@and;");
                                         break;
 
                                     case "erlink":
-                                        builder.Append(view[0]["Content"].ToString().Split(new char[] { ',' })[2].Split(new char[] { '=' })[1] + "_Id[" + view[0]["DataType"] + "](in)" + this.bllColumn.GetChildId(int.Parse(strArray2[1]), true, false) + "@and;");
+                                        builder.Append(view[0]["Content"].ToString().Split(new char[] { ',' })[2].Split(new char[] { '=' })[1] + "_Id[" + view[0]["DataType"] + "](in)" + this.bllColumn.GetChildId(this.ParseId(strArray2[1]), true, false) + "@and;");
                                         break;
 
                                     case "sanlink":
-                                        builder.Append(view[0]["Content"].ToString().Split(new char[] { ',' })[4].Split(new char[] { '=' })[1] + "_Id[" + view[0]["DataType"] + "](in)" + this.bllColumn.GetChildId(int.Parse(strArray2[1]), true, false) + "@and;");
+                                        builder.Append(view[0]["Content"].ToString().Split(new char[] { ',' })[4].Split(new char[] { '=' })[1] + "_Id[" + view[0]["DataType"] + "](in)" + this.bllColumn.GetChildId(this.ParseId(strArray2[1]), true, false) + "@and;");
                                         break;
 
                                     case "color":
@@ -270,7 +277,7 @@ namespace ObriLin.oa
                             }
                             catch
                             {
-                                builder2.Append("<td>" + row[this.dtIsList.Rows[j]["Name"].ToString()].ToString() + "</td>");
+                                builder2.Append("<td>" + Function.Encode(row[this.dtIsList.Rows[j]["Name"].ToString()].ToString()) + "</td>");
                             }
                             break;
 
@@ -304,11 +311,11 @@ namespace ObriLin.oa
                                     try
                                     {
                                         this.modelUser = this.bllUser.GetModel(int.Parse(row["UserId"].ToString()));
-                                        builder2.Append("<td><a href=\"../user/User_" + this.modelUser.ModelId + ".aspx?UserId=" + this.modelUser.UserId + "\">" + row["UserName"].ToString() + "</a></td>");
+                                        builder2.Append("<td><a href=\"../user/User_" + this.modelUser.ModelId + ".aspx?UserId=" + this.modelUser.UserId + "\">" + Function.Encode(row["UserName"].ToString()) + "</a></td>");
                                     }
                                     catch
                                     {
-                                        builder2.Append("<td>" + row["UserName"].ToString() + "</td>");
+                                        builder2.Append("<td>" + Function.Encode(row["UserName"].ToString()) + "</td>");
                                     }
                                     break;
 
@@ -319,7 +326,7 @@ namespace ObriLin.oa
                             break;
 
                         case "radio":
-                            builder2.Append("<td><a href='infolist.aspx?ModelId=" + this.ModelId + "&" + this.dtIsList.Rows[j]["Name"].ToString() + "=" + row[this.dtIsList.Rows[j]["Name"].ToString() + "_Id"].ToString() + "'>" + row[this.dtIsList.Rows[j]["Name"].ToString()].ToString() + "</a></td>");
+                            builder2.Append("<td><a href='infolist.aspx?ModelId=" + this.ModelId + "&" + this.dtIsList.Rows[j]["Name"].ToString() + "=" + row[this.dtIsList.Rows[j]["Name"].ToString() + "_Id"].ToString() + "'>" + Function.Encode(row[this.dtIsList.Rows[j]["Name"].ToString()].ToString()) + "</a></td>");
                             break;
 
                         case "system":
@@ -340,11 +347,11 @@ namespace ObriLin.oa
                                     {
                                         item = item.Substring(0, item.Length - 1);
                                     }
-                                    builder2.Append("<td>" + item + "</td>");
+                                    builder2.Append("<td>" + Function.Encode(item) + "</td>");
                                     break;
 
                                 default:
-                                    builder2.Append("<td>" + row[this.dtIsList.Rows[j]["Name"].ToString()].ToString() + "</td>");
+                                    builder2.Append("<td>" + Function.Encode(row[this.dtIsList.Rows[j]["Name"].ToString()].ToString()) + "</td>");
                                     break;
                             }
                             break;
