@@ -149,7 +149,9 @@ public partial class admin_oa_email_draft : System.Web.UI.Page
                 if (((CheckBox)RepEmail.Items[i].FindControl("CheckBox1")).Checked)
                 {
                     id = int.Parse(((TextBox)RepEmail.Items[i].FindControl("txtId")).Text);
-                    bllEmail.UpdateType(id, 4);
+                    M_Email owned = bllEmail.GetModel(id);
+                    if (owned != null && owned.SendId == modelAdmin.AdminId)
+                        bllEmail.UpdateType(id, 4);
                 }
             }
             Function.AdminMsg(1, "<li>成功把选中邮件移动到回收站</li><li><a href='oa/email/draft.aspx'>返回草稿箱</a></li>");
@@ -165,7 +167,9 @@ public partial class admin_oa_email_draft : System.Web.UI.Page
                 if (((CheckBox)RepEmail.Items[i].FindControl("CheckBox1")).Checked)
                 {
                     id = int.Parse(((TextBox)RepEmail.Items[i].FindControl("txtId")).Text);
-                    bllEmail.Delete(id);
+                    M_Email owned = bllEmail.GetModel(id);
+                    if (owned != null && owned.SendId == modelAdmin.AdminId)
+                        bllEmail.Delete(id);
                 }
             }
             Function.AdminMsg(1, "<li>成功删除选中邮件</li><li><a href='oa/email/draft.aspx'>返回草稿箱</a></li>");

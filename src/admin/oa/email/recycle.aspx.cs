@@ -160,7 +160,9 @@ public partial class admin_oa_email_recycle : System.Web.UI.Page, IRequiresSessi
                 if (((CheckBox)RepEmail.Items[i].FindControl("CheckBox1")).Checked)
                 {
                     _Id = int.Parse(((TextBox)RepEmail.Items[i].FindControl("txtId")).Text);
-                    bllEmail.UpdateType(_Id, 4);
+                    M_Email owned = bllEmail.GetModel(_Id);
+                    if (owned != null && owned.SendId == modelAdmin.AdminId)
+                        bllEmail.UpdateType(_Id, 4);
                 }
 
             }
@@ -177,7 +179,9 @@ public partial class admin_oa_email_recycle : System.Web.UI.Page, IRequiresSessi
                 if (((CheckBox)RepEmail.Items[i].FindControl("CheckBox1")).Checked)
                 {
                     _Id = int.Parse(((TextBox)RepEmail.Items[i].FindControl("txtId")).Text);
-                    bllEmail.Delete(_Id);
+                    M_Email owned = bllEmail.GetModel(_Id);
+                    if (owned != null && owned.SendId == modelAdmin.AdminId)
+                        bllEmail.Delete(_Id);
                 }
 
             }
