@@ -100,7 +100,11 @@ public partial class admin_oa_email_receive : System.Web.UI.Page
                 if (((CheckBox)RepEmail.Items[i].FindControl("CheckBox1")).Checked)
                 {
                     id = int.Parse(((TextBox)RepEmail.Items[i].FindControl("txtId")).Text);
-                    bllEmail.UpdateType(id, 4);
+                    page.tableName = "D_OA_Email";
+                    page.Id = "Id";
+                    DataTable dtOwn = page.GetWhereTable("Id[int](=)" + id + "@and;ReceiveId[int](=)" + modelAdmin.AdminId);
+                    if (page.RecordCount(dtOwn) > 0)
+                        bllEmail.UpdateType(id, 4);
                 }
             }
             Function.AdminMsg(1, "<li>成功把选中邮件移动到回收站</li><li><a href='oa/email/receive.aspx'>返回收件箱</a></li>");
@@ -116,7 +120,11 @@ public partial class admin_oa_email_receive : System.Web.UI.Page
                 if (((CheckBox)RepEmail.Items[i].FindControl("CheckBox1")).Checked)
                 {
                     id = int.Parse(((TextBox)RepEmail.Items[i].FindControl("txtId")).Text);
-                    bllEmail.Delete(id);
+                    page.tableName = "D_OA_Email";
+                    page.Id = "Id";
+                    DataTable dtOwn = page.GetWhereTable("Id[int](=)" + id + "@and;ReceiveId[int](=)" + modelAdmin.AdminId);
+                    if (page.RecordCount(dtOwn) > 0)
+                        bllEmail.Delete(id);
                 }
             }
             Function.AdminMsg(1, "<li>成功删除选中邮件</li><li><a href='oa/email/receive.aspx'>返回收件箱</a></li>");
