@@ -87,7 +87,7 @@ public partial class admin_oa_email_recycle : System.Web.UI.Page, IRequiresSessi
         switch (e.CommandName.ToLower())
         {
             case "delete":
-                bllEmail.UpdateType(_Id, 4);
+                bllEmail.Delete(_Id);
                 break;
             case "send":
                 //判断发送
