@@ -136,6 +136,14 @@ public partial class admin_oa_email_send : System.Web.UI.Page
         BindEmail();
     }
 
+    private bool IsOwnEmail(int id)
+    {
+        page.tableName = "D_OA_Email";
+        page.Id = "Id";
+        DataTable dt = page.GetWhereTable("SendId[int](=)" + modelAdmin.AdminId + "@and;TypeId[int](=)2@and;Id[int](=)" + id);
+        return page.RecordCount(dt) > 0;
+    }
+
     protected void Button1_Click(object sender, EventArgs e)
     {
         if (RepEmail.Items.Count > 0)
@@ -146,7 +154,8 @@ public partial class admin_oa_email_send : System.Web.UI.Page
                 if (((CheckBox)RepEmail.Items[i].FindControl("CheckBox1")).Checked)
                 {
                     id = int.Parse(((TextBox)RepEmail.Items[i].FindControl("txtId")).Text);
-                    bllEmail.UpdateType(id, 4);
+                    if (IsOwnEmail(id))
+                        bllEmail.UpdateType(id, 4);
                 }
             }
             Function.AdminMsg(1, "<li>成功把选中邮件移动到回收站</li><li><a href='oa/email/send.aspx'>返回发件箱</a></li>");
@@ -162,7 +171,8 @@ public partial class admin_oa_email_send : System.Web.UI.Page
                 if (((CheckBox)RepEmail.Items[i].FindControl("CheckBox1")).Checked)
                 {
                     id = int.Parse(((TextBox)RepEmail.Items[i].FindControl("txtId")).Text);
-                    bllEmail.Delete(id);
+                    if (IsOwnEmail(id))
+                        bllEmail.Delete(id);
                 }
             }
             Function.AdminMsg(1, "<li>成功删除选中邮件</li><li><a href='oa/email/send.aspx'>返回发件箱</a></li>");
