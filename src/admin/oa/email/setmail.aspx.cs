@@ -118,6 +118,11 @@ public partial class admin_oa_email_setmail : System.Web.UI.Page, IRequiresSessi
         }
         else//如果是编辑
         {
+            if (ClassId == 1 && bllEmail.GetModel(Id).SendId != modelAdmin.AdminId)
+            {
+                Function.AdminMsg(0, "<li>操作失败</li><li><a href='javascript:window.history.back()'>返回上一页</a></li>");
+                return;
+            }
            //判断类型
             if (((Button)sender).ID == "Butdraft")
             {
@@ -226,6 +231,11 @@ public partial class admin_oa_email_setmail : System.Web.UI.Page, IRequiresSessi
     private void GetShow()
     {
         modelEmail = bllEmail.GetModel(Id);
+        if (modelEmail.SendId != modelAdmin.AdminId && modelEmail.ReceiveId != modelAdmin.AdminId)
+        {
+            Function.AdminMsg(0, "<li>操作失败</li><li><a href='javascript:window.history.back()'>返回上一页</a></li>");
+            return;
+        }
         switch (ClassId)
         {
             //编辑
