@@ -64,7 +64,7 @@ namespace D.UI
                         modelFolder = bllFolder.GetModel(int.Parse(arr[i]));
                         if (modelFolder != null)
                         {
-                            stb.Append(" >> <a href=\"department.aspx?ParentId=" + modelFolder.Id + "\">" + modelFolder.Name + "</a>");
+                            stb.Append(" >> <a href=\"department.aspx?ParentId=" + modelFolder.Id + "\">" + System.Web.HttpUtility.HtmlEncode(modelFolder.Name) + "</a>");
                         }
                     }
                     LitTitle.Text = stb.ToString();
@@ -105,7 +105,12 @@ namespace D.UI
             if (e.CommandName == "delete")
             {
                 int Id = Convert.ToInt32(e.CommandArgument);
-                bllFile.Delete(Id);
+                System.Data.DataTable dtOwner = page.GetWhereTable("Id[int](=)" + Id + "@and;AdminId[int](=)" + modelAdmin.AdminId + "");
+                page.tableName = "D_OA_File";
+                if (page.RecordCount(dtOwner) > 0)
+                {
+                    bllFile.Delete(Id);
+                }
             }
             BindFolder();
         }
