@@ -64,7 +64,7 @@ namespace D.UI
                         modelFolder = bllFolder.GetModel(int.Parse(arr[i]));
                         if (modelFolder != null)
                         {
-                            stb.Append(" >> <a href=\"personal.aspx?ParentId=" + modelFolder.Id + "\">" + modelFolder.Name + "</a>");
+                            stb.Append(" >> <a href=\"personal.aspx?ParentId=" + modelFolder.Id + "\">" + System.Web.HttpUtility.HtmlEncode(modelFolder.Name) + "</a>");
                         }
                     }
                     LitTitle.Text = stb.ToString();
