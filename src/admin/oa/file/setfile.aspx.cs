@@ -78,6 +78,12 @@ namespace D.UI
         {
             Exists();
 
+            if ((Id != 0) && (bllFile.GetModel(Id).AdminId != modelAdmin.AdminId))
+            {
+                Function.AdminMsg(0, "<li>无权操作此文件</li><li><a href='javascript:window.history.back()'>返回上一页</a></li>");
+                return;
+            }
+
             if (File1.Value.Length == 0)
             {
                 modelFile = bllFile.GetModel(Id);
@@ -91,9 +97,9 @@ namespace D.UI
                 modelFile.filePath = filePath;
 
                 //判断是否是修改，若是修改则删除原文件
-                if ((Id != 0) && (!filePath.ToLower().Equals(txtoldFile.Text.ToLower())))
+                if ((Id != 0) && (!filePath.ToLower().Equals(bllFile.GetModel(Id).filePath.ToLower())))
                 {
-                    File.Delete(Server.MapPath(Param.ApplicationRootPath + "/" + Function.GetUploadFolder() + "/oa/" + txtoldFile.Text));
+                    File.Delete(Server.MapPath(Param.ApplicationRootPath + "/" + Function.GetUploadFolder() + "/oa/" + bllFile.GetModel(Id).filePath));
                 }
 
                 //获取文件大小
@@ -154,9 +160,14 @@ namespace D.UI
         private void GetShow()
         {
             modelFile = bllFile.GetModel(Id);
+            if (modelFile.AdminId != modelAdmin.AdminId)
+            {
+                Function.AdminMsg(0, "<li>无权操作此文件</li><li><a href='javascript:window.history.back()'>返回上一页</a></li>");
+                return;
+            }
 
             txtoldFile.Text = modelFile.filePath;
-            LitoldFile.Text = "<a href=\"down.aspx?Id=" + Id + "\">" + modelFile.fileName + Path.GetExtension(modelFile.filePath) + "</a>";
+            LitoldFile.Text = "<a href=\"down.aspx?Id=" + Id + "\">" + Server.HtmlEncode(modelFile.fileName) + Path.GetExtension(modelFile.filePath) + "</a>";
             txtfileNumber.Text = modelFile.fileNumber;
             IsPersonal.Checked = modelFile.IsPersonal;
             if (modelFile.IsPersonal)
