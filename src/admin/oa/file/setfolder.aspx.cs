@@ -75,6 +75,11 @@ namespace D.UI
             }
             else
             {
+                if (bllFolder.GetModel(Id).AdminId != modelAdmin.AdminId)
+                {
+                    Function.AdminMsg(0, "<li>无权查看</li><li><a href='javascript:window.history.back()'>返回上一页</a></li>");
+                    return;
+                }
                 modelFolder.Id = Id;
                 bllFolder.Update(modelFolder);
             }
