@@ -64,6 +64,7 @@ public partial class admin_oa_flow_setflownode : System.Web.UI.Page
         {
             for (int i = 0; i < RepField.Items.Count; i++)
             {
+                if (((TextBox)RepField.Items[i].FindControl("txtValue")).Text.IndexOfAny(new char[] { ',', '|' }) >= 0) D.Common.Function.AdminMsg(0, "<li>条件值不能包含“,”或“|”</li><li><a href='javascript:window.history.back()'>返回上一页</a></li>");
                 strSql.Append(((DropDownList)RepField.Items[i].FindControl("DropField")).SelectedValue + "|" + ((DropDownList)RepField.Items[i].FindControl("DropWhere")).SelectedValue + "|" + ((TextBox)RepField.Items[i].FindControl("txtValue")).Text + "|" + ((DropDownList)RepField.Items[i].FindControl("DropNode")).SelectedValue + ",");
             }
         }
