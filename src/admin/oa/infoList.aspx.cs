@@ -119,13 +119,25 @@ public partial class admin_oa_InfoList : System.Web.UI.Page
                             switch (dvField[0]["FieldData"].ToString().ToLower())
                             {
                                 case "radio":
-                                    strWhere.Append(m[0] + "_Id[" + dvField[0]["DataType"] + "](in)" + bllColumn.GetChildId(int.Parse(m[1].ToString()), true, false) + "@and;");
+                                    int radioId;
+                                    if (int.TryParse(m[1].ToString(), out radioId))
+                                        strWhere.Append(m[0] + "_Id[" + dvField[0]["DataType"] + "](in)" + bllColumn.GetChildId(radioId, true, false) + "@and;");
+                                    else
+                                        strWhere.Append(m[0] + "[" + dvField[0]["DataType"] + "](like)" + m[1].ToString() + "@and;");
                                     break;
                                 case "erlink":
-                                    strWhere.Append(dvField[0]["Content"].ToString().Split(',')[2].Split('=')[1] + "_Id[" + dvField[0]["DataType"] + "](in)" + bllColumn.GetChildId(int.Parse(m[1].ToString()), true, false) + "@and;");
+                                    int erlinkId;
+                                    if (int.TryParse(m[1].ToString(), out erlinkId))
+                                        strWhere.Append(dvField[0]["Content"].ToString().Split(',')[2].Split('=')[1] + "_Id[" + dvField[0]["DataType"] + "](in)" + bllColumn.GetChildId(erlinkId, true, false) + "@and;");
+                                    else
+                                        strWhere.Append(m[0] + "[" + dvField[0]["DataType"] + "](like)" + m[1].ToString() + "@and;");
                                     break;
                                 case "sanlink":
-                                    strWhere.Append(dvField[0]["Content"].ToString().Split(',')[4].Split('=')[1] + "_Id[" + dvField[0]["DataType"] + "](in)" + bllColumn.GetChildId(int.Parse(m[1].ToString()), true, false) + "@and;");
+                                    int sanlinkId;
+                                    if (int.TryParse(m[1].ToString(), out sanlinkId))
+                                        strWhere.Append(dvField[0]["Content"].ToString().Split(',')[4].Split('=')[1] + "_Id[" + dvField[0]["DataType"] + "](in)" + bllColumn.GetChildId(sanlinkId, true, false) + "@and;");
+                                    else
+                                        strWhere.Append(m[0] + "[" + dvField[0]["DataType"] + "](like)" + m[1].ToString() + "@and;");
                                     break;
                                 default:
                                     switch (dvField[0]["FieldData"].ToString().ToLower())
