@@ -65,7 +65,10 @@ public class admin_other_SetFilterWord : System.Web.UI.Page, System.Web.SessionS
 						modelFilterWord.SourceWord = sourceword[i];
 						bllFilterWord.Add(modelFilterWord);		
 					}
-				}catch{}
+				}catch{
+					D.Common.Function.AdminMsg(0, "<li>添加多个字符过滤失败</li><li><a href='javascript:window.history.back()'>返回上一页</a></li>");
+					return;
+				}
 				D.Common.Function.AdminMsg(1, "<li>成功添加多个字符过滤</li><li><a href='other/FilterWordList.aspx'>返回字符过滤列表</a> <a href='other/SetFilterWord.aspx'>继续添加</a></li>");
 			}
 		}else{
