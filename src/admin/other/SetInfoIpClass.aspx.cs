@@ -44,6 +44,7 @@ public class admin_other_SetInfoIpClass : System.Web.UI.Page, System.Web.Session
 	#endregion
 
 	protected void Button1_Click(object sender, System.EventArgs e) {
+		Exists();
 		modelInfoClass.Name = txtName.Text;
 		modelInfoClass.OrderId = int.Parse(txtOrderId.Text);
 		modelInfoClass.Type = int.Parse(DropClassId.SelectedValue);
@@ -66,6 +67,9 @@ public class admin_other_SetInfoIpClass : System.Web.UI.Page, System.Web.Session
 	private void Exists() {
 		if(txtName.Text.Trim().Length == 0)
 			D.Common.Function.AdminMsg(0, "<li>请输入名称</li><li><a href='javascript:window.history.back()'>返回上一页</a></li>");
+		int orderId;
+		if(!int.TryParse(txtOrderId.Text.Trim(), out orderId))
+			D.Common.Function.AdminMsg(0, "<li>请输入排序</li><li><a href='javascript:window.history.back()'>返回上一页</a></li>");
 	}
 	#endregion
 
