@@ -72,7 +72,8 @@ public partial class admin_other_SetNotandum : System.Web.UI.Page
             D.Common.Function.AdminMsg(0, "<li>请输入内容</li><li><a href='javascript:window.history.back()'>返回上一页</a></li>");
         if (txtDate.Text.Length==0)
             D.Common.Function.AdminMsg(0, "<li>请选择日期</li><li><a href='javascript:window.history.back()'>返回上一页</a></li>");
-        if (txtDay.Text.Length==0)
+        int dayValue;
+        if (!int.TryParse(txtDay.Text.Trim(), out dayValue))
             D.Common.Function.AdminMsg(0, "<li>请输入提前提醒天数，默认为0</li><li><a href='javascript:window.history.back()'>返回上一页</a></li>");
     }
 
