@@ -29,7 +29,7 @@ public partial class admin_other_SetRestoreSql : System.Web.UI.Page
         {
             CssName.Attributes.Add("href", "../css/skin/" + Function.GetCssName() + "/css.css");
             P_Go.ImageUrl = "../images/p_go.gif";
-            Literal1.Text = path; 
+            Literal1.Text = HttpUtility.HtmlEncode(path); 
         }
     }
     #endregion
@@ -77,7 +77,7 @@ public partial class admin_other_SetRestoreSql : System.Web.UI.Page
     {
         string msg = bllModel.RestoreSQLServer(path, ip, userid, password, database);
         if (msg == "cbj") Function.AdminMsg(1, "<li>成功还原数据库</li><li><a href='other/RestoreSQLServer.aspx'>返回备份文件列表</a></li>");
-        else Function.AdminMsg(0, "<li>" + msg + "</li><li><a href='other/RestoreSQLServer.aspx'>返回备份文件列表</a> <a href='other/SetRestoreSql.aspx?path=" + path + "'>重新设置还原</a></li>");
+        else Function.AdminMsg(0, "<li>" + msg + "</li><li><a href='other/RestoreSQLServer.aspx'>返回备份文件列表</a> <a href='other/SetRestoreSql.aspx?path=" + HttpUtility.HtmlEncode(HttpUtility.UrlEncode(path)) + "'>重新设置还原</a></li>");
     }
     #endregion
 }
