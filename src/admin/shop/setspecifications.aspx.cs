@@ -124,7 +124,7 @@ public partial class admin_shop_setspecifications : System.Web.UI.Page
     {
         int Id = (int)GridView1.DataKeys[e.RowIndex].Value;
         string content = txtContent.Text;
-        string txtName = ((TextBox)GridView1.Rows[e.RowIndex].FindControl("txt_Name")).Text.ToString().Trim();
+        string txtName = ((TextBox)GridView1.Rows[e.RowIndex].FindControl("txt_Name")).Text.ToString().Trim().Replace(",", "，");
         string txtImage = ((TextBox)GridView1.Rows[e.RowIndex].FindControl("txt_Image")).Text.ToString().Trim();
 
         string[] strArr = content.Split(',');
@@ -182,7 +182,7 @@ public partial class admin_shop_setspecifications : System.Web.UI.Page
 
     protected void Button2_Click(object sender, EventArgs e)
     {
-        string strNew = txtsetName.Text.Trim() + "|" + txtsetImage.Text.Trim();
+        string strNew = txtsetName.Text.Trim().Replace(",", "，") + "|" + txtsetImage.Text.Trim();
         string content = txtContent.Text;
         if (content.Length == 0)
             txtContent.Text = strNew;
