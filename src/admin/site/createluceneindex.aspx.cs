@@ -72,7 +72,8 @@ public partial class admin_site_createluceneindex : System.Web.UI.Page
     private void CreateIndex()
     {
         //删除所生成的文件
-
+        try
+        {
         PanGuLuceneHelper.instance.DeleteAll();
         string[] arrInfoModel = modelSiteLucene.InfoModel.Split('☂');
 
@@ -95,9 +96,9 @@ public partial class admin_site_createluceneindex : System.Web.UI.Page
                     index++;
                     int infomodeldi = int.Parse(arr[0]);
                     modelInfoModel = bllInfoModel.GetModel(infomodeldi);
-                    D.BLL.B_SiteLucene.Loadinfo.Insert(0, "--开始索引【" + modelInfoModel.ModelName + "】---" + DateTime.Now.ToString() + "\r\n");
                     if (modelInfoModel != null)
                     {
+                        D.BLL.B_SiteLucene.Loadinfo.Insert(0, "--开始索引【" + modelInfoModel.ModelName + "】---" + DateTime.Now.ToString() + "\r\n");
                         string filterConditions = arr[6];
                         #region 读取数据
                         DataView dv = new DataView(bllField.GetList(modelInfoModel.TableName));
@@ -136,7 +137,7 @@ public partial class admin_site_createluceneindex : System.Web.UI.Page
                         #endregion
                     }
                     D.BLL.B_SiteLucene.Per = index * 100 / startmodel;
-                    D.BLL.B_SiteLucene.Loadinfo.Insert(0, "--【" + modelInfoModel.ModelName + "】索引完成---" + DateTime.Now.ToString() + "\r\n");
+                    if (modelInfoModel != null) D.BLL.B_SiteLucene.Loadinfo.Insert(0, "--【" + modelInfoModel.ModelName + "】索引完成---" + DateTime.Now.ToString() + "\r\n");
                     System.Threading.Thread.Sleep(1000);
                 }
             }
@@ -146,5 +147,11 @@ public partial class admin_site_createluceneindex : System.Web.UI.Page
             D.BLL.B_SiteLucene.State = false;
         }
         #endregion
+        }
+        catch { }
+        finally
+        {
+            D.BLL.B_SiteLucene.State = false;
+        }
     }
 }
