@@ -497,6 +497,10 @@ public class admin_site_SiteInfo : System.Web.UI.Page, System.Web.SessionState.I
         if (this.txtSpecialFolder.Text.StartsWith("/") || this.txtSpecialFolder.Text.EndsWith("/")) { D.Common.Function.AdminMsg(0, "<li>专题文件目录前后不能包含“/”</li><li><a href='javascript:window.history.back()'>返回上一页</a></li>"); }
         if (!D.Common.Function.CheckNumber(this.txtVerCodeLength.Text.Trim())) { D.Common.Function.AdminMsg(0, "<li>验证码位数必须为数字</li><li><a href='javascript:window.history.back()'>返回上一页</a></li>"); }
         if (!D.Common.Function.CheckNumber(this.txtVerCodeFontSize.Text.Trim())) { D.Common.Function.AdminMsg(0, "<li>验证码字体大小必须为数字</li><li><a href='javascript:window.history.back()'>返回上一页</a></li>"); }
+        if (!D.Common.Function.CheckNumber(this.txtEmailServerPort.Text.Trim())) { D.Common.Function.AdminMsg(0, "<li>邮件服务器端口必须为数字</li><li><a href='javascript:window.history.back()'>返回上一页</a></li>"); }
+        if (!D.Common.Function.CheckNumber(this.txtWaterMarkFontSize.Text.Trim())) { D.Common.Function.AdminMsg(0, "<li>水印字体大小必须为数字</li><li><a href='javascript:window.history.back()'>返回上一页</a></li>"); }
+        if (!D.Common.Function.CheckNumber(this.txtWaterMarkLight.Text.Trim())) { D.Common.Function.AdminMsg(0, "<li>水印透明度必须为数字</li><li><a href='javascript:window.history.back()'>返回上一页</a></li>"); }
+        if (!D.Common.Function.CheckNumber(this.txtExpandTable.Text.Trim())) { D.Common.Function.AdminMsg(0, "<li>扩展表设置必须为数字</li><li><a href='javascript:window.history.back()'>返回上一页</a></li>"); }
     }
     #endregion
 }
