@@ -160,7 +160,7 @@ public partial class admin_site_sitelucene : System.Web.UI.Page
         txtFileName.Text = modelSiteLucene.FileName;
         txtFilePath.Text = modelSiteLucene.FilePath;
         txtItemHtml.Text = modelSiteLucene.ItemHtml;
-        DropPager.SelectedValue = modelSiteLucene.PagerId.ToString();
+        if (DropPager.Items.FindByValue(modelSiteLucene.PagerId.ToString()) != null) DropPager.SelectedValue = modelSiteLucene.PagerId.ToString();
         txtCssName.Text = modelSiteLucene.CssName;
         RadAspxcs.SelectedValue = modelSiteLucene.IsAspxcs.ToString();
         txtTemplate.Text = modelSiteLucene.Template;
@@ -179,10 +179,10 @@ public partial class admin_site_sitelucene : System.Web.UI.Page
                     if (model[0] == Id)
                     {
                         ((CheckBox)RepModel.Items[i].FindControl("CheckOpen")).Checked = Boolean.Parse(model[1]);
-                        ((DropDownList)RepModel.Items[i].FindControl("dropTitle")).SelectedValue = model[2];
-                        ((DropDownList)RepModel.Items[i].FindControl("dropContent")).SelectedValue = model[3];
-                        ((DropDownList)RepModel.Items[i].FindControl("dropURL")).SelectedValue = model[4];
-                        ((DropDownList)RepModel.Items[i].FindControl("dropPic")).SelectedValue = model[5];
+                        if (((DropDownList)RepModel.Items[i].FindControl("dropTitle")).Items.FindByValue(model[2]) != null) ((DropDownList)RepModel.Items[i].FindControl("dropTitle")).SelectedValue = model[2];
+                        if (((DropDownList)RepModel.Items[i].FindControl("dropContent")).Items.FindByValue(model[3]) != null) ((DropDownList)RepModel.Items[i].FindControl("dropContent")).SelectedValue = model[3];
+                        if (((DropDownList)RepModel.Items[i].FindControl("dropURL")).Items.FindByValue(model[4]) != null) ((DropDownList)RepModel.Items[i].FindControl("dropURL")).SelectedValue = model[4];
+                        if (((DropDownList)RepModel.Items[i].FindControl("dropPic")).Items.FindByValue(model[5]) != null) ((DropDownList)RepModel.Items[i].FindControl("dropPic")).SelectedValue = model[5];
                         ((TextBox)RepModel.Items[i].FindControl("txtwhere")).Text = model[6];
                         break;
                     }
