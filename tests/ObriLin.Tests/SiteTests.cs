@@ -75,7 +75,7 @@ public class SiteTests
         var add = b.Get("admin/siteweb/setsite.aspx");
         Assert.Contains(">文章</option>", add.Html);
         foreach (var name in new[] { "北京站", "广州站" })
-            Assert.Contains("成功添加站点", b.PostBack(add, "Button1", new() { ["txtSiteName"] = name, ["txtDomain"] = name + ".example.com", ["txtFolder"] = "sub_" + name.Length, ["txtFile"] = "config/api_discuz.config", ["Province"] = "3", ["City"] = "5", ["Area"] = "7" }).Html);
+            Assert.Contains("成功添加站点", b.PostBack(add, "Button1", new() { ["txtSiteName"] = name, ["txtDomain"] = name + ".example.com", ["txtFolder"] = "sub_" + name.Length, ["txtFile"] = "config/api_discuz.config", ["Province"] = "3", ["City"] = "5", ["Area"] = "7", ["txtdatapassword"] = "dbpass" }).Html);
         var list = b.Get("admin/siteweb/sitelist.aspx");
         Assert.Contains("北京站", list.Html);
         var id = Site.Db("SELECT Id FROM D_Domain WHERE Name=N'广州站'").ToString();
@@ -84,6 +84,7 @@ public class SiteTests
         var edit = b.Get($"admin/siteweb/setsite.aspx?Id={id}");
         Assert.Equal("广州站.example.com", edit.Fields["txtDomain"]);
         Assert.Contains("成功修改站点", b.PostBack(edit, "Button1", new() { ["txtSiteName"] = "广州分站", ["txtFolder"] = "sub_gz" }).Html);
+        Assert.Equal(Convert.ToBase64String(System.Text.Encoding.UTF8.GetBytes("dbpass")), Site.Db($"SELECT DataPassword FROM D_Domain WHERE Id={id}"));   // not typed again: kept
 
         list = b.Get("admin/siteweb/sitelist.aspx");
         var ctl = Regex.Match(list.Html, "广州分站(?:(?!<br).)*?(RepDomain\\$ctl\\d+)\\$lnkCreate", RegexOptions.Singleline).Groups[1].Value;

@@ -80,7 +80,9 @@ public partial class admin_siteweb_setsite : System.Web.UI.Page
         modelDomain.Datasource = txtdatasource.Text.Trim();
         modelDomain.DataName = txtdataname.Text.Trim();
         modelDomain.DataUsername = txtdatausername.Text.Trim();
-        modelDomain.DataPassword = Function.EncodeBase64(txtdatapassword.Text.Trim());
+        string dataPassword = txtdatapassword.Text.Trim();
+        if (Id != 0 && dataPassword == bllDomain.GetModel(Id).DataPassword) modelDomain.DataPassword = dataPassword;
+        else modelDomain.DataPassword = Function.EncodeBase64(dataPassword);
         modelDomain.IsData = checkisdata.Checked;
         modelDomain.IsUser = checkisuser.Checked;
         modelDomain.Databasepath = txtdatabasepath.Text.Trim();

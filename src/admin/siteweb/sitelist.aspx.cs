@@ -50,7 +50,7 @@ public partial class admin_siteweb_sitelist : System.Web.UI.Page
             case "copy":
                 modelDomain = bllDomain.GetModel(ID);
                 string Name = modelDomain.Name;
-                string pwd = Function.EncodeBase64(modelDomain.DataPassword);
+                string pwd = modelDomain.DataPassword;
                 modelDomain.Name=Name + "_复制"; modelDomain.DataPassword = pwd;
                 bllDomain.Add(modelDomain);
                 Function.AdminMsg(1, "<li>成功复制站点</li><li><a href='siteweb/sitelist.aspx'>返回站点列表</a></li>");
