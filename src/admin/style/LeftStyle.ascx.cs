@@ -57,7 +57,7 @@ public partial class admin_style_LeftStyle : System.Web.UI.UserControl
         {        
             //创建子节点
             TreeNode CnlNode = new TreeNode();
-            CnlNode.Text = "<span onclick=\"ObriLin('../style/FormInfoSytle.aspx', '" + FormDataTable.Rows[j]["Name"].ToString() + "样式')\"><font  color=\"#ff6600\">" + FormDataTable.Rows[j]["Name"].ToString() + "</font>";
+            CnlNode.Text = "<span onclick=\"ObriLin('../style/FormInfoSytle.aspx?TableName=" + FormDataTable.Rows[j]["TableName"].ToString() + "', '" + FormDataTable.Rows[j]["Name"].ToString() + "样式')\"><font  color=\"#ff6600\">" + FormDataTable.Rows[j]["Name"].ToString() + "</font>";
             CnlNode.NavigateUrl = "FormInfoSytle.aspx?TableName=" + FormDataTable.Rows[j]["TableName"].ToString();
             CnlNode.Target = "InfoFrame";
             AddStyleTree.Nodes[0].ChildNodes.Add(CnlNode);
