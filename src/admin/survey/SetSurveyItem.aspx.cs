@@ -112,7 +112,7 @@ public partial class admin_survey_setsurveyitem : System.Web.UI.Page
                     else
                         bllSurveyItemTitle.Update(modelSurveyItemTitle);
                 }
-                else
+                else if (z != 0)
                 {
                     bllSurveyItemTitle.Add(modelSurveyItemTitle);
                 }
