@@ -82,7 +82,7 @@ public class admin_template_Rename : System.Web.UI.Page
         {
             CssName.Attributes.Add("href", "../css/skin/" + D.Common.Function.GetCssName() + "/css.css");
             Header.Title = Resources.Lang.Common_ReName;
-            LitPath.Text = dirpath;
+            LitPath.Text = HttpUtility.HtmlEncode(dirpath);
             string[] curIlinearray = dirpath.Split('/');
             txtName.Text = curIlinearray[curIlinearray.Length - 1];
         }
@@ -99,6 +99,9 @@ public class admin_template_Rename : System.Web.UI.Page
         string[] curIlinearray = dirpath.Split('/');
         string oldName = curIlinearray[curIlinearray.Length - 1];
         string reFilepath = filepath.EndsWith(oldName) ? filepath.Substring(0, filepath.Length - oldName.Length) + txtName.Text : filepath.Replace(oldName, txtName.Text);
+        string rootPath = Path.GetFullPath(Server.MapPath(D.Common.Param.ApplicationRootPath + "/" + folder)).TrimEnd(Path.DirectorySeparatorChar) + Path.DirectorySeparatorChar;
+        if (!Path.GetFullPath(filepath).StartsWith(rootPath, StringComparison.OrdinalIgnoreCase) || !Path.GetFullPath(reFilepath).StartsWith(rootPath, StringComparison.OrdinalIgnoreCase))
+            return;
         if (Type == "1")
         {
             try
