@@ -85,7 +85,7 @@ public class admin_template_SelectTemplate : System.Web.UI.Page
             {
                 //判断合法的文件格式
                 string fpp = rowv["Name"].ToString();
-                int postt = fpp.LastIndexOf(".");
+                int postt = fpp.LastIndexOf(".") < 0 ? fpp.Length : fpp.LastIndexOf(".");
                 switch (fpp.Substring(postt, fpp.Length - postt).ToLower())
                 {
                     case ".html":
