@@ -40,6 +40,12 @@ public class admin_template_TextEdit : System.Web.UI.Page
         #endregion
 
         this.filepath = Server.MapPath(D.Common.Param.ApplicationRootPath + "/" + modelSite.TemplateFolder + "/" + bllTemplateProgram.GetUseFolderName() + path);//filepath 执行路径
+        string templateRoot = Path.GetFullPath(Server.MapPath(D.Common.Param.ApplicationRootPath + "/" + modelSite.TemplateFolder + "/" + bllTemplateProgram.GetUseFolderName())).TrimEnd(Path.DirectorySeparatorChar) + Path.DirectorySeparatorChar;
+        if (!Path.GetFullPath(this.filepath).StartsWith(templateRoot, StringComparison.OrdinalIgnoreCase))
+        {
+            path = string.Empty;
+            this.filepath = string.Empty;
+        }
         Response.Cache.SetNoStore();
 
         if (!File.Exists(filepath))
@@ -49,7 +55,7 @@ public class admin_template_TextEdit : System.Web.UI.Page
         if (!Page.IsPostBack)
         {
             CssName.Attributes.Add("href", "../css/skin/" + D.Common.Function.GetCssName() + "/css.css");
-            LitPath.Text = path;
+            LitPath.Text = HttpUtility.HtmlEncode(path);
             LitJs.Text = "<script type=\"text/javascript\" src=\"../../js/Label.js?" + (System.Guid.NewGuid()).ToString() + "\"></script>";
             StreamReader sr = new StreamReader(filepath, System.Text.Encoding.GetEncoding("UTF-8"));
             txtTemplateContent.Text = sr.ReadToEnd();
@@ -62,7 +68,7 @@ public class admin_template_TextEdit : System.Web.UI.Page
 
     protected void Button1_Click(object sender, EventArgs e)
     {
-        StreamWriter fs = new StreamWriter(Server.MapPath(D.Common.Param.ApplicationRootPath + "/" + modelSite.TemplateFolder + "/" + bllTemplateProgram.GetUseFolderName() + path), false, System.Text.Encoding.UTF8);
+        StreamWriter fs = new StreamWriter(this.filepath, false, System.Text.Encoding.UTF8);
         fs.Write(txtTemplateContent.Text);
         fs.Flush();
         fs.Close();
