@@ -34,7 +34,7 @@ public partial class admin_template_onlinemuban : System.Web.UI.Page
             DataList1.DataSource = bllOnlineMuBan.getmuban(p);
             DataList1.DataBind();
             Pager.RecordCount = bllOnlineMuBan.getTatal();
-            Pager.CurrentPageIndex = 1;
+            Pager.CurrentPageIndex = p;
             Pager.CustomInfoHTML = string.Format("当前第{0}/{1}页 共{2}条记录 每页{3}条", Pager.CurrentPageIndex, Pager.PageCount, Pager.RecordCount, Pager.PageSize);
         }
     }
