@@ -99,6 +99,15 @@ public partial class admin_template_upload : System.Web.UI.Page
         string dirpath = TextBox1.Text;
         string[] dirs = dirpath.Split('/');
 
+        foreach (string seg in dirpath.Split('/', '\\'))
+        {
+            if (seg.Trim() == "..")
+            {
+                Response.Write("<script>alert('" + Resources.Lang.Template_Error_1 + "');window.location.href='upload.aspx?folder=" + folder + "';</script>");
+                Response.End();
+            }
+        }
+
         if (D.Common.Param.ApplicationRootPath.Length > 0)
         {
             if (dirs.Length < 3)
