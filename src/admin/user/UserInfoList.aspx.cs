@@ -79,7 +79,7 @@ public partial class admin_user_UserInfoList : System.Web.UI.Page
     }
 
     private int ModelId;
-    private static DataTable dtUser;
+    private DataTable dtUser;
 
     protected void Page_Load(object sender, EventArgs e)
     {
@@ -283,6 +283,7 @@ public partial class admin_user_UserInfoList : System.Web.UI.Page
     {
         try
         {
+            BindPage();
             string FileName = bllExcel.Export(bllExcel.UserExcelTable(dtUser, modelUserModel.TableName));
             Function.AdminMsg(1, "<li>成功导出Excel</li><li>/common/excel/" + FileName + ".xls</li><li><a href='javascript:window.history.back()'>返回上一页</a></li>", false);
         }
