@@ -31,7 +31,7 @@ public partial class admin_user_UserList : System.Web.UI.Page
     M_UserGroup modelUserGroup = new M_UserGroup();//实例化会员组实体类
     string field = string.Empty;
     string keyword = string.Empty;
-    private static DataTable dtUser;
+    private DataTable dtUser;
     B_Excel bllExcel = new B_Excel();//实例化Excel类
     protected void Page_Load(object sender, EventArgs e)
     {
@@ -189,6 +189,7 @@ public partial class admin_user_UserList : System.Web.UI.Page
     {
         try
         {
+            UserDataBind();
             string Code = bllExcel.Export(bllExcel.UserExcelTable(dtUser, modelUserModel.TableName));//导出Excel并获得文件名
             string filepath = "/common/excel/" + Code + ".xls";//获得导出Excel文件目录
             Function.AdminMsg(1, "<li>成功导出Excel</li><li>" + filepath + "</li><li><a href='javascript:window.history.back()'>返回上一页</a> <a href='down.aspx?filepath=" + filepath + "' target='_blank'>立即下载</a></li>", false);
