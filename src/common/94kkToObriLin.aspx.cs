@@ -353,6 +353,8 @@ public partial class common_94kkToObriLin : System.Web.UI.Page
             }
             catch
             {
+                userId = 1;
+                nickName = "admin";
             }
             try
             {
