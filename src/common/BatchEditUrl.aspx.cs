@@ -92,15 +92,15 @@ public partial class common_BatchEditUrl : System.Web.UI.Page, System.Web.Sessio
     }
     protected void Button1_Click(object sender, EventArgs e)
     {
-        string url = txtName.Text.Trim().Replace(",", "_") + "|" + txtUrl.Text.Trim() + "|" + D.Common.Function.UrlEncode(D.Common.Function.Encode(txtContent.Text.Trim()));
+        string url = HttpUtility.JavaScriptStringEncode(txtName.Text.Trim().Replace(",", "_") + "|" + txtUrl.Text.Trim() + "|" + D.Common.Function.UrlEncode(D.Common.Function.Encode(txtContent.Text.Trim())));
 
         if (this.url.Length == 0)//为空，是新增状态
         {
-            Response.Write("<script>var lst1=window.parent.ObriLin_$(\"" + ControlId + "\");var length = lst1.options.length;var v = \"" + url + "\";var lst2=window.parent.ObriLin_$(\"" + ControlId + "\");lst2.options[length] = new Option(v,v,true,true);window.parent.ListBoxText(\"" + ControlId + "\");frameElement.api.close();</script>");
+            Response.Write("<script>var lst1=window.parent.ObriLin_$(\"" + HttpUtility.JavaScriptStringEncode(ControlId) + "\");var length = lst1.options.length;var v = \"" + url + "\";var lst2=window.parent.ObriLin_$(\"" + HttpUtility.JavaScriptStringEncode(ControlId) + "\");lst2.options[length] = new Option(v,v,true,true);window.parent.ListBoxText(\"" + HttpUtility.JavaScriptStringEncode(ControlId) + "\");frameElement.api.close();</script>");
         }
         else
         {
-            Response.Write("<script>var lst1=window.parent.ObriLin_$(\"" + ControlId + "\");var v = \"" + url + "\";var lst2=window.parent.ObriLin_$(\"" + ControlId + "\");lst2.options[" + index + "] = new Option(v,v,true,true);window.parent.ListBoxText(\"" + ControlId + "\");frameElement.api.close();</script>");
+            Response.Write("<script>var lst1=window.parent.ObriLin_$(\"" + HttpUtility.JavaScriptStringEncode(ControlId) + "\");var v = \"" + url + "\";var lst2=window.parent.ObriLin_$(\"" + HttpUtility.JavaScriptStringEncode(ControlId) + "\");lst2.options[" + index + "] = new Option(v,v,true,true);window.parent.ListBoxText(\"" + HttpUtility.JavaScriptStringEncode(ControlId) + "\");frameElement.api.close();</script>");
         }
     }
 }
