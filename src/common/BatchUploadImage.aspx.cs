@@ -119,11 +119,11 @@ public partial class common_BatchUploadImage : System.Web.UI.Page
                     Response.Write("<script>alert('" + exc.Message + "');frameElement.api.close();</script>");
                     Response.End();
                 }
-                Response.Write("<script>var lst1=window.parent.ObriLin_$(\"" + ControlId + "\");var length = lst1.options.length;var len=length+1;var v = \"" + TitleName.Text.Trim().Replace(",", "_") + "|" + PicPath + "|" + Function.UrlEncode(Function.Encode(PicNote.Text.Trim())) + "\";var lst2=window.parent.ObriLin_$(\"" + ControlId + "\");lst2.options[length] = new Option(v,v,true,true);</script>");
+                Response.Write("<script>var lst1=window.parent.ObriLin_$(\"" + HttpUtility.JavaScriptStringEncode(ControlId) + "\");var length = lst1.options.length;var len=length+1;var v = \"" + HttpUtility.JavaScriptStringEncode(TitleName.Text.Trim().Replace(",", "_")) + "|" + PicPath + "|" + Function.UrlEncode(Function.Encode(PicNote.Text.Trim())) + "\";var lst2=window.parent.ObriLin_$(\"" + HttpUtility.JavaScriptStringEncode(ControlId) + "\");lst2.options[length] = new Option(v,v,true,true);</script>");
                 i++;
             }
 
         }
-        Response.Write("<script>window.parent.ListBoxText(\"" + ControlId + "\");frameElement.api.close();</script>");
+        Response.Write("<script>window.parent.ListBoxText(\"" + HttpUtility.JavaScriptStringEncode(ControlId) + "\");frameElement.api.close();</script>");
     }
 }
