@@ -16,6 +16,7 @@ public partial class common_Default : System.Web.UI.Page
 {
     protected void Page_Load(object sender, EventArgs e)
     {
+        new D.BLL.B_Admin().CheckIsLogin();
         Response.Write(Param.OpenUserDatabase.ToString());
         Response.Write("<br>");
         Response.Write(Param.GetUserDatabase());
