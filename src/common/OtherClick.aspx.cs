@@ -60,7 +60,7 @@ public partial class common_OtherClick : System.Web.UI.Page, System.Web.SessionS
         Response.AppendHeader("Content-type", "text/javascript; charset=utf-8");
         if (bllCreate.CheckColumn(row, this.fieldName))
         {
-            Response.Write("document.write(\"" + row[this.fieldName].ToString() + "\")");
+            Response.Write("document.write(\"" + System.Web.HttpUtility.JavaScriptStringEncode(System.Web.HttpUtility.HtmlEncode(row[this.fieldName].ToString())) + "\")");
         }
         else
         {
