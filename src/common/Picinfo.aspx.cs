@@ -49,7 +49,7 @@ public partial class common_picinfo : System.Web.UI.Page
             case "3":
                 try
                 {
-                    Literal1.Text = "<img src='" + imgurl + "' style=\"align:absmiddle\" onload=\"DrawImage(this);\" align=\"absmiddle\" >";
+                    Literal1.Text = "<img src=\"" + HttpUtility.HtmlAttributeEncode(imgurl) + "\" style=\"align:absmiddle\" onload=\"DrawImage(this);\" align=\"absmiddle\" >";
 
                 }
                 catch
