@@ -155,7 +155,7 @@ public partial class common_SelectDictionary : System.Web.UI.Page
         if (sb.ToString().EndsWith(",")) sb.Remove(sb.Length - 1, 1);
         if (sbid.ToString().EndsWith("|")) sbid.Remove(sbid.Length - 1, 1);
 
-        Response.Write("<script>window.parent.ObriLin_$('" + ControlId + "').value='" + sb.ToString() + "';window.parent.ObriLin_$('" + (Request.QueryString["ValueId"] ?? ControlId + "_Id") + "').value='" + sbid.ToString() + "';frameElement.api.close();</script>");
+        Response.Write("<script>window.parent.ObriLin_$('" + HttpUtility.JavaScriptStringEncode(ControlId) + "').value='" + HttpUtility.JavaScriptStringEncode(sb.ToString()) + "';window.parent.ObriLin_$('" + HttpUtility.JavaScriptStringEncode(Request.QueryString["ValueId"] ?? ControlId + "_Id") + "').value='" + HttpUtility.JavaScriptStringEncode(sbid.ToString()) + "';frameElement.api.close();</script>");
     }
 
     /// <summary>
