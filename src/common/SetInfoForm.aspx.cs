@@ -853,13 +853,12 @@ public partial class common_SetInfoForm : System.Web.UI.Page, IRequiresSessionSt
             if (Session["CheckCode"] == null) D.Common.Function.UserMsg(0, "<li>验证码失效</li><li><a href='javascript:history.back()'>返回上一页</a></li>");
             if (Request.Form[B_FieldStyle.Prefix + "VerCode"].Length == 0) D.Common.Function.UserMsg(0, "<li>请输入认证码</li><li><a href='javascript:history.back()'>返回上一页</a></li>");
             if (Session["CheckCode"].ToString() != D.Common.Function.Encrypt(Request.Form[B_FieldStyle.Prefix + "VerCode"].ToLower(), 0)) D.Common.Function.UserMsg(0, "<li>验证码错误</li><li><a href='javascript:history.back()'>返回上一页</a></li>");
+            Session.Remove("CheckCode");
         }
         //检测是否允许多次提交信息
         if (modelForm.IsSubmitNum)
         {
-            if (!D.Common.Function.ReadCookies("ObriLinForm_" + FormId, FormId.ToString()))
-                D.Common.Function.SaveCookies("ObriLinForm_" + FormId, FormId.ToString());
-            else
+            if (D.Common.Function.ReadCookies("ObriLinForm_" + FormId, FormId.ToString()))
                 D.Common.Function.UserMsg(0, "<li>" + modelForm.Name + "设置用户只能够提交一次数据</li><li><a href='javascript:window.history.back(-1)'>返回上一步</a></li>");
         }
         if (modelForm.IsUnlockTime)
@@ -928,5 +927,7 @@ public partial class common_SetInfoForm : System.Web.UI.Page, IRequiresSessionSt
                 }
             }
         }
+        if (modelForm.IsSubmitNum)
+            D.Common.Function.SaveCookies("ObriLinForm_" + FormId, FormId.ToString());
     }
 }
