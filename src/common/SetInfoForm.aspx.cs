@@ -652,7 +652,7 @@ public partial class common_SetInfoForm : System.Web.UI.Page, IRequiresSessionSt
 
                                 dr = dt.NewRow();
                                 dr[0] = FieldName ?? "";
-                                if (dtField.Rows[i]["Content"].ToString().Split(',')[3].Split('=')[1] == "1")
+                                if (dtField.Rows[i]["Content"].ToString().Split(',')[5].Split('=')[1] == "1")
                                 {
                                     modelColumn = bllColumn.GetModel(int.Parse(FieldValue));
                                     if (modelColumn == null)

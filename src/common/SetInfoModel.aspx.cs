@@ -754,7 +754,7 @@ public partial class common_SetInfoModel : System.Web.UI.Page,IRequiresSessionSt
                                 dtTable.Rows.Add(dr);
                                 dr = dtTable.NewRow();
                                 dr[0] = strName ?? "";
-                                if (dtField.Rows[i]["Content"].ToString().Split(',')[3].Split('=')[1] == "1")
+                                if (dtField.Rows[i]["Content"].ToString().Split(',')[5].Split('=')[1] == "1")
                                 {
                                     modelColumn = bllColumn.GetModel(int.Parse(strValue));
                                     if (modelColumn == null)
