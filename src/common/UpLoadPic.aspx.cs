@@ -30,7 +30,7 @@ public partial class common_UpLoadPic : System.Web.UI.Page
         {
             try
             {
-                ControlId = Request.QueryString["ControlId"];
+                ControlId = HttpUtility.JavaScriptStringEncode(Request.QueryString["ControlId"]);
             }
             catch { }
         }
@@ -219,7 +219,7 @@ public partial class common_UpLoadPic : System.Web.UI.Page
                             break;
                     }
                 }
-                else Response.Write("<script>window.parent.ObriLin_$('" + ControlId + "').value='" + txtWebUrl.Text.Trim() + "';frameElement.api.close();</script>");
+                else Response.Write("<script>window.parent.ObriLin_$('" + ControlId + "').value='" + HttpUtility.JavaScriptStringEncode(txtWebUrl.Text.Trim()) + "';frameElement.api.close();</script>");
                 break;
         }
     }
