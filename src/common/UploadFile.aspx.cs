@@ -44,7 +44,7 @@ public partial class common_UploadFile : System.Web.UI.Page, System.Web.SessionS
 
         string rootpath = bllUpLoadFile.GetUpLoadFile(File1, _allField[0], int.Parse(_allField[1]));
 
-        Response.Write("<script>window.parent.ObriLin_$('" + ControlId + "').value='" + rootpath.Replace("'", "\\'") + "';frameElement.api.close();</script>");
+        Response.Write("<script>window.parent.ObriLin_$('" + HttpUtility.JavaScriptStringEncode(ControlId) + "').value='" + rootpath.Replace("'", "\\'") + "';frameElement.api.close();</script>");
     }
     protected System.Web.Profile.DefaultProfile Profile
     {
