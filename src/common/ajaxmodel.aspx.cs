@@ -48,7 +48,10 @@ public partial class common_ajaxmodel : System.Web.UI.Page
         {
             try
             {
-                template = Request.QueryString["template"];
+                if (Request.QueryString["template"].IndexOf("..") == -1)
+                {
+                    template = Request.QueryString["template"];
+                }
             }
             catch { }
         }
