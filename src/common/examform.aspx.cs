@@ -129,7 +129,7 @@ public partial class common_examform : System.Web.UI.Page
             modelResult.Number = bllResult.GetNumber(modelUser.UserId, ItemId, Guid.NewGuid().ToString());
             modelResult.Status = 1;
             bllResult.Add(modelResult);
-            Function.UserMsg(1, "<li>成功提交成绩</li><li><a href='" + Request.UrlReferrer.AbsoluteUri + "'>返回提交页面</a> <a href='" + Param.ApplicationRootPath + "/'>首页</a> <a href='" + Param.ApplicationRootPath + "/user/Main.aspx'>用户中心</a></li>");
+            Function.UserMsg(1, "<li>成功提交成绩</li><li><a href='" + GetReturnUrl() + "'>返回提交页面</a> <a href='" + Param.ApplicationRootPath + "/'>首页</a> <a href='" + Param.ApplicationRootPath + "/user/Main.aspx'>用户中心</a></li>");
         }
     }
 
@@ -142,5 +142,13 @@ public partial class common_examform : System.Web.UI.Page
         {    
             Function.UserMsg(0, "<li>请登录后进行测试</li><li><a href='" + Param.ApplicationRootPath + "/user/login.aspx'>立即登录</a> <a href='javascript:history.back()'>返回上一页</a></li>");
         }
+    }
+
+    private string GetReturnUrl()
+    {
+        Uri referrer = Request.UrlReferrer;
+        if (referrer == null || (referrer.Scheme != Uri.UriSchemeHttp && referrer.Scheme != Uri.UriSchemeHttps))
+            return "javascript:history.back()";
+        return HttpUtility.HtmlEncode(referrer.AbsoluteUri).Replace("'", "&#39;");
     }
 }
