@@ -322,10 +322,10 @@ public partial class common_setsurvey : System.Web.UI.Page
             switch (modelSurvey.Skip)
             {
                 case 1:
-                    Function.UserMsg(1, "<li>" + SkipLang + "</li><li><a href='" + Request.UrlReferrer.AbsoluteUri + "'>返回提交页面</a> <a href='" + Param.ApplicationRootPath + "'>首页</a> <a href='" + Param.ApplicationRootPath + "/user/Main.aspx'>用户中心</a></li>");
+                    Function.UserMsg(1, "<li>" + SkipLang + "</li><li><a href='" + HttpUtility.HtmlAttributeEncode(Request.UrlReferrer != null ? Request.UrlReferrer.AbsoluteUri : Param.ApplicationRootPath + "/") + "'>返回提交页面</a> <a href='" + Param.ApplicationRootPath + "'>首页</a> <a href='" + Param.ApplicationRootPath + "/user/Main.aspx'>用户中心</a></li>");
                     break;
                 case 2:
-                    Function.AlertJsSkip(SkipLang, Request.UrlReferrer.AbsoluteUri);
+                    Function.AlertJsSkip(SkipLang, Request.UrlReferrer != null ? Request.UrlReferrer.AbsoluteUri : Param.ApplicationRootPath + "/");
                     break;
                 case 3:
                     Function.AlertJsSkip(SkipLang, SkipUrl);
