@@ -61,7 +61,10 @@ public partial class user_Main : System.Web.UI.Page
         {
             try
             {
-                url = Request.QueryString["url"];
+                if (IsLocalUrl(Request.QueryString["url"]))
+                {
+                    url = Request.QueryString["url"];
+                }
             }
             catch { }
         }
@@ -69,7 +72,10 @@ public partial class user_Main : System.Web.UI.Page
         {
             try
             {
-                lefturl = Request.QueryString["lefturl"];
+                if (IsLocalUrl(Request.QueryString["lefturl"]))
+                {
+                    lefturl = Request.QueryString["lefturl"];
+                }
             }
             catch { }
         }
@@ -81,5 +87,24 @@ public partial class user_Main : System.Web.UI.Page
         {
             LeftIframe.Attributes.Add("src", lefturl);
         }
+    }
+
+    private static bool IsLocalUrl(string value)
+    {
+        string v = value.Trim();
+        foreach (char c in v)
+        {
+            if (c < ' ' || c == '\\')
+            {
+                return false;
+            }
+        }
+        if (v.StartsWith("//"))
+        {
+            return false;
+        }
+        int end = v.IndexOfAny(new char[] { '/', '?', '#' });
+        string head = end < 0 ? v : v.Substring(0, end);
+        return head.IndexOf(':') < 0;
     }
 }
