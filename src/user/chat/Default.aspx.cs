@@ -137,7 +137,8 @@ public partial class user_chat_default : System.Web.UI.Page
     /// <param name="e"></param>
     protected void Logout_Click(object sender, ImageClickEventArgs e)
     {
-        int uid = int.Parse(txtUserId.Text.Trim());
+        bllUser.CheckIsLogin();//检查是否登录
+        int uid = bllUser.GetLoginModel().UserId;
         bllUserOnline.Delete(uid);//删除在线用户
         bllChat.DeleteUserList(uid);//删除在线用户列表
         bllChat.DeleteUserChat(uid);//用户退出，清除聊天记录
