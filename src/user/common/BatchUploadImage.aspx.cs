@@ -117,12 +117,12 @@ public partial class user_common_BatchUploadImage : System.Web.UI.Page
                 {
                     Response.Write("<script>alert('" + e1.Message + "');frameElement.api.close();</script>"); Response.End();
                 }
-                Response.Write("<script>var lst1=window.parent.ObriLin_$(\"" + ControlId +
-                    "\");var length = lst1.options.length;var len=length+1;var v = \"" + txtname.Text.Trim().Replace(",", "_") + "|" + path + "|" + Function.UrlEncode(Function.Encode(txtcontent.Text.Trim())) + "\";var lst2=window.parent.ObriLin_$(\"" + ControlId + "\");lst2.options[length] = new Option(v,v,true,true);</script>");
+                Response.Write("<script>var lst1=window.parent.ObriLin_$(\"" + HttpUtility.JavaScriptStringEncode(ControlId) +
+                    "\");var length = lst1.options.length;var len=length+1;var v = \"" + HttpUtility.JavaScriptStringEncode(txtname.Text.Trim().Replace(",", "_") + "|" + path + "|" + Function.UrlEncode(Function.Encode(txtcontent.Text.Trim()))) + "\";var lst2=window.parent.ObriLin_$(\"" + HttpUtility.JavaScriptStringEncode(ControlId) + "\");lst2.options[length] = new Option(v,v,true,true);</script>");
                 iright++;
             }
         }
-        Response.Write("<script>window.parent.ListBoxText(\"" + ControlId + "\");frameElement.api.close();</script>");
+        Response.Write("<script>window.parent.ListBoxText(\"" + HttpUtility.JavaScriptStringEncode(ControlId) + "\");frameElement.api.close();</script>");
     }
     #endregion
 }
