@@ -43,9 +43,9 @@ public partial class user_common_BatchUploadSoft : System.Web.UI.Page
         string[] pathsizehzarr = pathsizehz.Split('|');
         string path = string.Empty;
         path = bllUpLoadFile.GetUpLoadFile(File1, pathsizehzarr[0], (int.Parse(pathsizehzarr[1])));
-        Response.Write("<script>var lst1=window.parent.ObriLin_$(\"" + ControlId +
-                    "\");var length = lst1.options.length;var len=length+1;var v = \"" + this.txtName.Text.Trim() + "|" + path + "\";var lst2=window.parent.ObriLin_$(\"" + ControlId + "\");lst2.options[length] = new Option(v,v,true,true);</script>");
-        Response.Write("<script>window.parent.ListBoxText(\"" + ControlId + "\");frameElement.api.close();</script>");
+        Response.Write("<script>var lst1=window.parent.ObriLin_$(\"" + HttpUtility.JavaScriptStringEncode(ControlId) +
+                    "\");var length = lst1.options.length;var len=length+1;var v = \"" + HttpUtility.JavaScriptStringEncode(this.txtName.Text.Trim() + "|" + path) + "\";var lst2=window.parent.ObriLin_$(\"" + HttpUtility.JavaScriptStringEncode(ControlId) + "\");lst2.options[length] = new Option(v,v,true,true);</script>");
+        Response.Write("<script>window.parent.ListBoxText(\"" + HttpUtility.JavaScriptStringEncode(ControlId) + "\");frameElement.api.close();</script>");
     }
     #endregion
 }
