@@ -35,7 +35,7 @@ public partial class user_common_UpLoadPic : System.Web.UI.Page
         {
             try
             {
-                ControlId = Request.QueryString["ControlId"];
+                ControlId = HttpUtility.JavaScriptStringEncode(Request.QueryString["ControlId"]);
             }
             catch { }
         }
@@ -231,7 +231,7 @@ public partial class user_common_UpLoadPic : System.Web.UI.Page
                 }
                 else
                 {
-                    Response.Write("<script>window.parent.ObriLin_$('" + ControlId + "').value='" + txtWebUrl.Text.Trim() + "';frameElement.api.close();</script>");
+                    Response.Write("<script>window.parent.ObriLin_$('" + ControlId + "').value='" + HttpUtility.JavaScriptStringEncode(txtWebUrl.Text.Trim()) + "';frameElement.api.close();</script>");
                 }
                 break;
         }
