@@ -38,7 +38,7 @@ public partial class user_common_UploadFile : System.Web.UI.Page
         string[] pathsizehzarr = pathsizehz.Split('|');
         string path = string.Empty;
         path = bllUpLoadFile.GetUpLoadFile(File1, pathsizehzarr[0], (int.Parse(pathsizehzarr[1])));
-        Response.Write("<script>window.parent.ObriLin_$('" + ControlId + "').value='" + path.Replace("'", "\\'") + "';frameElement.api.close();</script>");
+        Response.Write("<script>window.parent.ObriLin_$('" + HttpUtility.JavaScriptStringEncode(ControlId) + "').value='" + path.Replace("'", "\\'") + "';frameElement.api.close();</script>");
     }
     #endregion
 }
