@@ -87,18 +87,23 @@ public partial class common_TableInfoList : System.Web.UI.Page
         {
             DataRow drv = ((DataRowView)e.Item.DataItem).Row;
             StringBuilder strHtml = new StringBuilder();
-            strHtml.Append("<tr class=\"tdMoveTr\" onmouseover=\"this.className='tdMoveTrBg'\" onmouseout=\"this.className='tdMoveTr'\" title=\"双击该行选择\" ondblclick=\"Sel('" + drv[0].ToString().Replace("'", "\\'").Replace("\"", "\\\"") + "','" + drv[1].ToString() + "')\" style=\"cursor:hand\">");
+            strHtml.Append("<tr class=\"tdMoveTr\" onmouseover=\"this.className='tdMoveTrBg'\" onmouseout=\"this.className='tdMoveTr'\" title=\"双击该行选择\" ondblclick=\"Sel('" + JsArg(drv[0]) + "','" + JsArg(drv[1]) + "')\" style=\"cursor:hand\">");
 
-            strHtml.Append("<td>" + drv[1].ToString() + "</td>");
-            strHtml.Append("<td>" + drv[0].ToString() + "</td>");
+            strHtml.Append("<td>" + HttpUtility.HtmlEncode(HttpUtility.HtmlDecode(drv[1].ToString())) + "</td>");
+            strHtml.Append("<td>" + HttpUtility.HtmlEncode(HttpUtility.HtmlDecode(drv[0].ToString())) + "</td>");
 
-            strHtml.Append("<td align=\"center\"><a href=\"javascript:\" onclick=\"Sel('" + drv[0].ToString().Replace("'", "\\'").Replace("\"", "\\\"") + "','" + drv[1].ToString() + "')\">选择</a></td>");
+            strHtml.Append("<td align=\"center\"><a href=\"javascript:\" onclick=\"Sel('" + JsArg(drv[0]) + "','" + JsArg(drv[1]) + "')\">选择</a></td>");
             strHtml.Append("</tr>");
             Literal lit_item = e.Item.FindControl("lit_item") as Literal;
             lit_item.Text = strHtml.ToString();            
         }
 
     }
+    private static string JsArg(object value)
+    {
+        return HttpUtility.HtmlAttributeEncode(HttpUtility.JavaScriptStringEncode(HttpUtility.HtmlDecode(value.ToString())));
+    }
+
     protected void Button1_Click(object sender, EventArgs e)
     {
         Response.Redirect("tableinfolist.aspx?FieldId=" + FieldId + "&ControlId=" + ControlId + "&w=" + Function.UrlEncode(txtWord.Text.Trim()));

@@ -107,14 +107,19 @@ public partial class user_common_TableInfoList : System.Web.UI.Page
         {
             DataRow row = ((DataRowView)e.Item.DataItem).Row;
             System.Text.StringBuilder build = new StringBuilder();
-            build.Append("<tr class=\"tdMoveTr\" onmouseover=\"this.className='tdMoveTrBg'\" onmouseout=\"this.className='tdMoveTr'\" title=\"双击该行选择\" ondblclick=\"Sel('" + row[0].ToString() + "','" + row[1].ToString() + "')\" style=\"cursor:hand\">");
-            build.Append("<td>" + row[1].ToString() + "</td>");
-            build.Append("<td>" + row[0].ToString() + "</td>");
+            build.Append("<tr class=\"tdMoveTr\" onmouseover=\"this.className='tdMoveTrBg'\" onmouseout=\"this.className='tdMoveTr'\" title=\"双击该行选择\" ondblclick=\"Sel('" + JsArg(row[0]) + "','" + JsArg(row[1]) + "')\" style=\"cursor:hand\">");
+            build.Append("<td>" + HttpUtility.HtmlEncode(HttpUtility.HtmlDecode(row[1].ToString())) + "</td>");
+            build.Append("<td>" + HttpUtility.HtmlEncode(HttpUtility.HtmlDecode(row[0].ToString())) + "</td>");
 
-            build.Append("<td align=\"center\"><a href=\"javascript:\" onclick=\"Sel('" + row[0].ToString() + "','" + row[1].ToString() + "')\">选择</a></td>");
+            build.Append("<td align=\"center\"><a href=\"javascript:\" onclick=\"Sel('" + JsArg(row[0]) + "','" + JsArg(row[1]) + "')\">选择</a></td>");
             build.Append("</tr>");
             (e.Item.FindControl("lit_item") as Literal).Text = build.ToString();
         }
+    }
+
+    private static string JsArg(object value)
+    {
+        return HttpUtility.HtmlAttributeEncode(HttpUtility.JavaScriptStringEncode(HttpUtility.HtmlDecode(value.ToString())));
     }
 
     protected void Button1_Click(object sender, EventArgs e)
