@@ -5,7 +5,7 @@
 <title></title>
 <link id="CssName" runat="server" rel="stylesheet" type="text/css" />
 <script type="text/javascript" src="../../js/ObriLin.js"></script>
-<script type="text/javascript">function Sel(name, id) { var w = window.opener || window.parent; w.document.getElementById("<%= ControlId1 %>").value = name; w.document.getElementById("<%= ControlId2 %>").value = id; window.close(); }</script>
+<script type="text/javascript">function Sel(name, id) { var w = window.opener || window.parent; w.document.getElementById("<%= HttpUtility.JavaScriptStringEncode(ControlId1) %>").value = name; w.document.getElementById("<%= HttpUtility.JavaScriptStringEncode(ControlId2) %>").value = id; window.close(); }</script>
 </head>
 <body>
 <form id="form1" runat="server">

@@ -52,7 +52,7 @@ public partial class user_exam_selectexamClass : System.Web.UI.Page
                 for (int i = 0; i < strs.Length; i++)
                 {
                     modelClass = bllClass.GetModel(int.Parse(strs[i].ToString()));
-                    str = str + " >> <a href=\"selectexamClass.aspx?ControlId1=" + this.ControlId1 + "&ControlId2=" + this.ControlId2 + "&ParentId=" + modelClass.Id + "\">" + modelClass.Name.Split(Convert.ToChar("☂"))[0] + "</a>";
+                    str = str + " >> <a href=\"selectexamClass.aspx?ControlId1=" + HttpUtility.UrlEncode(this.ControlId1) + "&ControlId2=" + HttpUtility.UrlEncode(this.ControlId2) + "&ParentId=" + modelClass.Id + "\">" + modelClass.Name.Split(Convert.ToChar("☂"))[0] + "</a>";
                 }
                 this.LitColumn.Text = str;
             }
