@@ -106,7 +106,10 @@ public partial class user_form_InfoList : System.Web.UI.Page
                 switch (dtIsList.Rows[i]["FieldData"].ToString().ToLower())
                 {
                     case "date":
-                        _sb.Append("<td>" + DateTime.Parse(dr[dtIsList.Rows[i]["Name"].ToString()].ToString()).ToString(dtIsList.Rows[i]["Content"].ToString().Split(',')[1].Split('=')[1]) + "</td>");
+                        if (string.IsNullOrEmpty(dr[dtIsList.Rows[i]["Name"].ToString()].ToString().Trim()))
+                            _sb.Append("<td></td>");
+                        else
+                            _sb.Append("<td>" + DateTime.Parse(dr[dtIsList.Rows[i]["Name"].ToString()].ToString()).ToString(dtIsList.Rows[i]["Content"].ToString().Split(',')[1].Split('=')[1]) + "</td>");
                         break;
                     default:
                         _sb.Append("<td title=\"" + Function.Encode(dr[dtIsList.Rows[i]["Name"].ToString()].ToString()) + "\">" + Function.SubStrByByte(Function.Encode(dr[dtIsList.Rows[i]["Name"].ToString()].ToString()), 50) + "</td>");
