@@ -30,7 +30,7 @@ public partial class user_m_readmessage : System.Web.UI.Page
                 LitTitle.Text = modelMessage.Title;
 
                 System.Text.StringBuilder TitleStr = new System.Text.StringBuilder();
-                TitleStr.Append("<span>发送时间：" + modelMessage.AddTime + "</span> <span style=\"padding-left:10px\">" + "发件人：" + modelMessage.Sender + "</span>");
+                TitleStr.Append("<span>发送时间：" + modelMessage.AddTime + "</span> <span style=\"padding-left:10px\">" + "发件人：" + HttpUtility.HtmlEncode(modelMessage.Sender) + "</span>");
                 if (modelMessage.SendId != 0 && modelMessage.SendId != modelUser.UserId)
                 { TitleStr.Append("<span style=\"padding-left:10px;padding-right:10px\"><a href=\"../message/Write.aspx?UserName=" + Function.UrlEncode(modelMessage.Sender) + "\">回复</a></span>"); }
                 else
@@ -54,7 +54,11 @@ public partial class user_m_readmessage : System.Web.UI.Page
     }
     protected void LinkButton1_Click(object sender, EventArgs e)
     {
-        bllMessage.MoveMessage(Id, "ReceiveDel");
+        M_Message modelDel = bllMessage.GetModel(Id);
+        if (modelDel != null && modelDel.ReceiveId == modelUser.UserId)
+        {
+            bllMessage.MoveMessage(Id, "ReceiveDel");
+        }
         Response.Redirect("message.aspx");
     }
     private B_User bllUser = new B_User();
