@@ -326,7 +326,7 @@ public partial class user_reg : System.Web.UI.Page
                 if (dt.Rows[ii]["IsNotNull"].ToString().ToLower() == "true")
                     if (Request.Form[D.BLL.B_FieldStyle.Prefix + dt.Rows[ii]["Name"].ToString()] == "" || Request.Form[D.BLL.B_FieldStyle.Prefix + dt.Rows[ii]["Name"].ToString()] == null)
                         D.Common.Function.UserMsg(0, "<li>" + dt.Rows[ii]["Alias"].ToString() + "不能够为空</li><li><a href='javascript:window.history.back()'>返回上一步</a></li>");
-                if (dt.Rows[ii]["RegexId"].ToString() != "0")
+                if (dt.Rows[ii]["RegexId"].ToString() != "0" && Request.Form[D.BLL.B_FieldStyle.Prefix + dt.Rows[ii]["Name"].ToString()] != null)
                 {
                     modelRegex = bllRegex.GetModel(int.Parse(dt.Rows[ii]["RegexId"].ToString()));
                     if (!(Regex.IsMatch(Request.Form[D.BLL.B_FieldStyle.Prefix + dt.Rows[ii]["Name"].ToString()], modelRegex.Value ?? ""))) D.Common.Function.UserMsg(0, "<li>" + dt.Rows[ii]["Alias"].ToString() + "输入错误</li><li><a href='javascript:window.history.back()'>返回上一页</a></li>");
@@ -852,7 +852,7 @@ public partial class user_reg : System.Web.UI.Page
                                     //合并字段
                                     dr = table.NewRow();
                                     dr[0] = fName;
-                                    if ((dt.Rows[ii]["Content"].ToString()).Split(',')[3].Split('=')[1] == "1")
+                                    if ((dt.Rows[ii]["Content"].ToString()).Split(',')[5].Split('=')[1] == "1")
                                     {
                                         modelColumn = bllColumn.GetModel(int.Parse(field));
                                         if (modelColumn == null)

@@ -657,7 +657,7 @@ public class user_m_reg : System.Web.UI.Page, IRequiresSessionState
                                     dt.Rows.Add(dr);
                                     dr = dt.NewRow();
                                     dr[0] = __Name;
-                                    if (dtModuleItem.Rows[j]["Content"].ToString().Split(',')[3].Split('=')[1] == "1")
+                                    if (dtModuleItem.Rows[j]["Content"].ToString().Split(',')[5].Split('=')[1] == "1")
                                     {
                                         modelColumn = bllColumn.GetModel(int.Parse(_fielvalue));
                                         if (modelColumn == null) dr[1] = string.Empty;
@@ -741,7 +741,7 @@ public class user_m_reg : System.Web.UI.Page, IRequiresSessionState
                     if (Request.Form[D.BLL.B_FieldStyle.Prefix + dt.Rows[j]["Name"].ToString()] == "" || Request.Form[D.BLL.B_FieldStyle.Prefix + dt.Rows[j]["Name"].ToString()] == null)
                         D.Common.Function.UserMsg(0, "<li>" + dt.Rows[j]["Alias"].ToString() + "不能够为空</li>" + "<li><a href='javascript:window.history.back()'>返回上一步</a></li>");
 
-                if (dt.Rows[j]["RegexId"].ToString() != "0")
+                if (dt.Rows[j]["RegexId"].ToString() != "0" && Request.Form[D.BLL.B_FieldStyle.Prefix + dt.Rows[j]["Name"].ToString()] != null)
                 {
                     modelRegex = bllRegex.GetModel(int.Parse(dt.Rows[j]["RegexId"].ToString()));
 
