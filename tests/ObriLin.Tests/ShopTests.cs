@@ -223,5 +223,10 @@ public class ShopTests
             Assert.Contains(names[i] + " home", list);
             Assert.DoesNotContain(names[1 - i] + " home", list);
         }
+        var edit = members[0].Get("user/m/" + Regex.Match(members[0].Get("user/m/address.aspx").Html, "setaddress\\.aspx\\?Id=\\d+").Value);
+        members[0].PostBack(edit, "Button1", new() { ["txtName"] = "addr_ann work" });
+        var mine = members[0].Get("user/m/address.aspx").Html;
+        Assert.Contains("addr_ann work", mine);
+        Assert.DoesNotContain("addr_ann home", mine);   // the edit changes the address, it adds none
     }
 }

@@ -19,6 +19,11 @@ namespace D.Shop.BLL
             return dal.Add(model);
         }
 
+        public bool Update(M_ShopAddress model)
+        {
+            return dal.Update(model);
+        }
+
         public bool Delete(int id)
         {
             return dal.Delete(id);

@@ -112,6 +112,15 @@ public partial class user_m_setaddress : System.Web.UI.Page
 
     protected void Button1_Click(object sender, EventArgs e)
     {
+        if (Id != 0)
+        {
+            modelShopAddress = bllShopAddress.GetModel(Id);
+            if (modelShopAddress.UserId != modelUser.UserId)
+            {
+                Response.Redirect("address.aspx");
+                Response.End();
+            }
+        }
         modelShopAddress.UserId = modelUser.UserId;
         modelShopAddress.Name = txtName.Text;
         modelShopAddress.Tel = txtTel.Text;
@@ -119,11 +128,21 @@ public partial class user_m_setaddress : System.Web.UI.Page
         modelShopAddress.City = int.Parse(DropCity.SelectedValue);
         modelShopAddress.Area = int.Parse(DropArea.SelectedValue);
         modelShopAddress.Address = txtAddress.Text.Trim();
-        modelShopAddress.AddTime = DateTime.Now;
+        if (Id == 0)
+        {
+            modelShopAddress.AddTime = DateTime.Now;
+            modelShopAddress.IsDefault = false;
+            modelShopAddress.Email = string.Empty;
+        }
         modelShopAddress.UpdateTime = DateTime.Now;
-        modelShopAddress.IsDefault = false;
-        modelShopAddress.Email = string.Empty;
-        bllShopAddress.Add(modelShopAddress);
+        if (Id != 0)
+        {
+            bllShopAddress.Update(modelShopAddress);
+        }
+        else
+        {
+            bllShopAddress.Add(modelShopAddress);
+        }
         Response.Redirect("address.aspx");
     }
     private void GetShow()
