@@ -36,7 +36,8 @@ public partial class user_m_setface : System.Web.UI.Page
             //实例化一张图片
             try
             {
-                System.Drawing.Image img = System.Drawing.Image.FromFile(Server.MapPath(picImg));
+                using (System.Drawing.Image img = System.Drawing.Image.FromFile(Server.MapPath(picImg)))
+                {
 
                 //声明一个结构体
                 Size objSize;
@@ -46,6 +47,7 @@ public partial class user_m_setface : System.Web.UI.Page
                 //设置页面控件图片的宽度
                 UserFace.Width = objSize.Width;
                 UserFace.Height = objSize.Height;
+                }
             }
             catch { }
 
