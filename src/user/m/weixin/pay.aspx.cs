@@ -54,7 +54,7 @@ public partial class user_m_weixin_pay : System.Web.UI.Page
             #region 订单信息
             modelShopOrders = bllShopOrders.GetModel(OrderId);
             txtOrderId.Text = modelShopOrders.OrderId.ToString();
-            string adderss = "<ul><a href=\"address.aspx\"><li class=\"l1\"><span class=\"fa user\"></span><b>" + modelShopOrders.Consignee + "</b><span class=\"fa mobile\"></span><b>" + modelShopOrders.Tel + "</b></li><li class=\"l2\">" + modelShopOrders.Address + "</a></ul>";
+            string adderss = "<ul><a href=\"address.aspx\"><li class=\"l1\"><span class=\"fa user\"></span><b>" + HttpUtility.HtmlEncode(modelShopOrders.Consignee) + "</b><span class=\"fa mobile\"></span><b>" + HttpUtility.HtmlEncode(modelShopOrders.Tel) + "</b></li><li class=\"l2\">" + HttpUtility.HtmlEncode(modelShopOrders.Address) + "</a></ul>";
             LitAddress.Text = adderss;
             Literal1.Text = modelShopOrders.OrderNum;
             Literal2.Text = modelShopOrders.TatalPrice.ToString();
