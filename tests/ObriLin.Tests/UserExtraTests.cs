@@ -26,7 +26,7 @@ public class UserExtraTests
         Assert.Contains("<b>Lunch today</b>", bob.Get("user/message/Inbox.aspx").Html);   // unread
         Assert.Contains("Lunch today body", bob.Get($"user/message/ReadMessage.aspx?Id={id}").Html);
         Assert.Equal(true, Site.Db($"SELECT IsRead FROM D_Message WHERE Id={id}"));
-        Assert.Contains("读取权限错误", ann.Get($"user/message/ReadMessage.aspx?Id={id}").Html);   // the sender is not the reader
+        Assert.Contains("Lunch today body", ann.Get($"user/message/ReadMessage.aspx?Id={id}").Html);   // the sender reads his own from the outbox
         Assert.Contains("Lunch today", ann.Get("user/message/Outbox.aspx").Html);
 
         Assert.Contains("成功保存草稿", Write(ann, "uxm_bob", "Draft note", "Button2").Html);

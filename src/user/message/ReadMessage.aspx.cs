@@ -55,7 +55,7 @@ public class user_message_ReadMessage : System.Web.UI.Page
             P_Go.ImageUrl = "../images/control_fastforward_blue.gif";
             modelMessage = bllMessage.GetModel(Id);
 
-            if (modelMessage.ReceiveId == modelUser.UserId || modelMessage.IsAllUser)
+            if (modelMessage != null && (modelMessage.ReceiveId == modelUser.UserId || modelMessage.SendId == modelUser.UserId || modelMessage.IsAllUser))
             {
                 LitTitle.Text = modelMessage.Title;
                 StringBuilder s = new StringBuilder();
@@ -90,7 +90,9 @@ public class user_message_ReadMessage : System.Web.UI.Page
     }
     protected void LinkButton1_Click(object sender, EventArgs e)
     {
-        bllMessage.MoveMessage(Id, "ReceiveDel");
+        D.Model.M_Message delMessage = bllMessage.GetModel(Id);
+        if (delMessage != null && delMessage.ReceiveId == modelUser.UserId)
+            bllMessage.MoveMessage(Id, "ReceiveDel");
         Response.Redirect("Inbox.aspx");
     }
 }
