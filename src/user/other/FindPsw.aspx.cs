@@ -58,7 +58,9 @@ public partial class user_other_FindPsw : System.Web.UI.Page
         {
             Function.UserMsg(0, "<li>" + Resources.Lang.Login_CS_Error_1 + "</li><li><a href='javascript:history.back()'>" + Resources.Lang.Common_Back + "</a></li>");
         }
-        if (Session["CheckCode"].ToString() != Function.Encrypt(txtVerCode.Text.Trim().ToLower(), 0))
+        string sessionCheckCode = Session["CheckCode"].ToString();
+        Session.Remove("CheckCode");
+        if (sessionCheckCode != Function.Encrypt(txtVerCode.Text.Trim().ToLower(), 0))
         {
             Function.UserMsg(0, "<li>" + Resources.Lang.Login_VerCode_Error + "</li><li><a href='javascript:history.back()'>" + Resources.Lang.Common_Back + "</a></li>");
         }
@@ -105,6 +107,7 @@ public partial class user_other_FindPsw : System.Web.UI.Page
             Tab2.Visible = true;
             txtUserName1.Text = modelUser.UserName;
             txtQuestion.Text = modelUser.Question;
+            Session["FindPswUser"] = modelUser.UserName;
 
         }
     }
@@ -138,6 +141,11 @@ public partial class user_other_FindPsw : System.Web.UI.Page
         {
             Function.UserMsg(0, "<li>不存在此用户</li><li><a href='javascript:history.back()'>" + Resources.Lang.Common_Back + "</a></li>");
         }
+        if (Session["FindPswUser"] == null || Session["FindPswUser"].ToString() != modelUser.UserName)
+        {
+            Function.UserMsg(0, "<li>" + Resources.Lang.Login_VerCode_Error + "</li><li><a href='javascript:history.back()'>" + Resources.Lang.Common_Back + "</a></li>");
+        }
+        Session.Remove("FindPswUser");
         if (modelUser.Answer != Function.Encrypt(txtAnswer.Text.Trim(), 1))
         {
             Function.UserMsg(0, "<li>密码提示答案错误</li><li><a href='javascript:history.back()'>" + Resources.Lang.Common_Back + "</a></li>");
