@@ -90,6 +90,22 @@ namespace D.Common
         }
 
         /// <summary>
+        /// url 是否为本站地址（相对地址，或本站主机的 http(s) 地址）：登录后的转向、返回列表的链接、会员中心的框架只用本站地址
+        /// </summary>
+        public static bool IsLocalUrl(string url)
+        {
+            foreach (char c in url)
+            {
+                if (c < ' ') return false;
+            }
+            string u = url.Trim().Replace('\\', '/');
+            if (u.StartsWith("//")) return false;
+            Uri uri;
+            if (u.StartsWith("/") || !Uri.TryCreate(u, UriKind.Absolute, out uri)) return true;
+            return (uri.Scheme == Uri.UriSchemeHttp || uri.Scheme == Uri.UriSchemeHttps) && uri.Host == HttpContext.Current.Request.Url.Host;
+        }
+
+        /// <summary>
         /// MD5 加密：type 0 为 16 位，1 为 32 位
         /// </summary>
         public static string Encrypt(string str, int type)

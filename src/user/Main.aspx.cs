@@ -61,7 +61,7 @@ public partial class user_Main : System.Web.UI.Page
         {
             try
             {
-                if (IsLocalUrl(Request.QueryString["url"]))
+                if (D.Common.Function.IsLocalUrl(Request.QueryString["url"]))
                 {
                     url = Request.QueryString["url"];
                 }
@@ -72,7 +72,7 @@ public partial class user_Main : System.Web.UI.Page
         {
             try
             {
-                if (IsLocalUrl(Request.QueryString["lefturl"]))
+                if (D.Common.Function.IsLocalUrl(Request.QueryString["lefturl"]))
                 {
                     lefturl = Request.QueryString["lefturl"];
                 }
@@ -87,24 +87,5 @@ public partial class user_Main : System.Web.UI.Page
         {
             LeftIframe.Attributes.Add("src", lefturl);
         }
-    }
-
-    private static bool IsLocalUrl(string value)
-    {
-        string v = value.Trim();
-        foreach (char c in v)
-        {
-            if (c < ' ' || c == '\\')
-            {
-                return false;
-            }
-        }
-        if (v.StartsWith("//"))
-        {
-            return false;
-        }
-        int end = v.IndexOfAny(new char[] { '/', '?', '#' });
-        string head = end < 0 ? v : v.Substring(0, end);
-        return head.IndexOf(':') < 0;
     }
 }

@@ -159,7 +159,7 @@ public partial class user_login : System.Web.UI.Page
         {
             bllUser.SetLoginStatus(UserId, userName, modelUser.NickName, passWord, modelUser.Email, DropCookie.SelectedValue);
         }
-        if (ReturnUrl.Length != 0 && IsLocalUrl(ReturnUrl))
+        if (ReturnUrl.Length != 0 && D.Common.Function.IsLocalUrl(ReturnUrl))
         {
             Response.Redirect(ReturnUrl);
         }
@@ -167,19 +167,6 @@ public partial class user_login : System.Web.UI.Page
         {
             Response.Redirect("main.aspx");
         }
-    }
-
-    private static bool IsLocalUrl(string url)
-    {
-        foreach (char c in url)
-        {
-            if (c < ' ') return false;
-        }
-        string u = url.Trim().Replace('\\', '/');
-        if (u.StartsWith("//")) return false;
-        Uri uri;
-        if (u.StartsWith("/") || !Uri.TryCreate(u, UriKind.Absolute, out uri)) return true;
-        return (uri.Scheme == Uri.UriSchemeHttp || uri.Scheme == Uri.UriSchemeHttps) && uri.Host == HttpContext.Current.Request.Url.Host;
     }
 
     private void Exists()

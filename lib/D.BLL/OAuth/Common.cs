@@ -45,25 +45,12 @@ namespace D.OAuth
                 Function.UserMsg(0, "<li>会员已被锁定</li>");
             bllUser.SetLoginStatus(user.UserId, user.UserName, user.NickName, user.PassWord, user.Email, "no");
             bllUser.UpdateLogin(DateTime.Now, Function.GetIp(), user.UserId);
-            System.Web.HttpContext.Current.Response.Redirect(string.IsNullOrEmpty(returnUrl) || !IsLocalUrl(returnUrl) ? Param.ApplicationRootPath + "/user/Main.aspx" : returnUrl);
+            System.Web.HttpContext.Current.Response.Redirect(string.IsNullOrEmpty(returnUrl) || !Function.IsLocalUrl(returnUrl) ? Param.ApplicationRootPath + "/user/Main.aspx" : returnUrl);
         }
 
         public void ExistsUser(int flag, string userName, string nickName, string openId, D.DataType.EnumAction type, string returnUrl)
         {
             ExistsUser(flag, userName, nickName, openId, (int)type, returnUrl);
-        }
-
-        private static bool IsLocalUrl(string url)
-        {
-            foreach (char c in url)
-            {
-                if (c < ' ') return false;
-            }
-            string u = url.Trim().Replace('\\', '/');
-            if (u.StartsWith("//")) return false;
-            Uri uri;
-            if (u.StartsWith("/") || !Uri.TryCreate(u, UriKind.Absolute, out uri)) return true;
-            return (uri.Scheme == Uri.UriSchemeHttp || uri.Scheme == Uri.UriSchemeHttps) && uri.Host == System.Web.HttpContext.Current.Request.Url.Host;
         }
 
         private M_User Register(string userName, string nickName, string openId, int type)

@@ -127,7 +127,7 @@ public partial class admin_common_SelectUploadFile : System.Web.UI.Page
                     case "image":
                         if (modelSite.UpLoadPic.ToLower().IndexOf(type) != -1)
                         {
-                            TR.Attributes.Add("ondblclick", "ondb('" + JsEscape(Path.GetFileNameWithoutExtension(dr["Name"].ToString())) + "','" + JsEscape(System.Text.RegularExpressions.Regex.Replace(dr["Path"].ToString(), "/" + upload + "/", "", System.Text.RegularExpressions.RegexOptions.IgnoreCase)) + "')");
+                            TR.Attributes.Add("ondblclick", "ondb('" + HttpUtility.JavaScriptStringEncode(Path.GetFileNameWithoutExtension(dr["Name"].ToString())) + "','" + HttpUtility.JavaScriptStringEncode(System.Text.RegularExpressions.Regex.Replace(dr["Path"].ToString(), "/" + upload + "/", "", System.Text.RegularExpressions.RegexOptions.IgnoreCase)) + "')");
                             TR.Attributes.Add("style", "cursor:pointer;");
                         }
                         break;
@@ -135,13 +135,13 @@ public partial class admin_common_SelectUploadFile : System.Web.UI.Page
                         string alltype = modelSite.UpLoadPic + "|" + modelSite.UpLoadVideo + "|" + modelSite.UpLoadAudio + "|" + modelSite.UpLoadSoft + "|" + modelSite.UpLoadOther;
                         if (alltype.ToLower().IndexOf(type) != -1)
                         {
-                            TR.Attributes.Add("ondblclick", "ondb('" + JsEscape(Path.GetFileNameWithoutExtension(dr["Name"].ToString())) + "','" + JsEscape(System.Text.RegularExpressions.Regex.Replace(dr["Path"].ToString(), "/" + upload + "/", "", System.Text.RegularExpressions.RegexOptions.IgnoreCase)) + "')");
+                            TR.Attributes.Add("ondblclick", "ondb('" + HttpUtility.JavaScriptStringEncode(Path.GetFileNameWithoutExtension(dr["Name"].ToString())) + "','" + HttpUtility.JavaScriptStringEncode(System.Text.RegularExpressions.Regex.Replace(dr["Path"].ToString(), "/" + upload + "/", "", System.Text.RegularExpressions.RegexOptions.IgnoreCase)) + "')");
                             TR.Attributes.Add("style", "cursor:pointer;");
                         }
                         break;
                     default: break;
                 }
-                TR.Cells[1].Attributes.Add("onmousemove", "Move('" + JsEscape(dr["url"].ToString()) + "')");
+                TR.Cells[1].Attributes.Add("onmousemove", "Move('" + HttpUtility.JavaScriptStringEncode(dr["url"].ToString()) + "')");
                 TR.Cells[1].Attributes.Add("onmouseout", "Out()");
 
             }
@@ -382,7 +382,7 @@ public partial class admin_common_SelectUploadFile : System.Web.UI.Page
                         if (modelSite.UpLoadPic.ToLower().IndexOf(type) != -1)
                         {
                             LinkButton button3 = (LinkButton)e.Item.FindControl("Delete");
-                            button3.OnClientClick = "ondb('" + JsEscape(Path.GetFileNameWithoutExtension(dr["Name"].ToString())) + "','" + JsEscape(System.Text.RegularExpressions.Regex.Replace(dr["Path"].ToString(), "/" + upload + "/", "", System.Text.RegularExpressions.RegexOptions.IgnoreCase)) + "')";
+                            button3.OnClientClick = "ondb('" + HttpUtility.JavaScriptStringEncode(Path.GetFileNameWithoutExtension(dr["Name"].ToString())) + "','" + HttpUtility.JavaScriptStringEncode(System.Text.RegularExpressions.Regex.Replace(dr["Path"].ToString(), "/" + upload + "/", "", System.Text.RegularExpressions.RegexOptions.IgnoreCase)) + "')";
                         }
                         break;
                     case "soft":
@@ -390,7 +390,7 @@ public partial class admin_common_SelectUploadFile : System.Web.UI.Page
                         if (alltype.ToLower().IndexOf(type) != -1)
                         {
                             LinkButton button3 = (LinkButton)e.Item.FindControl("Delete");
-                            button3.OnClientClick = "ondb('" + JsEscape(Path.GetFileNameWithoutExtension(dr["Name"].ToString())) + "','" + JsEscape(System.Text.RegularExpressions.Regex.Replace(dr["Path"].ToString(), "/" + upload + "/", "", System.Text.RegularExpressions.RegexOptions.IgnoreCase)) + "')";
+                            button3.OnClientClick = "ondb('" + HttpUtility.JavaScriptStringEncode(Path.GetFileNameWithoutExtension(dr["Name"].ToString())) + "','" + HttpUtility.JavaScriptStringEncode(System.Text.RegularExpressions.Regex.Replace(dr["Path"].ToString(), "/" + upload + "/", "", System.Text.RegularExpressions.RegexOptions.IgnoreCase)) + "')";
                         }
                         break;
                     default: break;
@@ -410,11 +410,6 @@ public partial class admin_common_SelectUploadFile : System.Web.UI.Page
             }
 
         }
-    }
-
-    private static string JsEscape(string s)
-    {
-        return s.Replace("\\", "\\\\").Replace("'", "\\'");
     }
 
     protected void DataList1_ItemCommand(object source, DataListCommandEventArgs e)

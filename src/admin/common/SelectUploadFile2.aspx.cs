@@ -147,7 +147,7 @@ public partial class admin_common_SelectUploadFile2 : System.Web.UI.Page
                     case "image":
                         if (modelSite.UpLoadPic.ToLower().IndexOf(fileExt) != -1)
                         {
-                            TrCell.Attributes.Add("ondblclick", "ondb('" + JsEscape(System.Text.RegularExpressions.Regex.Replace(drv["Path"].ToString(), "/" + upload + "/", "", RegexOptions.IgnoreCase)) + "','" + JsEscape(D.Common.Param.ApplicationRootPath + "/" + D.Common.Function.GetUploadFolder() + drv["Path"].ToString()) + "')");
+                            TrCell.Attributes.Add("ondblclick", "ondb('" + HttpUtility.JavaScriptStringEncode(System.Text.RegularExpressions.Regex.Replace(drv["Path"].ToString(), "/" + upload + "/", "", RegexOptions.IgnoreCase)) + "','" + HttpUtility.JavaScriptStringEncode(D.Common.Param.ApplicationRootPath + "/" + D.Common.Function.GetUploadFolder() + drv["Path"].ToString()) + "')");
 
 
 
@@ -158,7 +158,7 @@ public partial class admin_common_SelectUploadFile2 : System.Web.UI.Page
                         string ntPic = modelSite.UpLoadPic + "|" + modelSite.UpLoadVideo + "|" + modelSite.UpLoadAudio + "|" + modelSite.UpLoadSoft + "|" + modelSite.UpLoadOther;
                         if (ntPic.ToLower().IndexOf(fileExt) != -1)
                         {
-                            TrCell.Attributes.Add("ondblclick", "ondb('" + JsEscape(System.Text.RegularExpressions.Regex.Replace(drv["Path"].ToString(), "/" + upload + "/", "", RegexOptions.IgnoreCase)) + "','')");
+                            TrCell.Attributes.Add("ondblclick", "ondb('" + HttpUtility.JavaScriptStringEncode(System.Text.RegularExpressions.Regex.Replace(drv["Path"].ToString(), "/" + upload + "/", "", RegexOptions.IgnoreCase)) + "','')");
                             TrCell.Attributes.Add("style", "cursor:pointer;");
                         }
                         break;
@@ -166,7 +166,7 @@ public partial class admin_common_SelectUploadFile2 : System.Web.UI.Page
                         break;
 
                 }
-                TrCell.Cells[1].Attributes.Add("onmousemove", "Move('" + JsEscape(drv["url"].ToString()) + "')");
+                TrCell.Cells[1].Attributes.Add("onmousemove", "Move('" + HttpUtility.JavaScriptStringEncode(drv["url"].ToString()) + "')");
                 TrCell.Cells[1].Attributes.Add("onmouseout", "Out()");
             }
             if (drv["Type"].ToString() == "1")
@@ -391,7 +391,7 @@ public partial class admin_common_SelectUploadFile2 : System.Web.UI.Page
                         if (modelSite.UpLoadPic.ToLower().IndexOf(fileExt) != -1)
                         {
                             LinkButton lb = (LinkButton)e.Item.FindControl("Delete");
-                            lb.OnClientClick = "ondb('" + JsEscape(System.Text.RegularExpressions.Regex.Replace(drv["Path"].ToString(), "/" + upload + "/", "", RegexOptions.IgnoreCase)) + "')";
+                            lb.OnClientClick = "ondb('" + HttpUtility.JavaScriptStringEncode(System.Text.RegularExpressions.Regex.Replace(drv["Path"].ToString(), "/" + upload + "/", "", RegexOptions.IgnoreCase)) + "')";
                         }
                         break;
                     case "soft":
@@ -399,7 +399,7 @@ public partial class admin_common_SelectUploadFile2 : System.Web.UI.Page
                         if (ntPic.ToLower().IndexOf(fileExt) != -1)
                         {
                             LinkButton lb = (LinkButton)e.Item.FindControl("Delete");
-                            lb.OnClientClick = "ondb('" + JsEscape(System.Text.RegularExpressions.Regex.Replace(drv["Path"].ToString(), "/" + upload + "/", "", RegexOptions.IgnoreCase)) + "')";
+                            lb.OnClientClick = "ondb('" + HttpUtility.JavaScriptStringEncode(System.Text.RegularExpressions.Regex.Replace(drv["Path"].ToString(), "/" + upload + "/", "", RegexOptions.IgnoreCase)) + "')";
                         }
                         break;
                     default:
@@ -420,11 +420,6 @@ public partial class admin_common_SelectUploadFile2 : System.Web.UI.Page
                 ((LinkButton)e.Item.FindControl("LinkButtonName")).Visible = false;
             }
         }
-    }
-
-    private static string JsEscape(string s)
-    {
-        return s.Replace("\\", "\\\\").Replace("'", "\\'");
     }
 
     protected void DataList1_ItemCommand(object source, DataListCommandEventArgs e)

@@ -143,7 +143,7 @@ namespace D.WebSite
                         case "image":
                             if (modelSite.UpLoadPic.ToLower().IndexOf(extname) != -1)
                             {
-                                TrCell.Attributes.Add("ondblclick", "ondb('" + JsEscape(Regex.Replace(r["Path"].ToString(), "/" + upload + "/", "", RegexOptions.IgnoreCase)) + "')");
+                                TrCell.Attributes.Add("ondblclick", "ondb('" + HttpUtility.JavaScriptStringEncode(Regex.Replace(r["Path"].ToString(), "/" + upload + "/", "", RegexOptions.IgnoreCase)) + "')");
                                 TrCell.Attributes.Add("title", Resources.Lang.Template_Select_ondblclick);
                                 TrCell.Attributes.Add("style", "cursor: hand;");
                             }
@@ -157,14 +157,14 @@ namespace D.WebSite
 
                             if (str.ToLower().IndexOf(extname) != -1)
                             {
-                                TrCell.Attributes.Add("ondblclick", "ondb('" + JsEscape(System.IO.Path.GetFileNameWithoutExtension(r["Name"].ToString())) + "','" + JsEscape(Regex.Replace(r["Path"].ToString(), "/" + upload + "/", "", RegexOptions.IgnoreCase)) + "')");
+                                TrCell.Attributes.Add("ondblclick", "ondb('" + HttpUtility.JavaScriptStringEncode(System.IO.Path.GetFileNameWithoutExtension(r["Name"].ToString())) + "','" + HttpUtility.JavaScriptStringEncode(Regex.Replace(r["Path"].ToString(), "/" + upload + "/", "", RegexOptions.IgnoreCase)) + "')");
                                 TrCell.Attributes.Add("title", Resources.Lang.Template_Select_ondblclick);
                                 TrCell.Attributes.Add("style", "cursor: hand;");
                             }
                             break;
                     }
                     #endregion
-                    TrCell.Cells[1].Attributes.Add("onmousemove", "Move('" + JsEscape(r["url"].ToString()) + "')");
+                    TrCell.Cells[1].Attributes.Add("onmousemove", "Move('" + HttpUtility.JavaScriptStringEncode(r["url"].ToString()) + "')");
                     TrCell.Cells[1].Attributes.Add("onmouseout", "Out()");
 
                 }
@@ -295,11 +295,6 @@ namespace D.WebSite
         private void ImageBut2()
         {
             DataBindList(getdirpath(), "");
-        }
-
-        private static string JsEscape(string s)
-        {
-            return s.Replace("\\", "\\\\").Replace("'", "\\'");
         }
         /// <summary>
         /// 浏览
@@ -435,7 +430,7 @@ namespace D.WebSite
                         case "image":
                             if (modelSite.UpLoadPic.ToLower().IndexOf(extname) != -1)
                             {
-                                ((LinkButton)e.Item.FindControl("Delete")).OnClientClick = "ondb('" + JsEscape(Regex.Replace(r["Path"].ToString(), "/" + upload + "/", "", RegexOptions.IgnoreCase)) + "')";
+                                ((LinkButton)e.Item.FindControl("Delete")).OnClientClick = "ondb('" + HttpUtility.JavaScriptStringEncode(Regex.Replace(r["Path"].ToString(), "/" + upload + "/", "", RegexOptions.IgnoreCase)) + "')";
                             }
 
                             break;
@@ -447,7 +442,7 @@ namespace D.WebSite
                                             modelSite.UpLoadOther;
 
                             if (str.ToLower().IndexOf(extname) != -1)
-                                ((LinkButton)e.Item.FindControl("Delete")).OnClientClick = "ondb('" + JsEscape(Regex.Replace(r["Path"].ToString(), "/" + upload + "/", "", RegexOptions.IgnoreCase)) + "')";
+                                ((LinkButton)e.Item.FindControl("Delete")).OnClientClick = "ondb('" + HttpUtility.JavaScriptStringEncode(Regex.Replace(r["Path"].ToString(), "/" + upload + "/", "", RegexOptions.IgnoreCase)) + "')";
                             break;
                     }
                     #endregion

@@ -152,7 +152,7 @@ public partial class user_m_login : System.Web.UI.Page
         else
             bllUser.SetLoginStatus(status, Name, modelUser.NickName, PassWord, modelUser.Email, Rem);
 
-        if (ReturnUrl.Length != 0 && IsLocalUrl(ReturnUrl))
+        if (ReturnUrl.Length != 0 && D.Common.Function.IsLocalUrl(ReturnUrl))
         {
             Response.Redirect(ReturnUrl);
         }
@@ -163,17 +163,6 @@ public partial class user_m_login : System.Web.UI.Page
 
     }
     #endregion
-    private static bool IsLocalUrl(string url)
-    {
-        string u = url.Trim().Replace("\t", "").Replace("\r", "").Replace("\n", "").Replace('\\', '/');
-        if (u.StartsWith("//") || u.StartsWith("/\\") || u.StartsWith("\\"))
-            return false;
-        Uri uri;
-        if (Uri.TryCreate(u, UriKind.Relative, out uri))
-            return true;
-        return Uri.TryCreate(u, UriKind.Absolute, out uri) && (uri.Scheme == Uri.UriSchemeHttp || uri.Scheme == Uri.UriSchemeHttps) && uri.Host == HttpContext.Current.Request.Url.Host;
-    }
-
     #region 是否存在
     private void Exists()
     {

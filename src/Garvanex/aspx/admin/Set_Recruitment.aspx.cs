@@ -604,12 +604,7 @@ public partial class Garvanex_aspx_admin_Set_Recruitment : System.Web.UI.Page
 
     private string GetLocalReferrer(string url)
     {
-        Uri uri;
-        if (string.IsNullOrEmpty(url) || !Uri.TryCreate(Request.Url, url, out uri) || uri.Host != Request.Url.Host || (uri.Scheme != Uri.UriSchemeHttp && uri.Scheme != Uri.UriSchemeHttps))
-        {
-            return "infolist.aspx?ModelId=" + modelInfoModel.ModelId;
-        }
-        return url;
+        return string.IsNullOrEmpty(url) || !Function.IsLocalUrl(url) ? "infolist.aspx?ModelId=" + modelInfoModel.ModelId : url;
     }
 
     private string HtmlAttr(string value)

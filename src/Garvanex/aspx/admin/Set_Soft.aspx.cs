@@ -419,9 +419,7 @@ public partial class Garvanex_aspx_admin_Set_Soft : System.Web.UI.Page
     //返回列表链接:仅限本站地址
     private string SafeReferrer()
     {
-        Uri u;
-        if (UrlReferrer == null || !Uri.TryCreate(Request.Url, UrlReferrer, out u) || u.Host != Request.Url.Host || (u.Scheme != Uri.UriSchemeHttp && u.Scheme != Uri.UriSchemeHttps)) return "infolist.aspx?ModelId=" + modelInfoModel.ModelId;
-        return HttpUtility.HtmlAttributeEncode(UrlReferrer);
+        return string.IsNullOrEmpty(UrlReferrer) || !D.Common.Function.IsLocalUrl(UrlReferrer) ? "infolist.aspx?ModelId=" + modelInfoModel.ModelId : HttpUtility.HtmlAttributeEncode(UrlReferrer);
     }
     #endregion
 

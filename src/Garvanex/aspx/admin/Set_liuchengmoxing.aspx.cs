@@ -275,7 +275,7 @@ public partial class Garvanex_aspx_admin_Set_liuchengmoxing : System.Web.UI.Page
 
             bllAutoCreate.Create(modelInfoModel, Id);
 
-            string backUrl = IsLocalUrl(UrlReferrer) ? UrlReferrer : "infolist.aspx?ModelId=" + modelInfoModel.ModelId;
+            string backUrl = !string.IsNullOrEmpty(UrlReferrer) && D.Common.Function.IsLocalUrl(UrlReferrer) ? UrlReferrer : "infolist.aspx?ModelId=" + modelInfoModel.ModelId;
             D.Common.Function.AdminMsg(1, "<li>成功修改信息</li><li><a href='" + HttpUtility.HtmlEncode(backUrl).Replace("'", "&#39;") + "'>返回信息列表</a></li>");
         }
     }
@@ -293,16 +293,5 @@ public partial class Garvanex_aspx_admin_Set_liuchengmoxing : System.Web.UI.Page
     }
 
     private int FlowId;
-
-    private bool IsLocalUrl(string url)
-    {
-        if (string.IsNullOrEmpty(url))
-            return false;
-        Uri uri;
-        if (!Uri.TryCreate(Request.Url, url, out uri))
-            return false;
-        return (uri.Scheme == Uri.UriSchemeHttp || uri.Scheme == Uri.UriSchemeHttps)
-            && string.Equals(uri.Host, Request.Url.Host, StringComparison.OrdinalIgnoreCase);
-    }
 
 }
