@@ -62,6 +62,11 @@ public partial class user_other_SetNotandum : System.Web.UI.Page
         }
         else
         {
+            if (bllNotandum.GetModel(Id).UserId != modelUser.UserId)
+            {
+                D.Common.Function.UserMsg(0, "<li>权限读取错误</li><li><a href='javascript:window.history.back()'>返回上一页</a></li>");
+                return;
+            }
             modelNotandum.Id = Id;
             bllNotandum.Update(modelNotandum);
 
