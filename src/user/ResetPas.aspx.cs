@@ -53,7 +53,9 @@ public partial class user_ResetPas : System.Web.UI.Page
             D.Common.Function.UserMsg(0, "<li>验证码不能够为空</li><li><a href='javascript:window.history.back()'>返回上一页</a></li>");
         if (Session["CheckCode"] == null)
             D.Common.Function.UserMsg(0, "<li>" + Resources.Lang.Login_CS_Error_1 + "</li><li><a href='javascript:history.back()'>" + Resources.Lang.Common_Back + "</a></li>");
-        if (Session["CheckCode"].ToString() != D.Common.Function.Encrypt(txtVerCode.Text.Trim().ToLower()))
+        string checkCode = Session["CheckCode"].ToString();
+        Session.Remove("CheckCode");
+        if (checkCode != D.Common.Function.Encrypt(txtVerCode.Text.Trim().ToLower()))
             D.Common.Function.UserMsg(0, "<li>" + Resources.Lang.Login_VerCode_Error + "</li><li><a href='javascript:history.back()'>" + Resources.Lang.Common_Back + "</a></li>");
     }
 }

@@ -93,7 +93,9 @@ public partial class user_other_UseCard : System.Web.UI.Page
         {
             D.Common.Function.UserMsg(0, "<li>" + Resources.Lang.Login_CS_Error_1 + "</li><li><a href='javascript:history.back()'>" + Resources.Lang.Common_Back + "</a></li>");
         }
-        if (Session["CheckCode"].ToString() != D.Common.Function.Encrypt(txtVerCode.Text.Trim().ToLower(), 0))
+        string checkCode = Session["CheckCode"].ToString();
+        Session.Remove("CheckCode");
+        if (checkCode != D.Common.Function.Encrypt(txtVerCode.Text.Trim().ToLower(), 0))
         {
             D.Common.Function.UserMsg(0, "<li>" + Resources.Lang.Login_VerCode_Error + "</li><li><a href='javascript:history.back()'>" + Resources.Lang.Common_Back + "</a></li>");
         }
