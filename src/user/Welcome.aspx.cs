@@ -80,6 +80,7 @@ public partial class user_Welcome : System.Web.UI.Page
             System.Drawing.Image img = System.Drawing.Image.FromFile(Server.MapPath(UserFaceFile));
             System.Drawing.Size size = new System.Drawing.Size();
             size = D.BLL.B_UpLoadPic.NewSize(180, 220, img.Width, img.Height);
+            img.Dispose();
             UserFace.Width = size.Width;
             UserFace.Height = size.Height;
         }

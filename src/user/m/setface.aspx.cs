@@ -70,7 +70,7 @@ public partial class user_m_setface : System.Web.UI.Page
 
         //删除之前已经存在的上传文件
         string Pic = modelUser.UserFace;
-        if (Pic.IndexOf("/") != -1)
+        if (Pic.IndexOf("/") != -1 && Pic.IndexOf("..") == -1)
         {
             string sFile = Server.MapPath(D.Common.Param.ApplicationRootPath + "/" + modelSite.UploadFolder + "/userface/" + Pic);
             if (System.IO.File.Exists(sFile)) System.IO.File.Delete(sFile);

@@ -48,11 +48,13 @@ public partial class user_other_UserFace : System.Web.UI.Page
             }
             try
             {
-                System.Drawing.Image img = System.Drawing.Image.FromFile(Server.MapPath(UserFaceUrl));
-                System.Drawing.Size size = new System.Drawing.Size();
-                size = D.BLL.B_UpLoadPic.NewSize(180, 220, img.Width, img.Height);
-                UserFace.Width = size.Width;
-                UserFace.Height = size.Height;
+                using (System.Drawing.Image img = System.Drawing.Image.FromFile(Server.MapPath(UserFaceUrl)))
+                {
+                    System.Drawing.Size size = new System.Drawing.Size();
+                    size = D.BLL.B_UpLoadPic.NewSize(180, 220, img.Width, img.Height);
+                    UserFace.Width = size.Width;
+                    UserFace.Height = size.Height;
+                }
             }
             catch { }
             UserFace.ImageUrl = UserFaceUrl;
@@ -66,7 +68,7 @@ public partial class user_other_UserFace : System.Web.UI.Page
             D.Common.Function.UserMsg(0, "<li>请选择您的头像</li><li><a href='javascript:window.history.back()'>返回上一页</a></li>");
 
         string OldFilaName = modelUser.UserFace;
-        if (OldFilaName.IndexOf("/") != -1)
+        if (OldFilaName.IndexOf("/") != -1 && OldFilaName.IndexOf("..") == -1)
         {
             string FilePath = Server.MapPath(D.Common.Param.ApplicationRootPath + "/" + modelSite.UploadFolder + "/userface/" + OldFilaName);
             if (System.IO.File.Exists(FilePath))
