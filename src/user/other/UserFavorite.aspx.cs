@@ -78,7 +78,13 @@ public partial class user_other_UserFavorite : System.Web.UI.Page
 
     protected void Button1_Click(object sender, EventArgs e)
     {
+        if (!bllUser.IsLogin())
+            return;
         modelUser = bllUser.GetLoginModel();
+        modelUserGroup = bllUserGroup.GetModel(modelUser.UserGroupId);
+        string GroupPowerValue = bllUserGroup.GroupPower("Collection", 0, modelUserGroup.GroupPower);
+        if (GroupPowerValue == "-1" || (GroupPowerValue != "0" && bllUserFavorite.GetAll(modelUser.UserId).Rows.Count >= int.Parse(GroupPowerValue)))
+            return;
         modelUserFavorite.UserId = modelUser.UserId;
         modelUserFavorite.url = D.Common.Function.Encode(txtUrl.Text.Trim());
         modelUserFavorite.title = D.Common.Function.Encode(txtTitle.Text);
