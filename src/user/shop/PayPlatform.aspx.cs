@@ -73,7 +73,7 @@ public partial class user_shop_PayPlatform : System.Web.UI.Page
                     break;
             default: break;
         }
-        LitOrderNum.Text = OrderNum;
+        LitOrderNum.Text = HttpUtility.HtmlEncode(OrderNum);
     }
     void BindPayOnline(int Id)
     {
