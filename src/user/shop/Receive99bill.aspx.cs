@@ -104,7 +104,7 @@ public partial class user_shop_Receive99bill : System.Web.UI.Page
             string merchantSignMsg = bllPayOnline.GetMD5(merchantSignMsgVal, "utf-8");
             #endregion
 
-            if (signMsg.ToUpper() == merchantSignMsg.ToUpper() && payResult.Equals("10"))
+            if (modelShopPayPlatform != null && !string.IsNullOrEmpty(key) && signMsg.ToUpper() == merchantSignMsg.ToUpper() && payResult.Equals("10"))
             {
                 modelShopAccounts.PayStatus = 1;
                 rtnOk = 1;
@@ -112,10 +112,10 @@ public partial class user_shop_Receive99bill : System.Web.UI.Page
                 switch (OrderType)
                 {
                     case 1:
-                        if (!bllShopAccounts.Exists(merchantAcctId, 1))
+                        if (!bllShopAccounts.Exists(orderId, 1))
                         {
-                            bllShopOrders.UpdateOrderStatus(merchantAcctId, 1, 1);
-                            bllShopOrders.UpdateOrderStatus(merchantAcctId, 1, 2);
+                            bllShopOrders.UpdateOrderStatus(orderId, 1, 1);
+                            bllShopOrders.UpdateOrderStatus(orderId, 1, 2);
                         }
                         break;
                 }
@@ -128,7 +128,7 @@ public partial class user_shop_Receive99bill : System.Web.UI.Page
             }
 
             #region 记录支付帐户
-            if (!bllShopAccounts.Exists(merchantAcctId, modelShopAccounts.PayStatus))
+            if (!bllShopAccounts.Exists(orderId, modelShopAccounts.PayStatus))
             {
                 int userid = 0;
                 string username = string.Empty;
@@ -141,7 +141,7 @@ public partial class user_shop_Receive99bill : System.Web.UI.Page
 
                 modelShopAccounts.UserId = userid;
                 modelShopAccounts.UserName = username;
-                modelShopAccounts.OrderNum = merchantAcctId;
+                modelShopAccounts.OrderNum = orderId;
                 modelShopAccounts.OrderType = OrderType;
                 modelShopAccounts.PayType = 2;
                 modelShopAccounts.Price = decimal.Parse(orderAmount);
@@ -161,7 +161,8 @@ public partial class user_shop_Receive99bill : System.Web.UI.Page
                 modelShopAccounts.AddTime = DateTime.Now;
                 bllShopAccounts.Add(modelShopAccounts);
 
-                bllShopOrders.UpdateKucun(merchantAcctId);
+                if (modelShopAccounts.PayStatus == 1)
+                    bllShopOrders.UpdateKucun(orderId);
             }
             #endregion
 
