@@ -58,7 +58,7 @@ public partial class user_shop_ReceiveAlipayDanBao : System.Web.UI.Page
                 aliNotify._partner = modelShopPayPlatform.md5.Split('|')[0];
                 aliNotify._input_charset = "utf-8";
                 aliNotify._sign_type = "MD5";
-                if (aliNotify.Verify(sPara, Request.QueryString["notify_id"], Request.QueryString["sign"]))
+                if (aliNotify.Verify(sPara, Request.QueryString["notify_id"], Request.QueryString["sign"]) && IsPaidStatus(Request.QueryString["trade_status"]))
                 {
                     //参数
                     //请与贵网站订单系统中的唯一订单号匹配
@@ -131,6 +131,12 @@ public partial class user_shop_ReceiveAlipayDanBao : System.Web.UI.Page
                 LitInfo.Text = "<a href=\"" + Param.ApplicationRootPath + "/\">返回首页</a> <span style=\"margin-left:20px;\"><a href=\"../main.aspx\">进入用户中心</a></span>";
             }
         }
+    }
+
+    private static bool IsPaidStatus(string tradeStatus)
+    {
+        return tradeStatus == "WAIT_SELLER_SEND_GOODS" || tradeStatus == "WAIT_BUYER_CONFIRM_GOODS"
+            || tradeStatus == "TRADE_FINISHED" || tradeStatus == "TRADE_SUCCESS";
     }
 
     #region 获取请求数据:GetRequestGet()
