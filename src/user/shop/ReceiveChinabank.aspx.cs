@@ -78,7 +78,7 @@ public class user_shop_ReceiveChinabank : System.Web.UI.Page, System.Web.Session
             modelShopPayPlatform=bllShopPayPlatform.GetModel(PayPlatformId);
             if (modelShopPayPlatform != null)
                 pay_passwd = modelShopPayPlatform.md5;
-            LitOrderNum.Text = v_oid;
+            LitOrderNum.Text = HttpUtility.HtmlEncode(v_oid);
             v_pstatus = Request["v_pstatus"];
             v_pstring = Request["v_pstring"];
             v_pmode = string.Empty;
@@ -92,7 +92,7 @@ public class user_shop_ReceiveChinabank : System.Web.UI.Page, System.Web.Session
             //md5加密
             v_md5info = FormsAuthentication.HashPasswordForStoringInConfigFile(v_md5info, "md5").ToUpper();
 
-            if (v_md5info == v_md5str && v_pstatus.Equals("20"))//验证成功并且成功支付
+            if (pay_passwd.Length > 0 && v_md5info == v_md5str && v_pstatus.Equals("20"))//验证成功并且成功支付
             {
                 LitResult.Text = "恭喜您，订单支付成功";
                 //订单状态为支付
@@ -148,7 +148,8 @@ public class user_shop_ReceiveChinabank : System.Web.UI.Page, System.Web.Session
                 }
                 modelShopAccounts.AddTime = DateTime.Now;
                 bllShopAccounts.Add(modelShopAccounts);
-                bllShopOrders.UpdateKucun(v_oid);
+                if (modelShopAccounts.PayStatus == 1)
+                    bllShopOrders.UpdateKucun(v_oid);
             }
             LitInfo.Text = "<a href=\"" + Param.ApplicationRootPath + "/\">返回首页</a> <span style=\"margin-left:20px;\"><a href=\"../main.aspx\">进入用户中心</a></span>";
 
