@@ -92,7 +92,7 @@ public class user_shop_Receivealipay : System.Web.UI.Page, System.Web.SessionSta
                 string responseTxt = apn.ResponseTxt;
                 string sign = Request.QueryString["sign"];
                 string mysign = apn.Mysign;
-                LitOrderNum.Text = "您的订单号是：" + alipayorderNo.ToString();
+                LitOrderNum.Text = "您的订单号是：" + HttpUtility.HtmlEncode(alipayorderNo);
                 if (responseTxt == "true" && sign == mysign)//验证成功
                 {
                     LitResult.Text = "恭喜您，订单支付成功";
@@ -146,7 +146,8 @@ public class user_shop_Receivealipay : System.Web.UI.Page, System.Web.SessionSta
                             bllShopAccounts.Add(modelShopAccounts);
                             //添加账户扣费记录
 
-                            bllUserAccount.AddLoginAccount(userid, UserName, 0, modelUser.Integral, 0, modelUser.Point, Money, modelUser.Money+Money, 0, "在线支付", "Online", DateTime.Now);
+                            if (modelUser != null)
+                                bllUserAccount.AddLoginAccount(userid, UserName, 0, modelUser.Integral, 0, modelUser.Point, Money, OrderType == 3 ? modelUser.Money : modelUser.Money + Money, 0, "在线支付", "Online", DateTime.Now);
                             bllShopOrders.UpdateKucun(alipayorderNo);
                         }
                     }
