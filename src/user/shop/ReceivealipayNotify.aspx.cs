@@ -70,7 +70,7 @@ public partial class user_shop_ReceivealipayNotify : System.Web.UI.Page
                         Response.Write("success");  //请不要修改或删除
                     }
                     else
-                    { Response.Write("success"); }
+                    { Response.Write("success"); return; }
                     if (bllShopAccounts.Exists(out_trade_no, 1))//如果已存在记录，无需添加账单
                     { return; }
                     string UserName = string.Empty;
