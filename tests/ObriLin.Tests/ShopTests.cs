@@ -133,6 +133,8 @@ public class ShopTests
         Assert.Equal(100m, Convert.ToDecimal(Site.Db($"SELECT TatalMoney FROM D_ShopOrders WHERE OrderNum='{orderNum}'")));    // and the default delivery's 10
         Assert.Equal(2, Convert.ToInt32(Site.Db($"SELECT COUNT(*) FROM D_ShopOrderItem i JOIN D_ShopOrders o ON o.OrderId=i.OrderId WHERE o.OrderNum='{orderNum}'")));
         Assert.Contains("document.write(\"0\")", b.Get("user/shop/shopnum.aspx").Html);        // the cart is emptied
+        Assert.Contains("成功取消该订单", b.PostBack(b.Get("user/shop/ShowOrders.aspx?OrderNum=" + orderNum), "Button1").Html);
+        Assert.DoesNotContain("QueRenShouHuo", b.Get("user/shop/ShowOrders.aspx?OrderNum=" + orderNum).Html);   // a cancelled order is not received
 
         Assert.Contains("成功生成购物车页", AdminTests.Admin().Get("admin/shop/CreateShopCart.aspx").Html);   // the generated cart page
         Assert.Contains("user/shop/shoppingcart.aspx", File.ReadAllText(Path.Combine(Site.Root, "src", "html", "shop", "cart.html")));

@@ -104,14 +104,14 @@ public class user_shop_ShowOrders : System.Web.UI.Page, System.Web.SessionState.
         LitDeliverStatus.Text = D.Shop.BLL.B_ShopOrders.GetDeliverStatus(modelShopOrders.DeliverStatus.ToString());  //发货状态
         LitAddTime.Text = modelShopOrders.AddTime.ToString();
         LitAreaValue.Text = modelShopOrders.AreaValue.Split(',')[0].Split('=')[0] + modelShopOrders.AreaValue.Split(',')[1].Split('=')[0] + modelShopOrders.AreaValue.Split(',')[2].Split('=')[0]; //收货地区
-        LitUser.Text = modelShopOrders.Consignee;  //收货人
-        LitEmail.Text = modelShopOrders.Email;
-        LitAddress.Text = modelShopOrders.Address; //收货地址
-        LitZipCode.Text = modelShopOrders.Zipcode; //收货地址邮编
-        LitTel.Text = modelShopOrders.Tel;         //收货地址电话
-        LitGoodTime.Text = modelShopOrders.DeliverTime;  //期望到货时间
-        LitOutTreatment.Text = modelShopOrders.OutTreatment;//缺货处理
-        LitContent.Text = modelShopOrders.Content;  //备注
+        LitUser.Text = HttpUtility.HtmlEncode(modelShopOrders.Consignee);  //收货人
+        LitEmail.Text = HttpUtility.HtmlEncode(modelShopOrders.Email);
+        LitAddress.Text = HttpUtility.HtmlEncode(modelShopOrders.Address); //收货地址
+        LitZipCode.Text = HttpUtility.HtmlEncode(modelShopOrders.Zipcode); //收货地址邮编
+        LitTel.Text = HttpUtility.HtmlEncode(modelShopOrders.Tel);         //收货地址电话
+        LitGoodTime.Text = HttpUtility.HtmlEncode(modelShopOrders.DeliverTime);  //期望到货时间
+        LitOutTreatment.Text = HttpUtility.HtmlEncode(modelShopOrders.OutTreatment);//缺货处理
+        LitContent.Text = HttpUtility.HtmlEncode(modelShopOrders.Content);  //备注
         //支付方式
         int PaymentTypeId = modelShopOrders.PaymentTypeId;
         modelShopPaymentType = bllShopPaymentType.GetModel(PaymentTypeId);
@@ -143,6 +143,7 @@ public class user_shop_ShowOrders : System.Web.UI.Page, System.Web.SessionState.
         switch (modelShopOrders.Status)//订单状态
         {
             case -1: //已经取消
+                QueRenShouHuo.Visible = false;
                 Button1.Visible = false;
                 Button2.Visible = false;
                 Button3.Visible = false;
@@ -204,6 +205,7 @@ public class user_shop_ShowOrders : System.Web.UI.Page, System.Web.SessionState.
                 System.Drawing.Image img = System.Drawing.Image.FromFile(Server.MapPath(imagurl));//获取图片
                 System.Drawing.Size size = new System.Drawing.Size();
                 size = D.BLL.B_UpLoadPic.NewSize(modelSiteShop.PictureWidth, modelSiteShop.PictureHeight, img.Width, img.Height);
+                img.Dispose();
                 (e.Item.FindControl("lit_item") as Literal).Text = "<td><table cellpadding=\"4\" cellspacing=\"1\" bgcolor=\"#cccccc\" width=\"" + (modelSiteShop.PictureWidth + 8) + "\" height=\"" + (modelSiteShop.PictureHeight + 8) + "\" align=\"center\"><tr><td align=\"center\" bgcolor=\"#ffffff\"><a href=\"" + imagurl + "\" target=\"_blank\"><img src=\"" + imagurl + "\" width=\"" + size.Width + "\" height=\"" + size.Height + "\" border=\"0\"></a></td></tr></table></td>";
             }
             //重量
