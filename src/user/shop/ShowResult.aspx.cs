@@ -52,7 +52,7 @@ public partial class user_shop_ShowResult : System.Web.UI.Page
                     }
             }
 
-            LitOrderNum.Text = OrderNum;
+            LitOrderNum.Text = HttpUtility.HtmlEncode(OrderNum);
             switch (msg.ToLower())
             {
                 case "true":
