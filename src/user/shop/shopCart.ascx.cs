@@ -118,6 +118,7 @@ public partial class user_shop_shopCart : System.Web.UI.UserControl
                 System.Drawing.Image imagePicture = System.Drawing.Image.FromFile(Server.MapPath(picturePath));
                 System.Drawing.Size newsize = new System.Drawing.Size();
                 newsize = B_UpLoadPic.NewSize(modelSiteShop.PictureWidth, modelSiteShop.PictureHeight, imagePicture.Width, imagePicture.Height);
+                imagePicture.Dispose();
                 Literal lit_item = e.Item.FindControl("lit_item") as Literal;
                 lit_item.Text = "<td><table cellpadding=\"4\" cellspacing=\"1\" bgcolor=\"#cccccc\" width=\"" + (modelSiteShop.PictureWidth + 8) + "\" height=\"" + (modelSiteShop.PictureHeight + 8) + "\" align=\"center\"><tr><td align=\"center\" bgcolor=\"#ffffff\"><a href=\"" + picturePath + "\" target=\"_blank\"><img src=\"" + picturePath + "\" width=\"" + newsize.Width + "\" height=\"" + newsize.Height + "\" border=\"0\"></a></td></tr></table></td>";
             }

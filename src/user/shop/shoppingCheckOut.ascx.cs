@@ -317,6 +317,7 @@ public partial class user_shop_shoppingCheckOut : System.Web.UI.UserControl
         System.Drawing.Image image = System.Drawing.Image.FromFile(Server.MapPath(Picture));
         System.Drawing.Size picinfo = new System.Drawing.Size();
         picinfo = B_UpLoadPic.NewSize(modelSiteShop.PictureWidth, modelSiteShop.PictureHeight, image.Width, image.Height);
+        image.Dispose();
         Literal litItem = (e.Item.FindControl("lit_item") as Literal);
         litItem.Text = "<td><table cellpadding=\"4\" cellspacing=\"1\" bgcolor=\"#cccccc\" width=\"" + (modelSiteShop.PictureWidth + 8) + "\" height=\"" + (modelSiteShop.PictureHeight + 8) + "\" align=\"center\"><tr><td align=\"center\" bgcolor=\"#ffffff\"><a href=\"" + Picture + "\" target=\"_blank\"><img src=\"" + Picture + "\" width=\"" + picinfo.Width + "\" height=\"" + picinfo.Height + "\" border=\"0\"></a></td></tr></table></td>";
       }
