@@ -87,7 +87,7 @@ public partial class user_shop_shoppingCheckOut : System.Web.UI.UserControl
               if (bool.Parse(dtPayment.Rows[i]["IsDefault"].ToString()) == true)
                   RadPaymentType.Items[i].Selected = true;
           }
-          modelShopPaymentType = bllShopPaymentType.GetModel(int.Parse(RadPaymentType.SelectedValue));
+          modelShopPaymentType = RadPaymentType.SelectedIndex >= 0 ? bllShopPaymentType.GetModel(int.Parse(RadPaymentType.SelectedValue)) : null;
           if (modelShopPaymentType != null)
               if (modelShopPaymentType.ClassId == 1)//表示是线上支付，默认则绑定在线支付平台
               {
@@ -359,6 +359,9 @@ public partial class user_shop_shoppingCheckOut : System.Web.UI.UserControl
     LabelZipcode.Text = txtZipcode.Text;
     if (modelUser != null)
     {
+      M_ShopDistributionAddress savedAddress = bllShopDistributionAddress.GetModel(modelUser.UserId);
+      if (savedAddress != null)
+        modelShopDistributionAddress = savedAddress;
       modelShopDistributionAddress.AreaValue = DropProvince.SelectedItem.Text + "=" + DropProvince.SelectedValue + "," + DropCity.SelectedItem.Text + "=" + DropCity.SelectedValue + "," + DropArea.SelectedItem.Text + "=" + DropArea.SelectedValue;
       modelShopDistributionAddress.Consignee = txtConsignee.Text.Trim();
       modelShopDistributionAddress.Email = txtEmail.Text.Trim();
@@ -522,6 +525,8 @@ public partial class user_shop_shoppingCheckOut : System.Web.UI.UserControl
         txtPayPlatformId.Text = PayPlatformid.ToString();
         if (modelShopPayPlatform.CommissionCharge != 0)
           B_Common.OnlinePayPrice = decimal.Parse((((B_Common.tatalPrice + B_Common.YunSongPrice - B_Common.YouHuiPrice + B_Common.BaoJiaPrice) * modelShopPayPlatform.CommissionCharge) / 100).ToString("0.00"));
+        else
+          B_Common.OnlinePayPrice = 0;
         LitPaymentType.Text = RadPaymentType.SelectedItem.Text + "：" + modelShopPayPlatform.Name;
         CalculationPrice();
         break;
