@@ -102,6 +102,12 @@ public class UserExtraTests2
         var space = new Browser().Get($"userspace/index.aspx?UserId={userId}").Html;
         Assert.Contains("<h1>我的小屋</h1>", space);
         Assert.Contains("ux_spacenick（ux_space）的空间", space);
+
+        Assert.Contains("成功设置用户参数", admin.PostBack(admin.Get("admin/site/SiteUser.aspx"), "Button1", new() { ["radSpaceDomain"] = "True" }).Html);   // with domains on, a domain is one space's
+        var other = MemberTests.Member("ux_space2");
+        Assert.Contains("成功开通空间", other.PostBack(other.Get("user/userspace/setuserspace.aspx"), "Button1", new() { ["txtTitle"] = "隔壁", ["txtTemplate"] = "蓝色空间", ["txtTemplateId"] = id, ["RadioIsShow"] = "1", ["txtDomain"] = "nextdoor" }).Html);
+        Assert.Contains("该域名已经被注册", b.PostBack(b.Get("user/userspace/setuserspace.aspx"), "Button1", new() { ["txtDomain"] = "nextdoor" }).Html);
+        admin.PostBack(admin.Get("admin/site/SiteUser.aspx"), "Button1", new() { ["radSpaceDomain"] = "False" });
     }
 
     [Fact]

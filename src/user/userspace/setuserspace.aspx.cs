@@ -155,10 +155,11 @@ public class user_userspace_setuserspace : System.Web.UI.Page
             }
 
 
-            if (txtId.Text.Trim() == "0")
+            D.Model.M_UserSpace ownSpace = bllUserSpace.GetModel(modelUser.UserId);
+            if (ownSpace == null || ownSpace.Domain != txtDomain.Text.Trim().ToLower())
             {
                 //判断域名是否被使用
-                DataRow row = bllUserSpace.getDomain(txtDomain.Text.Trim());
+                DataRow row = bllUserSpace.getDomain(txtDomain.Text.Trim().ToLower());
                 if (row != null)
                 {
                     D.Common.Function.UserMsg(0, "<li>该域名已经被注册</li><li><a href='javascript:window.history.back()'>返回上一页</a></li>");
