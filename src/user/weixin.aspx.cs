@@ -2,6 +2,7 @@ using System;
 using System.Text;
 using System.IO;
 using System.Web;
+using System.Security.Cryptography;
 
 public partial class user_weixin : System.Web.UI.Page
 {
@@ -55,6 +56,7 @@ public partial class user_weixin : System.Web.UI.Page
             }
             catch { }
         }
+        if (CheckSignature())
         try
         {
             postString = ProcessRequest();//获取微信服务器XML文本信息UTF-8
@@ -96,7 +98,7 @@ public partial class user_weixin : System.Web.UI.Page
             {
                 string code = Request.QueryString["code"];
                 h.CreateUser(code, getuserid);
-                if (getreurl.Length > 0)
+                if (getreurl.Length > 0 && D.Common.Function.IsLocalUrl(getreurl))
                 {
                     Response.Redirect(getreurl);
                 }
@@ -135,10 +137,34 @@ public partial class user_weixin : System.Web.UI.Page
         string signature = Request.QueryString["signature"];
         string timestamp = Request.QueryString["timestamp"];
         string nonce = Request.QueryString["nonce"];
-        if (!string.IsNullOrEmpty(echoStr))
+        if (!string.IsNullOrEmpty(echoStr) && CheckSignature())
         {
-            Response.Write(echoStr);
+            Response.Write(HttpUtility.HtmlEncode(echoStr));
             Response.End();
+        }
+    }
+
+    private bool CheckSignature()
+    {
+        string token = modelweixin.token;
+        string signature = Request.QueryString["signature"];
+        string timestamp = Request.QueryString["timestamp"];
+        string nonce = Request.QueryString["nonce"];
+        if (string.IsNullOrEmpty(token) || string.IsNullOrEmpty(signature) || timestamp == null || nonce == null)
+        {
+            return false;
+        }
+        string[] arr = { token, timestamp, nonce };
+        Array.Sort(arr, string.CompareOrdinal);
+        using (SHA1 sha1 = SHA1.Create())
+        {
+            byte[] hash = sha1.ComputeHash(Encoding.UTF8.GetBytes(string.Concat(arr)));
+            StringBuilder sb = new StringBuilder();
+            foreach (byte b in hash)
+            {
+                sb.Append(b.ToString("x2"));
+            }
+            return string.Equals(sb.ToString(), signature, StringComparison.OrdinalIgnoreCase);
         }
     }
 
