@@ -23,7 +23,7 @@ public partial class user_xiao : System.Web.UI.Page
             {
             }
         }
-        Response.Write(echostr);
+        Response.Write(HttpUtility.HtmlEncode(echostr));
     }
 
 }
