@@ -137,6 +137,7 @@ public class UserExtraTests
         Assert.Contains("Pay rent", b.Get("user/other/NotandumMaturity.aspx").Html);
         Assert.Contains("Pay rent", b.Get("user/other/NotandumList.aspx").Html);
         Assert.Contains("Before noon", b.Get($"user/other/ShowNotandum.aspx?Id={id}").Html);
+        Assert.Contains("修改成功", b.PostBack(b.Get($"user/other/SetNotandum.aspx?Id={id}"), "Button1", new() { ["txtContent"] = "Before one" }).Html);   // the owner edits it
         Assert.Equal(true, Site.Db($"SELECT IsRead FROM D_Notandum WHERE Id={id}"));
         Assert.Contains("权限读取错误", MemberTests.Member("uxo_bob").Get($"user/other/ShowNotandum.aspx?Id={id}").Html);
 
