@@ -36,13 +36,10 @@ namespace D.BLL
         {
             if (string.IsNullOrEmpty(next))
                 return false;
-            if (next.StartsWith("/") && !next.StartsWith("//") && !next.StartsWith("/\\"))
-                return true;
             Uri uri, bbs;
-            if (!Uri.TryCreate(next, UriKind.Absolute, out uri) || (uri.Scheme != Uri.UriSchemeHttp && uri.Scheme != Uri.UriSchemeHttps))
-                return false;
-            return string.Equals(uri.Host, HttpContext.Current.Request.Url.Host, StringComparison.OrdinalIgnoreCase)
-                || (Uri.TryCreate(Config("Url"), UriKind.Absolute, out bbs) && string.Equals(uri.Host, bbs.Host, StringComparison.OrdinalIgnoreCase));
+            return Function.IsLocalUrl(next)
+                || (Uri.TryCreate(next, UriKind.Absolute, out uri) && (uri.Scheme == Uri.UriSchemeHttp || uri.Scheme == Uri.UriSchemeHttps)
+                    && Uri.TryCreate(Config("Url"), UriKind.Absolute, out bbs) && string.Equals(uri.Host, bbs.Host, StringComparison.OrdinalIgnoreCase));
         }
 
         /// <summary>

@@ -128,19 +128,14 @@ public partial class user_m_setaddress : System.Web.UI.Page
         modelShopAddress.City = int.Parse(DropCity.SelectedValue);
         modelShopAddress.Area = int.Parse(DropArea.SelectedValue);
         modelShopAddress.Address = txtAddress.Text.Trim();
-        if (Id == 0)
+        modelShopAddress.UpdateTime = DateTime.Now;
+        if (Id != 0)
+            bllShopAddress.Update(modelShopAddress);
+        else
         {
             modelShopAddress.AddTime = DateTime.Now;
             modelShopAddress.IsDefault = false;
             modelShopAddress.Email = string.Empty;
-        }
-        modelShopAddress.UpdateTime = DateTime.Now;
-        if (Id != 0)
-        {
-            bllShopAddress.Update(modelShopAddress);
-        }
-        else
-        {
             bllShopAddress.Add(modelShopAddress);
         }
         Response.Redirect("address.aspx");

@@ -100,10 +100,8 @@ public partial class admin_oa_email_receive : System.Web.UI.Page
                 if (((CheckBox)RepEmail.Items[i].FindControl("CheckBox1")).Checked)
                 {
                     id = int.Parse(((TextBox)RepEmail.Items[i].FindControl("txtId")).Text);
-                    page.tableName = "D_OA_Email";
-                    page.Id = "Id";
-                    DataTable dtOwn = page.GetWhereTable("Id[int](=)" + id + "@and;ReceiveId[int](=)" + modelAdmin.AdminId);
-                    if (page.RecordCount(dtOwn) > 0)
+                    M_Email owned = bllEmail.GetModel(id);
+                    if (owned != null && owned.ReceiveId == modelAdmin.AdminId)
                         bllEmail.UpdateType(id, 4);
                 }
             }
@@ -120,10 +118,8 @@ public partial class admin_oa_email_receive : System.Web.UI.Page
                 if (((CheckBox)RepEmail.Items[i].FindControl("CheckBox1")).Checked)
                 {
                     id = int.Parse(((TextBox)RepEmail.Items[i].FindControl("txtId")).Text);
-                    page.tableName = "D_OA_Email";
-                    page.Id = "Id";
-                    DataTable dtOwn = page.GetWhereTable("Id[int](=)" + id + "@and;ReceiveId[int](=)" + modelAdmin.AdminId);
-                    if (page.RecordCount(dtOwn) > 0)
+                    M_Email owned = bllEmail.GetModel(id);
+                    if (owned != null && owned.ReceiveId == modelAdmin.AdminId)
                         bllEmail.Delete(id);
                 }
             }

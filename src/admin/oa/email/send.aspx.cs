@@ -138,10 +138,8 @@ public partial class admin_oa_email_send : System.Web.UI.Page
 
     private bool IsOwnEmail(int id)
     {
-        page.tableName = "D_OA_Email";
-        page.Id = "Id";
-        DataTable dt = page.GetWhereTable("SendId[int](=)" + modelAdmin.AdminId + "@and;TypeId[int](=)2@and;Id[int](=)" + id);
-        return page.RecordCount(dt) > 0;
+        M_Email owned = bllEmail.GetModel(id);
+        return owned != null && owned.SendId == modelAdmin.AdminId && owned.TypeId == 2;
     }
 
     protected void Button1_Click(object sender, EventArgs e)

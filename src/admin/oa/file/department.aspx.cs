@@ -105,9 +105,8 @@ namespace D.UI
             if (e.CommandName == "delete")
             {
                 int Id = Convert.ToInt32(e.CommandArgument);
-                System.Data.DataTable dtOwner = page.GetWhereTable("Id[int](=)" + Id + "@and;AdminId[int](=)" + modelAdmin.AdminId + "");
-                page.tableName = "D_OA_File";
-                if (page.RecordCount(dtOwner) > 0)
+                M_File owned = bllFile.GetModel(Id);
+                if (owned != null && owned.AdminId == modelAdmin.AdminId)
                 {
                     bllFile.Delete(Id);
                 }
