@@ -137,7 +137,7 @@ public class ContentTests
         var b = AdminTests.Admin();
         AddArticle(b, "有评论的文章");
         int info = ArticleId("有评论的文章");
-        // visitors post comments on the front end (its page comes with the front-end module)
+        // visitors post comments on the front end
         Site.Db($"INSERT INTO D_Comment (ModelId,InfoId,UserId,NickName,Content,Auditing,IsCommend,AddTime) VALUES ({ArticleModel},{info},0,N'访客甲',N'评论一',0,0,GETDATE())");
         Site.Db($"INSERT INTO D_Comment (ModelId,InfoId,UserId,NickName,Content,Auditing,IsCommend,AddTime) VALUES ({ArticleModel},{info},0,N'访客乙',N'评论二',0,0,GETDATE())");
         var list = b.Get("admin/info/CommentList.aspx?TypeId=2");
@@ -171,7 +171,7 @@ public class ContentTests
     public void FormInfosAreAddedEditedAndDeleted()
     {
         var b = AdminTests.Admin();
-        // forms themselves are made on the form pages, which come with the form module
+        // forms themselves are made on the form pages
         Site.Db("INSERT INTO D_Form (FormName,TableName) VALUES (N'留言本',N'D_F_GuestBook')");
         var fields = new Dictionary<string, string> { ["txtName"] = "留言内容页", ["DropTable"] = "D_F_GuestBook", ["txtTemplate"] = "content.html", ["txtFolder"] = "guestbook" };
         Assert.Contains("成功添加表单内容页", b.PostBack(b.Get("admin/info/FormInfo.aspx"), "Button2", fields).Html);

@@ -3,7 +3,7 @@ using Xunit;
 
 namespace ObriLin.Tests;
 
-/// <summary>OA jobs 1-3: departments and posts with their pickers, the staff lists, internal mail.</summary>
+/// <summary>OA: departments and posts with their pickers, the staff lists, internal mail.</summary>
 [Collection("Site")]
 public class OATests
 {

@@ -3,11 +3,11 @@ using Xunit;
 
 namespace ObriLin.Tests;
 
-/// <summary>Member extras jobs 5-8: cards and points, password reset and faces, user spaces, the customer-service robot.</summary>
+/// <summary>Member extras: cards and points, password reset and faces, user spaces, the customer-service robot.</summary>
 [Collection("Site")]
-public class UserExtraTests2
+public class MemberServiceTests
 {
-    public UserExtraTests2() => Site.EnsureInstalled();
+    public MemberServiceTests() => Site.EnsureInstalled();
 
     static object UserValue(string name, string column) => Site.Db($"SELECT {column} FROM D_User WHERE UserName='{name}'");
 

@@ -3,12 +3,12 @@ using Xunit;
 
 namespace ObriLin.Tests;
 
-/// <summary>OA jobs 4-6: personal and department files in folders (admin/oa/file), flows and their nodes (admin/oa/flow),
+/// <summary>OA: personal and department files in folders (admin/oa/file), flows and their nodes (admin/oa/flow),
 /// documents of a flow model worked through a flow by the nodes' handlers, sent back, finished and published.</summary>
 [Collection("Site")]
-public class OATests2
+public class OAFileAndFlowTests
 {
-    public OATests2() => Site.EnsureInstalled();
+    public OAFileAndFlowTests() => Site.EnsureInstalled();
 
     /// <summary>A flow model (ModelType 4, table D_Flow_gongwen) with a listed title field, made on the model pages; its input page is admin/oa/Set_gongwen.aspx.</summary>
     static int FlowModel(Browser b)
