@@ -365,7 +365,7 @@ public partial class admin_column_BatchUpdateColumn : System.Web.UI.Page, System
                                 string[] modStr = tempCharge[i].Split('=');
                                 if (modStr[0].ToLower() == "consumepoint")//查看需要扣点
                                 {
-                                    newCharge += "ConsumePoint=" + txtConsumePoint.Text.ToString() + ",";
+                                    newCharge += "ConsumePoint=" + txtConsumePoint.Text + ",";
                                 }
                                 else
                                 {
@@ -418,10 +418,10 @@ public partial class admin_column_BatchUpdateColumn : System.Web.UI.Page, System
                                         }
                                         break;
                                     case "refrainchargehour"://查看免
-                                        newCharge += "RefrainChargeHour=" + txtRefrainChargeHour.Text.ToString() + ",";
+                                        newCharge += "RefrainChargeHour=" + txtRefrainChargeHour.Text + ",";
                                         break;
                                     case "refrainchargenum"://查看免
-                                        newCharge += "RefrainChargeNum=" + txtRefrainChargeNum.Text.ToString() + ",";
+                                        newCharge += "RefrainChargeNum=" + txtRefrainChargeNum.Text + ",";
                                         break;
                                     default:
                                         newCharge += tempCharge[i] + ",";
@@ -444,7 +444,7 @@ public partial class admin_column_BatchUpdateColumn : System.Web.UI.Page, System
                                 string[] modStr = tempCharge[i].Split('=');
                                 if (modStr[0].ToLower() == "pointproportion")//积分比例
                                 {
-                                    newCharge += "PointProportion=" + txtPointProportion.Text.ToString() + ",";
+                                    newCharge += "PointProportion=" + txtPointProportion.Text + ",";
                                 }
                                 else
                                 {
@@ -466,7 +466,7 @@ public partial class admin_column_BatchUpdateColumn : System.Web.UI.Page, System
                                 string[] modStr = tempCharge[i].Split('=');
                                 if (modStr[0].ToLower() == "fileconsumepoint")//下载文件需要扣点
                                 {
-                                    newCharge += "FileConsumePoint=" + txtFileConsumePoint.Text.ToString() + ",";
+                                    newCharge += "FileConsumePoint=" + txtFileConsumePoint.Text + ",";
                                 }
                                 else
                                 {
@@ -519,10 +519,10 @@ public partial class admin_column_BatchUpdateColumn : System.Web.UI.Page, System
                                         }
                                         break;
                                     case "filerefrainchargehour"://下载文件免
-                                        newCharge += "FileRefrainChargeHour=" + txtFileRefrainChargeHour.Text.ToString() + ",";
+                                        newCharge += "FileRefrainChargeHour=" + txtFileRefrainChargeHour.Text + ",";
                                         break;
                                     case "filerefrainchargenum"://下载文件免
-                                        newCharge += "FileRefrainChargeNum=" + txtFileRefrainChargeNum.Text.ToString() + ",";
+                                        newCharge += "FileRefrainChargeNum=" + txtFileRefrainChargeNum.Text + ",";
                                         break;
                                     default:
                                         newCharge += tempCharge[i] + ",";
@@ -545,7 +545,7 @@ public partial class admin_column_BatchUpdateColumn : System.Web.UI.Page, System
                                 string[] modStr = tempCharge[i].Split('=');
                                 if (modStr[0].ToLower() == "filepointproportion")//文件下载积分比例
                                 {
-                                    newCharge += "FilePointProportion=" + txtFilePointProportion.Text.ToString() + ",";
+                                    newCharge += "FilePointProportion=" + txtFilePointProportion.Text + ",";
                                 }
                                 else
                                 {

@@ -45,7 +45,7 @@ public class admin_common_UpLoadPic : System.Web.UI.Page, IRequiresSessionState
     }
     protected new HttpApplication ApplicationInstance
     {
-        get { return ((HttpApplication)(Context.ApplicationInstance)); }
+        get { return Context.ApplicationInstance; }
     }
     protected void Page_Load(object sender, EventArgs e)
     {

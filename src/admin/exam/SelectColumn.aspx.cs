@@ -45,7 +45,7 @@ public partial class admin_exam_SelectColumn : System.Web.UI.Page
         {
             CssName.Attributes.Add("href", "../css/skin/" + D.Common.Function.GetCssName() + "/css.css");
             ColTreeBind(ColTree.Nodes);
-            ((WebControl)ColTree).Attributes.Add("onclick", "tree_oncheck()");
+            ColTree.Attributes.Add("onclick", "tree_oncheck()");
         }
     }
 
@@ -107,7 +107,7 @@ public partial class admin_exam_SelectColumn : System.Web.UI.Page
     protected void ColTree_PopulateNodes(object sender, FlyTreeNodeEventArgs e)
     {
         FlyTreeNodeCollection childNodes = e.Node.ChildNodes;
-        ColTreeColumnNodes(childNodes, int.Parse(e.Node.Value.ToString().Split(',')[0]), e.Node.Value.ToString().Split(',')[1]);
+        ColTreeColumnNodes(childNodes, int.Parse(e.Node.Value.Split(',')[0]), e.Node.Value.Split(',')[1]);
     }
     /// <summary>
     /// 增加树节点

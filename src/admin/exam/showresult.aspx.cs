@@ -37,7 +37,7 @@ public partial class admin_exam_showresult : System.Web.UI.Page
             catch { }
         }
         modelResult = bllResult.GetModel(Id);
-        if ((object)modelResult == null) D.Common.Function.AdminExamMsg(0, "<li>该考试试卷不存在</li><li><a href='javascript:window.history.back()'>返回上一页</a></li>");
+        if (modelResult == null) D.Common.Function.AdminExamMsg(0, "<li>该考试试卷不存在</li><li><a href='javascript:window.history.back()'>返回上一页</a></li>");
         URL = Request.UrlReferrer == null ? string.Empty : Request.UrlReferrer.ToString();
         if (!this.Page.IsPostBack)
         {

@@ -35,7 +35,7 @@ public class admin_field_CopyField : System.Web.UI.Page, IRequiresSessionState
     }
     protected new HttpApplication ApplicationInstance
     {
-        get { return ((HttpApplication)(Context.ApplicationInstance)); }
+        get { return Context.ApplicationInstance; }
     }
     protected void Page_Load(object sender, EventArgs e)
     {

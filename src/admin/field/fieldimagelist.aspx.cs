@@ -25,7 +25,7 @@ public class admin_field_fieldimagelist : System.Web.UI.Page, IRequiresSessionSt
     }
     protected new HttpApplication ApplicationInstance
     {
-        get { return ((HttpApplication)(Context.ApplicationInstance)); }
+        get { return Context.ApplicationInstance; }
     }
     protected void Page_Load(object sender, EventArgs e)
     {

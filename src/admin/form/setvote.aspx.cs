@@ -131,12 +131,12 @@ public partial class admin_form_setvote : System.Web.UI.Page
 
         string Content = txtContent.Text;
         string Title, Style, Number, OrderId,Field1,Field2;
-        Title = ((TextBox)GridView1.Rows[e.RowIndex].FindControl("txtTitle")).Text.ToString().Trim();
-        Style = ((TextBox)GridView1.Rows[e.RowIndex].FindControl("txtStyle")).Text.ToString().Trim();
-        Number = ((TextBox)GridView1.Rows[e.RowIndex].FindControl("txtNumber")).Text.ToString().Trim();
-        OrderId = ((TextBox)GridView1.Rows[e.RowIndex].FindControl("txtOrderId")).Text.ToString().Trim();
-        Field1 = ((TextBox)GridView1.Rows[e.RowIndex].FindControl("txtField1")).Text.ToString().Trim();
-        Field2 = ((TextBox)GridView1.Rows[e.RowIndex].FindControl("txtField2")).Text.ToString().Trim();
+        Title = ((TextBox)GridView1.Rows[e.RowIndex].FindControl("txtTitle")).Text.Trim();
+        Style = ((TextBox)GridView1.Rows[e.RowIndex].FindControl("txtStyle")).Text.Trim();
+        Number = ((TextBox)GridView1.Rows[e.RowIndex].FindControl("txtNumber")).Text.Trim();
+        OrderId = ((TextBox)GridView1.Rows[e.RowIndex].FindControl("txtOrderId")).Text.Trim();
+        Field1 = ((TextBox)GridView1.Rows[e.RowIndex].FindControl("txtField1")).Text.Trim();
+        Field2 = ((TextBox)GridView1.Rows[e.RowIndex].FindControl("txtField2")).Text.Trim();
         int parsed;
         if (!int.TryParse(Number, out parsed) || !int.TryParse(OrderId, out parsed) || HasSeparator(Title, Style, Field1, Field2))
         {

@@ -78,16 +78,16 @@ public partial class admin_iframe_ProgramList : System.Web.UI.Page
     }
     protected void GridView1_RowUpdating(object sender, GridViewUpdateEventArgs e)
     {
-        if (((TextBox)GridView1.Rows[e.RowIndex].Cells[1].FindControl("TextBox1")).Text.ToString().Trim().Length == 0)
+        if (((TextBox)GridView1.Rows[e.RowIndex].Cells[1].FindControl("TextBox1")).Text.Trim().Length == 0)
             D.Common.Function.AdminMsg(0, "<li>方案名称不能够为空</li><li><a href='iframe/ProgramList.aspx'>返回上一页</a></li>");
-        if (!D.Common.Function.CheckNumber(((TextBox)GridView1.Rows[e.RowIndex].Cells[3].FindControl("TextBox3")).Text.ToString().Trim()))
+        if (!D.Common.Function.CheckNumber(((TextBox)GridView1.Rows[e.RowIndex].Cells[3].FindControl("TextBox3")).Text.Trim()))
             D.Common.Function.AdminMsg(0, "<li>排序值只能够输入数字</li><li><a href='iframe/ProgramList.aspx'>返回上一页</a></li>");
         int Id = Convert.ToInt32(GridView1.DataKeys[e.RowIndex].Value);
         modelIframe = bllIframe.GetModel(Id);
-        modelIframe.Name = ((TextBox)GridView1.Rows[e.RowIndex].Cells[1].FindControl("TextBox1")).Text.ToString().Trim();
-        modelIframe.OrderId = int.Parse(((TextBox)GridView1.Rows[e.RowIndex].Cells[4].FindControl("TextBox3")).Text.ToString().Trim());
+        modelIframe.Name = ((TextBox)GridView1.Rows[e.RowIndex].Cells[1].FindControl("TextBox1")).Text.Trim();
+        modelIframe.OrderId = int.Parse(((TextBox)GridView1.Rows[e.RowIndex].Cells[4].FindControl("TextBox3")).Text.Trim());
         modelIframe.Aspxcs = int.Parse(((RadioButtonList)GridView1.Rows[e.RowIndex].Cells[5].FindControl("RadAspxcs")).SelectedValue);
-        modelIframe.Template = ((TextBox)GridView1.Rows[e.RowIndex].Cells[2].FindControl("txtTemplate")).Text.ToString().Trim();
+        modelIframe.Template = ((TextBox)GridView1.Rows[e.RowIndex].Cells[2].FindControl("txtTemplate")).Text.Trim();
         modelIframe.Id = Id;
         bllIframe.Update(modelIframe);
         GridView1.EditIndex = -1;

@@ -114,19 +114,19 @@ public partial class admin_iframe_iframeLeft : System.Web.UI.Page
     }
     protected void GridView1_RowUpdating(object sender, System.Web.UI.WebControls.GridViewUpdateEventArgs e)
     {
-        if (((TextBox)GridView1.Rows[e.RowIndex].Cells[1].FindControl("TextBox1")).Text.ToString().Trim().Length == 0)
+        if (((TextBox)GridView1.Rows[e.RowIndex].Cells[1].FindControl("TextBox1")).Text.Trim().Length == 0)
             D.Common.Function.AdminMsg(0, "<li>方案名称不能够为空</li><li><a href='iframe/ProgramList.aspx'>返回上一页</a></li>");
 
-        if (!D.Common.Function.CheckNumber(((TextBox)GridView1.Rows[e.RowIndex].Cells[3].FindControl("TextBox3")).Text.ToString().Trim()))
+        if (!D.Common.Function.CheckNumber(((TextBox)GridView1.Rows[e.RowIndex].Cells[3].FindControl("TextBox3")).Text.Trim()))
             D.Common.Function.AdminMsg(0, "<li>排序值只能够输入数字</li><li><a href='iframe/ProgramList.aspx'>返回上一页</a></li>");
 
         int id = (int)GridView1.DataKeys[e.RowIndex].Value;
 
         modelIframe = bllIframe.GetModel(id);
-        modelIframe.Name = ((TextBox)GridView1.Rows[e.RowIndex].Cells[1].FindControl("TextBox1")).Text.ToString().Trim();
+        modelIframe.Name = ((TextBox)GridView1.Rows[e.RowIndex].Cells[1].FindControl("TextBox1")).Text.Trim();
         modelIframe.ShowType = int.Parse(((RadioButtonList)GridView1.Rows[e.RowIndex].Cells[4].FindControl("RadioShowType")).SelectedValue);
-        modelIframe.OrderId = int.Parse(((TextBox)GridView1.Rows[e.RowIndex].Cells[5].FindControl("TextBox3")).Text.ToString().Trim());
-        modelIframe.Fa = ((TextBox)GridView1.Rows[e.RowIndex].Cells[2].FindControl("txtFa")).Text.ToString().Trim();
+        modelIframe.OrderId = int.Parse(((TextBox)GridView1.Rows[e.RowIndex].Cells[5].FindControl("TextBox3")).Text.Trim());
+        modelIframe.Fa = ((TextBox)GridView1.Rows[e.RowIndex].Cells[2].FindControl("txtFa")).Text.Trim();
         modelIframe.Id = id;
         bllIframe.Update(modelIframe);
 

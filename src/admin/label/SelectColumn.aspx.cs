@@ -172,7 +172,7 @@ public class admin_label_SelectColumn : System.Web.UI.Page
     {
         FlyTreeNodeCollection nodes = e.Node.ChildNodes;
                 
-        ColTreeColumnNodes(nodes,int.Parse(e.Node.Value.ToString().Split(',')[0]),e.Node.Value.ToString().Split(',')[1]);
+        ColTreeColumnNodes(nodes,int.Parse(e.Node.Value.Split(',')[0]),e.Node.Value.Split(',')[1]);
     }
     #endregion
 

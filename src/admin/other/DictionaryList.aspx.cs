@@ -104,15 +104,15 @@ public partial class admin_other_DictionaryList : System.Web.UI.Page
     {
         try
         {
-            if (((TextBox)GridView1.Rows[e.RowIndex].Cells[1].FindControl("TextBox1")).Text.ToString().Trim().Length == 0)
+            if (((TextBox)GridView1.Rows[e.RowIndex].Cells[1].FindControl("TextBox1")).Text.Trim().Length == 0)
                 D.Common.Function.AdminMsg(0, "<li>Text值不能够为空</li><li><a href='other/DictionaryList.aspx?ParentId=" + ParentId + "'>返回上一页</a></li>");
 
-            if (!D.Common.Function.CheckNumber(((TextBox)GridView1.Rows[e.RowIndex].Cells[3].FindControl("TextBox3")).Text.ToString().Trim()))
+            if (!D.Common.Function.CheckNumber(((TextBox)GridView1.Rows[e.RowIndex].Cells[3].FindControl("TextBox3")).Text.Trim()))
                 D.Common.Function.AdminMsg(0, "<li>排序值只能够输入数字</li><li><a href='other/DictionaryList.aspx?ParentId=" + ParentId + "'>返回上一页</a></li>");
 
-            modelDictionary.Text = ((TextBox)GridView1.Rows[e.RowIndex].Cells[1].FindControl("TextBox1")).Text.ToString().Trim();
-            modelDictionary.Value = ((TextBox)GridView1.Rows[e.RowIndex].Cells[2].FindControl("TextBox2")).Text.ToString().Trim();
-            modelDictionary.OrderId = int.Parse(((TextBox)GridView1.Rows[e.RowIndex].Cells[3].FindControl("TextBox3")).Text.ToString().Trim());
+            modelDictionary.Text = ((TextBox)GridView1.Rows[e.RowIndex].Cells[1].FindControl("TextBox1")).Text.Trim();
+            modelDictionary.Value = ((TextBox)GridView1.Rows[e.RowIndex].Cells[2].FindControl("TextBox2")).Text.Trim();
+            modelDictionary.OrderId = int.Parse(((TextBox)GridView1.Rows[e.RowIndex].Cells[3].FindControl("TextBox3")).Text.Trim());
             modelDictionary.UpdateTime = DateTime.Now;
             modelDictionary.Id = (int)this.GridView1.DataKeys[e.RowIndex].Value;
 

@@ -89,7 +89,7 @@ public partial class admin_shop_SelectArea : System.Web.UI.Page
             fnode.Value = bb.Rows[i]["Id"].ToString();
             if (xh.IndexOf("=" + bb.Rows[i]["Id"].ToString() + ",") != -1) fnode.Checked = true; ;
 
-            (fnode as FlyNodeTypeBase).IsCheckbox = true;
+            fnode.IsCheckbox = true;
             nodes.Add(fnode);
             try
             {

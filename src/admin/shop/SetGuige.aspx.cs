@@ -137,10 +137,10 @@ public partial class admin_shop_SetGuige : System.Web.UI.Page
     {
         int Id = (int)GridView1.DataKeys[e.RowIndex].Value;
         string content = txtContent.Text;
-        string txtName = ((TextBox)GridView1.Rows[e.RowIndex].FindControl("txt_Name")).Text.ToString().Trim();
-        string txtImage = ((TextBox)GridView1.Rows[e.RowIndex].FindControl("txt_Image")).Text.ToString().Trim();
-        string txtOrderId = ((TextBox)GridView1.Rows[e.RowIndex].FindControl("txt_OrderId")).Text.ToString().Trim();
-        string txtIntegral = ((TextBox)GridView1.Rows[e.RowIndex].FindControl("txt_Integral")).Text.ToString().Trim();
+        string txtName = ((TextBox)GridView1.Rows[e.RowIndex].FindControl("txt_Name")).Text.Trim();
+        string txtImage = ((TextBox)GridView1.Rows[e.RowIndex].FindControl("txt_Image")).Text.Trim();
+        string txtOrderId = ((TextBox)GridView1.Rows[e.RowIndex].FindControl("txt_OrderId")).Text.Trim();
+        string txtIntegral = ((TextBox)GridView1.Rows[e.RowIndex].FindControl("txt_Integral")).Text.Trim();
 
         string[] strArr = content.Split(',');
         StringBuilder sb = new StringBuilder();

@@ -124,8 +124,8 @@ public partial class admin_shop_setspecifications : System.Web.UI.Page
     {
         int Id = (int)GridView1.DataKeys[e.RowIndex].Value;
         string content = txtContent.Text;
-        string txtName = ((TextBox)GridView1.Rows[e.RowIndex].FindControl("txt_Name")).Text.ToString().Trim().Replace(",", "，");
-        string txtImage = ((TextBox)GridView1.Rows[e.RowIndex].FindControl("txt_Image")).Text.ToString().Trim();
+        string txtName = ((TextBox)GridView1.Rows[e.RowIndex].FindControl("txt_Name")).Text.Trim().Replace(",", "，");
+        string txtImage = ((TextBox)GridView1.Rows[e.RowIndex].FindControl("txt_Image")).Text.Trim();
 
         string[] strArr = content.Split(',');
         StringBuilder sb = new StringBuilder();

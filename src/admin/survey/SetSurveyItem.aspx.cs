@@ -211,9 +211,9 @@ public partial class admin_survey_setsurveyitem : System.Web.UI.Page
     {
         int intId = (int)GridView1.DataKeys[e.RowIndex].Value;
         string sContent = txtContent.Text;
-        string sTitle = ((TextBox)GridView1.Rows[e.RowIndex].FindControl("txtTitle")).Text.ToString().Trim();
-        string sStyple = ((TextBox)GridView1.Rows[e.RowIndex].FindControl("txtStyle")).Text.ToString().Trim();
-        string sOrderId = ((TextBox)GridView1.Rows[e.RowIndex].FindControl("txtOrderId")).Text.ToString().Trim();
+        string sTitle = ((TextBox)GridView1.Rows[e.RowIndex].FindControl("txtTitle")).Text.Trim();
+        string sStyple = ((TextBox)GridView1.Rows[e.RowIndex].FindControl("txtStyle")).Text.Trim();
+        string sOrderId = ((TextBox)GridView1.Rows[e.RowIndex].FindControl("txtOrderId")).Text.Trim();
         string[] sTempArray = sContent.Split('☀');
         System.Text.StringBuilder sb = new System.Text.StringBuilder();
         if (sTempArray.Length > 0 && sContent.Length > 0)

@@ -132,7 +132,7 @@ public partial class admin_template_UploadList : System.Web.UI.Page
             }
             else
             {
-                if ((dirs[1].ToLower() != D.Common.Param.ApplicationRootPath.ToLower().Replace("/", "")) || (dirs[2].ToLower() != modelSite.UploadFolder.ToLower() as string))
+                if ((dirs[1].ToLower() != D.Common.Param.ApplicationRootPath.ToLower().Replace("/", "")) || (dirs[2].ToLower() != modelSite.UploadFolder.ToLower()))
                 {
                     D.Common.Function.AdminMsg(0, "<li>" + Resources.Lang.Template_Error_1 + "</li><li><a href='template/uploadList.aspx'>" + Resources.Lang.Template_Error_BackList + "</a></li>");
                 }
@@ -141,7 +141,7 @@ public partial class admin_template_UploadList : System.Web.UI.Page
         else
         {            
             //说明配置文件的ApplicationRootPath为空，默认是根目录.
-            if (dirs[1].ToLower() != modelSite.UploadFolder.ToLower() as string)
+            if (dirs[1].ToLower() != modelSite.UploadFolder.ToLower())
             {
                 D.Common.Function.AdminMsg(0, "<li>" + Resources.Lang.Template_Error_1 + "</li><li><a href='template/uploadList.aspx'>" + Resources.Lang.Template_Error_BackList + "</a></li>");
             }

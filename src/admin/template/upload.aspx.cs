@@ -38,8 +38,8 @@ public partial class admin_template_upload : System.Web.UI.Page
         }
         modelAdmin = bllAdmin.GetLoginModel();
 
-        if (folder.ToLower() != modelSite.UploadFolder.ToLower() as string)
-            if (folder.ToLower() != modelSite.TemplateFolder.ToLower() as string)
+        if (folder.ToLower() != modelSite.UploadFolder.ToLower())
+            if (folder.ToLower() != modelSite.TemplateFolder.ToLower())
             {
                 bllAdminLog.Add(0, modelAdmin.UserName, "other", folder + "无权限读入");
                 Response.Write("非法操作");

@@ -161,10 +161,10 @@ public class admin_user_SetGrade : System.Web.UI.Page
         int Id = (Int32)this.GridView1.DataKeys[e.RowIndex].Value;
 
         string ss = txtContent.Text;
-        string txt_Name = ((TextBox)GridView1.Rows[e.RowIndex].FindControl("txt_Name")).Text.ToString().Trim();
-        string txt_Image = ((TextBox)GridView1.Rows[e.RowIndex].FindControl("txt_Image")).Text.ToString().Trim();
-        string txt_OrderId = ((TextBox)GridView1.Rows[e.RowIndex].FindControl("txt_OrderId")).Text.ToString().Trim();
-        string txt_Integral = ((TextBox)GridView1.Rows[e.RowIndex].FindControl("txt_Integral")).Text.ToString().Trim();
+        string txt_Name = ((TextBox)GridView1.Rows[e.RowIndex].FindControl("txt_Name")).Text.Trim();
+        string txt_Image = ((TextBox)GridView1.Rows[e.RowIndex].FindControl("txt_Image")).Text.Trim();
+        string txt_OrderId = ((TextBox)GridView1.Rows[e.RowIndex].FindControl("txt_OrderId")).Text.Trim();
+        string txt_Integral = ((TextBox)GridView1.Rows[e.RowIndex].FindControl("txt_Integral")).Text.Trim();
         string[] js = ss.Split(',');
 
         StringBuilder patchBuilder = new StringBuilder();

@@ -87,9 +87,9 @@ public class admin_common_swfupload_upload : System.Web.UI.Page
             int _temp75 = 100;
 
             //缩略的尺寸宽度和高度的比例
-            float b = (float)_temp100 / (float)_temp75;
+            float b = (float)_temp100 / _temp75;
             //上传的图片宽度和高度的比例
-            float b1 = (float)_oldwidth / (float)_oldheight;
+            float b1 = (float)_oldwidth / _oldheight;
 
             int x1;
             int x2;
@@ -97,7 +97,7 @@ public class admin_common_swfupload_upload : System.Web.UI.Page
             if (b > b1)
             {
                 x1 = _temp75;
-                x2 = (int)System.Math.Floor(b1 * (float)_temp75);
+                x2 = (int)System.Math.Floor(b1 * _temp75);
             }
             else
             {

@@ -30,7 +30,7 @@ public partial class admin_oa_email_readmail : System.Web.UI.Page
 
     protected new System.Web.HttpApplication ApplicationInstance
     {
-        get { return ((System.Web.HttpApplication)Context.ApplicationInstance); }
+        get { return Context.ApplicationInstance; }
     }
 
     protected void Page_Load(object sender, EventArgs e)

@@ -31,7 +31,7 @@ public partial class admin_oa_email_send : System.Web.UI.Page
 
     protected new System.Web.HttpApplication ApplicationInstance
     {
-        get { return ((System.Web.HttpApplication)Context.ApplicationInstance); }
+        get { return Context.ApplicationInstance; }
     }
 
     protected void Page_Load(object sender, EventArgs e)

@@ -110,11 +110,11 @@ namespace D.UI
                 }
                 else if (fi.Length / 1024 < 1024)
                 {
-                    modelFile.fileSize = Math.Round(((decimal)fi.Length / ((decimal)1024)), 2) + "KB";
+                    modelFile.fileSize = Math.Round(((decimal)fi.Length / 1024), 2) + "KB";
                 }
                 else
                 {
-                    modelFile.fileSize = Math.Round(((decimal)fi.Length / ((decimal)1024) / ((decimal)1024)), 2) + "MB";
+                    modelFile.fileSize = Math.Round(((decimal)fi.Length / 1024 / 1024), 2) + "MB";
                 }
             }
             modelFile.fileNumber = txtfileNumber.Text.Trim();

@@ -26,7 +26,7 @@ public class admin_sms_1xinxicn_setconfig : System.Web.UI.Page, IRequiresSession
     }
     protected new HttpApplication ApplicationInstance
     {
-        get { return ((HttpApplication)(Context.ApplicationInstance)); }
+        get { return Context.ApplicationInstance; }
     }
     protected void Page_Load(object sender, EventArgs e)
     {
