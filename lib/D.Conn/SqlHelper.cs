@@ -49,8 +49,7 @@ namespace D.Conn
             using (SqlConnection conn = new SqlConnection(connStr))
             {
                 conn.Open();
-                int rows = Command(conn, type, sql, parms).ExecuteNonQuery();
-                return rows;
+                return Command(conn, type, sql, parms).ExecuteNonQuery();
             }
         }
 
