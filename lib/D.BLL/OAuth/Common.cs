@@ -34,23 +34,18 @@ namespace D.OAuth
         /// 平台 type 的用户 openId 已有会员时直接登录；第一次来时按网站设置中该平台的会员模型注册一个会员（模型的默认会员组）再登录，
         /// 用户名为平台的 userName（已被占用时加序号）；然后转到 returnUrl（空时为会员中心）。flag 为原站保留的参数（都为 0）
         /// </summary>
-        public void ExistsUser(int flag, string userName, string nickName, string openId, int type, string returnUrl)
+        public void ExistsUser(int flag, string userName, string nickName, string openId, D.DataType.EnumAction type, string returnUrl)
         {
             B_User bllUser = new B_User();
             ITable<M_User> dal = new Table<M_User>("D_User", "UserId");
-            M_User user = dal.GetModel("[OpenLogin]=@OpenId AND [LoginType]=@Type", new SqlParameter("@OpenId", openId ?? ""), new SqlParameter("@Type", type));
+            M_User user = dal.GetModel("[OpenLogin]=@OpenId AND [LoginType]=@Type", new SqlParameter("@OpenId", openId ?? ""), new SqlParameter("@Type", (int)type));
             if (user == null)
-                user = Register(userName, nickName, openId, type);
+                user = Register(userName, nickName, openId, (int)type);
             if (user.IsLock)
                 Function.UserMsg(0, "<li>会员已被锁定</li>");
             bllUser.SetLoginStatus(user.UserId, user.UserName, user.NickName, user.PassWord, user.Email, "no");
             bllUser.UpdateLogin(DateTime.Now, Function.GetIp(), user.UserId);
             System.Web.HttpContext.Current.Response.Redirect(string.IsNullOrEmpty(returnUrl) || !Function.IsLocalUrl(returnUrl) ? Param.ApplicationRootPath + "/user/Main.aspx" : returnUrl);
-        }
-
-        public void ExistsUser(int flag, string userName, string nickName, string openId, D.DataType.EnumAction type, string returnUrl)
-        {
-            ExistsUser(flag, userName, nickName, openId, (int)type, returnUrl);
         }
 
         private M_User Register(string userName, string nickName, string openId, int type)

@@ -26,7 +26,7 @@ public partial class user_oauth_qzone_callback : System.Web.UI.Page
                 string state = Request.QueryString["state"];
                 modelUser = bllHelper.CallBack(code, state);
                 string ReturnUrl = Request.QueryString["ReturnUrl"];
-                bllCommon.ExistsUser(0, modelUser.NickName, modelUser.NickName, modelUser.OpenId, 1, ReturnUrl);
+                bllCommon.ExistsUser(0, modelUser.NickName, modelUser.NickName, modelUser.OpenId, D.DataType.EnumAction.QQ, ReturnUrl);
                 return;
             }
             Function.UserMsg(0, "<li>登录失败</li><li><a href='" + Param.ApplicationRootPath + "/'>返回首页</a></li>");

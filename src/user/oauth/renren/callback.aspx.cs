@@ -30,7 +30,7 @@ namespace D.UI
 
                     //第三步：登录bbs或网站
                     string ReturnUrl = Request.QueryString["ReturnUrl"];
-                    bllCommon.ExistsUser(0, modelUser.name, modelUser.name, modelUser.uid, 4, ReturnUrl);
+                    bllCommon.ExistsUser(0, modelUser.name, modelUser.name, modelUser.uid, D.DataType.EnumAction.RenRen, ReturnUrl);
                 }
                 else
                 {

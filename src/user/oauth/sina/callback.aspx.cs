@@ -24,7 +24,7 @@ public partial class user_oauth_sina_callback : System.Web.UI.Page
                 string state = Request.QueryString["state"];
                 modelUser = bllHelper.CallBack(code, state);
                 string ReturnUrl = Request.QueryString["ReturnUrl"];
-                bllCommon.ExistsUser(0, modelUser.screen_name, modelUser.screen_name, modelUser.id, 2, ReturnUrl);
+                bllCommon.ExistsUser(0, modelUser.screen_name, modelUser.screen_name, modelUser.id, D.DataType.EnumAction.Sina, ReturnUrl);
             }
             else
             {

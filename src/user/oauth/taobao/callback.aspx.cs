@@ -38,7 +38,7 @@ namespace ObriLin.taobao
                     string state = this.Request.QueryString["state"];
                     this.modelUser = this.bllHelper.CallBack(code, state);
                     string returnUrl = this.Request.QueryString["ReturnUrl"];
-                    this.bllCommon.ExistsUser(0, this.modelUser.taobao_user_nick, this.modelUser.taobao_user_nick, this.modelUser.taobao_user_id, 3, returnUrl);
+                    this.bllCommon.ExistsUser(0, this.modelUser.taobao_user_nick, this.modelUser.taobao_user_nick, this.modelUser.taobao_user_id, D.DataType.EnumAction.TaoBao, returnUrl);
                 }
                 else
                 {

@@ -32,7 +32,7 @@ public partial class user_oauth_tqq_callback : System.Web.UI.Page
 
                 modelUser = bllHelper.CallBack(code, openid, openkey, state);
                 string ReturnUrl = Request.QueryString["ReturnUrl"];
-                bllCommon.ExistsUser(0, modelUser.Name, modelUser.Nick, modelUser.OpenId, 6, ReturnUrl);
+                bllCommon.ExistsUser(0, modelUser.Name, modelUser.Nick, modelUser.OpenId, D.DataType.EnumAction.TQQ, ReturnUrl);
             }
             else
             {
