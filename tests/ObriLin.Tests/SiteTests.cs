@@ -57,6 +57,7 @@ public class SiteTests
 
         var shop = b.Get("admin/site/siteshop.aspx");
         Assert.Contains("使用金币结算", shop.Html);
+        Site.Db("UPDATE D_SiteUser SET PointName=N'点券'");   // back to the default name, which the other tests read
         Assert.Contains(">广东</option>", shop.Html);
         shop = b.PostBack(shop, fields: new() { ["DropProvince"] = "3" }, eventTarget: "DropProvince");
         Assert.Contains(">深圳</option>", shop.Html);
