@@ -8,7 +8,7 @@ using D.SQLDAL;
 namespace D.BLL
 {
     /// <summary>
-    /// 广告位（D_AdZone）：标签页面只用到列表与单个广告位，其余成员由广告模块补上
+    /// 广告位（D_AdZone）：标签页面只用到列表与单个广告位
     /// </summary>
     public class B_AdZone
     {

@@ -231,8 +231,7 @@ namespace D.BLL
         }
 
         /// <summary>
-        /// 栏目浏览权限（Charge 的 ReadColumn：0 开放，1 会员，2 指定会员组）：需要会员时游客转到提示页。
-        /// 会员登录由会员模块接入（B_User 还没有登录状态），在那之前访问者都是游客
+        /// 栏目浏览权限（Charge 的 ReadColumn：0 开放，1 会员，2 指定会员组）：不是 0 时访问者都转到提示页
         /// </summary>
         public void CallColumnPower(M_Column column)
         {

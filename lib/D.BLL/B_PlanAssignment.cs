@@ -186,7 +186,7 @@ namespace D.BLL
                     SqlHelper.ExecuteNonQuery(CommandType.Text, content[0]);
                     break;
                 default:
-                    // 5、14 备份（数据库模块）、8 查询文件（D.Garvanex 引用 D.BLL，这里调不到）、11 删除过期内容
+                    // 5、14 备份、8 查询文件（D.Garvanex 引用 D.BLL，这里调不到）、11 删除过期内容
                     return "此类任务（" + plan.PlanType + "）在本站尚不能执行";
             }
             return "执行完成";

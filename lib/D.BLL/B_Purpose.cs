@@ -13,7 +13,7 @@ using D.SQLDAL;
 namespace D.BLL
 {
     /// <summary>
-    /// 广告用途（D_Purpose）：标签页面只用到它的列表，其余成员由所属模块补上
+    /// 广告用途（D_Purpose）：标签页面只用到它的列表
     /// </summary>
     public class B_Purpose
     {

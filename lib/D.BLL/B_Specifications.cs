@@ -9,7 +9,7 @@ namespace D.BLL
     /// <summary>
     /// 商品规格（D_Specifications：Id、Name、ShowType、Content 为 "值|图片,值|图片"）。
     /// 信息中 Specifications_Id 为选中的规格组合（组合间用 $ 分开，组合内为 "规格编号…值" 用逗号分开），
-    /// Specifications 为各组合的内容（组合间用 ☂ 分开）。其余成员由商城模块补上
+    /// Specifications 为各组合的内容（组合间用 ☂ 分开）
     /// </summary>
     public class B_Specifications
     {

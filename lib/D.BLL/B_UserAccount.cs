@@ -8,7 +8,7 @@ using D.Model;
 namespace D.BLL
 {
     /// <summary>
-    /// 会员的点数与权限（其余成员由会员模块补上）
+    /// 会员的点数与权限
     /// </summary>
     public class B_UserAccount
     {

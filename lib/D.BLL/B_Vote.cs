@@ -10,7 +10,7 @@ using D.SQLDAL;
 namespace D.BLL
 {
     /// <summary>
-    /// 投票（D_Vote）：标签页面只用到它的列表，其余成员由所属模块补上
+    /// 投票（D_Vote）：标签页面只用到它的列表
     /// </summary>
     public class B_Vote
     {

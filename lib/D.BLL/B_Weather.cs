@@ -7,7 +7,7 @@ using D.SQLDAL;
 namespace D.BLL
 {
     /// <summary>
-    /// 天气（D_Weather）：标签页面只用到它的列表，其余成员由所属模块补上
+    /// 天气（D_Weather）：标签页面只用到它的列表
     /// </summary>
     public class B_Weather
     {

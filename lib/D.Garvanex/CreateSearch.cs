@@ -13,7 +13,7 @@ namespace D.Garvanex
     /// 生成模型搜索的查询结果页：页面写到网站的 FilePath + FileName，代码写到 Garvanex/aspx/search/Search_编号.aspx.cs
     /// （搜索设了自定义 Aspx.cs 时用 D_Aspxcs 中 TypeId 3 的代码）。结果页按提交的字段值（与字段同名的参数）查询模型表，
     /// 用表头代码 HeaderHtml 和循环行代码 ItemHtml（{D_F_字段名}）显示，Layout 为 DataList 时按 Column 列排。
-    /// 外面套的显示模板（Template）要由前台模板引擎解析，在它接入之前结果页只输出搜索表单和结果
+    /// 结果页只输出搜索表单和结果（不套显示模板 Template）
     /// </summary>
     public class CreateSearch
     {
