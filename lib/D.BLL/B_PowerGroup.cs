@@ -149,7 +149,7 @@ namespace D.BLL
         /// </summary>
         public bool InsertPower(int modelId, int powerId)
         {
-            return GetModelPower(modelId, powerId, 1);
+            return GetModelPower(modelId, powerId, D.Common.GetModelPowerType.Add);
         }
     }
 }

@@ -230,7 +230,7 @@ namespace D.BLL
             }
             if (model.IsLock)
                 return "您的账号已被锁定，不能登录";
-            if (model.Status == 0)
+            if (model.Status == (int)Enums.BadOrGood.Bad)
                 return "您的账户还未通过认证，不能登录";
             UpdateLogin(DateTime.Now, context.Request.UserHostAddress, userId);
             new B_UserLog().Add(userId, userName, "Login", "登录成功", 0);

@@ -535,12 +535,12 @@ CREATE TEMP VIEW IF NOT EXISTS information_schema_columns AS SELECT tdbname() AS
             {
                 case "sp_rename":
                     {
-                        string obj = Convert.ToString(args[0]), nn = Convert.ToString(args[1]), type = args.Count > 2 ? Convert.ToString(args[2]) : "";
+                        string obj = Convert.ToString(args[0]), newName = Convert.ToString(args[1]), type = args.Count > 2 ? Convert.ToString(args[2]) : "";
                         var parts = obj.Split('.').Select(x => x.Trim().Trim('[', ']')).ToArray();
                         if (type.Equals("COLUMN", StringComparison.OrdinalIgnoreCase))
-                            Query("ALTER TABLE " + TSql.Quote(parts[parts.Length - 2]) + " RENAME COLUMN " + TSql.Quote(parts[parts.Length - 1]) + " TO " + TSql.Quote(nn));
+                            Query("ALTER TABLE " + TSql.Quote(parts[parts.Length - 2]) + " RENAME COLUMN " + TSql.Quote(parts[parts.Length - 1]) + " TO " + TSql.Quote(newName));
                         else if (type.Length == 0 || type.Equals("OBJECT", StringComparison.OrdinalIgnoreCase))
-                            Query("ALTER TABLE " + TSql.Quote(parts[parts.Length - 1]) + " RENAME TO " + TSql.Quote(nn));
+                            Query("ALTER TABLE " + TSql.Quote(parts[parts.Length - 1]) + " RENAME TO " + TSql.Quote(newName));
                         colTypes = null;
                         break;
                     }

@@ -57,12 +57,12 @@ namespace D.Exam.BLL
                 int themeId;
                 if (!int.TryParse(id.Trim(), out themeId))
                     continue;
-                DataTable row = SqlHelper.ExecuteTable(CommandType.Text, "SELECT * FROM [D_Exam_Theme] WHERE [Id]=@Id", new SqlParameter("@Id", themeId));
-                if (row.Rows.Count == 0)
+                DataTable theme = SqlHelper.ExecuteTable(CommandType.Text, "SELECT * FROM [D_Exam_Theme] WHERE [Id]=@Id", new SqlParameter("@Id", themeId));
+                if (theme.Rows.Count == 0)
                     continue;
                 DataRow dr = dt.NewRow();
-                foreach (DataColumn col in row.Columns)
-                    dr[col.ColumnName] = row.Rows[0][col];
+                foreach (DataColumn col in theme.Columns)
+                    dr[col.ColumnName] = theme.Rows[0][col];
                 dr["OrderId"] = order++;
                 dt.Rows.Add(dr);
             }

@@ -133,11 +133,11 @@ namespace D.OA.BLL
         }
 
         // 条件：1 等于，2 不等于，3 大于，4 小于，5 包含；两边都是数字时按数字比较
-        private static bool Match(string value, string where, string target)
+        private static bool Match(string value, string op, string target)
         {
             decimal a, b;
             int c = decimal.TryParse(value, out a) && decimal.TryParse(target, out b) ? a.CompareTo(b) : string.Compare(value, target, StringComparison.Ordinal);
-            switch (where)
+            switch (op)
             {
                 case "1": return c == 0;
                 case "2": return c != 0;

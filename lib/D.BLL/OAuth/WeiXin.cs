@@ -222,7 +222,7 @@ namespace D.OAuth.WeiXin
                 ModelId = userModel.ModelId,
                 UserGroupId = userModel.UserGroupId,
                 LastLoginIP = Function.GetIp(),
-                Status = 1,
+                Status = (int)Enums.BadOrGood.Normal,
                 OpenLogin = u.openid,
                 UserFace = u.headimgurl
             };
