@@ -210,7 +210,7 @@ public class ModelTests
     public void TheInstalledArticleFormKeepsItsFieldsWhenAFieldIsAddedOrFiltered()
     {
         var b = AdminTests.Admin();
-        // Mono serves a rewritten page within a second or so; the generator rewrites the shipped Set_Article page and its code, both go back for the other jobs
+        // Mono serves a rewritten page within a second or so; the generator rewrites the shipped Set_Article page and its code, both go back for the other tests
         Page Form(bool generated)
         {
             var page = b.Get("admin/info/Set_Article.aspx");

@@ -78,7 +78,7 @@ public class Site : IDisposable
         return page;
     }
 
-    /// <summary>The installed site every job starts from.</summary>
+    /// <summary>The installed site every test starts from.</summary>
     public static void EnsureInstalled()
     {
         if (!installed)
