@@ -83,11 +83,11 @@ public class admin_common_swfupload_upload : System.Web.UI.Page
             int _oldheight = img.Height;
             //缩略后的宽高
 
-            int _temp100 = 100;
-            int _temp75 = 100;
+            int thumbWidth = 100;
+            int thumbHeight = 100;
 
             //缩略的尺寸宽度和高度的比例
-            float b = (float)_temp100 / _temp75;
+            float b = (float)thumbWidth / thumbHeight;
             //上传的图片宽度和高度的比例
             float b1 = (float)_oldwidth / _oldheight;
 
@@ -96,24 +96,24 @@ public class admin_common_swfupload_upload : System.Web.UI.Page
 
             if (b > b1)
             {
-                x1 = _temp75;
-                x2 = (int)System.Math.Floor(b1 * _temp75);
+                x1 = thumbHeight;
+                x2 = (int)System.Math.Floor(b1 * thumbHeight);
             }
             else
             {
-                x1 = (int)System.Math.Floor(_temp100 / b1);
-                x2 = _temp100;
+                x1 = (int)System.Math.Floor(thumbWidth / b1);
+                x2 = thumbWidth;
             }
 
-            x2 = x2 > _temp100 ? _temp100 : x2;
-            x1 = x1 > _temp75 ? _temp75 : x1;
+            x2 = x2 > thumbWidth ? thumbWidth : x2;
+            x1 = x1 > thumbHeight ? thumbHeight : x1;
 
-            bitmap = new Bitmap(_temp100, _temp75);
+            bitmap = new Bitmap(thumbWidth, thumbHeight);
             graphics = Graphics.FromImage(bitmap);
-            graphics.FillRectangle(new SolidBrush(Color.Black), new Rectangle(0, 0, _temp100, _temp75));
+            graphics.FillRectangle(new SolidBrush(Color.Black), new Rectangle(0, 0, thumbWidth, thumbHeight));
 
-            int circleX = (_temp100 - x2) / 2;
-            int circleY = (_temp75 - x1) / 2;
+            int circleX = (thumbWidth - x2) / 2;
+            int circleY = (thumbHeight - x1) / 2;
 
             graphics.InterpolationMode = System.Drawing.Drawing2D.InterpolationMode.HighQualityBicubic;
 
