@@ -16,8 +16,10 @@ public partial class admin_ask_putonglist : System.Web.UI.Page
     private B_Style bllStyle = new B_Style();
 
     private B_Common bllCommon = new B_Common();
+    private B_Admin bllAdmin = new B_Admin();
     protected void Page_Load(object sender, EventArgs e)
     {
+        bllAdmin.CheckIsLogin();
         if (!Page.IsPostBack)
         {
             CssName.Attributes.Add("href", "../css/skin/" + Function.GetCssName() + "/css.css");

@@ -39,10 +39,12 @@ public class admin_column_ColumnInsertHtml : System.Web.UI.Page, System.Web.Sess
     M_Column modelColumn = new M_Column();
     B_Model bllModel = new B_Model();
     B_ExpandField bllExpandField = new B_ExpandField();
+    B_Admin bllAdmin = new B_Admin();
 
     private int ColId = 0, TypeId = 0;
     protected void Page_Load(object sender, EventArgs e)
     {
+        bllAdmin.CheckIsLogin("Column");
         if (!string.IsNullOrEmpty(Request.QueryString["ColId"]))
         {
             try

@@ -18,9 +18,11 @@ public partial class admin_column_ExpandFieldList : System.Web.UI.Page
     private D.BLL.B_ExpandField bllExpandField = new B_ExpandField();
     private D.BLL.B_Column bllColumn = new B_Column();
     private D.Model.M_Column modelColumn = new D.Model.M_Column();
+    private D.BLL.B_Admin bllAdmin = new B_Admin();
     private int ColId;
     protected void Page_Load(object sender, EventArgs e)
     {
+        bllAdmin.CheckIsLogin("Column");
 
         #region 获取栏目编号
         if (!string.IsNullOrEmpty(Request.QueryString["ColId"]))

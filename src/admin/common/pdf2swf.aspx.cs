@@ -15,9 +15,10 @@ public partial class admin_common_pdf2swf : System.Web.UI.Page
     B_UpLoadFile bllUpLoadFile = new D.BLL.B_UpLoadFile();
     protected string ControlId = string.Empty;
     B_2swf bll2swf = new B_2swf();
+    B_Admin bllAdmin = new B_Admin();
     protected void Page_Load(object sender, EventArgs e)
     {
-        Response.Cache.SetNoStore();
+        Response.Cache.SetNoStore(); bllAdmin.CheckIsLogin();
         if (!string.IsNullOrEmpty(Request.QueryString["ControlId"]))
         {
             try

@@ -22,6 +22,7 @@ public partial class admin_create_createtatal : System.Web.UI.Page
 
     protected void Page_Load(object sender, EventArgs e)
     {
+        bllAdmin.CheckIsLogin();
         modelSite = bllSite.GetModel();
 
         if (!this.Page.IsPostBack)

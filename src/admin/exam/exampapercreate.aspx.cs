@@ -100,6 +100,7 @@ public partial class admin_exam_exampapercreate : System.Web.UI.Page
         switch (e.CommandName.ToLower())
         {
             case ("delete"):
+                bllAdmin.CheckIsLogin("ExamDeletePaper", "exam");
                 bllExamPaper.Delete(examPaperId);
                 break;
             case ("create"):

@@ -17,9 +17,11 @@ public partial class admin_model_usemorewhere : System.Web.UI.Page
     private M_MoreWhere modelMoreWhere = new M_MoreWhere();
     private B_Field bllField = new B_Field();
     private M_Field modelField = new M_Field();
+    private B_Admin bllAdmin = new B_Admin();
     private int Id;
     protected void Page_Load(object sender, EventArgs e)
     {
+        bllAdmin.CheckIsLogin();
         if(!Page.IsPostBack)
         {
             CssName.Attributes.Add("href", "../css/skin/" + Function.GetCssName() + "/css.css");

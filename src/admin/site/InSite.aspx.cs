@@ -28,6 +28,7 @@ public partial class admin_site_InSite : System.Web.UI.Page
 
     protected void Page_Load(object sender, EventArgs e)
     {
+        bllAdmin.CheckIsLogin();
             if (!string.IsNullOrEmpty(Request.QueryString["siteId"]))
             {
                 try

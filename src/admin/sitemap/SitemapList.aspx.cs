@@ -16,6 +16,7 @@ public partial class admin_sitemap_SitemapList : System.Web.UI.Page
     D.BLL.B_Create bllCreate = new D.BLL.B_Create();
     protected void Page_Load(object sender, EventArgs e)
     {
+        bllAdmin.CheckIsLogin("Sitemap");
         if (Page.IsPostBack == false)
         {
 

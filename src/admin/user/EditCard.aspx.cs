@@ -7,9 +7,11 @@ public partial class admin_user_EditCard : System.Web.UI.Page
     D.Model.M_Card modelCard = new D.Model.M_Card();
     D.BLL.B_SiteUser bllSiteUser = new D.BLL.B_SiteUser();
     D.Model.M_SiteUser modelSiteUser = new D.Model.M_SiteUser();
+    D.BLL.B_Admin bllAdmin = new D.BLL.B_Admin();
     int Id;
     protected void Page_Load(object sender, EventArgs e)
     {
+        bllAdmin.CheckIsLogin("Card");
         if (!String.IsNullOrEmpty(Request.QueryString["Id"]))
         {
             try
