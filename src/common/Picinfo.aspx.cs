@@ -37,6 +37,8 @@ public partial class common_picinfo : System.Web.UI.Page
                 System.Drawing.Image img;
                 try
                 {
+                    if (!System.IO.Path.GetFullPath(imgurl).StartsWith(Server.MapPath(D.Common.Param.ApplicationRootPath + "/" + D.Common.Function.GetUploadFolder()) + System.IO.Path.DirectorySeparatorChar))
+                        throw new System.IO.FileNotFoundException(imgurl);
                     img = System.Drawing.Image.FromFile(imgurl.Replace("\\", "\\\\"));
                     Literal1.Text = "<script>PreviewImg(\"" + imgurl.Replace("\\", "\\\\\\\\") + "\",'" + img.Width.ToString() + "','" + img.Height.ToString() + "')</script>";
                 }

@@ -51,7 +51,7 @@ public partial class admin_common_SelectUploadFile : System.Web.UI.Page
             try { showtype = int.Parse(Request.QueryString["showtype"]); }
             catch { }
         }
-        if (!string.IsNullOrEmpty(Request.QueryString["upload"]))
+        if (!string.IsNullOrEmpty(Request.QueryString["upload"]) && Request.QueryString["upload"].IndexOf("..") == -1)
         {
             try { upload = Request.QueryString["upload"]; }
             catch { }

@@ -61,7 +61,7 @@ public partial class admin_common_SelectUploadFile2 : System.Web.UI.Page
             }
         }
         #endregion
-        if (!string.IsNullOrEmpty(Request.QueryString["upload"])) //上传类型 通过这个参数为后来模型的多上传做准备
+        if (!string.IsNullOrEmpty(Request.QueryString["upload"]) && Request.QueryString["upload"].IndexOf("..") == -1) //上传类型 通过这个参数为后来模型的多上传做准备
         {
             try
             {

@@ -59,6 +59,7 @@ public partial class admin_oa_email_down : System.Web.UI.Page
         }
         if (filePath.Length == 0) Function.AdminMsg(0, "<li>文件不存在</li><li><a href='javascript:window.history.back()'>返回上一页</a></li>");
         filePath = Server.MapPath(Param.ApplicationRootPath + "/" + Function.GetUploadFolder() + "/oa/" + filePath);
+        if (!Path.GetFullPath(filePath).StartsWith(Server.MapPath(Param.ApplicationRootPath + "/" + Function.GetUploadFolder() + "/oa") + Path.DirectorySeparatorChar)) Function.AdminMsg(0, "<li>文件不存在</li><li><a href='javascript:window.history.back()'>返回上一页</a></li>");
         bllDownLoadFile.DownLoad(filePath, fileName + Path.GetExtension(filePath));
     }
 }
