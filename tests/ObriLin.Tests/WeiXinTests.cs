@@ -100,6 +100,8 @@ public class WeiXinTests
         Assert.Contains("WX20261210", pay.Html);
         Assert.Contains("prepay_id=wx", pay.Html);
         Assert.Contains("未付款", b.Get($"user/m/weixin/wxpayuccess.aspx?OrderId={order}").Html);
+        b.Get(WeiXin + "pay?out_trade_no=WX20261210&key=otherkey");   // a notification signed with another merchant's key
+        Assert.Contains("未付款", b.Get($"user/m/weixin/wxpayuccess.aspx?OrderId={order}").Html);
         Assert.Contains("SUCCESS", b.Get(WeiXin + "pay?out_trade_no=WX20261210&key=paykey").Html);   // the stand-in notifies wxpaynotify_url
         Assert.Contains("已付款", b.Get($"user/m/weixin/wxpayuccess.aspx?OrderId={order}").Html);
     }

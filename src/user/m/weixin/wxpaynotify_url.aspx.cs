@@ -42,17 +42,20 @@ public partial class user_m_weixin_wxpaynotify_url : System.Web.UI.Page
      
          string result_code = xd.SelectSingleNode("/xml/result_code").InnerText;
          string return_code = xd.SelectSingleNode("/xml/return_code").InnerText;
-
+         System.Collections.Generic.SortedDictionary<string, string> p = new System.Collections.Generic.SortedDictionary<string, string>(StringComparer.Ordinal);
+         foreach (System.Xml.XmlNode n in xd.DocumentElement.ChildNodes) p[n.Name] = n.InnerText;
          
-         if (return_code == "SUCCESS" && result_code == "SUCCESS")
+         if (return_code == "SUCCESS" && result_code == "SUCCESS" && p.ContainsKey("sign") && p["sign"] == D.OAuth.WeiXin.pay.Interface_WxPay.Sign(p, modelWeiXin.apikey))
          {
              string out_trade_no = xd.SelectSingleNode("/xml/out_trade_no").InnerText;
              string transaction_id = xd.SelectSingleNode("/xml/transaction_id").InnerText;
              string total_fee = xd.SelectSingleNode("/xml/total_fee").InnerText;
 
-             bllShopOrders.UpdateOrderStatus(out_trade_no, 1, 2);
-
              modelShopOrders = bllShopOrders.GetModel(out_trade_no);
+             if (modelShopOrders == null || total_fee != ((int)Math.Round(modelShopOrders.TatalMoney * 100)).ToString())
+                 return;
+
+             bllShopOrders.UpdateOrderStatus(out_trade_no, 1, 2);
       
              #region 提成操作-----------------------
 
