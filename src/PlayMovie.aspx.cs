@@ -28,6 +28,7 @@ public partial class PlayMovie : System.Web.UI.Page
     B_Common bllCommon = new B_Common();
     B_MovieType bllMovieType = new B_MovieType();
     B_Field bllField = new B_Field();
+    B_UserAccount bllUserAccount = new B_UserAccount();
 
     protected void Page_Load(object sender, EventArgs e)
     {
@@ -107,6 +108,7 @@ public partial class PlayMovie : System.Web.UI.Page
             }
             catch { }
         }
+        bllUserAccount.CallInfoPower(modelInfoModel, modelColumn, rowInfo, "ReadInfo");
         string PlayUrl = bllCreate.CreateMoviePage(modelInfoModel, null, rowInfo, P, Function.IsMobile());
         DataRow drField = bllField.GetOneField(modelInfoModel.TableName, fieldname);
         Response.Write(bllMovieType.GetPlayCode(modelInfoModel, PlayUrl, rowInfo, fieldname, drField, Index));

@@ -21,6 +21,14 @@ namespace D.BLL
             dal.Delete(id);
         }
 
+        /// <summary>
+        /// 删除会员 userId 的一条收藏
+        /// </summary>
+        public void Delete(int id, int userId)
+        {
+            dal.Delete("[Id]=@Id AND [UserId]=@UserId", new SqlParameter("@Id", id), new SqlParameter("@UserId", userId));
+        }
+
         public int Add(M_UserFavorite model)
         {
             return dal.Add(model);

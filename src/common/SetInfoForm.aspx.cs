@@ -92,7 +92,7 @@ public partial class common_SetInfoForm : System.Web.UI.Page, IRequiresSessionSt
                             switch (dtField.Rows[i]["Name"].ToString().ToLower())
                             {
                                 case "userid":
-                                    if (Request.Cookies["ObriLinUser"] != null)
+                                    if (bllUser.GetLoginModel() != null)
                                     {
                                         FieldValue = Request.Cookies["ObriLinUser"]["UserId"];
                                     }
@@ -121,7 +121,7 @@ public partial class common_SetInfoForm : System.Web.UI.Page, IRequiresSessionSt
                                     FieldValue = D.Common.IPLocation.IPLocate(D.Common.Function.GetIp()).Split(' ')[1];
                                     break;
                                 case "adminid":
-                                    if (Request.Cookies["ObriLinAdmin"] != null)
+                                    if (new B_Admin().GetLoginModel() != null)
                                     {
                                         FieldValue = Request.Cookies["ObriLinAdmin"]["AdminId"];
                                     }
@@ -166,7 +166,7 @@ public partial class common_SetInfoForm : System.Web.UI.Page, IRequiresSessionSt
                             {
                                 try
                                 {
-                                    FieldValue = Request.Form[B_FieldStyle.Prefix + FieldName].Replace("<div style=\"page-break-after: always\"><span style=\"display: none\">&nbsp;</span></div>", "{D:PAGE}");
+                                    FieldValue = new Ganss.Xss.HtmlSanitizer().Sanitize(Request.Form[B_FieldStyle.Prefix + FieldName].Replace("<div style=\"page-break-after: always\"><span style=\"display: none\">&nbsp;</span></div>", "{D:PAGE}"));
                                 }
                                 catch { }
                             }

@@ -97,7 +97,7 @@ public partial class common_SetInfoModel : System.Web.UI.Page,IRequiresSessionSt
                             string fieldName = dtField.Rows[i]["Name"].ToString().ToLower();
                             if (fieldName == "userid")
                             {
-                                if (Request.Cookies["ObriLinUser"] == null)
+                                if (bllUser.GetLoginModel() == null)
                                 {
                                     strValue = "0";
                                 }
@@ -142,7 +142,7 @@ public partial class common_SetInfoModel : System.Web.UI.Page,IRequiresSessionSt
                             }
                             else if (fieldName == "adminid")
                             {
-                                if (Request.Cookies["ObriLinAdmin"] == null)
+                                if (new B_Admin().GetLoginModel() == null)
                                 {
                                     strValue = "0";
                                 }
@@ -199,6 +199,7 @@ public partial class common_SetInfoModel : System.Web.UI.Page,IRequiresSessionSt
                                     strValue = System.Text.RegularExpressions.Regex.Replace(strValue, @"<div style=""page-break-after:((?:.|\n)*?)</div>", "{D:PAGE}", System.Text.RegularExpressions.RegexOptions.IgnoreCase);
                                     strValue = System.Text.RegularExpressions.Regex.Replace(strValue, @"<hr style=""page-break-after:((?:.|\\n)*?)/>", "{D:PAGE}", System.Text.RegularExpressions.RegexOptions.IgnoreCase);
                                     strValue = System.Text.RegularExpressions.Regex.Replace(strValue, @"_baidu_page_break_tag_", "{D:PAGE}", System.Text.RegularExpressions.RegexOptions.IgnoreCase);
+                                    strValue = new Ganss.Xss.HtmlSanitizer().Sanitize(strValue);
                                 }
                                 catch
                                 {

@@ -78,12 +78,12 @@ public partial class user_reg : System.Web.UI.Page
             {
             }
         }
-        //如果UserGroupId不为0,判断该用户组是否存在
+        //如果UserGroupId不为0,判断该用户组是否存在且属于本注册模型
         if (UserGroupId != 0)
         {
             D.Model.M_UserGroup modelL = new D.Model.M_UserGroup();
             modelL = bllUserGroup.GetModel(UserGroupId);
-            if (modelL == null) D.Common.Function.UserMsg(0, "<li>指定用户组不存在</li><li><a href='javascript:window.history.back()'>返回上一页</a></li>");
+            if (modelL == null || modelL.ModelId != ModelId) D.Common.Function.UserMsg(0, "<li>指定用户组不存在</li><li><a href='javascript:window.history.back()'>返回上一页</a></li>");
         }
         if (!string.IsNullOrEmpty(Request.QueryString["UserId"]))
         {

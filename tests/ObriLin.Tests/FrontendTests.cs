@@ -272,5 +272,7 @@ public class FrontendTests
         Assert.Contains("<video src=\"http://example.com/b.mp4\" width=\"320\" height=\"240\"", page);
         Assert.Contains("<video src=\"/upload/femovie/a.mp4\"", b.Get($"PlayMovie.aspx?ModelId={model}&Id={id}&fieldname=Video").Html);
         Assert.Equal(2, Convert.ToInt32(Site.Db($"SELECT Video_Click FROM D_U_femovie WHERE Id={id}")));
+        var members = NewColumn("femovie", 0, new() { ["RadioReadColumn"] = "1" });
+        Assert.Contains("该栏目只对会员开放", b.Get($"PlayMovie.aspx?ModelId={model}&ColId={members}&Id={id}&fieldname=Video").Html);
     }
 }

@@ -39,7 +39,7 @@ public partial class user_exam_showanswer : System.Web.UI.Page
             if (modelResult != null && modelResult.UserId == UserId)
             {
                 modelTheme = bllTheme.GetModel(ThemeId);
-                if (modelTheme != null)
+                if (modelTheme != null && System.Text.RegularExpressions.Regex.IsMatch(modelResult.Theme, "[=,]" + ThemeId + "([,;]|$)"))
                 {
                     LitQuestion.Text = modelTheme.Question;
                     txtAnswer.Text = modelTheme.Answer;

@@ -94,7 +94,7 @@ public class user_m_reg : System.Web.UI.Page, IRequiresSessionState
         {
             M_UserGroup modelApplyUserGroup = new M_UserGroup();
             modelApplyUserGroup = bllUserGroup.GetModel(UserGroupId);
-            if (modelApplyUserGroup == null) D.Common.Function.UserMsg(0, "<li>指定用户组不存在</li>" + "<li><a href='javascript:window.history.back()'>返回上一页</a></li>");
+            if (modelApplyUserGroup == null || modelApplyUserGroup.ModelId != ModelId) D.Common.Function.UserMsg(0, "<li>指定用户组不存在</li>" + "<li><a href='javascript:window.history.back()'>返回上一页</a></li>");
         }
 
 

@@ -67,7 +67,7 @@ public partial class user_other_UserFavoriteList : System.Web.UI.Page
             for (int i = 0; i < RepFavorite.Items.Count; i++)
             {
                 if (((CheckBox)RepFavorite.Items[i].FindControl("CheckBox1")).Checked)
-                    bllUserFavorite.Delete(int.Parse(((TextBox)RepFavorite.Items[i].FindControl("TextBox1")).Text));
+                    bllUserFavorite.Delete(int.Parse(((TextBox)RepFavorite.Items[i].FindControl("TextBox1")).Text), modelUser.UserId);
             }
             FavoriteBind();
         }     

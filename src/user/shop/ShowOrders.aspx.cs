@@ -82,6 +82,7 @@ public class user_shop_ShowOrders : System.Web.UI.Page, System.Web.SessionState.
             catch { }
         }
         modelShopOrders = bllShopOrders.GetModel(OrderNum);
+        if (modelShopOrders == null || modelShopOrders.UserId != modelUser.UserId) D.Common.Function.UserMsg(0, "<li>订单不存在</li><li><a href='javascript:window.history.back()'>返回上一页</a></li>");
         OrderId = modelShopOrders.OrderId;
         if (!Page.IsPostBack)
         {

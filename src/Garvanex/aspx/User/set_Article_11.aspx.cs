@@ -369,7 +369,7 @@ public class Garvanex_aspx_User_Set_Article_11 : System.Web.UI.Page, System.Web.
         }
         else
         {
-            if (Request.Cookies["ObriLinAdmin"] != null)
+            if (bllAdmin.GetLoginModel() != null)
             {
                 AdminId = Request.Cookies["ObriLinAdmin"]["AdminId"];
             }
