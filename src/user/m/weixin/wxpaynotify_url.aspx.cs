@@ -42,6 +42,7 @@ public partial class user_m_weixin_wxpaynotify_url : System.Web.UI.Page
      
          string result_code = xd.SelectSingleNode("/xml/result_code").InnerText;
          string return_code = xd.SelectSingleNode("/xml/return_code").InnerText;
+
          System.Collections.Generic.SortedDictionary<string, string> p = new System.Collections.Generic.SortedDictionary<string, string>(StringComparer.Ordinal);
          foreach (System.Xml.XmlNode n in xd.DocumentElement.ChildNodes) p[n.Name] = n.InnerText;
          
