@@ -78,6 +78,7 @@ public partial class PlayMovie : System.Web.UI.Page
         if (modelInfoModel == null) Function.UserMsg(0, "<li>模型数据读取错误或已删除</li><li><a href='javascript:' onclick='window.close()'>关闭本页</a></li>");
         DataRow rowInfo = bllInfo.GetInfo(modelInfoModel.TableName, "Id", Id);
         if (rowInfo == null) Function.UserMsg(0, "<li>内容数据读取错误或已删除</li><li><a href='javascript:' onclick='window.close()'>关闭本页</a></li>");
+        if (bllCreate.CheckColumn(rowInfo, "IsDelete") && (rowInfo["IsDelete"].ToString() == "1" || rowInfo["IsDelete"].ToString().ToLower() == "true")) Function.UserMsg(0, "<li>内容数据读取错误或已删除</li><li><a href='javascript:' onclick='window.close()'>关闭本页</a></li>");
         if (!bllCreate.CheckColumn(rowInfo, fieldname)) Function.UserMsg(0, "<li>指定内容不存在或已删除</li><li><a href='javascript:' onclick='window.close()'>关闭本页</a></li>");
         modelColumn = bllColumn.GetModel(ColId);
         modelSite = bllSite.GetModel();

@@ -108,8 +108,8 @@ namespace D.BLL
                     using (ZipArchive zip = ZipFile.OpenRead(file))
                         foreach (ZipArchiveEntry entry in zip.Entries)
                         {
-                            string target = Path.Combine(Param.SiteRootPath, entry.FullName);
-                            if (entry.FullName.EndsWith("/"))
+                            string target = Path.GetFullPath(Path.Combine(Param.SiteRootPath, entry.FullName));
+                            if (entry.FullName.EndsWith("/") || !target.StartsWith(Path.GetFullPath(Param.SiteRootPath).TrimEnd(Path.DirectorySeparatorChar) + Path.DirectorySeparatorChar))
                                 continue;
                             Directory.CreateDirectory(Path.GetDirectoryName(target));
                             entry.ExtractToFile(target, true);

@@ -21,11 +21,11 @@ namespace D.BLL
         }
 
         /// <summary>
-        /// 投票项加一票
+        /// 投票 itemId 的投票项加一票
         /// </summary>
-        public void AddNumber(int id)
+        public void AddNumber(int id, int itemId)
         {
-            SqlHelper.ExecuteNonQuery(CommandType.Text, "UPDATE [D_VoteResult] SET [Number]=[Number]+1 WHERE [Id]=@Id", new SqlParameter("@Id", id));
+            SqlHelper.ExecuteNonQuery(CommandType.Text, "UPDATE [D_VoteResult] SET [Number]=[Number]+1 WHERE [Id]=@Id AND [ItemId]=@ItemId", new SqlParameter("@Id", id), new SqlParameter("@ItemId", itemId));
         }
 
         private ITable<M_VoteResult> dal = new Table<M_VoteResult>("D_VoteResult", "Id");

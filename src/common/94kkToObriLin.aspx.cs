@@ -329,9 +329,10 @@ public partial class common_94kkToObriLin : System.Web.UI.Page
         sqlstring = "select hits,replynum from [KK_Topic] where topicid=" + oldTid + "";
         DataTable dtCount = AccHelper.ExecuteTable(CommandType.Text, sqlstring, connString);
         sqlstring = "update [dnt_topics] set views=@views,replies=@replies where tid=" + newTid + "";
-        OutSqlHelper.ExecuteNonQuery(CommandType.Text, sqlstring, sqlconn, new SqlParameter[] {
-            new SqlParameter("@views", dtCount.Rows[0][0].ToString()),
-            new SqlParameter("@replies", dtCount.Rows[0][1].ToString()) });
+        if (dtCount.Rows.Count > 0)
+            OutSqlHelper.ExecuteNonQuery(CommandType.Text, sqlstring, sqlconn, new SqlParameter[] {
+                new SqlParameter("@views", dtCount.Rows[0][0].ToString()),
+                new SqlParameter("@replies", dtCount.Rows[0][1].ToString()) });
         DiscuzSession session = DiscuzSessionHelper.GetSession();
         string conbase = string.Empty;
         string nickName = "admin";

@@ -25,7 +25,7 @@ public partial class common_GetLabelToJs : System.Web.UI.Page
                 //则返回数据
                 string Str = bllCreate.GetTemplateContent(modelLabel.Name);
 
-                Response.Write("document.write(\"" + Str + "\");");
+                Response.Write("document.write(\"" + HttpUtility.JavaScriptStringEncode(Str) + "\");");
             }
             else
             {

@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using System.Web;
 using System.Web.UI.WebControls;
 using System.Web.Security;
@@ -144,7 +145,7 @@ public partial class common_submitvote : System.Web.UI.Page
         }
 
         if (v.EndsWith(",")) v = v.Substring(0, v.Length - 1);
-        foreach (string i in v.Split(',')) bllVoteResult.AddNumber(int.Parse(i));
+        foreach (int i in v.Split(',').Select(int.Parse).Distinct()) bllVoteResult.AddNumber(i, ItemId);
         Response.Write("100☂" + ItemId + "☂" + styleId + "☂" + Param.ApplicationRootPath);
     }
 

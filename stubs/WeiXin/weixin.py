@@ -8,7 +8,7 @@
 # GET  /connect/oauth2/authorize?redirect_uri=&state=   sends the browser back to redirect_uri with a one-time code and the
 #                                            state; the user is the cookie's (or "wxuser"); his openid is "o" + md5(name)[:20]
 # GET  /sns/oauth2/access_token?code=        the token and openid for a code issued here (errcode 40029 "invalid code" otherwise)
-# GET  /sns/userinfo, /cgi-bin/user/info?openid=   the user's openid and nickname
+# GET  /sns/userinfo, /cgi-bin/user/info?openid=   the user's openid and nickname (and, from sns/userinfo, a head image address)
 # POST /pay/unifiedorder (XML)               keeps the order as FOLDER/pay/<out_trade_no>.json, unpaid; answers a prepay_id
 # GET  /status?out_trade_no=                 "unpaid" or "paid"
 # GET  /pay?out_trade_no=&key=               only a test's own call: marks the order paid and posts WeChat Pay's result
@@ -73,7 +73,7 @@ class WeiXin(http.server.BaseHTTPRequestHandler):
             name = tokens.get(q.get("access_token", ""))
             if name is None or openid(name) != q.get("openid"):
                 return self.answer({"errcode": 40001, "errmsg": "invalid credential"})
-            return self.answer({"openid": openid(name), "nickname": name, "headimgurl": ""})
+            return self.answer({"openid": openid(name), "nickname": name, "headimgurl": "http://wx.qlogo.cn/mmopen/%s/0" % openid(name)})
         if url.path == "/cgi-bin/user/info":
             return self.answer({"openid": q.get("openid", ""), "nickname": "wx" + q.get("openid", "")[-6:], "headimgurl": ""})
         if not os.path.exists(order_path(q.get("out_trade_no", ""))):

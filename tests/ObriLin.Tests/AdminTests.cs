@@ -75,7 +75,7 @@ public class AdminTests
     public void BackOfficePagesSendAGuestToTheSignIn()
     {
         foreach (var page in new[] { "ask/PutongList.aspx", "column/ColumnInsertHtml.aspx?ColId=1", "column/ExpandFieldList.aspx?ColId=1", "common/pdf2swf.aspx",
-            "create/createtatal.aspx", "model/usemorewhere.aspx", "site/InSite.aspx", "user/EditCard.aspx", "sitemap/SitemapList.aspx" })
+            "create/createtatal.aspx", "model/usemorewhere.aspx", "site/InSite.aspx", "user/EditCard.aspx", "sitemap/SitemapList.aspx", "ask/site.aspx" })
             Assert.EndsWith("admin/login.aspx", new Browser().Get("admin/" + page).Url);
     }
 

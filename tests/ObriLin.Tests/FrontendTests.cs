@@ -262,7 +262,7 @@ public class FrontendTests
     [Fact]
     public void AMovieIsPlayedThroughTheModelsMovieTemplate()
     {
-        Site.Db("CREATE TABLE D_U_femovie (Id int IDENTITY(1,1) NOT NULL PRIMARY KEY, Title nvarchar(255) NULL, Video ntext NULL, Video_Click int NOT NULL DEFAULT (0), AddTime datetime NULL)");
+        Site.Db("CREATE TABLE D_U_femovie (Id int IDENTITY(1,1) NOT NULL PRIMARY KEY, Title nvarchar(255) NULL, Video ntext NULL, Video_Click int NOT NULL DEFAULT (0), AddTime datetime NULL, IsDelete bit NOT NULL DEFAULT (0))");
         var model = Site.Db("INSERT INTO D_InfoModel (ModelName,ModelEnName,TableName,UploadPath,Charge) VALUES (N'影视','femovie','D_U_femovie','femovie','IPLimit=0'); SELECT SCOPE_IDENTITY()");
         Site.Db("INSERT INTO D_Field (TableName,Name,Alias,FieldData,DataType,Content) VALUES ('D_U_femovie','Video',N'视频','movie','ntext','Columns=1$Width=320$Height=240$')");
         var id = Site.Db("INSERT INTO D_U_femovie (Title,Video,AddTime) VALUES (N'一部电影',N'第一集|a.mp4,第二集|http://example.com/b.mp4',GETDATE()); SELECT SCOPE_IDENTITY()");
@@ -274,5 +274,7 @@ public class FrontendTests
         Assert.Equal(2, Convert.ToInt32(Site.Db($"SELECT Video_Click FROM D_U_femovie WHERE Id={id}")));
         var members = NewColumn("femovie", 0, new() { ["RadioReadColumn"] = "1" });
         Assert.Contains("该栏目只对会员开放", b.Get($"PlayMovie.aspx?ModelId={model}&ColId={members}&Id={id}&fieldname=Video").Html);
+        Site.Db($"UPDATE D_U_femovie SET IsDelete=1 WHERE Id={id}");   // in the recycle bin
+        Assert.Contains("内容数据读取错误或已删除", b.Get($"PlayMovie.aspx?ModelId={model}&Id={id}&fieldname=Video").Html);
     }
 }

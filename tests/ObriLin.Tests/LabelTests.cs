@@ -55,6 +55,7 @@ public class LabelTests
         Assert.Contains($"<li><a href=\"/Info.aspx?ModelId={ArticleModel}&ColId=0&Id={c}\">第二篇新文</a></li><li><a href=\"/Info.aspx?ModelId={ArticleModel}&ColId=0&Id={a}\">第一篇新文</a></li>", preview);
         Assert.DoesNotContain("旧的一篇", preview);
         Assert.Contains("js/ObriLin.js", preview);
+        Assert.Contains($"href=\\\"/Info.aspx?ModelId={ArticleModel}", b.Get($"common/GetLabelToJs.aspx?labelId={label}").Html);   // a string the script can read
 
         // the label edited: five items show the older one too, then only those of the last two days; then deleted
         var edit = b.Get($"admin/label/SetLabel.aspx?LabelId={label}");

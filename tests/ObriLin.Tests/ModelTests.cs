@@ -200,6 +200,7 @@ public class ModelTests
         var b = AdminTests.Admin();
         AddModel(b, "公告", "Notice");
         Site.Db("INSERT INTO D_U_Notice (AdminId,AdminName,AddTime) VALUES (1,'admin',GETDATE()); INSERT INTO D_U_Notice (AdminId,AdminName,AddTime) VALUES (1,'admin',GETDATE())");
+        Site.Db("INSERT INTO D_U_Notice (AdminId,AdminName,AddTime) VALUES (1,'admin',DATEADD(day,1,GETDATE()))");   // after the chosen end date (today)
         var page = b.Get("admin/model/tongjiadminsubmit.aspx");
         var model = ModelId("Notice").ToString();
         Assert.Contains("开始日期不能够小于结束日期", b.PostBack(page, "Button1", new() { ["DropInfoModel"] = model, ["txtStartTime"] = "2030-01-01" }).Html);

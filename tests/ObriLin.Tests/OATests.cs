@@ -27,9 +27,10 @@ public class OATests
         var b = AdminTests.Admin();
         Assert.Contains("成功添加部门", b.PostBack(b.Get("admin/oa/setdepartment.aspx"), "Button1", new() { ["txtName"] = "总部", ["txtOrderId"] = "1" }).Html);
         int parent = Site.Id("SELECT Id FROM D_OA_Department WHERE Name=N'总部'");
-        b.PostBack(b.Get("admin/oa/setdepartment.aspx"), "Button1", new() { ["txtName"] = "研发", ["txtOrderId"] = "1", ["DropParentId"] = parent.ToString() });
+        b.PostBack(b.Get("admin/oa/setdepartment.aspx"), "Button1", new() { ["txtName"] = "研发", ["txtOrderId"] = "1", ["DropParentId"] = parent.ToString(), ["txtDuty"] = "研发 & 测试" });
         int child = Site.Id("SELECT Id FROM D_OA_Department WHERE Name=N'研发'");
         var edit = b.Get($"admin/oa/setdepartment.aspx?Id={child}");
+        Assert.Equal("研发 & 测试", edit.Fields["txtDuty"].Trim());
         Assert.Contains("成功修改部门", b.PostBack(edit, "Button1", new() { ["txtName"] = "研发部", ["txtManager"] = "张工" }).Html);
         var list = b.Get("admin/oa/departmentList.aspx");
         Assert.Matches("├ 总部.*│ ├ 研发部.*张工", list.Html.Replace("\n", " "));

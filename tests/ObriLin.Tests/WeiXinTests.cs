@@ -77,6 +77,7 @@ public class WeiXinTests
         var home = b.Get("user/weixin.aspx?getreurl=" + Uri.EscapeDataString("/user/Welcome.aspx"));
         Assert.DoesNotContain("login.aspx", home.Url);
         Assert.Contains("wxalice", home.Html);
+        Assert.Contains("src=\"http://wx.qlogo.cn/mmopen/", b.Get("user/m/setface.aspx").Html);   // his WeChat head image
         Assert.Equal(1, Convert.ToInt32(Site.Db("SELECT COUNT(*) FROM D_User WHERE UserName LIKE 'wxalice%'")));
     }
 
@@ -92,9 +93,13 @@ public class WeiXinTests
     [Fact]
     public void WeChatPaymentIsUnpaidUntilTheStandInIsTold()
     {
+        WeChatUser("wxseller").Get("user/weixin.aspx");
+        var admin = AdminTests.Admin();
+        admin.PostBack(admin.Get("admin/weixin/site.aspx"), "btnSubmit", new() { ["radshoptichengtime"] = "1", ["txtshopticheng"] = "10", ["txtshopshourutxt"] = "提成到账" });
         var b = WeChatUser("wxbuyer");
         b.Get("user/weixin.aspx");
         var user = Site.Db("SELECT UserId FROM D_User WHERE UserName='wxbuyer'");
+        Site.Db($"UPDATE D_User SET ParentId=(SELECT UserId FROM D_User WHERE UserName='wxseller') WHERE UserId={user}");   // wxseller brought him in
         var order = Site.Db($"INSERT INTO D_ShopOrders (OrderNum,UserId,UserName,Consignee,Address,Tel,TatalPrice,DeliverPrice,TatalMoney,AddTime) VALUES ('WX20261210',{user},'wxbuyer',N'张三',N'广州','13800000000',12.5,0,12.5,GETDATE()); SELECT SCOPE_IDENTITY()");
         var pay = b.Get($"user/m/weixin/pay.aspx?OrderId={order}");
         Assert.Contains("WX20261210", pay.Html);
@@ -102,7 +107,11 @@ public class WeiXinTests
         Assert.Contains("未付款", b.Get($"user/m/weixin/wxpayuccess.aspx?OrderId={order}").Html);
         b.Get(WeiXin + "pay?out_trade_no=WX20261210&key=otherkey");   // a notification signed with another merchant's key
         Assert.Contains("未付款", b.Get($"user/m/weixin/wxpayuccess.aspx?OrderId={order}").Html);
+        decimal Money() => Convert.ToDecimal(Site.Db("SELECT Money FROM D_User WHERE UserName='wxseller'"));
+        var before = Money();
         Assert.Contains("SUCCESS", b.Get(WeiXin + "pay?out_trade_no=WX20261210&key=paykey").Html);   // the stand-in notifies wxpaynotify_url
         Assert.Contains("已付款", b.Get($"user/m/weixin/wxpayuccess.aspx?OrderId={order}").Html);
+        Assert.Contains("SUCCESS", b.Get(WeiXin + "pay?out_trade_no=WX20261210&key=paykey").Html);   // WeChat Pay sends the notification again
+        Assert.Equal(before + 1.25m, Money());   // his 10% once
     }
 }

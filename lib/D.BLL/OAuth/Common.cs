@@ -105,7 +105,7 @@ namespace D.OAuth
     public class oauth
     {
         /// <summary>
-        /// response_type 为 adminlogin 时：openid 为管理员用户名，response_param 为动态参数（如时间），
+        /// response_type 为 adminlogin 时：openid 为管理员用户名，response_param 为动态参数（当时的时间，与服务器相差五分钟以内），
         /// response_key 须为 MD5(openid + 管理员密码的 MD5 + response_param)，对时登录后台
         /// </summary>
         public string GetJson(string openid, string response_key, string response_type, string response_param, string return_url)
@@ -114,7 +114,7 @@ namespace D.OAuth
                 return Json("101", "不支持的类型", return_url);
             B_Admin bllAdmin = new B_Admin();
             M_Admin admin = new Table<M_Admin>("D_Admin", "AdminId").GetModel("[UserName]=@UserName", new SqlParameter("@UserName", openid ?? ""));
-            if (admin == null || admin.IsLock || string.IsNullOrEmpty(response_param) || response_key != Function.Encrypt(openid + admin.PassWord + response_param, 1))
+            if (admin == null || admin.IsLock || !DateTime.TryParse(response_param, out DateTime time) || Math.Abs((DateTime.Now - time).TotalMinutes) > 5 || response_key != Function.Encrypt(openid + admin.PassWord + response_param, 1))
                 return Json("102", "动态密钥不对", return_url);
             bllAdmin.SetLoginState(admin, "cms");
             return Json("100", "登录成功", return_url);

@@ -16,9 +16,11 @@ public partial class admin_ask_site : System.Web.UI.Page
 
     B_Site bllSite = new B_Site();
     M_Site modelSite = new M_Site();
+    B_Admin bllAdmin = new B_Admin();
 
     protected void Page_Load(object sender, EventArgs e)
     {
+        bllAdmin.CheckIsLogin();
         if (!Page.IsPostBack)
         {
             CssName.Attributes.Add("href", "../css/skin/" + Function.GetCssName() + "/css.css");

@@ -192,6 +192,7 @@ public partial class admin_model_tongjiadminsubmit : System.Web.UI.Page
     {
         int SplitState = int.Parse(bllInfoModel.GetSplitInfo("Auditing", 0, modelInfoModel.Charge));
         string sql = string.Empty;
+        if (DateTime.Parse(EndTime) > this.EndTime.AddDays(1)) EndTime = this.EndTime.AddDays(1).ToString("yyyy-MM-dd"); //到所选结束日期为止
         switch (Param.Path.ToLower())
         {
             case "d.accdal":
@@ -219,6 +220,7 @@ public partial class admin_model_tongjiadminsubmit : System.Web.UI.Page
     {
         int SplitState = int.Parse(bllInfoModel.GetSplitInfo("Auditing", 0, modelInfoModel.Charge));
         string sql = string.Empty;
+        if (DateTime.Parse(EndTime) > this.EndTime.AddDays(1)) EndTime = this.EndTime.AddDays(1).ToString("yyyy-MM-dd"); //到所选结束日期为止
         switch (Param.Path.ToLower())
         {
             case "d.accdal":

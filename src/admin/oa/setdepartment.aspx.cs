@@ -96,7 +96,7 @@ namespace ObriLin.oa
             this.txtName.Text = this.modelDepartment.Name;
             this.txtNumber.Text = this.modelDepartment.Number;
             this.txtManager.Text = this.modelDepartment.Manager;
-            this.txtDuty.Text = this.modelDepartment.Duty;
+            this.txtDuty.Text = Function.Decode(this.modelDepartment.Duty);
             this.txtOrderId.Text = this.modelDepartment.OrderId.ToString();
         }
 

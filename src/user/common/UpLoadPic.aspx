@@ -9,7 +9,7 @@
 <form id="form1" runat="server" enctype="multipart/form-data">
 <table>
 <tr><td><asp:RadioButton ID="upload1" runat="server" GroupName="upload" Checked="true" Text="本地上传" /></td><td><input type="file" id="File1" runat="server" /></td></tr>
-<tr><td><asp:RadioButton ID="upload2" runat="server" GroupName="upload" Text="网络地址" /></td><td></td></tr>
+<tr><td><asp:RadioButton ID="upload2" runat="server" GroupName="upload" Text="网络地址" Visible="false" /></td><td></td></tr>
 <tr><td><asp:RadioButton ID="upload3" runat="server" GroupName="upload" Text="远程图片" /></td><td><asp:TextBox ID="txtWebUrl" runat="server" Text="http://" /> <asp:CheckBox ID="DownLoadPic" runat="server" Text="下载到本地" /></td></tr>
 <tr><td>水印与尺寸</td><td><asp:CheckBox ID="WaterMark" runat="server" Text="加水印" /> <asp:CheckBox ID="NewSize" runat="server" Text="缩小" /> <asp:CheckBox ID="Fastness" runat="server" Text="固定尺寸" /></td></tr>
 <tr><td><asp:RadioButton ID="newsize1" runat="server" GroupName="newsize" Text="按比例" /></td><td><asp:TextBox ID="txtBiLi" runat="server" Text="100" />%</td></tr>

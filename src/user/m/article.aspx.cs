@@ -61,7 +61,7 @@ public partial class user_m_article : System.Web.UI.Page
         {
             case "Del":
                 if (IsOwnFavorite(id))
-                    bllUserFavorite.Delete(id);
+                    bllInfo.RecycleInfo("D_U_Article", id, true);
                 break;
         }
         BindFav();
@@ -69,7 +69,7 @@ public partial class user_m_article : System.Web.UI.Page
 
     private bool IsOwnFavorite(int id)
     {
-        DataRow row = bllInfo.GetInfo("D_UserFavorite", "Id", id);
+        DataRow row = bllInfo.GetInfo("D_U_Article", "Id", id);
         return row != null && row["UserId"].ToString() == modelUser.UserId.ToString();
     }
 

@@ -49,6 +49,7 @@ public partial class user_m_message : System.Web.UI.Page
     #endregion
     #region 删除
     D.BLL.B_UserFavorite bllUserFavorite = new D.BLL.B_UserFavorite();
+    D.BLL.B_Message bllMessage = new D.BLL.B_Message();
     protected void RepFavorite_ItemCommand(object sender, RepeaterCommandEventArgs e)
     {
         int id = int.Parse(e.CommandArgument.ToString());
@@ -56,7 +57,9 @@ public partial class user_m_message : System.Web.UI.Page
         {
             case "Del":
                 #region 删除
-                bllUserFavorite.Delete(id);
+                D.Model.M_Message modelMessage = bllMessage.GetModel(id);
+                if (modelMessage != null && modelMessage.ReceiveId == modelUser.UserId)
+                    bllMessage.MoveMessage(id, "ReceiveDel");
                 break;
                 #endregion
             default:

@@ -28,9 +28,9 @@ public partial class user_m_setface : System.Web.UI.Page
             modelSite = bllSite.GetModel();
             this.Page.Title = "修改头像-" + modelSite.SiteName;
             string picImg = modelUser.UserFace;
-            if (picImg.IndexOf("/") != -1)
+            if (picImg.IndexOf("/") != -1 && !picImg.StartsWith("http"))
                 picImg = D.Common.Param.ApplicationRootPath + "/" + modelSite.UploadFolder + "/userface/" + picImg;
-            else
+            else if (picImg.IndexOf("/") == -1)
                 picImg = D.Common.Param.ApplicationRootPath + "/user/images/userface/" + picImg;
 
             //实例化一张图片
@@ -70,7 +70,7 @@ public partial class user_m_setface : System.Web.UI.Page
 
         //删除之前已经存在的上传文件
         string Pic = modelUser.UserFace;
-        if (Pic.IndexOf("/") != -1 && Pic.IndexOf("..") == -1)
+        if (Pic.IndexOf("/") != -1 && Pic.IndexOf("..") == -1 && !Pic.StartsWith("http"))
         {
             string sFile = Server.MapPath(D.Common.Param.ApplicationRootPath + "/" + modelSite.UploadFolder + "/userface/" + Pic);
             if (System.IO.File.Exists(sFile)) System.IO.File.Delete(sFile);

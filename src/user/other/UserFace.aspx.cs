@@ -38,11 +38,11 @@ public partial class user_other_UserFace : System.Web.UI.Page
             this.P_Go.ImageUrl = "../images/control_fastforward_blue.gif";
 
             string UserFaceUrl = modelUser.UserFace;
-            if (UserFaceUrl.IndexOf("/") != -1)
+            if (UserFaceUrl.IndexOf("/") != -1 && !UserFaceUrl.StartsWith("http"))
             {
                 UserFaceUrl = D.Common.Param.ApplicationRootPath + "/" + modelSite.UploadFolder + "/userface/" + UserFaceUrl;
             }
-            else
+            else if (UserFaceUrl.IndexOf("/") == -1)
             {
                 UserFaceUrl = D.Common.Param.ApplicationRootPath + "/user/images/userface/" + UserFaceUrl;
             }
@@ -68,7 +68,7 @@ public partial class user_other_UserFace : System.Web.UI.Page
             D.Common.Function.UserMsg(0, "<li>请选择您的头像</li><li><a href='javascript:window.history.back()'>返回上一页</a></li>");
 
         string OldFilaName = modelUser.UserFace;
-        if (OldFilaName.IndexOf("/") != -1 && OldFilaName.IndexOf("..") == -1)
+        if (OldFilaName.IndexOf("/") != -1 && OldFilaName.IndexOf("..") == -1 && !OldFilaName.StartsWith("http"))
         {
             string FilePath = Server.MapPath(D.Common.Param.ApplicationRootPath + "/" + modelSite.UploadFolder + "/userface/" + OldFilaName);
             if (System.IO.File.Exists(FilePath))

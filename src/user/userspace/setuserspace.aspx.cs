@@ -106,7 +106,7 @@ public class user_userspace_setuserspace : System.Web.UI.Page
         modelUserSpace.Domain = txtDomain.Text.Trim().ToLower();
 
         // 设置空间
-        if (txtId.Text.Trim() == "1")
+        if (bllUserSpace.GetModel(modelUser.UserId) != null)
         {
             bllUserSpace.Update(modelUserSpace);
             D.Common.Function.UserMsg(1, "<li>成功设置空间参数</li><li><a href='userspace/setuserspace.aspx'>返回空间设置</a></li>");

@@ -35,6 +35,7 @@ public partial class user_m_weixin_pay : System.Web.UI.Page
 
     protected void Page_Load(object sender, EventArgs e)
     {
+        bllUser.CheckIsLoginToMobile();
         modelUser = bllUser.GetLoginModel();
 
         if (!string.IsNullOrEmpty(Request.QueryString["OrderId"]))
@@ -53,6 +54,7 @@ public partial class user_m_weixin_pay : System.Web.UI.Page
 
             #region 订单信息
             modelShopOrders = bllShopOrders.GetModel(OrderId);
+            if (modelShopOrders == null || modelShopOrders.UserId != modelUser.UserId) D.Common.Function.MobileMsg(0, "<li>订单不存在</li><li><a href='javascript:window.history.back()'>返回上一页</a></li>");
             txtOrderId.Text = modelShopOrders.OrderId.ToString();
             string adderss = "<ul><a href=\"address.aspx\"><li class=\"l1\"><span class=\"fa user\"></span><b>" + HttpUtility.HtmlEncode(modelShopOrders.Consignee) + "</b><span class=\"fa mobile\"></span><b>" + HttpUtility.HtmlEncode(modelShopOrders.Tel) + "</b></li><li class=\"l2\">" + HttpUtility.HtmlEncode(modelShopOrders.Address) + "</a></ul>";
             LitAddress.Text = adderss;

@@ -60,7 +60,7 @@ public partial class user_m_weixin_wxpaynotify_url : System.Web.UI.Page
       
              #region 提成操作-----------------------
 
-             if (modelWeiXin.shoptichengtime == 1 && modelWeiXin.shopshourutxt.Length > 0)
+             if (modelWeiXin.shoptichengtime == 1 && modelWeiXin.shopshourutxt.Length > 0 && modelShopOrders.FanXian == 0)
              {
 
                  string selit = bllUser.GetParentUserId(modelShopOrders.UserId,false);//获取从属用户群ID

@@ -55,6 +55,7 @@ public class Garvanex_aspx_Form_User_Set_1 : System.Web.UI.Page, System.Web.Sess
     protected void Page_Load(object sender, EventArgs e)
     {
         bllUser.CheckIsLogin();
+        modelUser = bllUser.GetLoginModel();
         Utility.RegisterTypeForAjax(typeof(D.BLL.B_Linkage));
         Utility.RegisterTypeForAjax(typeof(D.BLL.B_Common));
         if (!string.IsNullOrEmpty(Request.QueryString["Id"]))
@@ -67,6 +68,8 @@ public class Garvanex_aspx_Form_User_Set_1 : System.Web.UI.Page, System.Web.Sess
         }
         if (Id != 0)
             RowInfo = bllInfo.GetInfo("D_F_GuestBook", "Id", Id);
+        if (Id != 0 && (RowInfo == null || RowInfo["UserId"].ToString() != modelUser.UserId.ToString()))
+            D.Common.Function.UserMsg(0, "<li>访问内容不存在</li><li><a href='javascript:window.history.back()'>返回上一页</a></li>");
         modelForm = bllForm.GetModel("D_F_GuestBook");
         modelSite = bllSite.GetModel();
         DownFilePicPath = modelForm.UploadPath;
@@ -292,6 +295,12 @@ public class Garvanex_aspx_Form_User_Set_1 : System.Web.UI.Page, System.Web.Sess
         dr = dt.NewRow();
         dr[0] = "fdsa_Id";
         dr[1] = fdsa_Id;
+        dr[2] = "Integer";
+        dt.Rows.Add(dr);
+
+        dr = dt.NewRow();
+        dr[0] = "UserId";
+        dr[1] = modelUser.UserId;
         dr[2] = "Integer";
         dt.Rows.Add(dr);
 

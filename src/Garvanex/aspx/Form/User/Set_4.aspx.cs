@@ -41,6 +41,7 @@ public partial class Garvanex_aspx_Form_User_Set_4 : System.Web.UI.Page
     protected void Page_Load(object sender, EventArgs e)
     {
         bllUser.CheckIsLogin();
+        modelUser = bllUser.GetLoginModel();
         AjaxPro.Utility.RegisterTypeForAjax(typeof(B_Linkage));
         AjaxPro.Utility.RegisterTypeForAjax(typeof(B_Common));
         if (!string.IsNullOrEmpty(Request.QueryString["Id"]))
@@ -54,6 +55,8 @@ public partial class Garvanex_aspx_Form_User_Set_4 : System.Web.UI.Page
         if (Id != 0)
         {
             RowInfo = bllInfo.GetInfo("D_F_ddammmm", "Id", Id);
+            if (RowInfo == null || RowInfo["UserId"].ToString() != modelUser.UserId.ToString())
+                Function.UserMsg(0, "<li>访问内容不存在</li><li><a href='javascript:window.history.back()'>返回上一页</a></li>");
         }
         modelForm = bllForm.GetModel("D_F_ddammmm");
         modelSite = bllSite.GetModel();
@@ -208,6 +211,9 @@ public partial class Garvanex_aspx_Form_User_Set_4 : System.Web.UI.Page
         dtp.Rows.Add(rowp);
         rowp = dtp.NewRow();
         rowp[0] = "fdsa_Id"; rowp[1] = fdsa_Id; rowp[2] = "Integer";
+        dtp.Rows.Add(rowp);
+        rowp = dtp.NewRow();
+        rowp[0] = "UserId"; rowp[1] = modelUser.UserId; rowp[2] = "Integer";
         dtp.Rows.Add(rowp);
         if (Id != 0)
         {
