@@ -120,7 +120,7 @@ public partial class user_weixin : System.Web.UI.Page
                 }
                 else
                 {
-                    h.Redirect("snsapi_userinfo", UserId, getreurl);
+                    h.Redirect("snsapi_userinfo", getuserid, getreurl);
                 }
             }
         }

@@ -97,9 +97,8 @@ public class WeiXinTests
         var admin = AdminTests.Admin();
         admin.PostBack(admin.Get("admin/weixin/site.aspx"), "btnSubmit", new() { ["radshoptichengtime"] = "1", ["txtshopticheng"] = "10", ["txtshopshourutxt"] = "提成到账" });
         var b = WeChatUser("wxbuyer");
-        b.Get("user/weixin.aspx");
+        b.Get("user/weixin.aspx?getuserid=" + Site.Db("SELECT UserId FROM D_User WHERE UserName='wxseller'"));   // through wxseller's referral link
         var user = Site.Db("SELECT UserId FROM D_User WHERE UserName='wxbuyer'");
-        Site.Db($"UPDATE D_User SET ParentId=(SELECT UserId FROM D_User WHERE UserName='wxseller') WHERE UserId={user}");   // wxseller brought him in
         var order = Site.Db($"INSERT INTO D_ShopOrders (OrderNum,UserId,UserName,Consignee,Address,Tel,TatalPrice,DeliverPrice,TatalMoney,AddTime) VALUES ('WX20261210',{user},'wxbuyer',N'张三',N'广州','13800000000',12.5,0,12.5,GETDATE()); SELECT SCOPE_IDENTITY()");
         var pay = b.Get($"user/m/weixin/pay.aspx?OrderId={order}");
         Assert.Contains("WX20261210", pay.Html);
